@@ -1,0 +1,22 @@
+using PureMVC.Patterns;
+using PureMVC.Interfaces;
+using UnityEngine;
+
+
+namespace AOT.Commands
+{
+
+    public class AddHudCommand : SimpleCommand
+    {
+        public override void execute(INotification n)
+        {
+			// The notification body must be a GUILoader; a body of another type throws on the
+			// cast.
+			GUILoader mGuiLoader = (GUILoader)n.body;
+
+			if (mGuiLoader == null) return;
+
+			mGuiLoader.instantiateGUI();
+        }
+    }
+}

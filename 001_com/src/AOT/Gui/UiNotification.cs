@@ -1,0 +1,42 @@
+using System;
+using RalroTix.Gui;
+using F = RalroTix.F;
+
+namespace AOT.Gui {
+
+    [Serializable]
+    public class UiNotification {
+
+        /// <summary>
+        /// Only SHOW and HIDE are handled by the base mediator.
+        /// </summary>
+        public enum Type { REQUEST_SHOW, SHOW, REQUEST_HIDE, HIDE, FORCE_SHOW }
+
+        public UiView view;
+        public Type type;
+        public object data;
+
+        public UiNotification (UiView view, Type type) {
+            this.view = view;
+            this.type = type;
+        }
+
+        public UiNotification (UiView view, Type type, object data) : this(view, type) {
+            this.data = data;
+        }
+
+        public static UiNotification create (UiView view, UiNotification.Type type) {
+            return new UiNotification(view, type);
+        }
+
+        public static UiNotification create (UiView view, UiNotification.Type type, object data) {
+            return new UiNotification(view, type, data);
+        }
+
+        public override string ToString () {
+            return string.Format("<{0} {1} {2}>", view.asString(), type, data);
+        }
+
+    }
+
+}

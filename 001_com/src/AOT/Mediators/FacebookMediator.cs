@@ -1,0 +1,64 @@
+using UnityEngine;
+using PureMVC.Interfaces;
+using AOT.Account;
+using AOT.Gui;
+using flash.net;
+using RalroTix.Error;
+using Object = UnityEngine.Object;
+
+namespace AOT.Mediators
+{
+    /// <summary>
+    /// Registers for the sharing and fan page notifications listed here, and hooks initFacebook to
+    /// the kill switch initialization.
+    /// </summary>
+    public class FacebookMediator : BaseMediator
+    {
+        public FacebookMediator()
+            : base(new[]
+                       {
+                           // From AOT
+                           "REQUEST_FACEBOOK_FRIENDS",
+                           "SHARE_CITY_LEVEL_UP",
+                           "SHARE_QUEST",
+                           "SHARE_AVATAR",
+                           "FACEBOOK_SHARING_DONE",
+                           "OPEN_ANNO_FANPAGE",
+                       })
+        {
+            name = NAME;
+            // Subscribed in the constructor and never removed, so a second instance adds a second
+            // handler.
+            KillSwitches.initialized += initFacebook;
+        }
+
+        //================================================================================
+        // consts
+        //--------------------------------------------------------------------------------
+
+        public const string NAME = "FacebookMediator";
+        private const string TITLE = "Title";
+        private const string AVATAR_PIC_NAME = "Avatar.png";
+        /// <summary>
+        /// Comma-separated permission list in the form the login request takes.
+        /// </summary>
+        private const string LOGIN_PERMISSIONS = "publish_actions,user_friends";
+        private const float FRIEND_PICTURE_SIZE = 128;
+        private const int FRIEND_DOWNLOAD_COUNT = 50;
+        private const string DEFAULT_PICTURE = "http://static.gamespot.com/uploads/square_tiny/mig/0/6/6/3/2120663-169_annoonline_ot_pc_081712_4000.jpg";
+        private const string PIC_END_OF_QUEST = "http://cdn.gamestudio.example/fb_share/end_of_quest_1200x630.jpg";
+        private const string PIC_PLAYER_LEVEL_UP = "http://cdn.gamestudio.example/fb_share/player_level_up_1200x630.jpg";
+        private const string PIC_CITY_LEVEL_UP = "http://cdn.gamestudio.example/fb_share/city_level_up_1200x630.jpg";
+        private const string PIC_SECTOR_DISCOVERED = "http://cdn.gamestudio.example/fb_share/sector_discovered_1200x630.jpg";
+        private const string PIC_ISLAND_DISCOVERED = "http://cdn.gamestudio.example/fb_share/island_discovered_1200x630.jpg";
+        private const string PIC_REGISTERED = "http://cdn.gamestudio.example/fb_share/registered_1200x630.jpg";
+        private const string WEB_ANNO_FANPAGE = "https://www.facebook.com/ExampleGameFanpage";
+        private const string APP_ANNO_FANPAGE = "fb://page/FACEBOOK_PAGE_ID/";
+
+
+        private void initFacebook()
+        {
+
+        }
+    }
+} // namespace

@@ -1,0 +1,10 @@
+namespace AOT.Views
+{
+	/// <summary>
+	/// Label that sets its localized text.
+	/// </summary>
+	public interface ILocaUILabel
+	{
+		void setLocalizedText();
+	}
+}

@@ -1,0 +1,13 @@
+using com.alvoria.anno.message;
+using PureMVC.Patterns;
+
+namespace AOT.Views
+{
+    /// <summary>
+    /// Shows a notification count.
+    /// </summary>
+    public interface INotificationButtonView
+    {
+        void setNotificationCount(int count);
+    }
+}

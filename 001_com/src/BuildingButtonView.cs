@@ -1,0 +1,47 @@
+using RalroTix.Gui;
+using RalroTix.Gui.Utils;
+using RalroTix.Ui;
+using RalroTix.Util;
+
+using AOT;
+using AOT.Gui;
+
+using UnityEngine;
+
+public class BuildingButtonView : UiAnchorViewBehaviour, IUiHighlight
+{
+    #region Inspector properties
+    public ExpanderCollapser expander;
+
+    public UiHighlight highlight;
+    #endregion
+
+    #region IUiHighlight implementation
+    public UiHighlight uiHighlight
+    {
+        get { return highlight; }
+    }
+    #endregion
+
+    #region IUiView implementation
+    public override void show()
+    {
+        expander.expand();
+    }
+
+    public override void hide()
+    {
+        expander.collapse();
+    }
+    #endregion
+
+    #region On-Events
+    /// <summary>
+    /// Toggles the minimap on each click; null is passed as the request argument.
+    /// </summary>
+    public void onButtonClick()
+    {
+        UiView.Minimap.requestToggle(null);
+    }
+    #endregion
+}

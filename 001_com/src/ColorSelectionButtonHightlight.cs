@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ColorSelectionButtonHightlight : MonoBehaviour 
+{
+	public UISpriteBase selection;
+
+	public ColorSelectionButtonHightlight ()
+	{
+	}
+}

@@ -1,0 +1,13 @@
+namespace RalroTix.Ui
+{
+	/// <summary>
+	/// Exposes a UI highlight.
+	/// </summary>
+	public interface IUiHighlight
+	{
+		UiHighlight uiHighlight
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace com.alvoria.anno.consumption
+{
+	/// <summary>
+	/// Refreshes a need from its definition.
+	/// </summary>
+	public interface IUpdateNeedVO
+	{
+		void updateNeedDefinitionVO();
+	}
+}

@@ -1,0 +1,29 @@
+using flash.xml;
+using flash.net;
+using flash;
+using flash.display;
+using flash.events;
+using FluorineFx.AMF3;
+
+namespace com.alvoria.anno.consumption
+{
+    /// <summary>
+    /// Serialisation is left wholly to the base class.
+    /// </summary>
+    public class TaxGenerationVO :  BaseTaxGenerationVO, IExternalizable
+	{
+		public TaxGenerationVO()
+		{
+		}
+		
+		public override void writeExternal(IDataOutput _out)
+		{
+			base.writeExternal(_out);
+		}
+		
+		public override void readExternal(IDataInput input)
+		{
+			base.readExternal(input);
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using flash.display;
+using flash.net;
+using flash.external;
+using flash.system;
+using flash.errors;
+using flash.events;
+using flash.utils;
+using flash;
+using System.Resources;
+using mx.resources;
+using mx.core;
+using com.alvoria.anno.tip;
+using flash.xml;
+using flash.text;
+
+
+namespace com.alvoria.anno.gui.view.game.expanding {
+ public class ExpandingInterfaceManager {
+  /// <summary>
+  /// Takes the lookup vector and does nothing with it, so it keeps no state between calls.
+  /// </summary>
+  public static void update(Vector<string> lookup) {
+  }
+ }
+}

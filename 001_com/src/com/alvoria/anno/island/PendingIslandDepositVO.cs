@@ -1,0 +1,6 @@
+namespace com.alvoria.anno.island
+{
+	public sealed class PendingIslandDepositVO : BasePendingIslandDepositVO
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace com.alvoria.anno.item
+{
+	public class ActionValuesVO : BaseActionValuesVO
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace com.alvoria.anno.item
+{
+	public class ItemApplianceVO : BaseItemApplianceVO
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace com.alvoria.anno.item
+{
+	public class ItemParameterVO : BaseItemParameterVO
+	{
+		
+		public ItemParameterVO() : base()
+		{
+		}
+	}
+}

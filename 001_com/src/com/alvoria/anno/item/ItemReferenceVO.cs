@@ -1,0 +1,10 @@
+namespace com.alvoria.anno.item
+{
+	public sealed class ItemReferenceVO : BaseItemReferenceVO
+	{
+		
+		public ItemReferenceVO() : base()
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace com.alvoria.anno.itemproduction
+{
+	public class ItemProductionOrderVO : BaseItemProductionOrderVO
+	{
+		
+		public ItemProductionOrderVO() : base()
+		{
+		}
+	}
+}

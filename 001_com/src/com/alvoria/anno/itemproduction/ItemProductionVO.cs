@@ -1,0 +1,10 @@
+namespace com.alvoria.anno.itemproduction
+{
+	public class ItemProductionVO : BaseItemProductionVO
+	{
+		
+		public ItemProductionVO() : base()
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace com.alvoria.anno.itemproduction
+{
+	public class ProductionConfigurationVO : BaseProductionConfigurationVO
+	{
+		
+		public ProductionConfigurationVO() : base()
+		{
+		}
+	}
+}

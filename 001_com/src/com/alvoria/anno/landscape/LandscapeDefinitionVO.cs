@@ -1,0 +1,10 @@
+namespace com.alvoria.anno.landscape
+{
+	public class LandscapeDefinitionVO : BaseLandscapeDefinitionVO
+	{
+		
+		public LandscapeDefinitionVO() : base()
+		{
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using FluorineFx;
+using FluorineFx.AMF3;
+using FluorineFx.IO;
+
+
+
+namespace com.alvoria.anno.loottable
+{
+	public class MysteryBoxVO : BaseMysteryBoxVO
+	{
+		
+		public MysteryBoxVO() : base()
+		{
+			
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using FluorineFx;
+using FluorineFx.AMF3;
+using FluorineFx.IO;
+using com.alvoria.anno.item;
+
+
+namespace com.alvoria.anno.mail
+{
+	public sealed class AttachmentsVO : BaseAttachmentsVO
+	{
+		public AttachmentsVO() : base()
+		{
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using com.alvoria.anno.scenebuilder;
+
+
+namespace com.alvoria.anno.map
+{
+	public sealed class AnimationVO : BaseAnimationVO
+	{
+		
+		public AnimationVO() : base()
+		{
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using com.alvoria.anno.scenebuilder;
+
+
+
+namespace com.alvoria.anno.map
+{
+	public class BlockingDefinitionVO : BaseBlockingDefinitionVO
+	{
+		public bool optimizedBlockingCalculated;
+		
+		public BlockingDefinitionVO() : base()
+		{
+		}
+	}
+}

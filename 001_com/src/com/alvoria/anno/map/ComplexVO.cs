@@ -1,0 +1,12 @@
+using com.alvoria.anno.scenebuilder;
+
+
+namespace com.alvoria.anno.map
+{
+	public class ComplexVO : BaseComplexVO
+	{
+		public ComplexVO() : base()
+		{
+		}
+	}
+}

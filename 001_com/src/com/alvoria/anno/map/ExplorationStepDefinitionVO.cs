@@ -1,0 +1,12 @@
+using com.alvoria.anno.scenebuilder;
+
+namespace com.alvoria.anno.map
+{
+    public sealed class ExplorationStepDefinitionVO : BaseExplorationStepDefinitionVO
+    {
+		
+		public ExplorationStepDefinitionVO() : base()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace com.alvoria.anno.notification
+{
+   /// <summary>
+   /// Adds nothing to its base type; all fields and behaviour come from the base.
+   /// </summary>
+   public class SplitItemNotificationVO : BaseSplitItemNotificationVO
+   {
+      public SplitItemNotificationVO()
+      {
+      }
+   }
+}

@@ -1,0 +1,34 @@
+using flash.display;
+using flash.text;
+using flash.events;
+using flash.external;
+using flash;
+using flash.utils;
+using FluorineFx.AMF3;
+
+namespace com.alvoria.anno.production
+{
+    /// <summary>
+    /// Serialisation is left wholly to the base class.
+    /// </summary>
+    public class ProductionStatistic : BaseProductionStatistic
+	{
+		public ProductionStatistic()
+		{
+            return;
+		}
+
+		
+		public override void writeExternal(IDataOutput output)
+		{
+			base.writeExternal(output);
+			return;
+		}
+
+		public override void readExternal(IDataInput input)
+		{
+			base.readExternal(input);
+			return;
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using flash.utils;
+using flash.net;
+using flash;
+using flash.display;
+using FluorineFx.AMF3;
+
+namespace com.alvoria.anno.quest
+{
+    /// <summary>
+    /// Serialisation is left wholly to the base class.
+    /// </summary>
+    public class QuestDefinitionTriggerVO :  BaseQuestDefinitionTriggerVO, IExternalizable
+	{
+		public QuestDefinitionTriggerVO()
+		{
+		}
+		
+		public override void writeExternal(IDataOutput _out)
+		{
+			base.writeExternal(_out);
+			return;
+		}
+		
+		public override void readExternal(IDataInput input)
+		{
+			base.readExternal(input);
+			return;
+		}
+	}
+}

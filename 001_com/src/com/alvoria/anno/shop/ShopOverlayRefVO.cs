@@ -1,0 +1,31 @@
+using flash.xml;
+using flash.utils;
+using flash.net;
+using flash;
+using flash.display;
+using flash.events;
+using FluorineFx.AMF3;
+
+namespace com.alvoria.anno.shop
+{
+    /// <summary>
+    /// Serialisation is left wholly to the base class.
+    /// </summary>
+    public class ShopOverlayRefVO :BaseShopOverlayRefVO
+	{
+		public ShopOverlayRefVO()
+		{
+			return;
+		}
+
+        public override void writeExternal(IDataOutput output)
+        {
+            base.writeExternal(output);
+        }
+
+        public override void readExternal(IDataInput input)
+        {
+            base.readExternal(input);
+        }
+	}
+}

@@ -1,0 +1,14 @@
+using com.alvoria.anno.net;
+
+namespace com.alvoria.anno.trade
+{
+	/// <summary>
+	/// Public trade list; all fields are defined on the base type.
+	/// </summary>
+	public class TradeListVO : BaseTradeListVO
+	{
+		public TradeListVO()
+		{
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using com.alvoria.anno.net;
+
+namespace com.alvoria.anno.usernotification
+{
+	/// <summary>
+	/// Message that deletes a notification; its fields come from the base type.
+	/// </summary>
+	public sealed class DeleteUserNotificationMessageVO : BaseDeleteUserNotificationMessageVO
+	{
+		public DeleteUserNotificationMessageVO()
+		{
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using com.alvoria.anno.net;
+
+namespace com.alvoria.anno.usernotification
+{
+	/// <summary>
+	/// Notification definition record; all fields come from the base type.
+	/// </summary>
+	public sealed class UserNotificationDefinitionVO : BaseUserNotificationDefinitionVO
+	{
+		public UserNotificationDefinitionVO()
+		{
+		}
+	}
+}

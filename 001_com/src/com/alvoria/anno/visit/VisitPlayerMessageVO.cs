@@ -1,0 +1,14 @@
+using com.alvoria.anno.net;
+
+namespace com.alvoria.anno.visit
+{
+	/// <summary>
+	/// Message sent to visit another player; its fields come from the base type.
+	/// </summary>
+	public class VisitPlayerMessageVO : BaseVisitPlayerMessageVO
+	{
+		public VisitPlayerMessageVO()
+		{
+		}
+	}
+}

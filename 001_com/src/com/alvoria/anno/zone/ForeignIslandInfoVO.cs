@@ -1,0 +1,15 @@
+namespace com.alvoria.anno.zone {
+	using com.alvoria.anno.component;
+	using com.alvoria.anno.serialization;
+	using FluorineFx.AMF3;
+	using flash;
+
+
+	/// <summary>
+	/// Info about a foreign island; all members are inherited.
+	/// </summary>
+	public class ForeignIslandInfoVO : BaseForeignIslandInfoVO {
+		public ForeignIslandInfoVO() {
+		}
+	}
+}

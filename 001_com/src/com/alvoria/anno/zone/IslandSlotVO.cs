@@ -1,0 +1,15 @@
+namespace com.alvoria.anno.zone {
+	using com.alvoria.anno.component;
+	using com.alvoria.anno.serialization;
+	using FluorineFx.AMF3;
+	using flash;
+
+
+	/// <summary>
+	/// Island slot instance; all members are inherited.
+	/// </summary>
+	public sealed class IslandSlotVO : BaseIslandSlotVO {
+		public IslandSlotVO() {
+		}
+	}
+}

@@ -1,0 +1,16 @@
+namespace com.alvoria.anno.zone {
+	using com.alvoria.anno.action;
+	using com.alvoria.anno.component;
+	using com.alvoria.anno.error;
+	using FluorineFx.AMF3;
+	using flash;
+
+
+	/// <summary>
+	/// Error type that marks zone initialization as still running; all members are inherited.
+	/// </summary>
+	public class ZoneInitializationOngoing : BaseZoneInitializationOngoing {
+		public ZoneInitializationOngoing() {
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using flash.events;
+
+namespace flash
+{
+	/// <summary>
+	/// Event handler callback.
+	/// </summary>
+	public delegate void EventFunction(Event _event);
+}

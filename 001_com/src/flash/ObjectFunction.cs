@@ -1,0 +1,9 @@
+using System;
+
+namespace flash
+{
+	/// <summary>
+	/// Callback taking any object.
+	/// </summary>
+	public delegate void ObjectFunction(Object obj);
+}

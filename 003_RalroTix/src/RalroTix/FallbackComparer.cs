@@ -1,0 +1,33 @@
+using System;
+
+namespace RalroTix {
+    //================================================================
+    // Targetted towards reusing implementations when types are only
+    // known at runtime.
+    public class FallbackComparer<T> : IFullComparer<T> {
+        /// <summary>
+        /// Forces generation of all three members for T at type initialization.
+        /// </summary>
+        static FallbackComparer() {
+            F.ignore(enforceCodeGeneration);
+        }
+        static void enforceCodeGeneration() {
+            var fc = new FallbackComparer<T>();
+            T d = default(T);
+            fc.Equals(d,d);
+            fc.GetHashCode(d);
+            fc.Compare(d,d);
+        }
+        public bool Equals(T x, T y) {
+            // Boxes value types; equality follows the object's own Equals.
+            return Comparers.isEqualTo(x,y);
+        }
+        public int GetHashCode(T obj) {
+            return obj.hash();
+        }
+        public int Compare(T x, T y) {
+            // Throws ArgumentException when neither value is IComparable.
+            return Comparers.compareWith(x,y);
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+
+namespace RalroTix.Render
+{
+    public struct DrawElement
+    {
+        public uint id; // Reference id
+        public byte subId;      // Reference sub id (used for palette animations)
+        public sbyte layer;     // -128 - +127
+        byte zIndex;     // -128 - +127
+        byte mCanBeIgnoredByMask;
+        public int gridIdx;     // Grid index, -1 for no grid
+        public int refId;       // Elements ref (sprites can have multiple tiles, elements only one)
+
+        public bool canBeIgnoredByMask
+        { 
+            get { return mCanBeIgnoredByMask == 1; }
+            set { mCanBeIgnoredByMask = (byte)(value ? 1 : 0); }
+        }
+
+        public static ulong getSortKey(int layer_, int zIndex_, int gridIdx_, uint id_, byte subId_)
+        {
+            // 8 bits - layer index
+            ulong hl = Convert.ToByte(layer_);
+            hl <<= 8;
+            // 8 bits - relative z index (used to move defined sprites on a layer)
+            hl |= Convert.ToByte(128 + zIndex_);
+            hl <<= 16;
+            // 16 bits - grid index (for grid based layers)
+            if (layer_ > 2)
+                hl |= Convert.ToUInt16(gridIdx_ & 0xFFFF);
+            hl <<= 32;
+            // 32 bits (sprite/animation id, then sub id)
+            hl |= Convert.ToUInt32((id_ << 8) + subId_ & 0xFFFFFFFF);
+
+            return hl;
+        }
+
+        public ulong getSortKey()
+        {
+            return getSortKey(layer, zIndex - 128, gridIdx, id, subId);
+        }
+
+        public void initialize(int refId_, int layer_, int zIndex_, int gridIdx_, uint spriteId_, byte spriteSubId_, bool _canBeIgnoredByMask = false)
+        {
+            id = spriteId_;
+            subId = spriteSubId_;
+            layer = (sbyte)layer_;
+            zIndex = (byte)(128 + zIndex_);
+            gridIdx = gridIdx_;
+            refId = refId_;
+            canBeIgnoredByMask = _canBeIgnoredByMask;
+        }
+
+        public static int Compare(ref DrawElement x, ref DrawElement y)
+        {
+            ulong hl0 = x.getSortKey();
+            ulong hl1 = y.getSortKey();
+            if (hl0 == hl1)
+                return 0;
+            else if (hl0 < hl1)
+                return -1;
+            else
+                return 1;
+        }
+    }
+}

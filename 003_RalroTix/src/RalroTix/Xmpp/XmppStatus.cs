@@ -1,0 +1,16 @@
+namespace RalroTix.Xmpp
+{
+	/// <summary>
+	/// OK is 0, so an unset status reads as success.
+	/// </summary>
+	public enum XmppStatus
+	{
+		OK,
+		SERVER_DOWN,
+		AUTH_FAILED,
+		NO_PLAIN_AUTH_MECHANISM,
+		NO_MULTIPLE_REQUESTS,
+		ERROR
+	}
+
+}
