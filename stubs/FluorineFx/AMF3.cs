@@ -1,0 +1,4 @@
+// Replacement for the AMF library FluorineFx: the AMF3 interfaces.
+namespace FluorineFx.AMF3
+{
+}

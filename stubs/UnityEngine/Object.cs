@@ -1,0 +1,7 @@
+// Stand-in for the engine (Unity): the base of every engine object.
+namespace UnityEngine
+{
+	public class Object
+	{
+	}
+}

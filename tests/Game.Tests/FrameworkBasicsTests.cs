@@ -1,0 +1,30 @@
+using System;
+using System.Text;
+using RalroTix;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class FrameworkBasicsTests
+	{
+		[Fact]
+		public void Crc32GivesTheStandardChecksumAndContinuesAcrossCalls()
+		{
+			byte[] data = Encoding.ASCII.GetBytes("123456789");
+			Assert.Equal(0xCBF43926u, CRC32.compute(data));
+			uint first = CRC32.compute(data, 0, 4);
+			Assert.Equal(0xCBF43926u, CRC32.compute(first, data, 4, 5));
+		}
+
+		[Fact]
+		public void StaticBitConverterSharesOneBufferPerWidth()
+		{
+			byte[] a = StaticBitConverter.GetBytes(0x01020304);
+			Assert.Equal(BitConverter.GetBytes(0x01020304), a);
+			byte[] b = StaticBitConverter.GetBytes(7u);
+			Assert.Same(a, b);
+			Assert.Equal(BitConverter.GetBytes(7u), a);
+			Assert.Equal(1.5, StaticBitConverter.Int64BitsToDouble(StaticBitConverter.DoubleToInt64Bits(1.5)));
+		}
+	}
+}
