@@ -3,22 +3,16 @@ using AOT.Gui;
 using AOT.Mediators;
 using RalroTix;
 using RalroTix.Gui;
-using RalroTix.Gui.Controls;
 using RalroTix.Resources;
 using PureMVC.Interfaces;
 using UnityEngine;
 using PureMVC.Core;
-using RalroTix.Utils;
 using PureMVC.Patterns;
-using AOT.Net;
 using com.alvoria.anno.map;
-using TouchScript.Gestures.TransformGestures;
-using AOT.Maps;
-using AOT.Gui.Controls;
 
 public class ABEInputReader:GeneralInputReader {
 
-	public MipumiDragGestureRecognizer islandCycleRecognizer;
+	public MeltalorDragGestureRecognizer islandCycleRecognizer;
 	public Event<Vector2> islandCycleDragMove;
 	public RalroTix.Event islandCycleDragEnd;
 

@@ -1,17 +1,15 @@
-using com.alvoria.anno.cinematic;
 using com.alvoria.anno.gui.view;
 using RalroTix.Ui;
 using PureMVC.Interfaces;
 using AOT.Gui;
 using AOT.Mediators;
-using AOT.Util;
 using UnityEngine;
 
 
 public class AddFriendButtonView : UiAnchorViewBehaviour, IUiHighlight
 {
     public ExpanderCollapser expander;
-    public UiHighlight highlight;
+    public RalroTix.Ui.UiHighlight highlight;
     public TweenPosition chatPosition; // positioned at chatboxes addFriendDialogButton
     public TweenPosition highlightPosition; // same position as highlight object, used as a knowledge base!
 
@@ -21,7 +19,7 @@ public class AddFriendButtonView : UiAnchorViewBehaviour, IUiHighlight
 
     #region IUiHighlight implementation
 
-    public UiHighlight uiHighlight { get { return highlight; } }
+    public RalroTix.Ui.UiHighlight uiHighlight { get { return highlight; } }
 
     #endregion IUiHighlight implementation
 

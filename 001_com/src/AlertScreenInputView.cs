@@ -8,11 +8,8 @@ using RalroTix.Logging;
 using PureMVC.Interfaces;
 
 using AOT.Gui.Tree;
-using AOT.Enums;
-using AOT.Gui.Data.unified;
 using AOT.Mediators;
 
-using com.alvoria.anno.chat;
 
 /// <summary>
 /// implementation of MonoBehaviour-class for AlertScreen.

@@ -2,7 +2,6 @@
 using RalroTix.Gui;
 using UnityEngine;
 
-using RalroTix.CTI;
 
 using RalroTix.Error ;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using flash;
+using String = System.String;
 using UnityEngine;
 using com.alvoria.anno;
 using com.alvoria.anno.cost;

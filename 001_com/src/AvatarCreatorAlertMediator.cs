@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using RalroTix.Localization;
-using RalroTix.Popups;
 using AOT.Gui;
 using AOT.Mediators;
-using RalroTix.Utils;
 
 /// <summary>
 /// Registers for no notifications; it reacts only to UI show and hide.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using com.alvoria.anno.achievement;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.@global;
+using static com.alvoria.anno.@global;
 using RalroTix;
 using PureMVC.Interfaces;
 using UnityEngine;

@@ -1,19 +1,16 @@
 using AOT;
 using AOT.Account;
-using AOT.Account.Model;
 using AOT.Avatar;
 using com.alvoria.anno;
 using com.alvoria.anno.avatar;
 using com.alvoria.anno.gui.model;
 
 using RalroTix;
-using RalroTix.Gui.Utils;
 using RalroTix.Logging;
 using RalroTix.Ui;
 using RalroTix.Util;
 
 using UnityEngine;
-using XInject;
 using Object = UnityEngine.Object;
 
 public class AvatarView : UiAnchorViewBehaviour, IUiHighlight
@@ -36,7 +33,7 @@ public class AvatarView : UiAnchorViewBehaviour, IUiHighlight
 	#region Avatar creator properties
 
 	public ExpanderCollapser minimizer;
-	public UiHighlight highlight;
+	public RalroTix.Ui.UiHighlight highlight;
 
 	public AvatarPartUnlockTable avatarPartUnlockTable;
 	public AvatarDisplayView avatarDisplayView;
@@ -74,7 +71,7 @@ public class AvatarView : UiAnchorViewBehaviour, IUiHighlight
 		get { return minimizer.expanderCollapser; }
 	}
 
-	public UiHighlight uiHighlight
+	public RalroTix.Ui.UiHighlight uiHighlight
 	{
 		get { return highlight; }
 	}

@@ -7,7 +7,6 @@ using RalroTix;
 using RalroTix.Error;
 using RalroTix.Gui;
 using RalroTix.Resources;
-using RalroTix.Utils;
 using com.alvoria.anno.gui;
 using PureMVC.Interfaces;
 

@@ -2,10 +2,9 @@ using System.Collections.Generic;
 
 using AOT;
 using AOT.Account;
-using AOT.Account.Model;
 using AOT.Views.Util;
 
-using com.alvoria.anno.@global;
+using static com.alvoria.anno.@global;
 
 using flash.net;
 

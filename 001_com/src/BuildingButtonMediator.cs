@@ -1,4 +1,3 @@
-using com.alvoria.anno.gui.extensions;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.view;
 using com.alvoria.anno.gui;

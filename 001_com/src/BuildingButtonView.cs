@@ -1,5 +1,4 @@
 using RalroTix.Gui;
-using RalroTix.Gui.Utils;
 using RalroTix.Ui;
 using RalroTix.Util;
 
@@ -13,11 +12,11 @@ public class BuildingButtonView : UiAnchorViewBehaviour, IUiHighlight
     #region Inspector properties
     public ExpanderCollapser expander;
 
-    public UiHighlight highlight;
+    public RalroTix.Ui.UiHighlight highlight;
     #endregion
 
     #region IUiHighlight implementation
-    public UiHighlight uiHighlight
+    public RalroTix.Ui.UiHighlight uiHighlight
     {
         get { return highlight; }
     }

@@ -7,16 +7,12 @@ using flash;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.map;
 using com.alvoria.anno.building;
-using com.alvoria.lorvidor.gui.template;
 using RalroTix;
 using RalroTix.Gui;
 using AOT;
 using AOT.Gui;
 using RalroTix.Resources;
-using AOT.Io.Snd;
-using com.alvoria.anno.collision;
 using com.alvoria.anno.item;
-using DG.Tweening;
 using RalroTix.Util;
 
 public class BuildingHandle : MonoBehaviour

@@ -9,23 +9,12 @@ using AOT.Mediators;
 using UnityEngine;
 using PureMVC.Interfaces;
 using com.alvoria.anno.go;
-using RalroTix.Gui.Controls;
 using RalroTix.Gui;
 using RalroTix.Localization;
 using RalroTix.Resources;
-using mui = RalroTix.Gui.Controls;
 using ulogv2 = RalroTix.Logging.Log;
-using smap = RalroTix.Resources.Sprites;
-using AOT.Gui.FormControls;
-using AOT.Buildings.UnderwaterGatherer;
-using AOT.Assets;
-using AOT.Net.Client.Services;
-using AOT.UnderwaterGatherer;
 using com.alvoria.util;
-using AOT.derived;
 using RalroTix;
-using com.alvoria.anno.@event;
-using AOT.Events;
 
 /// <summary>
 /// Static helpers that start moving or demolishing a building from the UI.

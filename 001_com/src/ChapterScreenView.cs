@@ -1,6 +1,5 @@
 using System;
 using AOT.Gui;
-using AOT.Gui.Util;
 using AOT.Mediators;
 using AOT.Render;
 using com.alvoria.anno.building;

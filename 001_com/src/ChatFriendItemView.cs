@@ -8,7 +8,6 @@ using com.alvoria.anno.gui;
 using AOT.Avatar;
 using AOT.Gui;
 using AOT.Views;
-using AOT.Views.Ui;
 using AOT.Mediators;
 using AOT.Views.Util;
 using RalroTix;
@@ -45,7 +44,7 @@ public class ChatFriendItemView : PureMVCBehaviour, IToggleableItemView, IFriend
     public GameObject blockFriendButton;
     public float optionsAutoCollapseSeconds = 5;
 
-    public UiHighlight highlight;
+    public RalroTix.Ui.UiHighlight highlight;
 
     internal ExpanderCollapser whisperExpander;
 
@@ -69,7 +68,7 @@ public class ChatFriendItemView : PureMVCBehaviour, IToggleableItemView, IFriend
         get { return mFriend.friendName; }
     }
 
-    public UiHighlight uiHighlight 
+    public RalroTix.Ui.UiHighlight uiHighlight 
     {
         get { return highlight; }
     }

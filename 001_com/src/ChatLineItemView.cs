@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using com.alvoria.anno.gui;
 using AOT.Views;
-using AOT.Views.Ui;
 using AOT.Chat;
 using AOT.Mediators;
 using AOT.Views.Util;

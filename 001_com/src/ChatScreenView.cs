@@ -105,7 +105,7 @@ public class ChatScreenView : UiAnchorViewBehaviour, IItemViewsHolder<ChatFriend
     private readonly List<ChatLine> mGlobalLines = new List<ChatLine>(50);
     private readonly List<ChatLine> mHelpLines = new List<ChatLine>(50);
     private readonly Dictionary<string, List<ChatLine>> mWhisperLines = new Dictionary<string, List<ChatLine>>(Comparers.STRING);
-    private readonly UiHighlight mHighlight = new UiHighlight();
+    private readonly RalroTix.Ui.UiHighlight mHighlight = new RalroTix.Ui.UiHighlight();
 
     private FriendVO mFriend;
     private string mCurrentSelectedChatUserId;
@@ -192,7 +192,7 @@ public class ChatScreenView : UiAnchorViewBehaviour, IItemViewsHolder<ChatFriend
 
     }
 
-    public UiHighlight uiHighlight
+    public RalroTix.Ui.UiHighlight uiHighlight
     {
         get
         {

@@ -21,7 +21,7 @@ public class ChatWidgetView : UiAnchorViewBehaviour, IUiHighlight {
     public TweenPosition tweenPosition;
     public SpringPositionTrigger springPositionTrigger;
     public DragSnap dragSnap;
-    public UiHighlight highlight;
+    public RalroTix.Ui.UiHighlight highlight;
 
     public float springTopOfScreenOffset = 220;
 
@@ -50,7 +50,7 @@ public class ChatWidgetView : UiAnchorViewBehaviour, IUiHighlight {
     static readonly Action<UILabel> CLEAR_LABEL = label => { label.text = string.Empty; };
     static readonly Func<UILabel, bool> IS_EMPTY = label => label.text.isNullOrEmpty();
 
-    public UiHighlight uiHighlight {
+    public RalroTix.Ui.UiHighlight uiHighlight {
         get { return highlight; }
     }
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using AOT.Mediators;
 using AOT.Views.Util;
-using com.alvoria.anno.@global;
+using static com.alvoria.anno.@global;
 using com.alvoria.anno.building;
 using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.gameobjects;

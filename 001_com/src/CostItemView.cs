@@ -15,7 +15,6 @@ using com.alvoria.util;
 
 using RalroTix.Resources;
 using RalroTix.Util;
-using RalroTixApp.Gui;
 
 /// <summary>
 /// One cost line fed by several value-object kinds; the update overloads that take a cost cache

@@ -1,5 +1,4 @@
 using com.alvoria.anno.building;
-using RalroTixApp.Gui;
 
 using com.alvoria.anno.go;
 using RalroTix;

@@ -1,5 +1,4 @@
 using System;
-using RalroTixApp.Gui;
 
 using com.alvoria.anno.go;
 

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using RalroTix;
 using AOT.Mediators;
 using AOT.Gui;
-using achievements;
 using AOT.Views.Util;
 
 using UnityEngine;

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
+using AOT.Views.Util;
 
 /// <summary>
 /// Detail panel for a single ship. It shows shared ship info plus expedition or treasure-hunt

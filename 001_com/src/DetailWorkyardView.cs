@@ -61,8 +61,8 @@ public class DetailWorkyardView : BuildingDetailVisualizerBehaviour, IUiHighligh
 
 	public UnityEngine.Color productionBuffedColor;
 
-	public UiHighlight highlight;
-	public UiHighlight uiHighlight { get { return highlight; } }
+	public RalroTix.Ui.UiHighlight highlight;
+	public RalroTix.Ui.UiHighlight uiHighlight { get { return highlight; } }
 
 	private ProductionVO mProduction;
 

@@ -9,8 +9,8 @@ using UnityEngine;
 using M = RalroTix.M;
 using E = RalroTix.E;
 using System.Collections;
-using flash.core;
 using mx.collections;
+using IList = System.Collections.IList;
 using System.Collections.Generic;
 
 public partial class ExploredIslandTableView : MonoBehaviour, IIslandItemViewParent

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using AOT;
-using AOT.Notifications;
 using AOT.Views;
 using AOT.Views.Util;
 using com.alvoria.util;

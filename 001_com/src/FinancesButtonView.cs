@@ -19,8 +19,8 @@ public class FinancesButtonView : UiAnchorViewBehaviour, IUiHighlight
 	public FillVisualizerColorRange[] coinsColor;
 	public FillVisualizerColorRange[] differenceColor;
 	public ExpanderCollapser expander;
-	public UiHighlight highlight;
-	public UiHighlight uiHighlight
+	public RalroTix.Ui.UiHighlight highlight;
+	public RalroTix.Ui.UiHighlight uiHighlight
 	{
 		get { return highlight; }
 	}

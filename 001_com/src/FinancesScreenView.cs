@@ -4,7 +4,6 @@ using com.alvoria.anno;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.zone;
-using flash.core;
 using RalroTix;
 using UnityEngine;
 using E = RalroTix.E;

@@ -18,7 +18,6 @@ using UnityEngine;
 using AOT.Gui;
 using AOT.Views;
 using AOT.Views.Util;
-using AOT.Helper;
 using AOT.SaveSystem;
 
 using G = com.alvoria.anno.@global;

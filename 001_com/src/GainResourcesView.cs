@@ -7,10 +7,8 @@ using com.alvoria.anno.component;
 using com.alvoria.anno.components;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.model.vo;
-using com.alvoria.anno.gui.quest.views;
 using com.alvoria.anno.gui.view.game.vo;
 using com.alvoria.anno.item;
-using com.alvoria.anno.log;
 using com.alvoria.anno.quest;
 using com.alvoria.util;
 

@@ -4,22 +4,15 @@ using AOT;
 using AOT.Gui;
 using AOT.Gui.Tree;
 using AOT.Mediators;
-using AOT.Resources;
 using com.alvoria.anno;
-using com.alvoria.anno.support;
 using com.alvoria.anno.nlib;
 using com.alvoria.anno.map;
-using com.alvoria.anno.server;
 using com.alvoria.anno.gui.model;
 using RalroTix;
 using RalroTix.Device;
 using RalroTix.Resources;
-using RalroTix.Scripts.Gui;
 using RalroTix.Util;
 using UnityEngine;
-using UnityEngine.Assertions;
-using Assets.Scripts.GUI;
-using Assets.Tools;
 
 using RalroTix.Gui;
 

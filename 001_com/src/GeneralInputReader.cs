@@ -3,7 +3,6 @@ using FGComponent;
 using com.alvoria.anno;
 using com.alvoria.anno.nlib;
 using RalroTix.Util;
-using com.alvoria.anno.events;
 
 /// <summary>
 /// Routes recognizer events either to the interface object under the finger or, when nothing is

@@ -13,9 +13,9 @@ using AOT.Views.Util;
 public class HaveButtonView : UiAnchorViewBehaviour, IUiHighlight
 {
 	public ExpanderCollapser expander;
-	public UiHighlight highlight;
+	public RalroTix.Ui.UiHighlight highlight;
 
-    public UiHighlight uiHighlight { 
+    public RalroTix.Ui.UiHighlight uiHighlight { 
 		get { 
 			return highlight; 
 		}            

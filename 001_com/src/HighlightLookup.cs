@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.gui.command.highlight;
 using UnityEngine;
 using RalroTix;
 

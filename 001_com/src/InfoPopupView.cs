@@ -7,7 +7,6 @@ using RalroTix.Gui;
 using com.alvoria.anno.itemproduction;
 using com.alvoria.util;
 using System;
-using RalroTix.Grid;
 using com.alvoria.anno.gui.view;
 
 

@@ -5,8 +5,6 @@ using RalroTix.Gui;
 using AOT;
 using AOT.Mediators;
 using RalroTix.Util;
-using RalroTixUnsafe.Gui;
-using RalroTix.Grid;
 using com.alvoria.anno.gui.view;
 
 public class InventoryItem : AOT.Views.Util.Item<InventoryItemView, ItemGVO> {

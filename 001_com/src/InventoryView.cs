@@ -5,7 +5,6 @@ using com.alvoria.anno.gui.model.vo;
 using RalroTix;
 using RalroTix.Gui;
 using System;
-using RalroTix.Grid;
 
 public class InventoryView : UiAnchorViewBehaviour {
 

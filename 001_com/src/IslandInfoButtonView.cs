@@ -13,10 +13,10 @@ public class IslandInfoButtonView : UiAnchorViewBehaviour, IUiHighlight {
 	public UILabel islandName;
 	public UILabel islandNameActive;
 	public ExpanderCollapser	expander;
-	public UiHighlight			highlight;
+	public RalroTix.Ui.UiHighlight			highlight;
 	public AOT.Views.Util.IconHolder[] activeButtonFertilityIcons;
 	
-	public UiHighlight uiHighlight {
+	public RalroTix.Ui.UiHighlight uiHighlight {
 		get { return this.highlight; }
 	}
 	

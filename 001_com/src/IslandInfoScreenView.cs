@@ -10,23 +10,18 @@ using AOT;
 using PureMVC.Interfaces;
 
 using UnityEngine;
-using UnityEngine.Events;
 
 using RalroTix;
 using RalroTix.Gui;
-using RalroTix.Map;
 
-using com.alvoria.workarounds.puremvc;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.gui.view;
 using com.alvoria.anno.gui.view.game.vo;
-using com.alvoria.anno.Events;
 using com.alvoria.anno.clientlogic;
 using AOT.Gui;
 using AOT.Mediators;
-using AOT.Gui.Event;
 
 public class IslandInfoScreenView : UiAnchorViewBehaviour {
   public enum PopulationType {

@@ -4,7 +4,6 @@ using AOT.Mediators;
 using AOT.Views;
 using AOT.Views.Util;
 
-using AOTools;
 
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
@@ -17,7 +16,6 @@ using flash.utils;
 
 using RalroTix;
 using RalroTix.Gui;
-using RalroTix.Gui.Event;
 
 using PureMVC.Interfaces;
 

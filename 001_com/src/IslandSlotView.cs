@@ -9,7 +9,7 @@ using com.alvoria.anno.go;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.gui.view;
-using com.alvoria.anno.@global;
+using static com.alvoria.anno.@global;
 using com.alvoria.anno.population;
 using com.alvoria.anno.ship;
 using RalroTix.Util;

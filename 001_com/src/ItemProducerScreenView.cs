@@ -5,9 +5,7 @@ using RalroTix.Gui;
 using AOT.Gui;
 
 using Array = flash.Array;
-using flash.ui;
 using com.alvoria.anno.gui.model;
-using com.alvoria.anno.gameitems;
 using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.gameobjects;
 using com.alvoria.anno.cost;
@@ -15,10 +13,7 @@ using com.alvoria.anno.components;
 using com.alvoria.anno.building;
 using com.alvoria.anno.cheat;
 using com.alvoria.anno.itemproduction;
-using com.alvoria.anno.gui.fullscreenPanel.itemDetails.model.vo;
 using com.alvoria.anno.item;
-using AOT.Module.Item;
-using AOT.Module.Production;
 
 using MonoDic = System.Collections.Generic.Dictionary<object, object>;
 using ItemDictionary = System.Collections.Generic.Dictionary<string, object>;

@@ -7,13 +7,11 @@ using AOT.Gui;
 
 using Array = flash.Array;
 using com.alvoria.anno;
-using com.alvoria.anno.building.mVO;
 using com.alvoria.anno.component;
 using com.alvoria.anno.quest;
 using com.alvoria.anno.itemproduction;
 using com.alvoria.anno.cost;
 using com.alvoria.anno.components;
-using com.alvoria.anno.gui.@interface.zone;
 using com.alvoria.anno.gui.fullscreenPanel.levelUp.model;
 using com.alvoria.anno.gui.view;
 using com.alvoria.anno.gui.fullscreenPanel.levelUp.model.vo;

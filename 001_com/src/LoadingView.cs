@@ -1,18 +1,12 @@
 using AOT;
-using Assets.Scripts;
-using FacebookHelper;
 using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using AOT.Achievements;
 using AOT.Gui;
 using GooglePlayGames;
 using com.alvoria.anno;
 using com.alvoria.util;
-using AOT.db.local.vo;
-using AOT.Network;
-using AOT.Network.Commands;
 using RalroTix.Achievements;
 using RalroTix.Util;
 using RalroTix;
@@ -22,11 +16,8 @@ using com.alvoria.anno.gui;
 using AOT.Commands;
 using com.alvoria.anno.gui.view.game;
 using RalroTix.Device;
-using com.alvoria.anno.@event;
 using RalroTix.Localization;
 using RalroTix.Resources;
-using Ecosystem.Options;
-using LocalizationManager = RalroTix.Localization.LocalizationManager;
 using AOT.Mediators;
 
 /// <summary>
@@ -396,7 +387,7 @@ public class LoadingView : UiViewBehaviour
 		if (!gpgsIsAuthenticate)
 		{
 			AchievementPlatformFacade.instance.
-				authenticate(AchievementPlatformType.Gpgs, googlePlaySignInSuccess, googlePlaySignInFailure);
+				authenticate(AchievementPlatformType.GOOGLE_PLAY, googlePlaySignInSuccess, googlePlaySignInFailure);
 		}
 
 		updateGooglePlayButton();

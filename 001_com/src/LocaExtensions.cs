@@ -1,5 +1,4 @@
 using flash;
-using mx.utils;
 using com.alvoria.anno.gui.view;
 
 public static class LocaExtensions {

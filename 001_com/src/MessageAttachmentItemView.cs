@@ -1,12 +1,9 @@
 using AOT.Views;
 using AOT.Views.Util;
 using Assets.Code.Core;
-using com.alvoria.anno.common.vo;
-using com.alvoria.anno.gui.model.proxy;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.gui.view;
 using com.alvoria.anno.gui.view.game.vo;
-using com.alvoria.physis;
 using com.alvoria.util;
 using UnityEngine;
 

@@ -1,10 +1,7 @@
 using AOT.Views;
 using AOT.Views.Util;
-using com.alvoria.anno.common.vo;
-using com.alvoria.anno.gui.model.proxy;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.gui.view;
-using com.alvoria.anno.gui.view.game.extensions;
 using UnityEngine;
 
 public class MessageInboxItemView : MonoBehaviour, IItemView<MailGVO>, IMessageItem

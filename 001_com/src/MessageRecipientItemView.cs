@@ -1,11 +1,8 @@
-using AOT.Physis;
 using AOT.Views;
 using AOT.Views.Util;
-using com.alvoria.anno.common.vo;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.gui.view;
-using com.alvoria.anno.gui.view.game.extensions;
 using com.alvoria.anno.gui.view.game.vo;
 using UnityEngine;
 

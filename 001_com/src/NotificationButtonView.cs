@@ -1,5 +1,4 @@
 using AOT.Gui;
-using AOT.Util;
 using RalroTix.Gui;
 using UnityEngine;
 

@@ -7,9 +7,8 @@ using AOT.Views.Util;
 using RalroTix.Gui;
 using UnityEngine;
 
-using anno_global_ui = com.alvoria.anno.@global.ui;
+using static com.alvoria.anno.@global;
 using com.alvoria.anno.building;
-using com.alvoria.anno.building.view;
 using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
@@ -120,7 +119,7 @@ public class NotificationItemView : MonoBehaviour, IItemView<NotificationGVO>
         {
             // The building is selected and centred only if the entity maps to a BuildingVO that
             // also has a building in view; otherwise selection does nothing.
-            BuildingVO building = anno_global_ui.mComponentController.getComponentDataForEntityNr(entityId) as BuildingVO;
+            BuildingVO building = ui.mComponentController.getComponentDataForEntityNr(entityId) as BuildingVO;
             if (building != null)
             {
                 Building buildingInView = BuildingController.getBuildingFromComponent(building);

@@ -3,16 +3,11 @@ using System.Collections.Generic;
 
 using AOT.Gui;
 using AOT.Mediators;
-using AOT.Util;
 using AOT.Views.Util;
 using RalroTix;
 using RalroTix.Error;
 using RalroTix.Gui;
 
-using anno_gui;
-using anno_global_ui = com.alvoria.anno.@global.ui;
-using anno_core_def = com.alvoria.anno.core.definition;
-using Efficiency = com.alvoria.anno.lib.gameplay.definition.Efficiency;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.model.vo;

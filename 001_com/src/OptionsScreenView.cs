@@ -2,21 +2,16 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using AOT;
-using AOT.Achievements;
-using AOT.Assets;
 using AOT.Avatar;
 using AOT.Gui;
 using AOT.Mediators;
 using AOT.SaveSystem;
-using AOT.SocialSharing;
 using RalroTix;
 using RalroTix.Achievements;
 using RalroTix.Error;
 using RalroTix.Gui;
 using UnityEngine;
-using anno_global_ui = com.alvoria.anno.@global.ui;
-using anno_lib_building = com.alvoria.anno.lib.building;
-using anno_def_endpoint = com.alvoria.anno.core.definition.endpoint;
+using static com.alvoria.anno.@global;
 
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model.vo;
@@ -170,7 +165,7 @@ public class OptionsScreenView : UiAnchorViewBehaviour
 
     public override void show()
     {
-        bool guestActive = anno_global_ui.isGuestAccountActive();
+        bool guestActive = ui.isGuestAccountActive();
         toggleLogoutButtonDescription();
         registerEntry.SetActive(guestActive && mShouldShowRegister);
         // Server switch is hidden for guests and when the multiworld kill switch is on.
@@ -231,9 +226,9 @@ public class OptionsScreenView : UiAnchorViewBehaviour
         // hidden.
         if(!KillSwitches.isEnabled(KillSwitch.ACHIEVEMENTS) && achievementFacade != null)
         {
-            if (achievementFacade.isAvailable(AchievementPlatformType.GPGS))
+            if (achievementFacade.isAvailable(AchievementPlatformType.GOOGLE_PLAY))
             {
-                if (achievementFacade.isAuthenticated(AchievementPlatformType.GPGS))
+                if (achievementFacade.isAuthenticated(AchievementPlatformType.GOOGLE_PLAY))
                 {
                     //-- someone has been logged in on nonprivacy mode before
                     //-- may happen if the user uninstalled the game without being signed out
@@ -286,7 +281,7 @@ public class OptionsScreenView : UiAnchorViewBehaviour
     //-
     public void onGooglePlayLogIn()
     {
-        AchievementPlatformFacade.instance.authenticate(AchievementPlatformType.GPGS, googlePlaySignInSuccess, googlePlaySignInFailure);
+        AchievementPlatformFacade.instance.authenticate(AchievementPlatformType.GOOGLE_PLAY, googlePlaySignInSuccess, googlePlaySignInFailure);
     }
 
     private void googlePlaySignInSuccess(IAchievementPlatform platform)
@@ -313,7 +308,7 @@ public class OptionsScreenView : UiAnchorViewBehaviour
 
     private void logoutFromGooglePlay()
     {
-        AchievementPlatformFacade.instance.signOut(AchievementPlatformType.GPGS);
+        AchievementPlatformFacade.instance.signOut(AchievementPlatformType.GOOGLE_PLAY);
         RalroTix.E.startCoroutine(waitForGooglePlaySignOut());
     }
 
@@ -323,12 +318,12 @@ public class OptionsScreenView : UiAnchorViewBehaviour
     /// </summary>
     private IEnumerator waitForGooglePlaySignOut()
     {
-        while (AchievementPlatformFacade.instance.isAuthenticated(AchievementPlatformType.GPGS))
+        while (AchievementPlatformFacade.instance.isAuthenticated(AchievementPlatformType.GOOGLE_PLAY))
         {
             yield return null;
         }
 
-        string key = RalroTix.E.toString((int)AchievementPlatformType.GPGS);
+        string key = RalroTix.E.toString((int)AchievementPlatformType.GOOGLE_PLAY);
         saveSystemProxy.deviceData.platformCloudServicesAutoLogin[key] = 0;
         enableGooglePlayLogIn();
     }
@@ -601,7 +596,7 @@ public class OptionsScreenView : UiAnchorViewBehaviour
 
     internal void toggleLogoutButtonDescription()
     {
-        bool isGuest = anno_global_ui.isGuestAccountActive();
+        bool isGuest = ui.isGuestAccountActive();
         logoutButtonGuest.SetActive(isGuest);
         logoutButtonRegistered.SetActive(!isGuest);
     }

@@ -18,9 +18,9 @@ using RalroTix;
 using RalroTix.Ui;
 using RalroTix.Util;
 
-using MeltalorUnity.Util;
 
 using mx.collections;
+using IList = System.Collections.IList;
 
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using com.alvoria.anno.@const;
 using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.gameobjects;
 using AOT;
@@ -11,9 +10,7 @@ using AOT.Views.Util;
 using RalroTix;
 using RalroTix.Ui;
 using RalroTix.Util;
-using com.alvoria.anno.clientlogic.gui;
 using com.alvoria.util;
-using MeltalorUnity.Util;
 using UnityEngine;
 
 
@@ -40,11 +37,11 @@ public class ProductionChainItemView : ViewBehaviour, IUiHighlight, IItemView<Bu
 	public ItemController itemController { get; set; }
 	public BuildingGVO description { get;private set; }
 
-	public UiHighlight mHighlight;
+	public RalroTix.Ui.UiHighlight mHighlight;
 
 	private bool isUnlocked;
 
-	public UiHighlight uiHighlight {
+	public RalroTix.Ui.UiHighlight uiHighlight {
 		get { return mHighlight; }
 	}
 

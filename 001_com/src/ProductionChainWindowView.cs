@@ -24,7 +24,7 @@ public class ProductionChainWindowView : UiViewBehaviour, IUiHighlight
     /// level indexes mUnitValue and ratioColors.
     /// </summary>
     private const    int                                                MAX_PRODUCTION_CHAIN_ITEMS = 7;
-    private readonly UiHighlight                                        mHighlight         = new UiHighlight();
+    private readonly RalroTix.Ui.UiHighlight                                        mHighlight         = new RalroTix.Ui.UiHighlight();
     private readonly float[]                                            mUnitValue         = new float[MAX_PRODUCTION_CHAIN_ITEMS];
     private          ProductionChainView                                mCurrentChain;
     private          float                                              mFillValue;
@@ -56,7 +56,7 @@ public class ProductionChainWindowView : UiViewBehaviour, IUiHighlight
     /// Rebuilt on every read: it is cleared, then filled with the first highlight object of each
     /// item view in the current chain, and stays empty until a chain is shown.
     /// </summary>
-    public UiHighlight uiHighlight
+    public RalroTix.Ui.UiHighlight uiHighlight
     {
         get
         {

@@ -1,4 +1,3 @@
-using AOT.Resources;
 using RalroTix.Activity;
 using RalroTix.Logging;
 

@@ -1,14 +1,6 @@
 using PureMVC.Interfaces;
-using AOT.Gui.Data.model;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.logistic;
-using com.alvoria.anno.map.model.serialization;
-using com.alvoria.anno.military;
-using com.alvoria.anno.pirate;
-using com.alvoria.anno.region;
-using com.alvoria.anno.settlement;
-using com.alvoria.anno.trading;
-using com.alvoria.anno.underpop;
 using com.alvoria.anno.gui;
 
 public static class PureMVCUtil

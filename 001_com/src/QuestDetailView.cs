@@ -26,7 +26,7 @@ public class QuestDetailView : UiAnchorViewBehaviour, IUiHighlight
     public float timeToCollapsePopUpSeconds = 10;
 
     public QuestGVO mDescription;
-    public UiHighlight highlight;
+    public RalroTix.Ui.UiHighlight highlight;
 
     public BoxCollider colliderHeader;
     public BoxCollider colliderFooter;
@@ -38,7 +38,7 @@ public class QuestDetailView : UiAnchorViewBehaviour, IUiHighlight
     private GameObject fakeViewForWhenThereAreNoQuestGoals;
 
 
-    public UiHighlight uiHighlight
+    public RalroTix.Ui.UiHighlight uiHighlight
     {
         get { return highlight; }
     }

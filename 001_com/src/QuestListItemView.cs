@@ -4,7 +4,6 @@ using flash.display;
 using flash.events;
 using com.alvoria.anno;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.gui.mediating;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.clientlogic;

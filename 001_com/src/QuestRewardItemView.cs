@@ -47,7 +47,7 @@ public class QuestRewardItemView : MonoBehaviour, IItemView<RewardEntryVO>, IIte
             new InfluenceAreaDefinition { highestIdRange = 13, iconName = "Entertainment"}
         };
 
-    public ItemController itemController { get; set; }
+    public AOT.Views.Util.ItemController itemController { get; set; }
     
     public void setup()
     {

@@ -1,7 +1,6 @@
 using System;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.gui.view.game.vo;
-using flash.util;
 using AOT;
 using AOT.Gui;
 using AOT.Mediators;
@@ -10,7 +9,6 @@ using AOT.Views.Util;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.serverstate;
 using RalroTix;
-using RalroTix.Event;
 using RalroTix.Gui;
 using RalroTix.Util;
 using UnityEngine;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using com.alvoria.anno.@global;
+using static com.alvoria.anno.@global;
 using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.gameobjects;
 using com.alvoria.anno.go;

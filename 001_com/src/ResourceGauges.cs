@@ -2,17 +2,12 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using RalroTix;
-using RalroTix.AOT;
-using AOT.Views.Paper;
 using AOT.Gui;
-using AOT.Util;
 using AOT.Views.Util;
 using RalroTix.Util;
 using RalroTix.Ui;
-using com.alvoria.anno.utils;
 using com.alvoria.anno.good;
 using com.alvoria.anno.clientlogic;
-using com.alvoria.anno.custom.views.uiwrapper;
 
 /// <summary>
 /// Serialized so the ranges can be edited in the inspector. Each entry gives the color used for

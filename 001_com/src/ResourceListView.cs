@@ -3,20 +3,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RalroTix;
-using RalroTix.AOT;
 using RalroTix.Gui;
-using AOT.Views.Paper;
 using AOT.Views.Util;
 using com.alvoria.anno.gui.view.game.vo;
-using com.alvoria.anno.utils;
 using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.good;
-using com.alvoria.anno.custom.views.uiwrapper;
 using AOT.Gui;
 using RalroTix.Util;
-using AOT.Util;
 using RalroTix.Ui;
-using AOT.Database;
 
 /// <summary>
 /// Tabbed lists of the island's goods, one ResourceItemHolder per goods group. Tab buttons show
@@ -56,7 +50,7 @@ public class ResourceListView : UiAnchorViewBehaviour, IUiHighlight
         INVALID_POSITION = -1
     }
 
-    private readonly UiHighlight mHighlight = new UiHighlight();
+    private readonly RalroTix.Ui.UiHighlight mHighlight = new RalroTix.Ui.UiHighlight();
     private SpringPositionIds mAvailableResources = SpringPositionIds.WOOD_POSITION;
 
     private ExpanderCollapser activeDetail;
@@ -64,7 +58,7 @@ public class ResourceListView : UiAnchorViewBehaviour, IUiHighlight
     public UIPanel resourcePanel;
     public ResourceItemHolder[] resourceTabs;
     public GameObject[] resourceTabButtonGroups;
-    public UiHighlight[] resourceTabHighlights;
+    public RalroTix.Ui.UiHighlight[] resourceTabHighlights;
     public StateMachine selectedResourceCategoryManager;
     public ExpanderCollapser expander;
     public bool displayGoodsAsInteger;
@@ -75,7 +69,7 @@ public class ResourceListView : UiAnchorViewBehaviour, IUiHighlight
     /// </summary>
     private double mResourceCapacity = 1.0;
 
-    public UiHighlight uiHighlight { get { return mHighlight; } }
+    public RalroTix.Ui.UiHighlight uiHighlight { get { return mHighlight; } }
 
     [System.Serializable]
     public class ResourceItemDescription
@@ -311,7 +305,7 @@ public class ResourceListView : UiAnchorViewBehaviour, IUiHighlight
 
     private void addResourceTabItemHighlights(int i)
     {
-        UiHighlight highlight = resourceTabHighlights[i];
+        RalroTix.Ui.UiHighlight highlight = resourceTabHighlights[i];
         // Item highlights in a tab are added only when the tab's own highlight has objects. They
         // take the tab highlight's name as their prefix.
         if (highlight.hasObjects())
@@ -331,7 +325,7 @@ public class ResourceListView : UiAnchorViewBehaviour, IUiHighlight
         addHighlight(view.highlight);
     }
 
-    private void addHighlight(UiHighlight hl)
+    private void addHighlight(RalroTix.Ui.UiHighlight hl)
     {
         if (hl != null && hl.hasObjects())
         {

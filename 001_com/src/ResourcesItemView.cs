@@ -1,6 +1,5 @@
 using System;
 
-using AOT.Util;
 using AOT.Views;
 using AOT.Views.Util;
 
@@ -33,7 +32,7 @@ public class ResourcesItemView : ViewBehaviour, IUiHighlight, IItemView<GoodVO>
     public UISpriteBase indicatorUp;
     public UISpriteBase indicatorDown;
     public bool displayGoodsAsInteger;
-    public UiHighlight highlight;
+    public RalroTix.Ui.UiHighlight highlight;
 
     public static readonly Action<UILabel, double> LABEL_INTEGER_FORMAT_FUNCTION = AnnoNGUIExtensions.setIntegerText;
     public static readonly Action<UILabel, double> LABEL_GOODS_FORMAT_FUNCTION = AnnoNGUIExtensions.setGoodsText;
@@ -54,7 +53,7 @@ public class ResourcesItemView : ViewBehaviour, IUiHighlight, IItemView<GoodVO>
         set;
     }
 
-    public UiHighlight uiHighlight
+    public RalroTix.Ui.UiHighlight uiHighlight
     {
         get { return highlight; }
     }

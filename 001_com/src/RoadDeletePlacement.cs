@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using com.alvoria.anno.cost;
 using com.alvoria.anno.go;
-using com.alvoria.core;
 using AOT.Render;
 
 public class RoadDeletePlacement : RoadPlacement

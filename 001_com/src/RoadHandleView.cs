@@ -1,7 +1,4 @@
-using place.model.storages;
-using place.types;
 
-using AOT.Anighter;
 using AOT.Render;
 using AOT.Views;
 
@@ -10,9 +7,7 @@ using com.alvoria.anno.cost;
 using com.alvoria.anno.go;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.island;
-using com.alvoria.anno.island.data;
 
-using com.alvoria.flash;
 using com.alvoria.util;
 
 using RalroTix.Ui;
@@ -22,7 +17,6 @@ using System;
 
 using UnityEngine;
 
-using xml;
 
 /// <summary>
 /// Shows two linked handles, A and B, that mark a road's ends. Whichever handle is master drives

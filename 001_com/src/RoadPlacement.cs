@@ -6,10 +6,8 @@ using UnityEngine;
 using AOT.Gui;
 using AOT.Render;
 
-using com.alvoria.anno.@global;
+using static com.alvoria.anno.@global;
 using com.alvoria.anno.clientlogic;
-using com.alvoria.anno.clientlogic.cursor;
-using com.alvoria.anno.clientlogic.StreetObstacleHelper;
 using com.alvoria.anno.cost;
 using com.alvoria.anno.go;
 using com.alvoria.anno.gui;
@@ -17,8 +15,6 @@ using com.alvoria.anno.gui.model;
 using com.alvoria.anno.island;
 using flash;
 using PureMVC.Interfaces;
-using route.model;
-using terrain.suitability.cache;
 
 /// <summary>
 /// Placement for one road end. The master builds the street preview between its own last valid cell

@@ -5,15 +5,8 @@ using UnityEngine;
 
 using com.alvoria.anno.gui.controller;
 using UiView = RalroTix.Gui.UiView;
-using RalroTix.Gui.Command;
 using AOT.Mediators;
 using RalroTix;
-using RalroTix.Facebook;
-using RalroTix.RestKit;
-using RalroTix.RestKit.Network;
-using RalroTix.RestKit.Mapping;
-using RalroTix.Util.Http;
-using com.alvoria.anno.util.szenario;
 using RalroTix.Logging;
 
 public class RubyView : UiAnchorViewBehaviour

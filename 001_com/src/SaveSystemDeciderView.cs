@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using AOT.Gui;
 using AOT.SaveSystem;
-using AOT.SaveSystem.SaveSystemProxy;
+using static AOT.SaveSystem.SaveSystemProxy;
 using com.alvoria.anno.gui.view;
 using RalroTix;
 using UnityEngine;

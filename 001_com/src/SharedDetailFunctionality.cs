@@ -2,7 +2,7 @@ using AOT;
 using System;
 using System.Collections.Generic;
 using com.alvoria.anno.go;
-using com.alvoria.anno.global;
+using static com.alvoria.anno.global;
 using com.alvoria.anno.building;
 using com.alvoria.anno.cost;
 using com.alvoria.anno.components;
@@ -10,24 +10,18 @@ using com.alvoria.anno.gameobjects;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.utils;
-using com.alvoria.anno.gui.view.common.components;
-using com.alvoria.anno.gui.view.game.market.common;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.gui.view;
 using com.alvoria.anno.gui.common.model.vo;
-using com.alvoria.anno.gui.view.popup.purchase;
 using com.alvoria.anno.player;
 using com.alvoria.anno.influencearea;
 using com.alvoria.anno.population;
-using com.alvoria.anno.renderer;
-using com.alvoria.anno.rest;
 using com.alvoria.anno.gui.view.game.vo;
 using com.alvoria.util;
 using mx.collections;
 using AOT.Gui;
 using RalroTix;
 using RalroTix.Gui;
-using Prefab = AOT.Prefab;
 
 public static class SharedDetailFunctionality {
     [Serializable]

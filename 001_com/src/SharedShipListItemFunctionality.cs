@@ -1,9 +1,7 @@
 using System;
-using com.alvoria.anno.view;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno;
 using AOT.Mediators;
-using com.alvoria.anno.util;
 using com.alvoria.anno.task;
 using com.alvoria.anno.gui.view.game.vo;
 using com.alvoria.anno.clientlogic;

@@ -44,7 +44,7 @@ public class ShipCaptainItemView : MonoBehaviour, IItemView<ShipConstructionCate
 
     #region IItemView Implementation
 
-    public ItemController itemController { get; set; }
+    public AOT.Views.Util.ItemController itemController { get; set; }
     public ShipConstructionCategoryGVO description { get; private set; }
 
     public void setup()

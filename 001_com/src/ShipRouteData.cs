@@ -6,9 +6,6 @@ using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.gui.view.game.vo;
-using com.alvoria.anno.islands;
-using com.alvoria.anno.game;
-using com.alvoria.anno.@event;
 using com.alvoria.anno.ship;
 using com.alvoria.anno.go;
 

@@ -2,7 +2,6 @@ using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.task;
 using com.alvoria.anno.ship;
 using com.alvoria.anno.go;
-using com.alvoria.anno.model;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.view.game.vo;
 using com.alvoria.anno.gui.model;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using AOT.Gui;
 using AOT.Mediators;
-using AOT.Tweening;
 using AOT.Views;
 using AOT.Views.Util;
 using com.alvoria.anno.gui;
@@ -10,7 +9,6 @@ using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.gui.utils;
 using com.alvoria.anno.gui.view.game.vo;
-using com.alvoria.anno.@interface;
 using com.alvoria.anno.components;
 using com.alvoria.anno.cost;
 using com.alvoria.anno.gameobjects;
@@ -21,7 +19,6 @@ using RalroTix;
 using RalroTix.InAppPurchase;
 using PureMVC.Interfaces;
 using StringUtil = com.alvoria.util.StringUtil;
-using com.alvoria.anno.sec;
 using Array=flash.Array;
 
 /// <summary>

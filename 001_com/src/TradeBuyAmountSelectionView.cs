@@ -128,7 +128,7 @@ public class TradeBuyAmountSelectionView : PureMVCBehaviour
 
     private void setItemIcon(com.alvoria.anno.gui.model.vo.TradeItemGVO currentTradeItem)
     {
-        AOT.Views.Util.Prefab prefab = com.alvoria.anno.gui.view.AssetManager.getGoodPrefab(currentTradeItem.good.resource);
+        Prefab prefab = com.alvoria.anno.gui.view.AssetManager.getGoodPrefab(currentTradeItem.good.resource);
         item.setIcon(prefab, (System.Action<string>)null);
     }
 

@@ -1,6 +1,5 @@
 using System;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.gui.command.highlight;
 using RalroTix;
 using RalroTix.Ui;
 using RalroTix.Util;

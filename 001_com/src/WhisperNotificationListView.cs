@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using AOT;
 using AOT.Avatar;
 using AOT.Views.Util;
-using com.alvoria.anno.common.vo;
 using com.alvoria.anno.friend;
-using com.alvoria.anno.vo;
 using RalroTix.Localization;
 using RalroTix;
 

@@ -4,6 +4,8 @@ using System.Diagnostics;
 
 using UnityEngine;
 
+using RalroTix.Logging;
+
 /**
  *
  * Developer visual debugging component.
@@ -49,11 +51,11 @@ public class DebugOSD : MonoBehaviour {
     if ( debugItemTable != null ) {
       this.mItemTableTransform = debugItemTable.transform;
     } else {
-      LOG.warn( tag, "Missing debugItemTable" );
+      Log.xwarn( tag, "Missing debugItemTable" );
     }
 
     if ( debugItemPrefab == null ) {
-      LOG.warn( tag, "Missing debugItemPrefab" );
+      Log.xwarn( tag, "Missing debugItemPrefab" );
     }
 
     // Replays every entry created before this instance existed, so an overlay in a new scene shows
@@ -62,8 +64,8 @@ public class DebugOSD : MonoBehaviour {
       addDebugItem( entry.Value );
     }
 
-    if ( mInstances.Count == 1 ) LOG.debug( tag, "Creating first instance. [{0}]", mDebugItems.Count );
-    else LOG.debug( tag, "Creating instance [{0}]", mInstances.Count );
+    if ( mInstances.Count == 1 ) Log.xdebug( tag, "Creating first instance. [{0}]", mDebugItems.Count );
+    else Log.xdebug( tag, "Creating instance [{0}]", mInstances.Count );
   }
 
   /// <summary>
@@ -146,7 +148,7 @@ public class DebugOSD : MonoBehaviour {
         if ( item != null ) {
           setup( item );
         } else {
-          LOG.warn( "DebugOSD", "Item should'nt be null!" );
+          Log.xwarn( "DebugOSD", "Item should'nt be null!" );
         }
       }
     }
@@ -165,7 +167,7 @@ public class DebugOSD : MonoBehaviour {
       if ( visualizer != null ) {
         mItemControllers.Add( visualizer );
       } else {
-        LOG.warn( "DebugOSD", "visualizer == null" );
+        Log.xwarn( "DebugOSD", "visualizer == null" );
       }
     }
 

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using RalroTix.Util;
 
 /// <summary>
 /// Describes one prefab to spawn, either from a direct prototype or by name from the resource

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using RalroTix;
 using Xunit;
+using Assert = Xunit.Assert;
 
 namespace Game.Tests
 {

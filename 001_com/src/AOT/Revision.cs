@@ -12,7 +12,6 @@ using RalroTix.Localization;
 using RalroTix.Resources;
 using RalroTix.Resources.Xml;
 using mx.amf;
-using StartUp.Restkit;
 using UnityEngine;
 
 namespace AOT {

@@ -15,7 +15,7 @@ namespace AOT.Account  {
     static readonly object NULL = "null";
 
     [XmlElement("friendList")]
-    public List<SocialFriends> friendList;
+    public List<SocialFriend> friendList;
 
     public override string ToString() {
       return string.Format("error=[{0}] friends=[{1}]",

@@ -2,9 +2,7 @@ using RalroTix.FSM;
 using RalroTix.Error;
 using AOT.Gui;
 using com.alvoria.anno.gui;
-using Utils;
 using AOT.SaveSystem;
-using SharedResources;
 
 namespace AOT.Commands
 {

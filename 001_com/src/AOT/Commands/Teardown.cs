@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using flash.utils;
 using UnityEngine;
-using Utils;
 using com.alvoria.anno;
 using com.alvoria.anno.advisor;
 using com.alvoria.anno.gameobjects;
@@ -16,7 +15,6 @@ using AOT.SaveSystem;
 using com.alvoria.anno.gui;
 using AMFContext = mx.amf.AMFContext;
 using RequestMode = mx.amf.RequestMode;
-using RalroTix.JetBrains.Annotations;
 
 namespace AOT.Commands
 {

@@ -1,11 +1,7 @@
 namespace AOT.Mediators {
-    using AOT.Achievements;
     using AOT.SaveSystem;
     using com.alvoria.anno.achievement;
-    using com.alvoria.anno.challenge;
     using com.alvoria.anno.gui;
-    using com.alvoria.anno.gui.view.achievements;
-    using com.alvoria.anno.gui.view.achievements.vo;
     using RalroTix;
     using RalroTix.Achievements;
     using RalroTix.Logging;

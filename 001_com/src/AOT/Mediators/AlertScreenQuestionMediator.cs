@@ -1,7 +1,6 @@
 using RalroTix.Error;
 using AOT.Gui;
 using PureMVC.Interfaces;
-using RalroTix.Utils;
 using UnityEngine;
 using com.alvoria.anno;
 

@@ -1,7 +1,6 @@
 using com.alvoria.anno.building;
 using PureMVC.Interfaces;
 using RalroTix;
-using RalroTix.Utils;
 
 namespace AOT.Mediators
 {

@@ -1,5 +1,4 @@
 using RalroTix;
-using RalroTix.Context;
 using RalroTix.Error;
 using com.alvoria.anno.communication;
 using com.alvoria.anno.gui;

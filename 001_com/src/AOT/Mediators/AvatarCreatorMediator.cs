@@ -9,9 +9,7 @@ using com.alvoria.anno.component;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.model.vo;
 using flash;
-using RalroTix.Config;
 using mx.collections;
-using RalroTix.Utils;
 using RalroTix.Gui;
 using PureMVC.Interfaces;
 

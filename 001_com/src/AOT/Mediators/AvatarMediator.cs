@@ -4,10 +4,8 @@ using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
 using AOT.Avatar;
 using com.alvoria.anno.avatar;
-using RalroTix.Config;
 using RalroTix.Gui;
 using RalroTix.Resources;
-using RalroTix.Utils;
 using PureMVC.Interfaces;
 using UnityEngine;
 

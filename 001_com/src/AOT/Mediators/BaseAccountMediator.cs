@@ -1,5 +1,4 @@
 using RalroTix.Error;
-using RalroTix.Utils;
 using AOT.SaveSystem;
 using com.alvoria.anno.communication;
 using PureMVC.Interfaces;

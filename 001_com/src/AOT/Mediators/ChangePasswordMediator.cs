@@ -3,7 +3,6 @@ using RalroTix.Error;
 using RalroTix.Gui;
 using com.alvoria.anno.gui.view;
 using AOT.Account;
-using AOT.Account.Util;
 using AOT.Gui;
 using AOT.SaveSystem;
 using flash.net;

@@ -5,7 +5,6 @@ using UnityEngine;
 using PureMVC.Interfaces;
 using AOT.Avatar;
 using AOT.Chat;
-using AOT.Command;
 using AOT.Gui;
 using com.alvoria.anno.trade;
 using com.alvoria.anno.friend;

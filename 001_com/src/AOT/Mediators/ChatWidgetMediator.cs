@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using PureMVC.Interfaces;
 using AOT.Chat;
-using AOT.Command;
 using AOT.Gui;
 using RalroTix.Xmpp;
 

@@ -1,9 +1,6 @@
 using UnityEngine;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using AOT.Cheat;
-using AOT.Command;
-using AOT.UI;
 using com.alvoria.anno;
 using com.alvoria.anno.cheat;
 using com.alvoria.anno.communication;

@@ -1,5 +1,4 @@
 using PureMVC.Interfaces;
-using AOT.Command;
 using AOT.Render;
 using com.alvoria.anno;
 using com.alvoria.anno.player;

@@ -1,8 +1,6 @@
-using AOT.Config;
 using AOT.Gui;
 using AOT.SaveSystem;
 using com.alvoria.anno.gui.view;
-using com.alvoria.anno.utils;
 using RalroTix.Gui;
 using PureMVC.Interfaces;
 using System;

@@ -11,7 +11,6 @@ using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.view;
-using com.alvoria.anno.gui.view.notification;
 using com.alvoria.anno.good;
 
 using AOT.Mediators;

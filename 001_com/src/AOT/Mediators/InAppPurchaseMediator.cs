@@ -15,7 +15,7 @@ using AOT.MobileAppTracking;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.item;
 using UnityEngine;
-using com.alvoria.anno.@global;
+using static com.alvoria.anno.@global;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
 using RalroTix;

@@ -1,4 +1,3 @@
-using AOT.Enums;
 using AOT.Gui;
 using com.alvoria.anno.gui.view.game.vo;
 using PureMVC.Interfaces;
@@ -6,10 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using AOT.Services;
-using AOT.Mediators.Game.HighlightMediators;
 using flash;
-using AOT.Messages;
 using RalroTix;
 using RalroTix.Gui;
 using RalroTix.Logging;
@@ -17,31 +13,18 @@ using RalroTix.Ui;
 using AOT.Render;
 using AOT.Views;
 using com.alvoria.anno;
-using com.alvoria.anno.event_;
 using com.alvoria.anno.gameobjects;
 using com.alvoria.anno.good;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.gui.command;
-using com.alvoria.anno.gui.component;
 using com.alvoria.anno.gui.controller;
-using com.alvoria.anno.gui.dynamicDescription;
-using com.alvoria.anno.gui.mediator;
 using com.alvoria.anno.gui.model;
-using com.alvoria.anno.gui.model.level;
 using com.alvoria.anno.gui.model.vo;
-using com.alvoria.anno.gui.robocoaching;
 using com.alvoria.anno.gui.view;
 using com.alvoria.anno.item;
 using com.alvoria.anno.map;
 using com.alvoria.anno.map.submaps;
-using com.alvoria.anno.map.submaps.fogProducer;
-using com.alvoria.anno.network;
-using com.alvoria.anno.network.constants;
-using com.alvoria.anno.network.energyTV;
 using com.alvoria.anno.sound;
-using com.alvoria.anno.ui;
 using com.alvoria.anno.userTrigger;
-using com.alvoria.anno.user_tracking;
 
 
 namespace AOT.Mediators

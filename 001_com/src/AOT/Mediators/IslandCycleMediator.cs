@@ -3,18 +3,12 @@ using PureMVC.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AOT.Enums;
 using AOT.Gui;
-using AOT.Mediators.HelpTrigger;
-using AOT.Messages;
-using AOT.Models;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model.vo;
-using com.alvoria.anno.gui.view.island;
 using RalroTix;
 using RalroTix.Gui;
 using UnityEngine;
-using com.alvoria.anno.gui.mediator;
 
 namespace AOT.Mediators
 {

@@ -1,10 +1,8 @@
 using AOT.Gui;
-using AOT.Mediators.HelpTrigger;
 using PureMVC.Interfaces;
 using System.Collections.Generic;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
-using com.alvoria.anno.gui.view.island;
 
 namespace AOT.Mediators
 {

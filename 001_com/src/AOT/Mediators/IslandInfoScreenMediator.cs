@@ -1,12 +1,8 @@
-using AOT.Enums;
 using AOT.Gui;
-using AOT.Mediators.HelpTrigger;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
 using PureMVC.Interfaces;
 using System.Collections.Generic;
-using com.alvoria.anno.gui.view.island;
-using com.alvoria.anno.user_tracking;
 using com.alvoria.anno.userTrigger;
 
 namespace AOT.Mediators

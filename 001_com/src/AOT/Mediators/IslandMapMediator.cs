@@ -1,8 +1,6 @@
 using PureMVC.Interfaces;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
-using com.alvoria.anno.gui.view.island;
-using AOT.Enums;
 
 namespace AOT.Mediators
 {

@@ -1,15 +1,11 @@
-using AOT.Models;
 using AOT.Render;
 using com.alvoria.anno;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.gui.constants;
 using com.alvoria.anno.map;
 using com.alvoria.anno.map.submaps;
-using com.alvoria.anno.map.submaps.fogProducer;
 using RalroTix;
 using PureMVC.Interfaces;
 using System.Collections;
-using RalroTix.Caching;
 using UnityEngine;
 using System;
 

@@ -5,7 +5,7 @@ using AOT.SaveSystem;
 using RalroTix;
 using RalroTix.LocalNotification;
 using PureMVC.Interfaces;
-using com.alvoria.anno.global;
+using static com.alvoria.anno.global;
 using com.alvoria.anno.gui.view;
 using com.alvoria.anno.gui.view.game;
 using com.alvoria.anno.gui.view.game.vo;

@@ -1,6 +1,6 @@
 using AOT.Account;
 using PureMVC.Interfaces;
-using FastMediator = puremvc.patterns.mediator.Mediator;
+using FastMediator = PureMVC.Patterns.Mediator;
 
 namespace AOT.Mediators
 {
@@ -28,7 +28,7 @@ namespace AOT.Mediators
                 return;
             }
 
-            var account = new MeltalorPhpAccount(accountRequest);
+            var account = new MipumiPhpAccount(accountRequest);
 
             switch (n.name)
             {
@@ -40,7 +40,7 @@ namespace AOT.Mediators
             }
         }
 
-        private void handlePlayRequest(MeltalorPhpAccount account)
+        private void handlePlayRequest(MipumiPhpAccount account)
         {
             handleLogin(account);
         }

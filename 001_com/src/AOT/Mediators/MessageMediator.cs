@@ -8,9 +8,8 @@ namespace AOT.Mediators
     using com.alvoria.anno.gui.model.vo;
     using com.alvoria.anno.integration;
     using com.alvoria.anno.mail;
-    using com.alvoria.anno.universe;
     using PureMVC.Interfaces;
-    using FastMediator = puremvc.patterns.mediator.Mediator;
+    using FastMediator = PureMVC.Patterns.Mediator;
 
     /// <summary>
     /// Holds the client-side inbox and outbox. Both lists are newest first, because new mail is

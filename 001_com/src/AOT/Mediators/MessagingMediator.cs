@@ -8,7 +8,7 @@ namespace AOT.Mediators
     using RalroTix.Gui;
     using PureMVC.Interfaces;
     using UnityEngine;
-    using FastMediator = puremvc.patterns.mediator.Mediator;
+    using FastMediator = PureMVC.Patterns.Mediator;
 
     /// <summary>
     /// Drives the messaging view. It takes its mail lists from MessageMediator and redraws the view

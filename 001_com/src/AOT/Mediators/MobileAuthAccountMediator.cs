@@ -2,20 +2,15 @@ using AOT.Account;
 using com.alvoria.anno.gui.view;
 using com.alvoria.anno.gui.view.game;
 using RalroTix.Error;
-using RalroTix.Error.Util;
 using PureMVC.Interfaces;
 using UnityEngine;
-using FastMediator = puremvc.patterns.mediator.Mediator;
+using FastMediator = PureMVC.Patterns.Mediator;
 
 namespace AOT.Mediators
 {
-    using AOT.Api;
     using AOT.SaveSystem;
     using com.alvoria.anno.communication;
     using com.alvoria.anno.gui;
-    using com.alvoria.anno.integration.versiontokens;
-    using com.alvoria.anno.universe;
-    using com.alvoria.platform.service;
 
     /// <summary>
     /// Handles login, guest creation and guest registration through the mobile auth service. It

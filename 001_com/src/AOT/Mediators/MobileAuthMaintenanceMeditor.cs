@@ -13,7 +13,7 @@ namespace AOT.Mediators
     using UnityEngine;
     using System.Collections;
 
-    using FastMediator = puremvc.patterns.mediator.Mediator;
+    using FastMediator = PureMVC.Patterns.Mediator;
 
     /// <summary>
     /// Polls for planned server shutdowns every 20 seconds after startup and shows escalating

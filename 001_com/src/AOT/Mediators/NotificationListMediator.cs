@@ -6,10 +6,9 @@ namespace AOT.Mediators
     using com.alvoria.anno.gui.model.vo;
     using com.alvoria.anno.gui.view;
     using com.alvoria.anno.gui.view.game;
-    using com.alvoria.anno.universe;
     using RalroTix.Gui;
     using PureMVC.Interfaces;
-    using FastMediator = puremvc.patterns.mediator.Mediator;
+    using FastMediator = PureMVC.Patterns.Mediator;
 
     public class NotificationListMediator : UiMediator
     {

@@ -7,15 +7,12 @@ using com.alvoria.anno.gui.view.game;
 using mx.collections;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using FastMediator = puremvc.patterns.mediator.Mediator;
+using FastMediator = PureMVC.Patterns.Mediator;
 
 namespace AOT.Mediators
 {
     using System;
     using AOT.Gui;
-    using com.alvoria.anno.config.text;
-    using com.alvoria.anno.config.text.data;
-    using com.alvoria.anno.integration.quest;
 
     /// <summary>
     /// Keeps the visible notifications and a queue of notifications whose mail has not arrived yet.

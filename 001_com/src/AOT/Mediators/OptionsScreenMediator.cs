@@ -1,11 +1,10 @@
 using RalroTix;
-using RalroTix.Extensions;
 using RalroTix.Gui;
 using RalroTix.Logging;
 
 using com.alvoria.anno;
 using com.alvoria.anno.gui.model;
-using com.alvoria.anno.@global;
+using static com.alvoria.anno.@global;
 
 using AOT.Gui;
 using AOT.SaveSystem;
@@ -245,7 +244,7 @@ namespace AOT.Mediators {
                     setupViewFromSaveSystem(); 
                     prepareViewEvents(Event.ADD);
 
-                    var platformFacade = Achievements.AchievementPlatformFacade.instance;
+                    var platformFacade = RalroTix.Achievements.AchievementPlatformFacade.instance;
                               // Achievement-Cache neuerlich versenden, falls er beim regulären Aufruf aus
                               // irgendwelchen Gründen nicht ankam:
                     platformFacade.postCachedAchievements(saveSystemProxy.deviceData.achievementCache);

@@ -1,5 +1,4 @@
 using PureMVC.Interfaces;
-using AOT.Common;
 
 namespace AOT.Mediators {
   /// <summary>

@@ -17,7 +17,7 @@ using com.alvoria.anno.gui.view.game.vo;
 using com.alvoria.anno.player;
 using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.components;
-using com.alvoria.anno.@global;
+using static com.alvoria.anno.@global;
 
 using flash;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using com.alvoria.anno;
-using com.alvoria.anno.@global;
 using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.building;
 using com.alvoria.anno.good;
@@ -14,7 +13,6 @@ using com.alvoria.util;
 using RalroTix;
 using RalroTix.Gui;
 using RalroTix.Logging;
-using RalroTix.Extensions;
 
 using AOT.Gui;
 
@@ -23,7 +21,6 @@ using PureMVC.Interfaces;
 using Path = System.IO.Path;
 using AOT.Views;
 using com.alvoria.anno.itemproduction;
-using AOT.Mediators.Extensions;
 
 namespace AOT.Mediators {
     /// <summary>

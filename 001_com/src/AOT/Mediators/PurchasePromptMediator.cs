@@ -1,11 +1,7 @@
 using System;
 using AOT.Gui;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.gui.mediator;
-using com.alvoria.anno.gui.model.vo.productionfacility;
 using com.alvoria.anno.gui.view;
-using com.alvoria.anno.gui.view.componentviews;
-using RalroTix.UnityExtensions;
 using UnityEngine;
 
 namespace AOT.Mediators {

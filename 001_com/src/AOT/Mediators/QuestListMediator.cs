@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using AOT.Gui;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.gui.mediator;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.gui.view;

@@ -1,10 +1,8 @@
 using System.Collections;
 using AOT;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.gui.mediator;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.view;
-using LitJson;
 using RalroTix;
 using RalroTix.Resources;
 using RalroTix.Review;

@@ -5,7 +5,6 @@ using RalroTix;
 using RalroTix.Error;
 using RalroTix.Gui;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.gui.mediator;
 using com.alvoria.anno.gui.model;
 using PureMVC.Interfaces;
 

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using AOT.Analysis;
 using AOT.Gui;
 using com.alvoria.anno.achievement;
 using com.alvoria.anno.component;
 using com.alvoria.anno.cost;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.gui.mediator;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.view;
 using com.alvoria.anno.good;

@@ -1,26 +1,16 @@
 using System;
 using System.Collections.Generic;
 using AOT.Gui;
-using com.alvoria.extension;
 using PureMVC.Interfaces;
 using F = RalroTix.F;
-using RalroTix.Localisation;
-using MipumiModifier.Modifier;
 using com.alvoria.anno.good;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.gui.events;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.model.vo;
-using com.alvoria.anno.gui.model.vo.descriptions;
 using com.alvoria.anno.gui.view.game.vo;
-using com.alvoria.anno.interfaces.shop;
-using com.alvoria.anno.math;
 using com.alvoria.anno.player;
 using com.alvoria.anno.quest;
-using com.alvoria.anno.setting.url;
 using com.alvoria.anno.shop;
-using AOT.Gui.interfaces.consumers;
-using AOT.Gui.interfaces.inventory;
 using System.Runtime.CompilerServices;
 
 namespace AOT.Mediators

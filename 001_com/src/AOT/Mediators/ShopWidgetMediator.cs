@@ -1,13 +1,9 @@
 using System;
 using AOT.Gui;
-using AOT.Gui.community;
 using PureMVC.Interfaces;
 using RalroTix.Gui;
-using com.alvoria.anno.community;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
-using com.alvoria.core.utils;
-using HighlightId = AOT.Gui.HighlightId;
 
 namespace AOT.Mediators
 {

@@ -11,7 +11,6 @@ namespace AOT.Mediators
 
     using StackResponseItem = AOT.Gui.Tree.UiLayoutController.ResponseItem;
     using RalroTix.Gui;
-using AOT.Gui.Tree.Layout;
 
 
     using Item = AOT.Gui.Tree.UiLayoutStack.Item;

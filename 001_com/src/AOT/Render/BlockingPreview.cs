@@ -4,7 +4,7 @@ using com.alvoria.anno.go;
 using com.alvoria.anno.nlib;
 using com.alvoria.anno.map.submaps;
 
-using global = com.alvoria.anno.global.ui;
+using static com.alvoria.anno.global;
 
 using RalroTix;
 
@@ -19,10 +19,10 @@ namespace AOT.Render
         /// <summary>
         /// The cast throws if the cursor's sprite is not a SpriteLibExtended.
         /// </summary>
-        private static SpriteLibExtended blockSprite { get { return (SpriteLibExtended)global.mBlockcursor.mSprite; } }
-        private static SpriteLibExtended darkSprite { get { return (SpriteLibExtended)global.mAreaBlackBorderCursorFree.mSprite; } }
+        private static SpriteLibExtended blockSprite { get { return (SpriteLibExtended)ui.mBlockcursor.mSprite; } }
+        private static SpriteLibExtended darkSprite { get { return (SpriteLibExtended)ui.mAreaBlackBorderCursorFree.mSprite; } }
 
-        private static RealtimeBlockingPreview realtimeBlockingPreview { get { return global.mRealtimeBlockingPreview; } }
+        private static RealtimeBlockingPreview realtimeBlockingPreview { get { return ui.mRealtimeBlockingPreview; } }
 
         public static void initFor(Building building)
         {

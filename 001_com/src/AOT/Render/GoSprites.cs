@@ -1,21 +1,17 @@
 using System;
 
 using flash;
-using jsi;
-using com.alvoria.anno.ui.@base.components;
-using com.alvoria.anno.assets.manager;
+using String = System.String;
 using RalroTix;
 using RalroTix.Render;
 using RalroTix.Resources;
 using UnityEngine;
 using com.alvoria.anno;
-using com.alvoria.anno.assets;
 using com.alvoria.anno.go;
 using com.alvoria.anno.go.sets;
 using com.alvoria.anno.map;
 using com.alvoria.anno.map.animation;
 using com.alvoria.anno.nlib;
-using com.alvoria.anno.solver.route;
 using Sprite = RalroTix.Render.Sprite;
 
 namespace AOT.Render

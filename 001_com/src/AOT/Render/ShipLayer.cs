@@ -18,7 +18,6 @@ using Sprite = RalroTix.Render.Sprite;
 // package AOT::Render
 namespace AOT.Render
 {
-	using DynamicAnimationLayer = AOT.Render.DynamicAnimationLayer;
 
 	/// <summary>
 	/// Collects lighthouse, ship and ambient sprites each frame and draws them in depth order.

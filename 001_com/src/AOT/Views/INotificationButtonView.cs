@@ -1,4 +1,3 @@
-using com.alvoria.anno.message;
 using PureMVC.Patterns;
 
 namespace AOT.Views

@@ -1,6 +1,4 @@
-using AOT.SOL.GameServerAPI;
 using com.alvoria.anno.cost;
-using com.alvoria.anno.gui.utility;
 using com.alvoria.anno.gui.view.game.vo;
 using com.alvoria.anno.good;
 

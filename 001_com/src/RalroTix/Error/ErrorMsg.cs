@@ -3,6 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.view;
 using flash;
+using String = System.String;
 using Object = System.Object;
 
 namespace RalroTix.Error

@@ -1,4 +1,3 @@
-using RalroTix.Render.Configuration;
 using RalroTix.Render;
 
 namespace RalroTix.Render

@@ -1,7 +1,7 @@
-using System;
-
 namespace flash.net
 {
+	using String = System.String;
+
 	/// <summary>
 	/// Data format names for URL loading.
 	/// </summary>

@@ -1,7 +1,7 @@
-using System;
-
 namespace flash.net
 {
+	using String = System.String;
+
 	/// <summary>
 	/// HTTP method names.
 	/// </summary>

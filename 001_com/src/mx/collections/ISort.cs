@@ -1,5 +1,4 @@
 using System;
-using mx.utils;
 
 namespace mx.collections
 {

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
-using GooglePlayGames.BasicApi.SavedGame;
 using RalroTix;
-using Prime31;
 using UnityEngine;
 
 

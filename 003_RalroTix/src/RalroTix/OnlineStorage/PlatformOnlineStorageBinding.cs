@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 
-using GooglePlayGames;
-using GooglePlayGames.BasicApi;
-using GooglePlayGames.BasicApi.SavedGame;
 using RalroTix;
 using RalroTix.SaveSystem;
 using RalroTix.Resources;
-using Prime31;
 
 
 namespace RalroTix.OnlineStorage {
@@ -24,6 +20,8 @@ namespace RalroTix.OnlineStorage {
 		static private GoogleCloudState sCloud;
 
 		static internal void initialize() {
+			if ( sCloud == null )
+				setGoogleCloud( new GoogleCloudState() );
 		}
 
 		static public void setGoogleCloud( GoogleCloudState cloud ) {

@@ -10,7 +10,7 @@ namespace RalroTix.Render
         }
 
         public static void calculateClipValues(float x, float y, float width, float height, ref Rect rhs,
-                                               out float clipXMin, out float clipXMax, out float clipYMin, out float clipYMax)
+                                               ref float clipXMin, ref float clipXMax, ref float clipYMin, ref float clipYMax)
         {
             clipXMin = Mathf.Clamp01(1f - ((x + width) - rhs.xMin) / width);
             clipXMax = Mathf.Clamp01((rhs.xMax - x) / width);
@@ -19,7 +19,7 @@ namespace RalroTix.Render
         }
 
         public static void calculateClipValues(float x, float y, float width, float height, ref Rect rhs, int overlap, 
-                                               out float clipXMin, out float clipXMax, out float clipYMin, out float clipYMax)
+                                               ref float clipXMin, ref float clipXMax, ref float clipYMin, ref float clipYMax)
         {
             clipXMin = Mathf.Clamp01(1f - ((x + width) - rhs.xMin + overlap) / width);
             clipXMax = Mathf.Clamp01((rhs.xMax + overlap - x) / width);

@@ -101,7 +101,7 @@ namespace RalroTix.Render
             return currentTransform;
         }
 
-        public void getColorTransform(int colorTransformIndex, out Color col)
+        public void getColorTransform(int colorTransformIndex, ref Color col)
         {
             col = mColorTransforms[colorTransformIndex];
         }

@@ -9,7 +9,6 @@ using RalroTix.Logging;
 using RalroTix.Resources; 
 using UnityEngine;
 using System.Xml.Serialization;
-using P31RestKit;
 
 #endregion
 

@@ -1,11 +1,11 @@
 namespace RalroTix.Xmpp
 {
 	/// <summary>
-	/// OK is 0, so an unset status reads as success.
+	/// NO_ERROR is 0, so an unset status reads as success.
 	/// </summary>
 	public enum XmppStatus
 	{
-		OK,
+		NO_ERROR,
 		SERVER_DOWN,
 		AUTH_FAILED,
 		NO_PLAIN_AUTH_MECHANISM,

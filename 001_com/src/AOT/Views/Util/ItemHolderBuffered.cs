@@ -6,9 +6,7 @@ using System.Collections.Generic;
 using AOT.Avatar;
 using RalroTix.Localization;
 using RalroTix;
-using com.alvoria.anno.common.vo;
 using com.alvoria.anno.friend;
-using com.alvoria.anno.vo;
 
 namespace AOT.Views.Util
 {

@@ -4,7 +4,6 @@ namespace Assets.Code.Core {
     using com.alvoria.anno.gui.view.game.vo;
     using RalroTix;
     using System.Text;
-    using com.alvoria.anno.gui.parse.legacy;
 
     /// <summary>
     /// Picks loca keys and icon names for reward items by item.name. Unknown names fall back to

@@ -1,5 +1,4 @@
 using AOT;
-using AOT.Serialization;
 using System;
 using FluorineFx.AMF3;
 using RalroTix;

@@ -4,6 +4,7 @@ using flash;
 using flash.events;
 using flash.net;
 using RalroTix;
+using Event = flash.events.Event;
 using mx.rpc.remoting;
 using com.alvoria.anno.advisor;
 using com.alvoria.anno.building;

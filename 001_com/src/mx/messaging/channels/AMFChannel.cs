@@ -4,6 +4,7 @@ using flash.net;
 using flex.messaging.messages;
 using RalroTix.Logging;
 using mx.amf;
+using com.alvoria.anno.communication;
 
 namespace mx.messaging.channels
 {
@@ -32,7 +33,7 @@ namespace mx.messaging.channels
                 var response = this.sendPingMessage();
                 if (response != null)
                 {
-                    var ack = response.getAcknowledgeMessage();
+                    var ack = response.getAckMsg();
                     return AMFContext.saveDsId(ack);
                 }
             }

@@ -1,12 +1,6 @@
-using flash.display;
-using flash.events;
-using flash.geom;
 using flash.net;
 using flash.utils;
-using FluorineFx.Messaging.Api.Service;
 using com.alvoria.anno.gameobjects;
-using RalroTix.Serialization.CustomAttributes;
-using mx.resources;
 
 namespace com.alvoria.anno.achievement {
 public class AchievementVO : BaseAchievementVO, IAnnoAchievement {

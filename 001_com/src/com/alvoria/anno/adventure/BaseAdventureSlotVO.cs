@@ -2,10 +2,6 @@ using com.alvoria.anno.serialization;
 using System;
 using com.alvoria.anno.component;
 using FluorineFx.AMF3;
-using com.alvoria.anno.wireformat;
-using com.alvoria.anno.socialmedia;
-using asas;
-using com.alvoria.anno.serialization.dinj;
 
 
 namespace com.alvoria.anno.adventure

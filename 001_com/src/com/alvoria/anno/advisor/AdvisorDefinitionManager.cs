@@ -1,6 +1,5 @@
 using com.alvoria.anno.blocking;
 using com.alvoria.anno.building;
-using com.alvoria.anno.daemon;
 using com.alvoria.anno.enums;
 using com.alvoria.anno.gameobjects;
 using com.alvoria.anno.go;
@@ -174,13 +173,13 @@ namespace com.alvoria.anno.advisor
 								// An action name not listed here leaves type at its default value.
 								switch (actionData.action)
 								{
-									case "streetStartPositionSet": 			advisorActionDefinition.type = BaseDaemon.ACTION_STREET_START_POSITION_SET; 		break;
-									case "streetEndPositionSet": 			advisorActionDefinition.type = BaseDaemon.ACTION_STREET_END_POSITION_SET; 			break;
-									case "streetPlacementCanceled": 		advisorActionDefinition.type = BaseDaemon.ACTION_STREET_PLACEMENT_CANCELED; 		break;
-									case "streetStartPositionCanceled": 	advisorActionDefinition.type = BaseDaemon.ACTION_STREET_START_POSITION_CANCELED; 	break;
-									case "buildingPlaced": 					advisorActionDefinition.type = BaseDaemon.ACTION_BUILDING_PLACED; 					break;
-									case "buildingPlacementCanceled": 		advisorActionDefinition.type = BaseDaemon.ACTION_BUILDING_PLACEMENT_CANCELED; 		break;
-									case "advisorGotoButtonClicked":		advisorActionDefinition.type = BaseDaemon.ACTION_ADVISOR_GOTO_BUTTON_CLICKED; 		break;
+									case "streetStartPositionSet": 			advisorActionDefinition.type = ActionAdvisorDefinition.TYPE_STREET_START_POSITION_SET; 		break;
+									case "streetEndPositionSet": 			advisorActionDefinition.type = ActionAdvisorDefinition.TYPE_STREET_END_POSITION_SET; 			break;
+									case "streetPlacementCanceled": 		advisorActionDefinition.type = ActionAdvisorDefinition.TYPE_STREET_PLACEMENT_CANCELED; 		break;
+									case "streetStartPositionCanceled": 	advisorActionDefinition.type = ActionAdvisorDefinition.TYPE_STREET_START_POSITION_CANCELED; 	break;
+									case "buildingPlaced": 					advisorActionDefinition.type = ActionAdvisorDefinition.TYPE_BUILDING_PLACED; 					break;
+									case "buildingPlacementCanceled": 		advisorActionDefinition.type = ActionAdvisorDefinition.TYPE_BUILDING_PLACEMENT_CANCELED; 		break;
+									case "advisorGotoButtonClicked":		advisorActionDefinition.type = ActionAdvisorDefinition.TYPE_ADVISOR_GOTO_BUTTON_CLICKED; 		break;
 								}
 								
 								if (actionData.hasOwnProperty("@conditionBlocked")) 			

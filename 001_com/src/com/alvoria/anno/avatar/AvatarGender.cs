@@ -1,13 +1,11 @@
 using System;
 using FluorineFx.AMF3;
-using com.alvoria.anno.wireformat;
-using asas;
 
 namespace com.alvoria.anno.avatar {
 	/// <summary>
 	/// Closed set of three shared instances; ordinal and persistId coincide for every value.
 	/// </summary>
-	public class AvatarGender : global::flash.Object, FluorineFx.AMF3.IExternalizable, Duplicable {
+	public class AvatarGender : global::flash.Object, FluorineFx.AMF3.IExternalizable, Duplicable, VODynamicType {
 
 		public static readonly AvatarGender BOTH =
 			new AvatarGender("BOTH", 0, 0);

@@ -3,9 +3,8 @@ using com.alvoria.anno.components;
 namespace com.alvoria.anno.avatar
 {
 
-	using AvatarPersitenceContextVO = com.alvoria.anno.constants.AvatarPersitenceContextVO;
 
-	public class AvatarVO : com.alvoria.anno.noGen.avatar.BaseAvatarVO
+	public class AvatarVO : BaseAvatarVO
 	{
 		public AvatarVO()
 		{

@@ -6,7 +6,7 @@ namespace com.alvoria.anno.avatar {
 
 	// Wire format VO class for AvatarCategoryDefinitions and -Instances
 	//
-	public abstract class BaseAvatarCategoryVO : Duplicable, FluorineFx.AMF3.IExternalizable {
+	public abstract class BaseAvatarCategoryVO : Duplicable, VODynamicType, FluorineFx.AMF3.IExternalizable {
 		protected static SerializationFactory serializationFactory {
 			get {return SerializationFactory.INSTANCE;}
 		}

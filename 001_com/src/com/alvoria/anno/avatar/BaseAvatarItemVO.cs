@@ -6,7 +6,7 @@ namespace com.alvoria.anno.avatar {
 
 	// Wire format VO class for avatar item definitions
 	//
-	public abstract class BaseAvatarItemVO : Duplicable, FluorineFx.AMF3.IExternalizable {
+	public abstract class BaseAvatarItemVO : Duplicable, VODynamicType, FluorineFx.AMF3.IExternalizable {
 		protected static SerializationFactory serializationFactory {
 			get {return SerializationFactory.INSTANCE;}
 		}

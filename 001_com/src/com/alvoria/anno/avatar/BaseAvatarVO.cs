@@ -160,7 +160,7 @@ namespace com.alvoria.anno.avatar
 						output.writeShort(_objectClassId);
 						if (serializationFactory.isComponent(_objectClassId))
 						{
-							_object.writeComponentHeader(output);
+							((com.alvoria.anno.component.ComponentVO)(object)_object).writeComponentHeader(output);
 						}
 						_object.writeExternal(output);
 					}

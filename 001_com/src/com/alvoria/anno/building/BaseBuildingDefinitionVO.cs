@@ -1,4 +1,6 @@
 using System;
+using flash;
+using Object = System.Object;
 using flash.utils;
 using FluorineFx.AMF3;
 using com.alvoria.anno.serialization;
@@ -790,7 +792,7 @@ namespace com.alvoria.anno.building
             short buildCostsType = (short)serializationFactory.getClassIdentifier(this._buildCosts);
             output.writeShort(buildCostsType);
             if(serializationFactory.isComponent(buildCostsType)) {
-                ((com.alvoria.anno.component.ComponentVO) this._buildCosts).writeComponentHeader(output);
+                ((com.alvoria.anno.component.ComponentVO)(object) this._buildCosts).writeComponentHeader(output);
             }
             this._buildCosts.writeExternal(output);
             if(writeNullableObject(_buildingAnimGoSetName, output))
@@ -850,7 +852,7 @@ namespace com.alvoria.anno.building
                         short upgradeType = (short)serializationFactory.getClassIdentifier(upgrade);
                         output.writeShort(upgradeType);
                         if(serializationFactory.isComponent(upgradeType)) {
-                            ((com.alvoria.anno.component.ComponentVO) upgrade).writeComponentHeader(output);
+                            ((com.alvoria.anno.component.ComponentVO)(object) upgrade).writeComponentHeader(output);
                         }
                         upgrade.writeExternal(output);
                     }

@@ -8,10 +8,8 @@ using com.alvoria.anno.component;
 using com.alvoria.anno.enums;
 using com.alvoria.anno.island;
 using com.alvoria.anno.serialization;
-using com.alvoria.anno.world;
 
 using FluorineFx.AMF3;
-using FluorineFx.IO;
 
 namespace com.alvoria.anno.building {
     /// <summary>
@@ -175,7 +173,7 @@ namespace com.alvoria.anno.building {
 			// Component types carry an extra header, which readComponent on the other side
 			// consumes.
 			if (serializationFactory.isComponent(_changeListId)) {
-				((ComponentVO)_changeList).writeComponentHeader(output);
+				((ComponentVO)(object)_changeList).writeComponentHeader(output);
 			}
 			_changeList.writeExternal(output);
 			// Enum-like values travel as their ordinal. Reordering those types changes what

@@ -5,12 +5,9 @@ using System.Numerics;
 using com.alvoria.anno;
 using com.alvoria.anno.component;
 using com.alvoria.anno.enums;
-using com.alvoria.anno.geom;
 using com.alvoria.anno.serialization;
-using com.alvoria.anno.world;
 
 using FluorineFx.AMF3;
-using FluorineFx.IO;
 
 namespace com.alvoria.anno.building {
     /// <summary>

@@ -6,7 +6,6 @@ using com.alvoria.anno;
 using com.alvoria.anno.serialization;
 
 using FluorineFx.AMF3;
-using FluorineFx.IO;
 
 namespace com.alvoria.anno.building {
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using FluorineFx.AMF3;
 
 using flash;
+using String = System.String;
 
 namespace com.alvoria.anno.building {
 	/// <summary>

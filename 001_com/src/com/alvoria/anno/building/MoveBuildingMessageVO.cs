@@ -4,7 +4,7 @@ namespace com.alvoria.anno.building
 	/// <summary>
 	/// Adds nothing beyond its generated base class.
 	/// </summary>
-	public sealed class MoveBuildingMessageVO : com.alvoria.anno.noGen.building.BaseMoveBuildingMessageVO
+	public sealed class MoveBuildingMessageVO : BaseMoveBuildingMessageVO
 	{
 		public MoveBuildingMessageVO()
 		{

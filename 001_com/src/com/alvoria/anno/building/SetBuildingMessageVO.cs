@@ -4,7 +4,7 @@ namespace com.alvoria.anno.building
 	/// <summary>
 	/// Adds nothing beyond its generated base class.
 	/// </summary>
-	public sealed class SetBuildingMessageVO : com.alvoria.anno.noGen.building.BaseSetBuildingMessageVO
+	public sealed class SetBuildingMessageVO : BaseSetBuildingMessageVO
 	{
 		public SetBuildingMessageVO()
 		{

@@ -1,9 +1,9 @@
 namespace com.alvoria.anno.cheat
 {
 
-	public class CheatEvent : com.alvoria.anno.noGen.cheat.BaseCheatEvent
+	public class CheatEvent : BaseCheatEvent
 	{
-		public CheatEvent(CheatCommands _commandID = null, double _value = 0, string _valueString = "", com.alvoria.anno.nlib.VODynamicType _param = null)
+		public CheatEvent(CheatCommands _commandID = null, double _value = 0, string _valueString = "", com.alvoria.anno.VODynamicType _param = null)
 		{
 			// A null command becomes NOTHING_TO_DO, so commandID is never null.
 			commandID = flash.Object.AreEqual(_commandID, null) ? CheatCommands.NOTHING_TO_DO : _commandID;

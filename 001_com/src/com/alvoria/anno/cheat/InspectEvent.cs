@@ -1,7 +1,7 @@
 namespace com.alvoria.anno.cheat
 {
 
-	public sealed class InspectEvent : com.alvoria.anno.noGen.cheat.BaseInspectEvent
+	public sealed class InspectEvent : BaseInspectEvent
 	{
 		public InspectEvent(InspectCommands _commandID = null, double _value = 0, string _valueString = "")
 		{

@@ -246,7 +246,7 @@ namespace com.alvoria.anno.clientlogic
                             sector = go as com.alvoria.anno.map.SectorVO;
                             if (sector.id == sectorId)
                             {
-                                com.alvoria.anno.userTrigger.UserTriggerController.fireTrigger(com.alvoria.anno.trigger.TriggerType.USER_SECTOR_CLICKED, @int.toString(sector.id), 1, -1);
+                                com.alvoria.anno.userTrigger.UserTriggerController.fireTrigger(com.alvoria.anno.trigger.TriggerType.USER_SECTOR_CLICKED, sector.id.ToString(), 1, -1);
                                 this.mGeneralInterface.selectSector(sector);
                             }
                         }

@@ -2,7 +2,6 @@ using com.alvoria.anno.advisor;
 using com.alvoria.anno.communication;
 using com.alvoria.anno.cost;
 using com.alvoria.anno.enums;
-using com.alvoria.anno.game;
 using com.alvoria.anno.gameobjects;
 using com.alvoria.anno.go;
 using com.alvoria.anno.gui.model;
@@ -10,13 +9,10 @@ using com.alvoria.anno.gui.utils;
 using com.alvoria.anno.gui.view;
 using com.alvoria.anno.island;
 using com.alvoria.anno.map;
-using com.alvoria.anno.moduleloader;
 using com.alvoria.anno.nlib;
 using com.alvoria.anno.player;
-using com.alvoria.anno.proto.base_;
 using com.alvoria.anno.sound;
 using com.alvoria.anno.street;
-using com.alvoria.anno.street.collision;
 
 namespace com.alvoria.anno.clientlogic {
 
@@ -66,7 +62,7 @@ namespace com.alvoria.anno.clientlogic {
             {
                 sourceGridPos = temp_wayPoints[j];
                 temp_street = com.alvoria.anno.go.Street.createFromStreetDefintion(sourceGridPos, temp_streetDefinition.id);
-                com.alvoria.anno.nlib.Calculations.convertStreetGridToPixelPos(sourceGridPos, ref temp_outIsoPos);
+                com.alvoria.anno.Calculations.convertStreetGridToPixelPos(sourceGridPos, ref temp_outIsoPos);
                 temp_street.setSubType(temp_street.getStreetSubType());
                 temp_street.setGridPos(sourceGridPos);
                 temp_street.calculateBorderFields();
@@ -303,7 +299,7 @@ namespace com.alvoria.anno.clientlogic {
 
             if (_createStreetPreview)
             {
-                global::com.alvoria.anno.nlib.Calculations.convertStreetGridToPixelPos(_grid, ref this.mTempPos);
+                global::com.alvoria.anno.Calculations.convertStreetGridToPixelPos(_grid, ref this.mTempPos);
                 temp_tmpRoad.setSubType(temp_tmpRoad.getStreetSubType());
                 temp_tmpRoad.setGridPos(_grid);
                 temp_tmpRoad.calculateBorderFields();
@@ -507,7 +503,7 @@ namespace com.alvoria.anno.clientlogic {
                             {
                                 // Only a YES answer erases. The erase mode and mouse position are
                                 // restored for both answers.
-                                if (result == 0x4u)
+                                if (result == (uint)AdvisorResponse.YES)
                                 {
                                     this.commandEraseStreet(true);
                                 }
@@ -677,19 +673,19 @@ namespace com.alvoria.anno.clientlogic {
             {
                 return (int)0;
             }
-            if (global::com.alvoria.anno.nlib.Calculations.moveStreetGridToDir8(_gridId, 0) == _nextId)
+            if (global::com.alvoria.anno.Calculations.moveStreetGridToDir8(_gridId, 0) == _nextId)
             {
                 return (int)1;
             }
-            if (global::com.alvoria.anno.nlib.Calculations.moveStreetGridToDir8(_gridId, 1) == _nextId)
+            if (global::com.alvoria.anno.Calculations.moveStreetGridToDir8(_gridId, 1) == _nextId)
             {
                 return (int)2;
             }
-            if (global::com.alvoria.anno.nlib.Calculations.moveStreetGridToDir8(_gridId, 2) == _nextId)
+            if (global::com.alvoria.anno.Calculations.moveStreetGridToDir8(_gridId, 2) == _nextId)
             {
                 return (int)4;
             }
-            if (global::com.alvoria.anno.nlib.Calculations.moveStreetGridToDir8(_gridId, 3) == _nextId)
+            if (global::com.alvoria.anno.Calculations.moveStreetGridToDir8(_gridId, 3) == _nextId)
             {
                 return (int)8;
             }
@@ -968,10 +964,10 @@ namespace com.alvoria.anno.clientlogic {
         /// </summary>
         public virtual void removeFourStreetConnectionsAllSectorsGridPos(global::System.Int32 _grid)
         {
-            removeStreetConnectionsAllSectorsGridPos(global::com.alvoria.anno.nlib.Calculations.moveStreetGridToDir8(_grid, 0));
-            removeStreetConnectionsAllSectorsGridPos(global::com.alvoria.anno.nlib.Calculations.moveStreetGridToDir8(_grid, 1));
-            removeStreetConnectionsAllSectorsGridPos(global::com.alvoria.anno.nlib.Calculations.moveStreetGridToDir8(_grid, 2));
-            removeStreetConnectionsAllSectorsGridPos(global::com.alvoria.anno.nlib.Calculations.moveStreetGridToDir8(_grid, 3));
+            removeStreetConnectionsAllSectorsGridPos(global::com.alvoria.anno.Calculations.moveStreetGridToDir8(_grid, 0));
+            removeStreetConnectionsAllSectorsGridPos(global::com.alvoria.anno.Calculations.moveStreetGridToDir8(_grid, 1));
+            removeStreetConnectionsAllSectorsGridPos(global::com.alvoria.anno.Calculations.moveStreetGridToDir8(_grid, 2));
+            removeStreetConnectionsAllSectorsGridPos(global::com.alvoria.anno.Calculations.moveStreetGridToDir8(_grid, 3));
         }
         public virtual void resetStreetPreview()
         {

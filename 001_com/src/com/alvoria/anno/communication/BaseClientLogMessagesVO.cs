@@ -1,7 +1,6 @@
 namespace com.alvoria.anno.communication {
 	using System;
 	using System.Collections.Generic;
-	using com.alvoria.anno.persistence.generated;
 	using com.alvoria.anno.serialization;
 	
 	

@@ -1,6 +1,5 @@
 namespace com.alvoria.anno.communication {
 	using System;
-	using com.alvoria.anno.persistence.generated;
 	using com.alvoria.anno.serialization;
 	
 	

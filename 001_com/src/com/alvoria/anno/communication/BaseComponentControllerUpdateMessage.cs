@@ -2,7 +2,6 @@ namespace com.alvoria.anno.communication {
 	using System;
 	using FluorineFx;
 	using FluorineFx.AMF3;
-	using FluorineFx.Util;
 	using com.alvoria.anno.component;
 	using com.alvoria.anno.serialization;
 	

@@ -6,7 +6,7 @@ namespace com.alvoria.anno.communication
 	/// Abstract base for the concrete MonumentSlotMessageVO; setters and duplicate() cast to that
 	/// subclass, so any other subclass would fail those casts at runtime.
 	/// </summary>
-	public abstract class BaseMonumentSlotMessageVO : global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.entity.Duplicable, global::com.alvoria.anno.vo.VODynamicType
+	public abstract class BaseMonumentSlotMessageVO : global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.Duplicable, global::com.alvoria.anno.VODynamicType
 	{
 		
 		protected BaseMonumentSlotMessageVO()
@@ -284,12 +284,12 @@ namespace com.alvoria.anno.communication
 			return global::com.alvoria.anno.serialization.SerializationUtils.readNullableObject(input);
 		}
 		
-		protected void writeDynamicObject(global::com.alvoria.anno.vo.VODynamicType value, global::FluorineFx.AMF3.IDataOutput output)
+		protected void writeDynamicObject(global::com.alvoria.anno.VODynamicType value, global::FluorineFx.AMF3.IDataOutput output)
 		{
 			global::com.alvoria.anno.serialization.SerializationUtils.writeDynamicObject(value, output);
 		}
 		
-		protected global::com.alvoria.anno.vo.VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input)
+		protected global::com.alvoria.anno.VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input)
 		{
 			return global::com.alvoria.anno.serialization.SerializationUtils.readDynamicObject(input);
 		}
@@ -298,7 +298,7 @@ namespace com.alvoria.anno.communication
 		/// Builds a fresh MonumentSlotMessageVO, flags it as duplicated, then copies base fields
 		/// before subclass fields so a subclass override can rely on base values already being set.
 		/// </summary>
-		public virtual global::com.alvoria.anno.vo.VODynamicType duplicate()
+		public virtual global::com.alvoria.anno.VODynamicType duplicate()
 		{
 			var duplicate = (MonumentSlotMessageVO)com.alvoria.anno.serialization.InstantiationUtil.Instantiate(typeof(MonumentSlotMessageVO));
 			duplicate.duplicated = true;

@@ -6,7 +6,7 @@ namespace com.alvoria.anno.communication
 	/// Abstract base for ProductionStateUpdateMessage; setEntityNr and duplicate() cast to that
 	/// subclass, so it is the only subclass these casts accept.
 	/// </summary>
-	public abstract class BaseProductionStateUpdateMessage : global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.entity.Duplicable, global::com.alvoria.anno.vo.VODynamicType
+	public abstract class BaseProductionStateUpdateMessage : global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.Duplicable, global::com.alvoria.anno.VODynamicType
 	{
 		
 		protected BaseProductionStateUpdateMessage()
@@ -113,12 +113,12 @@ namespace com.alvoria.anno.communication
 			return global::com.alvoria.anno.serialization.SerializationUtils.readNullableObject(input);
 		}
 		
-		protected void writeDynamicObject(global::com.alvoria.anno.vo.VODynamicType value, global::FluorineFx.AMF3.IDataOutput output)
+		protected void writeDynamicObject(global::com.alvoria.anno.VODynamicType value, global::FluorineFx.AMF3.IDataOutput output)
 		{
 			global::com.alvoria.anno.serialization.SerializationUtils.writeDynamicObject(value, output);
 		}
 		
-		protected global::com.alvoria.anno.vo.VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input)
+		protected global::com.alvoria.anno.VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input)
 		{
 			return global::com.alvoria.anno.serialization.SerializationUtils.readDynamicObject(input);
 		}
@@ -127,7 +127,7 @@ namespace com.alvoria.anno.communication
 		/// Creates the subclass via InstantiationUtil, marks it duplicated, and copies entityNr
 		/// before any subclass values.
 		/// </summary>
-		public virtual global::com.alvoria.anno.vo.VODynamicType duplicate()
+		public virtual global::com.alvoria.anno.VODynamicType duplicate()
 		{
 			var duplicate = (ProductionStateUpdateMessage)com.alvoria.anno.serialization.InstantiationUtil.Instantiate(typeof(ProductionStateUpdateMessage));
 			duplicate.duplicated = true;

@@ -6,7 +6,7 @@ namespace com.alvoria.anno.communication
 	/// Abstract base for PurchaseShopItemMessageVO; the chaining setters and duplicate() cast to
 	/// that subclass.
 	/// </summary>
-	public abstract class BasePurchaseShopItemMessageVO : global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.entity.Duplicable, global::com.alvoria.anno.vo.VODynamicType
+	public abstract class BasePurchaseShopItemMessageVO : global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.Duplicable, global::com.alvoria.anno.VODynamicType
 	{
 		
 		protected BasePurchaseShopItemMessageVO()
@@ -149,12 +149,12 @@ namespace com.alvoria.anno.communication
 			return global::com.alvoria.anno.serialization.SerializationUtils.readNullableObject(input);
 		}
 		
-		protected void writeDynamicObject(global::com.alvoria.anno.vo.VODynamicType value, global::FluorineFx.AMF3.IDataOutput output)
+		protected void writeDynamicObject(global::com.alvoria.anno.VODynamicType value, global::FluorineFx.AMF3.IDataOutput output)
 		{
 			global::com.alvoria.anno.serialization.SerializationUtils.writeDynamicObject(value, output);
 		}
 		
-		protected global::com.alvoria.anno.vo.VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input)
+		protected global::com.alvoria.anno.VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input)
 		{
 			return global::com.alvoria.anno.serialization.SerializationUtils.readDynamicObject(input);
 		}
@@ -163,7 +163,7 @@ namespace com.alvoria.anno.communication
 		/// Copy is a new PurchaseShopItemMessageVO flagged duplicated; base fields are copied
 		/// before duplicateSubclassValues runs.
 		/// </summary>
-		public virtual global::com.alvoria.anno.vo.VODynamicType duplicate()
+		public virtual global::com.alvoria.anno.VODynamicType duplicate()
 		{
 			var duplicate = (PurchaseShopItemMessageVO)com.alvoria.anno.serialization.InstantiationUtil.Instantiate(typeof(PurchaseShopItemMessageVO));
 			duplicate.duplicated = true;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using FluorineFx.AMF3;
 using com.alvoria.anno.serialization;
-using flash.Vector;
+using flash;
 
 namespace com.alvoria.anno.communication {
 	/// <summary>
@@ -312,7 +312,7 @@ namespace com.alvoria.anno.communication {
 				short island_key = (short) serializationFactory.getClassIdentifier(_island);
 				output.writeShort(island_key);
 				if (serializationFactory.isComponent(island_key)) {
-					((com.alvoria.anno.component.ComponentVO) _island).writeComponentHeader(output);
+					((com.alvoria.anno.component.ComponentVO)(object) _island).writeComponentHeader(output);
 				}
 
 				_island.writeExternal(output);
@@ -338,7 +338,7 @@ namespace com.alvoria.anno.communication {
 				short isoMap_key = (short) serializationFactory.getClassIdentifier(_isoMap);
 				output.writeShort(isoMap_key);
 				if (serializationFactory.isComponent(isoMap_key)) {
-					((com.alvoria.anno.component.ComponentVO) _isoMap).writeComponentHeader(output);
+					((com.alvoria.anno.component.ComponentVO)(object) _isoMap).writeComponentHeader(output);
 				}
 
 				_isoMap.writeExternal(output);

@@ -94,7 +94,7 @@ namespace com.alvoria.anno.communication {
 			short uniqueId_key = (short) serializationFactory.getClassIdentifier(_uniqueId);
 			output.writeShort(uniqueId_key);
 			if (serializationFactory.isComponent(uniqueId_key)) {
-				((com.alvoria.anno.component.ComponentVO) _uniqueId).writeComponentHeader(output);
+				((com.alvoria.anno.component.ComponentVO)(object) _uniqueId).writeComponentHeader(output);
 			}
 
 			_uniqueId.writeExternal(output);

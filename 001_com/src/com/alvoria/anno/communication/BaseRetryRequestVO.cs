@@ -89,7 +89,7 @@ namespace com.alvoria.anno.communication {
 			short request_key = (short) serializationFactory.getClassIdentifier(_request);
 			output.writeShort(request_key);
 			if (serializationFactory.isComponent(request_key)) {
-				((com.alvoria.anno.component.ComponentVO) _request).writeComponentHeader(output);
+				((com.alvoria.anno.component.ComponentVO)(object) _request).writeComponentHeader(output);
 			}
 
 			_request.writeExternal(output);

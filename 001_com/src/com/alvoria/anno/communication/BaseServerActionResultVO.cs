@@ -128,7 +128,7 @@ namespace com.alvoria.anno.communication {
 				var serializationClazz = (short) serializationFactory.getClassIdentifier(_updateMessage);
 				output.writeShort(serializationClazz);
 				if (serializationFactory.isComponent(serializationClazz)) {
-					((ComponentVO) _updateMessage).writeComponentHeader(output);
+					((ComponentVO)(object) _updateMessage).writeComponentHeader(output);
 				}
 				((IExternalizable) _updateMessage).writeExternal(output);
 			}

@@ -1,10 +1,7 @@
 using System;
 using FluorineFx.AMF3;
-using AlvoRia;
-using AlvoRia.RalroTix.Unsafe.VO;
 using com.alvoria.anno.component;
 using com.alvoria.anno.consumption;
-using com.alvoria.anno.generation;
 using com.alvoria.anno.item;
 using com.alvoria.anno.serialization;
 using flash;

@@ -1,9 +1,6 @@
 using System;
 using FluorineFx.AMF3;
-using AlvoRia;
-using AlvoRia.RalroTix.Unsafe.VO;
 using com.alvoria.anno.component;
-using com.alvoria.anno.generation;
 using com.alvoria.anno.serialization;
 using flash;
 using com.alvoria.anno.communication;

@@ -1,9 +1,7 @@
 using AOT;
-using AOT.Serialization;
 using com.alvoria.anno.components;
 using com.alvoria.anno.serialization;
 using flash;
-using flash.geom;
 using FluorineFx.AMF3;
 using System;
 using RalroTix;
@@ -14,7 +12,7 @@ namespace com.alvoria.anno.component {
 		static ComponentVO() {
 			// Vectors of components compare by reference, so two equal-looking components are
 			// still distinct entries.
-			Vector<ComponentVO>.enforceComparer(new ReferenceEquality<ComponentVO>());
+			flash.Vector<ComponentVO>.enforceComparer(new ReferenceEquality<ComponentVO>());
 		}
 		
 		
@@ -69,7 +67,16 @@ namespace com.alvoria.anno.component {
             output.writeByte(1);
         }
         
+        /// <summary>
+        /// Copies the component's identity, version and dirty flag; the generated subclasses call
+        /// it first from their own duplicateValues.
+        /// </summary>
         protected void duplicateValues(ComponentVO duplicate) {
+			duplicate.entityNr = entityNr;
+			duplicate.parentEntityNr = parentEntityNr;
+			duplicate.componentId = componentId;
+			duplicate.version = version;
+			duplicateDirtyFlag(duplicate);
 		}
 		
 		/// <summary>
@@ -85,6 +92,25 @@ namespace com.alvoria.anno.component {
 
 		public virtual bool equals(object obj) {
 			return this.Equals(obj);
+		}
+
+		/// <summary>
+		/// Same runtime type, entity numbers, component type and version; the dirty flag is
+		/// transfer state and not compared. The generated subclasses compare their fields after
+		/// this.
+		/// </summary>
+		public override bool Equals(object obj) {
+			if (ReferenceEquals(this, obj)) {
+				return true;
+			}
+			ComponentVO other = obj as ComponentVO;
+			return other != null && GetType() == other.GetType() && entityNr == other.entityNr
+				&& parentEntityNr == other.parentEntityNr && Equals(componentId, other.componentId)
+				&& version == other.version;
+		}
+
+		public override int GetHashCode() {
+			return base.GetHashCode();
 		}
 		public override string toString() {
 			return "ComponentVO [entityNr=" + entityNr + ", parentEntityNr=" + parentEntityNr + 

@@ -1,9 +1,6 @@
 using System;
 using FluorineFx.AMF3;
-using AlvoRia;
-using AlvoRia.RalroTix.Unsafe.VO;
 using com.alvoria.anno.component;
-using com.alvoria.anno.generation;
 using com.alvoria.anno.serialization;
 using flash;
 using com.alvoria.anno.consumption;
@@ -182,7 +179,7 @@ namespace com.alvoria.anno.consumption
 						var _populationConsumptionDefinitionVOsElementClassIdentifier = (short)serializationFactory.getClassIdentifier (_populationConsumptionDefinitionVOsElement);
 						output.writeShort (_populationConsumptionDefinitionVOsElementClassIdentifier);
 						if (serializationFactory.isComponent (_populationConsumptionDefinitionVOsElementClassIdentifier)) {
-							((ComponentVO)_populationConsumptionDefinitionVOsElement).writeComponentHeader (output);
+							((ComponentVO)(object)_populationConsumptionDefinitionVOsElement).writeComponentHeader (output);
 						}
 						_populationConsumptionDefinitionVOsElement.writeExternal (output);
 					}

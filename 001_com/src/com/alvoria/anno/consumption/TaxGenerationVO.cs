@@ -1,8 +1,5 @@
-using flash.xml;
 using flash.net;
 using flash;
-using flash.display;
-using flash.events;
 using FluorineFx.AMF3;
 
 namespace com.alvoria.anno.consumption

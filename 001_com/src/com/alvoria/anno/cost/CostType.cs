@@ -4,7 +4,7 @@ using flash;
 
 namespace com.alvoria.anno.cost
 {
-	using Duplicable = com.alvoria.free.interfaces.Duplicable;
+	using Duplicable = com.alvoria.anno.Duplicable;
 
 	/// <summary>
 	/// Enum-style class. Each kind is one shared static instance, and lookups return those same

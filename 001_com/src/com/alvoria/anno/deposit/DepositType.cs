@@ -3,7 +3,7 @@ using FluorineFx.AMF3;
 
 namespace com.alvoria.anno.deposit
 {
-	using Duplicable = com.alvoria.free.interfaces.Duplicable;
+	using Duplicable = com.alvoria.anno.Duplicable;
 
 	/// <summary>
 	/// Enum-style class for deposit kinds, with one shared instance per kind. persistId is the

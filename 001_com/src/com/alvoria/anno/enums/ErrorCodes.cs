@@ -1,12 +1,8 @@
-using Rest.Util;
 using System;
 using FluorineFx;
-using FluorineFx.Net;
-using FluorineFx.Util;
 using FluorineFx.IO;
 using FluorineFx.AMF3;
 using flash.utils;
-using console = Rest.Util.DebugX;
 namespace com.alvoria.anno.enums
 {
 	/// <summary>

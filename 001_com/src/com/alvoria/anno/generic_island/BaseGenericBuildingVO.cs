@@ -123,7 +123,7 @@ namespace com.alvoria.anno.generic_island
 			// Component types get an extra header between the id and the body; readExternal
 			// expects the same order.
 			if ( serializationFactory.isComponent( _buildingDefinition_TYPED_ORDINAL ) ) {
-				( ( com.alvoria.anno.component.ComponentVO ) _buildingDefinition ).writeComponentHeader( output );
+				( ( com.alvoria.anno.component.ComponentVO )(object) _buildingDefinition ).writeComponentHeader( output );
 			}
 			// Field order here (definition, gridPos, upgradelevel, variationAndAutoMerge) must
 			// match readExternal exactly, or every following value is misread.

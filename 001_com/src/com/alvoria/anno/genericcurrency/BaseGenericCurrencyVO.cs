@@ -120,7 +120,7 @@ namespace com.alvoria.anno.genericcurrency
 			short _definition_TYPED_ORDINAL = ( short ) com.alvoria.anno.component.ComponentVO.serializationFactory.getClassIdentifier( _definition );
 			output.writeShort( _definition_TYPED_ORDINAL );
 			if ( com.alvoria.anno.component.ComponentVO.serializationFactory.isComponent( _definition_TYPED_ORDINAL ) ) {
-				( ( com.alvoria.anno.component.ComponentVO ) _definition ).writeComponentHeader( output );
+				( ( com.alvoria.anno.component.ComponentVO )(object) _definition ).writeComponentHeader( output );
 			}
 			_definition.writeExternal( output );
 			// The name comes last on the wire, after the nested definition.

@@ -232,7 +232,7 @@ namespace com.alvoria.anno.go
                 }
                 else
                 {
-                    AnimationController.renderObjectAt(this.mX, this.mY, this.usedAnimationVO, this.frameOffset, -1);
+                    com.alvoria.anno.map.animation.AnimationController.renderObjectAt(this.mX, this.mY, this.usedAnimationVO, this.frameOffset, -1);
                 }
             }
         }
@@ -268,7 +268,7 @@ namespace com.alvoria.anno.go
                 }
                 else
                 {
-                    AnimationController.renderObjectAt(_x, _y, this.usedAnimationVO, this.frameOffset, _entityNr);
+                    com.alvoria.anno.map.animation.AnimationController.renderObjectAt(_x, _y, this.usedAnimationVO, this.frameOffset, _entityNr);
                 }
             }
         }
@@ -281,7 +281,7 @@ namespace com.alvoria.anno.go
                 container = this.getSprite().getContainer() as GOSpriteLibContainer;
                 this.name = container.mGfxResourceListName_string;
             }
-            this.usedAnimationVO = AnimationController.getObjectForName(this.name, -1);
+            this.usedAnimationVO = com.alvoria.anno.map.animation.AnimationController.getObjectForName(this.name, -1);
             this.@checked = true;
             // Dereferences mSprite directly, so complex objects without a plain sprite cannot pass
             // through here.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.deposit;
 using com.alvoria.anno.gameobjects;
 using com.alvoria.anno.island;

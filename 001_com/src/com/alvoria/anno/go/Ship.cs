@@ -11,7 +11,6 @@ using com.alvoria.anno.gameobjects;
 using flash.utils;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.guild;
-using flash.text;
 using com.alvoria.anno.gui.model;
 using flash.filters;
 using com.alvoria.anno.island;
@@ -248,19 +247,19 @@ namespace com.alvoria.anno.go
 			layerDef_shipdef = this.mShipDefinition.layerInfos;
 			this.mEntityNummer = _shipVO.entityNr;
 			this.mShipVO = _shipVO;
-			this.mInfoLayerGO.copyFromVO(_shipVO);
+			this.mInfoLayerGO.copyFromVO(_shipVO, false);
 			foreach (ShipDirectionDefinitionVO dirInfo_loopVar in layerDef_shipdef.list) {
 				dirInfo = dirInfo_loopVar;
 				goVector = new flash.Vector<GO>();
 				foreach (ShipLayerEntryDefinitionVO shipLayerEntry_loopVar in dirInfo.layer) {
 					shipLayerEntry = shipLayerEntry_loopVar;
-					shipAnimIndex = flash.Object.@global.shipGroup.getNrFromName(shipLayerEntry.file);
+					shipAnimIndex = @global.shipGroup.getNrFromName(shipLayerEntry.file);
 					// Entries whose file name is not in the ship group are skipped. After a skip,
 					// later vector positions shift against the definition's layer indices, and
 					// setTypeVariationWithoutcheck looks layers up by definition index.
 					if (shipAnimIndex != -1) {
 						shipAnim = new GO();
-						shipAnim.initFromNr(flash.Object.@global.shipGroup, shipAnimIndex);
+						shipAnim.initFromNr(@global.shipGroup, shipAnimIndex);
 						shipAnim.setLevelEnumObjectType(5);
 						shipAnim.setAnim(shipAnim.getGOContainer().mAnimationSpeed, true);
 						goVector.push(shipAnim);
@@ -458,7 +457,7 @@ namespace com.alvoria.anno.go
 
 		private void handleShipQuest()
 		{
-			int questIndex = QuestSystemProxy.isQuestTarget(mEntityNummer);
+			int questIndex = QuestSystemProxy.isQuestTarget(mEntityNummer, -1);
 			if (questIndex != -1) {
 				UserTriggerController.selectQuestObjectZone(mShipVO, questIndex);
 			}

@@ -11,7 +11,6 @@ using System.Collections;
 using System;
 using com.alvoria;
 using flash.utils;
-using RalroTix.IO;
 using com.alvoria.anno.gameobjects;
 
 namespace com.alvoria.anno.go
@@ -288,9 +287,9 @@ namespace com.alvoria.anno.go
 				this.mStreetBits = streetBits;
 				// The sprite name is built from the low 8 bits only. For example, bits 0b0101 give
 				// the suffix "_02".
-				this.mSpriteNr = flash.Object.@global.streetGroup.getNrFromName(streetDef.name + "_" + createStringFromStreetBitField(this.mStreetBits & 255));
+				this.mSpriteNr = @global.streetGroup.getNrFromName(streetDef.name + "_" + createStringFromStreetBitField(this.mStreetBits & 255));
 				this.mOverlays = (this.mStreetBits >> 8) & 255;
-				this.initWithSpriteLib(flash.Object.@global.streetGroup.getSpriteLibFromNr((flash.Object.@global.streetGroup.mGOList_vector), mSpriteNr));
+				this.initWithSpriteLib(@global.streetGroup.getSpriteLibFromNr((@global.streetGroup.mGOList_vector), mSpriteNr));
 				@global.ui.mIsoDataMap.markIsoElementStreetAsDirty(this.mGridPos);
 				refreshSubType();
 			}
@@ -376,8 +375,8 @@ namespace com.alvoria.anno.go
 			newStreet = new Street();
 			// The "_02" sprite is only the starting look. The first render replaces it once the
 			// grid position is known.
-			tmpSpriteNr = flash.Object.@global.streetGroup.getNrFromName(streetDef.name + "_02");
-			newStreet.initFromNr(flash.Object.@global.streetGroup, tmpSpriteNr);
+			tmpSpriteNr = @global.streetGroup.getNrFromName(streetDef.name + "_02");
+			newStreet.initFromNr(@global.streetGroup, tmpSpriteNr);
 			newStreet.setStreetDefinition(_streetDef);
 			newStreet.setGridPos(_gridIdx);
 			newStreet.setLevelEnumObjectType(3);

@@ -85,7 +85,7 @@ namespace com.alvoria.anno.good
 					short _goodsEntries_class_id = (short) serializationFactory.getClassIdentifier(_goodsEntries[_goodsEntries_i]);
 					output.writeShort(_goodsEntries_class_id);
 					if (serializationFactory.isComponent(_goodsEntries_class_id)) {
-						((component.ComponentVO) _goodsEntries[_goodsEntries_i]).writeComponentHeader(output);
+						((component.ComponentVO)(object) _goodsEntries[_goodsEntries_i]).writeComponentHeader(output);
 					}
 					_goodsEntries[_goodsEntries_i].writeExternal(output);
 				}

@@ -4,8 +4,6 @@ namespace com.alvoria.anno.good {
 	/// <summary>
 	/// Incoming and outgoing amounts of a good.
 	/// </summary>
-	public class GoodStatsVO {
-        public double incoming;
-        public double outgoing;
+	public class GoodStatsVO : BaseGoodStatsVO {
     }
 }

@@ -1,8 +1,8 @@
 using AOT;
 using RalroTix;
 using FluorineFx.AMF3;
-using AOT.Serialization;
 using com.alvoria.anno.clientlogic;
+using com.alvoria.anno.gameobjects;
 
 namespace com.alvoria.anno.good {
 	/// <summary>

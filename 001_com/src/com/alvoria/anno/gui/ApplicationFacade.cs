@@ -8,7 +8,6 @@ using AOT.SaveSystem;
 using Mediators = AOT.Mediators;
 using AOT.Commands;
 using RalroTix.Gui;
-using P31RestKit;
 using RalroTix.Resources;
 
 namespace com.alvoria.anno.gui {

@@ -1,10 +1,6 @@
 namespace com.alvoria.anno.guild {
 	
-	using AnnoGuildMemberState = com.alvoria.anno.enums.AnnoGuildMemberState;
-	using AS3;
-	using Duplicable = com.alvoria.anno.serialization.Duplicable;
-	using ArrayCollection = flash.utils.ArrayCollection;
-	using ByteArray = flash.utils.ByteArray;
+	using Duplicable = com.alvoria.anno.Duplicable;
 	using System;
 	/// <summary>
 	/// Guild member data added on top of the friend data; the friend part is written and read
@@ -135,7 +131,7 @@ namespace com.alvoria.anno.guild {
 			output.writeShort(_guildRankVO_type_);
 			if (com.alvoria.anno.component.ComponentVO.serializationFactory.isComponent(_guildRankVO_type_)) 
 			{
-				((com.alvoria.anno.component.ComponentVO) _guildRankVO).writeComponentHeader(output);
+				((com.alvoria.anno.component.ComponentVO)(object) _guildRankVO).writeComponentHeader(output);
 			}
 			_guildRankVO.writeExternal(output);
 		}

@@ -1,9 +1,6 @@
 namespace com.alvoria.anno.guild {
 	
-	using AS3;
-	using Duplicable = com.alvoria.anno.serialization.Duplicable;
-	using ArrayCollection = flash.utils.ArrayCollection;
-	using ByteArray = flash.utils.ByteArray;
+	using Duplicable = com.alvoria.anno.Duplicable;
 	using System;
 	/// <summary>
 	/// Guild rank: a name that is never null through the setter, plus an ordered list of

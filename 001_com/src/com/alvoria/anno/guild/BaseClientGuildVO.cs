@@ -1,7 +1,6 @@
 using System;
 using com.alvoria.anno;
 using com.alvoria.anno.component;
-using com.alvoria.anno.royale;
 using com.alvoria.anno.serialization;
 using FluorineFx.AMF3;
 

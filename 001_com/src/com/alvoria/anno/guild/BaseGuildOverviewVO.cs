@@ -1,8 +1,6 @@
 namespace com.alvoria.anno.guild
 {
 	using System;
-	using GuildOverviewEntryVO = com.alvoria.anno.guild.GuildOverviewEntryVO;
-	using GuildOverviewVO = com.alvoria.anno.guild.GuildOverviewVO;
 	using ComponentVO = com.alvoria.anno.component.ComponentVO;
 	using SerializationUtils = com.alvoria.anno.serialization.SerializationUtils;
 	using InstantiationUtil = com.alvoria.anno.serialization.InstantiationUtil;

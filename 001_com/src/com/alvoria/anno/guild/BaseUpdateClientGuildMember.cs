@@ -1,8 +1,6 @@
 namespace com.alvoria.anno.guild
 {
 	using System;
-	using ClientGuildMemberVO = com.alvoria.anno.guild.ClientGuildMemberVO;
-	using UpdateClientGuildMember = com.alvoria.anno.guild.UpdateClientGuildMember;
 	using ComponentVO = com.alvoria.anno.component.ComponentVO;
 	using SerializationUtils = com.alvoria.anno.serialization.SerializationUtils;
 	using InstantiationUtil = com.alvoria.anno.serialization.InstantiationUtil;

@@ -4,7 +4,6 @@ using flash;
 using System;
 using flash.events;
 using flash.display;
-using flash.text;
 
 namespace com.alvoria.anno.highlightSystem
 {

@@ -1,8 +1,6 @@
 namespace com.alvoria.anno.influencearea
 {
 	using System;
-	using AreaCategoryDefinitionVO = com.alvoria.anno.influencearea.AreaCategoryDefinitionVO;
-	using AreaDefinitionVO = com.alvoria.anno.influencearea.AreaDefinitionVO;
 	using ComponentVO = com.alvoria.anno.component.ComponentVO;
 	using SerializationUtils = com.alvoria.anno.serialization.SerializationUtils;
 	using InstantiationUtil = com.alvoria.anno.serialization.InstantiationUtil;

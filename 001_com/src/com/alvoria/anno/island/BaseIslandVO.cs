@@ -211,7 +211,7 @@ namespace com.alvoria.anno.island
 	                    short identifier = (short) serializationFactory.getClassIdentifier(elem);
                         output.writeShort(identifier);
                         if (serializationFactory.isComponent(identifier)) {
-                            ((com.alvoria.anno.component.ComponentVO) elem).writeComponentHeader(output);
+                            ((com.alvoria.anno.component.ComponentVO)(object) elem).writeComponentHeader(output);
                         }
                         elem.writeExternal(output);
                     }
@@ -227,7 +227,7 @@ namespace com.alvoria.anno.island
 	                    short identifier = (short) serializationFactory.getClassIdentifier(elem);
                         output.writeShort(identifier);
                         if (serializationFactory.isComponent(identifier)) {
-                            ((com.alvoria.anno.component.ComponentVO) elem).writeComponentHeader(output);
+                            ((com.alvoria.anno.component.ComponentVO)(object) elem).writeComponentHeader(output);
                         }
                         elem.writeExternal(output);
                     }
@@ -243,7 +243,7 @@ namespace com.alvoria.anno.island
 	                    short identifier = (short) serializationFactory.getClassIdentifier(elem);
                         output.writeShort(identifier);
                         if (serializationFactory.isComponent(identifier)) {
-                            ((com.alvoria.anno.component.ComponentVO) elem).writeComponentHeader(output);
+                            ((com.alvoria.anno.component.ComponentVO)(object) elem).writeComponentHeader(output);
                         }
                         elem.writeExternal(output);
                     }
@@ -259,7 +259,7 @@ namespace com.alvoria.anno.island
 	                    short identifier = (short) serializationFactory.getClassIdentifier(elem);
                         output.writeShort(identifier);
                         if (serializationFactory.isComponent(identifier)) {
-                            ((com.alvoria.anno.component.ComponentVO) elem).writeComponentHeader(output);
+                            ((com.alvoria.anno.component.ComponentVO)(object) elem).writeComponentHeader(output);
                         }
                         elem.writeExternal(output);
                     }
@@ -275,7 +275,7 @@ namespace com.alvoria.anno.island
 	                    short identifier = (short) serializationFactory.getClassIdentifier(elem);
                         output.writeShort(identifier);
                         if (serializationFactory.isComponent(identifier)) {
-                            ((com.alvoria.anno.component.ComponentVO) elem).writeComponentHeader(output);
+                            ((com.alvoria.anno.component.ComponentVO)(object) elem).writeComponentHeader(output);
                         }
                         elem.writeExternal(output);
                     }
@@ -291,7 +291,7 @@ namespace com.alvoria.anno.island
 	                    short identifier = (short) serializationFactory.getClassIdentifier(elem);
                         output.writeShort(identifier);
                         if (serializationFactory.isComponent(identifier)) {
-                            ((com.alvoria.anno.component.ComponentVO) elem).writeComponentHeader(output);
+                            ((com.alvoria.anno.component.ComponentVO)(object) elem).writeComponentHeader(output);
                         }
                         elem.writeExternal(output);
                     }

@@ -1,5 +1,5 @@
 namespace com.alvoria.anno.item {
-	using flash.Vector;
+	using flash;
 	using FluorineFx.AMF3;
 	using com.alvoria.anno.serialization;
 

@@ -1,7 +1,4 @@
 using System;
-using flash.@events;
-using flash.profiler;
-using com.alvoria.anno.profiling;
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.loottable;
 using FluorineFx.AMF3;
@@ -14,7 +11,7 @@ namespace com.alvoria.anno.loottable {
 /// Base for LoottableGroupVO; setters return the concrete subclass so calls can be chained, and the
 /// cast fails if a different subclass derives from this.
 /// </summary>
-public abstract class BaseLoottableGroupVO : global::FluorineFx.AMF3.IExternalizable, global::Duplicable, global::VODynamicType {
+public abstract class BaseLoottableGroupVO : global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.Duplicable, global::com.alvoria.anno.VODynamicType {
 	protected bool duplicated = false;
 
 	protected BaseLoottableGroupVO() {}
@@ -228,10 +225,10 @@ public abstract class BaseLoottableGroupVO : global::FluorineFx.AMF3.IExternaliz
 		return SerializationUtils.readNullableObject(input);
 	}
 
-	protected void writeDynamicObject(global::VODynamicType value, global::FluorineFx.AMF3.IDataOutput output) {
+	protected void writeDynamicObject(global::com.alvoria.anno.VODynamicType value, global::FluorineFx.AMF3.IDataOutput output) {
 		SerializationUtils.writeDynamicObject(value, output);
 	}
-	protected global::VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input) {
+	protected global::com.alvoria.anno.VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input) {
 		return SerializationUtils.readDynamicObject(input);
 	}
 
@@ -239,7 +236,7 @@ public abstract class BaseLoottableGroupVO : global::FluorineFx.AMF3.IExternaliz
 	/// Builds a LoottableGroupVO and marks it duplicated; the order initialize, copy fields, copy
 	/// subclass fields lets subclasses add to a filled copy.
 	/// </summary>
-	public virtual global::VODynamicType duplicate() {
+	public virtual global::com.alvoria.anno.VODynamicType duplicate() {
 		LoottableGroupVO duplicate = (LoottableGroupVO)com.alvoria.anno.serialization.InstantiationUtil.Instantiate(typeof(LoottableGroupVO));
 		duplicate.duplicated = true;
 		this.initializeDuplicate(duplicate);

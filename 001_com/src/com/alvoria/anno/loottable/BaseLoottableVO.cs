@@ -1,7 +1,4 @@
 using System;
-using flash.@events;
-using flash.profiler;
-using com.alvoria.anno.profiling;
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.loottable;
 using FluorineFx.AMF3;
@@ -14,7 +11,7 @@ namespace com.alvoria.anno.loottable {
 /// <summary>
 /// Base for LoottableVO; setters return the concrete subclass for chaining.
 /// </summary>
-public abstract class BaseLoottableVO : global::FluorineFx.AMF3.IExternalizable, global::Duplicable, global::VODynamicType {
+public abstract class BaseLoottableVO : global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.Duplicable, global::com.alvoria.anno.VODynamicType {
 	protected bool duplicated = false;
 
 	protected BaseLoottableVO() {}
@@ -338,14 +335,14 @@ public abstract class BaseLoottableVO : global::FluorineFx.AMF3.IExternalizable,
 		return SerializationUtils.readNullableObject(input);
 	}
 
-	protected void writeDynamicObject(global::VODynamicType value, global::FluorineFx.AMF3.IDataOutput output) {
+	protected void writeDynamicObject(global::com.alvoria.anno.VODynamicType value, global::FluorineFx.AMF3.IDataOutput output) {
 		SerializationUtils.writeDynamicObject(value, output);
 	}
-	protected global::VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input) {
+	protected global::com.alvoria.anno.VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input) {
 		return SerializationUtils.readDynamicObject(input);
 	}
 
-	public virtual global::VODynamicType duplicate() {
+	public virtual global::com.alvoria.anno.VODynamicType duplicate() {
 		LoottableVO duplicate = (LoottableVO)com.alvoria.anno.serialization.InstantiationUtil.Instantiate(typeof(LoottableVO));
 		duplicate.duplicated = true;
 		this.initializeDuplicate(duplicate);

@@ -1,7 +1,4 @@
 using System;
-using flash.@events;
-using flash.profiler;
-using com.alvoria.anno.profiling;
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.item;
 using com.alvoria.anno.serialization;
@@ -14,7 +11,7 @@ namespace com.alvoria.anno.loottable {
 /// Adds no fields to ItemDescriptionVO; serialization and equality come from the base, and only the
 /// type reported and built for copies changes.
 /// </summary>
-public abstract class BaseMysteryBoxRewardVO : com.alvoria.anno.item.ItemDescriptionVO, global::FluorineFx.AMF3.IExternalizable, global::Duplicable, global::VODynamicType {
+public abstract class BaseMysteryBoxRewardVO : com.alvoria.anno.item.ItemDescriptionVO, global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.Duplicable, global::com.alvoria.anno.VODynamicType {
 	protected BaseMysteryBoxRewardVO() {}
 
 	public override void writeExternal( global::FluorineFx.AMF3.IDataOutput output ) {
@@ -59,7 +56,7 @@ public abstract class BaseMysteryBoxRewardVO : com.alvoria.anno.item.ItemDescrip
 		return base.GetHashCode();
 	}
 
-	public override global::VODynamicType duplicate() {
+	public override global::com.alvoria.anno.VODynamicType duplicate() {
 		MysteryBoxRewardVO duplicate = (MysteryBoxRewardVO)com.alvoria.anno.serialization.InstantiationUtil.Instantiate(typeof(MysteryBoxRewardVO));
 		duplicate.duplicated = true;
 		this.initializeDuplicate(duplicate);

@@ -1,7 +1,4 @@
 using System;
-using flash.@events;
-using flash.profiler;
-using com.alvoria.anno.profiling;
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.component;
 using FluorineFx.AMF3;
@@ -14,7 +11,7 @@ namespace com.alvoria.anno.loottable {
 /// Component holding one loottable; each real change calls setDirtyFlagFor_MODIFIED, and setting an
 /// equal value leaves the flag untouched.
 /// </summary>
-public abstract class BaseMysteryBoxVO : com.alvoria.anno.component.ComponentVO, global::FluorineFx.AMF3.IExternalizable, global::Duplicable, global::VODynamicType {
+public abstract class BaseMysteryBoxVO : com.alvoria.anno.component.ComponentVO, global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.Duplicable, global::com.alvoria.anno.VODynamicType {
 	protected bool duplicated = false;
 
 	protected BaseMysteryBoxVO() {}
@@ -176,14 +173,14 @@ public abstract class BaseMysteryBoxVO : com.alvoria.anno.component.ComponentVO,
 		return SerializationUtils.readNullableObject(input);
 	}
 
-	protected void writeDynamicObject(global::VODynamicType value, global::FluorineFx.AMF3.IDataOutput output) {
+	protected void writeDynamicObject(global::com.alvoria.anno.VODynamicType value, global::FluorineFx.AMF3.IDataOutput output) {
 		SerializationUtils.writeDynamicObject(value, output);
 	}
-	protected global::VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input) {
+	protected global::com.alvoria.anno.VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input) {
 		return SerializationUtils.readDynamicObject(input);
 	}
 
-	public override global::VODynamicType duplicate() {
+	public override global::com.alvoria.anno.VODynamicType duplicate() {
 		MysteryBoxVO duplicate = (MysteryBoxVO)com.alvoria.anno.serialization.InstantiationUtil.Instantiate(typeof(MysteryBoxVO));
 		duplicate.duplicated = true;
 		this.initializeDuplicate(duplicate);

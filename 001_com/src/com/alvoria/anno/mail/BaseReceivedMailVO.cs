@@ -245,7 +245,7 @@ namespace com.alvoria.anno.mail
 				output.writeShort(attachmentsVO_typeIdentifier);
 				if (com.alvoria.anno.component.ComponentVO.serializationFactory.isComponent(attachmentsVO_typeIdentifier))
 				{
-					((com.alvoria.anno.component.ComponentVO)_attachmentsVO).writeComponentHeader(output);
+					((com.alvoria.anno.component.ComponentVO)(object)_attachmentsVO).writeComponentHeader(output);
 				}
 				_attachmentsVO.writeExternal(output);
 			}

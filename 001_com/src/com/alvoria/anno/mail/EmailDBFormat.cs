@@ -8,7 +8,7 @@ namespace com.alvoria.anno.mail
 	/// Enum-like set of storage format versions with fixed instances. Every instance carries an
 	/// ordinal and a persistId; the two are equal now but are looked up separately.
 	/// </summary>
-	public class EmailDBFormat : flash.Object, IExternalizable, Duplicable
+	public class EmailDBFormat : flash.Object, IExternalizable, Duplicable, VODynamicType
 	{
 		private readonly string _name; 	private readonly int _ordinal; 	private readonly int __persistId;
 		private EmailDBFormat(string name, int ordinal, int persistId)

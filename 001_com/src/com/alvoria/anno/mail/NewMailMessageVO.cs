@@ -1,6 +1,5 @@
 using FluorineFx;
 using FluorineFx.AMF3;
-using FluorineFx.IO;
 using com.alvoria.anno.item;
 
 

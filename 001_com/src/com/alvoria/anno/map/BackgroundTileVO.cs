@@ -1,8 +1,6 @@
 using global::FluorineFx;
 using FluorineFx.AMF3;
-using FluorineFx.IO;
 using global::com.alvoria.anno.gameobjects;
-using com.alvoria.anno.scenebuilder;
 
 
 

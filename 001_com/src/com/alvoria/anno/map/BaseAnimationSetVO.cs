@@ -8,7 +8,6 @@ using IDataOutput = FluorineFx.AMF3.IDataOutput;
 using com.alvoria.anno.component;
 using com.alvoria.anno.serialization;
 using flash.utils;
-using flash.display;
 
 namespace com.alvoria.anno.map {
 	/// <summary>
@@ -231,7 +230,7 @@ namespace com.alvoria.anno.map {
 			// Components carry an extra header between the identifier and the body; readComponent
 			// consumes it on the read side, so both checks must use the same identifier.
 			if(serializationFactory.isComponent(complexObjectId)) {
-				((ComponentVO)_complexObject).writeComponentHeader(output);
+				((ComponentVO)(object)_complexObject).writeComponentHeader(output);
 			}
 			
 

@@ -8,7 +8,6 @@ using IDataOutput = FluorineFx.AMF3.IDataOutput;
 using com.alvoria.anno.component;
 using com.alvoria.anno.serialization;
 using flash.utils;
-using flash.display;
 
 namespace com.alvoria.anno.map {
 	/// <summary>

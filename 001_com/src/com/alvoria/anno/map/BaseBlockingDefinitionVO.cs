@@ -84,7 +84,7 @@ namespace com.alvoria.anno.map {
                         short __identifier = (short) serializationFactory.getClassIdentifier(item0);
                         output.writeShort(__identifier);
                         if (serializationFactory.isComponent(__identifier)) {
-                            ((com.alvoria.anno.component.ComponentVO) item0).writeComponentHeader(output);
+                            ((com.alvoria.anno.component.ComponentVO)(object) item0).writeComponentHeader(output);
                         }
                         item0.writeExternal(output);
                     }

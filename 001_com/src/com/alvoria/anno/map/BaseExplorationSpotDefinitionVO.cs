@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics.CodeAnalysis;
 using com.alvoria.anno.component;
 using com.alvoria.anno.cost;
 using com.alvoria.anno.serialization;

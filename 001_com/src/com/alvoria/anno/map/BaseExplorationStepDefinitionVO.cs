@@ -1,5 +1,6 @@
 using com.alvoria.anno.cost;
 using System;
+using System.Diagnostics.CodeAnalysis;
 using flash;
 using com.alvoria.anno.component;
 using com.alvoria.anno.map;

@@ -1,5 +1,6 @@
 using com.alvoria.anno.component;
 using System;
+using System.Diagnostics.CodeAnalysis;
 using com.alvoria.anno.map;
 using com.alvoria.anno.serialization;
 using FluorineFx.AMF3;

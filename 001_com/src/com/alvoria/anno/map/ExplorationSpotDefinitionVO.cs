@@ -1,5 +1,4 @@
 using System;
-using com.alvoria.anno.scenebuilder;
 
 
 

@@ -1,4 +1,3 @@
-using com.alvoria.anno.scenebuilder;
 
 namespace com.alvoria.anno.map
 {

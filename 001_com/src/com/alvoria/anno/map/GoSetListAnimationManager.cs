@@ -2,10 +2,8 @@ using System;
 using flash.display;
 using flash.events;
 using flash.geom;
-using flash.text;
 using com.alvoria.anno.go;
 using com.alvoria.anno.map;
-using com.alvoria.net_tf.gui;
 using com.alvoria.anno.go.sets;
 
 namespace com.alvoria.anno.map {

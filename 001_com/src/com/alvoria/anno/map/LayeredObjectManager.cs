@@ -1,9 +1,7 @@
 using System;
 using flash.geom;
 using flash.display;
-using com.alvoria.net_tf.gui;
 using com.alvoria.anno.go;
-using com.alvoria.anno.go.gui;
 using com.alvoria.anno.map;
 
 namespace com.alvoria.anno.map {

@@ -2,10 +2,8 @@ using System;
 using flash.geom;
 using flash.display;
 using com.alvoria.anno.go;
-using com.alvoria.anno.nlib.pref;
 using com.alvoria.anno.nlib;
 using com.alvoria.anno.go.sets;
-using com.alvoria.net_tf.gui;
 
 namespace com.alvoria.anno.map {
     /// <summary>

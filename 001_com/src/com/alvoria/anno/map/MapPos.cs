@@ -2,7 +2,6 @@ using System;
 using flash.display;
 using flash.events;
 using flash.geom;
-using com.alvoria.net_tf.gui;
 
 namespace com.alvoria.anno.map {
     /// <summary>

@@ -3,7 +3,6 @@
 using System;
 using com.alvoria.anno.component;
 using com.alvoria.anno.serialization;
-using com.alvoria.anno.serialization.flash;
 using FluorineFx.AMF3;
 
 #endregion

@@ -4,7 +4,6 @@ using System;
 using com.alvoria.anno.component;
 using com.alvoria.anno.cost;
 using com.alvoria.anno.serialization;
-using com.alvoria.anno.serialization.flash;
 using FluorineFx.AMF3;
 
 #endregion

@@ -129,7 +129,7 @@ namespace com.alvoria.anno.monument
 			output.writeShort(buildup_partId);
 			if(serializationFactory.isComponent(buildup_partId))
 			{	
-				((ComponentVO)_buildupPart).writeComponentHeader(output);
+				((ComponentVO)(object)_buildupPart).writeComponentHeader(output);
 			}
 			
 			_buildupPart.writeExternal(output);
@@ -137,7 +137,7 @@ namespace com.alvoria.anno.monument
 			output.writeShort(collection_partId);
 			if(serializationFactory.isComponent(collection_partId))
 			{	
-				((ComponentVO)_collectionPart).writeComponentHeader(output);
+				((ComponentVO)(object)_collectionPart).writeComponentHeader(output);
 			}
 			
 			_collectionPart.writeExternal(output);
@@ -145,7 +145,7 @@ namespace com.alvoria.anno.monument
 			output.writeShort(finalizeCostsId);
 			if(serializationFactory.isComponent(finalizeCostsId))
 			{	
-				((ComponentVO)_finalizeCosts).writeComponentHeader(output);
+				((ComponentVO)(object)_finalizeCosts).writeComponentHeader(output);
 			}
 			
 			_finalizeCosts.writeExternal(output);

@@ -120,7 +120,7 @@ namespace com.alvoria.anno.monument
 			output.writeShort(unlockCostId);
 			if(serializationFactory.isComponent(unlockCostId))
 			{	
-				((ComponentVO)_unlockCost).writeComponentHeader(output);
+				((ComponentVO)(object)_unlockCost).writeComponentHeader(output);
 			}
 			
 			_unlockCost.writeExternal(output);

@@ -152,13 +152,13 @@ namespace com.alvoria.anno.monument {
             short definitionFieldId = (short)ComponentVO.serializationFactory.getClassIdentifier(_definition);
             output.writeShort(definitionFieldId);
             if (ComponentVO.serializationFactory.isComponent(definitionFieldId)) {
-                ((ComponentVO)_definition).writeComponentHeader(output);
+                ((ComponentVO)(object)_definition).writeComponentHeader(output);
             }
            	_definition.writeExternal(output);
             short goodDefinitionFieldId = (short)ComponentVO.serializationFactory.getClassIdentifier(_goodDefinition);
             output.writeShort(goodDefinitionFieldId);
             if (ComponentVO.serializationFactory.isComponent(goodDefinitionFieldId)) {
-                ((ComponentVO)_goodDefinition).writeComponentHeader(output);
+                ((ComponentVO)(object)_goodDefinition).writeComponentHeader(output);
             }
            	_goodDefinition.writeExternal(output);
             output.writeInt(_phaseIndex);

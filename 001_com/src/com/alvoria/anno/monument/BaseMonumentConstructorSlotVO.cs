@@ -126,7 +126,7 @@ namespace com.alvoria.anno.monument {
             short definitionFieldId = (short)ComponentVO.serializationFactory.getClassIdentifier(_definition);
             output.writeShort(definitionFieldId);
             if (ComponentVO.serializationFactory.isComponent(definitionFieldId)) {
-                ((ComponentVO)_definition).writeComponentHeader(output);
+                ((ComponentVO)(object)_definition).writeComponentHeader(output);
             }
            	_definition.writeExternal(output);
             output.writeInt(_helperId);

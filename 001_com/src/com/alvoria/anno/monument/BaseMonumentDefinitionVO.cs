@@ -158,7 +158,7 @@ namespace com.alvoria.anno.monument
                     // back in. The check here must match the one in readExternal, or the stream
                     // desynchronises.
                     if (serializationFactory.isComponent(constructorSlotsValueClassId))
-                        ((com.alvoria.anno.component.ComponentVO) constructorSlotsValue).writeComponentHeader(output);
+                        ((com.alvoria.anno.component.ComponentVO)(object) constructorSlotsValue).writeComponentHeader(output);
         			constructorSlotsValue.writeExternal(output);
         		}
         	}
@@ -171,7 +171,7 @@ namespace com.alvoria.anno.monument
                     short modificationSlotsValueClassId = serializationFactory.getClassIdentifier(modificationSlotsValue);
                     output.writeShort(modificationSlotsValueClassId);
                     if (serializationFactory.isComponent(modificationSlotsValueClassId))
-                        ((com.alvoria.anno.component.ComponentVO) modificationSlotsValue).writeComponentHeader(output);
+                        ((com.alvoria.anno.component.ComponentVO)(object) modificationSlotsValue).writeComponentHeader(output);
         			modificationSlotsValue.writeExternal(output);
         		}
         	}
@@ -188,7 +188,7 @@ namespace com.alvoria.anno.monument
                     short phasesValueClassId = serializationFactory.getClassIdentifier(phasesValue);
                     output.writeShort(phasesValueClassId);
                     if (serializationFactory.isComponent(phasesValueClassId))
-                        ((com.alvoria.anno.component.ComponentVO) phasesValue).writeComponentHeader(output);
+                        ((com.alvoria.anno.component.ComponentVO)(object) phasesValue).writeComponentHeader(output);
         			phasesValue.writeExternal(output);
         		}
         	}

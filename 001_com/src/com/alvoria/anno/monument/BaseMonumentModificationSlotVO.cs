@@ -86,7 +86,7 @@ namespace com.alvoria.anno.monument
             short definitionClassId = serializationFactory.getClassIdentifier(_definition);
             output.writeShort(definitionClassId);
             if (serializationFactory.isComponent(definitionClassId))
-                ((com.alvoria.anno.component.ComponentVO) _definition).writeComponentHeader(output);
+                ((com.alvoria.anno.component.ComponentVO)(object) _definition).writeComponentHeader(output);
             _definition.writeExternal(output);
             output.writeBoolean(_unlocked);
         }

@@ -1,13 +1,10 @@
 using System.Diagnostics;
 using flash.display;
 using flash.events;
-using flash.text;
 using flash.filters;
-using flash.system;
 using flash.geom;
 using flash.utils;
 using flash.net;
-using fl.transitions;
 using mx.controls;
 using System;
 

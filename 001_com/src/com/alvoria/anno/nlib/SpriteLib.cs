@@ -1,4 +1,3 @@
-using Eggs;
 using flash.display;
 using flash.events;
 using flash.geom;

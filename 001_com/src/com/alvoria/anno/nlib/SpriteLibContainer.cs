@@ -4,8 +4,6 @@ using System;
 using flash.net;
 using flash.events;
 using flash.utils;
-using flash.errors;
-using flash.external;
 using mx.controls;
 using FluorineFx.AMF3;
 using flash.filters;

@@ -3,7 +3,6 @@ using flash.geom;
 using flash.display;
 using com.alvoria.anno.trigger;
 using com.alvoria.anno.userTrigger;
-using com.alvoria.anno.graphic;
 using UnityEngine;
 
 namespace com.alvoria.anno.nlib

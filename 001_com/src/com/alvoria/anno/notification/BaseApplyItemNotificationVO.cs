@@ -109,7 +109,7 @@ namespace com.alvoria.anno.notification
             short uniqueIdClassId = serializationFactory.getClassIdentifier(_uniqueId);
             output.writeShort(uniqueIdClassId);
             if (serializationFactory.isComponent(uniqueIdClassId))
-                ((com.alvoria.anno.component.ComponentVO) _uniqueId).writeComponentHeader(output);
+                ((com.alvoria.anno.component.ComponentVO)(object) _uniqueId).writeComponentHeader(output);
             _uniqueId.writeExternal(output);
         }
 

@@ -145,7 +145,7 @@ public abstract class BaseGoodsFlyUpNotificationVO : FluorineFx.AMF3.IExternaliz
         output.writeShort(_goodsIdentifier);
         if (serializationFactory.isComponent(_goodsIdentifier))
         {
-            ((com.alvoria.anno.component.ComponentVO) _goods).writeComponentHeader(output);
+            ((com.alvoria.anno.component.ComponentVO)(object) _goods).writeComponentHeader(output);
         }
         _goods.writeExternal(output);
         output.writeBoolean(_goodsAdded);

@@ -2,7 +2,6 @@ namespace com.alvoria.anno.notification
 {
 	using FluorineFx.AMF3;
 	
-	using SerializableClassInfo = com.alvoria.anno.serialization.SerializableClassInfo;
 	using SerializationFactory = com.alvoria.anno.serialization.SerializationFactory;
 	using SerializationUtils = com.alvoria.anno.serialization.SerializationUtils;
 	using InstantiationUtil = com.alvoria.anno.serialization.InstantiationUtil;

@@ -3,7 +3,7 @@ namespace com.alvoria.anno.notification
 	using FluorineFx.AMF3;
 	
 	using Object = flash.Object;
-	using Vector = flash.Vector;
+	using flash;
 	/// <summary>
 	/// Enum-like type with exactly four shared instances; compare by reference or ordinal.
 	/// </summary>

@@ -1,5 +1,6 @@
 using System;
 using flash;
+using String = System.String;
 
 namespace com.alvoria.anno.notification {
 	/// <summary>

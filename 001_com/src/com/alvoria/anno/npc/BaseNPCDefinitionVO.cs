@@ -364,7 +364,7 @@ namespace com.alvoria.anno.npc
 						output.writeShort(typeId);
 						if (serializationFactory.isComponent(typeId))
 						{
-							((ComponentVO)o1).writeComponentHeader(output);
+							((ComponentVO)(object)o1).writeComponentHeader(output);
 						}
 						o1.writeExternal(output);
 					}

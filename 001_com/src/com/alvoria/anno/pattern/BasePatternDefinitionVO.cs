@@ -159,7 +159,7 @@ namespace com.alvoria.anno.pattern
 						output.writeShort(typeId);
 						if (serializationFactory.isComponent(typeId))
 						{
-							((ComponentVO)o1).writeComponentHeader(output);
+							((ComponentVO)(object)o1).writeComponentHeader(output);
 						}
 						o1.writeExternal(output);
 					}

@@ -85,12 +85,12 @@ namespace com.alvoria.anno.player
 			return com.alvoria.anno.serialization.SerializationUtils.readNullableObject(input);
 		}
 
-		protected void writeDynamicObject(com.alvoria.anno.component.VODynamicType value, IDataOutput output)
+		protected void writeDynamicObject(com.alvoria.anno.VODynamicType value, IDataOutput output)
 		{
 			com.alvoria.anno.serialization.SerializationUtils.writeDynamicObject(value, output);
 		}
 
-		protected com.alvoria.anno.component.VODynamicType readDynamicObject(IDataInput input)
+		protected com.alvoria.anno.VODynamicType readDynamicObject(IDataInput input)
 		{
 			return com.alvoria.anno.serialization.SerializationUtils.readDynamicObject(input);
 		}
@@ -99,7 +99,7 @@ namespace com.alvoria.anno.player
 		/// The copy is always created as the concrete AccountStatus, whatever the runtime type of
 		/// this object is. Subclasses add their own state through duplicateSubclassValues.
 		/// </summary>
-		public virtual com.alvoria.anno.component.VODynamicType duplicate()
+		public virtual com.alvoria.anno.VODynamicType duplicate()
 		{
 			var duplicate = (AccountStatus)com.alvoria.anno.serialization.InstantiationUtil.Instantiate(typeof(AccountStatus));
 			duplicate.duplicated = true;

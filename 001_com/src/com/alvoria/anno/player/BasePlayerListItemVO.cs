@@ -197,12 +197,12 @@ namespace com.alvoria.anno.player
 			return com.alvoria.anno.serialization.SerializationUtils.readNullableObject(input);
 		}
 
-		protected void writeDynamicObject(com.alvoria.anno.component.VODynamicType value, IDataOutput output)
+		protected void writeDynamicObject(com.alvoria.anno.VODynamicType value, IDataOutput output)
 		{
 			com.alvoria.anno.serialization.SerializationUtils.writeDynamicObject(value, output);
 		}
 
-		protected com.alvoria.anno.component.VODynamicType readDynamicObject(IDataInput input)
+		protected com.alvoria.anno.VODynamicType readDynamicObject(IDataInput input)
 		{
 			return com.alvoria.anno.serialization.SerializationUtils.readDynamicObject(input);
 		}
@@ -210,7 +210,7 @@ namespace com.alvoria.anno.player
 		/// <summary>
 		/// The copy is always a PlayerListItemVO. Subclass state is added only through an override.
 		/// </summary>
-		public virtual com.alvoria.anno.component.VODynamicType duplicate()
+		public virtual com.alvoria.anno.VODynamicType duplicate()
 		{
 			var duplicate = (PlayerListItemVO)com.alvoria.anno.serialization.InstantiationUtil.Instantiate(typeof(PlayerListItemVO));
 			duplicate.duplicated = true;

@@ -463,12 +463,12 @@ namespace com.alvoria.anno.player
 			return com.alvoria.anno.serialization.SerializationUtils.readNullableObject(input);
 		}
 
-		protected void writeDynamicObject(com.alvoria.anno.component.VODynamicType value, IDataOutput output)
+		protected void writeDynamicObject(com.alvoria.anno.VODynamicType value, IDataOutput output)
 		{
 			com.alvoria.anno.serialization.SerializationUtils.writeDynamicObject(value, output);
 		}
 
-		protected com.alvoria.anno.component.VODynamicType readDynamicObject(IDataInput input)
+		protected com.alvoria.anno.VODynamicType readDynamicObject(IDataInput input)
 		{
 			return com.alvoria.anno.serialization.SerializationUtils.readDynamicObject(input);
 		}
@@ -476,7 +476,7 @@ namespace com.alvoria.anno.player
 		/// <summary>
 		/// Always creates a PlayerStatusVO and marks it as duplicated.
 		/// </summary>
-		public virtual com.alvoria.anno.component.VODynamicType duplicate()
+		public virtual com.alvoria.anno.VODynamicType duplicate()
 		{
 			var duplicate = (PlayerStatusVO)com.alvoria.anno.serialization.InstantiationUtil.Instantiate(typeof(PlayerStatusVO));
 			duplicate.duplicated = true;

@@ -1,4 +1,5 @@
 using System;
+using String = System.String;
 
 using com.alvoria.anno.serialization;
 using flash;

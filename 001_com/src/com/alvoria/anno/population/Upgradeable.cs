@@ -10,7 +10,7 @@ namespace com.alvoria.anno.population
 	/// <summary>
 	/// Class Upgradeable.
 	/// </summary>
-	public class Upgradeable : flash.Object, IExternalizable, Duplicable
+	public class Upgradeable : flash.Object, IExternalizable, Duplicable, VODynamicType
 	{
 		/// <summary>
 		/// Fixed instances stand in for an enum; ordinals 0 to 4 must stay unique and match their

@@ -9,7 +9,7 @@ namespace com.alvoria.anno.production
 	/// <summary>
 	/// Class BaseChangeProductionMessageVO.
 	/// </summary>
-	public abstract class BaseChangeProductionMessageVO : FluorineFx.AMF3.IExternalizable, Duplicable
+	public abstract class BaseChangeProductionMessageVO : FluorineFx.AMF3.IExternalizable, Duplicable, VODynamicType
 	{
 	
 		protected bool duplicated;

@@ -9,7 +9,7 @@ namespace com.alvoria.anno.production
 	/// <summary>
 	/// Class BaseProductionDefinitionVO.
 	/// </summary>
-	public abstract class BaseProductionDefinitionVO : FluorineFx.AMF3.IExternalizable, Duplicable
+	public abstract class BaseProductionDefinitionVO : FluorineFx.AMF3.IExternalizable, Duplicable, VODynamicType
 	{
 	
 		protected bool duplicated;

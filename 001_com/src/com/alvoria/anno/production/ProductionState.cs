@@ -1,5 +1,6 @@
 using System;
 using flash;
+using String = System.String;
 using FluorineFx.AMF3;
 
 

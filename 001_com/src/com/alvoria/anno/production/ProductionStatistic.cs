@@ -1,7 +1,5 @@
 using flash.display;
-using flash.text;
 using flash.events;
-using flash.external;
 using flash;
 using flash.utils;
 using FluorineFx.AMF3;

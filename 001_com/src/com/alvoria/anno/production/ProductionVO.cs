@@ -57,28 +57,28 @@ namespace com.alvoria.anno.production
 
             switch (productionDefinitionVO.inputType)
             {
-                // NONE and MUNITION_SUPPLY need no input, so they pass straight through.
-                case gameobjects.ProductionDefinitionInputTypes.NONE:
+                // NONE and DEPOSIT need no input, so they pass straight through.
+                case ProductionDefinitionVO.INPUTTYP_NONE:
                     break;
 
-                case gameobjects.ProductionDefinitionInputTypes.FIELD_INPUT:
+                case ProductionDefinitionVO.INPUTTYP_FIELD:
                     if (this.fieldCount == 0)
                     {
                         return false;
                     }
                     break;
 
-                case gameobjects.ProductionDefinitionInputTypes.EXTERNAL_INPUT:
+                case ProductionDefinitionVO.INPUTTYP_EXTERNAL:
                     if (this.externalResourceEfficiency <= 0)
                     {
                         return false;
                     }
                     break;
 
-                case gameobjects.ProductionDefinitionInputTypes.MUNITION_SUPPLY:
+                case ProductionDefinitionVO.INPUTTYP_DEPOSIT:
                     break;
 
-                case gameobjects.ProductionDefinitionInputTypes.REGULAR_INPUT:
+                case ProductionDefinitionVO.INPUTTYP_GOOD:
                     // A regular input counts as missing when the list is null or empty.
                     if (this.inputStorageList == null || this.inputStorageList.Length == 0)
                     {
@@ -111,27 +111,27 @@ namespace com.alvoria.anno.production
 
             switch (productionDefinitionVO.inputType)
             {
-                case gameobjects.ProductionDefinitionInputTypes.NONE:
+                case ProductionDefinitionVO.INPUTTYP_NONE:
                     break;
 
-                case gameobjects.ProductionDefinitionInputTypes.FIELD_INPUT:
+                case ProductionDefinitionVO.INPUTTYP_FIELD:
                     if (this.fieldCount == 0)
                     {
                         return -3;
                     }
                     break;
 
-                case gameobjects.ProductionDefinitionInputTypes.EXTERNAL_INPUT:
+                case ProductionDefinitionVO.INPUTTYP_EXTERNAL:
                     if (this.externalResourceEfficiency <= 0)
                     {
                         return -3;
                     }
                     break;
 
-                case gameobjects.ProductionDefinitionInputTypes.MUNITION_SUPPLY:
+                case ProductionDefinitionVO.INPUTTYP_DEPOSIT:
                     break;
 
-                case gameobjects.ProductionDefinitionInputTypes.REGULAR_INPUT:
+                case ProductionDefinitionVO.INPUTTYP_GOOD:
                     if (this.inputStorageList == null || this.inputStorageList.Length == 0)
                     {
                         return -3;

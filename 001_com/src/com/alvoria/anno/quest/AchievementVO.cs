@@ -1,7 +1,5 @@
 using flash.utils;
 using flash;
-using flash.display;
-using flash.events;
 using FluorineFx.AMF3;
 
 namespace com.alvoria.anno.quest

@@ -482,14 +482,14 @@ namespace com.alvoria.anno.quest
         short classId = (short) serializationFactory.getClassIdentifier(_islandGroup);
         output.writeShort(classId);
         if (serializationFactory.isComponent(classId))
-            _islandGroup .writeComponentHeader(output);
+            ((com.alvoria.anno.component.ComponentVO)(object)_islandGroup).writeComponentHeader(output);
         _islandGroup.writeExternal(output);
     }
     if (writeNullableObject(_location, output)) {
         short classId = (short) serializationFactory.getClassIdentifier(_location);
         output.writeShort(classId);
         if (serializationFactory.isComponent(classId))
-            _location .writeComponentHeader(output);
+            ((com.alvoria.anno.component.ComponentVO)(object)_location).writeComponentHeader(output);
         _location.writeExternal(output);
     }
     output.writeUTF(_name);

@@ -68,7 +68,7 @@ namespace com.alvoria.anno.quest
     short classId = (short) serializationFactory.getClassIdentifier(_definition);
     output.writeShort(classId);
     if (serializationFactory.isComponent(classId))
-        _definition .writeComponentHeader(output);
+        ((com.alvoria.anno.component.ComponentVO)(object)_definition).writeComponentHeader(output);
     _definition.writeExternal(output);
 	}
 

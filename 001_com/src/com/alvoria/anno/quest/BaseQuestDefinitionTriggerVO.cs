@@ -1,9 +1,5 @@
 using System;
-using Org.Mipumi.TestSpaceship.Model;
 
-using com.alvoria.anno.configtool.vo;
-using com.alvoria.anno.model;
-using com.alvoria.anno.netcore.communication;
 using com.alvoria.anno.notification;
 using com.alvoria.anno.serialization;
 using FluorineFx.AMF3;

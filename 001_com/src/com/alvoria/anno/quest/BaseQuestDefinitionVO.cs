@@ -4,7 +4,7 @@ using com.alvoria.anno.item;
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.trigger;
 using FluorineFx.AMF3;
-using flash.Vector;
+using flash;
 using System;
 namespace com.alvoria.anno.quest
 {

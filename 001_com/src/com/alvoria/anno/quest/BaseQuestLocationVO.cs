@@ -1,10 +1,6 @@
 using System;
-using Org.Mipumi.TestSpaceship.Model;
 
 using com.alvoria.anno.components;
-using com.alvoria.anno.configtool.vo;
-using com.alvoria.anno.model;
-using com.alvoria.anno.netcore.communication;
 using com.alvoria.anno.notification;
 using com.alvoria.anno.serialization;
 using FluorineFx.AMF3;

@@ -8,7 +8,7 @@ namespace com.alvoria.anno.quest
 	/// Base for quest pool data. Every setter and duplicate() casts this to QuestPoolVO, so any
 	/// other concrete subclass throws InvalidCastException on those paths.
 	/// </summary>
-	public abstract class BaseQuestPoolVO : IExternalizable, com.alvoria.anno.serialization.Duplicable, com.alvoria.anno.serialization.VODynamicType
+	public abstract class BaseQuestPoolVO : IExternalizable, com.alvoria.anno.Duplicable, com.alvoria.anno.VODynamicType
 	{
 		protected bool duplicated = false;
 		private PoolActive _active;
@@ -336,7 +336,7 @@ namespace com.alvoria.anno.quest
 				output.writeShort(identifier);
 				if (serializationFactory.isComponent(identifier))
 				{
-					_islandGroup.writeComponentHeader(output);
+					((com.alvoria.anno.component.ComponentVO)(object)_islandGroup).writeComponentHeader(output);
 				}
 				_islandGroup.writeExternal(output);
 			}
@@ -346,7 +346,7 @@ namespace com.alvoria.anno.quest
 				output.writeShort(identifier);
 				if (serializationFactory.isComponent(identifier))
 				{
-					_location.writeComponentHeader(output);
+					((com.alvoria.anno.component.ComponentVO)(object)_location).writeComponentHeader(output);
 				}
 				_location.writeExternal(output);
 			}

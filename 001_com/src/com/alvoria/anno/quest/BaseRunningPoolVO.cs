@@ -104,7 +104,7 @@ namespace com.alvoria.anno.quest
                 output.writeShort(classIdentifier);
                 if (serializationFactory.isComponent(classIdentifier))
                 {
-                    ((ComponentVO)_definition).writeComponentHeader(output);
+                    ((ComponentVO)(object)_definition).writeComponentHeader(output);
                 }
                 _definition.writeExternal(output);
             }

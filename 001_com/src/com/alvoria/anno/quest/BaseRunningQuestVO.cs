@@ -195,7 +195,7 @@ namespace com.alvoria.anno.quest
                 output.writeShort(classIdentifier);
                 if (serializationFactory.isComponent(classIdentifier))
                 {
-                    ((ComponentVO)_island).writeComponentHeader(output);
+                    ((ComponentVO)(object)_island).writeComponentHeader(output);
                 }
                 _island.writeExternal(output);
             }

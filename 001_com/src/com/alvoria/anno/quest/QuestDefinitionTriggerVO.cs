@@ -1,7 +1,6 @@
 using flash.utils;
 using flash.net;
 using flash;
-using flash.display;
 using FluorineFx.AMF3;
 
 namespace com.alvoria.anno.quest

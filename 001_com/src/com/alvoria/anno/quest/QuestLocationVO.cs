@@ -1,5 +1,4 @@
 using flash;
-using flash.events;
 using FluorineFx.AMF3;
 
 namespace com.alvoria.anno.quest

@@ -1,7 +1,5 @@
 using flash;
 using flash.utils;
-using flash.display;
-using flash.events;
 using flash.net;
 using FluorineFx.AMF3;
 

@@ -1,5 +1,4 @@
 using flash;
-using flash.filters;
 using FluorineFx.AMF3;
 using com.alvoria.anno.component;
 using com.alvoria.anno.components;
@@ -99,7 +98,7 @@ namespace com.alvoria.anno.quest
 				if(tdef == null) {
 					continue;
 				}
-				if(tdef.type == TriggerType.DELIVER_GOODS || tdef.type == TriggerType.DELIVER_COINS || tdef.type == TriggerType.DELIVER_GENERIC_CURRENCY)
+				if(tdef.type == com.alvoria.anno.trigger.TriggerType.DELIVER_GOODS || tdef.type == com.alvoria.anno.trigger.TriggerType.DELIVER_COINS || tdef.type == com.alvoria.anno.trigger.TriggerType.DELIVER_GENERIC_CURRENCY)
 				{
 					return true;
 				}

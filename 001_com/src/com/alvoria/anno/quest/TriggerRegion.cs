@@ -1,6 +1,5 @@
 using System;
 using com.alvoria.anno;
-using com.alvoria.tse.core.data;
 using FluorineFx.AMF3;
 using flash;
 using UnityEngine;
@@ -124,7 +123,7 @@ namespace com.alvoria.anno.quest {
 		/// Each value exists once, so duplicate returns the same instance, and values compare by
 		/// reference.
 		/// </summary>
-		public global::com.alvoria.tse.core.data.VODynamicType duplicate () {
+		public global::com.alvoria.anno.VODynamicType duplicate () {
 			return this;
 		}
 		

@@ -1,5 +1,4 @@
 using System;
-using flash = global::flash;
 
 namespace com.alvoria.anno.quest
 {

@@ -164,7 +164,7 @@ namespace com.alvoria.anno.scoring
                 output.writeShort(classIdentifier);
                 if (serializationFactory.isComponent(classIdentifier))
                 {
-                    ((com.alvoria.anno.component.ComponentVO)_guildInfo).writeComponentHeader(output);
+                    ((com.alvoria.anno.component.ComponentVO)(object)_guildInfo).writeComponentHeader(output);
                 }
                 (_guildInfo as IExternalizable).writeExternal(output);        
             }
@@ -175,7 +175,7 @@ namespace com.alvoria.anno.scoring
                 output.writeShort(classIdentifier);
                 if (serializationFactory.isComponent(classIdentifier))
                 {
-                    ((com.alvoria.anno.component.ComponentVO)_playerInfo).writeComponentHeader(output);
+                    ((com.alvoria.anno.component.ComponentVO)(object)_playerInfo).writeComponentHeader(output);
                 }
                 (_playerInfo as IExternalizable).writeExternal(output);        
             }

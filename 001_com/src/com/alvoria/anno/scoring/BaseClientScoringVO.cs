@@ -275,7 +275,7 @@ namespace com.alvoria.anno.scoring
                         output.writeShort(classIdentifier);
                         if (serializationFactory.isComponent(classIdentifier))
                         {
-                            ((com.alvoria.anno.component.ComponentVO)item).writeComponentHeader(output);
+                            ((com.alvoria.anno.component.ComponentVO)(object)item).writeComponentHeader(output);
                         }
                         (item as IExternalizable).writeExternal(output);        
                     }

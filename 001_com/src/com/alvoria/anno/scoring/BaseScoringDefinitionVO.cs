@@ -1,6 +1,5 @@
 using com.alvoria.anno.serialization;
 using FluorineFx.AMF3;
-using com.alvoria.anno.enumeration;
 
 namespace com.alvoria.anno.scoring {
     /// <summary>

@@ -1,24 +1,11 @@
 using AOT;
 using com.alvoria.anno.achievement;
-using com.alvoria.anno.achievement.trigger;
 using com.alvoria.anno.adventure;
-using com.alvoria.anno.agent;
 using com.alvoria.anno.clientlogic;
-using com.alvoria.anno.clientlogic.objective;
-using com.alvoria.anno.command;
 using com.alvoria.anno.communication;
 using com.alvoria.anno.components;
-using com.alvoria.anno.expeditions;
 using com.alvoria.anno.GraphicStreaming;
-using com.alvoria.anno.highscore;
-using com.alvoria.anno.information;
-using com.alvoria.anno.logging.statistics;
-using com.alvoria.anno.nation;
-using com.alvoria.anno.placeholders;
 using com.alvoria.anno.quest;
-using com.alvoria.anno.quest.placeholders;
-using com.alvoria.anno.resources;
-using com.alvoria.anno.target;
 using FluorineFx.AMF3;
 using System;
 

@@ -1,12 +1,9 @@
 using AOT;
 using com.alvoria.anno.component;
 using com.alvoria.anno.enums;
-using com.alvoria.anno.expeditions;
 using com.alvoria.anno.island;
 using flash;
 using FluorineFx.AMF3;
-using FluorineFx.Exceptions;
-using FluorineFx.Util;
 using RalroTix;
 using System;
 
@@ -122,7 +119,7 @@ namespace com.alvoria.anno.serialization {
 		/// <summary>
 		/// Same as ArrayElementEquals but with no null checks, so a null list throws.
 		/// </summary>
-		public static bool ListElementEquals<T>(Vector<T> list1, Vector<T> list2) {
+		public static bool ListElementEquals<T>(this Vector<T> list1, Vector<T> list2) {
 			int length = list1.length;
 			if (length != list2.length) {
 				return false;

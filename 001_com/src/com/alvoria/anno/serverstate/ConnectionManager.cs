@@ -4,7 +4,6 @@ using mx.messaging;
 using mx.messaging.channels;
 using mx.rpc.events;
 using mx.rpc.remoting;
-using mx.messaging.messages;
 
 
 namespace com.alvoria.anno.serverstate

@@ -494,7 +494,7 @@ namespace com.alvoria.anno.settings
 		    output.writeShort(classId);
 		    if (ComponentVO.serializationFactory.isComponent(classId))
 		    {
-		      ((ComponentVO) value).writeComponentHeader(output);
+		      ((ComponentVO)(object) value).writeComponentHeader(output);
 		    }
 		    value.writeExternal(output);
 		  }

@@ -1,4 +1,5 @@
 using System;
+using String = System.String;
 using FluorineFx.AMF3;
 using com.alvoria.anno.cost;
 using com.alvoria.anno.serialization;
@@ -339,7 +340,7 @@ namespace com.alvoria.anno.settings
 			short classId = serializationFactory.getClassIdentifier(_changeNameCost);
 			output.writeShort(classId);
 			if (serializationFactory.isComponent(classId)) {
-				((ComponentVO) _changeNameCost).writeComponentHeader(output);
+				((ComponentVO)(object) _changeNameCost).writeComponentHeader(output);
 			}
 			_changeNameCost.writeExternal(output);
 			// Field order here must match readExternal exactly; the format holds no field names,
@@ -366,7 +367,7 @@ namespace com.alvoria.anno.settings
 						short classId2 = serializationFactory.getClassIdentifier(slotCostInfo);
 						output.writeShort(classId2);
 						if (serializationFactory.isComponent(classId2)) {
-							((ComponentVO) slotCostInfo).writeComponentHeader(output);
+							((ComponentVO)(object) slotCostInfo).writeComponentHeader(output);
 						}
 						slotCostInfo.writeExternal(output);
 					}

@@ -1,4 +1,5 @@
 using System;
+using String = System.String;
 using FluorineFx.AMF3;
 using com.alvoria.anno.serialization;
 using flash;

@@ -2,7 +2,6 @@ using com.alvoria.anno.component;
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.shop;
 using com.alvoria.anno.wally;
-using flash.errors;
 using FluorineFx.AMF3;
 using System;
 using flash.utils;
@@ -266,7 +265,7 @@ namespace com.alvoria.anno.settings{
                 output.writeShort( __persistId );
                 if ( serializationFactory.isComponent( __persistId ) )
                 {
-                    ((ComponentVO)_guildSettings).writeComponentHeader( output );
+                    ((ComponentVO)(object)_guildSettings).writeComponentHeader( output );
                 }
             }
             _guildSettings.writeExternal( output );
@@ -288,7 +287,7 @@ namespace com.alvoria.anno.settings{
                 output.writeShort( __persistId );
                 if ( serializationFactory.isComponent( __persistId ) )
                 {
-                    ((ComponentVO)_shopContent).writeComponentHeader( output );
+                    ((ComponentVO)(object)_shopContent).writeComponentHeader( output );
                 }
             }
             _shopContent.writeExternal( output );
@@ -309,7 +308,7 @@ namespace com.alvoria.anno.settings{
                 output.writeShort( __persistId );
                 if ( serializationFactory.isComponent( __persistId ) )
                 {
-                    ((ComponentVO)_wallyBaseDefinition).writeComponentHeader( output );
+                    ((ComponentVO)(object)_wallyBaseDefinition).writeComponentHeader( output );
                 }
             }
             _wallyBaseDefinition.writeExternal( output );

@@ -1,4 +1,3 @@
-using flash.errors;
 using FluorineFx.AMF3;
 using System;
 #pragma warning disable 109

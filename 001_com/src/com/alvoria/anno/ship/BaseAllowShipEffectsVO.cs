@@ -1,6 +1,5 @@
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.task;
-using flash.errors;
 using FluorineFx.AMF3;
 using System;
 using flash.utils;

@@ -1,4 +1,6 @@
 using System;
+using String = System.String;
+using Object = System.Object;
 using com.alvoria.anno.component;
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.task;

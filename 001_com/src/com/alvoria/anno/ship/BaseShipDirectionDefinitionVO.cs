@@ -1,4 +1,6 @@
 using System;
+using String = System.String;
+using Object = System.Object;
 using System.Collections.Generic;
 using com.alvoria.anno.component;
 using com.alvoria.anno.island;

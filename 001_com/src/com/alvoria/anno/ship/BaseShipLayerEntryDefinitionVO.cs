@@ -1,7 +1,7 @@
 using System;
 using com.alvoria.anno.task;
 using com.alvoria.anno.serialization;
-using Duplicable = com.alvoria.anno.serialization.Duplicable;
+using Duplicable = com.alvoria.anno.Duplicable;
 using FluorineFx.AMF3;
 
 

@@ -4,7 +4,7 @@ using com.alvoria.anno.component;
 using com.alvoria.anno.map;
 using com.alvoria.anno.good;
 using com.alvoria.anno.serialization;
-using Duplicable = com.alvoria.anno.serialization.Duplicable;
+using Duplicable = com.alvoria.anno.Duplicable;
 using FluorineFx.AMF3;
 
 
@@ -309,7 +309,7 @@ namespace com.alvoria.anno.ship{
 							output.writeShort(_cargo_itemTypeId);
 							if(serializationFactory.isComponent(_cargo_itemTypeId))
 							{
-								((ComponentVO) _cargo_item).writeComponentHeader(output);
+								((ComponentVO)(object) _cargo_item).writeComponentHeader(output);
 							}
 							_cargo_item.writeExternal(output);
 						}
@@ -328,7 +328,7 @@ namespace com.alvoria.anno.ship{
 				output.writeShort(_visualShipTypeId);
 				if(serializationFactory.isComponent(_visualShipTypeId))
 				{
-					((ComponentVO) _visualShip).writeComponentHeader(output);
+					((ComponentVO)(object) _visualShip).writeComponentHeader(output);
 				}
 				_visualShip.writeExternal(output);
 				output.writeInt(_zoneId);

@@ -1,7 +1,6 @@
 using System;
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.component;
-using flash = global::flash;
 
 namespace com.alvoria.anno.shop
 {
@@ -14,9 +13,6 @@ namespace com.alvoria.anno.shop
 	using SerializationUtils = com.alvoria.anno.serialization.SerializationUtils;
 	using InstantiationUtil = com.alvoria.anno.serialization.InstantiationUtil;
 	using ComponentVO = com.alvoria.anno.component.ComponentVO;
-	using ComponentTraits = com.alvoria.anno.component.ComponentTraits;
-	using AllComponentTraits = com.alvoria.anno.component.AllComponentTraits;
-	using ComponentIdManager = com.alvoria.anno.component.ComponentIdManager;
 	
 	/// <summary>
 	/// Purchased shop item: the ComponentVO state followed by the amount and the shop item id.

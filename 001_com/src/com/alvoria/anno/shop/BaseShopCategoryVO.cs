@@ -1,6 +1,5 @@
 using System;
 using com.alvoria.anno.serialization;
-using flash = global::flash;
 
 namespace com.alvoria.anno.shop
 {

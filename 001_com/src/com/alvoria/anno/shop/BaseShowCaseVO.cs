@@ -436,7 +436,7 @@ namespace com.alvoria.anno.shop {
 			return SerializationUtils.readDynamicObject(input);
 		}
 		
-		/// @see com.alvoria.anno.serialization.Duplicable#duplicate()
+		/// @see com.alvoria.anno.Duplicable#duplicate()
 		public virtual VODynamicType duplicate ()
 		{
 			// Order matters. The flag is set first, then custom init, then the field copy, then
@@ -499,7 +499,7 @@ namespace com.alvoria.anno.shop {
 		}
 
 		/// <summary>
-		/// @see com.alvoria.anno.serialization.VODynamicType#serializationType()
+		/// @see com.alvoria.anno.VODynamicType#serializationType()
 		/// </summary>
 		public virtual System.Type serializationType ()
 			
@@ -510,7 +510,7 @@ namespace com.alvoria.anno.shop {
 		}
 		
 		/// <summary>
-		/// @see com.alvoria.anno.serialization.VODynamicType#isDuplicated()
+		/// @see com.alvoria.anno.VODynamicType#isDuplicated()
 		/// </summary>
 		public virtual bool isDuplicated ()
 		{

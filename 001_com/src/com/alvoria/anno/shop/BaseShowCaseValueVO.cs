@@ -238,7 +238,7 @@ namespace com.alvoria.anno.shop {
 			return SerializationUtils.readDynamicObject(input);
 		}
 		
-		/// <summary>@see com.alvoria.anno.serialization.Duplicable#duplicate()</summary>
+		/// <summary>@see com.alvoria.anno.Duplicable#duplicate()</summary>
 		public virtual VODynamicType duplicate ()
 		{
 			ShowCaseValueVO duplicate = (ShowCaseValueVO) InstantiationUtil.Instantiate(typeof(ShowCaseValueVO));
@@ -284,14 +284,14 @@ namespace com.alvoria.anno.shop {
 			// End duplicateSubclassValues custom data
 		}
 
-		/// @see com.alvoria.anno.serialization.VODynamicType#serializationType()
+		/// @see com.alvoria.anno.VODynamicType#serializationType()
 		public virtual System.Type serializationType ()
 			
 		{
 			return typeof(ShowCaseValueVO);
 		}
 		
-		/// @see com.alvoria.anno.serialization.VODynamicType#isDuplicated()
+		/// @see com.alvoria.anno.VODynamicType#isDuplicated()
 		public virtual bool isDuplicated ()
 		{
 			return this.duplicated;

@@ -1,6 +1,7 @@
 using FluorineFx.AMF3;
 using com.alvoria.anno.shop;
 using System;
+using String = System.String;
 using System.Collections.Generic;
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.component;

@@ -156,7 +156,7 @@ namespace com.alvoria.anno.statistic {
 			return SerializationUtils.readDynamicObject(input);
 		}
 		
-		/// <summary>@see com.alvoria.anno.serialization.Duplicable#duplicate()</summary>
+		/// <summary>@see com.alvoria.anno.Duplicable#duplicate()</summary>
 		public virtual VODynamicType duplicate ()
 		{
 			// The copy carries only the duplicated flag and whatever the custom hooks add, because
@@ -197,7 +197,7 @@ namespace com.alvoria.anno.statistic {
 		}
 
 		/// <summary>
-		/// @see com.alvoria.anno.serialization.VODynamicType#serializationType()
+		/// @see com.alvoria.anno.VODynamicType#serializationType()
 		/// </summary>
 		public virtual System.Type serializationType ()
 			
@@ -207,7 +207,7 @@ namespace com.alvoria.anno.statistic {
 		}
 		
 		/// <summary>
-		/// @see com.alvoria.anno.serialization.VODynamicType#isDuplicated()
+		/// @see com.alvoria.anno.VODynamicType#isDuplicated()
 		/// </summary>
 		public virtual bool isDuplicated ()
 		{

@@ -228,7 +228,7 @@ namespace com.alvoria.anno.statistic {
 			return SerializationUtils.readDynamicObject(input);
 		}
 		
-		/// <summary>@see com.alvoria.anno.serialization.Duplicable#duplicate()</summary>
+		/// <summary>@see com.alvoria.anno.Duplicable#duplicate()</summary>
 		public virtual VODynamicType duplicate ()
 		{
 			// Both doubles are value copies, so the copy is fully independent of the source.
@@ -276,7 +276,7 @@ namespace com.alvoria.anno.statistic {
 		}
 
 		/// <summary>
-		/// @see com.alvoria.anno.serialization.VODynamicType#serializationType()
+		/// @see com.alvoria.anno.VODynamicType#serializationType()
 		/// </summary>
 		public virtual System.Type serializationType ()
 			
@@ -286,7 +286,7 @@ namespace com.alvoria.anno.statistic {
 		}
 		
 		/// <summary>
-		/// @see com.alvoria.anno.serialization.VODynamicType#isDuplicated()
+		/// @see com.alvoria.anno.VODynamicType#isDuplicated()
 		/// </summary>
 		public virtual bool isDuplicated ()
 		{

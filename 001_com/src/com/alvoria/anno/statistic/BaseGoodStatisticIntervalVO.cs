@@ -306,7 +306,7 @@ namespace com.alvoria.anno.statistic {
 			return SerializationUtils.readDynamicObject(input);
 		}
 		
-		/// <summary>@see com.alvoria.anno.serialization.Duplicable#duplicate()</summary>
+		/// <summary>@see com.alvoria.anno.Duplicable#duplicate()</summary>
 		public override VODynamicType duplicate ()
 		{
 			GoodStatisticIntervalVO duplicate = (GoodStatisticIntervalVO) InstantiationUtil.Instantiate(typeof(GoodStatisticIntervalVO));
@@ -360,7 +360,7 @@ namespace com.alvoria.anno.statistic {
 		}
 
 		/// <summary>
-		/// @see com.alvoria.anno.serialization.VODynamicType#serializationType()
+		/// @see com.alvoria.anno.VODynamicType#serializationType()
 		/// </summary>
 		public override System.Type serializationType ()
 			
@@ -369,7 +369,7 @@ namespace com.alvoria.anno.statistic {
 		}
 		
 		/// <summary>
-		/// @see com.alvoria.anno.serialization.VODynamicType#isDuplicated()
+		/// @see com.alvoria.anno.VODynamicType#isDuplicated()
 		/// </summary>
 		public override bool isDuplicated ()
 		{

@@ -233,7 +233,7 @@ namespace com.alvoria.anno.street {
 			return SerializationUtils.readDynamicObject(input);
 		}
 		
-		/// <summary>@see com.alvoria.anno.serialization.Duplicable#duplicate()</summary>
+		/// <summary>@see com.alvoria.anno.Duplicable#duplicate()</summary>
 		public virtual VODynamicType duplicate ()
 		{
 			PathVO duplicate = (PathVO) InstantiationUtil.Instantiate(typeof(PathVO));
@@ -290,7 +290,7 @@ namespace com.alvoria.anno.street {
 		}
 
 		/// <summary>
-		/// @see com.alvoria.anno.serialization.VODynamicType#serializationType()
+		/// @see com.alvoria.anno.VODynamicType#serializationType()
 		/// </summary>
 		public virtual System.Type serializationType ()
 			
@@ -299,7 +299,7 @@ namespace com.alvoria.anno.street {
 		}
 		
 		/// <summary>
-		/// @see com.alvoria.anno.serialization.VODynamicType#isDuplicated()
+		/// @see com.alvoria.anno.VODynamicType#isDuplicated()
 		/// </summary>
 		public virtual bool isDuplicated ()
 		{

@@ -154,7 +154,7 @@ namespace com.alvoria.anno.street
 			output.writeShort(classId_of_costs);
 			if(BaseStreetDefinitionVO.serializationFactory.isComponent(classId_of_costs))
 			{
-				((com.alvoria.anno.component.ComponentVO)_costs).writeComponentHeader(output);
+				((com.alvoria.anno.component.ComponentVO)(object)_costs).writeComponentHeader(output);
 			}
 			_costs.writeExternal (output);
 			output.writeInt(_id);

@@ -1,7 +1,6 @@
 using FluorineFx.AMF3;
 
 using com.alvoria.anno.component;
-using com.alvoria.anno.service;
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.entity;
 

@@ -1,5 +1,6 @@
 using System;
 using flash;
+using String = System.String;
 using FluorineFx.AMF3;
 using com.alvoria.anno.serialization;
 
@@ -189,7 +190,7 @@ namespace com.alvoria.anno.task
         }
 
 
-        public/*See com.alvoria.anno.serialization.Duplicable*/Type serializationType()
+        public/*See com.alvoria.anno.Duplicable*/Type serializationType()
         {
             return typeof(TaskProcessing);
         }
@@ -197,12 +198,12 @@ namespace com.alvoria.anno.task
         /// <summary>
         /// Returns itself, so references to these states keep their identity across copies.
         /// </summary>
-        public/*See com.alvoria.anno.serialization.Duplicable*/VODynamicType duplicate()
+        public/*See com.alvoria.anno.Duplicable*/VODynamicType duplicate()
         {
             return this;
         }
 
-        public/*See com.alvoria.anno.serialization.Duplicable*/bool isDuplicated()
+        public/*See com.alvoria.anno.Duplicable*/bool isDuplicated()
         {
             return false;
         }

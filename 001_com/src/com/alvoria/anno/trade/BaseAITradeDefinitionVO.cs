@@ -1,4 +1,3 @@
-using RalroTix.Unsafe;
 using System;
 
 
@@ -11,7 +10,7 @@ namespace com.alvoria.anno.trade {
 	/// duplication all produce or cast to AITradeDefinitionVO, so this base only works when the
 	/// concrete object is an AITradeDefinitionVO.
 	/// </summary>
-	public abstract class BaseAITradeDefinitionVO : global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.serialization.Duplicable, global::com.alvoria.anno.serialization.VODynamicType  {
+	public abstract class BaseAITradeDefinitionVO : global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.Duplicable, global::com.alvoria.anno.VODynamicType  {
 
 		/// <summary>
 		/// Set to true only on objects created by duplicate(). Originals built directly or filled
@@ -374,11 +373,11 @@ namespace com.alvoria.anno.trade {
 			return SerializationUtils.readNullableObject(input);
 		}
 		
-		protected void writeDynamicObject(global::com.alvoria.anno.serialization.VODynamicType value, global::FluorineFx.AMF3.IDataOutput output) {
+		protected void writeDynamicObject(global::com.alvoria.anno.VODynamicType value, global::FluorineFx.AMF3.IDataOutput output) {
 			SerializationUtils.writeDynamicObject(value, output);
 		}
 		
-		protected global::com.alvoria.anno.serialization.VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input) {
+		protected global::com.alvoria.anno.VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input) {
 			VODynamicType type;
 			type = SerializationUtils.readDynamicObject(input);
 			return type;
@@ -388,7 +387,7 @@ namespace com.alvoria.anno.trade {
 		/// Always builds an AITradeDefinitionVO, whatever the runtime type, and marks it duplicated
 		/// before copying. The steps run in order: init hook, base fields, then the subclass hook.
 		/// </summary>
-		public virtual global::com.alvoria.anno.serialization.VODynamicType duplicate() {
+		public virtual global::com.alvoria.anno.VODynamicType duplicate() {
 			global::com.alvoria.anno.trade.AITradeDefinitionVO duplicate = (global::com.alvoria.anno.trade.AITradeDefinitionVO) InstantiationUtil.Instantiate(typeof(global::com.alvoria.anno.trade.AITradeDefinitionVO));
 			duplicate.duplicated = true;
 			initializeDuplicate(duplicate);

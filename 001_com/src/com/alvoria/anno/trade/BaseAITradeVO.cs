@@ -1,4 +1,3 @@
-using RalroTix.Unsafe;
 using System;
 
 
@@ -12,7 +11,7 @@ namespace com.alvoria.anno.trade {
 	/// Abstract base for an active computer trade, stored as a component. Setters mark the
 	/// component as modified only when a value actually changes.
 	/// </summary>
-	public abstract class BaseAITradeVO : global::com.alvoria.anno.component.ComponentVO, global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.serialization.Duplicable, global::com.alvoria.anno.serialization.VODynamicType  {
+	public abstract class BaseAITradeVO : global::com.alvoria.anno.component.ComponentVO, global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.Duplicable, global::com.alvoria.anno.VODynamicType  {
 
 		protected bool duplicated = false;
 
@@ -169,11 +168,11 @@ namespace com.alvoria.anno.trade {
 			return SerializationUtils.readNullableObject(input);
 		}
 		
-		protected void writeDynamicObject(global::com.alvoria.anno.serialization.VODynamicType value, global::FluorineFx.AMF3.IDataOutput output) {
+		protected void writeDynamicObject(global::com.alvoria.anno.VODynamicType value, global::FluorineFx.AMF3.IDataOutput output) {
 			SerializationUtils.writeDynamicObject(value, output);
 		}
 		
-		protected global::com.alvoria.anno.serialization.VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input) {
+		protected global::com.alvoria.anno.VODynamicType readDynamicObject(global::FluorineFx.AMF3.IDataInput input) {
 			VODynamicType type;
 			type = SerializationUtils.readDynamicObject(input);
 			return type;
@@ -183,7 +182,7 @@ namespace com.alvoria.anno.trade {
 		/// Always creates an AITradeVO. duplicateValues copies the component base fields first and
 		/// then the trade fields.
 		/// </summary>
-		public override global::com.alvoria.anno.serialization.VODynamicType duplicate() {
+		public override global::com.alvoria.anno.VODynamicType duplicate() {
 			global::com.alvoria.anno.trade.AITradeVO duplicate = (global::com.alvoria.anno.trade.AITradeVO) InstantiationUtil.Instantiate(typeof(global::com.alvoria.anno.trade.AITradeVO));
 			duplicate.duplicated = true;
 			initializeDuplicate(duplicate);

@@ -1,9 +1,7 @@
-using RalroTix.Unsafe;
 using System;
 
 
 using com.alvoria.anno.component;
-using com.alvoria.anno.data;
 using com.alvoria.anno.serialization;
 
 namespace com.alvoria.anno.trade {
@@ -12,7 +10,7 @@ namespace com.alvoria.anno.trade {
 	/// Message to accept a trade offered by a computer trader. It adds only the trader entity id to
 	/// the general trade message.
 	/// </summary>
-	public abstract class BaseAcceptNPCTradeMessageVO : global::com.alvoria.anno.trade.GeneralTradeMessageVO, global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.serialization.Duplicable, global::com.alvoria.anno.serialization.VODynamicType  {
+	public abstract class BaseAcceptNPCTradeMessageVO : global::com.alvoria.anno.trade.GeneralTradeMessageVO, global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.Duplicable, global::com.alvoria.anno.VODynamicType  {
 
 
 		/// <summary>
@@ -83,7 +81,7 @@ namespace com.alvoria.anno.trade {
 			return base.GetHashCode();
 		}
 		
-		public override global::com.alvoria.anno.serialization.VODynamicType duplicate() {
+		public override global::com.alvoria.anno.VODynamicType duplicate() {
 			global::com.alvoria.anno.trade.AcceptNPCTradeMessageVO duplicate = (global::com.alvoria.anno.trade.AcceptNPCTradeMessageVO) InstantiationUtil.Instantiate(typeof(global::com.alvoria.anno.trade.AcceptNPCTradeMessageVO));
 			duplicate.duplicated = true;
 			initializeDuplicate(duplicate);

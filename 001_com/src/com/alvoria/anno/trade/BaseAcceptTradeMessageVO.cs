@@ -1,9 +1,7 @@
-using RalroTix.Unsafe;
 using System;
 
 
 using com.alvoria.anno.component;
-using com.alvoria.anno.data;
 using com.alvoria.anno.interserver.data.vo;
 using com.alvoria.anno.serialization;
 
@@ -13,7 +11,7 @@ namespace com.alvoria.anno.trade {
 	/// Message to accept a trade between players, identified by an InterServerDataID of a
 	/// polymorphic type.
 	/// </summary>
-	public abstract class BaseAcceptTradeMessageVO : global::com.alvoria.anno.trade.GeneralTradeMessageVO, global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.serialization.Duplicable, global::com.alvoria.anno.serialization.VODynamicType  {
+	public abstract class BaseAcceptTradeMessageVO : global::com.alvoria.anno.trade.GeneralTradeMessageVO, global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.Duplicable, global::com.alvoria.anno.VODynamicType  {
 
 
 		private global::com.alvoria.anno.interserver.data.vo.InterServerDataID _interserverId = default(global::com.alvoria.anno.interserver.data.vo.InterServerDataID);
@@ -61,7 +59,7 @@ namespace com.alvoria.anno.trade {
 			short __interserverId = (short)BaseGeneralTradeMessageVO.serializationFactory.getClassIdentifier(_interserverId);
 			output.writeShort(__interserverId);
 			if (BaseGeneralTradeMessageVO.serializationFactory.isComponent(__interserverId)) {
-				((global::com.alvoria.anno.component.ComponentVO) _interserverId).writeComponentHeader(output);
+				((global::com.alvoria.anno.component.ComponentVO)(object) _interserverId).writeComponentHeader(output);
 			}
 			_interserverId.writeExternal(output);
 		}
@@ -114,7 +112,7 @@ namespace com.alvoria.anno.trade {
 			return base.GetHashCode();
 		}
 		
-		public override global::com.alvoria.anno.serialization.VODynamicType duplicate() {
+		public override global::com.alvoria.anno.VODynamicType duplicate() {
 			global::com.alvoria.anno.trade.AcceptTradeMessageVO duplicate = (global::com.alvoria.anno.trade.AcceptTradeMessageVO) InstantiationUtil.Instantiate(typeof(global::com.alvoria.anno.trade.AcceptTradeMessageVO));
 			duplicate.duplicated = true;
 			initializeDuplicate(duplicate);

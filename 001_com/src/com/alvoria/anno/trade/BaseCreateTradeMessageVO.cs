@@ -1,9 +1,7 @@
-using RalroTix.Unsafe;
 using System;
 
 
 using com.alvoria.anno.component;
-using com.alvoria.anno.data;
 using com.alvoria.anno.serialization;
 
 namespace com.alvoria.anno.trade {
@@ -12,7 +10,7 @@ namespace com.alvoria.anno.trade {
 	/// Message to create a trade: costs, good and trade role on top of the general trade message
 	/// fields.
 	/// </summary>
-	public abstract class BaseCreateTradeMessageVO : global::com.alvoria.anno.trade.GeneralTradeMessageVO, global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.serialization.Duplicable, global::com.alvoria.anno.serialization.VODynamicType  {
+	public abstract class BaseCreateTradeMessageVO : global::com.alvoria.anno.trade.GeneralTradeMessageVO, global::FluorineFx.AMF3.IExternalizable, global::com.alvoria.anno.Duplicable, global::com.alvoria.anno.VODynamicType  {
 
 
 		private double _costs = default(double);
@@ -128,7 +126,7 @@ namespace com.alvoria.anno.trade {
 			return base.GetHashCode();
 		}
 		
-		public override global::com.alvoria.anno.serialization.VODynamicType duplicate() {
+		public override global::com.alvoria.anno.VODynamicType duplicate() {
 			global::com.alvoria.anno.trade.CreateTradeMessageVO duplicate = (global::com.alvoria.anno.trade.CreateTradeMessageVO) InstantiationUtil.Instantiate(typeof(global::com.alvoria.anno.trade.CreateTradeMessageVO));
 			duplicate.duplicated = true;
 			initializeDuplicate(duplicate);

@@ -2,7 +2,6 @@ using com.alvoria.anno.component;
 using com.alvoria.anno.interserver.data.vo;
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.trade;
-using com.alvoria.componentlib.datatype;
 using FluorineFx.AMF3;
 using System;
 using System.Runtime.InteropServices;

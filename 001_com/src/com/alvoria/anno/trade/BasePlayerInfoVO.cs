@@ -2,7 +2,6 @@ using com.alvoria.anno.component;
 using com.alvoria.anno.player;
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.trade;
-using com.alvoria.componentlib.datatype;
 using flash;
 using FluorineFx.AMF3;
 using System;

@@ -189,7 +189,7 @@ namespace com.alvoria.anno.trade {
 				var _tradeIdTypeIdentifier = (short) serializationFactory.getClassIdentifier(_tradeId); 
 				output.writeShort(_tradeIdTypeIdentifier);
 				if(serializationFactory.isComponent(_tradeIdTypeIdentifier)) {
-					((ComponentVO) _tradeId).writeComponentHeader(output);
+					((ComponentVO)(object) _tradeId).writeComponentHeader(output);
 				}
 				_tradeId.writeExternal( output );
 			}

@@ -197,14 +197,14 @@ namespace com.alvoria.anno.trade {
 			var _coinsPlayerTypeIdentifier = (short) serializationFactory.getClassIdentifier(_coinsPlayer); 
 			output.writeShort(_coinsPlayerTypeIdentifier);
 			if(serializationFactory.isComponent(_coinsPlayerTypeIdentifier)) {
-				((ComponentVO) _coinsPlayer).writeComponentHeader(output);
+				((ComponentVO)(object) _coinsPlayer).writeComponentHeader(output);
 			}
 			_coinsPlayer.writeExternal( output );
 			output.writeDouble( _costs );
 			var _goodsPlayerTypeIdentifier = (short) serializationFactory.getClassIdentifier(_goodsPlayer); 
 			output.writeShort(_goodsPlayerTypeIdentifier);
 			if(serializationFactory.isComponent(_goodsPlayerTypeIdentifier)) {
-				((ComponentVO) _goodsPlayer).writeComponentHeader(output);
+				((ComponentVO)(object) _goodsPlayer).writeComponentHeader(output);
 			}
 			_goodsPlayer.writeExternal( output );
 			output.writeInt( _shipEntityId );

@@ -222,13 +222,13 @@ namespace com.alvoria.anno.trade {
 			var _interServerIdTypeIdentifier = (short) serializationFactory.getClassIdentifier(_interServerId); 
 			output.writeShort(_interServerIdTypeIdentifier);
 			if(serializationFactory.isComponent(_interServerIdTypeIdentifier)) {
-				((ComponentVO) _interServerId).writeComponentHeader(output);
+				((ComponentVO)(object) _interServerId).writeComponentHeader(output);
 			}
 			_interServerId.writeExternal( output );
 			var _ownerTypeIdentifier = (short) serializationFactory.getClassIdentifier(_owner); 
 			output.writeShort(_ownerTypeIdentifier);
 			if(serializationFactory.isComponent(_ownerTypeIdentifier)) {
-				((ComponentVO) _owner).writeComponentHeader(output);
+				((ComponentVO)(object) _owner).writeComponentHeader(output);
 			}
 			_owner.writeExternal( output );
 			output.writeDouble( _timeOut );

@@ -1,15 +1,10 @@
 using System;
-using com.alvoria.anno.registry;
+using ClassType = System.Int16;
 using com.alvoria.anno.component;
-using com.alvoria.anno.DomainObjects;
 using com.alvoria.anno.serialization;
-using com.alvoria.anno.world;
 using com.alvoria.anno;
 using FluorineFx.AMF3;
-using com.alvoria.anno.simulation;
 using com.alvoria.anno.map;
-using com.alvoria.anno.VO.Action;
-using com.alvoria.anno.logging;
 using UnityEngine;
 using flash;
 namespace com.alvoria.anno.trade

@@ -1,4 +1,3 @@
-using com.alvoria.anno.net;
 
 namespace com.alvoria.anno.trade
 {

@@ -2,9 +2,8 @@ namespace com.alvoria.anno.trigger
 {
 	using FluorineFx;
 	using FluorineFx.AMF3;
-	using flash.utils;
+	using flash;
 
-	using org.as3commons.lang;
 
 	/// <summary>
 	/// Enum-style class with a fixed set of shared instances. The private constructor means no

@@ -2,9 +2,8 @@ namespace com.alvoria.anno.trigger
 {
 	using FluorineFx;
 	using FluorineFx.AMF3;
-	using flash.utils;
+	using flash;
 
-	using org.as3commons.lang;
 
 	public class TriggerWeekdayEnum : flash.Object, IExternalizable, Duplicable, VODynamicType
 	{

@@ -4,7 +4,7 @@ namespace com.alvoria.anno.usernotification
 
 	using com.alvoria.anno.serialization;
 
-	using VODynamicType = com.alvoria.anno.serialization.VODynamicType;
+	using VODynamicType = com.alvoria.anno.VODynamicType;
 	using SerializationFactory = com.alvoria.anno.serialization.SerializationFactory;
 
 	using System;
@@ -344,17 +344,17 @@ namespace com.alvoria.anno.usernotification
 			return com.alvoria.anno.serialization.SerializationUtils.readNullableObject(input);
 		}
 
-		protected void writeDynamicObject(com.alvoria.anno.serialization.VODynamicType value, FluorineFx.AMF3.IDataOutput output)
+		protected void writeDynamicObject(com.alvoria.anno.VODynamicType value, FluorineFx.AMF3.IDataOutput output)
 		{
 			com.alvoria.anno.serialization.SerializationUtils.writeDynamicObject(value, output);
 		}
 
-		protected com.alvoria.anno.serialization.VODynamicType readDynamicObject(FluorineFx.AMF3.IDataInput input)
+		protected com.alvoria.anno.VODynamicType readDynamicObject(FluorineFx.AMF3.IDataInput input)
 		{
 			return com.alvoria.anno.serialization.SerializationUtils.readDynamicObject(input);
 		}
 
-		public virtual com.alvoria.anno.serialization.VODynamicType duplicate()
+		public virtual com.alvoria.anno.VODynamicType duplicate()
 		{
 			UserNotificationDefinitionVO copy = (UserNotificationDefinitionVO) com.alvoria.anno.serialization.InstantiationUtil.Instantiate(typeof(UserNotificationDefinitionVO));
 			copy.duplicated = true;

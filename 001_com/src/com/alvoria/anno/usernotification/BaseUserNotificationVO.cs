@@ -6,7 +6,7 @@ namespace com.alvoria.anno.usernotification
 
 	using ComponentVO = com.alvoria.anno.component.ComponentVO;
 	using InstantiationUtil = com.alvoria.anno.serialization.InstantiationUtil;
-	using VODynamicType = com.alvoria.anno.serialization.VODynamicType;
+	using VODynamicType = com.alvoria.anno.VODynamicType;
 	using SerializationUtils = com.alvoria.anno.serialization.SerializationUtils;
 
 	using System;
@@ -372,17 +372,17 @@ namespace com.alvoria.anno.usernotification
 			return com.alvoria.anno.serialization.SerializationUtils.readNullableObject(input);
 		}
 
-		protected void writeDynamicObject(com.alvoria.anno.serialization.VODynamicType value, FluorineFx.AMF3.IDataOutput output)
+		protected void writeDynamicObject(com.alvoria.anno.VODynamicType value, FluorineFx.AMF3.IDataOutput output)
 		{
 			com.alvoria.anno.serialization.SerializationUtils.writeDynamicObject(value, output);
 		}
 
-		protected com.alvoria.anno.serialization.VODynamicType readDynamicObject(FluorineFx.AMF3.IDataInput input)
+		protected com.alvoria.anno.VODynamicType readDynamicObject(FluorineFx.AMF3.IDataInput input)
 		{
 			return com.alvoria.anno.serialization.SerializationUtils.readDynamicObject(input);
 		}
 
-		public override com.alvoria.anno.serialization.VODynamicType duplicate()
+		public override com.alvoria.anno.VODynamicType duplicate()
 		{
 			UserNotificationVO copy = (UserNotificationVO) com.alvoria.anno.serialization.InstantiationUtil.Instantiate(typeof(UserNotificationVO));
 			copy.duplicated = true;

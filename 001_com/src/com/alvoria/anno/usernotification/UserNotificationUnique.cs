@@ -2,7 +2,7 @@ namespace com.alvoria.anno.usernotification
 {
 	using com.alvoria.anno.serialization;
 
-	using VODynamicType = com.alvoria.anno.serialization.VODynamicType;
+	using VODynamicType = com.alvoria.anno.VODynamicType;
 	using InstantiationUtil = com.alvoria.anno.serialization.InstantiationUtil;
 
 	using FluorineFx.AMF3;
@@ -137,7 +137,7 @@ namespace com.alvoria.anno.usernotification
 		/// Instances are singletons, so a copy returns the same object and reference equality
 		/// holds.
 		/// </summary>
-		public com.alvoria.anno.serialization.VODynamicType duplicate()
+		public com.alvoria.anno.VODynamicType duplicate()
 		{
 			return this;
 		}

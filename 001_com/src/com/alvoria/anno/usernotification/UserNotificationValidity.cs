@@ -2,7 +2,7 @@ namespace com.alvoria.anno.usernotification
 {
 	using com.alvoria.anno.serialization;
 
-	using VODynamicType = com.alvoria.anno.serialization.VODynamicType;
+	using VODynamicType = com.alvoria.anno.VODynamicType;
 	using InstantiationUtil = com.alvoria.anno.serialization.InstantiationUtil;
 
 	using FluorineFx.AMF3;
@@ -131,7 +131,7 @@ namespace com.alvoria.anno.usernotification
 		/// <summary>
 		/// Singleton values are returned as they are rather than copied.
 		/// </summary>
-		public com.alvoria.anno.serialization.VODynamicType duplicate()
+		public com.alvoria.anno.VODynamicType duplicate()
 		{
 			return this;
 		}

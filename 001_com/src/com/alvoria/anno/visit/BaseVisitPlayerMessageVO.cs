@@ -4,7 +4,7 @@ namespace com.alvoria.anno.visit
 
 	using com.alvoria.anno.serialization;
 
-	using VODynamicType = com.alvoria.anno.serialization.VODynamicType;
+	using VODynamicType = com.alvoria.anno.VODynamicType;
 	using SerializationFactory = com.alvoria.anno.serialization.SerializationFactory;
 
 	using System;
@@ -155,17 +155,17 @@ namespace com.alvoria.anno.visit
 			return com.alvoria.anno.serialization.SerializationUtils.readNullableObject(input);
 		}
 
-		protected void writeDynamicObject(com.alvoria.anno.serialization.VODynamicType value, FluorineFx.AMF3.IDataOutput output)
+		protected void writeDynamicObject(com.alvoria.anno.VODynamicType value, FluorineFx.AMF3.IDataOutput output)
 		{
 			com.alvoria.anno.serialization.SerializationUtils.writeDynamicObject(value, output);
 		}
 
-		protected com.alvoria.anno.serialization.VODynamicType readDynamicObject(FluorineFx.AMF3.IDataInput input)
+		protected com.alvoria.anno.VODynamicType readDynamicObject(FluorineFx.AMF3.IDataInput input)
 		{
 			return com.alvoria.anno.serialization.SerializationUtils.readDynamicObject(input);
 		}
 
-		public virtual com.alvoria.anno.serialization.VODynamicType duplicate()
+		public virtual com.alvoria.anno.VODynamicType duplicate()
 		{
 			// Always creates a VisitPlayerMessageVO; subclasses copy their extra state in
 			// duplicateSubclassValues, which runs last.

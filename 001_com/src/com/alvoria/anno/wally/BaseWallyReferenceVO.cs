@@ -156,7 +156,7 @@ namespace com.alvoria.anno.wally
             output.writeShort(_definitionClassId);
             if (serializationFactory.isComponent(_definitionClassId))
             {
-                _definition.writeComponentHeader(output);
+                ((com.alvoria.anno.component.ComponentVO)(object)_definition).writeComponentHeader(output);
             }
             _definition.writeExternal(output);
             

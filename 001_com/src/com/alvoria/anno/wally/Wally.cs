@@ -2,7 +2,6 @@ namespace com.alvoria.anno.wally {
 	using System;
 	using com.alvoria.anno.component;
 	using com.alvoria.anno.item;
-	using com.alvoria.anno.requirements;
 	using com.alvoria.anno.serialization;
 	using FluorineFx.AMF3;
 	using flash;

@@ -8,7 +8,7 @@ namespace com.alvoria.anno.wally
     /// Enum-like type: the six static instances are the only values, and the private constructor
     /// prevents others. Equality is therefore by reference.
     /// </summary>
-    public class WallyPosition : flash.Object , IExternalizable, Duplicable
+    public class WallyPosition : flash.Object , IExternalizable, Duplicable, VODynamicType
 	{
 		public static readonly WallyPosition STREET = new WallyPosition("STREET", 0, "street");
 		public static readonly WallyPosition UNBLOCKED = new WallyPosition("UNBLOCKED", 1, "unblocked");

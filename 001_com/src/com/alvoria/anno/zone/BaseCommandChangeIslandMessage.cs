@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 using com.alvoria.anno.island;
 using FluorineFx.AMF3;
 using com.alvoria.anno.serialization;
@@ -11,7 +10,7 @@ namespace com.alvoria.anno.zone
 	/// Command carrying island data. Unlike the other objects, its setters never mark it modified.
 	/// Each setter returns the object cast to CommandChangeIslandMessage.
 	/// </summary>
-	public abstract class BaseCommandChangeIslandMessage : IExternalizable, Duplicable
+	public abstract class BaseCommandChangeIslandMessage : IExternalizable, Duplicable, VODynamicType
 	{
         protected bool duplicated;
         #region attributes
@@ -137,7 +136,7 @@ namespace com.alvoria.anno.zone
                 output.writeShort(_islandVOClassId);
                 if (serializationFactory.isComponent(_islandVOClassId))
                 {
-                    _islandVO.writeComponentHeader(output);
+                    ((com.alvoria.anno.component.ComponentVO)(object)_islandVO).writeComponentHeader(output);
                 }
                 _islandVO.writeExternal(output);
             }
@@ -150,7 +149,7 @@ namespace com.alvoria.anno.zone
             output.writeShort(_isoMapClassId);
             if (serializationFactory.isComponent(_isoMapClassId))
             {
-                _isoMap.writeComponentHeader(output);
+                ((com.alvoria.anno.component.ComponentVO)(object)_isoMap).writeComponentHeader(output);
             }
             _isoMap.writeExternal(output);
 

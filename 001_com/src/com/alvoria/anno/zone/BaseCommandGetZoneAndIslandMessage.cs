@@ -9,10 +9,8 @@ namespace com.alvoria.anno.zone
 	using flash.display;
 	using flash.events;
 	using flash.net;
-	using flash.text;
 	using flash.utils;
 	using FluorineFx.AMF3;
-	using FluorineFx.Util;
 	
 
 	/// <summary>

@@ -13,7 +13,7 @@ using com.alvoria;
 		/// Base for island slot data. Setters return the IslandSlotVO subclass, so every concrete
 		/// instance must be an IslandSlotVO or the cast in each setter throws.
 		/// </summary>
-		public abstract class BaseIslandSlotVO : com.alvoria.anno.component.ComponentVO, IExternalizable, Duplicable, com.alvoria.anno.serialization.VODynamicType
+		public abstract class BaseIslandSlotVO : com.alvoria.anno.component.ComponentVO, IExternalizable, Duplicable, com.alvoria.anno.VODynamicType
 		{
 		/// <summary>
 		/// Starts at -1, so a slot that never had an island set differs from island 0.

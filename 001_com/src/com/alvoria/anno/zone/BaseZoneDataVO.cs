@@ -13,7 +13,7 @@ using com.alvoria;
 		/// Base for a zone's economy and timing data. As with the slot data, setters cast this to
 		/// ZoneDataVO, so instances must be that subclass.
 		/// </summary>
-		public abstract class BaseZoneDataVO : com.alvoria.anno.component.ComponentVO, IExternalizable, Duplicable, com.alvoria.anno.serialization.VODynamicType
+		public abstract class BaseZoneDataVO : com.alvoria.anno.component.ComponentVO, IExternalizable, Duplicable, com.alvoria.anno.VODynamicType
 		{
 		/// <summary>
 		/// Marker for an unset value; lastRunTime starts at this same -1.

@@ -10,7 +10,7 @@ namespace com.alvoria.anno.zone
 	/// Standalone notice that a zone is still being set up. It has no component base, so it writes
 	/// and compares only its own two fields.
 	/// </summary>
-	public abstract class BaseZoneInitializationOngoing : IExternalizable, Duplicable, com.alvoria.anno.serialization.VODynamicType
+	public abstract class BaseZoneInitializationOngoing : IExternalizable, Duplicable, com.alvoria.anno.VODynamicType
 	{
 		private int _retryInSecs;
 		private int _zoneID;

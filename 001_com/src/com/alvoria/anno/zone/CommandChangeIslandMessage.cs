@@ -1,5 +1,4 @@
 namespace com.alvoria.anno.zone {
-	using com.alvoria.anno.command;
 	using com.alvoria.anno.component;
 	using FluorineFx.AMF3;
 	using flash;

@@ -1,5 +1,4 @@
 namespace com.alvoria.anno.zone {
-	using com.alvoria.anno.action;
 	using com.alvoria.anno.component;
 	using com.alvoria.anno.serialization;
 	using FluorineFx.AMF3;

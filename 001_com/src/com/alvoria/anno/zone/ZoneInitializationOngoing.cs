@@ -1,7 +1,5 @@
 namespace com.alvoria.anno.zone {
-	using com.alvoria.anno.action;
 	using com.alvoria.anno.component;
-	using com.alvoria.anno.error;
 	using FluorineFx.AMF3;
 	using flash;
 

@@ -2,7 +2,6 @@ namespace com.alvoria.anno.gui.model
 {
 	using com.alvoria.anno.components;
 	using com.alvoria.anno.gameobjects;
-	using com.alvoria.anno.interstitial.decoration;
 	using com.alvoria.anno.street;
 	
 	using RalroTix;

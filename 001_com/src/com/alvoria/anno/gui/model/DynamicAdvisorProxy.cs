@@ -3,6 +3,7 @@ using com.alvoria.anno.communication;
 using com.alvoria.anno.gui.view.game.vo;
 using com.alvoria.anno.userTrigger;
 using flash;
+using String = System.String;
 using mx.collections;
 using mx.core;
 using PureMVC.Patterns;

@@ -1,12 +1,8 @@
 using System;
 using com.alvoria.anno.gui.model.vo;
-using com.alvoria.anno.data;
-using RSG;
 using com.alvoria.anno.item;
 using com.alvoria.anno.monument;
 using com.alvoria.anno.building;
-using com.alvoria.anno.notifications;
-using mx.utils;
 
 namespace com.alvoria.anno.gui.model
 {

@@ -8,7 +8,6 @@ namespace com.alvoria.anno.gui.model {
         using com.alvoria.anno.gui.model.vo;
         using com.alvoria.anno.gui.view;
         using com.alvoria.anno.gui.view.game.vo;
-        using com.alvoria.anno.gui.view.shop.shopCategories;
         using com.alvoria.anno.item;
         using com.alvoria.anno.shop;
         using flash;

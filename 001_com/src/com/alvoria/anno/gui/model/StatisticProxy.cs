@@ -7,7 +7,6 @@ using com.alvoria.anno.population;
 using com.alvoria.anno.island;
 using com.alvoria.anno.consumption;
 
-using @global.ui;
 
 using mx.collections;
 using com.alvoria.anno.components;

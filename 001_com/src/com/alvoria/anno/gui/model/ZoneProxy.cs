@@ -1092,8 +1092,8 @@ namespace com.alvoria.anno.gui.model
                 // A locked slot counts as unlockable only when its definition names an unlock
                 // achievement. A slot with an empty achievement name can only be bought. That is
                 // why the firstBuyItem marker further down applies to
-                // LOCKED_NOT_UNLOCKABLE_ISLAND.
-                islandGVO.type = islandSlot.unlocked ? IslandGVO.FREE_ISLAND : (islandSlotDefinitionVO.unlockAchievement != string.Empty ? IslandGVO.LOCKED_UNLOCKABLE_ISLAND : IslandGVO.LOCKED_NOT_UNLOCKABLE_ISLAND);
+                // TYPE_BUYABLE_SLOT.
+                islandGVO.type = islandSlot.unlocked ? IslandGVO.TYPE_FREE_SLOT : (islandSlotDefinitionVO.unlockAchievement != string.Empty ? IslandGVO.TYPE_UNLOCKABLE_SLOT : IslandGVO.TYPE_BUYABLE_SLOT);
 
                 // An islandId of -1 means no island sits in the slot. The slot keeps its free or
                 // locked type and only its position and buy cost are filled in.
@@ -1107,7 +1107,7 @@ namespace com.alvoria.anno.gui.model
                     {
                         islandGVO.id = islandOverviewVO.islandID;
                         islandGVO.name = islandOverviewVO.islandName;
-                        islandGVO.type = IslandGVO.COLONIZED_ISLAND;
+                        islandGVO.type = IslandGVO.TYPE_ISLAND;
 
                         PlayerVO player = @global.ui.mPlayerVO;
 
@@ -1119,7 +1119,7 @@ namespace com.alvoria.anno.gui.model
                     }
                 }
 
-                if (islandGVO.type == IslandGVO.LOCKED_NOT_UNLOCKABLE_ISLAND)
+                if (islandGVO.type == IslandGVO.TYPE_BUYABLE_SLOT)
                 {
                     // The marker is true only for the first slot of this type met in the
                     // collection loop, before sorting. The flag then latches so later slots of the
@@ -1128,7 +1128,7 @@ namespace com.alvoria.anno.gui.model
                     firstBuyItem = true;
                 }
 
-                if (islandGVO.type == IslandGVO.LOCKED_UNLOCKABLE_ISLAND)
+                if (islandGVO.type == IslandGVO.TYPE_UNLOCKABLE_SLOT)
                 {
                     islandGVO.unlock = GameSettingsVO.getIntermediateDefinition(islandSlotDefinitionVO.unlockAchievement);
 
@@ -1136,7 +1136,7 @@ namespace com.alvoria.anno.gui.model
                     firstUnlockItem = true;
                 }
 
-                if (islandGVO.type == IslandGVO.FREE_ISLAND)
+                if (islandGVO.type == IslandGVO.TYPE_FREE_SLOT)
                 {
                     islandGVO.firstSendItem = !firstSendItem;
                     firstSendItem = true;
@@ -1193,7 +1193,7 @@ namespace com.alvoria.anno.gui.model
                 {
                     AdventureGVO islandGVO = new AdventureGVO(-1, string.Empty);
                     islandGVO.position = i;
-                    islandGVO.type = IslandGVO.FREE_ISLAND;
+                    islandGVO.type = IslandGVO.TYPE_FREE_SLOT;
 
                     unsortedList.addItem(islandGVO);
                 }
@@ -1210,7 +1210,7 @@ namespace com.alvoria.anno.gui.model
                 if (adventureSlot.islandId != -1)
                 {
                     islandGVO.id = adventureSlot.islandId;
-                    islandGVO.type = IslandGVO.COLONIZED_ISLAND;
+                    islandGVO.type = IslandGVO.TYPE_ISLAND;
                     islandGVO.isAdventure = true;
 
                     var islandOverviewVO = @global.ui.mComponentController_Zone.getComponentDataForName(ComponentTypes.ISLAND_OVERVIEW, adventureSlot.islandId.ToString()) as IslandOverviewVO;
@@ -1251,7 +1251,7 @@ namespace com.alvoria.anno.gui.model
                 // keeps its length because each step removes one item and inserts one.
                 AdventureGVO tmp = unsortedList.getItemAt(islandGVO.position) as AdventureGVO;
 
-                if (tmp.type != IslandGVO.FREE_ISLAND)
+                if (tmp.type != IslandGVO.TYPE_FREE_SLOT)
                 {
                     tmp.position = 1;
                     unsortedList.removeItemAt(tmp.position);
@@ -1297,13 +1297,13 @@ namespace com.alvoria.anno.gui.model
                 {
                     IslandGVO islandGVO = new IslandGVO(slotInfo.position, string.Empty);
                     islandGVO.position = slotInfo.position;
-                    islandGVO.type = slotInfo.unlocked ? IslandGVO.FREE_ISLAND : IslandGVO.LOCKED_UNLOCKABLE_ISLAND;
+                    islandGVO.type = slotInfo.unlocked ? IslandGVO.TYPE_FREE_SLOT : IslandGVO.TYPE_UNLOCKABLE_SLOT;
 
                     if (ReferenceEquals(slotInfo.island, null) != true)
                     {
                         islandGVO.id = slotInfo.island.islandId;
                         islandGVO.name = slotInfo.island.name;
-                        islandGVO.type = IslandGVO.COLONIZED_ISLAND;
+                        islandGVO.type = IslandGVO.TYPE_ISLAND;
                         islandGVO.size = slotInfo.island.size.ordinal;
 
                         islandGVO.fertilitiesList.removeAll();
@@ -1451,7 +1451,7 @@ namespace com.alvoria.anno.gui.model
             {
                 PendingIslandVO pendingIslandVO = comp as PendingIslandVO;
                 IslandGVO islandGVO = new IslandGVO(pendingIslandVO.entityNr, pendingIslandVO.islandName);
-                islandGVO.type = IslandGVO.PENDING_ISLAND;
+                islandGVO.type = IslandGVO.TYPE_PENDING;
 
                 updatePendingIslandGVO(islandGVO, pendingIslandVO);
 
@@ -1485,7 +1485,7 @@ namespace com.alvoria.anno.gui.model
             if (ReferenceEquals(islandGVO, null) == true)
             {
                 islandGVO = new IslandGVO(pendingIslandVO.entityNr, pendingIslandVO.islandName);
-                islandGVO.type = IslandGVO.PENDING_ISLAND;
+                islandGVO.type = IslandGVO.TYPE_PENDING;
 
                 islandGVO.listNr = mPendingIslandList.Length + 1;
 
@@ -1626,7 +1626,7 @@ namespace com.alvoria.anno.gui.model
         {
             foreach (IslandGVO island in mIslandList.source)
             {
-                if (onlyColonized && island.type != IslandGVO.COLONIZED_ISLAND)
+                if (onlyColonized && island.type != IslandGVO.TYPE_ISLAND)
                 {
                     continue;
                 }

@@ -1,10 +1,6 @@
 using com.alvoria.anno.GraphicStreaming;
 using flash.display;
 using flash;
-using com.alvoria.anno.gui.view.tutorial.acts;
-using com.alvoria.core.dataaccess.streaming;
-using com.alvoria.anno.constants.events.graphicsstreaming;
-using com.alvoria.anno.quest.external;
 
 
 namespace com.alvoria.anno.gui.view {

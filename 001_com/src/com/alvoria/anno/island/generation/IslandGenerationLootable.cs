@@ -1,5 +1,4 @@
 using System;
-using flash.xml;
 using flash.utils;
 using flash.net;
 using flash;

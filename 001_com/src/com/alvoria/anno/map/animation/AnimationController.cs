@@ -1,7 +1,6 @@
 using System;
 using flash.display;
 
-using com.alvoria.net_tf.gui;
 
 namespace com.alvoria.anno.map.animation {
     /// <summary>

@@ -1,9 +1,6 @@
 using flash.display;
 using flash.geom;
 using com.alvoria.anno.go;
-using com.alvoria.net_tf.gui;
-using com.alvoria.anno.nlib.cache;
-using com.alvoria.anno.go.models;
 using com.alvoria.anno.map;
 
 namespace com.alvoria.anno.map.submaps {

@@ -1,8 +1,3 @@
-using flash.display;
-using flash.text;
-using flash.events;
-using flash.external;
-using flash.desktop;
 using flash;
 using System;
 

@@ -1,11 +1,6 @@
 using System;
 using com.alvoria.anno.trigger;
-using com.alvoria.anno.chat;
-using RSG;
-using cathedralBase.commands.answer;
-using cathedralBase.commands;
 using com.alvoria.anno.player;
-using mx.utils;
 using mx.collections;
 using com.alvoria.anno.item;
 using com.alvoria.anno.gui.view;

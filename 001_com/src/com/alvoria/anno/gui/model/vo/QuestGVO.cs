@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using com.alvoria.anno.achievement;
+using AchievementType = com.alvoria.anno.achievement.AchievementType;
 using System.Linq;
 using com.alvoria.anno.gui.view;
 using com.alvoria.anno.nlib;

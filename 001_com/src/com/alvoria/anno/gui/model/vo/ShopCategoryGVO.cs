@@ -21,6 +21,11 @@ namespace com.alvoria.anno.gui.model.vo
         
         public IList tmpOverlays = new ArrayList();
 
+        /// <summary>
+        /// Overlay id by position; a later overlay at the same position replaces the earlier one.
+        /// </summary>
+        public flash.utils.Dictionary overlays = new flash.utils.Dictionary();
+
         /* return all items of the category in sorted order */
         public System.Collections.IList getSortedItems()
         {

@@ -38,7 +38,7 @@ this.currentEntry = null;
 /// the achievement named by that level.
 /// </summary>
 private bool filterIsVisible(global::com.alvoria.anno.gui.model.vo.ShipConstructionEntryGVO shipType) {
-return (shipType.productionItemVO.visibleLevel == string.Empty || flash.Object.AreNotEqual(global::@global.ui.mComponentController_Zone.getComponentDataForName(global::com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT,shipType.productionItemVO.visibleLevel),null)) && shipType.productionItemVO.producible;
+return (shipType.productionItemVO.visibleLevel == string.Empty || flash.Object.AreNotEqual(com.alvoria.anno.@global.ui.mComponentController_Zone.getComponentDataForName(global::com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT,shipType.productionItemVO.visibleLevel),null)) && shipType.productionItemVO.producible;
 }
 }
 }

@@ -17,12 +17,12 @@ public ShipConstructionGVO() {
 public virtual void generateShipName() {
 int i = 0;
 string txtShip = null;
-i = flash.Object.@int(global::@global.ui.mShipController.mShips_vector.Length + 1);
+i = flash.Object.@int(com.alvoria.anno.@global.ui.mShipController.mShips_vector.Length + 1);
 txtShip = global::com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB","Ship");
 do {
 this.shipName = txtShip + " " + i++;
 }
- while(global::@global.ui.mShipController.shipNameExists(this.shipName));
+ while(com.alvoria.anno.@global.ui.mShipController.shipNameExists(this.shipName));
 }
  
 /// <summary>

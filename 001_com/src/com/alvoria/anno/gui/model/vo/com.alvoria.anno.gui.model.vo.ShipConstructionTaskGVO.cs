@@ -32,7 +32,7 @@ this.currentEntry = null;
 /// Expects shipType.currentEntry to be set, since it reads its production item.
 /// </summary>
 private bool filterIsVisible(global::com.alvoria.anno.gui.model.vo.ShipConstructionCategoryGVO shipType) {
-return (shipType.currentEntry.productionItemVO.visibleLevel == string.Empty || flash.Object.AreNotEqual(global::@global.ui.mComponentController_Zone.getComponentDataForName(global::com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT,shipType.currentEntry.productionItemVO.visibleLevel),null)) && shipType.currentEntry.productionItemVO.producible;
+return (shipType.currentEntry.productionItemVO.visibleLevel == string.Empty || flash.Object.AreNotEqual(com.alvoria.anno.@global.ui.mComponentController_Zone.getComponentDataForName(global::com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT,shipType.currentEntry.productionItemVO.visibleLevel),null)) && shipType.currentEntry.productionItemVO.producible;
 }
 }
 }

@@ -11,7 +11,6 @@ using com.alvoria.anno.good;
 using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.gui.utils;
 using mx.collections;
-using flash.errors;
 using com.alvoria.anno.consumption;
 using com.alvoria.anno.component;
 using com.alvoria.anno.gui.view;

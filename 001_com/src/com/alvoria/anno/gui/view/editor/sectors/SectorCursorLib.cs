@@ -4,7 +4,6 @@ using flash.display;
 using flash;
 using flash.filters;
 using com.alvoria.anno.go;
-using com.alvoria.anno.io;
 
 namespace com.alvoria.anno.gui.view.editor.sectors
 {

@@ -1,17 +1,10 @@
 using flash.display;
 using flash.net;
-using flash.external;
-using flash.system;
-using flash.errors;
 using flash.events;
 using flash.utils;
 using flash;
 using System.Resources;
-using mx.resources;
 using mx.core;
-using com.alvoria.anno.tip;
-using flash.xml;
-using flash.text;
 
 
 namespace com.alvoria.anno.gui.view.game.expanding {

@@ -1,13 +1,6 @@
 using System;
 using com.alvoria.anno.sound;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.gui.view.game.main;
-using com.alvoria.anno.config;
-using com.alvoria.anno.definition.gui;
-using com.alvoria.anno.gui.definition;
-using com.alvoria.anno.level;
-using com.alvoria.anno.gui.panels;
-using com.alvoria.anno.gui.custom;
 using flash.display;
 using flash.events;
 using flash.utils;
@@ -15,8 +8,6 @@ using mx.events;
 using mx.core;
 using flash.net;
 using mx.controls;
-using spark.primitives;
-using AnEvent = com.alvoria.anno.events.AnEvent;
 using flash.geom;
 
 namespace com.alvoria.anno.gui.view.game.flyout

@@ -1,5 +1,4 @@
 using System;
-using com.adobe.serialization.json;
 
 namespace com.alvoria.anno.gui.view.game.vo
 {

@@ -1,11 +1,7 @@
 using System;
 using flash;
-using ASCollections;
 using com.alvoria.anno.gui.model.vo;
 using mx.collections;
-using mx.utils;
-using com.alvoria.anno.constants.degree;
-using com.alvoria.anno.gui.model.vo.underworld;
 
 namespace com.alvoria.anno.gui.view.game.vo {
  public class HarbourSlotGVO : flash.Object {

@@ -2,7 +2,6 @@ using System;
 using flash;
 using flash.events;
 using mx.collections;
-using ASCollections;
 
 namespace com.alvoria.anno.gui.view.game.vo {
  public class InhabitantGVO : flash.Object {

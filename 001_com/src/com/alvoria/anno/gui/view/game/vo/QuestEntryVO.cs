@@ -1,9 +1,4 @@
 using com.alvoria.anno.gui.model.vo;
-using flash.display;
-using flash.text;
-using flash.events;
-using flash.external;
-using flash.desktop;
 using flash;
 
 

@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.communication {
+	public class CollectMysteryBoxRewardMessageVO : BaseCollectMysteryBoxRewardMessageVO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.guild {
+	public class GuildOverviewVO : BaseGuildOverviewVO {
+	}
+}

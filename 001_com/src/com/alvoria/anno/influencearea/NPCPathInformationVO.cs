@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.influencearea {
+	public class NPCPathInformationVO : BaseNPCPathInformationVO {
+	}
+}

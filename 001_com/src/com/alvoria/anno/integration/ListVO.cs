@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.integration {
+	public class ListVO : BaseListVO {
+	}
+}

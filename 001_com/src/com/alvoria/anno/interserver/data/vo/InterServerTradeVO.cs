@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.interserver.data.vo {
+	public class InterServerTradeVO : BaseInterServerTradeVO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.island {
+	public class GridMapVO : BaseGridMapVO {
+	}
+}

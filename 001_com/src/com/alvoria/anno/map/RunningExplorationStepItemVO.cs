@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.map {
+	public class RunningExplorationStepItemVO : BaseRunningExplorationStepItemVO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.mobile {
+	public class MobileDataVO : BaseMobileDataVO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.serverstate {
+	public class ZoneStatusVO : BaseZoneStatusVO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.settings {
+	public class SettingsVO : BaseSettingsVO {
+	}
+}

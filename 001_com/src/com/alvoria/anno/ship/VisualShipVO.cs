@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.ship {
+	public class VisualShipVO : BaseVisualShipVO {
+	}
+}

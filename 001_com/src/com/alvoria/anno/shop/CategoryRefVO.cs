@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.shop {
+	public class CategoryRefVO : BaseCategoryRefVO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.statistic {
+	public class GoodStatisticEntryVO : BaseGoodStatisticEntryVO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.street {
+	public class StreetPathVO : BaseStreetPathVO {
+	}
+}

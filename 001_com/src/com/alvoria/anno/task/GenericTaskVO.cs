@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.task {
+	public class GenericTaskVO : BaseGenericTaskVO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.techtree {
+	public class ChargeDefinitionVO : BaseChargeDefinitionVO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace com.alvoria.anno.trade {
+	public class AcceptTradeMessageVO : BaseAcceptTradeMessageVO {
+	}
+}

@@ -1,0 +1,9 @@
+namespace mx.collections
+{
+	/// <summary>
+	/// A field a Sort orders by; SortField holds its name and direction.
+	/// </summary>
+	public interface ISortField
+	{
+	}
+}

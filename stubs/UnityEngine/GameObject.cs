@@ -1,0 +1,218 @@
+// Stand-in for the engine (Unity): the scene object that holds components and a place in the hierarchy.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public sealed class GameObject : Object
+	{
+		internal readonly List<Component> mComponents = new List<Component>();
+		internal Transform mTransform;
+		internal bool mActiveSelf = true;
+		internal bool mLoading;
+		internal bool mDontDestroyOnLoad;
+
+		public string tag = "Untagged";
+		public int layer;
+
+		public GameObject() : this("New Game Object") { }
+
+		public GameObject(string name) : this(name, Type.EmptyTypes) { }
+
+		public GameObject(string name, params Type[] components)
+		{
+			this.name = name;
+			mTransform = new Transform();
+			Engine.attach(this, mTransform);
+			Engine.register(this);
+			foreach (Type t in components) AddComponent(t);
+		}
+
+		public GameObject gameObject { get { return this; } }
+
+		public Transform transform { get { return mTransform; } }
+
+		public bool activeSelf { get { return mActiveSelf; } }
+
+		public bool activeInHierarchy
+		{
+			get
+			{
+				if (mDestroyed || !mActiveSelf || mLoading) return false;
+				Transform p = mTransform.parent;
+				return (object)p == null || p.gameObject.activeInHierarchy;
+			}
+		}
+
+		public bool active
+		{
+			get { return activeInHierarchy; }
+			set { SetActive(value); }
+		}
+
+		public void SetActive(bool value)
+		{
+			if (mActiveSelf == value) return;
+			mActiveSelf = value;
+			Engine.refreshTree(this);
+		}
+
+		public Collider collider { get { return GetComponent<Collider>(); } }
+
+		// Poses the object as the clip has it at that time; nothing here is posed.
+		public void SampleAnimation(AnimationClip clip, float time) { }
+
+		public Component AddComponent(Type componentType)
+		{
+			// The components a type requires are added first, so its Awake finds them.
+			foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+			{
+				foreach (Type required in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
+				{
+					if (required != null && GetComponent(required) == null) AddComponent(required);
+				}
+			}
+			Component c = (Component)Activator.CreateInstance(componentType, true);
+			Engine.attach(this, c);
+			Engine.refresh(c);
+			return c;
+		}
+
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+
+		public Component GetComponent(Type type)
+		{
+			foreach (Component c in mComponents)
+			{
+				if (type.IsInstanceOfType(c)) return c;
+			}
+			return null;
+		}
+
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+
+		public Component GetComponent(string type)
+		{
+			foreach (Component c in mComponents)
+			{
+				if (c.GetType().Name == type) return c;
+			}
+			return null;
+		}
+
+		public Component[] GetComponents(Type type)
+		{
+			List<Component> found = new List<Component>();
+			foreach (Component c in mComponents)
+			{
+				if (type.IsInstanceOfType(c)) found.Add(c);
+			}
+			return found.ToArray();
+		}
+
+		public T[] GetComponents<T>()
+		{
+			List<T> found = new List<T>();
+			foreach (Component c in mComponents)
+			{
+				if (c is T t) found.Add(t);
+			}
+			return found.ToArray();
+		}
+
+		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
+
+		public Component GetComponentInChildren(Type type, bool includeInactive)
+		{
+			if (!includeInactive && !activeInHierarchy) return null;
+			Component c = GetComponent(type);
+			if (c != null) return c;
+			foreach (Transform child in mTransform.mChildren)
+			{
+				c = child.gameObject.GetComponentInChildren(type, includeInactive);
+				if (c != null) return c;
+			}
+			return null;
+		}
+
+		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
+
+		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
+
+		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
+
+		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+		{
+			List<Component> found = new List<Component>();
+			collect(type, includeInactive, found);
+			return found.ToArray();
+		}
+
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			List<Component> found = new List<Component>();
+			collect(typeof(T), includeInactive, found);
+			T[] result = new T[found.Count];
+			for (int i = 0; i < result.Length; i++) result[i] = (T)(object)found[i];
+			return result;
+		}
+
+		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result)
+		{
+			result.Clear();
+			result.AddRange(GetComponentsInChildren<T>(includeInactive));
+		}
+
+		private void collect(Type type, bool includeInactive, List<Component> found)
+		{
+			if (!includeInactive && !activeInHierarchy) return;
+			foreach (Component c in mComponents)
+			{
+				if (type.IsInstanceOfType(c)) found.Add(c);
+			}
+			foreach (Transform child in mTransform.mChildren) child.gameObject.collect(type, includeInactive, found);
+		}
+
+		public T GetComponentInParent<T>()
+		{
+			for (Transform t = mTransform; (object)t != null; t = t.parent)
+			{
+				if (!t.gameObject.activeInHierarchy) continue;
+				Component c = t.gameObject.GetComponent(typeof(T));
+				if (c != null) return (T)(object)c;
+			}
+			return default(T);
+		}
+
+		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+
+		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+
+		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			Engine.sendMessage(this, methodName, value, options);
+		}
+
+		public static GameObject Find(string name) { return Engine.find(name); }
+
+		public static GameObject FindGameObjectWithTag(string tag)
+		{
+			foreach (GameObject go in Engine.liveObjects())
+			{
+				if (go.activeInHierarchy && go.tag == tag) return go;
+			}
+			return null;
+		}
+
+	}
+
+	public enum SendMessageOptions
+	{
+		RequireReceiver,
+		DontRequireReceiver
+	}
+}

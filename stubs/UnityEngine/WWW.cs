@@ -1,0 +1,96 @@
+// Stand-in for the engine (Unity): a web request done with System.Net.Http (file:// read from disk).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public class WWW : IDisposable
+	{
+		private static readonly HttpClient sClient = new HttpClient();
+
+		private readonly string mUrl;
+		private volatile bool mIsDone;
+		private byte[] mBytes;
+		private string mError;
+
+		public WWW(string url) : this(url, null, null) { }
+
+		public WWW(string url, byte[] postData) : this(url, postData, null) { }
+
+		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+		{
+			mUrl = url;
+			Task.Run(() => fetch(postData, headers));
+		}
+
+		private async Task fetch(byte[] postData, Dictionary<string, string> headers)
+		{
+			try
+			{
+				Uri uri = new Uri(mUrl);
+				if (uri.IsFile)
+				{
+					mBytes = File.ReadAllBytes(uri.LocalPath);
+					return;
+				}
+				HttpRequestMessage request = new HttpRequestMessage(postData == null ? System.Net.Http.HttpMethod.Get : System.Net.Http.HttpMethod.Post, uri);
+				if (postData != null)
+				{
+					request.Content = new ByteArrayContent(postData);
+					request.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
+				}
+				if (headers != null)
+				{
+					foreach (KeyValuePair<string, string> h in headers)
+					{
+						if (!request.Headers.TryAddWithoutValidation(h.Key, h.Value) && request.Content != null)
+						{
+							request.Content.Headers.Remove(h.Key);
+							request.Content.Headers.TryAddWithoutValidation(h.Key, h.Value);
+						}
+					}
+				}
+				using (HttpResponseMessage response = await sClient.SendAsync(request))
+				{
+					mBytes = await response.Content.ReadAsByteArrayAsync();
+					if (!response.IsSuccessStatusCode) mError = (int)response.StatusCode + " " + response.ReasonPhrase;
+				}
+			}
+			catch (Exception e)
+			{
+				mError = e.InnerException != null ? e.InnerException.Message : e.Message;
+			}
+			finally
+			{
+				mIsDone = true;
+			}
+		}
+
+		public string url { get { return mUrl; } }
+
+		public bool isDone { get { return mIsDone; } }
+
+		public float progress { get { return mIsDone ? 1f : 0f; } }
+
+		public string error { get { return mIsDone ? mError : null; } }
+
+		public byte[] bytes { get { return mIsDone && mBytes != null ? mBytes : new byte[0]; } }
+
+		public string text { get { return Encoding.UTF8.GetString(bytes); } }
+
+		public AssetBundle assetBundle { get { return mIsDone && mBytes != null ? AssetBundle.fromBytes(mBytes) : null; } }
+
+		public void LoadImageIntoTexture(Texture2D tex) { tex.LoadImage(bytes); }
+
+		public void Dispose() { }
+
+		public static string EscapeURL(string s) { return EscapeURL(s, Encoding.UTF8); }
+
+		public static string EscapeURL(string s, Encoding e) { return System.Web.HttpUtility.UrlEncode(s, e); }
+
+	}
+}

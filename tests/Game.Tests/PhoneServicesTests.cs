@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using RalroTix.InAppPurchase;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class PhoneServicesTests
+	{
+		private const string PRODUCT = "rubies_100";
+
+		private static MappedInAppProduct makeRubies()
+		{
+			return new MappedInAppProductStorage {
+				itemId = 7,
+				inAppProduct = new InAppProduct { id = PRODUCT, title = "100 Rubies", currencyCode = "EUR", priceAmountMicros = 990000 }
+			};
+		}
+
+		private static string closedLoopbackUrl()
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			return "http://127.0.0.1:" + port + "/purchase/";
+		}
+
+		[Fact]
+		public void PurchaseNobodyPaidForEndsFailedWithoutReceipt()
+		{
+			GoogleIAB.testReset();
+			var context = new InAppPurchaseContext(InAppStore.GOOGLE, closedLoopbackUrl(), "app", "us", "101", "public key");
+			var client = new InAppPurchaseClient(context, null);
+			var events = new List<string>();
+			InAppPurchaseTransaction failed = null;
+			client.startedPurchase += t => events.Add("started");
+			client.cancelledPurchase += t => events.Add("cancelled");
+			client.successfulPurchase += t => events.Add("successful");
+			client.rememberPurchaseTransaction += t => events.Add("remember");
+			client.failedPurchase += t => { events.Add("failed"); failed = t; };
+			try {
+				Assert.True(ShopBinding.canPay());
+
+				client.buy(makeRubies());
+
+				Assert.Equal(new[] { "started", "failed" }, events);
+				Assert.Equal(InAppPurchaseStatus.FAILED, failed.shopGetInAppPurchaseStatus());
+				Assert.Null(failed.getWebReceipt());
+				Assert.Contains("unpaid", failed.getPurchaseFailedError());
+				Assert.Equal(7, failed.mMappedInAppProduct.getItemId());
+			} finally {
+				client.close();
+			}
+		}
+
+		[Fact]
+		public void PaidPurchaseTheServerCannotConfirmFailsAndStaysRemembered()
+		{
+			GoogleIAB.testReset();
+			using (var storeKey = RSA.Create(2048)) {
+				var publicKey = Convert.ToBase64String(storeKey.ExportSubjectPublicKeyInfo());
+				var context = new InAppPurchaseContext(InAppStore.GOOGLE, closedLoopbackUrl(), "app", "us", "101", publicKey);
+				var client = new InAppPurchaseClient(context, null);
+				var events = new List<string>();
+				var done = new ManualResetEventSlim();
+				InAppPurchaseTransaction failed = null;
+				client.successfulPurchase += t => events.Add("successful");
+				client.rememberPurchaseTransaction += t => events.Add("remember");
+				client.forgetPurchaseTransaction += t => events.Add("forget");
+				client.failedPurchase += t => { failed = t; done.Set(); };
+				try {
+					GoogleIAB.testPayNext(PRODUCT, data => Convert.ToBase64String(
+						storeKey.SignData(Encoding.UTF8.GetBytes(data), HashAlgorithmName.SHA1, RSASignaturePadding.Pkcs1)));
+
+					client.buy(makeRubies());
+
+					Assert.True(done.Wait(TimeSpan.FromSeconds(20)));
+					Assert.Equal(new[] { "remember" }, events);
+					Assert.Equal(InAppPurchaseStatus.SERVER_UNREACHABLE, failed.shopGetInAppPurchaseStatus());
+					Assert.NotNull(failed.getWebReceipt());
+
+					string receiptXml = null;
+					MappedInAppProductStorage pending = null;
+					failed.setTransactionForSaveSystem(ref receiptXml, ref pending);
+					var restored = InAppPurchaseTransaction.getTransactionFromSaveSystem(context, receiptXml, pending);
+					Assert.Equal(failed.getWebReceipt().receipt, restored.getWebReceipt().receipt);
+					Assert.Equal(7, restored.mMappedInAppProduct.getItemId());
+				} finally {
+					client.close();
+				}
+			}
+		}
+	}
+}
