@@ -20,7 +20,7 @@ public class AlertScreenQuestionData
     /// </summary>
     public IList costs;
 
-    public AlertScreenQuestionData(string title, string message, string buttonYesText, string buttonNoText, IList costs, Action<string, GameObject> clickHandlerYes, Action<string, GameObject> clickHandlerNo)
+    public AlertScreenQuestionData(string title, string message, string buttonYesText, string buttonNoText, IList costs, Action<string, GameObject> clickHandlerYes, Action<string, GameObject> clickHandlerNo = null)
     {
         this.clickHandlerYes = clickHandlerYes;
         this.clickHandlerNo = clickHandlerNo;

@@ -17,6 +17,7 @@ using com.alvoria.util;
 using com.alvoria.anno.island;
 using com.alvoria.anno.item;
 using com.alvoria.anno.ship;
+using AOT.Views.Util;
 
 /// <summary>
 /// Ship list entry: state colors, voyage progress, upkeep, possible exploration finds and the
@@ -205,6 +206,38 @@ public class AvailableShipView : ShipView
 		{
 			unhighlightNow();
 		}
+	}
+
+	public override void updateWithoutDeactivating(global::AOT.Mediators.ShipInfo shipInfo)
+	{
+		this.shipInfo = shipInfo;
+
+		setShipName(ship.name);
+		shipSizeIcon.setIcon(Ship.getShipIconPrefab(ship.size));
+		Prefab typeIconPrefab = ship.typeIconPrefab();
+		if (typeIconPrefab != null)
+		{
+			shipTypeIcon.setIcon(typeIconPrefab);
+		}
+		if (shipSizeClippedMesh != null)
+		{
+			shipSizeClippedMesh.refreshState();
+		}
+		if (shipTypeClippedMesh != null)
+		{
+			shipTypeClippedMesh.refreshState();
+		}
+
+		updateAllowedFlags();
+		updateActionButtons();
+		updateExplorerBackgroundVisibility();
+		updateCosts();
+		updateIslandStartIcon();
+		updateIslandDestinationIcon();
+		updateShipIconPosition();
+		updateColors();
+		updateLines();
+		updateShipListInfoItem(shipInfo);
 	}
 
 	private void updateColors()

@@ -355,7 +355,7 @@ public class AvatarCreatorItemView : MonoBehaviour, AOT.Views.IItemView<AvatarDe
         // the parent table is then re-laid out without the hidden tile.
         E.execNextFrame( () => {
             this.gameObject.SetActive(false);
-            UITable parentTable = this.gameObject.GetComponentInParent(typeof(UITable)) as UITable;
+            UITable parentTable = this.gameObject.GetComponentInParent<UITable>();
             if (parentTable != null) {
                 parentTable.repositionNow = true;
             }

@@ -5,6 +5,7 @@ using AOT;
 using AOT.Avatar;
 using AOT.Gui;
 using AOT.SaveSystem;
+using AOT.Views.Util;
 using com.alvoria.anno.achievement;
 using com.alvoria.anno.avatar;
 using com.alvoria.anno.gui;
@@ -366,7 +367,7 @@ public class AvatarCreatorView : UiAnchorViewBehaviour {
                 setCategoryLabel(nextState);
                 updateTableBackgroundHeight(selectedState);
 
-                int serverCategory = (int)selectedState.getServerStateForState();
+                int serverCategory = (int)AvatarProxy.getServerStateForState(selectedState);
                 bool isAnyElementNew = highlights.updateElementHiglights(categoryItems,
                                                                          genderCategoryItems[
                             serverCategory],
@@ -522,7 +523,7 @@ public class AvatarCreatorView : UiAnchorViewBehaviour {
     }
 
     private BoxCollider getPanelButton(BoxCollider[] buttons, AvatarCreatorServerStateOrder serverCategory) {
-        int state = (int)serverCategory.getStateForServerState();
+        int state = (int)AvatarProxy.getStateForServerState(serverCategory);
         if(!ReferenceEquals(buttons, null) && state >= 0 && state < buttons.Length
            && !ReferenceEquals(buttons[state], null)) {
             return buttons[state];
@@ -550,7 +551,7 @@ public class AvatarCreatorView : UiAnchorViewBehaviour {
     }
 
     private void setItems(AvatarCreatorState currentCategory) {
-        int serverCategory = (int)currentCategory.getServerStateForState();
+        int serverCategory = (int)AvatarProxy.getServerStateForState(currentCategory);
         List<AvatarAssetCategoryDescription> avatarElementsForGenderAndCategory =
             genderCategoryItems[serverCategory];
         // Assumes categoryItems holds at least as many views as the category has entries.
@@ -594,7 +595,7 @@ public class AvatarCreatorView : UiAnchorViewBehaviour {
         Vector3 bgDims = categoryItemPanelBackgroundDimensions.localScale;
         Vector3 colliderDims = categoryItemPanelBackgroundOverlayDimensions.localScale;
 
-        AvatarCreatorServerStateOrder serverCategory = state.getServerStateForState();
+        AvatarCreatorServerStateOrder serverCategory = AvatarProxy.getServerStateForState(state);
         int numRows = setNumberOfRows(NUMBER_OF_TABLE_COLUMNS, genderCategoryItems[(int)serverCategory].Count);
 
         // An empty category gives -1 rows, which leaves the previous size untouched.
@@ -763,7 +764,7 @@ public class AvatarCreatorView : UiAnchorViewBehaviour {
     private void setRandomElement(AvatarCreatorState avatarCreatorState,
                                   Color color,
                                   AvatarAssetCategoryDescription itemView) {
-        int serverCategory = (int)avatarCreatorState.getServerStateForState();
+        int serverCategory = (int)AvatarProxy.getServerStateForState(avatarCreatorState);
         if(genderCategoryItems == null) {
             return;
         }
@@ -913,7 +914,7 @@ public class AvatarCreatorView : UiAnchorViewBehaviour {
             sendNotification("AVATAR_UPDATED_LOCAL", mAvatarDesc);
             mProvider.saveAvatar(
                 mAvatarDesc.convert(mSelectedGender));
-            this.requestHide();
+            viewDescription.requestHide();
             createButton.setActive(false);
             activeRevertButtonLabel.text = LocaManager.instance.getText("AVC", "revertAvatar");
             inactiveRevertButtonLabel.text = LocaManager.instance.getText("AVC", "revertAvatar");
@@ -950,7 +951,7 @@ public class AvatarCreatorView : UiAnchorViewBehaviour {
         while(state != AvatarCreatorState.SELECT_SUMMARY && !mQuitRandomMode) {
             if(state == AvatarCreatorState.SELECT_TITLE) {
                 if(genderCategoryItems != null) {
-                    int currentCategoryState = (int)state.getServerStateForState();
+                    int currentCategoryState = (int)AvatarProxy.getServerStateForState(state);
 
                     AvatarAssetCategoryDescription description =
                         genderCategoryItems[currentCategoryState][0];

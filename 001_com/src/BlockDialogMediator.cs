@@ -104,7 +104,7 @@ public class BlockDialogMediator : AOT.Mediators.UiMediator
         Definitions def = Definitions.instance;
         // The block list exists only with mobile auth; otherwise nothing is requested and the
         // callback never runs.
-        if (def.annoAuthMethod != AuthenticationMethod.MOBILE_AUTH)
+        if (def.annoAuthMethod != AuthenticationMethod.USE_MOBILE_AUTH)
         {
             yield break;
         }

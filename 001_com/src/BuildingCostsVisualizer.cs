@@ -68,8 +68,8 @@ public class BuildingCostsVisualizer : MonoBehaviour
 	/// updateCostsVisibility calls; with it they are created once in the afford colour and never
 	/// tracked.
 	/// </summary>
-	public void initialize(List<CostEntryVO> costs, FloatingElementItem.FloatingElementColorTransforms textColorAfford, FloatingElementItem.FloatingElementColorTransforms textColorNotAfford, IScaleUpdateGetter scaleUpdateGetter, bool withAnimation, 
-		bool showAlways, bool destroyOnFinish, int useReferenceCounterGridPos = -1) {
+	public void initialize(List<CostEntryVO> costs, FloatingElementItem.FloatingElementColorTransforms textColorAfford, FloatingElementItem.FloatingElementColorTransforms textColorNotAfford, IScaleUpdateGetter scaleUpdateGetter, bool withAnimation = false, 
+		bool showAlways = false, bool destroyOnFinish = false, int useReferenceCounterGridPos = -1) {
 		mTextColorAfford = textColorAfford;
 		mTextColorNotAfford = textColorNotAfford;
 		mDestroyOnFinish = destroyOnFinish;

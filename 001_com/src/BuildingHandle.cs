@@ -506,9 +506,9 @@ public class BuildingHandle : MonoBehaviour
 
 	private bool isIpad()
 	{
-		return PlatformIndicator.currentPlatform == CurrentPlatform.IPhone3Winslow ||
-		       PlatformIndicator.currentPlatform == CurrentPlatform.IPhone3Petros ||
-		       PlatformIndicator.currentPlatform == CurrentPlatform.IPhone3GS;
+		return PlatformIndicator.currentPlatform == CurrentPlatform.IPAD ||
+		       PlatformIndicator.currentPlatform == CurrentPlatform.IPAD_RETINA ||
+		       PlatformIndicator.currentPlatform == CurrentPlatform.IPAD_MINI;
 	}
 
 	// call sparingly
@@ -625,7 +625,7 @@ public class BuildingHandle : MonoBehaviour
 		Vector<int> influences = placement.getAttractionInfluence();
 
 		if (influences != null && influences.length > 0
-		    && placement.blockingMode == BuildingPlacementBase.BlockingMode.NONE)
+		    && placement.blockingMode == BuildingPlacementBase.BlockingMode.NOT_BLOCKED)
 		{
 			// Only positive influences get a slot, and slots are filled in order, so visible
 			// entries pack together with no gaps for zero values.
@@ -700,7 +700,7 @@ public class BuildingHandle : MonoBehaviour
 	{
 		int efficiency = placement.getResourceEfficiency();
 
-		if (efficiency != -1 && placement.blockingMode == BuildingPlacementBase.BlockingMode.NONE)
+		if (efficiency != -1 && placement.blockingMode == BuildingPlacementBase.BlockingMode.NOT_BLOCKED)
 		{
 			efficiencyLabel.text = E.toString(efficiency);
 			efficiencyLabel.enable();
@@ -1191,7 +1191,7 @@ public class BuildingHandle : MonoBehaviour
 			bool currentItemIsBuffProvider = (placement as DragPlacement is DragPlacement)
 			                                 && ((DragPlacement)placement).currentBuffedTarget();
 
-			if (placement.blockingMode == BuildingPlacementBase.BlockingMode.NONE && !currentItemIsBuffProvider)
+			if (placement.blockingMode == BuildingPlacementBase.BlockingMode.NOT_BLOCKED && !currentItemIsBuffProvider)
 			{
 				confirmButtonExpanderCollapser.expand();
 			}

@@ -212,7 +212,7 @@ public class BuildingListView : UiAnchorViewBehaviour, IUiHighlight
         {
             var res = resources[j];
             // Resources with no positive state or no buildings are skipped.
-            if (buildMenuProxy.getStateForResource(res) <= 0 || !buildingsByResource.ContainsKey(res))
+            if (buildMenuProxy.getStateForResource(res) <= 0 || !buildingsByResource.hasOwnProperty(res))
             {
                 continue;
             }

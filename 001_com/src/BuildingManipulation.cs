@@ -33,7 +33,7 @@ public class BuildingManipulation {
 	public static void startBuildingMovement(Building building, Transform transform, BuildingHandle.PositionMode positionMode) {
 		global::com.alvoria.anno.@global.ui.unselectBuilding();
 
-		currentCursor.setCursorEditMode (com.alvoria.anno.EditMode.MOVE_BUILDING_CHOOSE);
+		currentCursor.setCursorEditMode (com.alvoria.anno.clientlogic.EditMode.MOVE_BUILDING_CHOOSE);
 
 		building.prepareExternalStateForBuildingPlacement ();
 

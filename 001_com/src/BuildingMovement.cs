@@ -28,7 +28,7 @@ public class BuildingMovement : BuildingPlacement
     {
         get
         {
-            var blocking = BlockingMode.NOT_BLOCKING;
+            var blocking = BlockingMode.NOT_BLOCKED;
             if (building != null)
             {
                 var valid = Blocking.checkBuildingBlocking(AnnoGame.ui, building, gridIndex);
@@ -38,7 +38,7 @@ public class BuildingMovement : BuildingPlacement
                 if (valid != CURSOR_VALID.OK || gridIndex < 768
                     || gridIndex == mStartGridIndex)
                 {
-                    blocking = BlockingMode.BUILDING_BLOCKS;
+                    blocking = BlockingMode.BLOCKED;
                 }
             }
             return blocking;

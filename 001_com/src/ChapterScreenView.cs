@@ -134,7 +134,7 @@ public class ChapterScreenView : UiViewBehaviour
 	{
 		currentQuest = new RunningQuestVO();
 		// A fixed entity number, so that accepting the cheat screen still sends a reward response.
-		currentQuest.entityNr = 10u;
+		currentQuest.entityNr = 10;
 		title.text = "Chapter up cheat!";
 		body.text = "This is a chapter up cheat! This is a chapter up cheat! This is a chapter up cheat!";
 		string texturePath = "chapterscreen_01";

@@ -282,7 +282,7 @@ public class CityLevelUpView : IRewardHolder
 			// gives index 1, level 3.
 			if (questName.StartsWith(citizenLevel))
 			{
-				var firstInt = (int)questName.extractFirstInt().firstInt;
+				var firstInt = (int)E.extractFirstInt(questName).firstInt;
 				return new CitizenLevel(idx, firstInt);
 			}
 		}

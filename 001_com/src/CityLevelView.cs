@@ -107,7 +107,7 @@ public class CityLevelView : UiViewBehaviour {
             if (!nextCityLevel.StartsWith(citizenLevel)) {
                 continue;
             }
-            mCitizenIcon = citizenLevel.toLowerCase();
+            mCitizenIcon = citizenLevel.ToLowerInvariant();
             citizenIcon.setIcon(mCitizenIcon);
             citizenKey = CITIZEN_TRANSLATION_KEYS[i];
             break;

@@ -225,7 +225,7 @@ public class CostItemView : MonoBehaviour,
         }
     }
 
-    public void commonUpdate(bool needsUpdateLabel, bool typeChanged)
+    public void commonUpdate(bool needsUpdateLabel, bool typeChanged = false)
     {
         if (needsUpdateLabel)
         {

@@ -77,6 +77,6 @@ public class CreditScreenView : UiAnchorViewBehaviour {
 
 	private IEnumerator closeCredits() {
 		yield return new WaitForSeconds(timeUntilClose);
-		UiViewIds.ABOUT_SPLN.requestHide(null);
+		viewDescription.requestHide(null);
 	}
 }

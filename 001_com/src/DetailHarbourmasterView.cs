@@ -1,4 +1,5 @@
 using AOT;
+using AOT.Gui;
 using AOT.Views.Util;
 using RalroTix;
 using RalroTix.Gui;

@@ -195,7 +195,7 @@ public class DetailSimpleShipView : ShipDetailVisualizerBehaviour
         // Hidden right away so the player can't send the sink command twice.
         sinkButton.SetActive(false);
 
-        AOT.Gui.UiViewExtensions.requestHide(AOT.Gui.EnumeratedUiElement.ExploreScreen);
+        AOT.Gui.UiViewExtensions.requestHide(RalroTix.Gui.UiView.EXPLORATION);
 
         SharedShipFunctionality.sinkShip(currentShipVo);
     }

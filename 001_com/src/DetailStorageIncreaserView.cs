@@ -60,7 +60,7 @@ public class DetailStorageIncreaserView : BuildingDetailVisualizerBehaviour
         double capacityAmount = ZoneProxy.getIslandGoodsContainer().maxAmount;
 
         if(!isOtherThanLastSelected) {
-            NumberProgressAnimator.startAnimation(mCurrentCapacity, capacityAmount, setCapacity);
+            NumberProgressAnimator.startAnimation(mCurrentCapacity, capacityAmount, setCapacity, null, null);
         }
         else {
             setCapacity(capacityAmount);

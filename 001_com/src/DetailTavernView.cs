@@ -36,6 +36,6 @@ public class DetailTavernView : BuildingDetailVisualizerBehaviour
 
     public void enterTavern() {
         // Opens the combined shop on its tavern tab.
-        UiViewExtensions.requestShow(EnumeratedUiElement.CombinedShop, ShopScreenView.Type.TAVERN);
+        UiViewExtensions.requestShow(RalroTix.Gui.UiView.SHOP_SCREEN, ShopScreenView.Type.TAVERN);
     }
 }

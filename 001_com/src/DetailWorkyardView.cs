@@ -269,7 +269,7 @@ public class DetailWorkyardView : BuildingDetailVisualizerBehaviour, IUiHighligh
 			// Looked up inside the loop, so the map is fetched once per input good.
 			var goodsToBuildings = zoneProxy.getBuildingsByResource();
 
-			if (goodsToBuildings.ContainsKey(good.name))
+			if (goodsToBuildings.hasOwnProperty(good.name))
 			{
 				flash.Vector<BuildingGVO> buildings = (flash.Vector<BuildingGVO>)goodsToBuildings[good.name];
 

@@ -52,7 +52,7 @@ public class DragPlacement : BuildingPlacementBase
     /// <summary>
     /// Blocking is switched off while the item can be applied to the target under the cursor.
     /// </summary>
-    public override BuildingPlacementBase.BlockingMode blockingMode { get { return isBuffApplicableForCurrentTarget() ? BlockingMode.INACTIVE : BlockingMode.ENABLED; } }
+    public override BuildingPlacementBase.BlockingMode blockingMode { get { return isBuffApplicableForCurrentTarget() ? BlockingMode.NOT_BLOCKED : BlockingMode.BLOCKED; } }
 
     public override bool isMaster { get { return true; } }
 
@@ -222,7 +222,7 @@ public class DragPlacement : BuildingPlacementBase
         com.alvoria.anno.@global.ui.mCurrentCursor.setCursorEditMode(EditMode.ANNO_APPLY_ITEM);
 
         if(mCurrentBuilding != null)
-            mCurrentBuilding.mRenderMode = (int)RenderMode.BUILDING_NORMAL;
+            mCurrentBuilding.mRenderMode = com.alvoria.anno.go.Building.RENDER_MODE_NORMAL;
 
         this.updateBuilding();
         this.nextgridIndex = -1;

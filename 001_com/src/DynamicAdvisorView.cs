@@ -299,7 +299,7 @@ public class DynamicAdvisorView : UiAnchorViewBehaviour
     {
         // Only the advisor whose ID matches the mediator's current one receives the button action;
         // if none matches, nothing happens.
-        foreach (var advisor in (List<DynamicAdvisorGVO>)proxy.advisors.getInternalList())
+        foreach (DynamicAdvisorGVO advisor in proxy.advisors.getInternalList())
         {
             if (isActualAdvisor(advisor))
             {

@@ -71,6 +71,23 @@ public partial class ExploredIslandTableView : MonoBehaviour, IIslandItemViewPar
 		updateMissingExploredIslandTableEntryText();
 	}
 
+	/// <summary>
+	/// The "no islands" entry stands in for the list while there is no explored island, except
+	/// during colonize setup; its separator is shown whenever the entry is not.
+	/// </summary>
+	private void updateMissingExploredIslandTableEntryText()
+	{
+		bool showMissingEntry = !mHasExploredIslands && !mColonizeSetupIsActive;
+		if (noIslandTableEntry != null)
+		{
+			noIslandTableEntry.SetActive(showMissingEntry);
+		}
+		if (noIslandTableOrSeparator != null)
+		{
+			noIslandTableOrSeparator.SetActive(!showMissingEntry);
+		}
+	}
+
 	private void addIslandsTo(IList islandList, ItemHolder<IslandItemView, IslandGVO> holder, Func<IslandGVO, bool> isShown)
 	{
 		holder.setParent(this);

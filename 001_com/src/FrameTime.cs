@@ -57,8 +57,8 @@ public class FrameTime : MonoBehaviour {
 
     private static void displayOnOSD(float averageFrameTimeMiliseconds, float maxFrameTimeMiliseconds, string stringFromFrameTime) {
         int numPoolEntriesLeft = 0;
-        if (Render.renderTextureSubTilePool != null) {
-            numPoolEntriesLeft = Render.renderTextureSubTilePool.getNumFreeEntries();
+        if (Render.renderTexturePool != null) {
+            numPoolEntriesLeft = Render.renderTexturePool.getNumFreeEntries();
         }
     }
 }

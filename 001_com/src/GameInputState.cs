@@ -278,7 +278,7 @@ public class GameInputState {
         cameraPosition = DEFAULT_POSITION;
     }
 
-    public void center( float posX, float posY, bool _resetZoom ) {
+    public void center( float posX, float posY, bool _resetZoom = false ) {
         if ( _resetZoom ) {
             resetZoom();
         }
@@ -302,7 +302,7 @@ public class GameInputState {
             {
                 @global.ui.zoneSetStartZoomInternal();
                 applyRawZoomFromFlashScale();
-                cameraPosition = getInputCameraPosFromZoom(@global.ui.mZoom.mScrollPosX, @global.ui.mZoom.mScrollPosY);
+                cameraPosition = getInputCameraPosFromZoom((float)@global.ui.mZoom.mScrollPosX, (float)@global.ui.mZoom.mScrollPosY);
             }
             else
             {
@@ -323,7 +323,7 @@ public class GameInputState {
 
     private void applyRawZoomFromFlashScale() {
         if ( @global.ui != null && @global.ui.mZoom != null ) {
-            float flsZoom = @global.ui.mZoom.getScaleFactor() / 1000f;
+            float flsZoom = (float)(@global.ui.mZoom.getScaleFactor() / 1000f);
             mZoom = Mathf.Clamp( flsZoom * dpiScaleFactor, zoomDefines.zoomMin, zoomDefines.zoomMax );
 
             @global.ui.mZoom.updateScaleFactorFromGameInputZoom( zoomNoDpiScaling );

@@ -15,7 +15,7 @@ public class InventoryItem : AOT.Views.Util.Item<InventoryItemView, ItemGVO> {
 	/// A single highlight forces the entry to exist and be visible so the animation has a view to
 	/// attach to; a multi-highlight is only remembered as a flag.
 	/// </summary>
-	public void setHighlight( bool active, bool isMultiHighlight ) {
+	public void setHighlight( bool active, bool isMultiHighlight = false ) {
 		if( !isMultiHighlight ) {
 			if( active ) {
 				forceInstance = true;

@@ -68,7 +68,7 @@ public class IslandScreenPanelFog : ViewBehaviour, RalroTix.Util.IPreRenderable
     {
         if (mFogSprites == null && IslandRender.instance != null)
         {
-            RalroTix.SceneGraph.AnimationContainer fogAnimContainer = IslandRender.instance.getFogAsset();
+            RalroTix.Render.AnimationContainer fogAnimContainer = IslandRender.instance.getFogAsset();
             if (fogAnimContainer != null)
             {
                 int subTypesLength = fogAnimContainer.subtypes.Length;
@@ -80,7 +80,7 @@ public class IslandScreenPanelFog : ViewBehaviour, RalroTix.Util.IPreRenderable
                     for (int i = 0; i < framesLength; ++i)
                     {
                         mFogSprites[j][i] = new RalroTix.Render.Sprite();
-                        RalroTix.SceneGraph.AnimationContainer.Subtype.Frame currentFrame = fogAnimContainer.subtypes[j].frames[i];
+                        RalroTix.Render.AnimationContainer.Subtype.Frame currentFrame = fogAnimContainer.subtypes[j].frames[i];
                         mFogSprites[j][i].initialize(currentFrame.offset.x, currentFrame.offset.y, currentFrame.entry.size.x, currentFrame.entry.size.y);
                         mFogSprites[j][i].sprite_.set(currentFrame.entry.page, ref currentFrame.entry.uv, currentFrame.entry.flipped);
                     }

@@ -610,7 +610,7 @@ public class IslandSlotTableRoutesView : MonoBehaviour
 	{
 		if ( com.alvoria.anno.@global.ui != null )
 		{
-			return com.alvoria.anno.@global.ui.getGameTimeFloat();
+			return (float)com.alvoria.anno.@global.ui.getGameTimeFloat();
 		}
 		
 		return 0f;

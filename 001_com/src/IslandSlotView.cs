@@ -125,9 +125,9 @@ public class IslandSlotView : MonoBehaviour, IItemView<IslandGVO>
 	{
 		get
 		{
-			if (global.ui != null)
+			if (com.alvoria.anno.@global.ui != null)
 			{
-				return global.ui.mShipController;
+				return com.alvoria.anno.@global.ui.mShipController;
 			}
 			return null;
 		}

@@ -271,7 +271,7 @@ public class Main : PureMVCBehaviour
 
         // With MAS authentication the facade is initialized only after the server revision
         // downloads; on failure an error is shown instead.
-        if (Definitions.instance.annoAuthMethod == AuthenticationMethod.AUTHENTICATE_VIA_MAS)
+        if (Definitions.instance.annoAuthMethod == AuthenticationMethod.USE_MOBILE_AUTH)
         {
 			Revision.downloadAndApplyFromDefinitions(
 					initializeFacade,

@@ -424,7 +424,7 @@ public class MessagingView : UiAnchorViewBehaviour
         public void onSubjectChanged(string inputstring)
         {
             // Surrogate pairs are stripped from all input before it is stored or sent.
-            inputstring = inputstring.stripSurrogates();
+            inputstring = RalroTix.E.stripSurrogates(inputstring);
             this.subject = inputstring;
             this.checkSendButtonVisibillity();
 
@@ -437,7 +437,7 @@ public class MessagingView : UiAnchorViewBehaviour
 
         public void onMessageBodyChanged(string message)
         {
-            message = message.stripSurrogates();
+            message = RalroTix.E.stripSurrogates(message);
             this.bodyLabel.text = this.body = message;
             this.checkSendButtonVisibillity();
 
@@ -449,7 +449,7 @@ public class MessagingView : UiAnchorViewBehaviour
 
         public void removeRecipient(string recipient)
         {
-            recipient = recipient.stripSurrogates();
+            recipient = RalroTix.E.stripSurrogates(recipient);
             mRecipients.remove(recipient, Comparers.STRING);
             if (this.currentlyEditingNewMessage())
             {
@@ -461,7 +461,7 @@ public class MessagingView : UiAnchorViewBehaviour
 
         public void addRecipient(string recipient)
         {
-            recipient = recipient.stripSurrogates();
+            recipient = RalroTix.E.stripSurrogates(recipient);
             // Empty names and names already present under Comparers.STRING are ignored.
             if (recipient.hasChars() && !mRecipients.contains(recipient, Comparers.STRING))
             {

@@ -1,6 +1,7 @@
 using com.alvoria.anno.friend;
 using com.alvoria.anno.trade;
 using AOT.Gui;
+using com.alvoria.anno.gui;
 using AOT.Mediators;
 using RalroTix;
 using PureMVC.Interfaces;

@@ -18,6 +18,10 @@ public class ProductionChainDescription
 	public static readonly IEqualityComparer<ProductionChainDescription> COMPARER = new ShapeComparer();
 
 	public BuildingGVO rootBuilding { get; private set; }
+	/// <summary>
+	/// The building the chain was asked for.
+	/// </summary>
+	public BuildingGVO selectedBuilding { get; private set; }
 	public List<List<BuildingGVO>> buildingsInChain { get; private set; }
 
 	private readonly byte[] mShape;
@@ -82,7 +86,7 @@ public class ProductionChainDescription
 		{
 			shape[i + 1] = (byte)Math.Min(levels[i].Count, byte.MaxValue);
 		}
-		return new ProductionChainDescription(building, levels, shape);
+		return new ProductionChainDescription(building, levels, shape) { selectedBuilding = building };
 	}
 
 	private static IEnumerable<BuildingGVO> producersOf(string good)

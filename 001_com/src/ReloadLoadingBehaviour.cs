@@ -73,7 +73,7 @@ public class ReloadLoadingBehaviour : MonoBehaviour
             
             UnityEngine.Object.Destroy(replace.gameObject);
             
-            GameObject newInstantiatedPrefab = prototype.instantiate<GameObject>(currReplacedTransform, currParent);
+            GameObject newInstantiatedPrefab = prototype.instantiate(currReplacedTransform, currParent);
             // Views that were hidden stay hidden and get no setup.
             if (newInstantiatedPrefab != null && isViewActive) {
                 // panels dialogs need an alert-callback

@@ -168,7 +168,7 @@ public class ResidenceRequestItemView : MonoBehaviour, IItemView<StatGVO>
             return;
         }
 
-        Flash_Array_Type<Building> buildingsOfType = ui.mIsoDataMap.getBuildingsForName(buildingName);
+        flash.Vector<Building> buildingsOfType = ui.mIsoDataMap.getBuildingsForName(buildingName);
 
         List<Building> buildingsList = buildingsOfType.getInternalList();
         if(buildingsList == null || buildingsList.Count <= 0)

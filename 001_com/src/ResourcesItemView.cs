@@ -155,7 +155,7 @@ public class ResourcesItemView : ViewBehaviour, IUiHighlight, IItemView<GoodVO>
         }
 
         // Shows the current value, then the predicted one, separated by "|".
-        string labelText = string.Format("{0}|{1}", currentValue.toThreeRoundedRelevantDigits(false), predictedValue.toThreeRoundedRelevantDigits(false));
+        string labelText = string.Format("{0}|{1}", RalroTix.E.toThreeRoundedRelevantDigits(currentValue, false), RalroTix.E.toThreeRoundedRelevantDigits(predictedValue, false));
         label.text = labelText;
     }
 
@@ -235,7 +235,7 @@ public class ResourcesItemView : ViewBehaviour, IUiHighlight, IItemView<GoodVO>
                 // A negative number already carries its own minus sign, so only zero and positive
                 // values get a "+".
                 string valuePrefix = (balance >= 0) ? "+" : string.Empty;
-                balanceLabel.text = string.Format("{0}{1}{2}[-]", colorHex, valuePrefix, balance.toThreeRoundedRelevantDigits(false));
+                balanceLabel.text = string.Format("{0}{1}{2}[-]", colorHex, valuePrefix, RalroTix.E.toThreeRoundedRelevantDigits(balance, false));
             }
 
             refreshIndicators(balance);

@@ -54,12 +54,12 @@ public class RoadPlacement : BuildingPlacementBase
             if (!isValidPosition() || placementLayer.isStreetPlacementBlocked(gridIndex) ||
                 (slave != null && placementLayer.isStreetPlacementBlocked(slave.gridIndex)) || placementLayer.isRoadPlacementBlocked(road))
             {
-                result = result | (int)BlockingMode.INVALID_PLACEMENT;
+                result = result | (int)BlockingMode.BLOCKED;
             }
 
             if (mUnaffordable)
             {
-                result = result | (int)BlockingMode.UNAFFORDABLE;
+                result = result | (int)BlockingMode.NOT_AFFORDABLE;
             }
 
             return (BlockingMode)result;
@@ -339,6 +339,6 @@ public class RoadPlacement : BuildingPlacementBase
         // Remove grid
         setShowGridRequest(false);
         // Close the UI when the road is built
-        ((RalroTix.Gui.UiView)UiView.BUILDING_INFO).requestHide();
+        AOT.Gui.UiViewExtensions.requestHide(RalroTix.Gui.UiView.BUILDING_INFO);
     }
 }

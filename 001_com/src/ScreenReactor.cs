@@ -45,7 +45,7 @@ public class ScreenReactor : PureMVCBehaviour
 	
 	private void onFinishedStartup()
 	{
-		Log.xwarn(LogTag.SCRIPT, " *************** Screenreactor.onFinishedStartup");
+		Log.xwarn(AOT.Tags.SCRIPT, " *************** Screenreactor.onFinishedStartup");
 		// Removed first so the notification is sent only once.
 		ensureEventHandlersAreRemoved();
 		

@@ -410,7 +410,7 @@ internal class SharedShipListItemFunctionality
 	{
 		if (@global.ui != null)
 		{
-			return @global.ui.getGameTimeFloat();
+			return (float)@global.ui.getGameTimeFloat();
 		}
 		// Before the game UI exists, time is reported as 0.
 		return 0;

@@ -446,9 +446,9 @@ public class ShipBuilderView : UiAnchorViewBehaviour {
         }, entityNumber);
         // The state machine is reset before the notification and hide, so hide() does not see
         // COSTS and the finished selection is not restored next time.
-        stateManager.reset(ResetMode.HARD);
+        stateManager.reset(ResetMode.RESET_CURRENT_AND_HIGHEST_AVAILABLE_STATE);
         ApplicationFacade.sendNotification("SHIP_BUILDING_STARTED", new ShipConstructionPushInformation(entityNumber, id, period), null);
-        UiInformationArea.VIEW_ID.requestHide(null);
+        viewDescription.requestHide(null);
     }
 
     public void reset()
@@ -457,7 +457,7 @@ public class ShipBuilderView : UiAnchorViewBehaviour {
         mLastSize = null;
         mLastCaptain = null;
 
-        stateManager.reset(ResetMode.HARD);
+        stateManager.reset(ResetMode.RESET_CURRENT_AND_HIGHEST_AVAILABLE_STATE);
 
         collapseAllItemsNow();
 

@@ -157,7 +157,7 @@ public class ShipRenderView : MonoBehaviour
         // One GO is reused for every part. This relies on addGo taking what it needs at call time.
         setGO(tempGO, name);
 
-        mGoSprites.addGo(tempGO, tempGO.GetHashCode(), 0, 0, 0, 0, 0, (uint)index, back : false);
+        mGoSprites.addGo(tempGO, tempGO.GetHashCode(), 0, 0, 0, 0, 0, (uint)index, isVariation : false);
     }
 
     /// <summary>
@@ -170,7 +170,7 @@ public class ShipRenderView : MonoBehaviour
         if (nr != -1)
         {
             go.initFromNr(com.alvoria.anno.global.shipGroup, nr);
-            go.setLevelEnumObjectType((int)EOT.SHIP);
+            go.setLevelEnumObjectType(com.alvoria.anno.enums.LevelEnumObjectType.SHIP);
             go.setAnim(go.getGOContainer().mAnimationSpeed, true);
         }
     }

@@ -288,7 +288,7 @@ public class ShipRouteView : ShipView {
             }
 
             if (shipTransportState != ShipTransportProgress.ShipTransportState.IN_HARBOR
-                && shipTransportState != ShipTransportProgress.ShipTransportState.NONE) {
+                && shipTransportState != ShipTransportProgress.ShipTransportState.UNDEFINED) {
                 Vector3 scale = islandShipIcon.icon.transform.localScale;
                 double remainingOneWay = 0.0f;
 

@@ -323,6 +323,27 @@ public partial class ShipTableView : MonoBehaviour
         this.updateDynamicListSeperatorsForShipEditMode();
     }
 
+    /// <summary>
+    /// The separators sit above the route ships (cruising) and the idle ships (harbour); each is
+    /// shown only while its list has a visible entry, counting the add-route item as one.
+    /// </summary>
+    private void updateDynamicListSeperatorsForShipEditMode()
+    {
+        bool hasCruisingEntries = this.routeShips.getNumActiveItems() > 0 || this.addRouteItem.activeSelf;
+        bool hasHarborEntries = this.ships.getNumActiveItems() > 0
+            || this.buildExplorationShipItem.activeSelf
+            || this.buildColonizerShipItem.activeSelf;
+
+        if (this.cruisingSeperator != null)
+        {
+            this.cruisingSeperator.SetActive(hasCruisingEntries);
+        }
+        if (this.harborSeperator != null)
+        {
+            this.harborSeperator.SetActive(hasHarborEntries);
+        }
+    }
+
     private void updateMissingShipResourceTableEntryTexts(ViewMode mode, int shipsShown)
     {
         var enableExplorer = (shipsShown == 0 && ViewMode.EXPLORATION == mode);

@@ -24,7 +24,7 @@ public class TransportRouteVisualizationView : MonoBehaviour
 	public UIWidget departureArrow;
 	public UIWidget returnArrow;
 	public Color arrowColor = Color.white;
-	public Color arrowHighlightColor = Color.yellow;
+	public Color arrowHighlightColor = new Color(1f, 0.92f, 0.016f, 1f); // Unity's yellow
 
 	public void setRouteName(RouteGVO route)
 	{

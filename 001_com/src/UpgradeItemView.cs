@@ -45,7 +45,7 @@ public class UpgradeItemView : MonoBehaviour, IItemView<UpgradeVO>
 	private bool mIsAffordable = false;
 	private bool mIsAffordablePremium = false;
 
-	private Upgradeable mInhabitantUpgradeState = Upgradeable.ALREADY_BUILT;
+	private Upgradeable mInhabitantUpgradeState = Upgradeable.UNDEFINED;
 
 	public void setup()
 	{

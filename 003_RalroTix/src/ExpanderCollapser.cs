@@ -5,7 +5,8 @@ public class ExpanderCollapser : MonoBehaviour {
     COLLAPSED = 0,
     EXPANDED,
     COLLAPSING,
-    EXPANDING
+    EXPANDING,
+    SMALL
   };
 
   public enum ExpanderCollapserAction {

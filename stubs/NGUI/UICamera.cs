@@ -21,6 +21,13 @@ public class UICamera : MonoBehaviour
 
 	static GameObject mSelected;
 
+	Camera mCam;
+
+	/// <summary>
+	/// The Camera component of this object.
+	/// </summary>
+	public Camera cachedCamera { get { if (mCam == null) mCam = GetComponent<Camera>(); return mCam; } }
+
 	/// <summary>
 	/// The object that has the input focus; a change tells the old one OnSelect(false) and the new one OnSelect(true).
 	/// </summary>

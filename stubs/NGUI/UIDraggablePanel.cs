@@ -141,21 +141,21 @@ public class UIDraggablePanel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Moves the content back to where it was when the panel started, at once or by springing there.
+	/// Moves the content back to where it was when the panel started, by springing there or (withTween false) at once.
 	/// </summary>
-	public void scrollBackToStartPosition(bool instant)
+	public void scrollBackToStartPosition(bool withTween = true)
 	{
 		rememberStart();
 		Vector3 offset = mStartPosition - transform.localPosition;
 		mMomentum = Vector3.zero;
-		if (instant)
+		if (withTween)
 		{
-			mSpring = Vector3.zero;
-			MoveRelative(offset);
+			mSpring = offset;
 		}
 		else
 		{
-			mSpring = offset;
+			mSpring = Vector3.zero;
+			MoveRelative(offset);
 		}
 	}
 

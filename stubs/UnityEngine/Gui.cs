@@ -1,4 +1,4 @@
-// Stand-in for the engine (Unity): the immediate-mode GUI's styles and skin as holders; nothing is drawn.
+// Stand-in for the engine (Unity): the immediate-mode GUI's styles, skin and controls as holders; nothing is drawn or clicked.
 namespace UnityEngine
 {
 	public class GUIStyleState
@@ -20,6 +20,7 @@ namespace UnityEngine
 			onHover.textColor = other.onHover.textColor;
 			onActive.textColor = other.onActive.textColor;
 			onFocused.textColor = other.onFocused.textColor;
+			fontSize = other.fontSize;
 		}
 
 		public static GUIStyle none { get { return new GUIStyle(); } }
@@ -39,6 +40,8 @@ namespace UnityEngine
 		public GUIStyleState onActive { get; } = new GUIStyleState();
 
 		public GUIStyleState onFocused { get; } = new GUIStyleState();
+
+		public int fontSize { get; set; }
 	}
 
 	public sealed class GUISkin : ScriptableObject
@@ -50,7 +53,37 @@ namespace UnityEngine
 	{
 		public static GUISkin skin { get; set; }
 
+		public static bool enabled { get; set; } = true;
+
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { }
+
+		public static void Label(Rect position, string text, GUIStyle style) { }
+
+		public static void Box(Rect position, string text) { }
+
+		/// <summary>
+		/// Nothing is shown, so the button is never clicked.
+		/// </summary>
+		public static bool Button(Rect position, string text, GUIStyle style)
+		{
+			return false;
+		}
+
+		/// <summary>
+		/// Nothing is dragged, so the value stays as passed in.
+		/// </summary>
+		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
+		{
+			return value;
+		}
+
+		/// <summary>
+		/// Nothing is clicked, so the selection stays as passed in.
+		/// </summary>
+		public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount, GUIStyle style)
+		{
+			return selected;
+		}
 	}
 
 	public enum ScaleMode

@@ -75,6 +75,12 @@ namespace UnityEngine
 
 		public int pixelHeight { get { return (int)pixelRect.height; } }
 
+		// Camera space looks down its negative z axis (as the engine's), so the transform's frame with z flipped, unscaled.
+		public Matrix4x4 cameraToWorldMatrix
+		{
+			get { return Matrix4x4.TRS(transform.position, transform.rotation, new Vector3(1f, 1f, -1f)); }
+		}
+
 		// Half the view's width and height at distance 1 (perspective) or at any distance (orthographic).
 		private Vector2 halfExtent
 		{

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
+using XmlReader = System.Xml.XmlReader;
 using AOT.Gui;
 using RalroTix;
 using RalroTix.Error;

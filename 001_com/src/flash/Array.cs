@@ -63,6 +63,12 @@ namespace flash {
 			mList.Add(value);
 		}
 		/// <summary>
+		/// Removes every element (length becomes 0).
+		/// </summary>
+		public void Clear() {
+			mList.Clear();
+		}
+		/// <summary>
 		/// Appends the values; push(null) appends one null.
 		/// </summary>
 		public uint push(params object[] values) {

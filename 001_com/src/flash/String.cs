@@ -64,10 +64,10 @@ namespace flash {
 			return (index >= 0 && index < s.Length) ? s[(int)index].ToString() : string.Empty;
 		}
 		/// <summary>
-		/// The UTF-16 code at index, or NaN outside the text.
+		/// The UTF-16 code at index, or 0 outside the text (NaN as the int its callers store).
 		/// </summary>
-		public static double charCodeAt(string s, double index) {
-			return (index >= 0 && index < s.Length) ? s[(int)index] : double.NaN;
+		public static int charCodeAt(string s, double index) {
+			return (index >= 0 && index < s.Length) ? s[(int)index] : 0;
 		}
 		/// <summary>
 		/// A RegExp pattern replaces one match, or all with the g flag; any other pattern is

@@ -130,8 +130,23 @@ namespace flash {
 			}
 			return (uint)mList.Count;
 		}
+		/// <summary>
+		/// Appends an untyped value, cast to T.
+		/// </summary>
+		public uint push(object value) {
+			checkNotFixed();
+			mList.Add(convert(value));
+			return (uint)mList.Count;
+		}
 		public void Add(T value) {
 			push(value);
+		}
+		/// <summary>
+		/// Removes every element; a fixed vector refuses.
+		/// </summary>
+		public void clear() {
+			checkNotFixed();
+			mList.Clear();
 		}
 		/// <summary>
 		/// Removes and returns the last element; an empty vector gives the default value.

@@ -80,6 +80,16 @@ namespace RalroTix
             }
         }
 
+        public void applyToAll<T2,T3,T4>( RefAction<T,T2,T3,T4> action, T2 v1, T3 v2, T4 v3 )
+        {
+            if( null == action ) return;
+
+            for( var i = 0; i < items.Length; ++i )
+            {
+                action( ref items[ i ], v1, v2, v3 );
+            }
+        }
+
         public void applyToAll<T2,T3,T4,T5>( RefAction<T,T2,T3,T4,T5> action, T2 v1, T3 v2, T4 v3, T5 v4 )
         {
             if( null == action ) return;
@@ -241,6 +251,11 @@ namespace RalroTix
         public void applyToRange<P2,P3>( ref Array2dRange range, RefAction<T,P2,P3> action, P2 v1, P3 v2 )
         {
             applyToRange( range.beginX, range.beginY, range.endX, range.endY, action, v1, v2 );
+        }
+
+        public void applyToRange<P2,P3,P4>( ref Array2dRange range, RefAction<T,P2,P3,P4> action, P2 v1, P3 v2, P4 v3 )
+        {
+            applyToRange( range.beginX, range.beginY, range.endX, range.endY, action, v1, v2, v3 );
         }
 
         /// <summary>

@@ -205,6 +205,14 @@ namespace RalroTix
             return time.ToString(time.Kind == DateTimeKind.Utc ? "yyyy-MM-dd'T'HH:mm:ss'Z'" : "yyyy-MM-dd'T'HH:mm:sszzz", INVARIANT_CULTURE);
         }
 
+        /// <summary>
+        /// Reads a time back as toString writes it with the invariant culture, e.g.
+        /// "05/01/2014 13:45:00".
+        /// </summary>
+        public static DateTime parseDateTimeFromString(this string s) {
+            return DateTime.Parse(s, INVARIANT_CULTURE);
+        }
+
         public static char last(string s) {
             return s[s.Length - 1];
         }
@@ -265,6 +273,13 @@ namespace RalroTix
         /// </summary>
         public static string toString(IEnumerable items, string nullText) {
             return "[" + join(items, nullText) + "]";
+        }
+
+        /// <summary>
+        /// The items wrapped in brackets, as toString(items, "null") writes them: "[a, null]".
+        /// </summary>
+        public static string wrapToString(this IEnumerable items) {
+            return toString(items, "null");
         }
 
         private static string join(IEnumerable items, string nullText) {

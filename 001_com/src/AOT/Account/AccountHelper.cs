@@ -15,10 +15,10 @@ namespace AOT.Account
 
             switch (authMethod)
             {
-                case RalroTix.Resources.AuthenticationMethod.MIPUMI_PHP:
+                case RalroTix.Resources.AuthenticationMethod.USE_ACCOUNT:
                     return new MipumiPhpAccount(accountRequest);
 
-                case RalroTix.Resources.AuthenticationMethod.MOBILE_AUTH:
+                case RalroTix.Resources.AuthenticationMethod.USE_MOBILE_AUTH:
                     return new MobileAuthAccount(accountRequest);
 
             }

@@ -27,7 +27,7 @@ namespace AOT.Avatar {
     /// Opens an inbox mail addressed to the friend, with -1 as the id.
     /// </summary>
     public static MailViewGVO makeMail ( this FriendVO friend ) {
-      return new MailViewGVO(MailType.INBOX, -1, friend.friendName);
+      return new MailViewGVO((int)MailTab.INBOX, -1, friend.friendName);
     }
 
     /// <summary>

@@ -29,8 +29,8 @@ namespace AOT.Commands
 			ReloadLoadingResource reloadResources = new ReloadLoadingResource();
 			SocialInitialize socialInitialize = new SocialInitialize();
 			// Two separate error states so each returns to its own successor.
-			ShowError showCheckInternetError = new ShowError(isFatal: true);
-			ShowError showSocialInitializeError = new ShowError(isFatal: true);
+			ShowError showCheckInternetError = new ShowError(showOkButton: true);
+			ShowError showSocialInitializeError = new ShowError(showOkButton: true);
 			Startup startup = new Startup();
 
 			IState State_After_Startup_Check;

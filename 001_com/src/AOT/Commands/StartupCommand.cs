@@ -42,7 +42,7 @@ namespace AOT.Commands
             InitializeGameData initGameData = new InitializeGameData();
             InitAudio initAudio = new InitAudio();
            	ShowWaiting authWait = new ShowWaiting();
-			ShowError authError = new ShowError(isFatal: true);
+			ShowError authError = new ShowError(showOkButton: true);
 			Authentication authentication = new Authentication ();
             RegisterProxies regProxies = new RegisterProxies();
             EndOfStartUp endOfStartUp = new EndOfStartUp();

@@ -12,6 +12,15 @@ namespace AOT.Gui {
         /// </summary>
         public enum Type { REQUEST_SHOW, SHOW, REQUEST_HIDE, HIDE, FORCE_SHOW }
 
+        /// <summary>
+        /// Names UI notifications are sent under: a view's notifications go under its UiView
+        /// name. SHOW is the island info screen's, with which the island cycle comes up.
+        /// </summary>
+        public static class Names {
+            public const string ISLAND_INFO_SCREEN = "ISLAND_INFO_SCREEN";
+            public const string SHOW = ISLAND_INFO_SCREEN;
+        }
+
         public UiView view;
         public Type type;
         public object data;

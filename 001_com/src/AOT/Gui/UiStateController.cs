@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using RalroTix;
 using RalroTix.Gui;
 using F = RalroTix.F;
 using E = RalroTix.E;
@@ -133,7 +134,7 @@ namespace AOT.Gui {
         public static HashSet<UiView> getVisibleViews () {
             var views = new HashSet<UiView>(UI_VIEW_EQUALITY);
             foreach (var stateEntry in VIEW_VISIBILITY_STATES) {
-                if (stateEntry.Value == UiVisibilityState.VISIBLE) {
+                if (stateEntry.Value == UiVisibilityState.SHOW) {
                     views.Add(stateEntry.Key);
                 }
             }

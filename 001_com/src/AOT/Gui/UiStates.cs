@@ -9,7 +9,7 @@ namespace AOT.Gui {
 	/// Order matters: comparisons treat later members as higher states.
 	/// </summary>
 	public enum UiInteractionState {
-        HIDDEN, VISIBLE, ENABLED
+        HIDDEN, VISIBLE, DISABLED, ENABLED, ACTIVE
     }
 
 	public static class UiInteractionStateExtensions {

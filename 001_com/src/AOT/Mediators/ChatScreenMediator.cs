@@ -81,7 +81,7 @@ public class ChatScreenMediator : UiMediator {
     /// to still badge whispers then.
     /// </summary>
     bool activelyWhispersWith(string friendName) {
-        return view.isShown() && whispersWith(friendName);
+        return view.viewDescription.isShown() && whispersWith(friendName);
     }
 
     #endregion

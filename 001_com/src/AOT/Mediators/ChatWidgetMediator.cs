@@ -82,8 +82,8 @@ public class ChatWidgetMediator : UiMediator {
 
     void setChannel(INotification n) {
         var channel = (ChannelState)n.body;
-        // Channel states other than SHOUT and HELP leave the widget unchanged.
-        if (channel != ChannelState.SHOUT &&
+        // Channel states other than GLOBAL (the shout channel) and HELP leave the widget unchanged.
+        if (channel != ChannelState.GLOBAL &&
             channel != ChannelState.HELP) {
             return;
         }

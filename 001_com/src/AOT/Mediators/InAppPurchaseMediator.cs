@@ -17,6 +17,8 @@ using com.alvoria.anno.item;
 using UnityEngine;
 using static com.alvoria.anno.@global;
 using com.alvoria.anno.gui;
+using static com.alvoria.anno.gui.ApplicationCommand;
+using static com.alvoria.anno.gui.ShopCommand;
 using com.alvoria.anno.gui.model;
 using RalroTix;
 using RalroTix.Error;
@@ -318,7 +320,7 @@ namespace AOT.Mediators
 
         static AlertScreenOkData makeAlertDataForFailedPurchase(InAppPurchaseTransaction transaction)
         {
-            var alert = new AlertScreenOkData(ErrorCode.PURCHASE_NOT_VALID, onAlertOK: null);
+            var alert = new AlertScreenOkData(ErrorCode.PURCHASE_NOT_VALID, clickHandlerOk: null);
             alert.message += "\n" + transaction.getPurchaseFailedError();
             return alert;
         }
@@ -422,7 +424,7 @@ namespace AOT.Mediators
             var buttonLabel = "Ok".asLocalizedLabel();
             var message = LocaManager.getInstance().getText("LAB", "IAPgratification", tooltip:null);
             var title = LocaManager.getInstance().getText("LAB", "IAPgratification_title", tooltip:null);
-            return new AlertScreenOkData(title, message, buttonLabel, onAlertOK: null);
+            return new AlertScreenOkData(title, message, buttonLabel, clickHandlerOk: null);
         }
 
         void forwardToProxy(List<ShopItemGVO> items)

@@ -205,8 +205,8 @@ namespace AOT.Mediators
 
             var popupMessage = new PurchasePopupView.GenericMessage()
             {
-                title = loca.getText(DictNames.LAB, POPUP_SHIP_TITLE_LOCA),
-                text = loca.getText(DictNames.LAB, POPUP_SHIP_MESSAGE_LOCA),
+                title = loca.getText(LocaCategories.LAB, POPUP_SHIP_TITLE_LOCA),
+                text = loca.getText(LocaCategories.LAB, POPUP_SHIP_MESSAGE_LOCA),
                 icon = "ShipSmall"
             };
 
@@ -342,7 +342,7 @@ namespace AOT.Mediators
                 var itemVo = global.ui.mComponentController_Zone.getComponentDataForEntityNr(item.id) as ItemVO;
                 if (itemVo == null)
                 {
-                    Log.xerror(CATEGORY.GAME, "Application of item with id {0} failed: corresponding item VO could not be found in zone component controller.", item.id);
+                    Log.xerror(Tags.GAME, "Application of item with id {0} failed: corresponding item VO could not be found in zone component controller.", item.id);
                     return;
                 }
 
@@ -428,7 +428,7 @@ namespace AOT.Mediators
             }
             else
             {
-                Log.xwarn(CATEGORY.PLATFORM, "Application of item with id {0} was ignored as it is already pending.", item.id);
+                Log.xwarn(Tags.PLATFORM, "Application of item with id {0} was ignored as it is already pending.", item.id);
             }
         }
 

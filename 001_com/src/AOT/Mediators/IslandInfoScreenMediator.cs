@@ -51,7 +51,7 @@ namespace AOT.Mediators
                 case UiNotification.Names.ISLAND_INFO_SCREEN:
                     if (n.body is UiNotification && ((UiNotification)n.body).type == UiNotification.Type.SHOW)
                     {
-                        UserTriggerController.buttonPressed(ButtonDefines.ISLAND_POPULATION);
+                        UserTriggerController.buttonPressed(com.alvoria.anno.userTrigger.UserTrigger.BUTTON_ISLAND_POPULATION);
                     }
                     break;
 

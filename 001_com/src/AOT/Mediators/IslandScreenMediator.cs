@@ -1,6 +1,5 @@
 using com.alvoria.anno;
 using static com.alvoria.anno.@global;
-using com.alvoria.anno.@global.utils.data_types;
 using com.alvoria.anno.building;
 using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.communication;
@@ -523,7 +522,7 @@ namespace AOT.Mediators
 				
 				var data = new AlertScreenQuestionData(title, body, AlertBaseMediator.ok, AlertBaseMediator.cancel, ship.exploreCosts.getInternalList(), 
 				                                               delegate(string s, GameObject go) { onExplorationConfirmedAction(); });
-				requestShow<AlertScreenMediator>(data);	
+				requestShow<AlertScreenQuestionView>(data);	
 			} else {
 				onExplorationConfirmed();
 			}
@@ -709,7 +708,7 @@ namespace AOT.Mediators
 				
 				var data = new AlertScreenQuestionData(title, body, AlertBaseMediator.ok, AlertBaseMediator.cancel, null, 
 				                                               delegate(string s, GameObject go) { ui.mShipController.deleteShipCommand(ship.mShipVO); });
-				requestShow<AlertScreenMediator>(data);
+				requestShow<AlertScreenQuestionView>(data);
 			}
 			else
 			{

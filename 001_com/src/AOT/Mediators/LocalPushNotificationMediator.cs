@@ -184,7 +184,7 @@ namespace AOT.Mediators
 
         private SaveSystemProxy saveSystemProxy
         {
-            get { return retrieveProxy<SaveSystemProxy>("SaveSystemProxy"); }
+            get { return com.alvoria.anno.gui.ApplicationFacade.retrieveProxy<SaveSystemProxy>(SaveSystemProxy.NAME); }
         }
 
         public void addSectorStartTimer(TaskExploreSectorVO task)

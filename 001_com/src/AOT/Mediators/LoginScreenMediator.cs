@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using AOT.Account;
+using com.alvoria.anno.gui;
 using RalroTix.Error;
 using PureMVC.Interfaces;
 using UnityEngine;

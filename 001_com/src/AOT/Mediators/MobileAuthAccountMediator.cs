@@ -119,7 +119,7 @@ namespace AOT.Mediators
                 acctResp.addWorld(world.id, world.name, world.game_server_load);
             }
 
-            sendNotification(NGUI.ACCOUNT_REQUEST_GUEST_REGISTER, acctResp);
+            sendNotification(AccountNotes.ACCOUNT_REQUEST_GUEST_REGISTER, acctResp);
         }
 
         private void handleCreate(MobileAuthAccount account)
@@ -184,11 +184,11 @@ namespace AOT.Mediators
             //send response
             if (result.result.ok == true)
             {
-                ApplicationFacade.sendNotification(NGUI.ACCOUNT_RESPONSE_GUEST_REGISTER);
+                ApplicationFacade.sendNotification(AccountNotes.ACCOUNT_RESPONSE_GUEST_REGISTER);
             }
             else
             {
-                ApplicationFacade.sendNotification(NGUI.ACCOUNT_RESPONSE_GUEST_REGISTER, result.result.error);
+                ApplicationFacade.sendNotification(AccountNotes.ACCOUNT_RESPONSE_GUEST_REGISTER, result.result.error);
             }
         }
     }

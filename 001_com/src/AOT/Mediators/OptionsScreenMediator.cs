@@ -51,7 +51,7 @@ namespace AOT.Mediators {
             }
             case Notifications.APP_IN_FOREGROUND: {
                 // Achievements are only refreshed while the options view is visible.
-                if (Views.OPTIONS.isShown()) {
+                if (global::Views.OPTIONS.isShown()) {
                     E.startCoroutine(view.refreshAchievements());
                 }
                 break;

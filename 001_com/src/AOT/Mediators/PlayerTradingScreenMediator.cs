@@ -150,7 +150,7 @@ namespace AOT.Mediators {
             } else {
                 view.currentTradeItem.good.amount = gVO.amount;
                 view.currentTradeItem.expires
-                    = (int)GameSettingsVO.mSettings.tradeDuration * global::TimeSpan.MSECS_PER_SEC;
+                    = (int)GameSettingsVO.mSettings.tradeDuration * 1000; // milliseconds per second
                 view.currentTradeItem.price = view.currentTradeItem.minPrice;
                 view.updateSellSummary();
             }
@@ -188,7 +188,7 @@ namespace AOT.Mediators {
         
         private void filterShipProxyShips() {
             mFilteredShips.Clear();
-            foreach (var s in shipProxy.ships.getInternalList()) {
+            foreach (ShipGVO s in shipProxy.ships.getInternalList()) {
                 if (s != null && s.canTrade && s.anchored) {
                     mFilteredShips.Add(s);
                 }
@@ -209,7 +209,7 @@ namespace AOT.Mediators {
 
                 var realBuilding_ = BuildingController.getBuildingFromEntityId(building.entityNr);
                 if (realBuilding_ != null) {
-                    Views.TRADING_WINDOW_ISLAND.requestHide();
+                    global::Views.TRADING_WINDOW_ISLAND.requestHide();
                     realBuilding_.center();
 
                     var launchData = new ShipBuilderLaunchData() {
@@ -228,7 +228,7 @@ namespace AOT.Mediators {
         private IEnumerator launchShipBuilderDeferred(float waitTime, ShipBuilderLaunchData launchData)
         {
             yield return E.waitForSeconds(waitTime);
-            Views.TRADING_WINDOW_SHIP.requestShow(launchData);
+            global::Views.TRADING_WINDOW_SHIP.requestShow(launchData);
         }
 
         private IEnumerable<BuildingVO> localShipYards
@@ -277,7 +277,7 @@ namespace AOT.Mediators {
         private void performTrade(Action<TradeItemGVO> itemAction) {
             if (tradeProxy.isCurrentSelectedSlotSet()) {
                 itemAction(view.currentTradeItem);
-                Views.TRADING_WINDOW_ISLAND.requestHide();
+                global::Views.TRADING_WINDOW_ISLAND.requestHide();
             }
         }
 

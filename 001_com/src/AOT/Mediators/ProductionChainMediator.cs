@@ -59,7 +59,7 @@ namespace AOT.Mediators {
         }
 
         private void tryRestartProperUiHighlight(HighlightChain chain, HighlightItem item) {
-            if (Views.CONTEXT_ITEM.isShown()) {
+            if (global::Views.CONTEXT_ITEM.isShown()) {
                 // Hide not started by the player, so the highlight is left as it is.
                 return; /* hide not initiated by player -> user would be confused, so leave mess as is */
             }
@@ -91,7 +91,7 @@ namespace AOT.Mediators {
                         description = building
                     };
 
-                    Views.PRODUCTION_CHAIN.requestShow(data);
+                    global::Views.PRODUCTION_CHAIN.requestShow(data);
                     return true;
                 }
             }

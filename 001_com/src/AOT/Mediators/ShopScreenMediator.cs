@@ -100,9 +100,9 @@ namespace AOT.Mediators
 		private static ShopScreenView.Type checkTypeForKillSwitch(UiNotification n)
 		{
 			ShopScreenView.Type type = (ShopScreenView.Type)n.data;
-			// With the IAP kill switch on, the hard currency shop is replaced by the goods
-			// purchase view so no in-app purchase is offered.
-			return KillSwitches.isEnabled(KillSwitch.IAP) && type == ShopScreenView.Type.HARD_CURRENCY_SHOP ? ShopScreenView.Type.GOODS_PURCHASE : type;
+			// With the IAP kill switch on, the hard currency shop is replaced by the plain shop,
+			// which opens on the first content category, so no in-app purchase is offered.
+			return KillSwitches.isEnabled(KillSwitch.IAP) && type == ShopScreenView.Type.HARD_CURRENCY_SHOP ? ShopScreenView.Type.SHOP : type;
 		}
 
 		private void onShopContentLoaded(IShopContent shopContent)

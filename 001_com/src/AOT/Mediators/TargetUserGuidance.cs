@@ -31,7 +31,7 @@ namespace AOT.Mediators
 		};
 				
 		
-		public static void ensureGuidance(BuildingGVO building, bool validateQuest)
+		public static void ensureGuidance(BuildingGVO building, bool validateQuest = false)
 		{
 			if(building == null) return;
 			

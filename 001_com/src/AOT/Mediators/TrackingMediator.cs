@@ -208,11 +208,11 @@ namespace AOT.Mediators {
 					// Only the shop that was last selected gets an exit event; the tavern flag is
 					// cleared so the next store entry is not counted as coming from the tavern.
 					switch(mSelectedShop){
-						case TrackingTypes.SelectedShop.STRUCTURE_STORE:
+						case TrackingTypes.SelectedShop.PRIMARY:
 							handlePrimaryStoreExit();
 							mStorePrepathTavern = false;
 							break;
-						case TrackingTypes.SelectedShop.CHARACTER_STORE:
+						case TrackingTypes.SelectedShop.SECONDARY:
 							handleSecondaryStoreExit();
 							mStorePrepathTavern = false;
 							break;
@@ -430,13 +430,13 @@ namespace AOT.Mediators {
 			handleDownloadStart();
 		}
 		private void onDownloadSuccess(int downloadSize) {
-			mBundleOutcome = TrackingTypes.DownloadOutcome.DOWNLOAD_SUCCESS;
+			mBundleOutcome = TrackingTypes.DownloadOutcome.SUCCESS;
 			mBundleDownloadEnd = DateTime.UtcNow;
 			bundleDownloadSize = downloadSize;
 			handleDownloadEnd();
 		}
 		private void onDownloadFailed() {
-			mBundleOutcome = TrackingTypes.DownloadOutcome.DOWNLOAD_FAILED;
+			mBundleOutcome = TrackingTypes.DownloadOutcome.FAILED;
 			mBundleDownloadEnd = DateTime.UtcNow;
 			handleDownloadEnd();
 		}
@@ -536,7 +536,7 @@ namespace AOT.Mediators {
 			selectedShopCategory = n.body.ToString();
 			//2 shops (hard and soft currency shop) 1. start 2 end
 			if (selectedShopCategory == "IAP") {
-				mSelectedShop = TrackingTypes.SelectedShop.STRUCTURE_STORE;
+				mSelectedShop = TrackingTypes.SelectedShop.PRIMARY;
 				if(mSecondaryStoreActive){
 					handleSecondaryStoreExit();
 				}
@@ -544,7 +544,7 @@ namespace AOT.Mediators {
 					handlePrimaryStoreEntry();
 				}
 			} else {
-				mSelectedShop = TrackingTypes.SelectedShop.CHARACTER_STORE;
+				mSelectedShop = TrackingTypes.SelectedShop.SECONDARY;
 				if(mPrimaryStoreActive){
 					handlePrimaryStoreExit();
 				}
@@ -586,7 +586,7 @@ namespace AOT.Mediators {
 
 			// The tavern flag stays set until SHOP_EXITED clears it, so every entry until then is
 			// reported as coming from the tavern.
-			mStorePrepath =  mStorePrepathTavern ? TrackingTypes.StorePrePath.TAVERN_STORE : TrackingTypes.StorePrePath.PRIMARY_STORE;
+			mStorePrepath =  mStorePrepathTavern ? TrackingTypes.StorePrePath.TAVERN : TrackingTypes.StorePrePath.MENU;
 			mPrimaryStoreEntryTime = System.DateTime.UtcNow;
 			primaryStoreEntryNumber = save.primaryStoreEntries + 1;
 
@@ -621,7 +621,7 @@ namespace AOT.Mediators {
 			//save data access
 			SaveSystem.Tracking save = saveProxy.tracking;
 
-			mStorePrepath =  mStorePrepathTavern ? TrackingTypes.StorePrePath.TAVERN_STORE : TrackingTypes.StorePrePath.PRIMARY_STORE;
+			mStorePrepath =  mStorePrepathTavern ? TrackingTypes.StorePrePath.TAVERN : TrackingTypes.StorePrePath.MENU;
 			mSecondaryStoreEntryTime = System.DateTime.UtcNow;
 			// Unlike the primary store, entering the secondary store sends no event; only exit and
 			// purchase do.
@@ -658,7 +658,7 @@ namespace AOT.Mediators {
 			// Measured from the last IAP start; without a start in this process the timestamp is
 			// default and the duration is very large.
 			iapDuration = (DateTime.UtcNow - mIapStartTime).TotalSeconds;
-			mPrimaryStoreOutcome = TrackingTypes.StoreOutcome.IAP_PURCHASE_SUCCESS;
+			mPrimaryStoreOutcome = TrackingTypes.StoreOutcome.PURCHASED;
 			inAppPurchaseNumber = save.inAppPurchases + 1;
 
 			//update save system
@@ -675,7 +675,7 @@ namespace AOT.Mediators {
 			if (!isValidIapTransaction(n)) { return; }
 
 			iapDuration = (DateTime.UtcNow - mIapStartTime).TotalSeconds;
-			mPrimaryStoreOutcome = TrackingTypes.StoreOutcome.IAP_PURCHASE_FAIL;
+			mPrimaryStoreOutcome = TrackingTypes.StoreOutcome.FAIL;
 			// Failed and cancelled purchases report the current count without incrementing it.
 			inAppPurchaseNumber = saveProxy.tracking.inAppPurchases;
 			setIapMembers(((InAppPurchaseTransaction)n.body).mMappedInAppProduct);
@@ -687,7 +687,7 @@ namespace AOT.Mediators {
 			if (!isValidIapTransaction(n)) { return; }
 
 			mIapStartTime = System.DateTime.UtcNow;
-			mPrimaryStoreOutcome = TrackingTypes.StoreOutcome.IAP_PURCHASE_START;
+			mPrimaryStoreOutcome = TrackingTypes.StoreOutcome.ABANDON;
 			inAppPurchaseNumber = saveProxy.tracking.inAppPurchases;
 			setIapMembers(((InAppPurchaseTransaction)n.body).mMappedInAppProduct);
 
@@ -699,7 +699,7 @@ namespace AOT.Mediators {
 
 			iapDuration = (DateTime.UtcNow - mIapStartTime).TotalSeconds;
 			// A cancel is reported with the start outcome.
-			mPrimaryStoreOutcome = TrackingTypes.StoreOutcome.IAP_PURCHASE_START;
+			mPrimaryStoreOutcome = TrackingTypes.StoreOutcome.ABANDON;
 			inAppPurchaseNumber = saveProxy.tracking.inAppPurchases;
 			setIapMembers(((InAppPurchaseTransaction)n.body).mMappedInAppProduct);
 
@@ -757,7 +757,7 @@ namespace AOT.Mediators {
 		}
 
 		private void handleEnterTravern(){
-			mSelectedShop = TrackingTypes.SelectedShop.CHARACTER_STORE;
+			mSelectedShop = TrackingTypes.SelectedShop.SECONDARY;
 			mStorePrepathTavern = true;
 			handleSecondaryStoreEntry();
 		}

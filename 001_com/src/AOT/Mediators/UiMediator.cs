@@ -54,6 +54,31 @@ namespace AOT.Mediators {
         }
 
         /// <summary>
+        /// Asks the screen layout to hide this mediator's view.
+        /// </summary>
+        protected void requestHide () {
+            view.viewDescription.requestHide ();
+        }
+
+        /// <summary>
+        /// Asks the screen layout to show the view of that type that is in the scene, with the
+        /// data; without one nothing happens.
+        /// </summary>
+        protected static void requestShow<TView> (object data) where TView : UiViewBehaviour {
+            var other = UnityEngine.Object.FindObjectOfType<TView> ();
+            if (other != null) {
+                other.viewDescription.requestShow (data);
+            }
+        }
+
+        protected static void requestHide<TView> () where TView : UiViewBehaviour {
+            var other = UnityEngine.Object.FindObjectOfType<TView> ();
+            if (other != null) {
+                other.viewDescription.requestHide ();
+            }
+        }
+
+        /// <summary>
         /// Only SHOW and HIDE act here; other types are left to overrides.
         /// </summary>
         protected virtual void handleUiNotification (UiNotification n) {

@@ -90,13 +90,13 @@ namespace AOT.Mediators
         private void handleUiNotification(UiNotification n) {
             switch (n.type) {
                 case UiNotification.Type.FORCE_SHOW:
-                    this.handleRequest(this.mProcessForceRequest, n);
+                    handleRequest(this.mProcessForceRequest, n);
                     break;
                 case UiNotification.Type.REQUEST_SHOW:
-                    this.handleRequest(this.mProcessShowRequest, n);
+                    handleRequest(this.mProcessShowRequest, n);
                     break;
                 case UiNotification.Type.REQUEST_HIDE:
-                    this.handleRequest(this.mProcessHideRequest, n);
+                    handleRequest(this.mProcessHideRequest, n);
                     break;
             }
         }

@@ -73,7 +73,7 @@ namespace AOT.Render
             IsoElement element = isoElements[index];
             // Tiles with a building already on them are skipped, so only open connection points
             // are marked.
-            if (element != null && element.mStreetConnectionBuildingGrid != GridKind.None && element.mBuilding == null)
+            if (element != null && element.mStreetConnectionBuildingGrid != 0 && element.mBuilding == null)
             {
                 float posX = element.mPosX * displayScale + offset.x + mStreetConnectionPointsSprite.x;
                 float posY = element.mPosY * displayScale + offset.y + mStreetConnectionPointsSprite.y;

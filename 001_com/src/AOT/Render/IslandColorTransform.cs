@@ -20,6 +20,20 @@ namespace AOT.Render
         // number of building colors supported
         static int numberOfBuildingColors = 13;
 
+        /// <summary>
+        /// How far, in pixels, the rendered island is shifted by the display offset: the larger of
+        /// the two offsets of the render configuration, 0 without one. The island grid adds tiles
+        /// to cover it, and the transform texture has a row for each of those tiles too.
+        /// </summary>
+        public static float offset
+        {
+            get
+            {
+                RalroTix.Render.Configuration.Render render = RalroTix.Render.Configuration.render;
+                return render == null ? 0f : Mathf.Max(Mathf.Abs(render.displayOffsetX), Mathf.Abs(render.displayOffsetY));
+            }
+        }
+
         protected override void initColorTransforms()
         {
             // There are 22 slots: 0 for none, 1 to 3 for trees, 4 to 7 for fish, 8 to 19 for

@@ -138,6 +138,7 @@ namespace AOT.Render
             if (isoDataMap == null)
             {
                 entries.applyToAll(mClearTile);
+                mHasIsland = false;
                 return;
             }
 
@@ -198,6 +199,64 @@ namespace AOT.Render
             // again to rebuild background and free objects.
             isoDataMap.needsUpdate = false;
             isoDataMap.fogChanged = false;
+            mHasIsland = true;
+        }
+
+        private bool mHasIsland;
+        private bool mHasVisibleRange;
+        private Array2dRange mLastVisibleRange;
+
+        public override void update(float scale, float x, float y, ref Rect screen)
+        {
+            mLastVisibleRange = calculateRange(scale, x, y, ref screen);
+            mHasVisibleRange = true;
+            base.update(scale, x, y, ref screen);
+        }
+
+        /// <summary>
+        /// Renders every tile on screen again at once, outside the per-frame tile budget, e.g.
+        /// after the island's look changed as a whole.
+        /// </summary>
+        public void forceUpdateTiles(Vector2 offset, float scale)
+        {
+            entries.applyToAll(forceInvalidateTile);
+            Rect screen = new Rect(0, 0, Screen.width, Screen.height);
+            update(scale, offset.x, offset.y, ref screen);
+        }
+
+        private static void forceInvalidateTile(ref Tile tile)
+        {
+            tile.dirty = true;
+            tile.showIfDirty = true;
+        }
+
+        /// <summary>
+        /// True once an island was laid out and every tile on screen at the last frame is drawn;
+        /// tiles off screen do not count.
+        /// </summary>
+        public bool isReady()
+        {
+            if (!mHasIsland || !mHasVisibleRange)
+            {
+                return false;
+            }
+            int beginX = Mathf.Max(0, mLastVisibleRange.beginX);
+            int beginY = Mathf.Max(0, mLastVisibleRange.beginY);
+            int endX = Mathf.Min(entries.width, mLastVisibleRange.endX);
+            int endY = Mathf.Min(entries.height, mLastVisibleRange.endY);
+            for (int y = beginY; y < endY; ++y)
+            {
+                for (int x = beginX; x < endX; ++x)
+                {
+                    Tile tile;
+                    entries.get(x, y, out tile);
+                    if (tile.dirty)
+                    {
+                        return false;
+                    }
+                }
+            }
+            return true;
         }
 
         private static bool canDrawElementBeIgnoredByMask(int layer, string name)

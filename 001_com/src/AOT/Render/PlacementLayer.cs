@@ -11,7 +11,6 @@ using Object = UnityEngine.Object;
 // package AOT::Render
 namespace AOT.Render
 {
-	using GoSprites = IslandRender.GoSprites;
 	
 	/// <summary>
 	/// Preview layer for items not yet placed. Holds at most one sprite set at a time; every set*

@@ -25,6 +25,9 @@ namespace flash.utils {
 		public Dictionary<object, object>.KeyCollection Keys {
 			get { return mDict.Keys; }
 		}
+		public Dictionary<object, object>.KeyCollection getKeys() {
+			return mDict.Keys;
+		}
 		public new Dictionary<object, object>.ValueCollection Values {
 			get { return mDict.Values; }
 		}

@@ -91,6 +91,10 @@ namespace RalroTix.Http {
 			mHeaders.set("content-type", "application/x-amf");
 		}
 
+		public void addTextXmlHeader() {
+			mHeaders.set("content-type", "text/xml");
+		}
+
 		/// <summary>
 		/// Sends the session cookie ("NAME=value"); nothing is sent for an empty one.
 		/// </summary>

@@ -50,6 +50,19 @@ namespace RalroTix.Render
         }
 
         /// <summary>
+        /// The slots not taken on the textures made so far.
+        /// </summary>
+        public int getNumFreeEntries()
+        {
+            int free = 0;
+            foreach (Page page in mPages)
+            {
+                free += page.used.Length - page.usedCount;
+            }
+            return free;
+        }
+
+        /// <summary>
         /// The id of the i-th texture in use.
         /// </summary>
         public int getUsedId(int i)

@@ -233,6 +233,9 @@ namespace RalroTix.Resources
         [XmlElement("chat_server_url")]
         public string chatServerUrl = "http://chat.example:7070";
 
+        [XmlElement("avatar_image_url")]
+        public string avatarImageUrl = string.Empty;
+
         [XmlElement("purchase_server_url")]
         public string purchaseServerUrl = "http://dev-server.example:8060/purchase-web-impl-tso/purchase/";
 

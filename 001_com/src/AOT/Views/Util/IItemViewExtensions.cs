@@ -29,7 +29,7 @@ namespace AOT.Views.Util
 			view.itemController.deactivate(isRepositioningRequired, froceRepositioning);
 		}
 
-		public static void setActive<TDescription>(this IItemView<TDescription> view, bool doActivate, bool isRepositioningRequired)
+		public static void setActive<TDescription>(this IItemView<TDescription> view, bool doActivate, bool isRepositioningRequired = true)
 		{
 			view.itemController.setActive(doActivate, isRepositioningRequired);
 		}

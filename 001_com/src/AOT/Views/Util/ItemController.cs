@@ -25,7 +25,7 @@ namespace AOT.Views.Util
 		public object itemHolder { get { return mItemHolder; } }
 
 		public ItemController(object parent, object itemHolder, GameObject holder, UITable container, UIDraggablePanel dragPanel,
-			int itemIndex)
+			int itemIndex = 0)
 		{
 			mParent = parent;
 			mItemHolder = itemHolder;

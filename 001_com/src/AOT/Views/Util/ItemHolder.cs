@@ -79,7 +79,7 @@ namespace AOT.Views.Util
 
       // set deactiveitems overfluous
       deactivateUnusedItems(numItems);
-      if (scrollMode == ScrollMode.RESET_SCROLL_POSITION)
+      if (scrollMode == ScrollMode.SCROLL_BACK_TO_TOP)
       {
         resetDragPanelPosition(dragPanel);
       }
@@ -94,7 +94,7 @@ namespace AOT.Views.Util
     {
       deactivateAllItems();
       addItem(itemDescription);
-      if (scrollMode == ScrollMode.RESET_SCROLL_POSITION)
+      if (scrollMode == ScrollMode.SCROLL_BACK_TO_TOP)
       {
         resetDragPanelPosition(dragPanel);
       }

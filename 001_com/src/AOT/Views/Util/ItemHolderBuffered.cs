@@ -73,7 +73,7 @@ namespace AOT.Views.Util
 			// startIndex now points past the last written slot, so every item after it is dropped.
 			deactivateUnusedItems(startIndex);
 
-			if (scrollMode == ScrollMode.RESET_SCROLL_POSITION) {
+			if (scrollMode == ScrollMode.SCROLL_BACK_TO_TOP) {
 				resetDragPanelPosition(dragPanel);
 			}
 		}
@@ -85,7 +85,7 @@ namespace AOT.Views.Util
 		public void setItem(TDescription itemDescription, ScrollMode scrollMode) {
 			deactivateAllItems();
 			addItem(itemDescription);
-			if (scrollMode == ScrollMode.RESET_SCROLL_POSITION) {
+			if (scrollMode == ScrollMode.SCROLL_BACK_TO_TOP) {
 				resetDragPanelPosition(dragPanel);
 			}
 		}

@@ -8,7 +8,7 @@ namespace AOT.Views.Util
     /// Mirrors the item view's named highlight objects and forces that view to exist while a
     /// highlight is active.
     /// </summary>
-    public class UiHighlightBuffered<TView, TItem, TDescription> : UiHighlight
+    public class UiHighlightBuffered<TView, TItem, TDescription> : RalroTix.Ui.UiHighlight
             where TView : UnityEngine.Component, IItemView<TDescription>, IUiHighlight where TItem : Item<TView, TDescription>, new() {
         TItem mItem;
 

@@ -7,7 +7,7 @@ namespace flex.messaging.messages
 	/// the body holds the arguments.
 	/// </summary>
 	[RemotingClass("flex.messaging.messages.RemotingMessage")]
-	public class RemotingMessage : AbstractMessage
+	public class RemotingMessage : AsyncMessage
 	{
 		public string operation { get; set; }
 

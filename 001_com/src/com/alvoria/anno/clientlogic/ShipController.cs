@@ -75,6 +75,21 @@ namespace com.alvoria.anno.clientlogic
 			return null;
 		}
 
+		/// <summary>
+		/// Whether a ship of the zone already carries the name.
+		/// </summary>
+		public virtual bool shipNameExists(string _name)
+		{
+			foreach (Ship ship in mShips_vector)
+			{
+				if (ship.mShipVO != null && ship.mShipVO.visualShip != null && ship.mShipVO.visualShip.name == _name)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
 		public virtual void removeShip(ShipVO _shipVO)
 		{
 			Ship ship = getFlashShip(_shipVO);

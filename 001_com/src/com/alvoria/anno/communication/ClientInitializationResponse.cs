@@ -76,7 +76,7 @@ namespace com.alvoria.anno.communication
 			currentLanguage = input.readUTF();
 			// A non-empty "lang" application parameter overrides the language sent by the server
 			// before the loading screen sees it.
-			lang = (mx.core.FlexGlobals.topLevelApplication.parameters["lang"] as string);
+			lang = mx.core.FlexGlobals.topLevelApplication.parameters.lang;
 			if (flash.Object.@bool(lang)) {
 				currentLanguage = lang;
 			}

@@ -80,8 +80,8 @@ namespace com.alvoria.anno.communication
         {
             switch (def.annoAuthMethod)
             {
-                case AuthenticationMethod.NONE: return def.annoAuthUser;
-                case AuthenticationMethod.IP:
+                case AuthenticationMethod.USE_AUTH_USER: return def.annoAuthUser;
+                case AuthenticationMethod.USE_LOCAL_IP:
                     try
                     {
                         var playerNetwork = Network.player;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using flex.messaging.messages;
+using RalroTix;
 using RalroTix.Logging;
 
 namespace com.alvoria.anno.communication

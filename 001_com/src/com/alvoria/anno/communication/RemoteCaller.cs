@@ -1,6 +1,7 @@
 using System.IO;
 using flex.messaging.messages;
 using FluorineFx.IO;
+using RalroTix;
 using RalroTix.Logging;
 
 namespace com.alvoria.anno.communication

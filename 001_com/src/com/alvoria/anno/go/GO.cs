@@ -178,6 +178,19 @@ namespace com.alvoria.anno.go
             this.frameOffset = flash.Object.@int(Misc.GetRandomMinMax(0d, getSprite().getNofFrames(-1) - 1));
         }
 
+        /// <summary>
+        /// Shows the one frame instead of the running animation.
+        /// </summary>
+        public virtual void setAnimFrame(int _frame)
+        {
+            if (this.@checked == false)
+            {
+                this.initializeValues();
+            }
+            this.isAnimated = false;
+            this.frameOffset = _frame;
+        }
+
         public virtual void setAnim(double _speed, bool _loop)
         {
             this.getSprite().setAnim(_speed, _loop);

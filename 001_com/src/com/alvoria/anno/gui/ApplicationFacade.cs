@@ -475,6 +475,19 @@ namespace com.alvoria.anno.gui {
         public const string GOODS_CHANGED = "GoodsChanged";
         public const string HARBOUR_SLOT_UPDATED = "HarbourSlotUpdated";
 
+        // Names several mediators listen under; each shares its value with the constant or the
+        // literal its senders use.
+        public const string ANNO_GET_ZONE = "AnnoGetZone";
+        public const string ISLAND_SWITCHED = "IslandSwitched";
+        public const string ISLAND_LOADED = "ISLAND_LOADED";
+        public const string SECTOR_STATUS_CHANGED = "SectorStatusChanged";
+        public const string REFRESH_INVENTORY = "RefreshInventory";
+        public const string SHIP_HILIGHT = "SHIP_HILIGHT";
+        public const string SHIP_UNHILIGHT = "SHIP_UNHILIGHT";
+        public const string GAIN_RESOURCES_SHOP = "GAIN_RESOURCES_SHOP";
+        public const string GAIN_RESOURCES_INVENTORY = "GAIN_RESOURCES_INVENTORY";
+        public const string HIGHLIGHT_RESTART = "HIGHLIGHT_RESTART";
+
         #endregion
 
         #region CONSTANTS FOR USE IN CODE
@@ -741,11 +754,11 @@ namespace com.alvoria.anno.gui {
         {
             switch (Definitions.instance.annoAuthMethod)
             {
-            case AuthenticationMethod.MIPUMIPHP:
+            case AuthenticationMethod.USE_ACCOUNT:
                 registerMediator(new Mediators.MeltalorPhpAccountMediator());
                 break;
             // This method needs two mediators: one for the account and one for maintenance.
-            case AuthenticationMethod.MOBILEAUTH:
+            case AuthenticationMethod.USE_MOBILE_AUTH:
                 registerMediator(new Mediators.MobileAuthAccountMediator());
                 registerMediator(new Mediators.MobileAuthMaintenanceMeditor());
                 break;

@@ -909,13 +909,13 @@ namespace com.alvoria.anno.item
                                 returnString += itemData.getParameterIndexString();
                                 break;
                             case "IncreaseCoinsLimit":
-                                returnString += Number.toString(itemData.amount);
+                                returnString += flash.Number.toString(itemData.amount);
                                 break;
                             case "IncreaseWarehouseCapacity":
                                 // Drops the last six characters of the "value" parameter, so
                                 // "2500000" gives "2". The value must be at least six characters
                                 // long.
-                                returnString += String.substr(itemData.getParameter("value"), 0, (itemData.getParameter("value").Length - 6));
+                                returnString += flash.String.substr(itemData.getParameter("value"), 0, (itemData.getParameter("value").Length - 6));
                                 break;
                             case "ShipCapacity":
                                 // Integer division by the goods multiplier: a capacity of 4500
@@ -976,11 +976,11 @@ namespace com.alvoria.anno.item
                                     else if (fieldName == "VisualShip:GuildIndex")
                                     {
                                         // Strips the final character of the value before display.
-                                        returnString += "GuildIndex:" + String.substring(value, 0, value.Length -1);
+                                        returnString += "GuildIndex:" + flash.String.substring(value, 0, value.Length -1);
                                     }
                                     else if (fieldName == "VisualShip:SailFilter")
                                     {
-                                        returnString += "SailFilter:" + String.substring(value, 0, value.Length - 1);
+                                        returnString += "SailFilter:" + flash.String.substring(value, 0, value.Length - 1);
                                     }
                                     else if (fieldName == "PRODUCTION:timeFactor")
                                     {
@@ -997,7 +997,7 @@ namespace com.alvoria.anno.item
                                         // appends the duration multiplied by 1000 (30 gives 30000)
                                         // and the reward table's content, with this item as the
                                         // source.
-                                        string newVal = String.substr(value, 0, value.Length - 1) + "%";
+                                        string newVal = flash.String.substr(value, 0, value.Length - 1) + "%";
                                         returnString += "monumentBuildupSpeedMultiplier:" + newVal + ":" + (Misc.ParseInt(duration) * 1000) + ":" + creatContentStringForLoottable(reward, itemData.getItemDefinition().name);
                                     }
                                     else if (fieldName == "areaRadius")
@@ -1017,7 +1017,7 @@ namespace com.alvoria.anno.item
                                         // is re-added: "15%" shows as "15%" and "15" shows as
                                         // "15".
                                         returnString += fieldName + ":" + Misc.ParseInt(value);
-                                        if (Object.AreEqual(String.charAt(value, value.Length - 1), "%"))
+                                        if (Object.AreEqual(flash.String.charAt(value, value.Length - 1), "%"))
                                         {
                                             returnString += "%";
                                         }
@@ -1058,7 +1058,7 @@ namespace com.alvoria.anno.item
         /// </summary>
         public static int evaluateItemType(ItemGVO itemGVO)
         {
-            string firstIndex = String.split(itemGVO.content, ":")[0] as string;
+            string firstIndex = flash.String.split(itemGVO.content, ":")[0] as string;
             switch (firstIndex)
             {
                 case "AddGood":

@@ -559,5 +559,25 @@ namespace com.alvoria.anno.map
 		}
 
 		#endregion
+
+		#region tasks
+
+		/// <summary>
+		/// The exploration running on the sector with the id on the island shown, or null.
+		/// </summary>
+		public virtual com.alvoria.anno.task.TaskExploreSectorVO getExploreSectorTask(int _sectorId)
+		{
+			foreach (ComponentVO component in mComponentController_Zone.getComponentDataList(ComponentTypes.TASK))
+			{
+				com.alvoria.anno.task.TaskExploreSectorVO task = component as com.alvoria.anno.task.TaskExploreSectorVO;
+				if (task != null && task.sectorId == _sectorId)
+				{
+					return task;
+				}
+			}
+			return null;
+		}
+
+		#endregion
 	}
 }

@@ -13,6 +13,8 @@ namespace com.alvoria.anno.map
 	public class MarkInfluences : flash.Object
 	{
 		private GeneralInterface mGeneralInterface;
+		private int mLastLandscapeGridId = Table.CURSOR_INVALID_POS;
+		private readonly System.Collections.Generic.List<Building> mLandscapePreviewBuildings = new System.Collections.Generic.List<Building>();
 
 		public MarkInfluences(GeneralInterface _generalInterface)
 		{
@@ -48,11 +50,27 @@ namespace com.alvoria.anno.map
 
 		private void markArea(Building _building, int _delta)
 		{
+			foreach (IsoElement element in getAreaElements(_building))
+			{
+				if (element.mExternalResourceTyp != 0)
+				{
+					element.mExternalResourceUsageCounter = System.Math.Max(0, element.mExternalResourceUsageCounter + _delta);
+					element.dirty = true;
+				}
+			}
+			mGeneralInterface.mIsoDataMap.needsUpdate = true;
+		}
+
+		/// <summary>
+		/// The cells of the building's area that lie on the map; none for a building without area.
+		/// </summary>
+		private System.Collections.Generic.IEnumerable<IsoElement> getAreaElements(Building _building)
+		{
 			int radius = _building.getAreaRadius();
 			int grid = _building.getBuildingGrid();
 			if (radius <= 0 || !Calculations.isGridInsideMap(grid))
 			{
-				return;
+				yield break;
 			}
 			IsoElement[] map = mGeneralInterface.mIsoDataMap.mIsoMap_list;
 			RalroTix.Coordinate centre = Calculations.convertGridIndexToIsoPos(grid);
@@ -60,19 +78,84 @@ namespace com.alvoria.anno.map
 			{
 				for (int dx = -radius; dx <= radius; dx++)
 				{
-					if (!Calculations.isGridXYInsideMap(centre.x + dx, centre.y + dy))
+					if (Calculations.isGridXYInsideMap(centre.x + dx, centre.y + dy))
 					{
-						continue;
-					}
-					IsoElement element = map[Calculations.convertIsoPosToGridIndex(centre.x + dx, centre.y + dy)];
-					if (element.mExternalResourceTyp != 0)
-					{
-						element.mExternalResourceUsageCounter = System.Math.Max(0, element.mExternalResourceUsageCounter + _delta);
-						element.dirty = true;
+						yield return map[Calculations.convertIsoPosToGridIndex(centre.x + dx, centre.y + dy)];
 					}
 				}
 			}
-			mGeneralInterface.mIsoDataMap.needsUpdate = true;
+		}
+
+		/// <summary>
+		/// Forgets the last calculation of the landscape areas: the buildings it changed get their
+		/// efficiency back, and the next calculation runs even if the cursor has not moved.
+		/// </summary>
+		public virtual void resetLastLandscapeGridId()
+		{
+			mLastLandscapeGridId = Table.CURSOR_INVALID_POS;
+			foreach (Building building in mLandscapePreviewBuildings)
+			{
+				building.setExternalResourceEfficiencyNotCapped(building.getBackupExternalResourceEfficiencyNotCapped());
+			}
+			mLandscapePreviewBuildings.Clear();
+		}
+
+		/// <summary>
+		/// Shows what a preview (a road being laid, a building being set) takes from the producing
+		/// buildings around it: a resource cell whose landscape is hidden while no street or building
+		/// stands on it yet is lost to every building whose area covers it, and the building's
+		/// efficiency drops by that cell's share of its area (the measure updateExternalPlacementState
+		/// uses). Runs again only when the cursor moved or the obstacles changed.
+		/// </summary>
+		public virtual void calculateLandscapeInfluenceAreas()
+		{
+			Cursor cursor = mGeneralInterface.mCurrentCursor;
+			int grid = cursor.getGridPosition();
+			if (grid == mLastLandscapeGridId && !cursor.mObstacleschanged)
+			{
+				return;
+			}
+			mLastLandscapeGridId = grid;
+			foreach (Building building in mGeneralInterface.mIsoDataMap.getBuildings_vector())
+			{
+				if (building.getExternalResourceEfficiency() == -1)
+				{
+					continue;
+				}
+				int cells = 0;
+				int lost = 0;
+				foreach (IsoElement element in getAreaElements(building))
+				{
+					cells++;
+					if (element.mExternalResourceTyp != 0 && isLandscapeCoveredByPreview(element))
+					{
+						lost++;
+					}
+				}
+				bool previewed = mLandscapePreviewBuildings.Contains(building);
+				if (lost == 0)
+				{
+					if (previewed)
+					{
+						building.setExternalResourceEfficiencyNotCapped(building.getBackupExternalResourceEfficiencyNotCapped());
+						mLandscapePreviewBuildings.Remove(building);
+					}
+					continue;
+				}
+				if (!previewed)
+				{
+					building.prepareExternalStateForBuildingPlacement();
+					mLandscapePreviewBuildings.Add(building);
+				}
+				double efficiency = building.getBackupExternalResourceEfficiencyNotCapped() - 100d * lost / cells;
+				building.setExternalResourceEfficiencyNotCapped(System.Math.Max(0d, efficiency));
+			}
+		}
+
+		private static bool isLandscapeCoveredByPreview(IsoElement _element)
+		{
+			return _element.mFreeObjectContainer != null && _element.mFreeObjectContainer.mHidden != 0
+				&& _element.mStreet == null && _element.mBuilding == null;
 		}
 
 		public virtual void unmarkAllInfluencedLandscapes()

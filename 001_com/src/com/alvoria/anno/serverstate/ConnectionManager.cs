@@ -34,8 +34,8 @@ namespace com.alvoria.anno.serverstate
 		public  RemoteObject        mPlayerService;
 		public  RemoteObject        mLogService;
 		public  RemoteObject        mGuildService;
-		public String mServerId = String.Empty;
-		public String dsoAuthToken = String.Empty;
+		public String mServerId = string.Empty;
+		public String dsoAuthToken = string.Empty;
 		public int dsoAuthUser = -1;
 	
 	
@@ -48,7 +48,7 @@ namespace com.alvoria.anno.serverstate
 			}  
 			
 	    }
-	    String mServerName = String.Empty;
+	    String mServerName = string.Empty;
 		
 		static ConnectionManager mInstance;
 		/// <summary>

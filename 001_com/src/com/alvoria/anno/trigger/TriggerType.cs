@@ -35,7 +35,7 @@ namespace com.alvoria.anno.trigger{
         /// LAST_USER_TRIGGER takes code 99, and every trigger after it has a code of 100 or more.
         /// Its XMLName is String.Empty, unlike every other constant.
         /// </summary>
-        public static readonly TriggerType LAST_USER_TRIGGER = new TriggerType("LAST_USER_TRIGGER",12,99,String.Empty);
+        public static readonly TriggerType LAST_USER_TRIGGER = new TriggerType("LAST_USER_TRIGGER",12,99,string.Empty);
         /// <summary>
         /// From here on each hashValue is its ordinal plus 87. For example BUILDING_COUNT is
         /// ordinal 13 and code 100.

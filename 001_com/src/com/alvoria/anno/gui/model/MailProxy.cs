@@ -160,8 +160,8 @@ namespace com.alvoria.anno.gui.model {
 			// A type with no case here keeps the raw subject and body set above. SYSTEM, NPC,
 			// COMPENSATION, FRIEND_REMOVE, GUILD_REVOKE and GUILD_CHANGE_LEADER have cases only in
 			// addMailToInbox.
-			switch (mail.type) {
-				case com.alvoria.anno.mail.MailType.MESSAGE:
+			switch (mail.type.name) {
+				case nameof(com.alvoria.anno.mail.MailType.MESSAGE):
 
 					{
 						mailVO.subject = mail.subject;
@@ -171,7 +171,7 @@ namespace com.alvoria.anno.gui.model {
 					}
 				// Request, reply and guild event types replace the text with a localized string,
 				// and the sender name is the only format argument.
-				case com.alvoria.anno.mail.MailType.FRIEND_REQUEST:
+				case nameof(com.alvoria.anno.mail.MailType.FRIEND_REQUEST):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "FriendRequestMailSubject", new flash.Array() { mail.senderName });
@@ -179,7 +179,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.FRIEND_ACCEPT:
+				case nameof(com.alvoria.anno.mail.MailType.FRIEND_ACCEPT):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "FriendAcceptMailSubject", new flash.Array() { mail.senderName });
@@ -187,7 +187,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.FRIEND_DECLINE:
+				case nameof(com.alvoria.anno.mail.MailType.FRIEND_DECLINE):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "FriendDeclineMailSubject", new flash.Array() { mail.senderName });
@@ -195,7 +195,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_REQUEST:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_REQUEST):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildRequestMailSubject", new flash.Array() { mail.senderName });
@@ -203,7 +203,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_ACCEPT:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_ACCEPT):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildAcceptMailSubject", new flash.Array() { mail.senderName });
@@ -211,7 +211,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_DECLINE:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_DECLINE):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildDeclineMailSubject", new flash.Array() { mail.senderName });
@@ -219,7 +219,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_KICK:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_KICK):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "KickedFromGuildSubject", new flash.Array() { mail.senderName });
@@ -227,7 +227,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_TAG:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_TAG):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildTagChangedSubject", new flash.Array() { mail.senderName });
@@ -235,7 +235,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_NAME:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_NAME):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildNameChangedSubject", new flash.Array() { mail.senderName });
@@ -243,7 +243,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.CANCEL_DISBAND_GUILD:
+				case nameof(com.alvoria.anno.mail.MailType.CANCEL_DISBAND_GUILD):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "CancelGuildDisbandSubject", new flash.Array() { mail.senderName });
@@ -251,7 +251,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_DESCRIPTION:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_DESCRIPTION):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildDescriptionChangedSubject", new flash.Array() { mail.senderName });
@@ -259,7 +259,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_DISBAND:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_DISBAND):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildDisbandedSubject", new flash.Array() { mail.senderName });
@@ -267,7 +267,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_LEAVE:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_LEAVE):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "LeftGuildSubject", new flash.Array() { mail.senderName });
@@ -275,7 +275,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.MONUMENT_HELP_REQUEST:
+				case nameof(com.alvoria.anno.mail.MailType.MONUMENT_HELP_REQUEST):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "MonumentHelpRequestSubject", new flash.Array() { mail.senderName });
@@ -283,7 +283,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.MONUMENT_HELP_REQUEST_ACCEPT:
+				case nameof(com.alvoria.anno.mail.MailType.MONUMENT_HELP_REQUEST_ACCEPT):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "MonumentHelpRequestAcceptSubject", new flash.Array() { mail.senderName });
@@ -291,7 +291,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.MONUMENT_HELP_REQUEST_DECLINE:
+				case nameof(com.alvoria.anno.mail.MailType.MONUMENT_HELP_REQUEST_DECLINE):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "MonumentHelpRequestDeclineSubject", new flash.Array() { mail.senderName });
@@ -299,7 +299,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.MONUMENT_CANCEL_HELP_REQUEST:
+				case nameof(com.alvoria.anno.mail.MailType.MONUMENT_CANCEL_HELP_REQUEST):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "MonumentCancelHelpRequestSubject", new flash.Array() { mail.senderName });
@@ -309,7 +309,7 @@ namespace com.alvoria.anno.gui.model {
 					}
 				// For this type the subject field holds a text key prefix. A subject of "X" is
 				// shown through the "XSubject" and "XBody" texts.
-				case com.alvoria.anno.mail.MailType.ACCEPT_DECLINE_REQUEST:
+				case nameof(com.alvoria.anno.mail.MailType.ACCEPT_DECLINE_REQUEST):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", ((string)(mail.subject + "Subject")), new flash.Array() { mail.senderName });
@@ -363,8 +363,8 @@ namespace com.alvoria.anno.gui.model {
 			}
 			
 			mailVO.attachments = attachments;
-			switch (mail.type) {
-				case com.alvoria.anno.mail.MailType.MESSAGE:
+			switch (mail.type.name) {
+				case nameof(com.alvoria.anno.mail.MailType.MESSAGE):
 
 					{
 						mailVO.subject = mail.subject;
@@ -372,7 +372,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.COMPENSATION:
+				case nameof(com.alvoria.anno.mail.MailType.COMPENSATION):
 
 					{
 						mailVO.subject = mail.subject;
@@ -380,7 +380,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.SYSTEM:
+				case nameof(com.alvoria.anno.mail.MailType.SYSTEM):
 
 					{
 						// The subject is used as the text key for both the title and the body. The
@@ -392,7 +392,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.NPC:
+				case nameof(com.alvoria.anno.mail.MailType.NPC):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("NMT", mail.subject, null);
@@ -401,7 +401,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.FRIEND_REQUEST:
+				case nameof(com.alvoria.anno.mail.MailType.FRIEND_REQUEST):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "FriendRequestMailSubject", new flash.Array() { mail.senderName });
@@ -409,7 +409,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.FRIEND_ACCEPT:
+				case nameof(com.alvoria.anno.mail.MailType.FRIEND_ACCEPT):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "FriendAcceptMailSubject", new flash.Array() { mail.senderName });
@@ -417,7 +417,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.FRIEND_DECLINE:
+				case nameof(com.alvoria.anno.mail.MailType.FRIEND_DECLINE):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "FriendDeclineMailSubject", new flash.Array() { mail.senderName });
@@ -425,7 +425,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.FRIEND_REMOVE:
+				case nameof(com.alvoria.anno.mail.MailType.FRIEND_REMOVE):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "FriendRemoveMailSubject", new flash.Array() { mail.senderName });
@@ -433,7 +433,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_REQUEST:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_REQUEST):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildRequestMailSubject", new flash.Array() { mail.senderName });
@@ -441,7 +441,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_ACCEPT:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_ACCEPT):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildAcceptMailSubject", new flash.Array() { mail.senderName });
@@ -449,7 +449,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_DECLINE:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_DECLINE):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildDeclineMailSubject", new flash.Array() { mail.senderName });
@@ -457,7 +457,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_KICK:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_KICK):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "KickedFromGuildSubject", new flash.Array() { mail.senderName });
@@ -465,7 +465,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_TAG:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_TAG):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildTagChangedSubject", new flash.Array() { mail.senderName });
@@ -473,7 +473,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_NAME:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_NAME):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildNameChangedSubject", new flash.Array() { mail.senderName });
@@ -481,7 +481,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.CANCEL_DISBAND_GUILD:
+				case nameof(com.alvoria.anno.mail.MailType.CANCEL_DISBAND_GUILD):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "CancelGuildDisbandSubject", new flash.Array() { mail.senderName });
@@ -489,7 +489,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_DESCRIPTION:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_DESCRIPTION):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildDescriptionChangedSubject", new flash.Array() { mail.senderName });
@@ -497,7 +497,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_DISBAND:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_DISBAND):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildDisbandedSubject", new flash.Array() { mail.senderName });
@@ -505,7 +505,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_LEAVE:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_LEAVE):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "LeftGuildSubject", new flash.Array() { mail.senderName });
@@ -516,7 +516,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_REVOKE:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_REVOKE):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildRevokeInviteSubject", new flash.Array() { mail.senderName });
@@ -524,7 +524,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.GUILD_CHANGE_LEADER:
+				case nameof(com.alvoria.anno.mail.MailType.GUILD_CHANGE_LEADER):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "GuildChangeLeaderMailSubject", new flash.Array() { mail.senderName });
@@ -532,7 +532,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.MONUMENT_HELP_REQUEST:
+				case nameof(com.alvoria.anno.mail.MailType.MONUMENT_HELP_REQUEST):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "MonumentHelpRequestSubject", new flash.Array() { mail.senderName });
@@ -540,7 +540,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.MONUMENT_HELP_REQUEST_ACCEPT:
+				case nameof(com.alvoria.anno.mail.MailType.MONUMENT_HELP_REQUEST_ACCEPT):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "MonumentHelpRequestAcceptSubject", new flash.Array() { mail.senderName });
@@ -548,7 +548,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.MONUMENT_HELP_REQUEST_DECLINE:
+				case nameof(com.alvoria.anno.mail.MailType.MONUMENT_HELP_REQUEST_DECLINE):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "MonumentHelpRequestDeclineSubject", new flash.Array() { mail.senderName });
@@ -556,7 +556,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.MONUMENT_CANCEL_HELP_REQUEST:
+				case nameof(com.alvoria.anno.mail.MailType.MONUMENT_CANCEL_HELP_REQUEST):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "MonumentCancelHelpRequestSubject", new flash.Array() { mail.senderName });
@@ -564,7 +564,7 @@ namespace com.alvoria.anno.gui.model {
 						
 						break;
 					}
-				case com.alvoria.anno.mail.MailType.ACCEPT_DECLINE_REQUEST:
+				case nameof(com.alvoria.anno.mail.MailType.ACCEPT_DECLINE_REQUEST):
 
 					{
 						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", ((string)(mail.subject + "Subject")), new flash.Array() { mail.senderName });

@@ -1,5 +1,6 @@
 namespace com.alvoria.anno.gui.model
 {
+	using static com.alvoria.anno.@global;
 	using COMMAND = com.alvoria.anno.communication.COMMAND;
 	using OptionsEntryGVO = com.alvoria.anno.gui.model.vo.OptionsEntryGVO;
 	using OptionsGVO = com.alvoria.anno.gui.model.vo.OptionsGVO;

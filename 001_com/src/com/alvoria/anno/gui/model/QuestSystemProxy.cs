@@ -7,6 +7,7 @@ using com.alvoria.anno.nlib;
 using com.alvoria.anno.quest;
 using com.alvoria.anno.quest.behavior;
 using com.alvoria.anno.trigger;
+using TriggerType = com.alvoria.anno.trigger.TriggerType;
 
 using mx.collections;
 

@@ -311,7 +311,7 @@ namespace com.alvoria.anno.gui.model
 				// 0 above, so repeated updates do not pile up.
 				shipGVO.loaded += flash.Object.@int(goods.amount);
 			}
-			slots = global::ui.mComponentController_Zone.getChildren(ComponentTypes.ITEM, ship.entityNr);
+			slots = @global.ui.mComponentController_Zone.getChildren(ComponentTypes.ITEM, ship.entityNr);
 			System.Collections.Generic.List<ComponentVO>.Enumerator slotEnumerator = flash.Object.GetForEachEnumerator<ComponentVO>(slots);
 			while (flash.Object.GetValueFromEnumerator(ref slotEnumerator, ref component))
 			{
@@ -418,7 +418,7 @@ namespace com.alvoria.anno.gui.model
 		public virtual com.alvoria.anno.go.Ship findShip(int entityNr)
 		{
 			com.alvoria.anno.go.Ship ship = null;
-			System.Collections.Generic.List<com.alvoria.anno.go.Ship>.Enumerator shipEnumerator = flash.Object.GetForEachEnumerator<com.alvoria.anno.go.Ship>(global::ui.mShipController.mShips_vector);
+			System.Collections.Generic.List<com.alvoria.anno.go.Ship>.Enumerator shipEnumerator = flash.Object.GetForEachEnumerator<com.alvoria.anno.go.Ship>(@global.ui.mShipController.mShips_vector);
 			while (flash.Object.GetValueFromEnumerator(ref shipEnumerator, ref ship))
 			{
 				if (ship.mEntityNummer == entityNr)
@@ -461,7 +461,7 @@ namespace com.alvoria.anno.gui.model
 			data.actorId.entityNr = ship_helper.mShipVO.entityNr;
 			// The ship is flagged before the start request is sent. The reply is not awaited here.
 			ship_helper.mTaskWillBeStarted = true;
-			global::ui.mClientMessages.sendMessage(COMMAND.ANNO_START_TASK, data);
+			@global.ui.mClientMessages.sendMessage(COMMAND.ANNO_START_TASK, data);
 			return ErrorCodes.NO_ERROR;
 		}
 		
@@ -492,7 +492,7 @@ namespace com.alvoria.anno.gui.model
 			data.actorId.islandId = -1;
 			data.actorId.entityNr = ship_helper.mShipVO.entityNr;
 			ship_helper.mTaskWillBeStarted = true;
-			global::ui.mClientMessages.sendMessage(COMMAND.ANNO_START_TASK, data);
+			@global.ui.mClientMessages.sendMessage(COMMAND.ANNO_START_TASK, data);
 			return ErrorCodes.NO_ERROR;
 		}
 		
@@ -535,7 +535,7 @@ namespace com.alvoria.anno.gui.model
 			retval = new flash.Vector<ShipVO>();
 			// Non-ship components and ships that cannot do the category are skipped. Returns an
 			// empty vector when none match.
-			shipComponents = global::ui.mComponentController_Zone.getComponentDataList(ComponentTypes.SHIP);
+			shipComponents = @global.ui.mComponentController_Zone.getComponentDataList(ComponentTypes.SHIP);
 			System.Collections.Generic.List<ComponentVO>.Enumerator componentEnumerator = flash.Object.GetForEachEnumerator<ComponentVO>(shipComponents);
 			while (flash.Object.GetValueFromEnumerator(ref componentEnumerator, ref component))
 			{
@@ -562,7 +562,7 @@ namespace com.alvoria.anno.gui.model
 			ComponentVO actorComponent = null;
 			ShipVO ship = null;
 			retval = new flash.Array();
-			taskComponents = global::ui.mComponentController_Zone.getComponentDataList(ComponentTypes.TASK);
+			taskComponents = @global.ui.mComponentController_Zone.getComponentDataList(ComponentTypes.TASK);
 			System.Collections.Generic.List<ComponentVO>.Enumerator componentEnumerator = flash.Object.GetForEachEnumerator<ComponentVO>(taskComponents);
 			while (flash.Object.GetValueFromEnumerator(ref componentEnumerator, ref component))
 			{
@@ -575,7 +575,7 @@ namespace com.alvoria.anno.gui.model
 				{
 					continue;
 				}
-				actorComponent = global::ui.mComponentController_Zone.getComponentDataForEntityNr(task.actorId.entityNr);
+				actorComponent = @global.ui.mComponentController_Zone.getComponentDataForEntityNr(task.actorId.entityNr);
 				ship = (object)actorComponent as ShipVO;
 				// The null check is on the component rather than the cast. A non-ship actor
 				// therefore pushes null into the result.
@@ -591,7 +591,7 @@ namespace com.alvoria.anno.gui.model
 		{
 			ComponentVO component = null;
 			TradeRouteVO tradeRoute = null;
-			component = global::ui.mComponentController_Zone.getComponentDataForEntityNr(_tradeRouteId);
+			component = @global.ui.mComponentController_Zone.getComponentDataForEntityNr(_tradeRouteId);
 			if (component == null)
 			{
 				return false;
@@ -609,7 +609,7 @@ namespace com.alvoria.anno.gui.model
 			ComponentVO component = null;
 			TradeRouteVO tradeRoute = null;
 			IntegerVO integer = null;
-			component = global::ui.mComponentController_Zone.getComponentDataForEntityNr(_tradeRouteId);
+			component = @global.ui.mComponentController_Zone.getComponentDataForEntityNr(_tradeRouteId);
 			if (component == null)
 			{
 				return false;
@@ -627,7 +627,7 @@ namespace com.alvoria.anno.gui.model
 			}
 			integer = new IntegerVO();
 			integer.value = _tradeRouteId;
-			global::ui.mClientMessages.sendMessage(COMMAND.TRANSFER_ROUTE_STOP, integer);
+			@global.ui.mClientMessages.sendMessage(COMMAND.TRANSFER_ROUTE_STOP, integer);
 			return true;
 		}
 		

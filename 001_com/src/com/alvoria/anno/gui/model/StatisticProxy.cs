@@ -111,7 +111,7 @@ namespace com.alvoria.anno.gui.model {
 			}
 
 			if ( needId >= 0 ) {
-				Vector<ComponentVO> needList = mComponentController.getComponentDataList( ComponentTypes.NEED );
+				Vector<ComponentVO> needList = @global.ui.mComponentController.getComponentDataList( ComponentTypes.NEED );
 				foreach ( NeedVO needIt in needList ) {
 					// deactivated needs are not shown in the consumption list
 					if ( !needIt.active ) {
@@ -124,14 +124,14 @@ namespace com.alvoria.anno.gui.model {
 					// The owning population is looked up lazily, once per need. If the lookup
 					// fails it stays null, so the next consumption entry tries again.
 					population = null;
-					Vector<ComponentVO> populationConsumptionList = mComponentController.getChildren( ComponentTypes.POPULATION_CONSUMPTION, needIt.entityNr );
+					Vector<ComponentVO> populationConsumptionList = @global.ui.mComponentController.getChildren( ComponentTypes.POPULATION_CONSUMPTION, needIt.entityNr );
 					foreach ( PopulationConsumptionVO populationConsmptionIt in populationConsumptionList ) {
 						if ( !populationConsmptionIt.active ) {
 							continue;
 						}
 
 						if ( population == null ) {
-							population = mComponentController.getComponentDataForEntityNr( needIt.parentEntityNr ) as PopulationVO;
+							population = @global.ui.mComponentController.getComponentDataForEntityNr( needIt.parentEntityNr ) as PopulationVO;
 							if ( population == null ) {
 								continue;
 							}
@@ -180,7 +180,7 @@ namespace com.alvoria.anno.gui.model {
 			_stats.consumedAmount = 0;
 			_stats.lastProduction = 0;
 
-			statList = mComponentController.getComponentDataList( ComponentTypes.STATISTIC_CONSUMPTION );
+			statList = @global.ui.mComponentController.getComponentDataList( ComponentTypes.STATISTIC_CONSUMPTION );
 			foreach ( GoodStatisticIntervalVO stat in statList ) {
 				entry = stat.data.getValue( _goodId );
 				if ( entry != null ) {
@@ -213,7 +213,7 @@ namespace com.alvoria.anno.gui.model {
 
 			diff = 0;
 			consumed = 0;
-			statList = mComponentController.getComponentDataList( ComponentTypes.STATISTIC_CONSUMPTION );
+			statList = @global.ui.mComponentController.getComponentDataList( ComponentTypes.STATISTIC_CONSUMPTION );
 			foreach ( GoodStatisticIntervalVO stat in statList )
 			{
 				entry = stat.data.getValue( _goodId );
@@ -255,7 +255,7 @@ namespace com.alvoria.anno.gui.model {
 			result = 0;
 			consumptionDone = false;
 
-			populationList = mComponentController.getComponentDataList( ComponentTypes.POPULATION );
+			populationList = @global.ui.mComponentController.getComponentDataList( ComponentTypes.POPULATION );
 			foreach( PopulationVO population in populationList )
 			{
 				if( island.inhabitants[ population.civLevel ] == 0 )
@@ -263,7 +263,7 @@ namespace com.alvoria.anno.gui.model {
 					continue;
 				}
 
-				needList = mComponentController.getChildren( ComponentTypes.NEED, population.entityNr );
+				needList = @global.ui.mComponentController.getChildren( ComponentTypes.NEED, population.entityNr );
 				foreach( NeedVO need in needList )
 				{
 					if( !need.active )
@@ -271,7 +271,7 @@ namespace com.alvoria.anno.gui.model {
 						continue;
 					}
 
-					populationConsumptionList = mComponentController.getChildren( ComponentTypes.POPULATION_CONSUMPTION, need.entityNr );
+					populationConsumptionList = @global.ui.mComponentController.getChildren( ComponentTypes.POPULATION_CONSUMPTION, need.entityNr );
 					foreach( PopulationConsumptionVO populationConsumption in populationConsumptionList )
 					{
 						if( !populationConsumption.active )
@@ -342,7 +342,7 @@ namespace com.alvoria.anno.gui.model {
 					continue;
 				}
 
-				buildings = mIsoDataMap.getBuildingsForDefinitionID( buildingDefinition.id );
+				buildings = @global.ui.mIsoDataMap.getBuildingsForName( buildingDefinition.name );
 				if( buildings == null || buildings.Length == 0 )
 				{
 					continue;
@@ -432,7 +432,7 @@ namespace com.alvoria.anno.gui.model {
 						continue;
 					}
 
-					buildings = mIsoDataMap.getBuildingsForDefinitionID( buildingDefinition.id );
+					buildings = @global.ui.mIsoDataMap.getBuildingsForName( buildingDefinition.name );
 					if( buildings == null || buildings.Length == 0 )
 					{
 						continue;

@@ -1,5 +1,6 @@
 namespace com.alvoria.anno.gui.model
 {
+	using static com.alvoria.anno.@global;
 	using ComponentTypes = com.alvoria.anno.components.ComponentTypes;
 	using COMMAND = com.alvoria.anno.communication.COMMAND;
 	using Proxy = PureMVC.Patterns.Proxy;

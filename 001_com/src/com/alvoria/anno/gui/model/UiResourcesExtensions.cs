@@ -22,7 +22,7 @@ namespace com.alvoria.anno.gui.model {
         /// <summary>
         /// Returns false and the default value when the name is unknown.
         /// </summary>
-        public static bool parseUiResource(string resourceName, out UiResources uiResource) {
+        public static bool parseUiResource(this string resourceName, out UiResources uiResource) {
             return STRING_TO_UI_RESOURCE.TryGetValue(resourceName, out uiResource);
         }
     }

@@ -525,7 +525,7 @@ namespace com.alvoria.anno.gui.model
             if (!ReferenceEquals(islandOverviewVO, null))
             {
                 populationPerCivLevel = new Object();
-                foreach (PopulationDefinitionVO populationDefinitionVO2 in GameSettingsVO.getPopulationDefinitions())
+                foreach (PopulationDefinitionVO populationDefinitionVO2 in GameSettingsVO.getPopulationDefinitions().Values)
                 {
                     populationDefinitionVO = populationDefinitionVO2;
                     populationGVO = new PopulationGVO();
@@ -760,7 +760,7 @@ namespace com.alvoria.anno.gui.model
             // Only when none are running are all of them started.
             toActive = isProductionActive(_list);
 
-            foreach(var building in _list)
+            foreach(var building in _list.getInternalList())
             {
                 gvo = building as BuildingMultiSelectGVO;
 
@@ -780,7 +780,7 @@ namespace com.alvoria.anno.gui.model
             BuildingMultiSelectGVO gvo = null;
             ProductionVO production = null;
 
-            foreach( var building in _list)
+            foreach( var building in _list.getInternalList())
             {
                 gvo = building as BuildingMultiSelectGVO;
                 production = gvo.mBuilding.getProductionVO();
@@ -1359,7 +1359,7 @@ namespace com.alvoria.anno.gui.model
         }
         public virtual void updateIslandColonizingTimesByShip(ShipGVO ship)
         {
-            foreach (IslandGVO island in mPendingIslandList)
+            foreach (IslandGVO island in mPendingIslandList.getInternalList())
             {
                 if (ReferenceEquals(island.colonizingShip, ship) != true)
                 {
@@ -1471,7 +1471,7 @@ namespace com.alvoria.anno.gui.model
             islandGVO = null;
 
             // finding the gvo
-            foreach (IslandGVO island in mPendingIslandList)
+            foreach (IslandGVO island in mPendingIslandList.getInternalList())
             {
                 if (island.id == pendingIslandVO.entityNr)
                 {
@@ -2996,7 +2996,7 @@ namespace com.alvoria.anno.gui.model
         {
             return @global.ui.mPlayerVO;
         }
-        public static void jumpTo(int _islandId, int _entityId, int _xp, int _yp)
+        public static void jumpTo(int _islandId, int _entityId = 0, int _xp = 0, int _yp = 0)
         {
             bool islandFound = false;
             Vector<ComponentVO> islands = null;

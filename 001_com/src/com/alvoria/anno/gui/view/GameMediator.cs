@@ -24,6 +24,8 @@ using com.alvoria.anno.good;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.npc;
 using com.alvoria.anno.quest;
+using AchievementType = com.alvoria.anno.achievement.AchievementType;
+using Array = System.Array;
 using com.alvoria.anno.GraphicStreaming;
 using com.alvoria.anno.island;
 

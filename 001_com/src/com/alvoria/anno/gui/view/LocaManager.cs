@@ -142,17 +142,19 @@ namespace com.alvoria.anno.gui.view
         }
 
         /// <summary>
-        /// The text with its parameters filled in. A missing text gives its startup label, else
-        /// the id itself.
+        /// The text with its parameters filled in. A missing text gives the text of the tooltip id
+        /// when one is given, else its startup label, else the id itself.
         /// </summary>
-        public string getText(string section, string id, flash.Array parameters = null)
+        public string getText(string section, string id, flash.Array parameters = null, string tooltip = null)
         {
             string text;
             if (id == null)
             {
                 return string.Empty;
             }
-            if (!mTexts.TryGetValue(key(section, id), out text) && !mStartupLabels.TryGetValue(id, out text))
+            if (!mTexts.TryGetValue(key(section, id), out text)
+                && (tooltip == null || !mTexts.TryGetValue(key(section, tooltip), out text))
+                && !mStartupLabels.TryGetValue(id, out text))
             {
                 text = id;
             }
@@ -199,6 +201,23 @@ namespace com.alvoria.anno.gui.view
                 return getText("INM", "IslandName_" + islandName);
             }
             return islandName;
+        }
+
+        /// <summary>
+        /// Opens the terms of use in the player's language: their address is the label
+        /// "TermsOfUseUrl" of the language's texts.
+        /// </summary>
+        public void openTermsOfUse()
+        {
+            Application.OpenURL(getText("LAB", "TermsOfUseUrl"));
+        }
+
+        /// <summary>
+        /// Opens the privacy policy in the player's language, from the label "PrivacyPolicyUrl".
+        /// </summary>
+        public void openPrivacyPolicy()
+        {
+            Application.OpenURL(getText("LAB", "PrivacyPolicyUrl"));
         }
 
         /// <summary>

@@ -134,7 +134,7 @@ namespace com.alvoria.anno.map.animation {
         {
             AnimationVO _animationVO = null;
 
-            foreach (AnimationVO _animationVO_elem in animations)
+            foreach (AnimationVO _animationVO_elem in animations.Values)
             {
                 _animationVO = _animationVO_elem;
             }

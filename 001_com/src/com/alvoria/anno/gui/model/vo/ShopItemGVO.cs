@@ -213,7 +213,7 @@ namespace com.alvoria.anno.gui.model.vo
                 //copy the original cost before updating ShopItemGVO
                 //during updating costs may influence islandGVO (i.e. relate to it)
                 _originalCost = new ArrayList();
-                foreach ( CostGVO cost in _cost )
+                foreach ( CostGVO cost in _cost.getInternalList() )
                 {
                     _originalCost.addItem(cost.clone());
                 }

@@ -304,7 +304,7 @@ namespace com.alvoria.anno.gui.view.game.vo {
 					
 					// Without a display icon, content must contain a colon; otherwise index 1 of
 					// the split result does not exist.
-					bitmap = AssetManager.getGoodIcon(flash.String.split(content, ":")[1]);
+					bitmap = AssetManager.getGoodIcon(flash.Object.@string(flash.String.split(content, ":")[1]));
 				}
 
 				// The stored position is applied only once both coordinates have been set away

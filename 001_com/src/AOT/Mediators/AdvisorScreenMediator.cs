@@ -1,0 +1,21 @@
+using System;
+
+namespace AOT.Mediators
+{
+	/// <summary>
+	/// The buttons of an advisor dialog, as the flags GameMediator.showAdvisor takes and answers
+	/// with: YES and NO together make a yes/no dialog, OK alone an information, OK and CANCEL a
+	/// confirmation.
+	/// </summary>
+	public static class AdvisorScreenMediator
+	{
+		[Flags]
+		public enum Button : uint
+		{
+			YES = 1,
+			NO = 2,
+			OK = 4,
+			CANCEL = 8
+		}
+	}
+}

@@ -1,0 +1,172 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using AOT.Gui;
+using AOT.Gui.Tree;
+using AOT.Mediators;
+using com.alvoria.anno.gui;
+using RalroTix.Gui;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// A screen the tests put on a GameObject: it announces itself as the zoom fog screen and
+	/// counts how often it was told to show and hide.
+	/// </summary>
+	public class FogProbeView : UiViewBehaviour
+	{
+		public int shownCount;
+		public int hiddenCount;
+
+		public override void show() { shownCount++; }
+		public override void hide() { hiddenCount++; }
+	}
+
+	/// <summary>
+	/// The game's UI layer over one ApplicationFacade. PureMVC keeps one facade per key for the
+	/// whole process, so the tests start it once and share it.
+	/// </summary>
+	[Collection("Engine")]
+	public class UiLayerTests : IDisposable
+	{
+		private static readonly object sStartLock = new object();
+
+		public UiLayerTests()
+		{
+			PlayerLoop.reset();
+			lock (sStartLock)
+			{
+				if (ApplicationFacade.instance == null)
+				{
+					// The mediators read the game's settings file while the facade starts.
+					UnityEngine.Resources.folder = shippedResourcesFolder();
+					ApplicationFacade.startup();
+				}
+			}
+			// What the layout tree component sets when the interface scene loads.
+			UiLayoutTreeInstance.layoutTree = new UiLayoutTree();
+		}
+
+		/// <summary>
+		/// The resources folder the game ships, found from this source file's folder upwards.
+		/// </summary>
+		private static string shippedResourcesFolder([CallerFilePath] string sourceFile = "")
+		{
+			for (var dir = new DirectoryInfo(Path.GetDirectoryName(sourceFile)); dir != null; dir = dir.Parent)
+			{
+				string path = Path.Combine(dir.FullName, "001_com", "Resources");
+				if (File.Exists(Path.Combine(path, "definitions.bytes")))
+				{
+					return path;
+				}
+			}
+			throw new DirectoryNotFoundException("001_com/Resources");
+		}
+
+		public void Dispose()
+		{
+			PlayerLoop.scenes.Remove("GUI");
+			PlayerLoop.reset();
+		}
+
+		/// <summary>
+		/// The view starts inactive so its description is set before Awake announces it.
+		/// </summary>
+		private static FogProbeView makeFogView()
+		{
+			GameObject go = new GameObject("ZoomFog");
+			go.SetActive(false);
+			FogProbeView view = go.AddComponent<FogProbeView>();
+			view.viewDescription = UiView.ZoomFog;
+			go.SetActive(true);
+			return view;
+		}
+
+		/// <summary>
+		/// One layout above the start layout, whose auto-active group holds the fog screen.
+		/// </summary>
+		private static void useFogLayout()
+		{
+			UiLayoutTree tree = new UiLayoutTree();
+			UiLayout layout = new UiLayout("fog", 1f, true);
+			UiLayoutGroup group = new UiLayoutGroup("fogGroup", true);
+			group.addView((int)UiView.ZoomFog);
+			tree.addLayout(layout);
+			tree.addGroupToLayout(layout, group);
+
+			var stateMediator = (UiViewStateMediator)ApplicationFacade.instance.retrieveMediator(UiViewStateMediator.NAME);
+			stateMediator.layoutController.reset(tree);
+		}
+
+		[Fact]
+		public void AViewAddedToAGameObjectGetsItsMediatorAndLosesItWhenDestroyed()
+		{
+			FogProbeView view = makeFogView();
+
+			var mediator = ApplicationFacade.instance.retrieveMediator(ZoomFogMediator.NAME);
+			Assert.IsType<ZoomFogMediator>(mediator);
+			Assert.Same(view, mediator.viewComponent);
+
+			UnityEngine.Object.Destroy(view.gameObject);
+			PlayerLoop.step();
+
+			Assert.False(ApplicationFacade.instance.hasMediator(ZoomFogMediator.NAME));
+		}
+
+		[Fact]
+		public void ARequestedScreenIsShownThroughTheLayoutAndHiddenWhenTheLayoutIsLeft()
+		{
+			FogProbeView view = makeFogView();
+			useFogLayout();
+
+			UiView.ZoomFog.requestShow("data");
+
+			Assert.Equal(1, view.shownCount);
+			Assert.True(UiView.ZoomFog.isShown());
+			Assert.Equal((int)UiView.ZoomFog, UiViewStateMediator.getCurrentLayoutItem().view);
+			Assert.Equal("data", UiViewStateMediator.getCurrentLayoutItem().data);
+
+			// Hiding the only screen of the layout goes back to the start layout, which hides it.
+			UiView.ZoomFog.requestHide();
+
+			Assert.Equal(1, view.hiddenCount);
+			Assert.False(UiView.ZoomFog.isShown());
+			Assert.Equal(int.MinValue, UiViewStateMediator.getCurrentLayoutItem().view);
+
+			UnityEngine.Object.Destroy(view.gameObject);
+			PlayerLoop.step();
+		}
+
+		[Fact]
+		public void AScreenOutsideEveryLayoutIsNotShown()
+		{
+			FogProbeView view = makeFogView();
+			var stateMediator = (UiViewStateMediator)ApplicationFacade.instance.retrieveMediator(UiViewStateMediator.NAME);
+			stateMediator.layoutController.reset(new UiLayoutTree());
+
+			UiView.ZoomFog.requestShow();
+
+			Assert.Equal(0, view.shownCount);
+			Assert.False(UiView.ZoomFog.isShown());
+
+			UnityEngine.Object.Destroy(view.gameObject);
+			PlayerLoop.step();
+		}
+
+		[Fact]
+		public void AddHudLoadsTheGuiSceneWholeOnItsNotification()
+		{
+			int loads = 0;
+			PlayerLoop.scenes["GUI"] = () => loads++;
+			ReparentToGUICamera.checkForName = "FeedbackScreen";
+			GUILoader loader = new GameObject("loader").AddComponent<GUILoader>();
+
+			ApplicationFacade.sendNotification("ADD_HUD", loader);
+
+			Assert.Equal(1, loads);
+			Assert.Null(ReparentToGUICamera.checkForName);
+		}
+	}
+}
