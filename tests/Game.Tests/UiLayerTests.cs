@@ -12,7 +12,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// A screen the tests put on a GameObject: it announces itself as the zoom fog screen and
+	/// A screen the tests put on a GameObject: it announces itself as the screen it is given and
 	/// counts how often it was told to show and hide.
 	/// </summary>
 	public class FogProbeView : UiViewBehaviour
@@ -74,25 +74,25 @@ namespace Game.Tests
 		/// <summary>
 		/// The view starts inactive so its description is set before Awake announces it.
 		/// </summary>
-		private static FogProbeView makeFogView()
+		private static FogProbeView makeProbeView(UiView description)
 		{
-			GameObject go = new GameObject("ZoomFog");
+			GameObject go = new GameObject(description.asString());
 			go.SetActive(false);
 			FogProbeView view = go.AddComponent<FogProbeView>();
-			view.viewDescription = UiView.ZoomFog;
+			view.viewDescription = description;
 			go.SetActive(true);
 			return view;
 		}
 
 		/// <summary>
-		/// One layout above the start layout, whose auto-active group holds the fog screen.
+		/// One layout above the start layout, whose auto-active group holds the given screen.
 		/// </summary>
-		private static void useFogLayout()
+		private static void useLayoutWith(UiView view)
 		{
 			UiLayoutTree tree = new UiLayoutTree();
 			UiLayout layout = new UiLayout("fog", 1f, true);
 			UiLayoutGroup group = new UiLayoutGroup("fogGroup", true);
-			group.addView((int)UiView.ZoomFog);
+			group.addView((int)view);
 			tree.addLayout(layout);
 			tree.addGroupToLayout(layout, group);
 
@@ -103,7 +103,7 @@ namespace Game.Tests
 		[Fact]
 		public void AViewAddedToAGameObjectGetsItsMediatorAndLosesItWhenDestroyed()
 		{
-			FogProbeView view = makeFogView();
+			FogProbeView view = makeProbeView(UiView.ZoomFog);
 
 			var mediator = ApplicationFacade.instance.retrieveMediator(ZoomFogMediator.NAME);
 			Assert.IsType<ZoomFogMediator>(mediator);
@@ -118,8 +118,8 @@ namespace Game.Tests
 		[Fact]
 		public void ARequestedScreenIsShownThroughTheLayoutAndHiddenWhenTheLayoutIsLeft()
 		{
-			FogProbeView view = makeFogView();
-			useFogLayout();
+			FogProbeView view = makeProbeView(UiView.ZoomFog);
+			useLayoutWith(UiView.ZoomFog);
 
 			UiView.ZoomFog.requestShow("data");
 
@@ -142,7 +142,7 @@ namespace Game.Tests
 		[Fact]
 		public void AScreenOutsideEveryLayoutIsNotShown()
 		{
-			FogProbeView view = makeFogView();
+			FogProbeView view = makeProbeView(UiView.ZoomFog);
 			var stateMediator = (UiViewStateMediator)ApplicationFacade.instance.retrieveMediator(UiViewStateMediator.NAME);
 			stateMediator.layoutController.reset(new UiLayoutTree());
 
@@ -152,6 +152,29 @@ namespace Game.Tests
 			Assert.False(UiView.ZoomFog.isShown());
 
 			UnityEngine.Object.Destroy(view.gameObject);
+			PlayerLoop.step();
+		}
+
+		/// <summary>
+		/// The logo comes up under the name its mediator is registered for; the back button finds
+		/// it shown and hides it under the name GameInputState knows it by.
+		/// </summary>
+		[Fact]
+		public void AScreenShownUnderOneOfItsNamesIsFoundAndHiddenUnderAnother()
+		{
+			FogProbeView logo = makeProbeView(UiView.LoadingScreenLogo);
+			useLayoutWith(UiView.LoadingScreenLogo);
+			Assert.IsType<LogoMediator>(ApplicationFacade.instance.retrieveMediator(LogoMediator.NAME));
+
+			UiView.LoadingScreenLogo.requestShow();
+			Assert.True(UiView.GAME_LOGO.isShown());
+
+			UiView.GAME_LOGO.requestHide();
+
+			Assert.Equal(1, logo.shownCount);
+			Assert.Equal(1, logo.hiddenCount);
+
+			UnityEngine.Object.Destroy(logo.gameObject);
 			PlayerLoop.step();
 		}
 

@@ -17,7 +17,7 @@ namespace AOT.Gui {
         /// name. SHOW is the island info screen's, with which the island cycle comes up.
         /// </summary>
         public static class Names {
-            public const string ISLAND_INFO_SCREEN = "ISLAND_INFO_SCREEN";
+            public const string ISLAND_INFO_SCREEN = nameof(UiView.IslandInfoScreen);
             public const string SHOW = ISLAND_INFO_SCREEN;
         }
 

@@ -498,12 +498,12 @@ namespace com.alvoria.anno.clientlogic {
                         (
                             "AdvisorDeleteStreetTitle",
                             "AdvisorDeleteStreetText",
-                            (uint)AdvisorResponse.YES | (uint)AdvisorResponse.NO,
+                            (uint)AOT.Mediators.AdvisorScreenMediator.Button.YES | (uint)AOT.Mediators.AdvisorScreenMediator.Button.NO,
                             (uint result) =>
                             {
                                 // Only a YES answer erases. The erase mode and mouse position are
                                 // restored for both answers.
-                                if (result == (uint)AdvisorResponse.YES)
+                                if (result == (uint)AOT.Mediators.AdvisorScreenMediator.Button.YES)
                                 {
                                     this.commandEraseStreet(true);
                                 }
