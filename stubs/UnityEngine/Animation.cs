@@ -8,14 +8,10 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		public float length { get; set; }
-
-		public WrapMode wrapMode { get; set; }
 	}
 
 	public class AnimationState
 	{
-		public string name { get; internal set; }
-
 		public AnimationClip clip { get; internal set; }
 
 		public bool enabled { get; set; }
@@ -27,8 +23,6 @@ namespace UnityEngine
 		public float speed { get; set; } = 1f;
 
 		public float length { get { return clip.length; } }
-
-		public WrapMode wrapMode { get; set; }
 	}
 
 	public sealed class Animation : Behaviour, IEnumerable
@@ -37,8 +31,6 @@ namespace UnityEngine
 
 		public AnimationClip clip { get; set; }
 
-		public WrapMode wrapMode { get; set; }
-
 		// The default clip has a state of its own name.
 		private Dictionary<string, AnimationState> states
 		{
@@ -46,7 +38,7 @@ namespace UnityEngine
 			{
 				if (clip != null && !mStates.ContainsKey(clip.name))
 				{
-					mStates[clip.name] = new AnimationState { name = clip.name, clip = clip, wrapMode = clip.wrapMode };
+					mStates[clip.name] = new AnimationState { clip = clip };
 				}
 				return mStates;
 			}
@@ -93,16 +85,14 @@ namespace UnityEngine
 			}
 		}
 
-		// The player loop's step: a clip that does not loop stops at its end.
+		// The player loop's step: a clip stops at its end (nothing here sets a looping wrap mode).
 		internal void advance(float deltaTime)
 		{
 			foreach (AnimationState s in states.Values)
 			{
 				if (!s.enabled) continue;
 				s.time += deltaTime * s.speed;
-				WrapMode mode = s.wrapMode != WrapMode.Default ? s.wrapMode : wrapMode;
-				bool stops = mode == WrapMode.Default || mode == WrapMode.Once;
-				if (stops && s.time >= s.length)
+				if (s.time >= s.length)
 				{
 					s.enabled = false;
 					s.time = 0f;
@@ -120,15 +110,5 @@ namespace UnityEngine
 	public sealed class ParticleSystem : Component
 	{
 		public float emissionRate { get; set; } = 10f;
-	}
-
-	public enum WrapMode
-	{
-		Default = 0,
-		Once = 1,
-		Clamp = 1,
-		Loop = 2,
-		PingPong = 4,
-		ClampForever = 8
 	}
 }

@@ -10,8 +10,6 @@ namespace UnityEngine
 
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
 
-		public static bool isPlaying { get { return true; } }
-
 		public static int targetFrameRate { get; set; } = -1;
 
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;

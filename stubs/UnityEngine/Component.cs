@@ -1,7 +1,6 @@
 // Stand-in for the engine (Unity): components, behaviours that can be enabled, and script behaviours.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -35,19 +34,9 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return mGameObject.GetComponent<T>(); }
 
-		public Component GetComponent(string type) { return mGameObject.GetComponent(type); }
-
-		public Component[] GetComponents(Type type) { return mGameObject.GetComponents(type); }
-
 		public T[] GetComponents<T>() { return mGameObject.GetComponents<T>(); }
 
-		public Component GetComponentInChildren(Type type) { return mGameObject.GetComponentInChildren(type); }
-
 		public T GetComponentInChildren<T>() { return mGameObject.GetComponentInChildren<T>(); }
-
-		public T GetComponentInChildren<T>(bool includeInactive) { return mGameObject.GetComponentInChildren<T>(includeInactive); }
-
-		public Component[] GetComponentsInChildren(Type type) { return mGameObject.GetComponentsInChildren(type); }
 
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return mGameObject.GetComponentsInChildren(type, includeInactive); }
 
@@ -55,15 +44,7 @@ namespace UnityEngine
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return mGameObject.GetComponentsInChildren<T>(includeInactive); }
 
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { mGameObject.GetComponentsInChildren(includeInactive, result); }
-
-		public T GetComponentInParent<T>() { return mGameObject.GetComponentInParent<T>(); }
-
-		public void SendMessage(string methodName) { mGameObject.SendMessage(methodName); }
-
 		public void SendMessage(string methodName, object value) { mGameObject.SendMessage(methodName, value); }
-
-		public void SendMessage(string methodName, SendMessageOptions options) { mGameObject.SendMessage(methodName, options); }
 
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { mGameObject.SendMessage(methodName, value, options); }
 	}
@@ -88,29 +69,7 @@ namespace UnityEngine
 	{
 		internal bool mStarted;
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.startCoroutine(this, routine, null); }
-
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			object result = Engine.callByName(this, methodName, value, true);
-			IEnumerator routine = result as IEnumerator;
-			if (routine == null)
-			{
-				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-				return null;
-			}
-			return Engine.startCoroutine(this, routine, methodName);
-		}
-
-		public void StopCoroutine(IEnumerator routine) { Engine.stopCoroutines(this, c => c.mRoutine == routine); }
-
-		public void StopCoroutine(Coroutine routine) { Engine.stopCoroutines(this, c => c == routine); }
-
-		public void StopCoroutine(string methodName) { Engine.stopCoroutines(this, c => c.mMethodName == methodName); }
-
-		public void StopAllCoroutines() { Engine.stopCoroutines(this, c => true); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.startCoroutine(this, routine); }
 
 		public void Invoke(string methodName, float time) { Engine.invoke(this, methodName, time, -1f); }
 
@@ -119,7 +78,5 @@ namespace UnityEngine
 		public void CancelInvoke() { Engine.cancelInvoke(this, null); }
 
 		public void CancelInvoke(string methodName) { Engine.cancelInvoke(this, methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour mOwner;
 		internal IEnumerator mRoutine;
-		internal string mMethodName;
 		internal bool mDone;
 		internal object mWaitFor;
 		internal int mYieldFrame;
@@ -34,16 +33,10 @@ namespace UnityEngine
 	{
 	}
 
-	public sealed class WaitForFixedUpdate : YieldInstruction
-	{
-	}
-
 	public class AsyncOperation : YieldInstruction
 	{
 		internal bool mIsDone;
 
 		public bool isDone { get { return mIsDone; } }
-
-		public float progress { get { return mIsDone ? 1f : 0f; } }
 	}
 }

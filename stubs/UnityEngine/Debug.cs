@@ -7,19 +7,11 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Console.Out.WriteLine(message); }
 
-		public static void Log(object message, Object context) { Log(message); }
-
 		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
-
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
 
-		public static void LogError(object message, Object context) { LogError(message); }
-
 		public static void LogException(Exception exception) { Console.Error.WriteLine("Exception: " + exception); }
-
-		public static void LogException(Exception exception, Object context) { LogException(exception); }
 
 		// The engine pauses the editor here; a player has nothing to pause.
 		public static void Break() { Console.Error.WriteLine("Debug.Break"); }

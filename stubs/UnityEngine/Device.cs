@@ -18,16 +18,10 @@ namespace UnityEngine
 
 	public enum FullScreenMovieControlMode
 	{
-		Full,
-		Minimal,
-		CancelOnInput,
-		Hidden
+		CancelOnInput
 	}
 
 	public struct Resolution
 	{
-		public int width { get; set; }
-
-		public int height { get; set; }
 	}
 }

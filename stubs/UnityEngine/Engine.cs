@@ -127,19 +127,19 @@ namespace UnityEngine
 			object result = call(target, m, null);
 			if (result is IEnumerator routine && !target.mDestroyed && target.gameObject.activeInHierarchy)
 			{
-				startCoroutine(target, routine, null);
+				startCoroutine(target, routine);
 			}
 		}
 
-		internal static object callByName(MonoBehaviour target, string methodName, object arg, bool anyArity)
+		private static void callByName(MonoBehaviour target, string methodName)
 		{
-			MethodInfo m = findMethod(target.GetType(), methodName, arg, anyArity);
+			MethodInfo m = findMethod(target.GetType(), methodName, null, false);
 			if (m == null)
 			{
 				Debug.LogError("Trying to call method " + target.GetType().Name + "." + methodName + " that does not exist.");
-				return null;
+				return;
 			}
-			return call(target, m, arg);
+			call(target, m, null);
 		}
 
 		// Brings one component's state in line with its object's active flag and its enabled flag:
@@ -168,7 +168,7 @@ namespace UnityEngine
 				c.mLive = false;
 				if (mb != null) callLifecycle(mb, "OnDisable");
 			}
-			if (!active && mb != null) stopCoroutines(mb, co => true);
+			if (!active && mb != null) stopCoroutines(mb);
 		}
 
 		internal static void refreshTree(GameObject go)
@@ -241,7 +241,7 @@ namespace UnityEngine
 			if (mb != null)
 			{
 				if (c.mAwoken) callLifecycle(mb, "OnDestroy");
-				stopCoroutines(mb, co => true);
+				stopCoroutines(mb);
 				cancelInvoke(mb, null);
 				sBehaviours.Remove(mb);
 			}
@@ -257,7 +257,7 @@ namespace UnityEngine
 
 		// ---- coroutines ----
 
-		internal static Coroutine startCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine startCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null)
 			{
@@ -269,7 +269,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine c = new Coroutine { mOwner = owner, mRoutine = routine, mMethodName = methodName };
+			Coroutine c = new Coroutine { mOwner = owner, mRoutine = routine };
 			sCoroutines.Add(c);
 			advance(c);
 			return c;
@@ -360,11 +360,11 @@ namespace UnityEngine
 			sCoroutines.RemoveAll(c => c.mDone);
 		}
 
-		internal static void stopCoroutines(MonoBehaviour owner, Predicate<Coroutine> which)
+		private static void stopCoroutines(MonoBehaviour owner)
 		{
 			foreach (Coroutine c in sCoroutines.ToArray())
 			{
-				if (c.mOwner == (object)owner && !c.mDone && which(c)) stop(c);
+				if (c.mOwner == (object)owner && !c.mDone) stop(c);
 			}
 		}
 
@@ -398,7 +398,7 @@ namespace UnityEngine
 				{
 					if (i.rate > 0f) i.due += i.rate;
 					else i.cancelled = true;
-					callByName(i.owner, i.methodName, null, false);
+					callByName(i.owner, i.methodName);
 				}
 			}
 			sInvokes.RemoveAll(i => i.cancelled || i.owner.mDestroyed);
@@ -429,7 +429,7 @@ namespace UnityEngine
 			}
 		}
 
-		// Nothing is drawn, but each enabled camera in turn (by depth) becomes the current one and the
+		// Nothing is drawn, but each enabled camera in turn becomes the current one and the
 		// scripts on it get OnPreRender and OnPostRender; then every script gets OnGUI once.
 		// The last camera stays current after the frame.
 		private static void render()
@@ -439,7 +439,6 @@ namespace UnityEngine
 			{
 				if (((Camera)o).mLive) cameras.Add((Camera)o);
 			}
-			cameras.Sort((a, b) => a.depth.CompareTo(b.depth));
 			foreach (Camera cam in cameras)
 			{
 				if (cam.mDestroyed) continue;
@@ -551,7 +550,7 @@ namespace UnityEngine
 
 		// ---- cloning ----
 
-		internal static Object instantiate(Object original, Transform parent, bool hasPose, Vector3 position, Quaternion rotation)
+		internal static Object instantiate(Object original, bool hasPose, Vector3 position, Quaternion rotation)
 		{
 			if ((object)original == null || original.mDestroyed)
 			{
@@ -572,7 +571,6 @@ namespace UnityEngine
 			{
 				if (pair.Key is Component) copyFields(pair.Key, pair.Value, map, 0);
 			}
-			if ((object)parent != null) clone.mTransform.SetParent(parent, false);
 			if (hasPose)
 			{
 				clone.mTransform.position = position;

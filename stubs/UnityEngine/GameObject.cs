@@ -15,17 +15,12 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
-
-		public GameObject(string name) : this(name, Type.EmptyTypes) { }
-
-		public GameObject(string name, params Type[] components)
+		public GameObject(string name)
 		{
 			this.name = name;
 			mTransform = new Transform();
 			Engine.attach(this, mTransform);
 			Engine.register(this);
-			foreach (Type t in components) AddComponent(t);
 		}
 
 		public GameObject gameObject { get { return this; } }
@@ -42,12 +37,6 @@ namespace UnityEngine
 				Transform p = mTransform.parent;
 				return (object)p == null || p.gameObject.activeInHierarchy;
 			}
-		}
-
-		public bool active
-		{
-			get { return activeInHierarchy; }
-			set { SetActive(value); }
 		}
 
 		public void SetActive(bool value)
@@ -67,10 +56,7 @@ namespace UnityEngine
 			// The components a type requires are added first, so its Awake finds them.
 			foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
 			{
-				foreach (Type required in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-				{
-					if (required != null && GetComponent(required) == null) AddComponent(required);
-				}
+				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
 			}
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			Engine.attach(this, c);
@@ -91,25 +77,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in mComponents)
-			{
-				if (c.GetType().Name == type) return c;
-			}
-			return null;
-		}
-
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> found = new List<Component>();
-			foreach (Component c in mComponents)
-			{
-				if (type.IsInstanceOfType(c)) found.Add(c);
-			}
-			return found.ToArray();
-		}
-
 		public T[] GetComponents<T>()
 		{
 			List<T> found = new List<T>();
@@ -120,26 +87,20 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-
-		public Component GetComponentInChildren(Type type, bool includeInactive)
+		public Component GetComponentInChildren(Type type)
 		{
-			if (!includeInactive && !activeInHierarchy) return null;
+			if (!activeInHierarchy) return null;
 			Component c = GetComponent(type);
 			if (c != null) return c;
 			foreach (Transform child in mTransform.mChildren)
 			{
-				c = child.gameObject.GetComponentInChildren(type, includeInactive);
+				c = child.gameObject.GetComponentInChildren(type);
 				if (c != null) return c;
 			}
 			return null;
 		}
 
-		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
-
-		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
-
-		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
+		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
 
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
 		{
@@ -157,12 +118,6 @@ namespace UnityEngine
 			T[] result = new T[found.Count];
 			for (int i = 0; i < result.Length; i++) result[i] = (T)(object)found[i];
 			return result;
-		}
-
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result)
-		{
-			result.Clear();
-			result.AddRange(GetComponentsInChildren<T>(includeInactive));
 		}
 
 		private void collect(Type type, bool includeInactive, List<Component> found)

@@ -88,8 +88,6 @@ namespace UnityEngine
 
 	public enum ScaleMode
 	{
-		StretchToFill,
-		ScaleAndCrop,
 		ScaleToFit
 	}
 

@@ -71,24 +71,14 @@ namespace UnityEngine
 			if (go != null) go.transform.root.gameObject.mDontDestroyOnLoad = true;
 		}
 
-		public static Object Instantiate(Object original)
-		{
-			return Engine.instantiate(original, null, false, Vector3.zero, Quaternion.identity);
-		}
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			return Engine.instantiate(original, null, true, position, rotation);
-		}
-
-		public static Object Instantiate(Object original, Transform parent)
-		{
-			return Engine.instantiate(original, parent, false, Vector3.zero, Quaternion.identity);
+			return Engine.instantiate(original, true, position, rotation);
 		}
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			return (T)Engine.instantiate(original, null, false, Vector3.zero, Quaternion.identity);
+			return (T)Engine.instantiate(original, false, Vector3.zero, Quaternion.identity);
 		}
 
 		public static Object FindObjectOfType(Type type)

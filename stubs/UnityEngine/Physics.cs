@@ -65,7 +65,6 @@ namespace UnityEngine
 			Vector3 point = transform.localToWorldMatrix.MultiplyPoint3x4(o + d * tLocal + center);
 			float distance = (point - ray.origin).magnitude;
 			if (distance > maxDistance) return false;
-			hit.point = point;
 			hit.distance = distance;
 			hit.collider = this;
 			return true;
@@ -83,22 +82,16 @@ namespace UnityEngine
 			mDirection = direction.normalized;
 		}
 
-		public Vector3 origin { get { return mOrigin; } set { mOrigin = value; } }
+		public Vector3 origin { get { return mOrigin; } }
 
-		public Vector3 direction { get { return mDirection; } set { mDirection = value.normalized; } }
+		public Vector3 direction { get { return mDirection; } }
 	}
 
 	public struct RaycastHit
 	{
-		public Vector3 point { get; set; }
-
-		public Vector3 normal { get; set; }
-
 		public float distance { get; set; }
 
 		public Collider collider { get; set; }
-
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public struct LayerMask
@@ -117,8 +110,6 @@ namespace UnityEngine
 		public const int DefaultRaycastLayers = -5;
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
 
 		// The nearest enabled collider on an active object whose layer is in the mask.
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)

@@ -4,12 +4,10 @@ namespace UnityEngine
 	public class Random
 	{
 		private static System.Random sRandom = new System.Random();
-		private static int sSeed;
 
 		public static int seed
 		{
-			get { return sSeed; }
-			set { sSeed = value; sRandom = new System.Random(value); }
+			set { sRandom = new System.Random(value); }
 		}
 
 		public static float value { get { return (float)sRandom.NextDouble(); } }

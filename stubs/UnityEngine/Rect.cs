@@ -1,5 +1,4 @@
 // Stand-in for the engine (Unity): rectangles, padding and axis-aligned boxes.
-using System;
 using System.Globalization;
 
 namespace UnityEngine
@@ -17,11 +16,6 @@ namespace UnityEngine
 		public float y { get { return mY; } set { mY = value; } }
 		public float width { get { return mWidth; } set { mWidth = value; } }
 		public float height { get { return mHeight; } set { mHeight = value; } }
-		public Vector2 center
-		{
-			get { return new Vector2(mX + mWidth / 2f, mY + mHeight / 2f); }
-			set { mX = value.x - mWidth / 2f; mY = value.y - mHeight / 2f; }
-		}
 		public float xMin { get { return mX; } set { float old = xMax; mX = value; mWidth = old - mX; } }
 		public float yMin { get { return mY; } set { float old = yMax; mY = value; mHeight = old - mY; } }
 		public float xMax { get { return mX + mWidth; } set { mWidth = value - mX; } }
@@ -46,7 +40,6 @@ namespace UnityEngine
 		public int top;
 		public int bottom;
 
-		public RectOffset() { }
 		public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
 	}
 
@@ -58,8 +51,8 @@ namespace UnityEngine
 		public Bounds(Vector3 center, Vector3 size) { mCenter = center; mExtents = size * 0.5f; }
 
 		public Vector3 center { get { return mCenter; } set { mCenter = value; } }
-		public Vector3 size { get { return mExtents * 2f; } set { mExtents = value * 0.5f; } }
-		public Vector3 extents { get { return mExtents; } set { mExtents = value; } }
+		public Vector3 size { get { return mExtents * 2f; } }
+		public Vector3 extents { get { return mExtents; } }
 		public Vector3 min { get { return mCenter - mExtents; } set { SetMinMax(value, max); } }
 		public Vector3 max { get { return mCenter + mExtents; } set { SetMinMax(min, value); } }
 
@@ -72,21 +65,12 @@ namespace UnityEngine
 		public void Encapsulate(Vector3 point) { SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point)); }
 		public void Encapsulate(Bounds bounds) { Encapsulate(bounds.min); Encapsulate(bounds.max); }
 
-		public bool Contains(Vector3 point)
-		{
-			Vector3 lo = min, hi = max;
-			return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
-		}
-
-
 		public bool Intersects(Bounds other)
 		{
 			Vector3 lo = min, hi = max, olo = other.min, ohi = other.max;
 			return lo.x <= ohi.x && hi.x >= olo.x && lo.y <= ohi.y && hi.y >= olo.y && lo.z <= ohi.z && hi.z >= olo.z;
 		}
 
-		public static bool operator ==(Bounds a, Bounds b) { return a.mCenter == b.mCenter && a.mExtents == b.mExtents; }
-		public static bool operator !=(Bounds a, Bounds b) { return !(a == b); }
 		public override bool Equals(object other) { return other is Bounds b && mCenter.Equals(b.mCenter) && mExtents.Equals(b.mExtents); }
 		public override int GetHashCode() { return mCenter.GetHashCode() ^ (mExtents.GetHashCode() << 2); }
 		public override string ToString() { return "Center: " + mCenter + ", Extents: " + mExtents; }

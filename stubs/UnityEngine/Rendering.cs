@@ -58,8 +58,6 @@ namespace UnityEngine
 
 		public float nearClipPlane { get; set; } = 0.3f;
 
-		public float depth { get; set; }
-
 		public int cullingMask { get; set; } = -1;
 
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);

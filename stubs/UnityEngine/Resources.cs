@@ -26,8 +26,6 @@ namespace UnityEngine
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
-
 		// As in the engine, the path has no extension: "a/b" finds a/b.txt, a/b.xml, a/b.bytes ...
 		public static Object Load(string path, Type systemTypeInstance)
 		{
@@ -63,8 +61,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		internal byte[] mBytes;
-
-		public TextAsset() { mBytes = new byte[0]; }
 
 		internal TextAsset(byte[] bytes) { mBytes = bytes; }
 

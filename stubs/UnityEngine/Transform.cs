@@ -12,29 +12,26 @@ namespace UnityEngine
 		private Quaternion mLocalRotation = Quaternion.identity;
 		private Vector3 mLocalScale = Vector3.one;
 
-		public bool hasChanged { get; set; }
-
 		public Vector3 localPosition
 		{
 			get { return mLocalPosition; }
-			set { mLocalPosition = value; hasChanged = true; }
+			set { mLocalPosition = value; }
 		}
 
 		public Quaternion localRotation
 		{
 			get { return mLocalRotation; }
-			set { mLocalRotation = value; hasChanged = true; }
+			set { mLocalRotation = value; }
 		}
 
 		public Vector3 localScale
 		{
 			get { return mLocalScale; }
-			set { mLocalScale = value; hasChanged = true; }
+			set { mLocalScale = value; }
 		}
 
 		public Vector3 localEulerAngles
 		{
-			get { return mLocalRotation.eulerAngles; }
 			set { localRotation = Quaternion.Euler(value); }
 		}
 
@@ -69,39 +66,30 @@ namespace UnityEngine
 		public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
 
 		public Vector3 TransformPoint(Vector3 position) { return localToWorldMatrix.MultiplyPoint3x4(position); }
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 		public Vector3 InverseTransformPoint(Vector3 position) { return worldToLocalMatrix.MultiplyPoint3x4(position); }
-		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
 
+		// A new parent keeps the object where it is in the world.
 		public Transform parent
 		{
 			get { return mParent; }
-			set { SetParent(value, true); }
-		}
-
-		public void SetParent(Transform parent) { SetParent(parent, true); }
-
-		public void SetParent(Transform parent, bool worldPositionStays)
-		{
-			if ((object)parent == mParent) return;
-			Vector3 worldPosition = position;
-			Quaternion worldRotation = rotation;
-			Vector3 worldScale = lossyScale;
-			if ((object)mParent != null) mParent.mChildren.Remove(this);
-			mParent = parent;
-			if ((object)parent != null) parent.mChildren.Add(this);
-			if (worldPositionStays)
+			set
 			{
+				if ((object)value == mParent) return;
+				Vector3 worldPosition = position;
+				Quaternion worldRotation = rotation;
+				Vector3 worldScale = lossyScale;
+				if ((object)mParent != null) mParent.mChildren.Remove(this);
+				mParent = value;
+				if ((object)value != null) value.mChildren.Add(this);
 				position = worldPosition;
 				rotation = worldRotation;
-				Vector3 parentScale = (object)parent == null ? Vector3.one : parent.lossyScale;
+				Vector3 parentScale = (object)value == null ? Vector3.one : value.lossyScale;
 				localScale = new Vector3(
 					parentScale.x == 0f ? worldScale.x : worldScale.x / parentScale.x,
 					parentScale.y == 0f ? worldScale.y : worldScale.y / parentScale.y,
 					parentScale.z == 0f ? worldScale.z : worldScale.z / parentScale.z);
+				Engine.refreshTree(gameObject);
 			}
-			hasChanged = true;
-			Engine.refreshTree(gameObject);
 		}
 
 		public Transform root

@@ -1,6 +1,5 @@
 // Stand-in for the engine (Unity): a web request done with System.Net.Http (file:// read from disk).
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Text;
@@ -17,17 +16,13 @@ namespace UnityEngine
 		private byte[] mBytes;
 		private string mError;
 
-		public WWW(string url) : this(url, null, null) { }
-
-		public WWW(string url, byte[] postData) : this(url, postData, null) { }
-
-		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+		public WWW(string url)
 		{
 			mUrl = url;
-			Task.Run(() => fetch(postData, headers));
+			Task.Run(fetch);
 		}
 
-		private async Task fetch(byte[] postData, Dictionary<string, string> headers)
+		private async Task fetch()
 		{
 			try
 			{
@@ -37,24 +32,7 @@ namespace UnityEngine
 					mBytes = File.ReadAllBytes(uri.LocalPath);
 					return;
 				}
-				HttpRequestMessage request = new HttpRequestMessage(postData == null ? System.Net.Http.HttpMethod.Get : System.Net.Http.HttpMethod.Post, uri);
-				if (postData != null)
-				{
-					request.Content = new ByteArrayContent(postData);
-					request.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
-				}
-				if (headers != null)
-				{
-					foreach (KeyValuePair<string, string> h in headers)
-					{
-						if (!request.Headers.TryAddWithoutValidation(h.Key, h.Value) && request.Content != null)
-						{
-							request.Content.Headers.Remove(h.Key);
-							request.Content.Headers.TryAddWithoutValidation(h.Key, h.Value);
-						}
-					}
-				}
-				using (HttpResponseMessage response = await sClient.SendAsync(request))
+				using (HttpResponseMessage response = await sClient.GetAsync(uri))
 				{
 					mBytes = await response.Content.ReadAsByteArrayAsync();
 					if (!response.IsSuccessStatusCode) mError = (int)response.StatusCode + " " + response.ReasonPhrase;
@@ -74,8 +52,6 @@ namespace UnityEngine
 
 		public bool isDone { get { return mIsDone; } }
 
-		public float progress { get { return mIsDone ? 1f : 0f; } }
-
 		public string error { get { return mIsDone ? mError : null; } }
 
 		public byte[] bytes { get { return mIsDone && mBytes != null ? mBytes : new byte[0]; } }
@@ -87,8 +63,6 @@ namespace UnityEngine
 		public void LoadImageIntoTexture(Texture2D tex) { tex.LoadImage(bytes); }
 
 		public void Dispose() { }
-
-		public static string EscapeURL(string s) { return EscapeURL(s, Encoding.UTF8); }
 
 		public static string EscapeURL(string s, Encoding e) { return System.Web.HttpUtility.UrlEncode(s, e); }
 
