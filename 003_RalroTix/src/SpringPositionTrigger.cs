@@ -17,10 +17,7 @@ public class SpringPositionTrigger : MonoBehaviour
 	/// </summary>
 	public void trigger( SpringPosition springPosition )
 	{
-		foreach ( SpringPosition sp in springPositions )
-		{
-			if ( sp != springPosition ) { sp.enabled = false; }
-		}
+		springPositions.disableAll();
 		springPosition.enabled = true;
 	}
 

@@ -9,10 +9,6 @@ public static class UIAnchorCameraFunctionality
 	public static void CalculateAnchor( GameObject go, UIAnchor.Side side )
 	{
 		Camera cam = NGUITools.FindCameraForLayer( go.layer );
-		if ( cam == null ) { return; }
-		Transform t = go.transform;
-		Vector3 v = UIAnchor.viewportPoint( side );
-		v.z = cam.WorldToViewportPoint( t.position ).z;
-		t.position = cam.ViewportToWorldPoint( v );
+		if ( cam != null ) { UIAnchor.place( go.transform, cam, side ); }
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's AnimationOrTween: the directions and triggers a tween is played with.
+// Stand-in for NGUI's AnimationOrTween: the directions a tween is played in.
 namespace AnimationOrTween
 {
 	public enum Direction
@@ -6,11 +6,5 @@ namespace AnimationOrTween
 		Reverse = -1,
 		Toggle = 0,
 		Forward = 1,
-	}
-
-	public enum Trigger
-	{
-		OnClick,
-		OnPress,
 	}
 }

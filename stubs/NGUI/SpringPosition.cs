@@ -1,36 +1,20 @@
-// Stand-in for NGUI's SpringPosition: eases its transform toward a target position each frame, then disables itself and reports.
+// Stand-in for NGUI's SpringPosition: eases its transform toward a target position each frame, then disables itself.
 using UnityEngine;
 
 public class SpringPosition : MonoBehaviour
 {
-	public delegate void OnFinished(SpringPosition spring);
-
 	public Vector3 target = Vector3.zero;
 	public float strength = 10f;
-	public bool worldSpace = false;
-	public OnFinished onFinished;
-	public GameObject eventReceiver;
-	public string callWhenFinished;
 
 	void Update()
 	{
 		Transform t = transform;
-		Vector3 current = worldSpace ? t.position : t.localPosition;
-		Vector3 next = Vector3.Lerp(current, target, 1f - Mathf.Exp(-strength * Time.deltaTime));
+		Vector3 next = Vector3.Lerp(t.localPosition, target, 1f - Mathf.Exp(-strength * Time.deltaTime));
 		bool arrived = (next - target).sqrMagnitude < 0.0001f;
 		if (arrived) next = target;
-		if (worldSpace) t.position = next;
-		else t.localPosition = next;
+		t.localPosition = next;
 
-		if (arrived)
-		{
-			enabled = false;
-			if (onFinished != null) onFinished(this);
-			if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
-			{
-				eventReceiver.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
-			}
-		}
+		if (arrived) enabled = false;
 	}
 
 	/// <summary>
@@ -42,7 +26,6 @@ public class SpringPosition : MonoBehaviour
 		if (sp == null) sp = go.AddComponent<SpringPosition>();
 		sp.target = pos;
 		sp.strength = strength;
-		sp.onFinished = null;
 		sp.enabled = true;
 		return sp;
 	}

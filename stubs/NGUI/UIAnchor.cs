@@ -18,10 +18,6 @@ public class UIAnchor : MonoBehaviour
 
 	public Camera uiCamera;
 	public Side side = Side.Center;
-	/// <summary>
-	/// Offset from the side, in fractions of the view.
-	/// </summary>
-	public Vector2 relativeOffset = Vector2.zero;
 
 	void Start()
 	{
@@ -30,17 +26,23 @@ public class UIAnchor : MonoBehaviour
 
 	void Update()
 	{
-		if (uiCamera == null) return;
-		Vector3 v = viewportPoint(side) + new Vector3(relativeOffset.x, relativeOffset.y, 0f);
-		Transform t = transform;
-		v.z = uiCamera.WorldToViewportPoint(t.position).z;
-		t.position = uiCamera.ViewportToWorldPoint(v);
+		if (uiCamera != null) place(transform, uiCamera, side);
+	}
+
+	/// <summary>
+	/// Puts the transform on the side of the camera's view, at the depth it has in that view.
+	/// </summary>
+	public static void place(Transform t, Camera cam, Side side)
+	{
+		Vector3 v = viewportPoint(side);
+		v.z = cam.WorldToViewportPoint(t.position).z;
+		t.position = cam.ViewportToWorldPoint(v);
 	}
 
 	/// <summary>
 	/// Where the side lies in the view, from (0,0) bottom-left to (1,1) top-right.
 	/// </summary>
-	public static Vector3 viewportPoint(Side side)
+	static Vector3 viewportPoint(Side side)
 	{
 		float x = side == Side.BottomLeft || side == Side.Left || side == Side.TopLeft ? 0f
 			: side == Side.TopRight || side == Side.Right || side == Side.BottomRight ? 1f : 0.5f;

@@ -1,9 +1,8 @@
-// Stand-in for NGUI's UIButtonScale: scales the button's target while it is pressed.
+// Stand-in for NGUI's UIButtonScale: scales the button while it is pressed.
 using UnityEngine;
 
 public class UIButtonScale : MonoBehaviour
 {
-	public Transform tweenTarget;
 	public Vector3 pressed = new Vector3(1.05f, 1.05f, 1.05f);
 
 	Vector3 mScale;
@@ -13,19 +12,18 @@ public class UIButtonScale : MonoBehaviour
 	{
 		if (mStarted) return;
 		mStarted = true;
-		if (tweenTarget == null) tweenTarget = transform;
-		mScale = tweenTarget.localScale;
+		mScale = transform.localScale;
 	}
 
 	void OnDisable()
 	{
-		if (mStarted && tweenTarget != null) tweenTarget.localScale = mScale;
+		if (mStarted) transform.localScale = mScale;
 	}
 
 	void OnPress(bool isPressed)
 	{
 		if (!enabled) return;
 		Start();
-		tweenTarget.localScale = isPressed ? Vector3.Scale(mScale, pressed) : mScale;
+		transform.localScale = isPressed ? Vector3.Scale(mScale, pressed) : mScale;
 	}
 }

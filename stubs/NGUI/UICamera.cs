@@ -10,8 +10,6 @@ public class UICamera : MonoBehaviour
 	{
 		public Vector2 pos;
 		public Vector2 delta;
-		public GameObject current;
-		public GameObject pressed;
 		public bool dragStarted;
 	}
 

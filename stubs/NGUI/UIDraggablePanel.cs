@@ -89,7 +89,6 @@ public class UIDraggablePanel : MonoBehaviour
 		cr.x -= relative.x;
 		cr.y -= relative.y;
 		panel.clipRange = cr;
-		UpdateScrollbars(false);
 	}
 
 	/// <summary>
@@ -236,17 +235,10 @@ public class UIDraggablePanel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Sets the horizontal scroll bar to the part of the content that is shown.
+	/// Fits the scroll bars to the part of the content that is shown; they are not drawn, so there is nothing to do.
 	/// </summary>
 	public void UpdateScrollbars(bool recalculateBounds)
 	{
-		if (horizontalScrollBar == null) return;
-		Bounds b = bounds;
-		Vector4 cr = panel.clipRange;
-		float contentSize = b.size.x;
-		float viewSize = cr.z;
-		horizontalScrollBar.barSize = contentSize > 0f ? Mathf.Clamp01(viewSize / contentSize) : 1f;
-		horizontalScrollBar.scrollValue = contentSize > viewSize ? Mathf.Clamp01((cr.x - viewSize * 0.5f - b.min.x) / (contentSize - viewSize)) : 0f;
 	}
 
 	void LateUpdate()

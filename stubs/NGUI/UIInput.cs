@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIInput: an input field that keeps its text, shows it (or the default text) on its label, takes typed text while selected and reports a submit; no device keyboard.
+// Stand-in for NGUI's UIInput: an input field that keeps its text and shows it (or the default text) on its label; no device keyboard.
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
@@ -15,21 +15,12 @@ public class UIInput : MonoBehaviour
 		EmailAddress,
 	}
 
-	public delegate void OnSubmit(string inputString);
-
 	public UILabel label;
-	/// <summary>
-	/// Longest text accepted; 0 for no limit.
-	/// </summary>
-	public int maxChars = 0;
 	public KeyboardType type = KeyboardType.Default;
 	/// <summary>
 	/// Colour of the label while the field is being typed in.
 	/// </summary>
 	public Color activeColor = Color.white;
-	public GameObject eventReceiver;
-	public string functionName = "OnSubmit";
-	public OnSubmit onSubmit;
 	/// <summary>
 	/// Closes the keyboard in the next frame, dropping the focus without a submit.
 	/// </summary>
@@ -46,7 +37,6 @@ public class UIInput : MonoBehaviour
 		set
 		{
 			mText = value ?? "";
-			if (maxChars > 0 && mText.Length > maxChars) mText = mText.Substring(0, maxChars);
 			updateLabel();
 		}
 	}
@@ -116,38 +106,6 @@ public class UIInput : MonoBehaviour
 			}
 		}
 		updateLabel();
-	}
-
-	/// <summary>
-	/// Typed text while selected: a backspace removes the last character, a return submits, anything else is added.
-	/// </summary>
-	void OnInput(string input)
-	{
-		if (!mSelected || !enabled || input == null) return;
-		foreach (char c in input)
-		{
-			if (c == '\b')
-			{
-				if (mText.Length > 0) text = mText.Substring(0, mText.Length - 1);
-			}
-			else if (c == '\r' || c == '\n')
-			{
-				submit();
-			}
-			else if (c >= ' ' && (maxChars <= 0 || mText.Length < maxChars))
-			{
-				text = mText + c;
-			}
-		}
-	}
-
-	void submit()
-	{
-		if (onSubmit != null) onSubmit(mText);
-		if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
-		{
-			eventReceiver.SendMessage(functionName, mText, SendMessageOptions.DontRequireReceiver);
-		}
 	}
 
 	void updateLabel()

@@ -128,7 +128,7 @@ public class UITable : MonoBehaviour
 	/// <summary>
 	/// Each cell is as wide as the widest child of its column and as tall as the tallest of its row.
 	/// </summary>
-	protected virtual void RepositionVariableSize(List<Transform> children)
+	protected void RepositionVariableSize(List<Transform> children)
 	{
 		float x = 0f;
 		float y = 0f;

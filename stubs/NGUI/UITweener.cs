@@ -18,27 +18,11 @@ public abstract class UITweener : MonoBehaviour
 	/// </summary>
 	public float delay = 0f;
 	public float duration = 1f;
-	/// <summary>
-	/// Tweens of one group play together from a UIButtonTween.
-	/// </summary>
-	public int tweenGroup = 0;
 	public OnFinished onFinished;
-	public GameObject eventReceiver;
-	public string callWhenFinished;
 
 	float mFactor = 0f;
 	bool mForward = true;
 	float mDelayLeft = 0f;
-
-	/// <summary>
-	/// How far the tween is, from 0 (start) to 1 (end).
-	/// </summary>
-	public float factor { get { return mFactor; } }
-
-	/// <summary>
-	/// Whether the tween plays toward its end.
-	/// </summary>
-	public AnimationOrTween.Direction direction { get { return mForward ? AnimationOrTween.Direction.Forward : AnimationOrTween.Direction.Reverse; } }
 
 	void Update()
 	{
@@ -67,10 +51,6 @@ public abstract class UITweener : MonoBehaviour
 			Sample(mFactor, true);
 			enabled = false;
 			if (onFinished != null) onFinished(this);
-			if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
-			{
-				eventReceiver.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
-			}
 		}
 		else
 		{

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIWidget: the base of every interface element (colour, alpha, depth, pivot, size); nothing is drawn.
+// Stand-in for NGUI's UIWidget: the base of every interface element (colour, alpha, pivot, size); nothing is drawn.
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -18,7 +18,6 @@ public class UIWidget : MonoBehaviour
 
 	[SerializeField] protected Color mColor = Color.white;
 	[SerializeField] protected Pivot mPivot = Pivot.Center;
-	[SerializeField] protected int mDepth = 0;
 	[SerializeField] protected Material mMat;
 
 	protected Transform mTrans;
@@ -41,12 +40,6 @@ public class UIWidget : MonoBehaviour
 	{
 		get { return mPivot; }
 		set { mPivot = value; }
-	}
-
-	public int depth
-	{
-		get { return mDepth; }
-		set { mDepth = value; }
 	}
 
 	public virtual Material material
