@@ -1,17 +1,14 @@
-// Stand-in for the audio toolkit's AudioController: keeps the category volumes and which music plays; no sound is made.
-using System.Collections.Generic;
+// Stand-in for the audio toolkit's AudioController: keeps which music plays; no sound is made.
 
 public static class AudioController
 {
-	private static readonly Dictionary<string, float> sCategoryVolumes = new Dictionary<string, float>();
 	private static string sMusicPlaying;
 
 	/// <summary>
-	/// Sets the volume (0 to 1) of every sound of the category.
+	/// Sets the volume (0 to 1) of every sound of the category; as nothing is heard, it is not kept.
 	/// </summary>
 	public static void SetCategoryVolume(string name, float volume)
 	{
-		sCategoryVolumes[name] = volume < 0f ? 0f : (volume > 1f ? 1f : volume);
 	}
 
 	/// <summary>

@@ -35,10 +35,6 @@ public class FBResult
 /// </summary>
 public interface IFacebook
 {
-	bool IsLoggedIn { get; }
-
-	string UserId { get; }
-
 	void API(string query, HttpMethod method, FacebookDelegate callback, Dictionary<string, string> formData);
 }
 
@@ -54,11 +50,6 @@ public static class FB
 	{
 		get { return sFacebook; }
 		set { sFacebook = value; }
-	}
-
-	public static bool IsLoggedIn
-	{
-		get { return sFacebook != null && sFacebook.IsLoggedIn; }
 	}
 
 	public static void API(string query, HttpMethod method, FacebookDelegate callback, Dictionary<string, string> formData = null)

@@ -47,10 +47,6 @@ namespace Facebook
 	/// </summary>
 	public abstract class LoggedOutFacebook : MonoBehaviour, IFacebook
 	{
-		public bool IsLoggedIn { get { return false; } }
-
-		public string UserId { get { return string.Empty; } }
-
 		public void API(string query, HttpMethod method, FacebookDelegate callback, Dictionary<string, string> formData)
 		{
 			Debug.Log("[Facebook stand-in] " + method + " " + query + ": not logged in");

@@ -7,16 +7,14 @@ namespace FluorineFx.AMF3
 {
     /// <summary>
     /// A typed object on the wire names its class by alias. An alias is resolved to a type, in this
-    /// order: a type given to Register; the TypeResolver hook; a concrete class whose
+    /// order: the TypeResolver hook; a concrete class whose
     /// RemotingClass/RemoteClass attribute (declared or inherited) names the alias, found in the
     /// loaded assemblies that reference this library; a class whose full name is the alias. A type
-    /// is written under its registered alias, else its attribute's alias, else its full name.
+    /// is written under its attribute's alias, else its full name.
     /// </summary>
     public static class ClassAliasRegistry
     {
         private static readonly object sLock = new object();
-        private static readonly Dictionary<string, Type> sRegisteredTypes = new Dictionary<string, Type>(StringComparer.Ordinal);
-        private static readonly Dictionary<Type, string> sRegisteredAliases = new Dictionary<Type, string>();
         private static readonly Dictionary<string, Type> sAttributedTypes = new Dictionary<string, Type>(StringComparer.Ordinal);
         private static readonly HashSet<Assembly> sScannedAssemblies = new HashSet<Assembly>();
 
@@ -26,16 +24,6 @@ namespace FluorineFx.AMF3
         /// </summary>
         public static Func<string, Type> TypeResolver { get; set; }
 
-        /// <summary>Writes the type under this alias and reads the alias as this type.</summary>
-        public static void Register(string alias, Type type)
-        {
-            lock (sLock)
-            {
-                sRegisteredTypes[alias] = type;
-                sRegisteredAliases[type] = alias;
-            }
-        }
-
         /// <summary>The type for an alias, or null when none is known.</summary>
         public static Type ResolveType(string alias)
         {
@@ -44,13 +32,6 @@ namespace FluorineFx.AMF3
                 return null;
             }
             Type type;
-            lock (sLock)
-            {
-                if (sRegisteredTypes.TryGetValue(alias, out type))
-                {
-                    return type;
-                }
-            }
             Func<string, Type> resolver = TypeResolver;
             if (resolver != null && (type = resolver(alias)) != null)
             {
@@ -78,14 +59,6 @@ namespace FluorineFx.AMF3
         /// <summary>The alias a type is written under.</summary>
         public static string GetAlias(Type type)
         {
-            lock (sLock)
-            {
-                string alias;
-                if (sRegisteredAliases.TryGetValue(type, out alias))
-                {
-                    return alias;
-                }
-            }
             var attribute = (RemotingClassAttribute)Attribute.GetCustomAttribute(type, typeof(RemotingClassAttribute), true);
             return attribute != null && !string.IsNullOrEmpty(attribute.alias) ? attribute.alias : type.FullName;
         }

@@ -4,20 +4,6 @@ using System;
 public static class FlurryAndroid
 {
 	private static string sApiKey;
-	private static int sSessions;
-
-	public static bool isSessionActive
-	{
-		get { return sApiKey != null; }
-	}
-
-	/// <summary>
-	/// The number of sessions started in this process.
-	/// </summary>
-	public static int sessionCount
-	{
-		get { return sSessions; }
-	}
 
 	/// <summary>
 	/// Starts a session for apiKey; a start while a session runs continues it.
@@ -27,7 +13,6 @@ public static class FlurryAndroid
 		if (sApiKey != null)
 			return;
 		sApiKey = apiKey ?? string.Empty;
-		sSessions++;
 		Console.WriteLine("[Flurry stand-in] onStartSession(" + sApiKey + ")");
 	}
 

@@ -6,7 +6,6 @@ public static class GoogleCloudMessagingManager
 	public static event Action<string> registrationSucceededEvent;
 	public static event Action<string> registrationFailedEvent;
 
-	internal static void raiseRegistrationSucceeded(string registrationId) { if (registrationSucceededEvent != null) registrationSucceededEvent(registrationId); }
 	internal static void raiseRegistrationFailed(string error) { if (registrationFailedEvent != null) registrationFailedEvent(error); }
 }
 

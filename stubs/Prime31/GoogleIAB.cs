@@ -54,8 +54,6 @@ public static class GoogleIABManager
 	public static event Action<string> queryInventoryFailedEvent;
 	public static event Action<GooglePurchase> purchaseSucceededEvent;
 	public static event Action<string, int> purchaseFailedEvent;
-	public static event Action<GooglePurchase> consumePurchaseSucceededEvent;
-	public static event Action<string> consumePurchaseFailedEvent;
 
 	internal static void raiseBillingSupported() { if (billingSupportedEvent != null) billingSupportedEvent(); }
 	internal static void raiseBillingNotSupported(string error) { if (billingNotSupportedEvent != null) billingNotSupportedEvent(error); }
@@ -63,8 +61,6 @@ public static class GoogleIABManager
 	internal static void raiseQueryInventoryFailed(string error) { if (queryInventoryFailedEvent != null) queryInventoryFailedEvent(error); }
 	internal static void raisePurchaseSucceeded(GooglePurchase purchase) { if (purchaseSucceededEvent != null) purchaseSucceededEvent(purchase); }
 	internal static void raisePurchaseFailed(string error, int response) { if (purchaseFailedEvent != null) purchaseFailedEvent(error, response); }
-	internal static void raiseConsumeSucceeded(GooglePurchase purchase) { if (consumePurchaseSucceededEvent != null) consumePurchaseSucceededEvent(purchase); }
-	internal static void raiseConsumeFailed(string error) { if (consumePurchaseFailedEvent != null) consumePurchaseFailedEvent(error); }
 }
 
 /// <summary>
@@ -84,7 +80,6 @@ public static class GoogleIAB
 	private static string sPublicKey;
 	private static bool sAutoVerifySignatures;
 	private static int sNextOrder = 1;
-	private static readonly Dictionary<string, GoogleSkuInfo> sCatalog = new Dictionary<string, GoogleSkuInfo>();
 	private static readonly Dictionary<string, GooglePurchase> sOwned = new Dictionary<string, GooglePurchase>();
 	private static readonly Dictionary<string, Func<string, string>> sPaidNext = new Dictionary<string, Func<string, string>>();
 
@@ -116,19 +111,15 @@ public static class GoogleIAB
 			return;
 		}
 		var purchases = new List<GooglePurchase>();
-		var infos = new List<GoogleSkuInfo>();
 		lock (sLock) {
 			foreach (var sku in skus ?? new string[0]) {
-				GoogleSkuInfo info;
-				if (sku != null && sCatalog.TryGetValue(sku, out info))
-					infos.Add(info);
 				GooglePurchase owned;
 				if (sku != null && sOwned.TryGetValue(sku, out owned))
 					purchases.Add(owned);
 			}
 		}
-		log("queryInventory: " + infos.Count + " of " + (skus == null ? 0 : skus.Length) + " products known");
-		GoogleIABManager.raiseQueryInventorySucceeded(purchases, infos);
+		log("queryInventory: none of " + (skus == null ? 0 : skus.Length) + " products known");
+		GoogleIABManager.raiseQueryInventorySucceeded(purchases, new List<GoogleSkuInfo>());
 	}
 
 	public static void purchaseProduct(string sku, string developerPayload)
@@ -178,27 +169,10 @@ public static class GoogleIAB
 
 	public static void consumeProduct(string sku)
 	{
-		GooglePurchase purchase;
-		lock (sLock) {
-			if (sku == null || !sOwned.TryGetValue(sku, out purchase))
-				purchase = null;
-			else
-				sOwned.Remove(sku);
-		}
-		if (purchase == null) {
-			GoogleIABManager.raiseConsumeFailed("not owned: " + sku);
+		if (sku == null)
 			return;
-		}
-		GoogleIABManager.raiseConsumeSucceeded(purchase);
-	}
-
-	/// <summary>
-	/// Puts a product into the store's catalogue, so inventory queries answer it.
-	/// </summary>
-	public static void addTestProduct(GoogleSkuInfo info)
-	{
 		lock (sLock)
-			sCatalog[info.productId] = info;
+			sOwned.Remove(sku);
 	}
 
 	/// <summary>
@@ -212,12 +186,11 @@ public static class GoogleIAB
 	}
 
 	/// <summary>
-	/// Forgets catalogue, owned purchases, test payments and the connection.
+	/// Forgets owned purchases, test payments and the connection.
 	/// </summary>
 	public static void testReset()
 	{
 		lock (sLock) {
-			sCatalog.Clear();
 			sOwned.Clear();
 			sPaidNext.Clear();
 			sBound = false;

@@ -11,8 +11,8 @@ using System.Xml.Linq;
 
 /// <summary>
 /// Listens on http://127.0.0.1:port/http-bind/; its address (url) is what the game's chat setting
-/// points at. Users sign in with SASL PLAIN; authenticate decides who may (by default anyone with
-/// a password). Rooms are room@conference.host, users name@host with host "127.0.0.1".
+/// points at. Users sign in with SASL PLAIN; anyone with a password may. Rooms are
+/// room@conference.host, users name@host with host "127.0.0.1".
 /// </summary>
 public class XmppChatServer : IDisposable
 {
@@ -23,7 +23,6 @@ public class XmppChatServer : IDisposable
 	private static readonly XNamespace BIND = "urn:ietf:params:xml:ns:xmpp-bind";
 	private static readonly XNamespace SESSION = "urn:ietf:params:xml:ns:xmpp-session";
 	private static readonly XNamespace PRIVACY = "jabber:iq:privacy";
-	private static readonly XNamespace MUC = "http://jabber.org/protocol/muc";
 	private static readonly XNamespace MUC_USER = "http://jabber.org/protocol/muc#user";
 	private const string HOST = "127.0.0.1";
 	private const string CONFERENCE = "conference." + HOST;
@@ -48,8 +47,6 @@ public class XmppChatServer : IDisposable
 	private readonly int mWaitSeconds;
 	private volatile bool mRunning = true;
 
-	public Func<string, string, bool> authenticate = (user, password) => !string.IsNullOrEmpty(password);
-
 	public readonly int port;
 
 	public XmppChatServer(int waitSeconds = 6)
@@ -67,50 +64,6 @@ public class XmppChatServer : IDisposable
 	public string url
 	{
 		get { return "http://" + HOST + ":" + port + "/"; }
-	}
-
-	/// <summary>
-	/// The nicknames in a room.
-	/// </summary>
-	public List<string> occupants(string room)
-	{
-		lock (mLock)
-		{
-			Dictionary<string, Session> members;
-			return mRooms.TryGetValue(room, out members) ? members.Keys.ToList() : new List<string>();
-		}
-	}
-
-	/// <summary>
-	/// Sends a room message as the server (no player data), or as nick when given.
-	/// </summary>
-	public void say(string room, string body, string nick = null)
-	{
-		lock (mLock)
-		{
-			var from = room + "@" + CONFERENCE + (nick != null ? "/" + nick : string.Empty);
-			broadcast(room, null, to => new XElement(CLIENT + "message", new XAttribute("from", from), new XAttribute("to", to.jid),
-			                                          new XAttribute("type", "groupchat"), new XElement(CLIENT + "body", body)));
-		}
-	}
-
-	/// <summary>
-	/// Removes nick from the room, telling it why.
-	/// </summary>
-	public void kick(string room, string nick, string reason)
-	{
-		lock (mLock)
-		{
-			Dictionary<string, Session> members;
-			Session kicked;
-			if (!mRooms.TryGetValue(room, out members) || !members.TryGetValue(nick, out kicked))
-				return;
-			var unavailable = makePresence(room, nick, kicked, "unavailable");
-			unavailable.Element(MUC_USER + "x").Element(MUC_USER + "item").Add(new XElement(MUC_USER + "reason", reason));
-			unavailable.Element(MUC_USER + "x").Add(new XElement(MUC_USER + "status", new XAttribute("code", "307")));
-			deliver(kicked, unavailable);
-			leave(room, nick);
-		}
 	}
 
 	public void Dispose()
@@ -199,7 +152,7 @@ public class XmppChatServer : IDisposable
 				return new XElement(HTTPBIND + "body", new XAttribute("type", "terminate"));
 			}
 			if (body.Attributes().Any(a => a.Name.LocalName == "restart"))
-				return reply(session, new XElement(STREAM + "features",
+				return new XElement(HTTPBIND + "body", new XElement(STREAM + "features",
 					new XElement(BIND + "bind"), new XElement(SESSION + "session")));
 
 			bool hadPayload = false;
@@ -235,11 +188,6 @@ public class XmppChatServer : IDisposable
 			new XAttribute("from", HOST),
 			new XElement(STREAM + "features",
 				new XElement(SASL + "mechanisms", new XElement(SASL + "mechanism", "PLAIN"))));
-	}
-
-	private static XElement reply(Session session, params XElement[] items)
-	{
-		return new XElement(HTTPBIND + "body", items);
 	}
 
 	private static XElement terminate(string condition)
@@ -282,7 +230,7 @@ public class XmppChatServer : IDisposable
 		{
 			parts = new string[0];
 		}
-		if ((string)stanza.Attribute("mechanism") != "PLAIN" || parts.Length != 3 || parts[1].Length == 0 || !authenticate(parts[1], parts[2]))
+		if ((string)stanza.Attribute("mechanism") != "PLAIN" || parts.Length != 3 || parts[1].Length == 0 || parts[2].Length == 0)
 			return new XElement(SASL + "failure", new XElement(SASL + "not-authorized"));
 		session.user = parts[1].ToLowerInvariant();
 		session.jid = session.user + "@" + HOST;
@@ -389,7 +337,7 @@ public class XmppChatServer : IDisposable
 			if (nick == null)
 				return;
 			var from = local + "@" + CONFERENCE + "/" + nick;
-			broadcast(local, from, recipient => copyMessage(stanza, from, recipient.jid));
+			broadcast(local, from, stanza);
 		}
 		else if (type == "chat" && domain == HOST)
 		{
@@ -421,15 +369,15 @@ public class XmppChatServer : IDisposable
 		return presence;
 	}
 
-	private void broadcast(string room, string from, Func<Session, XElement> make)
+	private void broadcast(string room, string from, XElement stanza)
 	{
 		Dictionary<string, Session> members;
 		if (!mRooms.TryGetValue(room, out members))
 			return;
 		foreach (var member in members.Values.Distinct().ToList())
 		{
-			if (from == null || !blocks(member, from))
-				deliver(member, make(member));
+			if (!blocks(member, from))
+				deliver(member, copyMessage(stanza, from, member.jid));
 		}
 	}
 

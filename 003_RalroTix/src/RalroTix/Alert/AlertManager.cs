@@ -19,9 +19,7 @@ namespace RalroTix.Alert {
 		}
 
 		private static void onAlertButtonClicked(string button) {
-			var clicked = alertButtonClickedEvent;
-			if (clicked != null)
-				clicked.fire(button);
+			alertButtonClickedEvent.fire(button);
 		}
 	}
 }

@@ -17,7 +17,5 @@ namespace RalroTix.InAppPurchase {
 		/// The hard currency that buying it grants.
 		/// </summary>
 		int getInGameAmount();
-
-		bool isValid();
 	}
 }

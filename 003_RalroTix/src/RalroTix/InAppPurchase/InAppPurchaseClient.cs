@@ -97,7 +97,7 @@ namespace RalroTix.InAppPurchase {
 				return;
 			var group = mProductGroup;
 			if (group == null) {
-				raise(productListRequestFailed, "no product group");
+				productListRequestFailed.call("no product group");
 			} else {
 				var ids = new List<string>();
 				foreach (var info in group.getValidProducts())
@@ -132,14 +132,14 @@ namespace RalroTix.InAppPurchase {
 				refusal = "another purchase is running";
 			if (refusal != null) {
 				transaction.setStatus(InAppPurchaseStatus.FAILED, refusal);
-				raise(failedPurchase, transaction);
+				failedPurchase.call(transaction);
 				return;
 			}
 
 			log("buy", inAppProduct);
 			mTransaction = transaction;
 			transaction.setStatus(InAppPurchaseStatus.STARTED);
-			raise(startedPurchase, transaction);
+			startedPurchase.call(transaction);
 			ShopBinding.purchaseProduct(inAppProduct.id, mContext.playerId);
 		}
 
@@ -161,7 +161,7 @@ namespace RalroTix.InAppPurchase {
 			if (mClosed)
 				return;
 			mProducts = products;
-			raise(productListReceived, products);
+			productListReceived.call(products);
 
 			// A purchase paid earlier whose answer never arrived here is asked about now.
 			foreach (var shop in paidUnfinished) {
@@ -171,7 +171,7 @@ namespace RalroTix.InAppPurchase {
 				transaction.successfulShopTransaction = shop;
 				transaction.setStatus(InAppPurchaseStatus.PAID);
 				mTransaction = transaction;
-				raise(rememberPurchaseTransaction, transaction);
+				rememberPurchaseTransaction.call(transaction);
 				verify(transaction);
 			}
 		}
@@ -180,7 +180,7 @@ namespace RalroTix.InAppPurchase {
 			if (mClosed)
 				return;
 			logError("onProductsFailed", error);
-			raise(productListRequestFailed, error);
+			productListRequestFailed.call(error);
 		}
 
 		private void onPurchaseSucceeded(ShopTransaction shop) {
@@ -193,7 +193,7 @@ namespace RalroTix.InAppPurchase {
 			}
 			transaction.successfulShopTransaction = shop;
 			transaction.setStatus(InAppPurchaseStatus.PAID);
-			raise(rememberPurchaseTransaction, transaction);
+			rememberPurchaseTransaction.call(transaction);
 			verify(transaction);
 		}
 
@@ -203,7 +203,7 @@ namespace RalroTix.InAppPurchase {
 				return;
 			mTransaction = null;
 			transaction.setStatus(cancelled ? InAppPurchaseStatus.CANCELLED : InAppPurchaseStatus.FAILED, error);
-			raise(cancelled ? cancelledPurchase : failedPurchase, transaction);
+			(cancelled ? cancelledPurchase : failedPurchase).call(transaction);
 		}
 
 		#endregion
@@ -229,16 +229,16 @@ namespace RalroTix.InAppPurchase {
 			switch (transaction.shopGetInAppPurchaseStatus()) {
 			case InAppPurchaseStatus.VERIFIED:
 				ShopBinding.finishPurchase(transaction.productIdentifier);
-				raise(successfulPurchase, transaction);
-				raise(forgetPurchaseTransaction, transaction);
+				successfulPurchase.call(transaction);
+				forgetPurchaseTransaction.call(transaction);
 				break;
 			case InAppPurchaseStatus.REJECTED:
-				raise(failedPurchase, transaction);
-				raise(forgetPurchaseTransaction, transaction);
+				failedPurchase.call(transaction);
+				forgetPurchaseTransaction.call(transaction);
 				break;
 			default:
 				// Stays remembered: asked about again at the next start.
-				raise(failedPurchase, transaction);
+				failedPurchase.call(transaction);
 				break;
 			}
 		}
@@ -258,11 +258,6 @@ namespace RalroTix.InAppPurchase {
 					storage.inAppProduct = product;
 			}
 			return storage;
-		}
-
-		private static void raise<T>(Action<T> handler, T arg) {
-			if (handler != null)
-				handler(arg);
 		}
 
 		private static void log(string funcname, object arg) {

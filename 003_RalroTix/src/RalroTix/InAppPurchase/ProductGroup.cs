@@ -18,7 +18,6 @@ namespace RalroTix.InAppPurchase {
 			public int getUniqueId() { return uniqueId; }
 			public string getStoreId() { return storeId; }
 			public int getInGameAmount() { return inGameAmount; }
-			public bool isValid() { return valid; }
 
 			public override string ToString() {
 				return string.Format("<ProductInfo {0} {1} amount={2} valid={3}>", uniqueId, storeId, inGameAmount, valid);
@@ -40,16 +39,6 @@ namespace RalroTix.InAppPurchase {
 					return p;
 			}
 			return null;
-		}
-
-		/// <summary>
-		/// The store ids of the valid products.
-		/// </summary>
-		public string[] getValidStoreIds() {
-			var ids = new List<string>();
-			foreach (var p in getValidProducts())
-				ids.Add(p.getStoreId());
-			return ids.ToArray();
 		}
 
 		/// <summary>

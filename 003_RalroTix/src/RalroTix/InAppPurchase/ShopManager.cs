@@ -70,27 +70,19 @@ namespace RalroTix.InAppPurchase {
 			foreach (var purchase in purchases)
 				owned.Add(toTransaction(purchase));
 
-			var handler = productsReceivedEvent;
-			if (handler != null)
-				handler(products, owned);
+			productsReceivedEvent.call(products, owned);
 		}
 
 		private static void onQueryInventoryFailed(string error) {
-			var handler = productsFailedEvent;
-			if (handler != null)
-				handler(error);
+			productsFailedEvent.call(error);
 		}
 
 		private static void onPurchaseSucceeded(GooglePurchase purchase) {
-			var handler = purchaseSucceededEvent;
-			if (handler != null)
-				handler(toTransaction(purchase));
+			purchaseSucceededEvent.call(toTransaction(purchase));
 		}
 
 		private static void onPurchaseFailed(string error, int response) {
-			var handler = purchaseFailedEvent;
-			if (handler != null)
-				handler(error, response == GoogleIAB.BILLING_RESPONSE_RESULT_USER_CANCELED);
+			purchaseFailedEvent.call(error, response == GoogleIAB.BILLING_RESPONSE_RESULT_USER_CANCELED);
 		}
 
 		private static ShopTransaction toTransaction(GooglePurchase purchase) {

@@ -542,11 +542,7 @@ namespace RalroTix.Xmpp
 			{
 				return;
 			}
-			var handler = messageReceived;
-			if (handler != null)
-			{
-				handler(message);
-			}
+			messageReceived.call(message);
 		}
 
 		private void onPresence(XElement stanza)
@@ -568,28 +564,16 @@ namespace RalroTix.Xmpp
 			{
 				if (own)
 				{
-					var handler = removedFromRoom;
-					if (handler != null)
-					{
-						handler(XmppGenericResponse.fromPresence(stanza));
-					}
+					removedFromRoom.call(XmppGenericResponse.fromPresence(stanza));
 				}
 				else if (global)
 				{
-					var handler = userUnavailableInGlobalChat;
-					if (handler != null)
-					{
-						handler(nick);
-					}
+					userUnavailableInGlobalChat.call(nick);
 				}
 			}
 			else if (type == null && global && !own)
 			{
-				var handler = userPresentInGlobalChat;
-				if (handler != null)
-				{
-					handler(nick);
-				}
+				userPresentInGlobalChat.call(nick);
 			}
 		}
 

@@ -10,8 +10,6 @@ namespace RalroTix.Xmpp
 	{
 		public class Item
 		{
-			public string affiliation;
-			public string role;
 			public string reason;
 		}
 
@@ -52,8 +50,6 @@ namespace RalroTix.Xmpp
 					var reason = itemElement.Element(itemElement.Name.Namespace + "reason");
 					presence.mucUser.item = new Item
 					{
-						affiliation = (string)itemElement.Attribute("affiliation"),
-						role = (string)itemElement.Attribute("role"),
 						reason = reason != null ? reason.Value : null
 					};
 				}
