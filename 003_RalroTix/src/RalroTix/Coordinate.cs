@@ -26,7 +26,7 @@ namespace RalroTix
         }
 
         public override int GetHashCode() {
-            return (x * 397) ^ y;
+            return M.hash(x, y);
         }
 
         public int CompareTo(Coordinate other) {

@@ -184,18 +184,7 @@ namespace RalroTix
         /// The items joined by separator, without brackets.
         /// </summary>
         public static string toStringWithSeperator<T>(this IEnumerable<T> items, string separator = ",") {
-            var sb = new StringBuilder();
-            if (items != null) {
-                var first = true;
-                foreach (var item in items) {
-                    if (!first) {
-                        sb.Append(separator);
-                    }
-                    sb.Append(toString((object)item));
-                    first = false;
-                }
-            }
-            return sb.ToString();
+            return join(items, separator, "null");
         }
 
         /// <summary>
@@ -264,15 +253,15 @@ namespace RalroTix
         /// <summary>
         /// The items separated by ", ", without the brackets a list would be printed with.
         /// </summary>
-        public static string toStringWithoutBrackets(IEnumerable items) {
-            return join(items, "null");
+        public static string toStringWithoutBrackets(this IEnumerable items) {
+            return join(items, ", ", "null");
         }
 
         /// <summary>
         /// The items in brackets, separated by ", ": "[a, b]"; a null item is written as nullText.
         /// </summary>
         public static string toString(IEnumerable items, string nullText) {
-            return "[" + join(items, nullText) + "]";
+            return "[" + join(items, ", ", nullText) + "]";
         }
 
         /// <summary>
@@ -282,13 +271,13 @@ namespace RalroTix
             return toString(items, "null");
         }
 
-        private static string join(IEnumerable items, string nullText) {
+        private static string join(IEnumerable items, string separator, string nullText) {
             var sb = new StringBuilder();
             if (items != null) {
-                var separator = "";
+                var next = "";
                 foreach (var item in items) {
-                    sb.Append(separator).Append(item == null ? nullText : toString(item));
-                    separator = ", ";
+                    sb.Append(next).Append(item == null ? nullText : toString(item));
+                    next = separator;
                 }
             }
             return sb.ToString();
@@ -535,7 +524,7 @@ namespace RalroTix
         /// Maps each member's number to its name. Where members share a number, the first one
         /// declared names it.
         /// </summary>
-        public static Dictionary<int, string> enumToIntStringDictionary(Type enumType) {
+        public static Dictionary<int, string> enumToIntStringDictionary(this Type enumType) {
             var result = new Dictionary<int, string>();
             foreach (var field in enumType.GetFields(BindingFlags.Public | BindingFlags.Static)) {
                 int value = Convert.ToInt32(field.GetValue(null), INVARIANT_CULTURE);
@@ -544,6 +533,13 @@ namespace RalroTix
                 }
             }
             return result;
+        }
+
+        /// <summary>
+        /// The members' numbers, each once.
+        /// </summary>
+        public static HashSet<int> enumToIntSet(this Type enumType) {
+            return new HashSet<int>(enumToIntStringDictionary(enumType).Keys);
         }
 
         public static Dictionary<string, int> enumToStringIntDictionary(Type enumType) {

@@ -143,7 +143,7 @@ namespace RalroTix.Http {
 				}
 				chunks.Add(chunk);
 			}
-			return chunks.Count == 0 ? new byte[0] : chunks.unchunk();
+			return chunks.unchunk();
 		}
 
 		/// <summary>

@@ -23,7 +23,6 @@ namespace RalroTix.Render
         protected int mOverlap;
         protected ColorTransform mColorTransform;
 
-        private readonly int mTileBudget;
         private readonly float mDistanceThreshold;
         private readonly int mFogLayer;
         private readonly Material mRenderColor;
@@ -40,13 +39,15 @@ namespace RalroTix.Render
         private readonly RefAction<Tile> mFinishTile;
         private readonly RefAction<Tile, float, float> mReleaseFarTile;
 
+        /// <summary>
+        /// The tile budget counted is the one Render.initialize was given; tileBudget is not kept.
+        /// </summary>
         public TileGrid(int numTilesX, int numTilesY, int tilesWidth, int tilesHeight, int tileBudget, float distanceThreshold,
                         int overlap, ColorTransform colorTransform,
                         Material renderColor, Material updateColor, Material updateColorFog, int fogLayer,
                         Material updateMask, Material updateMaskFog, Material clear)
             : base(numTilesX, numTilesY, tilesWidth, tilesHeight)
         {
-            mTileBudget = tileBudget;
             mDistanceThreshold = distanceThreshold;
             mOverlap = overlap;
             mColorTransform = colorTransform;

@@ -35,19 +35,10 @@ namespace RalroTix.Resources
 			++sGeneration;
 		}
 
-		private static void progress(string name, float value)
-		{
-			var progressEvent = downloadProgress;
-			if (progressEvent != null)
-			{
-				progressEvent.fire(name, value);
-			}
-		}
-
 		private static IEnumerator download(int generation, string url, string name, int version, Action<SmartAssetBundle> loaded, Action<string> failed)
 		{
-			EventExtensions.fire(downloadStart);
-			progress(name, 0f);
+			downloadStart.fire();
+			downloadProgress.fire(name, 0f);
 			using (var www = new WWW(url))
 			{
 				yield return www;
@@ -60,16 +51,12 @@ namespace RalroTix.Resources
 				{
 					string error = www.error ?? "not an asset bundle";
 					Log.xerror("RESOURCES", "AssetBundleLoader.download({0}): {1}", url, error);
-					EventExtensions.fire(downloadFailed);
+					downloadFailed.fire();
 					failed.call(error);
 					yield break;
 				}
-				progress(name, 1f);
-				var success = downloadSuccess;
-				if (success != null)
-				{
-					success.fire(www.bytes.Length);
-				}
+				downloadProgress.fire(name, 1f);
+				downloadSuccess.fire(www.bytes.Length);
 				loaded.call(new SmartAssetBundle(name, version, bundle));
 			}
 		}

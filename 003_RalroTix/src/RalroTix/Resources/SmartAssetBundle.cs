@@ -23,11 +23,6 @@ namespace RalroTix.Resources
 			mBundle = bundle;
 		}
 
-		public bool isLoaded
-		{
-			get { return mBundle != null; }
-		}
-
 		/// <summary>
 		/// The asset of that name and type, or null if the bundle has none (or is unloaded).
 		/// Each asset returned counts as a reference until release.

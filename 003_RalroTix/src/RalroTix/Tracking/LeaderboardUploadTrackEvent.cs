@@ -1,41 +1,13 @@
-using System.Collections.Generic;
-
 namespace RalroTix.Tracking
 {
     /// <summary>
-    /// Analytics event for a score sent to a leaderboard; collect takes the values from the service.
+    /// Analytics event for a score sent to a leaderboard.
     /// </summary>
-    public class LeaderboardUploadTrackEvent : ITrackEvent
+    public class LeaderboardUploadTrackEvent : LeaderboardTrackEvent
     {
-        public int sessionNumber;
-        public string leaderboardId;
-        public long score;
-
-        public void collect(ITrackingService service)
+        public LeaderboardUploadTrackEvent()
+            : base("08_LEADERBOARD_UPLOAD")
         {
-            sessionNumber = service.sessionNumber;
-            leaderboardId = service.leaderboardData != null ? service.leaderboardData.leaderboardId : null;
-            score = service.leaderboardData != null ? service.leaderboardData.score : 0;
-        }
-
-        public Dictionary<string, string> getCollection()
-        {
-            return new Dictionary<string, string>
-            {
-                {"Session_nb", E.toString(sessionNumber)},
-                {"Leaderboard_Id", leaderboardId},
-                {"Score", E.toString(score)},
-            };
-        }
-
-        public string eventId
-        {
-            get { return "08_LEADERBOARD_UPLOAD"; }
-        }
-
-        public bool isTimedEvent
-        {
-            get { return false; }
         }
     }
 }

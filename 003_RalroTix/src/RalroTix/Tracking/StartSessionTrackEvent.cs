@@ -37,9 +37,9 @@ namespace RalroTix.Tracking
             sessionNumber = service.sessionNumber;
 
 			NetworkReachability reachability = Application.internetReachability;
-			// MOBILE_EDGE is the fallback for any reachability other than carrier data or LAN,
-			// including NotReachable, so offline devices report MOBILE_EDGE.
-			connectionType = TrackingTypes.ConnectionType.MOBILE_EDGE;
+			// MOBILE_3G is the fallback for any reachability other than carrier data or LAN,
+			// including NotReachable, so offline devices report MOBILE_3G.
+			connectionType = TrackingTypes.ConnectionType.MOBILE_3G;
 			if (reachability == NetworkReachability.ReachableViaCarrierDataNetwork)
 			{
 				connectionType = TrackingTypes.ConnectionType.MOBILE;

@@ -163,7 +163,7 @@ namespace AOT.Gui.Tree {
                                  this.name,
                                  this.priority.toString(),
                                  this.changeLayoutIfSamePriority ? "even" : "odd",
-                                 E.toStringWithoutBrackets(this.groups));
+                                 this.groups.toStringWithoutBrackets());
         }
     }
 
@@ -183,7 +183,7 @@ namespace AOT.Gui.Tree {
 
         private UiLayoutStack.Item mCurrentItem;
 
-        public UiLayoutController(UiLayoutTree layoutTree, System.Type enumType) : this(layoutTree, new System.Collections.Generic.HashSet<int>(E.enumToIntStringDictionary(enumType).Keys), E.enumToIntStringDictionary(enumType)) {
+        public UiLayoutController(UiLayoutTree layoutTree, System.Type enumType) : this(layoutTree, enumType.enumToIntSet(), enumType.enumToIntStringDictionary()) {
         }
 
         public UiLayoutController(UiLayoutTree layoutTree, System.Collections.Generic.HashSet<int> allViews) : this(layoutTree, allViews, new System.Collections.Generic.Dictionary<int, string>(Comparers.INT)) {

@@ -106,7 +106,7 @@ namespace AOT.Gui.Tree {
         }
 
         public override string ToString() {
-            return string.Format("<{0}{1} {2} ({3})>", this.autoActive ? "!" : "-", this.name, this.id, E.toStringWithoutBrackets(this.views));
+            return string.Format("<{0}{1} {2} ({3})>", this.autoActive ? "!" : "-", this.name, this.id, this.views.toStringWithoutBrackets());
         }
     }
 
