@@ -54,10 +54,6 @@ namespace flash {
 				mList[index] = value;
 			}
 		}
-		public object this[uint index] {
-			get { return this[(int)index]; }
-			set { this[(int)index] = value; }
-		}
 
 		public void Add(object value) {
 			mList.Add(value);

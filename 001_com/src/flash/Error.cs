@@ -10,10 +10,6 @@ namespace flash {
 		public Error(string message = "", int id = 0) : base(message) {
 			errorID = id;
 		}
-
-		public string message {
-			get { return Message; }
-		}
 	}
 
 	public class ArgumentError : Error {

@@ -1,4 +1,4 @@
-using System.Globalization;
+using RalroTix;
 
 namespace flash {
 	/// <summary>
@@ -8,23 +8,14 @@ namespace flash {
 		private const double TWO_POW_32 = 4294967296.0;
 
 		public static string toString(long value) {
-			return value.ToString(CultureInfo.InvariantCulture);
+			return E.toString(value);
 		}
 		/// <summary>
 		/// Whole numbers print without a decimal point, NaN as "NaN" and infinities as
 		/// "Infinity"/"-Infinity".
 		/// </summary>
 		public static string toString(double value) {
-			if (double.IsNaN(value)) {
-				return "NaN";
-			}
-			if (double.IsPositiveInfinity(value)) {
-				return "Infinity";
-			}
-			if (double.IsNegativeInfinity(value)) {
-				return "-Infinity";
-			}
-			return value.ToString("R", CultureInfo.InvariantCulture);
+			return E.toString(value);
 		}
 
 		public static bool isNanOrZero(double n) {
@@ -62,7 +53,7 @@ namespace flash {
 
 	public static class @int {
 		public static string toString(int value) {
-			return value.ToString(CultureInfo.InvariantCulture);
+			return E.toString(value);
 		}
 	}
 }

@@ -748,42 +748,6 @@ namespace flash {
 			return ret;
 		}
 
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
 		public static bool GetValueFromEnumerator(ref List<object>.Enumerator en, ref Object target) {
 			bool ret = en.MoveNext();
 			if (ret) {
@@ -791,11 +755,6 @@ namespace flash {
 			}
 			return ret;
 		}
-
-
-
-
-
 
 		public static bool GetValueFromEnumerator(ref KeysEnumerator<object> en, ref int target) {
 			bool ret = en.MoveNext();
@@ -805,8 +764,6 @@ namespace flash {
 			}
 			return ret;
 		}
-
-
 
 		public static bool GetValueFromEnumerator(ref KeysEnumerator<object> en, ref string target) {
 			bool ret = en.MoveNext();

@@ -113,10 +113,6 @@ namespace flash {
 				mList[index] = value;
 			}
 		}
-		public T this[uint index] {
-			get { return this[(int)index]; }
-			set { this[(int)index] = value; }
-		}
 
 		/// <summary>
 		/// Appends the values; push(null) appends one null.
@@ -137,9 +133,6 @@ namespace flash {
 			checkNotFixed();
 			mList.Add(convert(value));
 			return (uint)mList.Count;
-		}
-		public void Add(T value) {
-			push(value);
 		}
 		/// <summary>
 		/// Removes every element; a fixed vector refuses.

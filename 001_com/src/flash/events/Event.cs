@@ -4,8 +4,6 @@ namespace flash.events {
 	/// dispatcher sets target and currentTarget.
 	/// </summary>
 	public class Event : Object {
-		public const string ADD = "add";
-		public const string REMOVE = "remove";
 		public const string COMPLETE = "complete";
 
 		public readonly string type;

@@ -17,14 +17,6 @@ namespace flash.events {
 		}
 
 		private readonly Dictionary<string, List<Listener>> mListeners = new Dictionary<string, List<Listener>>();
-		private readonly IEventDispatcher mTarget;
-
-		/// <summary>
-		/// target is what events name as their target; by default the dispatcher itself.
-		/// </summary>
-		public EventDispatcher(IEventDispatcher target = null) {
-			mTarget = target;
-		}
 
 		public void addEventListener(string type, Delegate listener, bool useCapture = false, int priority = 0, bool useWeakReference = false) {
 			if (listener == null) {
@@ -63,9 +55,8 @@ namespace flash.events {
 			if (@event.target != null) {
 				@event = @event.clone();
 			}
-			object target = mTarget ?? (object)this;
-			@event.target = target;
-			@event.currentTarget = target;
+			@event.target = this;
+			@event.currentTarget = this;
 			@event.eventPhase = 2;
 			List<Listener> list;
 			if (mListeners.TryGetValue(@event.type, out list) && list.Count > 0) {

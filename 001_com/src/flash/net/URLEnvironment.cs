@@ -1,6 +1,5 @@
 using System;
 using RalroTix;
-using RalroTix.Logging;
 
 namespace flash.net
 {
@@ -31,16 +30,21 @@ namespace flash.net
 		/// </summary>
 		public static void execAsync(Action work, Action then)
 		{
+			execAsync(scheduleRequest, work, then);
+		}
+
+		/// <summary>
+		/// Hands work to schedule (a worker's queue), then runs then on the game loop in the first
+		/// frame after work has finished (also when work threw: the worker logs what it threw).
+		/// </summary>
+		public static void execAsync(Action<Action> schedule, Action work, Action then)
+		{
 			bool[] done = { false };
-			scheduleRequest(() =>
+			schedule(() =>
 			{
 				try
 				{
 					work();
-				}
-				catch (Exception ex)
-				{
-					Log.xerror("HTTP", "URLEnvironment.execAsync(): {0}", ex);
 				}
 				finally
 				{

@@ -50,7 +50,7 @@ namespace flash.net
 				E.execNextFrame(() => this.dispatchEvent(new SecurityErrorEvent(SecurityErrorEvent.SECURITY_ERROR, false, false, "Invalid URL: " + url)));
 				return;
 			}
-			HttpRequest http = post ? new HttpRequest(HttpVerb.POST, url, fields ?? string.Empty) : new HttpRequest(HttpVerb.GET, url);
+			HttpRequest http = post ? HttpVerbs.makeRequest(HttpVerb.POST, url, fields ?? string.Empty) : HttpVerbs.makeRequest(HttpVerb.GET, url);
 			if (post && request.data is URLVariables)
 			{
 				http.addUrlEncodedHeader();

@@ -1,5 +1,5 @@
-using System;
-using System.Text;
+using System.Collections.Specialized;
+using RalroTix.Http;
 
 namespace flash.net
 {
@@ -27,17 +27,13 @@ namespace flash.net
 
 		public override string toString()
 		{
-			StringBuilder sb = new StringBuilder();
+			NameValueCollection pairs = new NameValueCollection();
 			KeysEnumerator<string> keys = GetForInEnumerator(this);
 			while (keys.MoveNext())
 			{
-				if (sb.Length > 0)
-				{
-					sb.Append('&');
-				}
-				sb.Append(Uri.EscapeDataString(keys.Current)).Append('=').Append(Uri.EscapeDataString(String(this[keys.Current])));
+				pairs.Add(keys.Current, String(this[keys.Current]));
 			}
-			return sb.ToString();
+			return pairs.urlEncode();
 		}
 	}
 }

@@ -41,7 +41,7 @@ namespace mx.amf
                 body = stream.ToArray();
             }
 
-            HttpRequest http = new HttpRequest(HttpVerb.POST, mUri, body);
+            HttpRequest http = HttpVerbs.makeRequest(HttpVerb.POST, mUri, body);
             http.addAmfHeader();
             http.setCookie(AMFContext.sessionId);
             Log.xtrace("RPC", "AMFCaller.send({0} {1} bytes)", responseId, body.Length);

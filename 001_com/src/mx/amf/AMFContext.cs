@@ -1,4 +1,5 @@
 using System;
+using flash.net;
 using flex.messaging.messages;
 using RalroTix;
 using RalroTix.Logging;
@@ -113,26 +114,7 @@ namespace mx.amf
         /// </summary>
         public static void execAsync(Action work, Action then)
         {
-            bool[] done = { false };
-            scheduleRequest(RequestMode.NORMAL, () =>
-            {
-                try
-                {
-                    work();
-                }
-                catch (Exception ex)
-                {
-                    Log.xerror("RPC", "AMFContext.execAsync(): {0}", ex);
-                }
-                finally
-                {
-                    lock (done)
-                    {
-                        done[0] = true;
-                    }
-                }
-            });
-            E.execAfterFailingPredicate(() => { lock (done) { return !done[0]; } }, then);
+            URLEnvironment.execAsync(action => scheduleRequest(RequestMode.NORMAL, action), work, then);
         }
 
         /// <summary>

@@ -25,6 +25,14 @@ namespace mx.collections
             return this.list != null ? this.list.getInternalList() : new List<object>();
         }
 
+        /// <summary>
+        /// Lets the view be walked with foreach, over the items of its list.
+        /// </summary>
+        public List<object>.Enumerator GetEnumerator()
+        {
+            return this.getInternalList().GetEnumerator();
+        }
+
         public IList list
         {
             get { return this.mList; }

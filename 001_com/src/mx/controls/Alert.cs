@@ -9,19 +9,10 @@ namespace mx.controls
     /// </summary>
     public class Alert
     {
-        public readonly string text;
-        public readonly string title;
-
-        private Alert(string text, string title)
-        {
-            this.text = text;
-            this.title = title;
-        }
-
         public static Alert show(string text = "", string title = "", uint flags = 4, object parent = null, Function closeHandler = null, Class iconClass = null, uint defaultButtonFlag = 4, object moduleFactory = null)
         {
             Log.xerror("ALERT", "Alert.show({0}): {1}", title, text);
-            return new Alert(text, title);
+            return new Alert();
         }
     }
 }

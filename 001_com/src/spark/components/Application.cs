@@ -3,8 +3,8 @@ using flash.display;
 namespace spark.components
 {
     /// <summary>
-    /// The running application: its start parameters, and the pointer position the input code
-    /// last reported (0 until it reports one).
+    /// The running application: its start parameters, and the pointer position its stage holds
+    /// (0 until the input code reports one).
     /// </summary>
     public class Application
     {
@@ -32,7 +32,13 @@ namespace spark.components
 
         public readonly Params parameters = new Params();
         public readonly Stage stage = new Stage();
-        public int mouseX;
-        public int mouseY;
+        public int mouseX
+        {
+            get { return this.stage.mouseX; }
+        }
+        public int mouseY
+        {
+            get { return this.stage.mouseY; }
+        }
     }
 }

@@ -1,10 +1,10 @@
 using System;
+using flash.net;
 using flex.messaging.messages;
 using FluorineFx.IO;
 using mx.amf;
 using mx.messaging;
 using mx.rpc.events;
-using RalroTix;
 using RalroTix.Logging;
 
 namespace mx.rpc.remoting
@@ -54,26 +54,18 @@ namespace mx.rpc.remoting
             AsyncToken token = new AsyncToken(responder);
             ChannelSet channels = this.channelSet;
             object[] reply = { null };
-            bool[] done = { false };
-            AMFContext.scheduleRequest(mode, () =>
+            URLEnvironment.execAsync(action => AMFContext.scheduleRequest(mode, action), () =>
             {
-                object answer;
                 try
                 {
-                    answer = this.send(channels, operation, message);
+                    reply[0] = this.send(channels, operation, message);
                 }
                 catch (Exception ex)
                 {
                     Log.xerror("RPC", "RemoteObject.{0}({1}): {2}", operation, this.destination, ex);
-                    answer = ex;
+                    reply[0] = ex;
                 }
-                lock (done)
-                {
-                    reply[0] = answer;
-                    done[0] = true;
-                }
-            });
-            E.execAfterFailingPredicate(() => { lock (done) { return !done[0]; } }, () => deliver(token, reply[0]));
+            }, () => deliver(token, reply[0]));
             return token;
         }
 

@@ -276,7 +276,7 @@ namespace com.alvoria.anno.gui.model {
 			if (@global.ui.mPlayerGuild != null) {
 				GuildMemberSlotGVO memberSlot = null;
 
-				foreach (GuildMemberSlotGVO eachEntry in memberSlots.getInternalList()) {
+				foreach (GuildMemberSlotGVO eachEntry in memberSlots) {
 					if (eachEntry.id == guildMember.friendId) {
 						memberSlot = eachEntry;
 						break;
@@ -378,7 +378,7 @@ namespace com.alvoria.anno.gui.model {
 				memberSlots.refresh();
 
 				if (playerGuildMemberVO != null) {
-					foreach (GuildMemberSlotGVO eachSlot in memberSlots.getInternalList()) {
+					foreach (GuildMemberSlotGVO eachSlot in memberSlots) {
 						eachSlot.isThePlayer = eachSlot.id == playerGuildMemberVO.friendId;
 
 						if (eachSlot.type == GuildMemberSlotStatus.LEADER || eachSlot.type == GuildMemberSlotStatus.MEMBER) {
@@ -596,7 +596,7 @@ namespace com.alvoria.anno.gui.model {
 				return 0;
 			}
 
-			foreach (GuildGVO eachGuild in guilds.getInternalList()) {
+			foreach (GuildGVO eachGuild in guilds) {
 				// The player's own guild is skipped so an edit that keeps the current name still
 				// passes.
 				if (@global.ui.mPlayerGuild != null && eachGuild.id == @global.ui.mPlayerGuild.id) {
@@ -618,7 +618,7 @@ namespace com.alvoria.anno.gui.model {
 				return 0;
 			}
 
-			foreach (GuildGVO eachGuild in guilds.getInternalList()) {
+			foreach (GuildGVO eachGuild in guilds) {
 				if (@global.ui.mPlayerGuild != null && eachGuild.id == @global.ui.mPlayerGuild.id ) {
 					// own guild
 				} else {

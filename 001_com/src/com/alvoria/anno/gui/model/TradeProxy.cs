@@ -173,7 +173,7 @@ namespace com.alvoria.anno.gui.model {
             TradeItemGVO item = null;
             GoodDefinitionVO goodDefinitionVO = null;
 
-            foreach (TradeItemGVO item_loopVar in trades.getInternalList()) {
+            foreach (TradeItemGVO item_loopVar in trades) {
                 item = item_loopVar;
                 if (Object.AreEqual(item.interServerId, tradeVO.interServerId)) {
                     tradeItemGVO = item;
@@ -219,7 +219,7 @@ namespace com.alvoria.anno.gui.model {
             TradeItemGVO item = null;
             GoodDefinitionVO goodDefinitionVO = null;
 
-            foreach (TradeItemGVO item_loopVar in trades.getInternalList()) {
+            foreach (TradeItemGVO item_loopVar in trades) {
                 item = item_loopVar;
                 if (Object.AreEqual(item.npcTradeId, tradeVO.entityNr)) {
                     tradeItemGVO = item;

@@ -760,7 +760,7 @@ namespace com.alvoria.anno.gui.model
             // Only when none are running are all of them started.
             toActive = isProductionActive(_list);
 
-            foreach(var building in _list.getInternalList())
+            foreach(var building in _list)
             {
                 gvo = building as BuildingMultiSelectGVO;
 
@@ -780,7 +780,7 @@ namespace com.alvoria.anno.gui.model
             BuildingMultiSelectGVO gvo = null;
             ProductionVO production = null;
 
-            foreach( var building in _list.getInternalList())
+            foreach( var building in _list)
             {
                 gvo = building as BuildingMultiSelectGVO;
                 production = gvo.mBuilding.getProductionVO();
@@ -1359,7 +1359,7 @@ namespace com.alvoria.anno.gui.model
         }
         public virtual void updateIslandColonizingTimesByShip(ShipGVO ship)
         {
-            foreach (IslandGVO island in mPendingIslandList.getInternalList())
+            foreach (IslandGVO island in mPendingIslandList)
             {
                 if (ReferenceEquals(island.colonizingShip, ship) != true)
                 {
@@ -1471,7 +1471,7 @@ namespace com.alvoria.anno.gui.model
             islandGVO = null;
 
             // finding the gvo
-            foreach (IslandGVO island in mPendingIslandList.getInternalList())
+            foreach (IslandGVO island in mPendingIslandList)
             {
                 if (island.id == pendingIslandVO.entityNr)
                 {
