@@ -12,7 +12,6 @@ namespace com.alvoria.anno.communication {
 
 		public Vector<ServerResponseVO> responses {
 			get { return mResponses; }
-			set { mResponses = value; }
 		}
 
 		/// <summary>

@@ -15,7 +15,7 @@ namespace com.alvoria.anno.good
             GoodDefinitionVO goodDefinition = null;
             // Sized up front so the ids below can be written as indexes; ids with no definition
             // stay null.
-            mGoodsVector.length = GameSettingsVO.goodsAmounts;
+            mGoodsVector.Length = GameSettingsVO.goodsAmounts;
             flash.ValuesEnumerator<object> definitions = flash.Object.GetForEachEnumerator(GameSettingsVO.getGoodDefinitions());
             while (flash.Object.GetValueFromEnumerator(ref definitions, ref goodDefinition))
             {

@@ -10,11 +10,6 @@ namespace com.alvoria.anno.island {
 
 		private Vector<IslandLoottableVO> mLoottables = new Vector<IslandLoottableVO>();
 
-		public Vector<IslandLoottableVO> loottables {
-			get { return mLoottables; }
-			set { mLoottables = value; }
-		}
-
 		/// <summary>
 		/// The first loot table with the name, or null.
 		/// </summary>

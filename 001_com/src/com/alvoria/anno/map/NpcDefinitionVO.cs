@@ -1,6 +1,9 @@
+using flash.xml;
 using flash.utils;
 using flash.net;
 using flash;
+using flash.display;
+using flash.events;
 using FluorineFx.AMF3;
 
 namespace com.alvoria.anno.map

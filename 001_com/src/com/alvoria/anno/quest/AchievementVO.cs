@@ -1,5 +1,7 @@
 using flash.utils;
 using flash;
+using flash.display;
+using flash.events;
 using FluorineFx.AMF3;
 
 namespace com.alvoria.anno.quest

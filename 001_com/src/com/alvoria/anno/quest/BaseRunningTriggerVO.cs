@@ -8,7 +8,7 @@ namespace com.alvoria.anno.quest
 	/// A running quest trigger that a ComponentVO tracks. Every real change sets the MODIFIED dirty
 	/// flag; a value equal to the current one sets nothing.
 	/// </summary>
-	public abstract class BaseRunningTriggerVO : com.alvoria.anno.component.ComponentVO, IExternalizable, com.alvoria.anno.Duplicable, com.alvoria.anno.VODynamicType
+	public abstract class BaseRunningTriggerVO : com.alvoria.anno.component.ComponentVO, IExternalizable, com.alvoria.anno.serialization.Duplicable, com.alvoria.anno.serialization.VODynamicType
 	{
 		protected bool duplicated = false;
 		private double _currentValue;
@@ -118,7 +118,7 @@ namespace com.alvoria.anno.quest
 			output.writeShort(identifier);
 			if (serializationFactory.isComponent(identifier))
 			{
-				((com.alvoria.anno.component.ComponentVO)(object)_definition).writeComponentHeader(output);
+				_definition.writeComponentHeader(output);
 			}
 			_definition.writeExternal(output);
 			output.writeInt(_index);

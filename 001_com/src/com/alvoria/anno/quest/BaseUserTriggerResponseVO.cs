@@ -8,7 +8,7 @@ namespace com.alvoria.anno.quest
 	/// A player's answer to a trigger, made of two ints. Unlike running triggers, its setters set
 	/// no dirty flag.
 	/// </summary>
-	public abstract class BaseUserTriggerResponseVO : IExternalizable, com.alvoria.anno.Duplicable, com.alvoria.anno.VODynamicType
+	public abstract class BaseUserTriggerResponseVO : IExternalizable, com.alvoria.anno.serialization.Duplicable, com.alvoria.anno.serialization.VODynamicType
 	{
 		protected bool duplicated = false;
 		private int _triggerEntityId;

@@ -1,6 +1,9 @@
+using flash.xml;
 using flash.utils;
 using flash.net;
 using flash;
+using flash.display;
+using flash.events;
 using com.alvoria.anno.serialization;
 using FluorineFx.AMF3;
 

@@ -1,5 +1,7 @@
 using flash.utils;
 using flash.net;
+using flash.events;
+using flash.display;
 using com.alvoria.anno.serialization;
 using flash;
 using FluorineFx.AMF3;

@@ -99,7 +99,7 @@ namespace com.alvoria.anno.serialization {
 				return explicitInstance;
 			}
 			Type type = getType(classId);
-			return type == null ? null : create(type);
+			return type == null ? null : InstantiationUtil.Instantiate(type);
 		}
 
 		/// <summary>
@@ -115,23 +115,7 @@ namespace com.alvoria.anno.serialization {
 		/// </summary>
 		public VODynamicType instantiate(string alias) {
 			Type type = getTypeByAlias(alias);
-			return type == null ? null : create(type);
-		}
-
-		/// <summary>
-		/// A class whose only public constructor has defaults for every parameter is made with those
-		/// defaults; any other class needs a public parameterless constructor.
-		/// </summary>
-		private static VODynamicType create(Type type) {
-			if (type.GetConstructor(Type.EmptyTypes) == null) {
-				foreach (System.Reflection.ConstructorInfo constructor in type.GetConstructors()) {
-					System.Reflection.ParameterInfo[] parameters = constructor.GetParameters();
-					if (System.Array.TrueForAll(parameters, parameter => parameter.HasDefaultValue)) {
-						return (VODynamicType) constructor.Invoke(System.Array.ConvertAll(parameters, parameter => parameter.DefaultValue));
-					}
-				}
-			}
-			return InstantiationUtil.Instantiate(type);
+			return type == null ? null : InstantiationUtil.Instantiate(type);
 		}
 	}
 }

@@ -345,7 +345,7 @@ namespace com.alvoria.anno.interserver.data.vo {
 							short type = (short)com.alvoria.anno.component.ComponentVO.serializationFactory.getClassIdentifier(_guildMemberVOs_element);
 							output.writeShort(type);
 							if(com.alvoria.anno.component.ComponentVO.serializationFactory.isComponent(type)) {
-								((object)_guildMemberVOs_element as com.alvoria.anno.component.ComponentVO).writeComponentHeader(output);
+								(_guildMemberVOs_element as com.alvoria.anno.component.ComponentVO).writeComponentHeader(output);
 							}
 							_guildMemberVOs_element.writeExternal(output);
 						}
@@ -358,7 +358,7 @@ namespace com.alvoria.anno.interserver.data.vo {
 							short type = (short)com.alvoria.anno.component.ComponentVO.serializationFactory.getClassIdentifier(_guildRankVOs_element);
 							output.writeShort(type);
 							if(com.alvoria.anno.component.ComponentVO.serializationFactory.isComponent(type)) {
-								((object)_guildRankVOs_element as com.alvoria.anno.component.ComponentVO).writeComponentHeader(output);
+								(_guildRankVOs_element as com.alvoria.anno.component.ComponentVO).writeComponentHeader(output);
 							}
 							_guildRankVOs_element.writeExternal(output);
 						}

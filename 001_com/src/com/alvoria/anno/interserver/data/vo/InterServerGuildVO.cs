@@ -1,6 +1,9 @@
+using flash.xml;
 using flash.utils;
 using flash.net;
 using flash;
+using flash.display;
+using flash.events;
 using FluorineFx.AMF3;
 using com.alvoria.anno.components;
 using com.alvoria.anno.guild;
