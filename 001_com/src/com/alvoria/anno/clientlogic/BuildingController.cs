@@ -174,8 +174,8 @@ namespace com.alvoria.anno.clientlogic
 		}
 
 		/// <summary>
-		/// Takes a building the server removed off the map: its footprint is freed and it leaves the
-		/// selection.
+		/// Forgets a building the server removed: it leaves the register and the selection (the
+		/// caller, ComponentEventExecutor, frees its footprint and takes it off the map).
 		/// </summary>
 		public virtual void handleDeleteBuildingAfterServerAnswered(BuildingVO _buildingVO)
 		{

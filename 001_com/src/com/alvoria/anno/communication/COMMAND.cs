@@ -253,39 +253,9 @@ namespace com.alvoria.anno.communication
 			return sValues[ordinal];
 		}
 
-		/// <summary>
-		/// Exact, case-sensitive match of the name; an unknown name throws ArgumentException.
-		/// </summary>
-		public static COMMAND byName(string name)
-		{
-			foreach (COMMAND command in sValues)
-			{
-				if (command._name == name)
-				{
-					return command;
-				}
-			}
-			throw new System.ArgumentException("No COMMAND named " + name);
-		}
-
-		public static COMMAND[] values()
-		{
-			return (COMMAND[])sValues.Clone();
-		}
-
 		public bool Equals(COMMAND other)
 		{
 			return other != null && other._ordinal == _ordinal;
-		}
-
-		public override bool Equals(object obj)
-		{
-			return Equals(obj as COMMAND);
-		}
-
-		public override int GetHashCode()
-		{
-			return _ordinal;
 		}
 
 		public override string toString()

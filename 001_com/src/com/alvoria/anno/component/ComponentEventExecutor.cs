@@ -1,3 +1,5 @@
+using static com.alvoria.anno.@global;
+
 namespace com.alvoria.anno.component {
 	/// <summary>
 	/// Applies server-side component changes and deletions to the client: data proxies, visual
@@ -85,7 +87,7 @@ namespace com.alvoria.anno.component {
 				// The visual ship is removed before its GUI data so that no view keeps showing a
 				// ship without a model.
 				case 10:
-					com.alvoria.anno.@global.ui.mShipController.removeShip(_comp as com.alvoria.anno.ship.ShipVO);
+					ui.mShipController.removeShip(_comp as com.alvoria.anno.ship.ShipVO);
 					com.alvoria.anno.gui.model.ShipProxy.getInstance().deleteShipGVO(_comp as com.alvoria.anno.ship.ShipVO);
 					break;
 				case 11:
@@ -116,7 +118,7 @@ namespace com.alvoria.anno.component {
 				// Influence caches belong to a parent building. If the parent or its visual object
 				// is already gone, the deletion is dropped silently.
 				case 15:
-					existingComponent = com.alvoria.anno.@global.ui.mComponentController.getComponentDataForEntityNr(_comp.parentEntityNr);
+					existingComponent = ui.mComponentController.getComponentDataForEntityNr(_comp.parentEntityNr);
 					if (flash.Object.AreNotEqual(existingComponent, null)) {
 						building = com.alvoria.anno.clientlogic.BuildingController.getBuildingFromComponent(existingComponent as com.alvoria.anno.building.BuildingVO);
 						if (flash.Object.AreNotEqual(building, null)) {
@@ -125,7 +127,7 @@ namespace com.alvoria.anno.component {
 					}
 					break;
 				case 16:
-					existingComponent = com.alvoria.anno.@global.ui.mComponentController.getComponentDataForEntityNr(_comp.parentEntityNr);
+					existingComponent = ui.mComponentController.getComponentDataForEntityNr(_comp.parentEntityNr);
 					if (flash.Object.AreNotEqual(existingComponent, null)) {
 						building = com.alvoria.anno.clientlogic.BuildingController.getBuildingFromComponent(existingComponent as com.alvoria.anno.building.BuildingVO);
 						if (flash.Object.AreNotEqual(building, null)) {
@@ -188,7 +190,7 @@ namespace com.alvoria.anno.component {
 							break;
 						case 2:
 							explorationStep = c as com.alvoria.anno.map.ExplorationStepVO;
-							com.alvoria.anno.@global.ui.updateExplorationSpotStatus(explorationStep);
+							ui.updateExplorationSpotStatus(explorationStep);
 							break;
 						case 3:
 							wallyReference = c as com.alvoria.anno.wally.WallyReferenceVO;
@@ -218,7 +220,7 @@ namespace com.alvoria.anno.component {
 						// visible island and the player is viewing their own zone.
 						case 10:
 							islandOverview = c as com.alvoria.anno.island.IslandOverviewVO;
-							if (islandOverview.islandID == com.alvoria.anno.@global.ui.mVisibleIslandId && com.alvoria.anno.@global.ui.mVisibleZoneId == com.alvoria.anno.@global.ui.mPlayerVO.playerID) {
+							if (islandOverview.islandID == ui.mVisibleIslandId && ui.mVisibleZoneId == ui.mPlayerVO.playerID) {
 								haveToInformAboutInhabitantsChange = true;
 							}
 							break;
@@ -227,7 +229,7 @@ namespace com.alvoria.anno.component {
 							break;
 						case 12:
 							playerVO = c as com.alvoria.anno.player.PlayerVO;
-							com.alvoria.anno.@global.ui.updatePlayerVO(playerVO);
+							ui.updatePlayerVO(playerVO);
 							break;
 						case 13:
 							com.alvoria.anno.gui.ApplicationFacade.sendNotification("ProductionChanged", c);
@@ -250,7 +252,7 @@ namespace com.alvoria.anno.component {
 						// listeners always get the complete current list.
 						case 16:
 							com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().updateQuest(c as com.alvoria.anno.quest.RunningQuestVO, true);
-							com.alvoria.anno.gui.ApplicationFacade.sendNotification("QuestListServerUpdateChanged", com.alvoria.anno.@global.ui.mComponentController_Zone.getComponentDataList(com.alvoria.anno.components.ComponentTypes.QUEST));
+							com.alvoria.anno.gui.ApplicationFacade.sendNotification("QuestListServerUpdateChanged", ui.mComponentController_Zone.getComponentDataList(com.alvoria.anno.components.ComponentTypes.QUEST));
 							break;
 						case 17:
 							com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().updateAchievementFromRunningVO(c as com.alvoria.anno.achievement.RunningAchievementVO, true);
@@ -262,7 +264,7 @@ namespace com.alvoria.anno.component {
 							// A running trigger's parent is looked up among zone components and
 							// passed on even when it is not found.
 							runningTriggerVO = c as com.alvoria.anno.trigger.RunningTriggerVO;
-							runningQuestVO = com.alvoria.anno.@global.ui.mComponentController_Zone.getComponentDataForEntityNr(runningTriggerVO.parentEntityNr) as com.alvoria.anno.quest.RunningQuestVO;
+							runningQuestVO = ui.mComponentController_Zone.getComponentDataForEntityNr(runningTriggerVO.parentEntityNr) as com.alvoria.anno.quest.RunningQuestVO;
 							com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().triggerChanged(runningQuestVO, runningTriggerVO);
 							break;
 						// A changed achievement can unlock buildings and tech tree leaves, so both
@@ -298,7 +300,7 @@ namespace com.alvoria.anno.component {
 							// The settings are stored first. The options are then read back from
 							// the stored copy.
 							com.alvoria.anno.gui.model.ZoneProxy.updateClientSettings(c as com.alvoria.anno.settings.ClientSettingsVO);
-							com.alvoria.anno.gui.model.OptionsProxy.getInstance().updateOptionsFromServer(com.alvoria.anno.@global.ui.mClientSettings);
+							com.alvoria.anno.gui.model.OptionsProxy.getInstance().updateOptionsFromServer(ui.mClientSettings);
 							break;
 						case 26:
 							com.alvoria.anno.gui.model.ZoneProxy.getInstance().updateActualIslandGVO(c as com.alvoria.anno.island.IslandDataVO);
@@ -311,7 +313,7 @@ namespace com.alvoria.anno.component {
 							break;
 						case 29:
 							sector = c as com.alvoria.anno.map.SectorVO;
-							com.alvoria.anno.@global.ui.updateSectorStatus(sector);
+							ui.updateSectorStatus(sector);
 							break;
 						case 30:
 							com.alvoria.anno.gui.model.ZoneProxy.getInstance().updateRouteList();
@@ -338,18 +340,18 @@ namespace com.alvoria.anno.component {
 						case 35:
 							shipSlot = c as com.alvoria.anno.ship.ShipSlotVO;
 							if (flash.Object.AreNotEqual(shipSlot, null)) {
-								xOffset = com.alvoria.anno.@global.ui.mIsoDataMap.mMapPos.minX;
-								yOffset = com.alvoria.anno.@global.ui.mIsoDataMap.mMapPos.minY;
-								scrollBorders = com.alvoria.anno.@global.ui.mZoom.getScrollBorders();
+								xOffset = ui.mIsoDataMap.mMapPos.minX;
+								yOffset = ui.mIsoDataMap.mMapPos.minY;
+								scrollBorders = ui.mZoom.getScrollBorders();
 								scrollBorders.left = flash.Math.min(scrollBorders.left, shipSlot.positionX + xOffset);
 								scrollBorders.top = flash.Math.min(scrollBorders.top, shipSlot.positionY + yOffset);
 								scrollBorders.right = flash.Math.max(scrollBorders.right, shipSlot.positionX + xOffset);
 								scrollBorders.bottom = flash.Math.max(scrollBorders.bottom, shipSlot.positionY + yOffset);
-								com.alvoria.anno.@global.ui.mZoom.setScrollBorders(scrollBorders);
+								ui.mZoom.setScrollBorders(scrollBorders);
 							}
 							break;
 						case 36:
-							existingComponent = com.alvoria.anno.@global.ui.mComponentController.getComponentDataForEntityNr(c.parentEntityNr);
+							existingComponent = ui.mComponentController.getComponentDataForEntityNr(c.parentEntityNr);
 							if (flash.Object.AreNotEqual(existingComponent, null)) {
 								visualBuilding = com.alvoria.anno.clientlogic.BuildingController.getBuildingFromComponent(existingComponent as com.alvoria.anno.building.BuildingVO);
 								if (flash.Object.AreNotEqual(visualBuilding, null)) {
@@ -358,7 +360,7 @@ namespace com.alvoria.anno.component {
 							}
 							break;
 						case 37:
-							existingComponent = com.alvoria.anno.@global.ui.mComponentController.getComponentDataForEntityNr(c.parentEntityNr);
+							existingComponent = ui.mComponentController.getComponentDataForEntityNr(c.parentEntityNr);
 							if (flash.Object.AreNotEqual(existingComponent, null)) {
 								visualBuilding = com.alvoria.anno.clientlogic.BuildingController.getBuildingFromComponent(existingComponent as com.alvoria.anno.building.BuildingVO);
 								if (flash.Object.AreNotEqual(visualBuilding, null)) {
@@ -389,11 +391,11 @@ namespace com.alvoria.anno.component {
 							break;
 						case 42:
 							com.alvoria.anno.gui.ApplicationFacade.sendNotification("MonumentBuildup SlotChanged");
-							building = com.alvoria.anno.@global.ui.mComponentController.getComponentDataForEntityNr(c.parentEntityNr) as com.alvoria.anno.building.BuildingVO;
+							building = ui.mComponentController.getComponentDataForEntityNr(c.parentEntityNr) as com.alvoria.anno.building.BuildingVO;
 							break;
 						case 43:
 							com.alvoria.anno.gui.ApplicationFacade.sendNotification("MonumentConstructionSlotChanged");
-							building = com.alvoria.anno.@global.ui.mComponentController.getComponentDataForEntityNr(c.parentEntityNr) as com.alvoria.anno.building.BuildingVO;
+							building = ui.mComponentController.getComponentDataForEntityNr(c.parentEntityNr) as com.alvoria.anno.building.BuildingVO;
 							break;
 						case 44:
 							com.alvoria.anno.gui.ApplicationFacade.sendNotification("MonumentConstructorSlotChanged");

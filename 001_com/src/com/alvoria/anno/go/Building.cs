@@ -532,24 +532,14 @@ namespace com.alvoria.anno.go
 			{
 				return;
 			}
-			IsoElement[] map = @global.ui.mIsoDataMap.mIsoMap_list;
-			RalroTix.Coordinate centre = Calculations.convertGridIndexToIsoPos(_grid);
 			int cells = 0;
 			int resources = 0;
-			for (int dy = -radius; dy <= radius; dy++)
+			foreach (IsoElement element in @global.ui.mIsoDataMap.getIsoElementsInArea(_grid, radius))
 			{
-				for (int dx = -radius; dx <= radius; dx++)
+				cells++;
+				if (element.mExternalResourceTyp != 0 && element.mExternalResourceUsageCounter == 0)
 				{
-					if (!Calculations.isGridXYInsideMap(centre.x + dx, centre.y + dy))
-					{
-						continue;
-					}
-					IsoElement element = map[Calculations.convertIsoPosToGridIndex(centre.x + dx, centre.y + dy)];
-					cells++;
-					if (element.mExternalResourceTyp != 0 && element.mExternalResourceUsageCounter == 0)
-					{
-						resources++;
-					}
+					resources++;
 				}
 			}
 			mExternalResourceEfficiencyNotCapped = cells == 0 ? 0 : 100d * resources / cells;

@@ -116,9 +116,6 @@ namespace com.alvoria.anno.map
 
 		private double mGameTime;
 		private double mGameTimeFriend;
-		private double mClientTime;
-		private bool mBackgroundHasChanged;
-		private bool mZoneFinished;
 
 		public GeneralInterface()
 		{
@@ -137,10 +134,10 @@ namespace com.alvoria.anno.map
 			mStreetController = new StreetController(this);
 			mCostMatrixController = new CostMatrixController(this);
 			mMapUnitController = new MapUnitController(this);
-			mMapDecorationUnitController = new MapDecorationUnitController(this);
-			mFakeShipController = new FakeShipController(this);
-			mFakeLogisticController = new FakeLogisticController(this);
-			mTransporterController = new TransporterController(this);
+			mMapDecorationUnitController = new MapDecorationUnitController();
+			mFakeShipController = new FakeShipController();
+			mFakeLogisticController = new FakeLogisticController();
+			mTransporterController = new TransporterController();
 			mMapMarkerManager = new MapMarkerManager(this);
 			mMarkInfluences = new MarkInfluences(this);
 			mRealtimeBlockingPreview = new RealtimeBlockingPreview(this);
@@ -174,16 +171,12 @@ namespace com.alvoria.anno.map
 			double deltaSeconds = mCalculateTicks.mDeltaTicksMs / 1000d;
 			mGameTime += deltaSeconds;
 			mGameTimeFriend += deltaSeconds;
-			mClientTime += deltaSeconds;
 
 			mGameLogicController.computeLogic();
 			readServerResponses();
 
 			mShipController.compute();
 			mMapUnitController.compute();
-			mFakeShipController.compute();
-			mFakeLogisticController.compute();
-			mTransporterController.compute();
 		}
 
 		private void readServerResponses()
@@ -223,9 +216,11 @@ namespace com.alvoria.anno.map
 			mGameTimeFriend = _serverTime;
 		}
 
+		/// <summary>
+		/// The client keeps no clock of its own besides the game time; nothing reads one.
+		/// </summary>
 		public virtual void setClientTime(int _clientTime)
 		{
-			mClientTime = _clientTime;
 		}
 
 		public virtual int getGameTime()
@@ -288,8 +283,6 @@ namespace com.alvoria.anno.map
 			mMapMarkerManager.removeMoveGhostBuilding();
 			mGoSetListAnimationManager.reset();
 			mIsoDataMap.clear();
-			mBackgroundHasChanged = true;
-			mZoneFinished = false;
 		}
 
 		/// <summary>
@@ -310,19 +303,20 @@ namespace com.alvoria.anno.map
 			mZoom.reset();
 		}
 
+		/// <summary>
+		/// No view waits for the end of a zone load; updateGuiOnZoneLoad and zoneFinished have
+		/// nothing to do.
+		/// </summary>
 		public virtual void updateGuiOnZoneLoad()
 		{
-			com.alvoria.anno.gui.ApplicationFacade.sendNotification("ZoneLoaded", null, null);
 		}
 
 		public virtual void zoneFinished()
 		{
-			mZoneFinished = true;
 		}
 
 		public virtual void setBackgroundHasChanged(bool _changed)
 		{
-			mBackgroundHasChanged = _changed;
 			if (_changed)
 			{
 				mIsoDataMap.needsUpdate = true;
@@ -341,15 +335,10 @@ namespace com.alvoria.anno.map
 		}
 
 		/// <summary>
-		/// Cheats the player has switched on take effect for the new zone; the player record carries
-		/// them, so they are read from it as it comes in.
+		/// No view listens for a change of cheats at zone start.
 		/// </summary>
 		public virtual void initCheatsAtZoneStart(PlayerVO _playerVO)
 		{
-			if (_playerVO != null && mPlayerVO != null && mPlayerVO != _playerVO)
-			{
-				com.alvoria.anno.gui.ApplicationFacade.sendNotification("CheatsChanged", _playerVO, null);
-			}
 		}
 
 		public virtual void updateSectorStatus(SectorVO _sector)
@@ -370,7 +359,6 @@ namespace com.alvoria.anno.map
 				mExplorationSpotState.push(ExplorationStatus.NOT_DISCOVERED);
 			}
 			mExplorationSpotState[_explorationStep.entityNr] = _explorationStep.status;
-			com.alvoria.anno.gui.ApplicationFacade.sendNotification("ExplorationSpotChanged", _explorationStep, null);
 		}
 
 		public virtual void selectSector(SectorVO _sector)

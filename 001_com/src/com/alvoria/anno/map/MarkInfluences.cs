@@ -66,24 +66,7 @@ namespace com.alvoria.anno.map
 		/// </summary>
 		private System.Collections.Generic.IEnumerable<IsoElement> getAreaElements(Building _building)
 		{
-			int radius = _building.getAreaRadius();
-			int grid = _building.getBuildingGrid();
-			if (radius <= 0 || !Calculations.isGridInsideMap(grid))
-			{
-				yield break;
-			}
-			IsoElement[] map = mGeneralInterface.mIsoDataMap.mIsoMap_list;
-			RalroTix.Coordinate centre = Calculations.convertGridIndexToIsoPos(grid);
-			for (int dy = -radius; dy <= radius; dy++)
-			{
-				for (int dx = -radius; dx <= radius; dx++)
-				{
-					if (Calculations.isGridXYInsideMap(centre.x + dx, centre.y + dy))
-					{
-						yield return map[Calculations.convertIsoPosToGridIndex(centre.x + dx, centre.y + dy)];
-					}
-				}
-			}
+			return mGeneralInterface.mIsoDataMap.getIsoElementsInArea(_building.getBuildingGrid(), _building.getAreaRadius());
 		}
 
 		/// <summary>

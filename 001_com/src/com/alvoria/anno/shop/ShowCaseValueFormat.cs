@@ -97,20 +97,20 @@ namespace com.alvoria.anno.shop {
 			}
 		}
 		
-		/// @see com.alvoria.anno.VODynamicType#serializationType()
+		/// @see com.alvoria.anno.serialization.VODynamicType#serializationType()
 		public System.Type serializationType ()
 		{
 			return typeof(com.alvoria.anno.shop.ShowCaseValueFormat);
 		}
 		
-		/// @see com.alvoria.anno.VODynamicType#duplicate()
+		/// @see com.alvoria.anno.serialization.VODynamicType#duplicate()
 		public VODynamicType duplicate ()
 		{
 			// Constants are never copied, so reference equality keeps holding after a duplicate.
 			return this;
 		}
 		
-		/// @see com.alvoria.anno.VODynamicType#isDuplicated()
+		/// @see com.alvoria.anno.serialization.VODynamicType#isDuplicated()
 		public bool isDuplicated ()
 		{
 			return false;

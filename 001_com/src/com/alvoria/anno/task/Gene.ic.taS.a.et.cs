@@ -142,7 +142,7 @@ namespace com.alvoria.anno.task
             get { return __persistId; }
         }
 
-        public/*See com.alvoria.anno.Duplicable*/Type serializationType()
+        public/*See com.alvoria.anno.serialization.Duplicable*/Type serializationType()
         {
             return typeof(GenericTaskState);
         }
@@ -150,12 +150,12 @@ namespace com.alvoria.anno.task
         /// <summary>
         /// Returns itself, so the singleton identity survives when an owning object is duplicated.
         /// </summary>
-        public/*See com.alvoria.anno.Duplicable*/VODynamicType duplicate()
+        public/*See com.alvoria.anno.serialization.Duplicable*/VODynamicType duplicate()
         {
             return this;
         }
 
-        public/*See com.alvoria.anno.Duplicable*/bool isDuplicated()
+        public/*See com.alvoria.anno.serialization.Duplicable*/bool isDuplicated()
         {
             return false;
         }

@@ -190,7 +190,7 @@ namespace com.alvoria.anno.task
         }
 
 
-        public/*See com.alvoria.anno.Duplicable*/Type serializationType()
+        public/*See com.alvoria.anno.serialization.Duplicable*/Type serializationType()
         {
             return typeof(TaskProcessing);
         }
@@ -198,12 +198,12 @@ namespace com.alvoria.anno.task
         /// <summary>
         /// Returns itself, so references to these states keep their identity across copies.
         /// </summary>
-        public/*See com.alvoria.anno.Duplicable*/VODynamicType duplicate()
+        public/*See com.alvoria.anno.serialization.Duplicable*/VODynamicType duplicate()
         {
             return this;
         }
 
-        public/*See com.alvoria.anno.Duplicable*/bool isDuplicated()
+        public/*See com.alvoria.anno.serialization.Duplicable*/bool isDuplicated()
         {
             return false;
         }

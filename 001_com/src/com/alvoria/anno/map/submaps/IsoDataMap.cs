@@ -38,13 +38,11 @@ namespace com.alvoria.anno.map.submaps
 		public bool needsUpdate;
 		public bool fogChanged;
 
-		private GeneralInterface mGeneralInterface;
 		private flash.Vector<Building> mBuildings_vector = new flash.Vector<Building>();
 		private List<GO> mStreetOverlays = new List<GO>();
 
 		public IsoDataMap(GeneralInterface _generalInterface)
 		{
-			mGeneralInterface = _generalInterface;
 			mFreeBackground = new FreeObjectManager(_generalInterface, FreeObjectManager.FREE_TYPE, 0, false);
 			mFreeGridLandscape = new FreeObjectManager(_generalInterface, FreeObjectManager.FREE_GRID_TYPE, 0, true);
 			mIsoMap_list = new IsoElement[Calculations.GRID_SIZE];
@@ -94,6 +92,29 @@ namespace com.alvoria.anno.map.submaps
 				return null;
 			}
 			return mIsoMap_list[_grid];
+		}
+
+		/// <summary>
+		/// The cells at most _radius steps (diagonal steps counting as one) from the cell that lie on
+		/// the map; none for a radius of 0 or a cell outside the map.
+		/// </summary>
+		public virtual IEnumerable<IsoElement> getIsoElementsInArea(int _grid, int _radius)
+		{
+			if (_radius <= 0 || !Calculations.isGridInsideMap(_grid))
+			{
+				yield break;
+			}
+			RalroTix.Coordinate centre = Calculations.convertGridIndexToIsoPos(_grid);
+			for (int dy = -_radius; dy <= _radius; dy++)
+			{
+				for (int dx = -_radius; dx <= _radius; dx++)
+				{
+					if (Calculations.isGridXYInsideMap(centre.x + dx, centre.y + dy))
+					{
+						yield return mIsoMap_list[Calculations.convertIsoPosToGridIndex(centre.x + dx, centre.y + dy)];
+					}
+				}
+			}
 		}
 
 		public virtual bool isFogAtGridPosition(int _grid)
@@ -609,8 +630,8 @@ namespace com.alvoria.anno.map.submaps
 
 		/// <summary>
 		/// The four overlays drawn over a street piece where it meets a street of a lower kind, one
-		/// per side, from the street graphics ("StreetOverlay_0" to "StreetOverlay_3"). Those the
-		/// graphics do not have are left out.
+		/// per side, from the street graphics ("StreetOverlay_0" to "StreetOverlay_3"); none when the
+		/// graphics lack one of them.
 		/// </summary>
 		public virtual void initStreetOverlays()
 		{
