@@ -2,14 +2,12 @@ using AOT.Gui;
 
 using RalroTix.Gui;
 
-using UnityEngine;
-
 /// <summary>
 /// Sits on a building button of a menu and brings up the building handle for its building:
 /// dragging the button starts the handle underneath the finger, a click brings it to the centre of
 /// the screen. The dirt road (and with DELETE_ROAD the road eraser) brings up the road handle.
 /// </summary>
-public class BuildingHandleSpawnTrigger : MonoBehaviour
+public class BuildingHandleSpawnTrigger : HandleSpawnTrigger
 {
 	private const string ROAD_DIRT = "dirt";
 
@@ -17,7 +15,6 @@ public class BuildingHandleSpawnTrigger : MonoBehaviour
 
 	private string mBuildingMetaName;
 	private string mIconName;
-	private bool mSpawnedInThisPress;
 
 	public void setup(string buildingMetaName, string iconName)
 	{
@@ -40,32 +37,7 @@ public class BuildingHandleSpawnTrigger : MonoBehaviour
 		setup(holder.trigger.mBuildingMetaName, holder.trigger.mIconName);
 	}
 
-	public void OnPress(bool isPressed)
-	{
-		if (isPressed)
-		{
-			mSpawnedInThisPress = false;
-		}
-	}
-
-	public void OnDrag(Vector2 delta)
-	{
-		if (!mSpawnedInThisPress)
-		{
-			mSpawnedInThisPress = true;
-			spawn(BuildingHandle.PositionMode.UNDERNEATH_FINGER);
-		}
-	}
-
-	public void OnClick()
-	{
-		if (!mSpawnedInThisPress)
-		{
-			spawn(BuildingHandle.PositionMode.TRANSITIONING_TO_CENTER);
-		}
-	}
-
-	private void spawn(BuildingHandle.PositionMode positionMode)
+	protected override void spawn(BuildingHandle.PositionMode positionMode)
 	{
 		if (!enabled || string.IsNullOrEmpty(mBuildingMetaName))
 		{

@@ -1,13 +1,11 @@
-using System.Collections.Generic;
-
 using AOT.Mediators;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.view.game.vo;
-using PureMVC.Interfaces;
 
 /// <summary>
 /// Keeps the harbourmaster panel's pier slots in step with the trade slots and carries the
-/// player's slot actions (select, cancel an offer, drop the cargo) to the trade proxy.
+/// player's slot actions (select, cancel an offer, drop the cargo) to the trade proxy. Slot changes
+/// reach it through the slots' refreshed event, which the trade proxy fires after each slot update.
 /// </summary>
 public class HarbourmasterMediator : BaseMediator
 {
@@ -16,7 +14,6 @@ public class HarbourmasterMediator : BaseMediator
 	private TradeProxy mTradeProxy;
 
 	public HarbourmasterMediator()
-		: base(new List<string> { "HarbourSlotChanged", "HarbourSlotUpdated" })
 	{
 		name = NAME;
 	}
@@ -42,17 +39,6 @@ public class HarbourmasterMediator : BaseMediator
 	{
 		tradeProxy.tradeSlots.refreshed -= refreshSlots;
 		base.onRemove();
-	}
-
-	public override void handleNotification(INotification n)
-	{
-		switch (n.name)
-		{
-			case "HarbourSlotChanged":
-			case "HarbourSlotUpdated":
-				refreshSlots();
-				break;
-		}
 	}
 
 	private void refreshSlots()

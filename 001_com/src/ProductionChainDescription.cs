@@ -19,9 +19,9 @@ public class ProductionChainDescription
 
 	public BuildingGVO rootBuilding { get; private set; }
 	/// <summary>
-	/// The building the chain was asked for.
+	/// The building the chain was asked for: the one at its end.
 	/// </summary>
-	public BuildingGVO selectedBuilding { get; private set; }
+	public BuildingGVO selectedBuilding { get { return rootBuilding; } }
 	public List<List<BuildingGVO>> buildingsInChain { get; private set; }
 
 	private readonly byte[] mShape;
@@ -86,7 +86,7 @@ public class ProductionChainDescription
 		{
 			shape[i + 1] = (byte)Math.Min(levels[i].Count, byte.MaxValue);
 		}
-		return new ProductionChainDescription(building, levels, shape) { selectedBuilding = building };
+		return new ProductionChainDescription(building, levels, shape);
 	}
 
 	private static IEnumerable<BuildingGVO> producersOf(string good)

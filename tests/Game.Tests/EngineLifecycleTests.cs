@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -15,17 +14,11 @@ namespace Game.Tests
 	}
 
 	[Collection("Engine")]
-	public class EngineLifecycleTests : IDisposable
+	public class EngineLifecycleTests : EngineTest
 	{
 		public EngineLifecycleTests()
 		{
-			PlayerLoop.reset();
 			PlayerLoop.frameTime = 0.25f;
-		}
-
-		public void Dispose()
-		{
-			PlayerLoop.reset();
 		}
 
 		[Fact]

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using PureMVC.Interfaces;
@@ -140,26 +139,10 @@ namespace Game.Tests
 
 		#region Definitions
 
-		/// <summary>
-		/// The settings file the start ships, found from this source file's folder upwards.
-		/// </summary>
-		private static string shippedDefinitionsPath([CallerFilePath] string sourceFile = "")
-		{
-			for (var dir = new DirectoryInfo(Path.GetDirectoryName(sourceFile)); dir != null; dir = dir.Parent)
-			{
-				string path = Path.Combine(dir.FullName, "001_com", "Resources", "definitions.bytes");
-				if (File.Exists(path))
-				{
-					return path;
-				}
-			}
-			throw new FileNotFoundException("001_com/Resources/definitions.bytes");
-		}
-
 		[Fact]
 		public void ShippedDefinitionsDecryptAndPointEveryServerAtThisMachine()
 		{
-			Definitions defs = Definitions.load(File.ReadAllBytes(shippedDefinitionsPath()));
+			Definitions defs = Definitions.load(File.ReadAllBytes(Path.Combine(ShippedResources.folder(), "definitions.bytes")));
 
 			Assert.NotNull(defs);
 			foreach (string url in new[] { defs.annoServer, defs.annoAuthUrl, defs.chatServerUrl, defs.purchaseServerUrl, defs.assetServerUrl })

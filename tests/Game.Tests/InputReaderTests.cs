@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using FGComponent;
 using UnityEngine;
@@ -7,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
 	[Collection("Engine")]
-	public class InputReaderTests : IDisposable
+	public class InputReaderTests : EngineTest
 	{
 		/// <summary>
 		/// Writes down the interface messages its object gets.
@@ -23,16 +22,6 @@ namespace Game.Tests
 			void OnDrop(GameObject dropped) { messages.Add("OnDrop " + dropped.name); }
 
 			void onHasBeenDropped(GameObject target) { messages.Add("onHasBeenDropped " + target.name); }
-		}
-
-		public InputReaderTests()
-		{
-			PlayerLoop.reset();
-		}
-
-		public void Dispose()
-		{
-			PlayerLoop.reset();
 		}
 
 		private static MessageLog boxAt(string name, float x)

@@ -1,21 +1,14 @@
-using System;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
 	[Collection("Engine")]
-	public class NguiViewTests : IDisposable
+	public class NguiViewTests : EngineTest
 	{
 		public NguiViewTests()
 		{
-			PlayerLoop.reset();
 			PlayerLoop.frameTime = 0.1f;
-		}
-
-		public void Dispose()
-		{
-			PlayerLoop.reset();
 		}
 
 		[Fact]

@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Runtime.CompilerServices;
 using AOT.Gui;
 using AOT.Gui.Tree;
 using AOT.Mediators;
@@ -29,19 +26,18 @@ namespace Game.Tests
 	/// whole process, so the tests start it once and share it.
 	/// </summary>
 	[Collection("Engine")]
-	public class UiLayerTests : IDisposable
+	public class UiLayerTests : EngineTest
 	{
 		private static readonly object sStartLock = new object();
 
 		public UiLayerTests()
 		{
-			PlayerLoop.reset();
 			lock (sStartLock)
 			{
 				if (ApplicationFacade.instance == null)
 				{
 					// The mediators read the game's settings file while the facade starts.
-					UnityEngine.Resources.folder = shippedResourcesFolder();
+					UnityEngine.Resources.folder = ShippedResources.folder();
 					ApplicationFacade.startup();
 				}
 			}
@@ -49,26 +45,10 @@ namespace Game.Tests
 			UiLayoutTreeInstance.layoutTree = new UiLayoutTree();
 		}
 
-		/// <summary>
-		/// The resources folder the game ships, found from this source file's folder upwards.
-		/// </summary>
-		private static string shippedResourcesFolder([CallerFilePath] string sourceFile = "")
-		{
-			for (var dir = new DirectoryInfo(Path.GetDirectoryName(sourceFile)); dir != null; dir = dir.Parent)
-			{
-				string path = Path.Combine(dir.FullName, "001_com", "Resources");
-				if (File.Exists(Path.Combine(path, "definitions.bytes")))
-				{
-					return path;
-				}
-			}
-			throw new DirectoryNotFoundException("001_com/Resources");
-		}
-
-		public void Dispose()
+		public override void Dispose()
 		{
 			PlayerLoop.scenes.Remove("GUI");
-			PlayerLoop.reset();
+			base.Dispose();
 		}
 
 		/// <summary>

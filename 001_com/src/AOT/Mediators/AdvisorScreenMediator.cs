@@ -4,8 +4,7 @@ namespace AOT.Mediators
 {
 	/// <summary>
 	/// The buttons of an advisor dialog, as the flags GameMediator.showAdvisor takes and answers
-	/// with: YES and NO together make a yes/no dialog, OK alone an information, OK and CANCEL a
-	/// confirmation.
+	/// with: YES and NO together make a yes/no dialog.
 	/// </summary>
 	public static class AdvisorScreenMediator
 	{
@@ -13,9 +12,7 @@ namespace AOT.Mediators
 		public enum Button : uint
 		{
 			YES = 1,
-			NO = 2,
-			OK = 4,
-			CANCEL = 8
+			NO = 2
 		}
 	}
 }

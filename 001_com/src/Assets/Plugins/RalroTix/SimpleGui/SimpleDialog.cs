@@ -19,7 +19,6 @@ namespace Assets.Plugins.RalroTix.SimpleGui
 			float dialogWidth = Mathf.Min(size.x, Screen.width);
 			float dialogHeight = Mathf.Min(size.y, screenHeight);
 			Rect box = new Rect((Screen.width - dialogWidth) * 0.5f, (screenHeight - dialogHeight) * 0.5f, dialogWidth, dialogHeight);
-			mRect = box;
 			base.layout(new Rect(box.x + padding, box.y + padding, box.width - 2 * padding, box.height - 2 * padding));
 			mRect = box;
 		}

@@ -6,7 +6,6 @@ namespace com.alvoria.anno.gui.view.game.vo {
 	/// </summary>
 	public enum MailTab {
 		INBOX = MailViewGVO.MAIL_TAB_INBOX,
-		OUTBOX = MailViewGVO.MAIL_TAB_OUTBOX,
 		DIRECT = MailViewGVO.MAIL_TAB_COMPOSE
 	}
 }
