@@ -1,13 +1,13 @@
 namespace AOT.Commands
 {
 	/// <summary>
-	/// The signals the start-up states give their state machine: done, failed, or go on to the
-	/// state that follows without having finished.
+	/// The signals the start-up states give their state machine: done or failed. CONTINUE, which
+	/// some states give when done, is the same signal as SUCCESS.
 	/// </summary>
 	public enum TransitionSignal
 	{
 		SUCCESS,
 		FAIL,
-		CONTINUE
+		CONTINUE = SUCCESS
 	}
 }
