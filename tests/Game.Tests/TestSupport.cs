@@ -2,6 +2,11 @@ using System;
 using System.IO;
 using System.Runtime.CompilerServices;
 using UnityEngine;
+using Xunit;
+
+// The game keeps its state in statics (the facade, global.ui, the settings, the player loop), so
+// no two tests run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Game.Tests
 {
