@@ -1,20 +1,43 @@
-// The start: does the engine's part (the start scene with Main, the player loop) against the
-// stand-in servers on this machine.
+// The start: does the engine's part (the start scene with Main, the scenes the code loads by name,
+// the player loop) against the stand-in servers on this machine.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using AOT.Gui;
+using RalroTix.Gui;
+using RalroTix.Resources;
 using UnityEngine;
 
 public static class Program
 {
+	private const string LAYOUT_TREE = "UiLayout";
+	private const string GUI_CAMERA = "GUI Camera";
+	private const string LOADING_ANCHOR = "LoadingAnchor";
+
+	private static readonly Type[] SCENE_COMPONENTS = {
+		typeof(global::Main), typeof(Globals), typeof(UiLayoutTreeInstance), typeof(IslandMaterials), typeof(GUISkinSetup),
+		typeof(GeneralInputReader), typeof(GameInputReader), typeof(ABEInputReader), typeof(TintColors), typeof(ScreenReactor)
+	};
+
+	private static readonly List<IDisposable> sServers = new List<IDisposable>();
+
 	public static int Main(string[] args)
 	{
 		int frames = args.Length > 0 ? int.Parse(args[0]) : int.MaxValue;
 		prepareFolders(Directory.GetCurrentDirectory());
+		startServers();
+		registerScenes();
 		buildStartScene();
 		PlayerLoop.run(frames);
+		quit();
+		// The process ends with the player, as on a phone, whatever worker threads still run.
+		Environment.Exit(0);
 		return 0;
 	}
 
+	/// The engine's folders: Resources is the game's 001_com/Resources, the persistent data a
+	/// folder under the working folder.
 	public static void prepareFolders(string workingFolder)
 	{
 		UnityEngine.Resources.folder = findResources(AppContext.BaseDirectory);
@@ -32,10 +55,120 @@ public static class Program
 		throw new DirectoryNotFoundException("001_com/Resources");
 	}
 
+	/// The stand-in servers the settings name, on this machine, in this process.
+	public static void startServers()
+	{
+		Definitions settings = Definitions.instance;
+		sServers.Add(new GameServer(settings.annoServer));
+		sServers.Add(new MobileAuthServer(settings.annoAuthUrl));
+		sServers.Add(new PurchaseServer(settings.purchaseServerUrl));
+		sServers.Add(new XmppChatServer(settings.chatServerUrl));
+	}
+
+	/// How the scenes the code loads by name are built: "GUI" (GUILoader) holds the screen views
+	/// the start scene does not, each on an object named after its view and moved to the GUI
+	/// camera as GUILoader expects. Any other name (RalroTix.Scene, Anchors) is a blank
+	/// placeholder scene (see Application.LoadLevelAdditive).
+	public static void registerScenes()
+	{
+		PlayerLoop.scenes["GUI"] = () => {
+			foreach (KeyValuePair<UiView, Type> view in screenViews())
+			{
+				if (!isStartView(view.Key)) addView(null, view.Key, view.Value, typeof(ReparentToGUICamera));
+			}
+		};
+	}
+
+	/// The scene the engine loads first. It holds what the code finds in its scene: the objects
+	/// found by name or tag (Globals' alert camera and screen centre, the GUI camera with the
+	/// interface's event camera, the main camera with the island renderer, the anchor the login
+	/// screen is put under); Main with the components read through a static instance or AotGlobals
+	/// (Globals, the layout tree, the island materials, the GUI skin, the input readers, the tint
+	/// colours) and the ScreenReactor that loads the GUI when the start-up ends; then the views the
+	/// start-up states open (AOT.Gui.UiState).
 	public static GameObject buildStartScene()
 	{
-		var root = new GameObject("Main");
-		root.AddComponent<global::Main>();
+		Placeholder.create(Globals.ALERT_CAMERA).AddComponent<Camera>();
+		Placeholder.create(Globals.SCREEN_CENTER);
+		GameObject guiCamera = Placeholder.create(GUI_CAMERA);
+		guiCamera.AddComponent<Camera>();
+		guiCamera.AddComponent<AotUICamera>();
+		GameObject islandCamera = Placeholder.create("Main Camera");
+		islandCamera.tag = "MainCamera";
+		islandCamera.AddComponent<Camera>();
+		islandCamera.AddComponent<IslandRender>();
+		Placeholder.create(LOADING_ANCHOR).tag = LOADING_ANCHOR;
+		GameObject root = Placeholder.create("Main");
+		root.SetActive(false);
+		foreach (Type type in SCENE_COMPONENTS) root.AddComponent(type);
+		root.GetComponent<UiLayoutTreeInstance>().scriptableUiLayoutTree =
+			(ScriptableUiLayoutTree)UnityEngine.Resources.Load(LAYOUT_TREE, typeof(ScriptableUiLayoutTree));
+		root.SetActive(true);
+		foreach (KeyValuePair<UiView, Type> view in screenViews())
+		{
+			if (isStartView(view.Key)) addView(root.transform, view.Key, view.Value);
+		}
 		return root;
+	}
+
+	private static bool isStartView(UiView view)
+	{
+		foreach (FieldInfo f in typeof(UiState).GetFields())
+		{
+			if (view.Equals(f.GetValue(null))) return true;
+		}
+		return false;
+	}
+
+	/// Each screen view the facade prepares (a "PREPARE_<view>" command) with the view class its
+	/// mediator takes: the type of its view property, else the class named like the mediator
+	/// (LogoMediator, LogoView). Views a mediator makes from a prefab itself (a static create)
+	/// are left out.
+	public static SortedDictionary<UiView, Type> screenViews()
+	{
+		var commands = (Dictionary<string, Type>)typeof(PureMVC.Core.Controller)
+			.GetField("mCommandTypes", BindingFlags.Instance | BindingFlags.NonPublic)
+			.GetValue(PureMVC.Core.Controller.getInstance(com.alvoria.anno.gui.ApplicationFacade.NAME));
+		var views = new SortedDictionary<UiView, Type>();
+		foreach (UiView view in Enum.GetValues(typeof(UiView)))
+		{
+			Type command;
+			if (!commands.TryGetValue(UiViewBehaviour.getPrepareNotificationName(view), out command) || !command.IsGenericType) continue;
+			Type mediator = command.GetGenericArguments()[0];
+			PropertyInfo property = null;
+			for (Type t = mediator; property == null && t != null; t = t.BaseType)
+			{
+				property = t.GetProperty("view", BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			}
+			Type type = property == null || property.PropertyType.IsAbstract
+				? typeof(UiViewBehaviour).Assembly.GetType(mediator.Name.Replace("Mediator", "View"))
+				: property.PropertyType;
+			if (type == null || !typeof(UiViewBehaviour).IsAssignableFrom(type) || mediator.GetMethod("create", BindingFlags.Static | BindingFlags.Public) != null) continue;
+			views[view] = type;
+		}
+		return views;
+	}
+
+	private static void addView(Transform parent, UiView view, Type type, params Type[] others)
+	{
+		GameObject go = Placeholder.create(view.asString());
+		go.SetActive(false);
+		go.transform.parent = parent;
+		foreach (Type other in others) go.AddComponent(other);
+		((UiViewBehaviour)go.AddComponent(type)).viewDescription = view;
+		go.SetActive(true);
+	}
+
+	/// Ends the player as the engine does (OnApplicationQuit, every object destroyed), then the
+	/// servers.
+	public static void quit()
+	{
+		if (!PlayerLoop.hasQuit)
+		{
+			Application.Quit();
+			PlayerLoop.step();
+		}
+		foreach (IDisposable server in sServers) server.Dispose();
+		sServers.Clear();
 	}
 }

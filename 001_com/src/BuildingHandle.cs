@@ -459,9 +459,12 @@ public class BuildingHandle : MonoBehaviour
 		{
 			if (placement.hasCosts)
 			{
-				buildingCostsVisualizer.initialize(placement.getCosts(metaname),
-					FloatingElementItem.mGreen, FloatingElementItem.mRed, null);
+				List<com.alvoria.anno.cost.CostEntryVO> costs = placement.getCosts(metaname);
+				buildingCostsVisualizer.initialize(costs, FloatingElementItem.mGreen, FloatingElementItem.mRed, null);
 				buildingCostsVisualizer.transform.localPosition = new Vector3(-30, 70, 0);
+				// The gauges and the finances button preview what the building will cost.
+				ApplicationFacade.sendNotification(PlanningViewNotifications.BUILDING_COST_DETERMINED,
+					new com.alvoria.anno.cost.CostContainerVO { list = new Vector<com.alvoria.anno.cost.CostEntryVO>(costs) });
 			}
 			else
 			{

@@ -112,6 +112,13 @@ public class Cheats : PureMVCBehaviour {
 		if (udpLogAddress.hasChars()) {
             addUdpLogWriter();
 		}
+
+		// The debug log of the notifications between the game's parts, while the panel lives.
+		registerMediator(new LogCommunicationMediator(RalroTix.Logging.LogLevel.DEBUG));
+	}
+
+	public void OnDestroy() {
+		facade.removeMediator(LogCommunicationMediator.NAME);
 	}
 
     private void addUdpLogWriter() {

@@ -86,7 +86,7 @@ public class ItemProducerScreenView : UiAnchorViewBehaviour {
         setIcon(icon, metaName);
         items.setParent(this);
         separators.setParent(this);
-        BuildingVO currentBuildingMetaData = com.alvoria.anno.@global.ui.mCurrentlySelectededBuilding.mBuildingVO;
+        BuildingVO currentBuildingMetaData = productionInfo.productionBuilding.mBuildingVO;
 
         List<ProductionItemVO> availableItems = new List<ProductionItemVO>();
         foreach (ProductionItemVO item in productionInfo.availableItems) {
@@ -205,7 +205,7 @@ public class ItemProducerScreenView : UiAnchorViewBehaviour {
             // The selection is cleared after the order is placed, so later amount changes start
             // from zero.
             itemUnselected();
-            UiView.ItemProducerViewDescription.requestHide(null);
+            viewDescription.requestHide(null);
         }
 
         return order;

@@ -201,7 +201,8 @@ public class LoadingView : UiViewBehaviour
 
 	public void Update()
 	{
-		if (mLoadingBar.activeInHierarchy)
+		// The progressions exist once show has run; the bar is not updated before.
+		if (mLoadingProgression != null && mLoadingBar.activeInHierarchy)
 		{
 			var progress = getProgress();
 			// Zero and near-complete values apply at once; between them the bar eases 3% of the

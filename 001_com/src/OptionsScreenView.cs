@@ -304,6 +304,7 @@ public class OptionsScreenView : UiAnchorViewBehaviour
 
     public void onGooglePlayLogOut()
     {
+        logoutFromGooglePlay();
     }
 
     private void logoutFromGooglePlay()
@@ -444,7 +445,9 @@ public class OptionsScreenView : UiAnchorViewBehaviour
 
     public void onShowAchievements()
     {
-        AchievementPlatformFacade.instance.showAchievements();
+        // The achievements are shown once the platform has them; without them an alert says so.
+        ProgressUtil.showProgressDialog(ApplicationFacade.MSG_LOADING);
+        AchievementPlatformFacade.instance.requestAchievements(onAchievementsReceived, onAchievementReceiveError);
     }
 
     private void onAchievementsReceived(IAchievementPlatform platform)

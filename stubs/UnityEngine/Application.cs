@@ -44,7 +44,8 @@ namespace UnityEngine
 		{
 			Action build;
 			if (PlayerLoop.scenes.TryGetValue(name, out build)) build();
-			else Debug.LogWarning("Application.LoadLevelAdditive: no scene '" + name + "' is provided.");
+			// A scene with no file: a blank root holding a blank object named like the scene.
+			else Placeholder.create(name).transform.parent = Placeholder.create(name + " (scene)").transform;
 		}
 
 		public static AsyncOperation LoadLevelAdditiveAsync(string levelName)

@@ -588,6 +588,7 @@ namespace UnityEngine
 			go.tag = source.tag;
 			go.layer = source.layer;
 			go.mActiveSelf = source.mActiveSelf;
+			go.mPlaceholderDepth = source.mPlaceholderDepth;
 			map[source] = go;
 			map[source.mTransform] = go.mTransform;
 			go.mTransform.localPosition = source.mTransform.localPosition;

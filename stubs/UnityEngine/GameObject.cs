@@ -11,6 +11,8 @@ namespace UnityEngine
 		internal bool mActiveSelf = true;
 		internal bool mLoading;
 		internal bool mDontDestroyOnLoad;
+		// How deep in placeholders this placeholder sits (see Placeholder); -1 for other objects.
+		internal int mPlaceholderDepth = -1;
 
 		public string tag = "Untagged";
 		public int layer;
@@ -56,17 +58,36 @@ namespace UnityEngine
 			// The components a type requires are added first, so its Awake finds them.
 			foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
 			{
-				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
+				if (find(r.m_Type0) == null) AddComponent(r.m_Type0);
 			}
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			Engine.attach(this, c);
-			Engine.refresh(c);
+			if (mPlaceholderDepth < 0)
+			{
+				Engine.refresh(c);
+				return c;
+			}
+			// A placeholder's component wakes once its fields are filled, before the objects made
+			// for them.
+			bool loading = mLoading;
+			mLoading = true;
+			Placeholder.fill(c, this, mPlaceholderDepth);
+			mLoading = loading;
+			Engine.refreshTree(this);
 			return c;
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
 		public Component GetComponent(Type type)
+		{
+			Component c = find(type);
+			// A placeholder gets the project component asked of it.
+			if (c == null && mPlaceholderDepth >= 0 && Placeholder.isProjectBehaviour(type)) c = AddComponent(type);
+			return c;
+		}
+
+		private Component find(Type type)
 		{
 			foreach (Component c in mComponents)
 			{
@@ -89,12 +110,19 @@ namespace UnityEngine
 
 		public Component GetComponentInChildren(Type type)
 		{
+			Component c = findInChildren(type);
+			if (c == null && mPlaceholderDepth >= 0 && Placeholder.isProjectBehaviour(type) && find(type) == null) c = AddComponent(type);
+			return c;
+		}
+
+		private Component findInChildren(Type type)
+		{
 			if (!activeInHierarchy) return null;
-			Component c = GetComponent(type);
+			Component c = find(type);
 			if (c != null) return c;
 			foreach (Transform child in mTransform.mChildren)
 			{
-				c = child.gameObject.GetComponentInChildren(type);
+				c = child.gameObject.findInChildren(type);
 				if (c != null) return c;
 			}
 			return null;
@@ -135,7 +163,7 @@ namespace UnityEngine
 			for (Transform t = mTransform; (object)t != null; t = t.parent)
 			{
 				if (!t.gameObject.activeInHierarchy) continue;
-				Component c = t.gameObject.GetComponent(typeof(T));
+				Component c = t.gameObject.find(typeof(T));
 				if (c != null) return (T)(object)c;
 			}
 			return default(T);

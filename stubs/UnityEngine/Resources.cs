@@ -27,12 +27,16 @@ namespace UnityEngine
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 
 		// As in the engine, the path has no extension: "a/b" finds a/b.txt, a/b.xml, a/b.bytes ...
+		// A ScriptableObject asset is its serialized fields as JSON (see JsonUtility); a prefab
+		// with no file is a blank placeholder (see Placeholder).
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			string file = findFile(path);
-			if (file == null) return null;
-			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
-			TextAsset asset = new TextAsset(File.ReadAllBytes(file));
+			if (file == null) return Placeholder.prefab(path, systemTypeInstance);
+			Object asset;
+			if (typeof(ScriptableObject).IsAssignableFrom(systemTypeInstance)) asset = (Object)JsonUtility.FromJson(File.ReadAllText(file), systemTypeInstance);
+			else if (systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) asset = new TextAsset(File.ReadAllBytes(file));
+			else return null;
 			asset.name = Path.GetFileNameWithoutExtension(file);
 			return asset;
 		}

@@ -4,15 +4,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 
 /// <summary>
-/// Listens on http://127.0.0.1:port/http-bind/; its address (url) is what the game's chat setting
-/// points at. Users sign in with SASL PLAIN; anyone with a password may. Rooms are
-/// room@conference.host, users name@host with host "127.0.0.1".
+/// Listens at the game's chat setting (e.g. http://127.0.0.1:7070), binding at /http-bind/. Users
+/// sign in with SASL PLAIN; anyone with a password may. Rooms are room@conference.host, users
+/// name@host, with host the setting's host.
 /// </summary>
 public class XmppChatServer : IDisposable
 {
@@ -24,8 +23,6 @@ public class XmppChatServer : IDisposable
 	private static readonly XNamespace SESSION = "urn:ietf:params:xml:ns:xmpp-session";
 	private static readonly XNamespace PRIVACY = "jabber:iq:privacy";
 	private static readonly XNamespace MUC_USER = "http://jabber.org/protocol/muc#user";
-	private const string HOST = "127.0.0.1";
-	private const string CONFERENCE = "conference." + HOST;
 
 	private class Session
 	{
@@ -46,24 +43,18 @@ public class XmppChatServer : IDisposable
 	private readonly Dictionary<string, Dictionary<string, Session>> mRooms = new Dictionary<string, Dictionary<string, Session>>();
 	private readonly int mWaitSeconds;
 	private volatile bool mRunning = true;
+	private readonly string mHost;
+	private readonly string mConference;
 
-	public readonly int port;
-
-	public XmppChatServer(int waitSeconds = 6)
+	public XmppChatServer(string url, int waitSeconds = 6)
 	{
 		mWaitSeconds = waitSeconds;
-		port = freePort();
-		mListener.Prefixes.Add("http://" + HOST + ":" + port + "/http-bind/");
+		var uri = new Uri(url);
+		mHost = uri.Host;
+		mConference = "conference." + mHost;
+		mListener.Prefixes.Add(uri.GetLeftPart(UriPartial.Authority) + "/http-bind/");
 		mListener.Start();
 		new Thread(accept) { IsBackground = true, Name = "XmppChatServer" }.Start();
-	}
-
-	/// <summary>
-	/// The address for the game's chat setting.
-	/// </summary>
-	public string url
-	{
-		get { return "http://" + HOST + ":" + port + "/"; }
 	}
 
 	public void Dispose()
@@ -71,19 +62,10 @@ public class XmppChatServer : IDisposable
 		mRunning = false;
 		lock (mLock)
 			Monitor.PulseAll(mLock);
-		try { mListener.Stop(); } catch (Exception) { }
+		try { mListener.Close(); } catch (Exception) { }
 	}
 
 	#region HTTP
-
-	private static int freePort()
-	{
-		var probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int p = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
-		return p;
-	}
 
 	private void accept()
 	{
@@ -185,7 +167,7 @@ public class XmppChatServer : IDisposable
 			new XAttribute("wait", mWaitSeconds),
 			new XAttribute("requests", 2),
 			new XAttribute("hold", 1),
-			new XAttribute("from", HOST),
+			new XAttribute("from", mHost),
 			new XElement(STREAM + "features",
 				new XElement(SASL + "mechanisms", new XElement(SASL + "mechanism", "PLAIN"))));
 	}
@@ -233,7 +215,7 @@ public class XmppChatServer : IDisposable
 		if ((string)stanza.Attribute("mechanism") != "PLAIN" || parts.Length != 3 || parts[1].Length == 0 || parts[2].Length == 0)
 			return new XElement(SASL + "failure", new XElement(SASL + "not-authorized"));
 		session.user = parts[1].ToLowerInvariant();
-		session.jid = session.user + "@" + HOST;
+		session.jid = session.user + "@" + mHost;
 		return new XElement(SASL + "success");
 	}
 
@@ -247,7 +229,7 @@ public class XmppChatServer : IDisposable
 		if (child.Name == BIND + "bind")
 		{
 			var resource = (string)child.Element(BIND + "resource") ?? "r";
-			session.jid = session.user + "@" + HOST + "/" + resource;
+			session.jid = session.user + "@" + mHost + "/" + resource;
 			result.Add(new XElement(BIND + "bind", new XElement(BIND + "jid", session.jid)));
 		}
 		else if (child.Name == PRIVACY + "query")
@@ -290,7 +272,7 @@ public class XmppChatServer : IDisposable
 		}
 		int at = to.IndexOf('@');
 		int slash = to.IndexOf('/');
-		if (at < 0 || slash < at || to.Substring(at + 1, slash - at - 1) != CONFERENCE)
+		if (at < 0 || slash < at || to.Substring(at + 1, slash - at - 1) != mConference)
 			return;
 		var room = to.Substring(0, at);
 		var nick = to.Substring(slash + 1);
@@ -328,7 +310,7 @@ public class XmppChatServer : IDisposable
 		var local = to.Substring(0, at);
 		var domain = to.Substring(at + 1);
 
-		if (type == "groupchat" && domain == CONFERENCE)
+		if (type == "groupchat" && domain == mConference)
 		{
 			Dictionary<string, Session> members;
 			if (!mRooms.TryGetValue(local, out members))
@@ -336,14 +318,14 @@ public class XmppChatServer : IDisposable
 			var nick = members.FirstOrDefault(m => m.Value == session).Key;
 			if (nick == null)
 				return;
-			var from = local + "@" + CONFERENCE + "/" + nick;
+			var from = local + "@" + mConference + "/" + nick;
 			broadcast(local, from, stanza);
 		}
-		else if (type == "chat" && domain == HOST)
+		else if (type == "chat" && domain == mHost)
 		{
 			foreach (var recipient in mSessions.Values.Where(s => s.user == local && !s.ended).ToList())
 			{
-				if (!blocks(recipient, session.user + "@" + HOST))
+				if (!blocks(recipient, session.user + "@" + mHost))
 					deliver(recipient, copyMessage(stanza, session.jid, recipient.jid));
 			}
 		}
@@ -360,7 +342,7 @@ public class XmppChatServer : IDisposable
 	private XElement makePresence(string room, string nick, Session recipient, string type)
 	{
 		var presence = new XElement(CLIENT + "presence",
-			new XAttribute("from", room + "@" + CONFERENCE + "/" + nick),
+			new XAttribute("from", room + "@" + mConference + "/" + nick),
 			new XAttribute("to", recipient.jid ?? string.Empty),
 			new XElement(MUC_USER + "x", new XElement(MUC_USER + "item", new XAttribute("affiliation", "none"),
 			                                          new XAttribute("role", type == "unavailable" ? "none" : "participant"))));

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	public class PhoneServicesTests
+	public class PhoneServicesTests : EngineTest
 	{
 		private const string PRODUCT = "rubies_100";
 
@@ -74,13 +74,14 @@ namespace Game.Tests
 				client.rememberPurchaseTransaction += t => events.Add("remember");
 				client.forgetPurchaseTransaction += t => events.Add("forget");
 				client.failedPurchase += t => { failed = t; done.Set(); };
+				CoroutineHost.install();
 				try {
 					GoogleIAB.testPayNext(PRODUCT, data => Convert.ToBase64String(
 						storeKey.SignData(Encoding.UTF8.GetBytes(data), HashAlgorithmName.SHA1, RSASignaturePadding.Pkcs1)));
 
 					client.buy(makeRubies());
 
-					Assert.True(done.Wait(TimeSpan.FromSeconds(20)));
+					AsyncTests.runUntil(() => done.IsSet);
 					Assert.Equal(new[] { "remember" }, events);
 					Assert.Equal(InAppPurchaseStatus.SERVER_UNREACHABLE, failed.shopGetInAppPurchaseStatus());
 					Assert.NotNull(failed.getWebReceipt());

@@ -12,7 +12,7 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// A test class of the "Engine" collection: each test starts and ends with the engine
-	/// stand-in's player loop reset.
+	/// stand-in's player loop reset, and stops the game's timers when it ends.
 	/// </summary>
 	public abstract class EngineTest : IDisposable
 	{
@@ -24,6 +24,7 @@ namespace Game.Tests
 		public virtual void Dispose()
 		{
 			PlayerLoop.reset();
+			flash.utils.Timer.clearAll();
 		}
 	}
 

@@ -102,14 +102,20 @@ namespace RalroTix
         }
 
         /// <summary>
-        /// Hands work to a scheduler (e.g. a worker thread's queue) and runs then right after the
-        /// work, on the same thread.
+        /// Hands work to a scheduler (e.g. a worker thread's queue), then runs then on the game
+        /// loop in the first frame after work has finished (also when work threw: the worker logs
+        /// what it threw).
         /// </summary>
         public static void execAsync(Action<Action> schedule, Action work, Action then) {
+            var done = new System.Threading.ManualResetEventSlim();
             schedule(() => {
-                work();
-                call(then);
+                try {
+                    work();
+                } finally {
+                    done.Set();
+                }
             });
+            execAfterFailingPredicate(() => !done.IsSet, then);
         }
 
         public static void showFatalServerError(ErrorCode code) {

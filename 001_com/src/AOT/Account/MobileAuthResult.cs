@@ -12,7 +12,7 @@ namespace AOT.Account {
 public class MobileAuthResult {
 
   private const ErrorCode GAMEWORLD_IN_MAINTENANCE = (ErrorCode)122;
-  private const ErrorCode MAS_NOT_REACHABLE = (ErrorCode)101;
+  private const ErrorCode MAS_NOT_REACHABLE = ErrorCode.MAS_NOT_REACHABLE;
   private const ErrorCode INTERNAL_ERROR = (ErrorCode)110;
 
   public bool ok;

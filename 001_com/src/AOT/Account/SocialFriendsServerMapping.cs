@@ -1,4 +1,5 @@
 using AOT.Views;
+using RalroTix.Error;
 using RalroTix.Http;
 using System;
 using System.Collections.Generic;
@@ -42,8 +43,24 @@ namespace AOT.Account {
     }
 
     /// <summary>
-    /// The body is empty, so the callback is never invoked.
+    /// Asks the sign-in server for the player's worlds (with no social network signed in, no
+    /// friends are known); answers on the game loop with the mappings, or null and the error.
     /// </summary>
-    public static void request( Action<List<SocialFriendsServerMapping>, object> onReceivedMappingsOrError ) { }
+    public static void request( Action<List<SocialFriendsServerMapping>, object> onReceivedMappingsOrError ) {
+      MobileAuthServerInfo info = null;
+      flash.net.URLEnvironment.execAsync(
+          () => info = new MobileAuthAccount().requestServerInfo( mx.core.FlexGlobals.topLevelApplication.parameters.gisToken ),
+          () => {
+            if ( info == null || !info.result.ok ) {
+              onReceivedMappingsOrError( null, info != null ? info.result.error : new ErrorMsg( ErrorCode.GIS_SERVER_INFO_FAILED ) );
+              return;
+            }
+            var mappings = new List<SocialFriendsServerMapping>();
+            foreach ( var world in info.response.game_worlds ) {
+              mappings.Add( new SocialFriendsServerMapping( world.id, world.name ) );
+            }
+            onReceivedMappingsOrError( mappings, null );
+          } );
+    }
   }
 }

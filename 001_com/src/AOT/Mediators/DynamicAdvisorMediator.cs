@@ -183,6 +183,7 @@ namespace AOT.Mediators
 			"HIGHLIGHT_FINISH",
 			"REPOSITION_DYNAMIC_ADVISOR",
 			"CLOSE_DYNAMIC_ADVISOR_FOR_CURRENT_QUEST",
+			"CloseAdvisor",
 			"TEARDOWN"
 		})
 		{
@@ -246,7 +247,7 @@ namespace AOT.Mediators
 			}
 			if (name != "HIGHLIGHT_FINISH")
 			{
-				if (name != "CLOSE_DYNAMIC_ADVISOR_FOR_CURRENT_QUEST")
+				if (name != "CLOSE_DYNAMIC_ADVISOR_FOR_CURRENT_QUEST" && name != "CloseAdvisor")
 				{
 					return;
 				}

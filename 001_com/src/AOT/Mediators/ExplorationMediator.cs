@@ -63,6 +63,8 @@ namespace AOT.Mediators
 
 		public override void onRemove()
 		{
+			resetCurrentSector();
+			base.onRemove();
 		}
 
 		public override void handleNotification( PureMVC.Interfaces.INotification n )

@@ -9,8 +9,8 @@ using Object = UnityEngine.Object;
 namespace AOT.Mediators
 {
     /// <summary>
-    /// Registers for the sharing and fan page notifications listed here, and hooks initFacebook to
-    /// the kill switch initialization.
+    /// Shares quests, level-ups and the avatar on the player's Facebook feed, and starts Facebook
+    /// once the kill switches are known.
     /// </summary>
     public class FacebookMediator : BaseMediator
     {
@@ -56,9 +56,54 @@ namespace AOT.Mediators
         private const string APP_ANNO_FANPAGE = "fb://page/FACEBOOK_PAGE_ID/";
 
 
+        /// <summary>
+        /// Starts the platform's Facebook implementation, unless social sharing is switched off.
+        /// </summary>
         private void initFacebook()
         {
+            if (!KillSwitches.isEnabled(KillSwitch.SOCIAL_SHARING))
+            {
+                new GameObject(NAME).AddComponent<Facebook.AndroidFacebookLoader>();
+            }
+        }
 
+        public override void handleNotification(INotification n)
+        {
+            switch (n.name)
+            {
+                case "SHARE_QUEST":
+                    share("/me/feed", PIC_END_OF_QUEST);
+                    break;
+                case "SHARE_CITY_LEVEL_UP":
+                    share("/me/feed", PIC_CITY_LEVEL_UP);
+                    break;
+                case "SHARE_AVATAR":
+                    share("/me/photos", AVATAR_PIC_NAME);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Posts the picture to the player's feed or photos; only a post Facebook accepted counts as
+        /// shared.
+        /// </summary>
+        private void share(string query, string picture)
+        {
+            if (KillSwitches.isEnabled(KillSwitch.SOCIAL_SHARING))
+            {
+                return;
+            }
+            FB.API(query, HttpMethod.POST, result =>
+            {
+                if (string.IsNullOrEmpty(result.Error))
+                {
+                    sendNotification("FACEBOOK_SHARING_DONE");
+                }
+                else
+                {
+                    Debug.LogWarning("FacebookMediator.share(" + picture + "): " + result.Error);
+                }
+            }, new System.Collections.Generic.Dictionary<string, string> { { "picture", picture } });
         }
     }
 } // namespace

@@ -4,14 +4,17 @@ using System.Collections.Generic;
 using AOT.Gui;
 using com.alvoria.anno.components;
 using com.alvoria.anno.friend;
+using com.alvoria.anno.gui;
+using com.alvoria.anno.gui.model;
 using PureMVC.Interfaces;
 
 namespace AOT.Mediators
 {
     /// <summary>
-    /// Knows the player's friends and keeps one avatar image per friend, shared by every portrait
-    /// that shows the friend: the image is downloaded once and freed when the last portrait lets
-    /// go of it, or when the friend leaves the list.
+    /// Knows the player's friends, sends the friend requests and removals the screens ask for, and
+    /// keeps one avatar image per friend, shared by every portrait that shows the friend: the
+    /// image is downloaded once and freed when the last portrait lets go of it, or when the friend
+    /// leaves the list.
     /// </summary>
     public class FriendListMediator : BaseMediator
     {
@@ -20,7 +23,7 @@ namespace AOT.Mediators
         private readonly Dictionary<int, PlayerAvatarImage> mAvatarImages = new Dictionary<int, PlayerAvatarImage>();
 
         public FriendListMediator()
-            : base("friendRemove", "TEARDOWN")
+            : base("friendRemove", "TEARDOWN", FriendCommand.ADD_FRIEND_REQUEST, FriendCommand.REMOVE_FRIEND_REQUEST)
         {
             name = NAME;
         }
@@ -35,6 +38,12 @@ namespace AOT.Mediators
                     {
                         dropAvatarImage(friend.friendId);
                     }
+                    break;
+                case FriendCommand.ADD_FRIEND_REQUEST:
+                    FriendsListProxy.getInstance().sendFriendRequestByName((string)n.body);
+                    break;
+                case FriendCommand.REMOVE_FRIEND_REQUEST:
+                    FriendsListProxy.getInstance().removeFriendById(((FriendVO)n.body).friendId);
                     break;
                 case "TEARDOWN":
                     foreach (var image in mAvatarImages.Values)

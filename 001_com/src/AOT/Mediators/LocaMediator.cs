@@ -4,7 +4,7 @@ using AOT.Views;
 namespace AOT.Mediators
 {
     /// <summary>
-    /// Subscribes to language changes for a localized label view but takes no action on them.
+    /// Sets its localized label's text again when the language changes.
     /// </summary>
     public class LocaMediator : BaseMediator
     {
@@ -37,6 +37,7 @@ namespace AOT.Mediators
             switch (notification.name)
             {
                 case "LOCA_LANGUAGE_CHANGED":
+                    locaUILabel.setLocalizedText();
                     break;
             }
         }

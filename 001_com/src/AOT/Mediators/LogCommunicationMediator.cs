@@ -60,6 +60,7 @@ namespace AOT.Mediators
 
 		private void logNotification(INotification n)
 		{
+			Log.xlog(mLogLevel, Tags.MEDIATOR, "{0}: {1}", n.name, prettyPrint(n.body));
 		}
 
 		private static string prettyPrint(object body)

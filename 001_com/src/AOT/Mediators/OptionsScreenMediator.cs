@@ -275,6 +275,7 @@ namespace AOT.Mediators {
         }
 
         private static void log(string funcname, object arg) {
+            Log.xinfo(Tags.MEDIATOR, "OptionsScreenMediator.{0}({1})", funcname, arg);
         }
     }
 }

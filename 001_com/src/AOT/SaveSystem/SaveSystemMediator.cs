@@ -57,6 +57,7 @@ namespace AOT.SaveSystem
             description.date = DateTime.Now;
             description.playerLevel = player.level;
             description.coins = (int)player.coins;
+            description.people = HighscoreMediator.population();
             description.avatarname = player.name ?? string.Empty;
         }
 

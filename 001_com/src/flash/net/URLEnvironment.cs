@@ -33,28 +33,9 @@ namespace flash.net
 			execAsync(scheduleRequest, work, then);
 		}
 
-		/// <summary>
-		/// Hands work to schedule (a worker's queue), then runs then on the game loop in the first
-		/// frame after work has finished (also when work threw: the worker logs what it threw).
-		/// </summary>
 		public static void execAsync(Action<Action> schedule, Action work, Action then)
 		{
-			bool[] done = { false };
-			schedule(() =>
-			{
-				try
-				{
-					work();
-				}
-				finally
-				{
-					lock (done)
-					{
-						done[0] = true;
-					}
-				}
-			});
-			E.execAfterFailingPredicate(() => { lock (done) { return !done[0]; } }, then);
+			E.execAsync(schedule, work, then);
 		}
 	}
 }

@@ -1,20 +1,18 @@
-using System.IO;
+using com.alvoria.anno.communication;
+using com.alvoria.anno.preloader;
+using com.alvoria.anno.serverstate;
 using flex.messaging.messages;
 using FluorineFx.IO;
-using RalroTix.Http;
-using RalroTix.Logging;
+using RalroTix;
 
 namespace mx.amf
 {
     /// <summary>
-    /// Posts one message in an AMF3 envelope to the channel's uri and reads the reply, carrying
-    /// the session cookie of AMFContext both ways. Blocks until the reply is read.
+    /// Posts one message to the channel's uri through RemoteCaller (envelope, POST and session
+    /// cookie), carrying the session of AMFContext both ways. Blocks until the reply is read.
     /// </summary>
     public class AMFCaller
     {
-        private const ushort AMF_VERSION = 3;
-        private static int sResponseId;
-
         private readonly string mUri;
 
         public AMFCaller(string uri)
@@ -23,36 +21,19 @@ namespace mx.amf
         }
 
         /// <summary>
-        /// Throws when the server cannot be reached or answers with an error status.
+        /// Throws when the server cannot be reached or its answer is no AMF message.
         /// </summary>
-        public AMFMessage send(AbstractMessage message)
+        public AMFMessage send(AsyncMessage message)
         {
-            string responseId = "/" + System.Threading.Interlocked.Increment(ref sResponseId);
-            AMFMessage request = new AMFMessage(AMF_VERSION);
-            request.AddBody(new AMFBody(null, responseId, new object[] { message }));
-
-            byte[] body;
-            using (MemoryStream stream = new MemoryStream())
+            ConnectionManager connection = ConnectionManager.GetInstance();
+            var context = new CommunicationContext(CustomPreloader.BIG_BROTHER_URL, connection.dsoAuthUser.toString(), connection.dsoAuthToken)
             {
-                using (AMFSerializer serializer = new AMFSerializer(stream))
-                {
-                    serializer.WriteMessage(request);
-                }
-                body = stream.ToArray();
-            }
-
-            HttpRequest http = HttpVerbs.makeRequest(HttpVerb.POST, mUri, body);
-            http.addAmfHeader();
-            http.setCookie(AMFContext.sessionId);
-            Log.xtrace("RPC", "AMFCaller.send({0} {1} bytes)", responseId, body.Length);
-            http.scream(-1);
-            AMFContext.saveSessionId(http.response.cookie);
-
-            using (Stream stream = http.response.stream)
-            using (AMFDeserializer deserializer = new AMFDeserializer(stream))
-            {
-                return deserializer.ReadAMFMessage();
-            }
+                amfServerUrl = mUri,
+                sessionId = AMFContext.sessionId
+            };
+            AMFMessage reply = new RemoteCaller(context).execute(message);
+            AMFContext.saveSessionId(context.sessionId);
+            return reply;
         }
     }
 }

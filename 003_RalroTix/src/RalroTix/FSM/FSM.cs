@@ -30,7 +30,11 @@ namespace RalroTix.FSM {
          }
       }
 
-      private static void logStateChange( IState value ) {}
+      private static void logStateChange( IState value ) {
+         if ( value != null ) {
+            RalroTix.Logging.Log.xwarn( "FSM", "FSM.enter({0})", value.name() );
+         }
+      }
 
       /// <summary>
       /// Sets the state before calling enter, so a signal raised inside enter already finds this

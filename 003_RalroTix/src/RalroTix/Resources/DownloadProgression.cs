@@ -25,7 +25,8 @@ namespace RalroTix.Resources
         public DownloadProgression(ref Event<string, float> progressEvent, Func<int> getTotalCount)
         {
             // The event is passed by ref so the handler is added to the caller's field itself;
-            // mProgressEvent keeps only a copy, which Dispose then unsubscribes from.
+            // mProgressEvent keeps only a copy, so after Dispose the handler stays on the
+            // caller's field and ignores the reports.
             progressEvent += onProgress;
 
             mProgressEvent = progressEvent;
@@ -63,6 +64,10 @@ namespace RalroTix.Resources
 
         private void onProgress(string name, float progress)
         {
+            if (mGetTotalCount == null)
+            {
+                return;
+            }
             save(progress);
 
             // The first report while idle reads the total and fires started; the total must be

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Text;
@@ -14,7 +16,8 @@ namespace RalroTix.Xmpp
 	/// stanza travels in a &lt;body/&gt; POSTed to it. login, join, online and the block list calls
 	/// block until the server answered, so they run on the chatter thread. After startPolling one
 	/// request is always held open at the server (for up to the wait given to the constructor),
-	/// through which messages and presences arrive; the events are raised on that poll thread.
+	/// through which messages and presences arrive; the events are raised on the game loop (through
+	/// E.startCoroutine), from startPolling on.
 	/// Users are name@domain, rooms room@conference.domain, with domain the URL's host.
 	/// </summary>
 	public class XmppClient
@@ -50,6 +53,7 @@ namespace RalroTix.Xmpp
 		private readonly AsyncTaskProcessor mChatter;
 		private readonly object mLock = new object();
 		private readonly Dictionary<string, XElement> mIqResults = new Dictionary<string, XElement>();
+		private readonly ConcurrentQueue<Action> mEvents = new ConcurrentQueue<Action>();
 		private long mRid;
 		private int mNextId;
 		private volatile string mSid;
@@ -200,7 +204,8 @@ namespace RalroTix.Xmpp
 		}
 
 		/// <summary>
-		/// Keeps a request open at the server from now on; fails before login.
+		/// Keeps a request open at the server and raises the events from now on; call it on the game
+		/// loop. Fails before login.
 		/// </summary>
 		public XmppStatus startPolling()
 		{
@@ -213,6 +218,7 @@ namespace RalroTix.Xmpp
 				mPolling = true;
 				var thread = new Thread(poll) { IsBackground = true, Name = "XmppPoll" };
 				thread.Start();
+				E.startCoroutine(raiseEvents());
 			}
 			return XmppStatus.NO_ERROR;
 		}
@@ -485,6 +491,19 @@ namespace RalroTix.Xmpp
 			}
 		}
 
+		private IEnumerator raiseEvents()
+		{
+			while (!mClosed)
+			{
+				Action raise;
+				while (!mClosed && mEvents.TryDequeue(out raise))
+				{
+					raise();
+				}
+				yield return null;
+			}
+		}
+
 		#endregion
 
 		#region Incoming stanzas
@@ -542,7 +561,7 @@ namespace RalroTix.Xmpp
 			{
 				return;
 			}
-			messageReceived.call(message);
+			mEvents.Enqueue(() => messageReceived.call(message));
 		}
 
 		private void onPresence(XElement stanza)
@@ -564,16 +583,17 @@ namespace RalroTix.Xmpp
 			{
 				if (own)
 				{
-					removedFromRoom.call(XmppGenericResponse.fromPresence(stanza));
+					var response = XmppGenericResponse.fromPresence(stanza);
+					mEvents.Enqueue(() => removedFromRoom.call(response));
 				}
 				else if (global)
 				{
-					userUnavailableInGlobalChat.call(nick);
+					mEvents.Enqueue(() => userUnavailableInGlobalChat.call(nick));
 				}
 			}
 			else if (type == null && global && !own)
 			{
-				userPresentInGlobalChat.call(nick);
+				mEvents.Enqueue(() => userPresentInGlobalChat.call(nick));
 			}
 		}
 

@@ -186,15 +186,13 @@ namespace com.alvoria.anno {
         /// </summary>
         public static void gfxSettingsLoadedHandler(Event _event) {
 			string gameSettingsFile = null;
-			CustomXML gameSettingsXML = null;
             gameSettingsFile = FilenameUtil.findHashMapping(GfxResource.gfxFolder() + @global.gameSettingsFilename);
-            gameSettingsXML = new CustomXML();
             increasePercentFromLoadingScreen (80);
 
             // This sets the state to "game" before the gui resources are read.
             Parse.initGuiGroupsForGame();
 
-            gameSettingsLoadedHandler(null);
+            Parse.parseGameSettings(gameSettingsFile, new Function(gameSettingsLoadedHandler));
         }
 
         private static void gameSettingsLoadedHandler(Event _event) {
@@ -456,6 +454,22 @@ namespace com.alvoria.anno {
             
             UnityEngine.Debug.Log("Load gfxSettings with WWW Request");
             xml.LoadFileAsWWWText(_fileName, new Function(dispatcherGfxSettingsText), _completeFunction, false, false);
+        }
+
+        /// <summary>
+        /// The game settings file holds the GameSettingsVO's stream; reading it fills the
+        /// definitions (GameSettingsVO's static tables).
+        /// </summary>
+        public static void parseGameSettings(string _fileName, Function _completeFunction) {
+            UnityEngine.WWW www = new UnityEngine.WWW(_fileName);
+            RalroTix.E.execAfterFailingPredicate(() => !www.isDone, () => {
+                if (www.error != null) {
+                    ErrorMessages.showIOErrorMessage("Parse.parseGameSettings: " + www.url + " " + www.error);
+                    return;
+                }
+                new GameSettingsVO().readExternal(new FluorineFx.AMF3.AMF3Reader(new System.IO.MemoryStream(www.bytes)));
+                _completeFunction(null);
+            });
         }
 
         public static void parseGuiResources(Function _completeFunction) {

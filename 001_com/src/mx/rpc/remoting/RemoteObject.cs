@@ -95,7 +95,8 @@ namespace mx.rpc.remoting
             string text = error != null ? error.faultCode + ": " + error.faultString
                 : reply is Exception ? ((Exception)reply).Message
                 : "unexpected reply " + reply;
-            token.applyFault(new FaultEvent(FaultEvent.FAULT + " " + text, false, true));
+            Log.xwarn("RPC", "RemoteObject.deliver(): FAULT {0}", text);
+            token.applyFault(new FaultEvent(FaultEvent.FAULT, false, true));
         }
     }
 }

@@ -85,6 +85,20 @@ namespace com.alvoria.anno.building {
 		}
 
 		/// <summary>
+		/// The blocking definitions the stream carries before this building's own fields.
+		/// </summary>
+		public flash.Vector<BlockingDefinitionVO> blockingDefinitions = new flash.Vector<BlockingDefinitionVO>();
+
+		public override void writeExternal(IDataOutput output)
+		{
+			output.writeInt(blockingDefinitions.Length);
+			foreach (BlockingDefinitionVO blockingDefinition in blockingDefinitions) {
+				writeDynamicObject(blockingDefinition, output);
+			}
+			base.writeExternal(output);
+		}
+
+		/// <summary>
 		/// The blocking definitions come before the building's own fields in the stream, so they
 		/// are read first and base.readExternal runs last. Reversing the order would misalign every
 		/// field that follows.

@@ -1,5 +1,6 @@
 using com.alvoria.anno.go;
 using com.alvoria.anno.map;
+using com.alvoria.anno.nlib;
 
 namespace com.alvoria.anno.clientlogic
 {
@@ -28,6 +29,26 @@ namespace com.alvoria.anno.clientlogic
 		public virtual void clear()
 		{
 			mMapUnitList.length = 0;
+		}
+
+		/// <summary>
+		/// A unit that walks from the cell as the movement type says but is not drawn: the units of
+		/// the controllers that keep traffic without graphics (transporters, passers-by).
+		/// </summary>
+		public virtual MapUnit addWalker(int _movementType, flash.Vector<int> _path, int _startGrid)
+		{
+			MapUnit unit = new MapUnit();
+			PosInt start = Calculations.getPixelPosFromStreetGridPos(_startGrid);
+			unit.setPosition(start.x, start.y);
+			unit.setMovementType(_movementType, _path);
+			unit.getMovement().mVisible = false;
+			mMapUnitList.push(unit);
+			return unit;
+		}
+
+		public virtual void remove(MapUnit _unit)
+		{
+			mMapUnitList.getInternalList().Remove(_unit);
 		}
 	}
 }

@@ -50,18 +50,15 @@ namespace com.alvoria.anno.communication
 
         public void serialize(AMFMessage msg, Stream stream)
         {
-            // Disposes the request stream once written; the bytes were already handed to the
-            // request, so the shared buffer keeps them.
-            using (stream)
+            // The request stream stays open: the request reads the bytes from it when it is sent,
+            // and its buffer is reused by the next request of the thread.
+            Log.xtrace(Logname.SERVER, "RemoteCaller.beginSerialize(version={0} bodycount={1})", 
+                msg.Version.toString(), msg.BodyCount.toString());
+            using (var ser = new AMFSerializer(stream))
             {
-                Log.xtrace(Logname.SERVER, "RemoteCaller.beginSerialize(version={0} bodycount={1})", 
-                    msg.Version.toString(), msg.BodyCount.toString());
-                using (var ser = new AMFSerializer(stream))
-                {
-                    ser.WriteMessage(msg);
-                }
-                Log.xtrace(Logname.SERVER, "RemoteCaller.endSerialize({0})", stream);
+                ser.WriteMessage(msg);
             }
+            Log.xtrace(Logname.SERVER, "RemoteCaller.endSerialize({0})", stream);
         }
 
         public AMFMessage deserialize(Stream stream)

@@ -314,6 +314,10 @@ namespace com.alvoria.anno.component {
 						case 29:
 							sector = c as com.alvoria.anno.map.SectorVO;
 							ui.updateSectorStatus(sector);
+							com.alvoria.anno.gui.ApplicationFacade.sendNotification("sectorUpdateGui", sector);
+							if (sector.status == com.alvoria.anno.map.SectorStatus.DISCOVERY_IN_PROGRESS && ui.getExploreSectorTask(sector.id) != null) {
+								com.alvoria.anno.gui.ApplicationFacade.sendNotification("sectorStartTimer", ui.getExploreSectorTask(sector.id));
+							}
 							break;
 						case 30:
 							com.alvoria.anno.gui.model.ZoneProxy.getInstance().updateRouteList();

@@ -375,7 +375,8 @@ namespace com.alvoria.anno.go
 
 		/// <summary>
 		/// Places the building at the cell: refused (and _onFail called) when its footprint does not
-		/// fit there, otherwise it stands on the map at once and the server is asked to build it.
+		/// fit there, otherwise it stands on the map at once (PlacedTemporaryBuilding) and the server
+		/// is asked to build it.
 		/// </summary>
 		public virtual bool placeAt(int _grid, BuildingHandle.SetMode _mode, Action _onFail)
 		{
@@ -387,17 +388,19 @@ namespace com.alvoria.anno.go
 				}
 				return false;
 			}
+			com.alvoria.anno.gui.ApplicationFacade.sendNotification(com.alvoria.anno.gui.ApplicationFacade.PLACED_TEMPORARY_BUILDING, this, null);
+			// Without the server's answer in time, placing fails (_onFail) and ends.
+			((AOT.Mediators.IslandRenderMediator)com.alvoria.anno.gui.ApplicationFacade.instance.retrieveMediator(AOT.Mediators.IslandRenderMediator.NAME)).waitForBuildingResponse(_onFail);
 			return true;
 		}
 
 		/// <summary>
-		/// After a building was placed: its influence on the landscape is marked and the views are
-		/// told.
+		/// After a building was placed: its influence on the landscape is marked. The views hear of
+		/// it (PlacedBuilding) when the server has built it.
 		/// </summary>
 		public virtual void placementLogicDone(int _grid)
 		{
 			@global.ui.mMarkInfluences.markAllInfluencedLandscapesSetOrEraseBuilding(this, INFLUENCEAREA_MODE.PLAYER_HAS_SET_A_BUILDING);
-			com.alvoria.anno.gui.ApplicationFacade.sendNotification("PlacedBuilding", this, null);
 		}
 
 		/// <summary>
@@ -410,14 +413,15 @@ namespace com.alvoria.anno.go
 		}
 
 		/// <summary>
-		/// Asks the server to tear the building down; the map changes when the server removes its
-		/// component.
+		/// Asks the server to tear the building down and tells the views it goes (DELETE_BUILDING);
+		/// the map changes when the server removes its component.
 		/// </summary>
 		public virtual void demolish()
 		{
 			IntegerVO entity = new IntegerVO();
 			entity.setValue(mEntityNr);
 			@global.ui.mClientMessages.sendMessage(COMMAND.ANNO_ERASE_BUILDING, entity);
+			com.alvoria.anno.gui.ApplicationFacade.sendNotification(com.alvoria.anno.gui.ApplicationFacade.DELETE_BUILDING, mBuildingVO, null);
 		}
 
 		public virtual void select()

@@ -150,12 +150,15 @@ namespace com.alvoria.anno.map
 		}
 
 		/// <summary>
-		/// Called once when the game UI starts: the game mode is set and the zoom steps are given to
-		/// the zoom.
+		/// Called once when the game UI starts, after the graphics lists are read: the game mode is
+		/// set, the zoom steps are given to the zoom and the map cursors of the blocking preview
+		/// are made.
 		/// </summary>
 		public virtual void init()
 		{
 			mEnumUIType = UITYPE.GAME;
+			mBlockcursor = MapCursor.createFromString(@global.mapCursorGroup, "block_cursor");
+			mAreaBlackBorderCursorFree = MapCursor.createFromString(@global.mapCursorGroup, "area_black_border");
 			mZoom.init(new flash.Vector<double>(ZOOM_STEPS));
 			setDefaultSelectMode();
 		}
@@ -193,12 +196,14 @@ namespace com.alvoria.anno.map
 		private void applyServerResponses(flash.Vector<ServerResponseVO> _responses)
 		{
 			// A response may add more responses while it is handled; they are applied in the same
-			// pass, after it.
-			for (int i = 0; i < _responses.Length; i++)
+			// pass, after it. Each leaves the queue before it is handled, so one that fails is not
+			// handled again next frame.
+			while (_responses.Length > 0)
 			{
-				mClientMessages.receivedMessageFromServer(_responses[i]);
+				ServerResponseVO response = _responses[0];
+				_responses.splice(0, 1);
+				mClientMessages.receivedMessageFromServer(response);
 			}
-			_responses.length = 0;
 		}
 
 		#region time
@@ -427,6 +432,8 @@ namespace com.alvoria.anno.map
 			mCurrentlySelectededBuilding = _building;
 			mBuildingController.selectBuilding(_building);
 			com.alvoria.anno.gui.ApplicationFacade.sendNotification("BuildingSelected", _building, null);
+			com.alvoria.anno.gui.ApplicationFacade.sendNotification(com.alvoria.anno.gui.ApplicationFacade.BUILDING_HILIGHT, _building, null);
+			com.alvoria.anno.gui.ApplicationFacade.sendNotification(com.alvoria.anno.gui.ApplicationFacade.BUILDING_SELECTED_DONE, _building, null);
 		}
 
 		public virtual void unselectBuilding()
@@ -439,6 +446,7 @@ namespace com.alvoria.anno.map
 			mCurrentlySelectededBuilding = null;
 			mBuildingController.unselectBuilding(building);
 			com.alvoria.anno.gui.ApplicationFacade.sendNotification("BuildingUnselected", building, null);
+			com.alvoria.anno.gui.ApplicationFacade.sendNotification(com.alvoria.anno.gui.ApplicationFacade.BUILDING_UNHILIGHT, building, null);
 		}
 
 		public virtual void unselectShip()

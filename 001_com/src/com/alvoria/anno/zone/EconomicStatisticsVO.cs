@@ -15,6 +15,25 @@ namespace com.alvoria.anno.zone {
 
 		public flash.Object civLevelTaxIncomeMapping;
 
+		/// <summary>
+		/// After the base fields: the count, then each civ level (int) with its tax income (double).
+		/// </summary>
+		public override void writeExternal(IDataOutput output) {
+			base.writeExternal(output);
+			var levels = new System.Collections.Generic.List<string>();
+			if (civLevelTaxIncomeMapping != null) {
+				KeysEnumerator<string> keys = flash.Object.GetForInEnumerator(civLevelTaxIncomeMapping);
+				while (keys.MoveNext()) {
+					levels.Add(keys.Current);
+				}
+			}
+			output.writeInt(levels.Count);
+			foreach (string level in levels) {
+				output.writeInt(int.Parse(level));
+				output.writeDouble(flash.Object.Number(civLevelTaxIncomeMapping[level]));
+			}
+		}
+
 		public override void readExternal(IDataInput input) {
 			int size = 0;
 			int counter = 0;

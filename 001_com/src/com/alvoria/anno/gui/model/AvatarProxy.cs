@@ -334,7 +334,7 @@ namespace com.alvoria.anno.gui.model
                 avatarItem.hue = avatarPart.hue;
                 avatarVO.avatarItemVOs.push(avatarItem);
 			}
-            global.ui.sendServerAction(COMMAND.ANNO_AVATAR_CHANGE, 0, 0, 0, avatarVO);
+            global.ui.sendServerAction(COMMAND.ANNO_AVATAR_CHANGE, global.ui.mPlayerVO.playerID, global.ui.mVisibleIslandId, 0, avatarVO);
 		}
 
         public virtual ArrayCollection getCategories()

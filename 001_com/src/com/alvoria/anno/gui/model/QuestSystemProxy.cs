@@ -163,8 +163,7 @@ namespace com.alvoria.anno.gui.model
         #region sigleton
 
         /// <summary>
-        /// Never assigned in the shown class, so getInstance returns whatever an outside caller
-        /// stored, or null.
+        /// The last constructed proxy; null until one is constructed.
         /// </summary>
         static QuestSystemProxy _Instance;
         public static QuestSystemProxy getInstance() { return _Instance; }
@@ -196,6 +195,14 @@ namespace com.alvoria.anno.gui.model
         public Array questCategories { get { return _QuestCategories; } }
 
         public Array achievementCategories { get { return _AchievementCategories; } }
+
+        public QuestSystemProxy() : base(NAME, new ArrayList(null))
+        {
+            _Instance = this;
+            _QuestCategories = new Array();
+            _AchievementCategories = new Array();
+            mCityLevels = new CityLevels();
+        }
 
         public override void onRegister()
         {

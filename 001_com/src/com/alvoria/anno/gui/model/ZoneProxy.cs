@@ -2351,6 +2351,7 @@ namespace com.alvoria.anno.gui.model
             if (ReferenceEquals(inventory, null))
             {
                 this.getInventory();
+                exists = true;
             }
             else
             {

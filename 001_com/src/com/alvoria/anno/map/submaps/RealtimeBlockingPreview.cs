@@ -8,7 +8,8 @@ namespace com.alvoria.anno.map.submaps
 	/// <summary>
 	/// Shows, while a building or street is being placed, which cells under it are free and which
 	/// are blocked: the cells get mBlockingPreview PREVIEW_FREE or PREVIEW_BLOCKED until the preview
-	/// is reset.
+	/// is reset, and the block cursor is drawn on each of them (red for blocked, green for free),
+	/// which the island's grid layer shows.
 	/// </summary>
 	public class RealtimeBlockingPreview : flash.Object
 	{
@@ -95,6 +96,9 @@ namespace com.alvoria.anno.map.submaps
 			element.dirty = true;
 			mMarkedCells.Add(_grid);
 			mGeneralInterface.mIsoDataMap.needsUpdate = true;
+			nlib.PosInt position = Calculations.getPixelPosFromStreetGridPos(_grid);
+			nlib.ClippingRectangle mapPos = mGeneralInterface.mIsoDataMap.mMapPos;
+			mGeneralInterface.mBlockcursor.mSprite.renderSubTypeAndFrameCopyPixel(position.x + mapPos.minX, position.y + mapPos.minY, _blocked ? 0 : 1, 0);
 		}
 
 		private void clearMarks()

@@ -216,6 +216,7 @@ namespace com.alvoria.anno.gui.view.game.vo {
 
 			itemDefinitionVO = description.data.getItemDefinition();
 
+			itemGVO.itemDefinitionId = itemDefinitionVO.id;
 			itemGVO.itemTags = itemDefinitionVO.tags;
 
 			itemGVO.amount = flash.Object.@int(description.getAmount());

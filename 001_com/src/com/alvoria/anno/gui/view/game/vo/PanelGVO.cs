@@ -8,8 +8,7 @@ namespace com.alvoria.anno.gui.view.game.vo
 		public PanelGVO(string name, object vo = null, bool waitIfBusy = false, bool showImmideately = false, bool overlap = false)
 		{
 			this.notificationName = name;
-			// The 'as' cast turns any vo that is not a flash.Object into null without throwing.
-			this.notificationVo = vo as flash.Object;
+			this.notificationVo = vo;
 			this.waitIfBusy = waitIfBusy;
 			this.showImmideately = showImmideately;
 			this.overlap = overlap;
@@ -21,7 +20,7 @@ namespace com.alvoria.anno.gui.view.game.vo
 		public bool waitIfBusy;
 		public bool overlap;
 		public string notificationName;
-		public flash.Object notificationVo;
+		public object notificationVo;
 
 		// + define "r/o" accessors
 		// + define methods

@@ -1,0 +1,45 @@
+// Stand-in for the game server: the session as the client starts it (client initialization,
+// session auth, entering the world).
+using com.alvoria.anno;
+using com.alvoria.anno.communication;
+using com.alvoria.anno.enums;
+using com.alvoria.anno.integration;
+
+public partial class GameServer
+{
+	/// <summary>
+	/// The first AMF call of a client (PRELOADING_ZONE): it succeeds for the world's player and
+	/// session; the client then enters the world.
+	/// </summary>
+	private ClientInitializationResponse connectClient(ClientInitializationMessage message)
+	{
+		bool known = mWorld.isSession(message.playerId, message.sessionId);
+		return new ClientInitializationResponse
+		{
+			success = known,
+			version = message.version,
+			errorMessage = known ? null : " unknown player " + message.playerId + " or session",
+			currentLanguage = mWorld.language,
+			longPollingWatchDogTimeOut = 2 * sLongPollMilliseconds,
+		};
+	}
+
+	/// <summary>The chat login (session id, user name, password), as the authenticate page gives it.</summary>
+	[Handles("SESSION_AUTH")]
+	private VODynamicType authenticateSession(Request request)
+	{
+		return request.accept(new StringVO { value = chatLogin() });
+	}
+
+	private string chatLogin()
+	{
+		PlayerEntry player = mWorld.player;
+		return player.token + "|" + player.name + "|" + player.token;
+	}
+
+	[Handles("ENTERING_WORLD")]
+	private VODynamicType enterWorld(Request request)
+	{
+		return new EnterWorldVO();
+	}
+}

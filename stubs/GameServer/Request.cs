@@ -1,0 +1,105 @@
+// Stand-in for the game server: one server call and the changes its handler makes to the world.
+using com.alvoria.anno;
+using com.alvoria.anno.communication;
+using com.alvoria.anno.component;
+using com.alvoria.anno.enums;
+using com.alvoria.anno.notification;
+using flash;
+
+/// <summary>
+/// What a handler works with: the call, the world, and the components it changed or removed,
+/// which accept() hands back to the client in the update message of its result.
+/// </summary>
+public class Request
+{
+	public readonly World world;
+	public readonly ServerCallVO call;
+
+	private readonly Vector<ComponentVO> mZoneChanges = new Vector<ComponentVO>();
+	private readonly Vector<ComponentVO> mIslandChanges = new Vector<ComponentVO>();
+	private readonly Vector<int> mZoneRemovals = new Vector<int>();
+	private readonly Vector<int> mIslandRemovals = new Vector<int>();
+	private readonly Vector<ServerMessageVO> mMessages = new Vector<ServerMessageVO>();
+
+	public Request(World world, ServerCallVO call)
+	{
+		this.world = world;
+		this.call = call;
+	}
+
+	/// <summary>The call's data as the type the command carries, or null.</summary>
+	public T data<T>() where T : class
+	{
+		return call.data as T;
+	}
+
+	/// <summary>The island the client is on (the home island when it names none).</summary>
+	public IslandEntry island
+	{
+		get { return world.island(call.currentIslandId) ?? world.home; }
+	}
+
+	/// <summary>Puts the component into the zone (replacing the one of its entity number).</summary>
+	public void setZoneComponent(ComponentVO component)
+	{
+		World.put(world.zone, component);
+		mZoneChanges.push(component);
+	}
+
+	public void setIslandComponent(ComponentVO component)
+	{
+		World.put(island.components, component);
+		mIslandChanges.push(component);
+	}
+
+	public void removeZoneComponent(int entityNr)
+	{
+		world.zone.RemoveAll(component => component.entityNr == entityNr);
+		mZoneRemovals.push(entityNr);
+	}
+
+	public void removeIslandComponent(int entityNr)
+	{
+		island.components.RemoveAll(component => component.entityNr == entityNr);
+		mIslandRemovals.push(entityNr);
+	}
+
+	/// <summary>A message the client handles after the changes (ClientMessagesII.handleUserMessage).</summary>
+	public void notify(ServerToClientNotification type, VODynamicType data)
+	{
+		mMessages.push(new ServerMessageVO { messageType = type, data = data });
+	}
+
+	/// <summary>The command is done: its result with the changes, under the next ccVersion.</summary>
+	public ServerActionResultVO accept(VODynamicType data = null)
+	{
+		return result(ErrorCodes.NO_ERROR, data, updateMessage());
+	}
+
+	/// <summary>The command is refused; nothing changed.</summary>
+	public ServerActionResultVO refuse(ErrorCodes errorCode, VODynamicType data = null)
+	{
+		return result(errorCode, data, null);
+	}
+
+	public ComponentControllerUpdateMessage updateMessage()
+	{
+		return new ComponentControllerUpdateMessage
+		{
+			ccVersion = ++world.ccVersion,
+			zoneID = world.player.id,
+			islandID = island.id,
+			serverTime = world.serverTime,
+			modifiedZoneComponents = mZoneChanges,
+			modifiedIslandComponents = mIslandChanges,
+			deletedZoneComponents = mZoneRemovals,
+			deletedIslandComponents = mIslandRemovals,
+			serverMessages = mMessages,
+		};
+	}
+
+	private ServerActionResultVO result(ErrorCodes errorCode, VODynamicType data, ComponentControllerUpdateMessage update)
+	{
+		return new ServerActionResultVO { errorCode = errorCode, data = data, updateMessage = update };
+	}
+}

@@ -1,0 +1,132 @@
+// Stand-in for the engine (Unity): the blank placeholder that stands for engine content this
+// repository does not hold (scenes, prefabs, widgets, atlases, fonts, art). One rule makes it: a
+// scene or prefab loaded by name that has no file is a blank GameObject; a project component the
+// code asks of a placeholder (GetComponent/GetComponentInChildren) is added to it then; a
+// component added to a placeholder gets its serialized reference fields filled with blank
+// placeholders of their declared types (child objects, widgets, blank engine art such as
+// materials, [Serializable] holders, arrays of blank slots, empty lists, empty strings). No other
+// value is made up.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine
+{
+	public static class Placeholder
+	{
+		// How deep placeholders fill placeholders' fields; deeper reference fields stay null.
+		private const int MAX_DEPTH = 8;
+
+		// How many blank elements an array of objects gets: a screen's slots (its tabs, its rows
+		// per class) are indexed by the code, and the most any screen indexes is the seven
+		// building categories. Arrays of values and text stay empty.
+		private const int ARRAY_LENGTH = 8;
+		private const int MAX_ARRAY_DEPTH = 4;
+
+		private static readonly Dictionary<string, GameObject> sPrefabs = new Dictionary<string, GameObject>();
+
+		/// A blank GameObject in the scene that follows the placeholder rule.
+		public static GameObject create(string name)
+		{
+			GameObject go = new GameObject(name);
+			go.mPlaceholderDepth = 0;
+			return go;
+		}
+
+		/// A prefab of that name: a blank GameObject outside the scene (it does not wake; its
+		/// instances do), the same one for each load; for a component type, that component on it.
+		internal static Object prefab(string name, Type type)
+		{
+			bool component = isProjectBehaviour(type);
+			if (type != typeof(GameObject) && !component) return null;
+			GameObject go;
+			if (!sPrefabs.TryGetValue(name, out go) || go == null)
+			{
+				go = create(name);
+				go.mLoading = true;
+				sPrefabs[name] = go;
+			}
+			return component ? go.GetComponent(type) : go;
+		}
+
+		/// A component the code may ask of a placeholder: a script class outside the engine.
+		internal static bool isProjectBehaviour(Type type)
+		{
+			return typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract && type.Assembly != typeof(Object).Assembly;
+		}
+
+		/// Fills the null serialized reference fields of a component or holder on a placeholder.
+		internal static void fill(object target, GameObject owner, int depth)
+		{
+			for (Type t = target.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+				{
+					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsDefined(typeof(HideInInspector), false)) continue;
+					if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
+					if (f.GetValue(target) != null) continue;
+					object value = blank(f.FieldType, f.Name, owner, depth);
+					if (value != null) f.SetValue(target, value);
+				}
+			}
+		}
+
+		// A component already on the placeholder or one above it is not made again below it, so
+		// types that refer to each other end.
+		private static bool onPath(GameObject owner, Type type)
+		{
+			for (Transform t = owner.mTransform; (object)t != null && t.gameObject.mPlaceholderDepth >= 0; t = t.mParent)
+			{
+				foreach (Component c in t.gameObject.mComponents)
+				{
+					if (c.GetType() == type) return true;
+				}
+			}
+			return false;
+		}
+
+		private static Array blankArray(Type element, string name, GameObject owner, int depth)
+		{
+			object first = depth < MAX_ARRAY_DEPTH && element != typeof(string) ? blank(element, name + "0", owner, depth) : null;
+			Array array = Array.CreateInstance(element, first == null ? 0 : ARRAY_LENGTH);
+			for (int i = 0; i < array.Length; i++) array.SetValue(i == 0 ? first : blank(element, name + i, owner, depth), i);
+			return array;
+		}
+
+		private static object blank(Type type, string name, GameObject owner, int depth)
+		{
+			if (type == typeof(string)) return "";
+			if (type.IsArray) return blankArray(type.GetElementType(), name, owner, depth);
+			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
+			if (depth >= MAX_DEPTH) return null;
+			if (type == typeof(GameObject) || type == typeof(Transform) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !onPath(owner, type)))
+			{
+				GameObject child = new GameObject(name);
+				child.mPlaceholderDepth = depth + 1;
+				child.mTransform.mParent = owner.mTransform;
+				owner.mTransform.mChildren.Add(child.mTransform);
+				if (type == typeof(GameObject)) return child;
+				return type == typeof(Transform) ? (object)child.mTransform : child.AddComponent(type);
+			}
+			if (typeof(Object).IsAssignableFrom(type) && !typeof(Component).IsAssignableFrom(type) && type.Assembly == typeof(Object).Assembly && !type.IsAbstract
+				&& type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+			{
+				// Art the engine holds (a material, a skin ...): a blank one.
+				Object asset = (Object)Activator.CreateInstance(type, true);
+				asset.name = name;
+				return asset;
+			}
+			if (type.IsClass && !type.IsAbstract && type.IsDefined(typeof(SerializableAttribute), false) && (type.Namespace == null || !type.Namespace.StartsWith("System")))
+			{
+				// As the engine does, a holder without a constructor taking nothing is made without one.
+				object holder = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+					? Activator.CreateInstance(type, true)
+					: RuntimeHelpers.GetUninitializedObject(type);
+				fill(holder, owner, depth + 1);
+				return holder;
+			}
+			return null;
+		}
+	}
+}

@@ -1,0 +1,528 @@
+using System;
+using System.Linq;
+using com.alvoria.anno;
+using com.alvoria.anno.building;
+using com.alvoria.anno.clientlogic;
+using com.alvoria.anno.enums;
+using com.alvoria.anno.nlib;
+using com.alvoria.anno.communication;
+using com.alvoria.anno.component;
+using com.alvoria.anno.components;
+using com.alvoria.anno.gameobjects;
+using com.alvoria.anno.go;
+using com.alvoria.anno.gui;
+using com.alvoria.anno.map;
+using com.alvoria.anno.player;
+using com.alvoria.anno.street;
+using RalroTix;
+using RalroTix.Gui;
+using AOT.Gui;
+using Assert = Xunit.Assert;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The island view, building, details and economy (jobs 6 to 9) through the facade, the
+	/// screens' mediators and views, the client's messages and the game-server stand-in, on the
+	/// server's home island.
+	/// </summary>
+	[Collection("Engine")]
+	public class IslandJobsTests : EngineTest
+	{
+		/// <summary>
+		/// A building of the world's definitions: 2x2 cells, 200 coins and 10 wood, its details
+		/// on the generic panel.
+		/// </summary>
+		private const string HOUSE = "b_s_warehouse";
+
+		private readonly GameServer mServer;
+
+		public IslandJobsTests()
+		{
+			lock (typeof(UiLayerTests))
+			{
+				if (ApplicationFacade.instance == null)
+				{
+					UnityEngine.Resources.folder = ShippedResources.folder();
+					ApplicationFacade.startup();
+				}
+			}
+			if (!ApplicationFacade.instance.hasProxy("ZoneProxy"))
+			{
+				new AOT.Commands.RegisterProxies().enter(new NoFsm(), null);
+			}
+			CoroutineHost.install();
+			// On a port of its own, so the tests run beside a started game.
+			var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			mServer = new GameServer("http://127.0.0.1:" + port + "/");
+		}
+
+		public override void Dispose()
+		{
+			mServer.Dispose();
+			base.Dispose();
+		}
+
+		private class NoFsm : RalroTix.FSM.IFSM
+		{
+			public void signal(Enum sig) { }
+			public void signal(Enum sig, object obj) { }
+		}
+
+		/// <summary>
+		/// A component as its blank prefab gives it (the engine's placeholder rule fills its fields),
+		/// on the given blank object or a new one.
+		/// </summary>
+		private static T placeholder<T>(GameObject go = null) where T : Component
+		{
+			return (go ?? Placeholder.create(typeof(T).Name)).AddComponent<T>();
+		}
+
+		/// <summary>
+		/// The game scene's objects the island view works with: the renderer, its materials and the
+		/// touch readers.
+		/// </summary>
+		private static IslandRender makeScene()
+		{
+			// What the start's resource state sets up: the island's art comes from the resources.
+			ResourceBehaviour.resourceDatabase = ResourceBehaviour.resourceDatabase ?? new RalroTix.Resources.ResourceDatabase("http://127.0.0.1/");
+			placeholder<IslandMaterials>();
+			new GameObject(Globals.SCREEN_CENTER);
+			new GameObject("globals").AddComponent<Globals>();
+			GameObject input = Placeholder.create("input");
+			input.SetActive(false);
+			placeholder<GeneralInputReader>(input).gameInputReader = placeholder<GameInputReader>(input);
+			input.SetActive(true);
+			return placeholder<IslandRender>();
+		}
+
+		/// <summary>
+		/// The game on the server's home island as the client loads it (the world's zone and island
+		/// with a house defined in the game settings), talking to the server as the settings'
+		/// player, with the island view set up.
+		/// </summary>
+		private GeneralInterface startIsland()
+		{
+			loadGameSettings();
+			makeScene();
+			PlayerLoop.step();
+			GeneralInterface ui = new GeneralInterface();
+			@global.ui = ui;
+			ui.init();
+			ui.mComponentController_Zone.createNewComponentListFromComponentList(copies(mServer.world.zone));
+			ui.mPlayerVO = (PlayerVO)ui.mComponentController_Zone.getFirstComponentData(ComponentTypes.PLAYER);
+			ui.mVisibleZoneId = ui.mPlayerVO.playerID;
+			ui.mVisibleIslandId = mServer.world.home.id;
+			ConnectionParameters.createFromDefinitions().setGlobals();
+			com.alvoria.anno.serverstate.ConnectionManager.GetInstance().dsoAuthUser = mServer.world.player.id;
+			com.alvoria.anno.serverstate.ConnectionManager.GetInstance().dsoAuthToken = mServer.world.player.token;
+			ui.mClientMessages.mLastResultServerName = mServer.url + GameServer.AMF_PATH;
+			ui.mClientMessages.initIslandDataIntern(copies(mServer.world.home.components), mServer.world.home.islandVO, mServer.world.home.isoMap, false);
+			// What the island change does once the screen has faded out.
+			Globals.islandChanged.fire();
+			runUntil(() => IslandRender.instance.isReady());
+			return ui;
+		}
+
+		/// <summary>
+		/// The components as the client receives them: written and read as the wire carries them.
+		/// </summary>
+		private static flash.Vector<ComponentVO> copies(System.Collections.Generic.List<ComponentVO> components)
+		{
+			var copy = new flash.Vector<ComponentVO>();
+			foreach (ComponentVO component in components)
+			{
+				var stream = new System.IO.MemoryStream();
+				com.alvoria.anno.serialization.SerializationUtils.writeDynamicObject(component, new FluorineFx.AMF3.AMF3Writer(stream));
+				stream.Position = 0;
+				copy.push((ComponentVO)com.alvoria.anno.serialization.SerializationUtils.readDynamicObject(new FluorineFx.AMF3.AMF3Reader(stream)));
+			}
+			return copy;
+		}
+
+		/// <summary>
+		/// Runs the game until the condition holds (the server's answers come back and are applied).
+		/// </summary>
+		private static void runUntil(Func<bool> done)
+		{
+			for (int i = 0; i < 3000 && !done(); i++)
+			{
+				PlayerLoop.step();
+				@global.ui.compute();
+				System.Threading.Thread.Sleep(2);
+			}
+			Assert.True(done());
+		}
+
+		/// <summary>
+		/// The game data as the client reads it from the server: the game settings (the world's
+		/// definitions) and the graphics settings, and the graphics lists made from them (map
+		/// cursors and street pieces from the graphics settings, buildings from the definitions).
+		/// </summary>
+		private void loadGameSettings()
+		{
+			var http = new System.Net.Http.HttpClient();
+			GameSettingsVO.reset();
+			new GameSettingsVO().readExternal(new FluorineFx.AMF3.AMF3Reader(new System.IO.MemoryStream(
+				http.GetByteArrayAsync(mServer.url + GameServer.GAME_SETTINGS_PATH).Result)));
+			@global.gfxSettingsRootXML = xml(http.GetStringAsync(mServer.url + "static/gfx/gfx_settings.xml").Result);
+			@global.initGroups();
+			@global.mapCursorGroup.setGfxXML("MapCursors", @global.gfxSettingsRootXML.moveToSubNode("GameObjects").moveToSubNode("MapCursors"));
+			@global.mapCursorGroup.createContainer("cursor_lib/", null, null, true, false);
+			@global.buildingGroup.setGfxXML("Buildings", null);
+			@global.buildingGroup.createContainer("building_lib/", null, null, true, false);
+			@global.streetGroup.setGfxXML("Streets", null);
+			@global.streetGroup.createContainer("street_lib/", null, null, false, false);
+		}
+
+		private static CustomXML xml(string text)
+		{
+			CustomXML node = new CustomXML();
+			node.setXMLString(text);
+			return node;
+		}
+
+		/// <summary>
+		/// The layout the tests show their screens in: one auto-active group holding them all.
+		/// </summary>
+		private static void useLayoutWith(params UiView[] views)
+		{
+			AOT.Gui.Tree.UiLayoutTree tree = new AOT.Gui.Tree.UiLayoutTree();
+			UiLayoutTreeInstance.layoutTree = UiLayoutTreeInstance.layoutTree ?? tree;
+			AOT.Gui.Tree.UiLayout layout = new AOT.Gui.Tree.UiLayout("island", 1f, true);
+			AOT.Gui.Tree.UiLayoutGroup group = new AOT.Gui.Tree.UiLayoutGroup("islandGroup", true);
+			foreach (UiView view in views)
+			{
+				group.addView((int)view);
+			}
+			tree.addLayout(layout);
+			tree.addGroupToLayout(layout, group);
+			var stateMediator = (AOT.Mediators.UiViewStateMediator)ApplicationFacade.instance.retrieveMediator(AOT.Mediators.UiViewStateMediator.NAME);
+			stateMediator.layoutController.reset(tree);
+		}
+
+		private static T view<T>(UiView description, Action<T> prefab = null) where T : UiViewBehaviour
+		{
+			GameObject go = Placeholder.create(description.ToString());
+			go.SetActive(false);
+			T view = placeholder<T>(go);
+			view.viewDescription = description;
+			if (prefab != null)
+			{
+				prefab(view);
+			}
+			go.SetActive(true);
+			return view;
+		}
+
+		/// <summary>
+		/// The building handle screen as its prefab holds it, in the layout.
+		/// </summary>
+		private static BuildingHandle buildingHandle()
+		{
+			BuildingHandleView view = view<BuildingHandleView>(UiView.BuildingHandle,
+				v => placeholder<BuildingHandle>(v.handle).buildingCostsVisualizer.elementItemPrefab = new Prefab("costItem") { prefabPrototype = new GameObject("costItem") });
+			useLayoutWith(UiView.BuildingHandle);
+			return view.handle.GetComponent<BuildingHandle>();
+		}
+
+		/// <summary>
+		/// The player scrolls the map so the cell is in the middle of the screen.
+		/// </summary>
+		private static void centerOn(int grid)
+		{
+			IslandRender.instance.gameInputState.center(grid);
+		}
+
+		/// <summary>
+		/// A cell of the island's land where a house fits, away from the world's buildings.
+		/// </summary>
+		private static int freeCell(int grid = 60 << 7)
+		{
+			while (com.alvoria.anno.blocking.Blocking.checkIfPositionIsBlockedByAnyBlocking(GameSettingsVO.getBuildingDefinitionVO(HOUSE).blockingDefinitionName, grid))
+			{
+				grid++;
+			}
+			return grid;
+		}
+
+		/// <summary>
+		/// The kind of block cursor (1 free, 0 blocked) the island's grid layer shows on each cell
+		/// of the building being placed.
+		/// </summary>
+		private static sbyte[] previewedCells(GeneralInterface ui)
+		{
+			var calls = ((SpriteLibExtended)ui.mBlockcursor.mSprite).getBufferForRenderSubTypeAndFrameDirectCalls();
+			return calls.items.Take(calls.count).Select(call => call.subType).ToArray();
+		}
+
+		private BuildingVO serverBuilding(int grid)
+		{
+			return mServer.world.home.components.OfType<BuildingVO>().FirstOrDefault(b => b.gridPos == grid);
+		}
+
+		/// <summary>
+		/// Job 7: the house button brings up the handle in the middle of the map; confirming it
+		/// puts the house there at once and asks the server, whose answer makes it the server's
+		/// building and takes its costs. A second house on the same cell is refused on the client.
+		/// </summary>
+		[Fact]
+		public void AHouseFromTheBuildMenuIsPlacedAndBuiltByTheServer()
+		{
+			GeneralInterface ui = startIsland();
+			BuildingHandle handle = buildingHandle();
+			var placed = (AOT.Mediators.PlacedBuildingMediator)ApplicationFacade.instance.retrieveMediator(AOT.Mediators.PlacedBuildingMediator.NAME);
+			placed.prepare();
+			BuildingHandleSpawnTrigger button = new GameObject("house button").AddComponent<BuildingHandleSpawnTrigger>();
+			button.setup(HOUSE, null);
+			centerOn(freeCell());
+			double coins = ui.mPlayerVO.coins;
+			int buildings = mServer.world.home.components.OfType<BuildingVO>().Count();
+
+			button.OnClick();
+			int grid = handle.placement.gridIndex;
+			Assert.Equal(new sbyte[] { 1, 1, 1, 1 }, previewedCells(ui));
+			handle.gameObject.SendMessage("onConfirmClick");
+			runUntil(() => BuildingController.getBuildingFromEntityId(serverBuilding(grid) == null ? -1 : serverBuilding(grid).entityNr) != null);
+
+			Building house = (Building)ui.mIsoDataMap.isAtGridPosition(LevelEnumObjectType.BUILDING, grid);
+			Assert.Equal(serverBuilding(grid).entityNr, house.mEntityNr);
+			Assert.Equal(HOUSE, house.mBuildingVO.buildingDefinition.name);
+			Assert.Equal(coins - 200, ui.mPlayerVO.coins);
+			Assert.True(placed.hasBeenCalled());
+
+			button.OnClick();
+			Assert.Equal(grid, handle.placement.gridIndex);
+			Assert.NotEqual(BuildingPlacementBase.BlockingMode.NOT_BLOCKED, handle.placement.blockingMode);
+			Assert.Equal(new sbyte[] { 0, 0, 0, 0 }, previewedCells(ui));
+			handle.gameObject.SendMessage("onConfirmClick");
+			for (int i = 0; i < 20; i++)
+			{
+				PlayerLoop.step();
+			}
+			Assert.Equal(buildings + 1, mServer.world.home.components.OfType<BuildingVO>().Count());
+		}
+
+		/// <summary>
+		/// The player taps the map where the cell is shown.
+		/// </summary>
+		private static void tapOn(int grid)
+		{
+			IslandRender render = IslandRender.instance;
+			Vector2 canvas = AOT.Render.Grid.displayCanvasPositionFromGridPosition(grid & 127, grid >> 7) + render.offset;
+			float zoom = render.gameInputState.zoom;
+			AotGlobals.generalInputReader.tapRecognizer.feedTap(new Vector2(canvas.x * zoom, Screen.height - canvas.y * zoom));
+		}
+
+		/// <summary>
+		/// Job 8: tapping the warehouse shows its details; demolishing it from there has the server
+		/// take it down, which frees its cells and closes the details. A tap on open land selects
+		/// nothing.
+		/// </summary>
+		[Fact]
+		public void TappingABuildingShowsItsDetailsAndItCanBeDemolishedFromThere()
+		{
+			GeneralInterface ui = startIsland();
+			BuildingVO warehouse = mServer.world.home.components.OfType<BuildingVO>().First(b => b.buildingDefinitionID == GameSettingsVO.getBuildingDefinitionVO(HOUSE).id);
+			GameObject genericPanel = Placeholder.create("generic");
+			DetailGenericView generic = placeholder<DetailGenericView>(genericPanel);
+			DetailView details = view<DetailView>(UiView.GaugeDetail, v => v.detailItems = new[] { genericPanel });
+			useLayoutWith(UiView.GaugeDetail);
+
+			centerOn(warehouse.gridPos);
+			tapOn(warehouse.gridPos);
+
+			Assert.Equal(warehouse.entityNr, ui.mCurrentlySelectededBuilding.mEntityNr);
+			Assert.False(IslandRender.instance.grid.hide);
+			Assert.Equal(4, previewedCells(ui).Length);
+			Assert.True(UiView.GaugeDetail.isShown());
+			Assert.True(details.isBuildingEntityNrSame(warehouse.entityNr));
+			Assert.True(genericPanel.activeSelf);
+			Assert.Equal("-20", generic.upkeep.text);
+
+			details.demolishVisualizedBuilding();
+			runUntil(() => ui.mIsoDataMap.isAtGridPosition(LevelEnumObjectType.BUILDING, warehouse.gridPos) == null);
+
+			Assert.DoesNotContain(mServer.world.home.components, c => c.entityNr == warehouse.entityNr);
+			Assert.False(UiView.GaugeDetail.isShown());
+			tapOn(warehouse.gridPos);
+			Assert.Null(ui.mCurrentlySelectededBuilding);
+		}
+
+		/// <summary>
+		/// Job 6: the island the server sends is laid out for the renderer with its buildings, its
+		/// name goes onto the island button, and pinching zooms the map out; pinching past the
+		/// smallest zoom springs back to it.
+		/// </summary>
+		[Fact]
+		public void TheIslandFromTheServerIsRenderedNamedAndZoomedByPinching()
+		{
+			IslandInfoButtonView button = view<IslandInfoButtonView>(UiView.IslandInfoButton);
+			GeneralInterface ui = startIsland();
+
+			Assert.Same(ui.mIsoDataMap, IslandRender.instance.getIsoDataMap());
+			Assert.Equal(mServer.world.home.components.OfType<BuildingVO>().Count(), ui.mIsoDataMap.getBuildings_vector().Length);
+			Assert.Equal("Home", button.islandName.text);
+
+			// The first contact screen lets the player zoom once it is closed.
+			InputGameInterface.enableZoom = true;
+			GameInputState state = IslandRender.instance.gameInputState;
+			PinchGestureRecognizer pinch = AotGlobals.generalInputReader.pinchRecognizer;
+			float zoom = state.zoom;
+			pinch.feedPinchBegin(new Vector2(300, 384), new Vector2(700, 384));
+			pinch.feedPinchMove(new Vector2(350, 384), new Vector2(650, 384));
+			Assert.True(state.zoom < zoom);
+			zoom = state.zoom;
+			pinch.feedPinchMove(new Vector2(499, 384), new Vector2(501, 384));
+			pinch.feedPinchEnd();
+			for (int i = 0; i < 100; i++)
+			{
+				PlayerLoop.step();
+			}
+			Assert.InRange(state.zoom, state.zoomDefines.zoomMin - 0.001f, zoom);
+		}
+
+		/// <summary>
+		/// Job 9: the finances button shows the player's coins; a building in the handle shows
+		/// what it will cost, and once the server has built it the button shows the coins left.
+		/// A building the player cannot afford is not built.
+		/// </summary>
+		[Fact]
+		public void TheFinancesButtonShowsTheCoinsABuildingCostsAndRefusesWhatCannotBePaid()
+		{
+			FinancesButtonView finances = view<FinancesButtonView>(UiView.FinancesBarHandle);
+			GeneralInterface ui = startIsland();
+			ApplicationFacade.sendNotification("GlobalPlayerDataInitialized", ui.mPlayerVO);
+			BuildingHandle handle = buildingHandle();
+			BuildingHandleSpawnTrigger button = new GameObject("house button").AddComponent<BuildingHandleSpawnTrigger>();
+			button.setup(HOUSE, null);
+			centerOn(freeCell());
+			double coins = ui.mPlayerVO.coins;
+			Assert.Equal(coins, finances.coinsVisualizer.amount);
+
+			button.OnClick();
+			Assert.Equal(200, finances.coinsVisualizer.difference);
+			int grid = handle.placement.gridIndex;
+			handle.gameObject.SendMessage("onConfirmClick");
+			runUntil(() => serverBuilding(grid) != null && ui.mPlayerVO.coins == coins - 200);
+
+			Assert.Equal(coins - 200, finances.coinsVisualizer.amount);
+			Assert.Equal(0, finances.coinsVisualizer.difference);
+
+			ui.mPlayerVO.coins = 100;
+			centerOn(freeCell(grid + 1024));
+			button.OnClick();
+			PlayerLoop.step();
+			Assert.Equal(BuildingPlacementBase.BlockingMode.NOT_AFFORDABLE, handle.placement.blockingMode);
+			handle.gameObject.SendMessage("onConfirmClick");
+			for (int i = 0; i < 20; i++)
+			{
+				PlayerLoop.step();
+			}
+			Assert.Null(serverBuilding(handle.placement.gridIndex));
+		}
+
+		/// <summary>
+		/// A street the client sends is kept on the island's street list, which the client reads
+		/// back; erased, its cells are empty again.
+		/// </summary>
+		[Fact]
+		public void StreetsAreKeptInTheIslandsStreetListAndErased()
+		{
+			GeneralInterface ui = startIsland();
+			int start = freeCell();
+			StreetPathVO path = new StreetPathVO();
+			path.streetDefinitionId = 1;
+			path.setPath(new flash.Vector<int>(new[] { start, start + 1, start + 2 }));
+			ui.mClientMessages.sendMessage(COMMAND.ANNO_SET_STREET_END, path);
+			StreetListVO streets() => (StreetListVO)ui.mComponentController.getFirstComponentData(ComponentTypes.STREET_LIST);
+			runUntil(() => streets().getStreet(start + 2) == 1);
+
+			Assert.Equal(1, streets().getStreet(start));
+			Assert.Equal(0, streets().getStreet(start + 3));
+
+			StreetEraseListVO erase = new StreetEraseListVO();
+			erase.gridIds.push(start + 1);
+			ui.mClientMessages.sendMessage(COMMAND.ANNO_ERASE_STREET, erase);
+			runUntil(() => streets().getStreet(start + 1) == 0);
+			Assert.Equal(1, streets().getStreet(start + 2));
+		}
+
+		/// <summary>
+		/// The upgrade of a building raises its level on the server and the client and takes its
+		/// costs; a level the building does not have is refused.
+		/// </summary>
+		[Fact]
+		public void ABuildingIsUpgradedToItsNextLevelOnly()
+		{
+			mServer.world.settings.Element("buildings").Elements().First(e => (string)e.Attribute("name") == HOUSE).Element("upgrades")
+				.Add(System.Xml.Linq.XElement.Parse("<UpgradeVO level='1'><costs><list><CostEntryVO type='COINS' amount='300'/></list></costs></UpgradeVO>"));
+			GeneralInterface ui = startIsland();
+			BuildingVO warehouse = ui.mComponentController.getComponentDataList(ComponentTypes.BUILDING).getInternalList().OfType<BuildingVO>()
+				.First(b => b.buildingDefinition.name == HOUSE);
+			double coins = ui.mPlayerVO.coins;
+			var zoneProxy = (com.alvoria.anno.gui.model.ZoneProxy)ApplicationFacade.instance.retrieveProxy("ZoneProxy");
+
+			zoneProxy.upgradeBuildingByEntityId(warehouse.entityNr);
+			runUntil(() => ((BuildingVO)ui.mComponentController.getComponentDataForEntityNr(warehouse.entityNr)).upgradeLevel == 1);
+			Assert.Equal(coins - 300, ui.mPlayerVO.coins);
+
+			int version = mServer.world.ccVersion;
+			zoneProxy.upgradeBuildingByEntityId(warehouse.entityNr);
+			for (int i = 0; i < 100; i++)
+			{
+				ui.compute();
+				System.Threading.Thread.Sleep(5);
+			}
+			Assert.Equal(version, mServer.world.ccVersion);
+			Assert.Equal(1, ((BuildingVO)ui.mComponentController.getComponentDataForEntityNr(warehouse.entityNr)).upgradeLevel);
+		}
+
+		/// <summary>
+		/// Without the server's answer to a placed building, placing fails after its time is up
+		/// and the handle gives up.
+		/// </summary>
+		[Fact]
+		public void PlacingFailsWhenTheServerDoesNotAnswerInTime()
+		{
+			GeneralInterface ui = startIsland();
+			mServer.Dispose();
+			Building house = Building.createFromString(@global.buildingGroup, HOUSE);
+			bool failed = false;
+
+			Assert.True(house.placeAt(freeCell(), BuildingHandle.SetMode.CREATE_NEW, () => failed = true));
+			for (int i = 0; i < 5 / PlayerLoop.frameTime; i++)
+			{
+				PlayerLoop.step();
+			}
+			Assert.False(failed);
+			for (int i = 0; i < 2 / PlayerLoop.frameTime; i++)
+			{
+				PlayerLoop.step();
+			}
+			Assert.True(failed);
+		}
+
+		/// <summary>
+		/// A server answer whose handling fails is dropped, not handled again in every frame.
+		/// </summary>
+		[Fact]
+		public void AnAnswerThatFailsIsHandledOnce()
+		{
+			GeneralInterface ui = startIsland();
+			ServerResponseVO broken = new ServerResponseVO();
+			broken.type = COMMAND.COLLECT_GOODS_FROM_OUTPUTSLOT;
+			broken.data = new ServerActionResultVO();
+			ui.mLastServerResponse.push(broken);
+
+			Assert.ThrowsAny<Exception>(() => ui.compute());
+			ui.compute();
+			Assert.Equal(0, ui.mLastServerResponse.Length);
+		}
+	}
+}
