@@ -1,11 +1,11 @@
 // Stand-in for the engine (Unity): the blank placeholder that stands for engine content this
 // repository does not hold (scenes, prefabs, widgets, atlases, fonts, art). One rule makes it: a
 // scene or prefab loaded by name that has no file is a blank GameObject; a project component the
-// code asks of a placeholder (GetComponent/GetComponentInChildren) is added to it then; a
-// component added to a placeholder gets its serialized reference fields filled with blank
-// placeholders of their declared types (child objects, widgets, blank engine art such as
-// materials, [Serializable] holders, arrays of blank slots, empty lists, empty strings). No other
-// value is made up.
+// code asks of a placeholder (GetComponent/GetComponentInChildren) is added to it then, and so is
+// a child it asks for (Transform.Find, GetChild); a component added to a placeholder gets its
+// serialized reference fields filled with blank placeholders of their declared types (child
+// objects, widgets, blank engine art such as materials, [Serializable] holders, arrays of blank
+// slots, empty lists, empty strings). No other value is made up.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -72,18 +72,30 @@ namespace UnityEngine
 			}
 		}
 
-		// A component already on the placeholder or one above it is not made again below it, so
-		// types that refer to each other end.
-		private static bool onPath(GameObject owner, Type type)
+		// A field whose type is that of a component on the placeholder or above it points at that
+		// component, as a prefab's references to its parent view do; so types that refer to each
+		// other end.
+		private static Component onPath(GameObject owner, Type type)
 		{
 			for (Transform t = owner.mTransform; (object)t != null && t.gameObject.mPlaceholderDepth >= 0; t = t.mParent)
 			{
 				foreach (Component c in t.gameObject.mComponents)
 				{
-					if (c.GetType() == type) return true;
+					if (c.GetType() == type) return c;
 				}
 			}
-			return false;
+			return null;
+		}
+
+		/// A blank child of a placeholder: one its fields hold, or one the code asks of it by
+		/// name or index (Transform.Find, GetChild).
+		internal static Transform child(GameObject owner, string name, int depth)
+		{
+			GameObject child = new GameObject(name);
+			child.mPlaceholderDepth = depth;
+			child.mTransform.mParent = owner.mTransform;
+			owner.mTransform.mChildren.Add(child.mTransform);
+			return child.mTransform;
 		}
 
 		private static Array blankArray(Type element, string name, GameObject owner, int depth)
@@ -100,12 +112,11 @@ namespace UnityEngine
 			if (type.IsArray) return blankArray(type.GetElementType(), name, owner, depth);
 			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
 			if (depth >= MAX_DEPTH) return null;
-			if (type == typeof(GameObject) || type == typeof(Transform) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !onPath(owner, type)))
+			Component up = typeof(Component).IsAssignableFrom(type) ? onPath(owner, type) : null;
+			if ((object)up != null) return up;
+			if (type == typeof(GameObject) || type == typeof(Transform) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract))
 			{
-				GameObject child = new GameObject(name);
-				child.mPlaceholderDepth = depth + 1;
-				child.mTransform.mParent = owner.mTransform;
-				owner.mTransform.mChildren.Add(child.mTransform);
+				GameObject child = Placeholder.child(owner, name, depth + 1).gameObject;
 				if (type == typeof(GameObject)) return child;
 				return type == typeof(Transform) ? (object)child.mTransform : child.AddComponent(type);
 			}

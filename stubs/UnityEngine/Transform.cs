@@ -104,7 +104,12 @@ namespace UnityEngine
 
 		public int childCount { get { return mChildren.Count; } }
 
-		public Transform GetChild(int index) { return mChildren[index]; }
+		public Transform GetChild(int index)
+		{
+			// A placeholder has the children the code asks of it.
+			while (gameObject.mPlaceholderDepth >= 0 && mChildren.Count <= index) Placeholder.child(gameObject, "child" + mChildren.Count, gameObject.mPlaceholderDepth + 1);
+			return mChildren[index];
+		}
 
 		public Transform Find(string name)
 		{
@@ -116,6 +121,7 @@ namespace UnityEngine
 				{
 					if (child.gameObject.name == part) { next = child; break; }
 				}
+				if ((object)next == null && current.gameObject.mPlaceholderDepth >= 0) next = Placeholder.child(current.gameObject, part, current.gameObject.mPlaceholderDepth + 1);
 				if ((object)next == null) return null;
 				current = next;
 			}

@@ -149,7 +149,7 @@ namespace Game.Tests
 			{
 				Assert.Equal("127.0.0.1", new Uri(url).Host);
 			}
-			Assert.Equal(AuthenticationMethod.USE_AUTH_USER, defs.annoAuthMethod);
+			Assert.Equal(AuthenticationMethod.USE_MOBILE_AUTH, defs.annoAuthMethod);
 		}
 
 		[Fact]

@@ -19,17 +19,16 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// A screen as its prefab would hold it: every widget field of the component and of the holders
-	/// it keeps is filled with a blank widget on a child object, and each item list gets a blank
-	/// item of its own kind to copy.
+	/// A screen as its prefab would hold it: a blank placeholder (the engine stand-in's rule) with
+	/// the view.
 	/// </summary>
 	public static class BlankScreen
 	{
 		public static T make<T>(UiView description, Action<T> prepare = null) where T : Component
 		{
-			GameObject go = new GameObject(typeof(T).Name);
+			GameObject go = Placeholder.create(typeof(T).Name);
 			go.SetActive(false);
-			T view = (T)add(go, typeof(T), new System.Collections.Generic.List<Component>());
+			T view = go.AddComponent<T>();
 			if (view is UiViewBehaviour screen)
 			{
 				screen.viewDescription = description;
@@ -37,118 +36,6 @@ namespace Game.Tests
 			prepare?.Invoke(view);
 			go.SetActive(true);
 			return view;
-		}
-
-		/// <summary>
-		/// The owners are the components the new one sits in: a field of an owner's type points
-		/// back at that owner, as a prefab's references to its parent view do.
-		/// </summary>
-		private static Component add(GameObject go, Type type, System.Collections.Generic.List<Component> owners)
-		{
-			Component component = go.AddComponent(type);
-			owners.Add(component);
-			fill(component, go, owners);
-			owners.RemoveAt(owners.Count - 1);
-			return component;
-		}
-
-		private static void fill(object target, GameObject owner, System.Collections.Generic.List<Component> owners)
-		{
-			for (Type t = target.GetType(); t != null && t.Assembly != typeof(GameObject).Assembly && t != typeof(object); t = t.BaseType)
-			{
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-				{
-					if (!f.IsInitOnly && !f.IsLiteral)
-					{
-						f.SetValue(target, make(f.FieldType, f.GetValue(target), owner, f.Name, owners));
-					}
-				}
-			}
-		}
-
-		private static object make(Type type, object current, GameObject owner, string name, System.Collections.Generic.List<Component> owners)
-		{
-			if (current != null && !(current is Array) || type.IsValueType || type == typeof(string))
-			{
-				return current;
-			}
-			if (type == typeof(GameObject))
-			{
-				return child(owner, name);
-			}
-			if (typeof(Component).IsAssignableFrom(type))
-			{
-				Component up = owners.FindLast(type.IsInstanceOfType);
-				Type concrete = concreteOf(type);
-				return up ?? (concrete == null || owners.Count > 6 ? null : add(child(owner, name), concrete, owners));
-			}
-			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))
-			{
-				return Activator.CreateInstance(type);
-			}
-			if (type.IsArray)
-			{
-				Array array = (Array)current ?? Array.CreateInstance(type.GetElementType(), 4);
-				for (int i = 0; i < array.Length && !type.GetElementType().IsValueType; i++)
-				{
-					array.SetValue(make(type.GetElementType(), array.GetValue(i), owner, name + i, owners), i);
-				}
-				return array;
-			}
-			if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && !typeof(IEnumerable).IsAssignableFrom(type)
-				&& type.GetConstructor(Type.EmptyTypes) != null)
-			{
-				object value = Activator.CreateInstance(type);
-				fill(value, owner, owners);
-				giveItemsAPrototype(value, owners);
-				return value;
-			}
-			return null;
-		}
-
-		/// <summary>
-		/// An item holder copies its prefab for each item: here a blank object with the holder's
-		/// item view.
-		/// </summary>
-		private static void giveItemsAPrototype(object holder, System.Collections.Generic.List<Component> owners)
-		{
-			if (owners.Count > 6) return;
-			for (Type t = holder.GetType(); t != null; t = t.BaseType)
-			{
-				if (t.IsGenericType && (t.GetGenericTypeDefinition() == typeof(AOT.Views.Util.ItemHolder<,>) || t.GetGenericTypeDefinition() == typeof(AOT.Views.Util.ItemHolderBuffered<,,>)))
-				{
-					GameObject prototype = new GameObject(t.GetGenericArguments()[0].Name);
-					prototype.SetActive(false);
-					add(prototype, t.GetGenericArguments()[0], owners);
-					Prefab prefab = new Prefab(prototype.name);
-					prefab.prefabPrototype = prototype;
-					t.GetField("itemPrefab").SetValue(holder, prefab);
-					return;
-				}
-			}
-		}
-
-		private static Type concreteOf(Type type)
-		{
-			if (!type.IsAbstract)
-			{
-				return type;
-			}
-			foreach (Type candidate in type.Assembly.GetTypes())
-			{
-				if (!candidate.IsAbstract && type.IsAssignableFrom(candidate) && candidate.GetConstructor(Type.EmptyTypes) != null)
-				{
-					return candidate;
-				}
-			}
-			return null;
-		}
-
-		private static GameObject child(GameObject owner, string name)
-		{
-			GameObject go = new GameObject(name);
-			go.transform.parent = owner.transform;
-			return go;
 		}
 	}
 

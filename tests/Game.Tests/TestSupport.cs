@@ -1,8 +1,17 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
+using AOT.Mediators;
+using com.alvoria.anno;
+using com.alvoria.anno.gui;
+using com.alvoria.anno.map;
+using RalroTix.Logging;
 using UnityEngine;
 using Xunit;
+using Logger = RalroTix.Logging.Logger;
 
 // The game keeps its state in statics (the facade, global.ui, the settings, the player loop), so
 // no two tests run at once.
@@ -44,6 +53,110 @@ namespace Game.Tests
 				}
 			}
 			throw new DirectoryNotFoundException("001_com/Resources");
+		}
+	}
+
+	/// <summary>
+	/// The program as a player starts it: Start/Program.cs's steps (its folders, the stand-in
+	/// servers of the settings, its scenes), then frames until the welcome screen, where the
+	/// player presses Play, and on until the player's island is loaded under the HUD. The warnings
+	/// and errors logged meanwhile are kept in order. Dispose ends the program as Start does.
+	/// </summary>
+	public sealed class StartedGame : IDisposable, ILogWriter, ILogFilter
+	{
+		// The facade and its cores are made once per process; Main makes its own here, so those
+		// of other tests are put aside meanwhile.
+		private static readonly Type[] CORES = {
+			typeof(PureMVC.Patterns.Facade), typeof(PureMVC.Core.Controller), typeof(PureMVC.Core.Model), typeof(PureMVC.Core.View)
+		};
+
+		private readonly object[] mCores = new object[CORES.Length];
+		private readonly string mDataPath = Application.persistentDataPath;
+		private readonly GeneralInterface mUi = @global.ui;
+
+		public readonly List<string> log = new List<string>();
+
+		public StartedGame()
+		{
+			PlayerLoop.reset();
+			for (int i = 0; i < CORES.Length; i++)
+			{
+				IDictionary cores = instances(CORES[i]);
+				mCores[i] = cores[ApplicationFacade.NAME];
+				cores.Remove(ApplicationFacade.NAME);
+			}
+			resetGameState();
+			Logger logger = new GameObject("Logger").AddComponent<Logger>();
+			logger.writeToConsole = false;
+			logger.addFilter(this);
+			logger.addWriter(this);
+			Program.prepareFolders(Directory.CreateTempSubdirectory().FullName);
+			Program.startServers();
+			Program.registerScenes();
+			Program.buildStartScene();
+			LoadingView loading = null;
+			runUntil(() => (loading = UnityEngine.Object.FindObjectOfType<LoadingView>()) != null && loading.buttonsWelcome.activeSelf);
+			loading.onPlayPressed();
+			runUntil(() => Globals.isIslandLoaded && "HUD" == UiViewStateMediator.getCurrentLayoutItem().layout.name);
+		}
+
+		/// <summary>
+		/// The game's static state as a new process has it: what the program's own restart
+		/// (Teardown) resets, after other tests.
+		/// </summary>
+		private static void resetGameState()
+		{
+			InitZone.reset();
+			com.alvoria.anno.gameobjects.GameSettingsVO.reset();
+			com.alvoria.anno.serverstate.ConnectionManager.reset();
+			com.alvoria.anno.serverstate.BigBrotherMessage.reset();
+			com.alvoria.anno.advisor.AdvisorDefinitionManager.reset();
+			com.alvoria.anno.advisor.AdvisorManager.reset();
+			com.alvoria.anno.userTrigger.UserTriggerController.reset();
+			@global.reset();
+			Globals.reset();
+			AOT.Commands.Authentication.reset();
+			mx.amf.AMFContext.clearIds();
+			flash.utils.Timer.clearAll();
+			AOT.Gui.UiStateController.reset();
+		}
+
+		/// <summary>
+		/// Runs frames until the condition holds, for at most 30 seconds.
+		/// </summary>
+		public static void runUntil(Func<bool> condition)
+		{
+			var clock = System.Diagnostics.Stopwatch.StartNew();
+			while (clock.Elapsed.TotalSeconds < 30 && !condition())
+			{
+				PlayerLoop.step();
+				System.Threading.Thread.Sleep(1);
+			}
+			Assert.True(condition());
+		}
+
+		public bool matches(LogLevel level, string category, string fmt, params object[] args) { return level <= LogLevel.WARN; }
+
+		public void write(LogLevel level, string message) { lock (log) log.Add(message); }
+
+		public void Dispose()
+		{
+			Program.quit();
+			PlayerLoop.reset();
+			flash.utils.Timer.clearAll();
+			for (int i = 0; i < CORES.Length; i++)
+			{
+				IDictionary cores = instances(CORES[i]);
+				cores.Remove(ApplicationFacade.NAME);
+				if (mCores[i] != null) cores[ApplicationFacade.NAME] = mCores[i];
+			}
+			Application.persistentDataPath = mDataPath;
+			@global.ui = mUi;
+		}
+
+		private static IDictionary instances(Type core)
+		{
+			return (IDictionary)core.GetField("INSTANCES", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace RalroTix.Resources.Xml
@@ -11,7 +12,7 @@ namespace RalroTix.Resources.Xml
 	public class CatalogDocument
 	{
 		[XmlElement("bundle")]
-		public BundleEntry[] bundles = new BundleEntry[0];
+		public List<BundleEntry> bundles = new List<BundleEntry>();
 
 		public class BundleEntry
 		{

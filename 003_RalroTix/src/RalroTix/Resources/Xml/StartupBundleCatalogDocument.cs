@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace RalroTix.Resources.Xml
@@ -11,7 +12,7 @@ namespace RalroTix.Resources.Xml
 	public class StartupBundleCatalogDocument
 	{
 		[XmlElement("bundle")]
-		public BundleName[] bundles = new BundleName[0];
+		public List<BundleName> bundles = new List<BundleName>();
 
 		public class BundleName
 		{
