@@ -22,6 +22,9 @@ public static class Program
 
 	private static readonly List<IDisposable> sServers = new List<IDisposable>();
 
+	/// The stand-in servers startServers started, until quit.
+	public static IEnumerable<IDisposable> servers { get { return sServers; } }
+
 	public static int Main(string[] args)
 	{
 		int frames = args.Length > 0 ? int.Parse(args[0]) : int.MaxValue;

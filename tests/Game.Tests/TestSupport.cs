@@ -76,6 +76,18 @@ namespace Game.Tests
 
 		public readonly List<string> log = new List<string>();
 
+		/// <summary>
+		/// The stand-in server of that type the start started.
+		/// </summary>
+		public T server<T>()
+		{
+			foreach (IDisposable server in Program.servers)
+			{
+				if (server is T found) return found;
+			}
+			return default(T);
+		}
+
 		public StartedGame()
 		{
 			PlayerLoop.reset();
