@@ -36,11 +36,14 @@ public class BuildingButtonView : UiAnchorViewBehaviour, IUiHighlight
 
     #region On-Events
     /// <summary>
-    /// Toggles the minimap on each click; null is passed as the request argument.
+    /// Toggles the building list on each click (no screen is registered as the minimap; the
+    /// button's mediator and the list's highlight expect the list); null is passed as the request
+    /// argument.
     /// </summary>
     public void onButtonClick()
     {
-        UiView.Minimap.requestToggle(null);
+        UiView.BuildingList.requestToggle(null);
     }
+
     #endregion
 }

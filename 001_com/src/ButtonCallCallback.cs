@@ -23,8 +23,17 @@ public class ButtonCallCallback : MonoBehaviour
 		mButton = button;
 	}
 
+	/// <summary>
+	/// The click closes the screen the button is on, then calls the handler (which may open the
+	/// next one), as the back key does through the alert mediators.
+	/// </summary>
 	public void OnClick()
 	{
+		UiViewBehaviour view = gameObject.GetComponentInParent<UiViewBehaviour>();
+		if (view != null)
+		{
+			AOT.Gui.UiViewExtensions.requestHide(view.viewDescription);
+		}
 		call();
 	}
 

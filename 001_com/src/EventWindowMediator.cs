@@ -4,11 +4,13 @@ using com.alvoria.anno.quest;
 using PureMVC.Interfaces;
 /// <summary>
 /// Accepts the reward of any RunningQuestVO sent with "ShowEvent" immediately, without showing a
-/// window.
+/// window; the same quest sent again (each quest list update shows its reward window) is
+/// accepted once.
 /// </summary>
 internal class EventWindowMediator : BaseMediator
 {
 	public const string NAME = "EventWindowMediator";
+	private RunningQuestVO mLastAcceptedQuest;
 	public EventWindowMediator() : base(new string[]
 	{
 		"ShowEvent"
@@ -30,10 +32,11 @@ internal class EventWindowMediator : BaseMediator
 	private void handleShowEvent(RunningQuestVO quest)
 	{
 		// Bodies that are not a RunningQuestVO are ignored.
-		if (quest == null)
+		if (quest == null || ReferenceEquals(quest, mLastAcceptedQuest))
 		{
 			return;
 		}
+		mLastAcceptedQuest = quest;
 		EventWindowMediator.acceptQuest(quest);
 	}
 	private static void acceptQuest(RunningQuestVO quest)

@@ -375,7 +375,7 @@ public class FirstContactView : UiViewBehaviour
 		UiView.FIRST_CONTACT.requestHide();
 		
 		SaveSystemProxy saveProxy = com.alvoria.anno.gui.ApplicationFacade.retrieveProxy<SaveSystemProxy>("SaveSystemProxy");
-		saveProxy.playerData.finishedFirstContact = false;
+		saveProxy.playerData.finishedFirstContact = true;
         saveProxy.save();
 	}
 	

@@ -9,8 +9,8 @@ using System.Threading.Tasks;
 /// Listens on the url the settings name (annoServer, 127.0.0.1). GET serves files below files/
 /// (static/, assets/, crossdomain.xml), the game settings and the heartbeat. POST "authenticate"
 /// answers the chat login and POST "Z..." names the server of the player's zone (the client's
-/// BigBrotherMessage), both for the world's player and session only; POST "amf" takes the AMF
-/// calls. Each request runs on its own task, so a waiting long poll holds up nothing else.
+/// BigBrotherMessage), both for the world's player and session only (a player authenticating
+/// with the session's token becomes the world's player); POST "amf" takes the AMF calls. Each request runs on its own task, so a waiting long poll holds up nothing else.
 /// </summary>
 public partial class GameServer : IDisposable
 {
@@ -128,6 +128,7 @@ public partial class GameServer : IDisposable
 			return;
 		}
 		var form = System.Web.HttpUtility.ParseQueryString(System.Text.Encoding.UTF8.GetString(body));
+		signIn(form["DSOAUTHUSER"], form["DSOAUTHTOKEN"]);
 		if (!mWorld.isSession(form["DSOAUTHUSER"], form["DSOAUTHTOKEN"]))
 		{
 			response.StatusCode = 403;

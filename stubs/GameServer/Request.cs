@@ -39,17 +39,27 @@ public class Request
 		get { return world.island(call.currentIslandId) ?? world.home; }
 	}
 
-	/// <summary>Puts the component into the zone (replacing the one of its entity number).</summary>
+	/// <summary>
+	/// Puts the component into the zone (replacing the one of its entity number) under the next
+	/// version, so a resynchronisation sends it again.
+	/// </summary>
 	public void setZoneComponent(ComponentVO component)
 	{
-		World.put(world.zone, component);
+		put(world.zone, component);
 		mZoneChanges.push(component);
 	}
 
 	public void setIslandComponent(ComponentVO component)
 	{
-		World.put(island.components, component);
+		put(island.components, component);
 		mIslandChanges.push(component);
+	}
+
+	private static void put(System.Collections.Generic.List<ComponentVO> components, ComponentVO component)
+	{
+		ComponentVO stored = components.Find(c => c.entityNr == component.entityNr) ?? component;
+		component.version = (byte)(stored.version + 1);
+		World.put(components, component);
 	}
 
 	public void removeZoneComponent(int entityNr)

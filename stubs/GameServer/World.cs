@@ -64,6 +64,9 @@ public partial class World
 			token = (string)player.Attribute("token"),
 			name = (string)player.Attribute("name"),
 		};
+		// mail, friends and guilds (P5): the other players and their guilds
+		world.others.AddRange(root.Elements("others").Elements().Select(p => new OtherPlayer { id = (int)p.Attribute("id"), name = (string)p.Attribute("name") }));
+		world.guilds.AddRange(VoXml.readAll<com.alvoria.anno.guild.ClientGuildVO>(root.Element("guilds")));
 		world.zone = VoXml.readAll<ComponentVO>(root.Element("zone"));
 		foreach (XElement island in root.Elements("island"))
 		{

@@ -75,6 +75,20 @@ public class UIInput : MonoBehaviour
 		selected = true;
 	}
 
+	/// <summary>
+	/// The return key: the text goes as "OnSubmit" to the screen holding the field (NGUI's event
+	/// receiver, which a screen's prefab sets to it; here the field's object and those above it
+	/// take the message), and the field loses the focus.
+	/// </summary>
+	public void submit()
+	{
+		for (Transform t = transform; t != null; t = t.parent)
+		{
+			t.gameObject.SendMessage("OnSubmit", mText, SendMessageOptions.DontRequireReceiver);
+		}
+		selected = false;
+	}
+
 	void Start()
 	{
 		updateLabel();

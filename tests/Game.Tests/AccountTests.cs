@@ -1,15 +1,12 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Threading;
+using AOT.Account;
 using AOT.Commands;
+using AOT.Gui;
 using AOT.Mediators;
 using AOT.SaveSystem;
 using com.alvoria.anno;
 using com.alvoria.anno.gui;
-using com.alvoria.anno.communication;
-using com.alvoria.anno.map;
-using com.alvoria.anno.serverstate;
 using RalroTix.Error;
 using RalroTix.FSM;
 using RalroTix.Gui;
@@ -20,361 +17,222 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The account path of the phone build (sign-in method USE_MOBILE_AUTH) against the sign-in
-	/// stand-in, through the facade's account mediators and the screens' own handlers.
+	/// The account (job 2) and the server selection (job 3) on the started program, against the
+	/// sign-in stand-in (the settings' USE_MOBILE_AUTH).
 	/// </summary>
-	[Collection("Engine")]
-	public class AccountTests : EngineTest
+	public class AccountTests
 	{
 		private const string EMAIL = "new@player.test";
 		private const string PASSWORD = "secret";
 
-		/// <summary>
-		/// The end states of the login state: which signal left Authentication, with what.
-		/// </summary>
-		private class Outcome : IState
+		/// <summary>The view of that type in the scene once it is shown as asked.</summary>
+		private static T shown<T>(Func<T, bool> visible) where T : UnityEngine.Object
 		{
-			public bool entered;
-			public object arg;
-
-			public string name() { return "Outcome"; }
-			public void enter(IFSM fsm, object obj) { entered = true; arg = obj; }
-			public void exit() { }
-		}
-
-		/// <summary>
-		/// Stands for the restart: keeps what it was told.
-		/// </summary>
-		private class RestartProbe : PureMVC.Patterns.SimpleCommand
-		{
-			public static object body;
-
-			public override void execute(PureMVC.Interfaces.INotification notification) { body = notification.body; }
-		}
-
-		/// <summary>
-		/// The client's messages to the game server, kept instead of sent.
-		/// </summary>
-		private class SentMessages : ClientMessagesII
-		{
-			public readonly List<COMMAND> sent = new List<COMMAND>();
-
-			public SentMessages(GeneralInterface ui) : base(ui) { }
-
-			public override void sendMessage(COMMAND _com, VODynamicType _object) { sent.Add(_com); }
-		}
-
-		private readonly AuthenticationMethod mMethod;
-		private readonly string mDataPath = Application.persistentDataPath;
-		private readonly GeneralInterface mUi = @global.ui;
-		private readonly bool mAddedAccountMediator;
-		private readonly MobileAuthServer mServer;
-		private readonly SaveSystemProxy mSave;
-		private Outcome mSucceeded;
-		private Outcome mFailed;
-
-		public AccountTests()
-		{
-			lock (typeof(UiLayerTests))
-			{
-				if (ApplicationFacade.instance == null)
-				{
-					UnityEngine.Resources.folder = ShippedResources.folder();
-					ApplicationFacade.startup();
-				}
-			}
-			// What the layout tree component sets when the interface scene loads.
-			UiLayoutTreeInstance.layoutTree = new AOT.Gui.Tree.UiLayoutTree();
-			// What the settings will say; the facade registers this mediator for it when it starts.
-			mMethod = Definitions.instance.annoAuthMethod;
-			Definitions.instance.annoAuthMethod = AuthenticationMethod.USE_MOBILE_AUTH;
-			mAddedAccountMediator = !ApplicationFacade.instance.hasMediator(MobileAuthAccountMediator.NAME);
-			if (mAddedAccountMediator)
-			{
-				ApplicationFacade.instance.registerMediator(new MobileAuthAccountMediator());
-			}
-			mServer = new MobileAuthServer(Definitions.instance.annoAuthUrl);
-			Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-			mSave = ApplicationFacade.retrieveProxy<SaveSystemProxy>(SaveSystemProxy.NAME);
-			mSave.resetLocal();
-			CoroutineHost.install();
-		}
-
-		public override void Dispose()
-		{
-			mServer.Dispose();
-			if (mAddedAccountMediator)
-			{
-				ApplicationFacade.instance.removeMediator(MobileAuthAccountMediator.NAME);
-			}
-			Definitions.instance.annoAuthMethod = mMethod;
-			Application.persistentDataPath = mDataPath;
-			@global.ui = mUi;
-			base.Dispose();
-		}
-
-		/// <summary>
-		/// The view on a blank placeholder, announced as the given screen.
-		/// </summary>
-		private static T makeView<T>(UiView description) where T : UiViewBehaviour
-		{
-			GameObject go = Placeholder.create(description.asString());
-			go.SetActive(false);
-			T view = go.AddComponent<T>();
-			view.viewDescription = description;
-			go.SetActive(true);
-			PlayerLoop.step();
+			T view = null;
+			StartedGame.runUntil(() => (view = UnityEngine.Object.FindObjectOfType<T>()) != null && visible(view));
 			return view;
 		}
 
-		private static void runUntil(Func<bool> done)
+		private static MobileAuthAccount account(string email, string password)
 		{
-			for (int i = 0; i < 500 && !done(); i++)
+			return new MobileAuthAccount(new AccountRequest { eMail = email, uPlayPassword = password, acceptAGB = true });
+		}
+
+		private static SaveSystemProxy save
+		{
+			get { return ApplicationFacade.retrieveProxy<SaveSystemProxy>(SaveSystemProxy.NAME); }
+		}
+
+		private static bool hudShown()
+		{
+			return Globals.isIslandLoaded && "HUD" == UiViewStateMediator.getCurrentLayoutItem().layout.name;
+		}
+
+		[Fact]
+		public void APlayerLogsInAfterAWrongPasswordThenChangesHisPasswordAndBlocksAPlayer()
+		{
+			using (new StartedGame(false))
 			{
-				PlayerLoop.step();
-				Thread.Sleep(5);
+				// Made earlier on other devices: a guest, and a registered player (the next id).
+				account(null, null).createGuestUser("Foe");
+				account(EMAIL, PASSWORD).registerGuest(string.Empty);
+				// What the start does not give yet: the login prefab with its view (see the report).
+				((GameObject)UnityEngine.Resources.Load("LoginScreen_desc", typeof(GameObject)))
+					.AddComponent<LoginScreenView>().viewDescription = UiView.LoadingScreenLogin;
+
+				UnityEngine.Object.FindObjectOfType<LoadingView>().onLoginPressed();
+				LoginScreenView login = shown<LoginScreenView>(v => v.loadingRoot.activeSelf);
+				login.email.text = EMAIL;
+				login.uPlayPassword.text = "wrong";
+				login.gameObject.SendMessage("onSubmitPressed");
+				AlertScreenOkView alert = shown<AlertScreenOkView>(v => v.loadingRoot.activeSelf);
+				Assert.Equal(new ErrorMsg(ErrorCode.INVALID_USER).msg, alert.alertText.text);
+				alert.alertOkButtonCallback.OnClick();
+
+				login.uPlayPassword.text = PASSWORD;
+				login.gameObject.SendMessage("onSubmitPressed");
+				StartedGame.runUntil(hudShown);
+				Assert.Equal(int.Parse(Definitions.instance.annoAuthUser) + 1, @global.ui.mPlayerVO.playerID);
+
+				UiView.CHANGE_PASSWORD_VIEW.requestShow();
+				ChangePasswordView change = shown<ChangePasswordView>(v => v.gameObject.activeInHierarchy);
+				change.oldPassword.text = PASSWORD;
+				change.newPassword1.text = change.newPassword2.text = "better";
+				change.onNewPassword1Changed();
+				change.onNewPassword2Changed();
+				change.onChangePasswordClicked();
+				StartedGame.runUntil(() => save.sensibleData.password == "better");
+				Assert.True(account(EMAIL, "better").login(null).result.ok);
+
+				UiView.BLOCK_PLAYER.requestShow("Foe");
+				BlockDialogView block = shown<BlockDialogView>(v => v.addButton.activeSelf);
+				block.onSubmitPressed();
+				StartedGame.runUntil(() => block.blockedPlayers.items.Count == 1);
 			}
-			Assert.True(done());
-		}
-
-		/// <summary>
-		/// Runs frames until what the URL worker was given so far has been answered on the game loop.
-		/// </summary>
-		private static void finishRequests()
-		{
-			bool done = false;
-			flash.net.URLEnvironment.execAsync(() => { }, () => done = true);
-			runUntil(() => done);
-		}
-
-		/// <summary>
-		/// Startup's login state, as StartupCommand enters it.
-		/// </summary>
-		private void startAuthentication()
-		{
-			var fsm = new FSM();
-			var authentication = new Authentication();
-			mSucceeded = new Outcome();
-			mFailed = new Outcome();
-			fsm.addTransition(authentication, mSucceeded, TransitionSignal.SUCCESS);
-			fsm.addTransition(authentication, mFailed, TransitionSignal.FAIL);
-			fsm.start(authentication);
-		}
-
-		private static LoginScreenView enterLogin(string email, string password)
-		{
-			LoginScreenView login = makeView<LoginScreenView>(UiView.LoadingScreenLogin);
-			login.email.text = email;
-			login.uPlayPassword.text = password;
-			login.gameObject.SendMessage("onSubmitPressed");
-			return login;
 		}
 
 		[Fact]
-		public void AFirstStartPlaysAsGuestWhoRegistersAndThenLogsInWithTheGameServersToken()
+		public void AGuestRegistersAndMovesToTheServerHeChoosesWhereTheGameStartsAgainLoggedIn()
 		{
-			// First start: no saved token, so the welcome buttons ask to play or log in.
-			LoadingView loading = makeView<LoadingView>(UiView.LoadingScreenProgress);
-			loading.show();
-			startAuthentication();
-			Assert.True(loading.buttonsWelcome.activeSelf);
-
-			loading.onPlayPressed();
-
-			Assert.True(mSucceeded.entered);
-			var parameters = mx.core.FlexGlobals.topLevelApplication.parameters;
-			Assert.Equal(Definitions.instance.annoAuthUser, parameters.playerid);
-			Assert.Equal(Definitions.instance.annoAuthToken, parameters.sessionid);
-			Assert.Equal(Definitions.instance.annoServer, parameters.bb);
-			Assert.NotEmpty(mSave.sensibleData.gisToken);
-
-			// In the game the guest registers on the register screen.
-			GeneralInterface ui = new GeneralInterface();
-			@global.ui = ui;
-			SentMessages messages = new SentMessages(ui);
-			ui.mClientMessages = messages;
-			RegisterScreenView register = makeView<RegisterScreenView>(UiView.LoadingScreenRegistration);
-			register.eMail.text = EMAIL;
-			register.uPlayPassword.text = PASSWORD;
-			register.username.text = "Newcomer";
-			register.termsAndConditionsAccepted.isChecked = true;
-			register.acceptingDataCollection.isChecked = true;
-			register.show();
-			runUntil(() => register.hasValidEmail() && register.validName.isValid);
-			register.onRegisterNowPressed();
-			Assert.Contains(COMMAND.MOBILE_REFRESH, messages.sent);
-
-			// On a new device the account logs in with its e-mail and password.
-			mSave.resetLocal();
-			startAuthentication();
-			enterLogin(EMAIL, PASSWORD);
-
-			Assert.True(mSucceeded.entered);
-			Assert.Equal(Definitions.instance.annoAuthUser, parameters.playerid);
-			Assert.Equal(Definitions.instance.annoAuthToken, parameters.sessionid);
-			Assert.Equal(EMAIL, mSave.sensibleData.email);
-			Assert.NotEmpty(mSave.sensibleData.gisToken);
-		}
-
-		/// <summary>
-		/// An account made on the sign-in server through the client's own account class.
-		/// </summary>
-		private static string registerAccount(string email, string password)
-		{
-			var request = new AOT.Account.AccountRequest { eMail = email, uPlayPassword = password, acceptAGB = true };
-			return new AOT.Account.MobileAuthAccount(request).registerGuest(string.Empty).response.gis_token;
-		}
-
-		/// <summary>
-		/// A player in the game: an account logged in through the client's account class.
-		/// </summary>
-		private static void logIn()
-		{
-			registerAccount(EMAIL, PASSWORD);
-			var request = new AOT.Account.AccountRequest { eMail = EMAIL, uPlayPassword = PASSWORD };
-			Assert.True(new AOT.Account.MobileAuthAccount(request).login(null).result.ok);
-		}
-
-		[Fact]
-		public void AWrongPasswordFailsTheLoginWithTheInvalidUserError()
-		{
-			registerAccount(EMAIL, PASSWORD);
-			startAuthentication();
-
-			enterLogin(EMAIL, "wrong");
-
-			Assert.False(mSucceeded.entered);
-			Assert.Equal(ErrorCode.INVALID_USER, ((ErrorMsg)mFailed.arg).code);
-			Assert.Empty(mSave.sensibleData.gisToken);
-		}
-
-		[Fact]
-		public void ASavedTokenLogsInAtStartAndAnUnknownOneAsksForLoginAgain()
-		{
-			mSave.sensibleData.gisToken = registerAccount(EMAIL, PASSWORD);
-			startAuthentication();
-			runUntil(() => mSucceeded.entered);
-
-			LoadingView loading = makeView<LoadingView>(UiView.LoadingScreenProgress);
-			mSave.sensibleData.gisToken = "unknown";
-			startAuthentication();
-
-			Assert.True(loading.buttonsWelcome.activeSelf);
-			Assert.False(mFailed.entered);
-		}
-
-		[Fact]
-		public void ThePasswordChangesOnlyWithTheCurrentPasswordAndIsSaved()
-		{
-			mSave.sensibleData.gisToken = registerAccount(EMAIL, PASSWORD);
-			ChangePasswordView view = makeView<ChangePasswordView>(UiView.AccountChangePasswordScreen);
-			Action<string> change = old =>
+			using (var game = new StartedGame())
 			{
-				view.show();
-				view.oldPassword.text = old;
-				view.newPassword1.text = view.newPassword2.text = "better";
-				view.onNewPassword1Changed();
-				view.onNewPassword2Changed();
-				view.onChangePasswordClicked();
-				finishRequests();
-			};
+				RegisterScreenView register = UnityEngine.Object.FindObjectOfType<RegisterScreenView>();
+				register.eMail.text = EMAIL;
+				register.uPlayPassword.text = PASSWORD;
+				register.username.text = "Newcomer";
+				register.termsAndConditionsAccepted.isChecked = register.acceptingDataCollection.isChecked = true;
+				UiView.GUEST_ACCOUNT_VIEW.requestShow();
+				StartedGame.runUntil(() => register.hasValidEmail() && register.validName.isValid);
+				register.onRegisterNowPressed();
+				StartedGame.runUntil(() => account(EMAIL, PASSWORD).login(null).result.ok);
 
-			change("wrong");
-			Assert.NotEqual("better", mSave.sensibleData.password);
-
-			change(PASSWORD);
-			Assert.Equal("better", mSave.sensibleData.password);
-			var request = new AOT.Account.AccountRequest { eMail = EMAIL, uPlayPassword = "better" };
-			Assert.True(new AOT.Account.MobileAuthAccount(request).login(null).result.ok);
-		}
-
-		[Fact]
-		public void ServerSelectionListsTheSettingsServerAndConfirmingItStartsTheGameAgainOnIt()
-		{
-			logIn();
-			RestartProbe.body = null;
-			var restart = typeof(ApplicationFacade).Assembly.GetType("AOT.Commands.RestartCommand");
-			ApplicationFacade.instance.registerCommand("TEARDOWN", typeof(RestartProbe));
-			try
-			{
-				ServerSelectionScreenView view = makeView<ServerSelectionScreenView>(UiView.PanelServerSelectionScreen);
-				view.servers.itemPrefab = new Prefab("ServerListItem") { prefabPrototype = Placeholder.create("ServerListItem") };
-				makeView<FogProbeView>(UiView.PanelServerItemPopup);
-
-				ApplicationFacade.sendNotification("REQUEST_SERVER_SELECTION");
-				runUntil(() => view.servers.itemViews.Count > 0);
-				ServerListItemView item = Assert.Single(view.servers.itemViews);
+				// Confirmed with no server chosen, the screen only closes.
+				OptionsScreenView options = UnityEngine.Object.FindObjectOfType<OptionsScreenView>();
+				options.onServerSelectionClicked();
+				ServerSelectionScreenView selection = shown<ServerSelectionScreenView>(v => v.servers.itemViews.Count > 0);
+				ServerListItemView item = Assert.Single(selection.servers.itemViews);
 				Assert.Equal(new Uri(Definitions.instance.annoServer).Authority, item.serverName.text);
-
 				item.resourcesPointer.SetActive(false);   // as the item's prefab starts
+				selection.onConfirmPressed();
+				StartedGame.runUntil(() => !UiView.PanelServerSelectionScreen.isShown());
+
+				options.onServerSelectionClicked();
+				StartedGame.runUntil(() => UiView.PanelServerSelectionScreen.isShown());
 				item.toggleItemDetail();
-				Assert.True(item.resourcesPointer.activeSelf);
-				view.onConfirmPressed();
-				runUntil(() => RestartProbe.body != null);
-				Assert.Equal(true, RestartProbe.body);
-			}
-			finally
-			{
-				ApplicationFacade.instance.registerCommand("TEARDOWN", restart);
+				shown<ServerItemPopupView>(v => v.loadingRoot.activeSelf);
+				selection.onConfirmPressed();
+				StartedGame.runUntil(() => game.log.FindAll(line => line.EndsWith("FSM.enter(Authentication)")).Count == 2);
+				StartedGame.runUntil(hudShown);
+				Assert.Equal(Definitions.instance.annoAuthUser, mx.core.FlexGlobals.topLevelApplication.parameters.playerid);
 			}
 		}
 
-		[Fact]
-		public void APlayerBlockedInTheBlockDialogIsKeptOnTheSignInServer()
+		/// <summary>
+		/// The rules the account path rests on, on the facade and the sign-in stand-in alone.
+		/// </summary>
+		[Collection("Engine")]
+		public class Rules : EngineTest
 		{
-			new AOT.Account.MobileAuthAccount(new AOT.Account.AccountRequest()).createGuestUser("Foe");
-			logIn();
-			@global.ui = new GeneralInterface();
-			@global.ui.mPlayerVO = new com.alvoria.anno.player.PlayerVO();
-			@global.ui.mPlayerVO.setName("Me");
-			BlockDialogView view = makeView<BlockDialogView>(UiView.BlockDialog);
-
-			view.setUserName("Foe");
-			finishRequests();
-			view.onSubmitPressed();
-			runUntil(() => view.blockedPlayers.items.Count == 1);
-
-			string token = mx.core.FlexGlobals.topLevelApplication.parameters.gisToken;
-			var stored = XmlReader.readXml<AOT.Account.BlockListResponse>(
-				AOT.Account.BlockList.sendGetBlockListRequest(Definitions.instance.annoAuthUrl, token).response);
-			Assert.Equal(new[] { "Foe" }, stored.userList);
-		}
-
-		[Fact]
-		public void TheRevisionIsAppliedAtStartUnlessTheServerSaysItIsDeprecated()
-		{
-			AOT.Revision applied = null;
-			AOT.Revision failed = null;
-			try
+			/// <summary>Which signal left the login state, with what.</summary>
+			private class Outcome : IState
 			{
-				AOT.Revision.downloadAndApplyFromDefinitions(r => applied = r, r => failed = r);
-				runUntil(() => applied != null);
-				Assert.Equal(Definitions.instance.assetServerUrl, ResourceBehaviour.sAssetUrl);
+				public bool entered;
+				public object arg;
 
-				mServer.revisionDeprecated = true;
-				AOT.Revision.downloadAndApplyFromDefinitions(r => applied = r, r => failed = r);
-				runUntil(() => failed != null);
-				Assert.True(failed.isDeprecated());
+				public string name() { return "Outcome"; }
+				public void enter(IFSM fsm, object obj) { entered = true; arg = obj; }
+				public void exit() { }
 			}
-			finally
+
+			private readonly string mDataPath = Application.persistentDataPath;
+			private readonly MobileAuthServer mServer;
+			private Outcome mSucceeded;
+			private Outcome mFailed;
+
+			public Rules()
 			{
-				ResourceBehaviour.sAssetUrl = null;
-				ResourceBehaviour.sCatalogDocument = null;
-				ResourceBehaviour.sStartupBundleCatalogDocument = null;
+				lock (typeof(UiLayerTests))
+				{
+					if (ApplicationFacade.instance == null)
+					{
+						UnityEngine.Resources.folder = ShippedResources.folder();
+						ApplicationFacade.startup();
+					}
+				}
+				Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+				save.resetLocal();
+				CoroutineHost.install();
+				mServer = new MobileAuthServer(Definitions.instance.annoAuthUrl);
 			}
-		}
 
-		[Fact]
-		public void ASavedLoginFailsTheStartWithTheMaintenanceErrorOnceTheAnnouncedShutdownHasCome()
-		{
-			mSave.sensibleData.gisToken = registerAccount(EMAIL, PASSWORD);
-			mServer.shutdown = DateTime.Now.AddMinutes(-1);
-			DateTime announced;
-			Assert.True(new AOT.Account.MobileAuthMaintenanceChecker(Definitions.instance.annoAuthUrl, "1").checkForShutdown(out announced));
+			public override void Dispose()
+			{
+				mServer.Dispose();
+				Application.persistentDataPath = mDataPath;
+				base.Dispose();
+			}
 
-			// Other errors of a saved login ask for login again; only maintenance (or no server) fails.
-			startAuthentication();
-			runUntil(() => mFailed.entered);
+			/// <summary>Startup's login state with the saved login, as StartupCommand enters it.</summary>
+			private void startAuthentication()
+			{
+				var fsm = new FSM();
+				var authentication = new Authentication();
+				mSucceeded = new Outcome();
+				mFailed = new Outcome();
+				fsm.addTransition(authentication, mSucceeded, TransitionSignal.SUCCESS);
+				fsm.addTransition(authentication, mFailed, TransitionSignal.FAIL);
+				fsm.start(authentication);
+			}
+
+			/// <summary>
+			/// With a saved login only an unreachable sign-in server or maintenance fails the start;
+			/// a token the server does not know asks for login again.
+			/// </summary>
+			[Fact]
+			public void ASavedLoginFailsTheStartOnlyWhenTheSignInServerIsDownOrInMaintenance()
+			{
+				save.sensibleData.gisToken = account(EMAIL, PASSWORD).registerGuest(string.Empty).response.gis_token;
+				startAuthentication();
+				StartedGame.runUntil(() => mSucceeded.entered);
+
+				save.sensibleData.gisToken = "unknown";
+				startAuthentication();
+				Assert.False(mSucceeded.entered || mFailed.entered);
+
+				save.sensibleData.gisToken = account("other@player.test", PASSWORD).registerGuest(string.Empty).response.gis_token;
+				mServer.shutdown = DateTime.Now.AddMinutes(-1);
+				startAuthentication();
+				StartedGame.runUntil(() => mFailed.entered);
+				Assert.Equal((ErrorCode)122, ((ErrorMsg)mFailed.arg).code);
+
+				mServer.Dispose();
+				startAuthentication();
+				Assert.Equal(ErrorCode.MAS_NOT_REACHABLE, ((ErrorMsg)mFailed.arg).code);
+			}
+
+			[Fact]
+			public void TheRevisionIsAppliedAtStartUnlessTheServerSaysItIsDeprecated()
+			{
+				AOT.Revision applied = null;
+				AOT.Revision failed = null;
+				try
+				{
+					AOT.Revision.downloadAndApplyFromDefinitions(r => applied = r, r => failed = r);
+					StartedGame.runUntil(() => applied != null);
+					Assert.Equal(Definitions.instance.assetServerUrl, ResourceBehaviour.sAssetUrl);
+
+					mServer.revisionDeprecated = true;
+					AOT.Revision.downloadAndApplyFromDefinitions(r => applied = r, r => failed = r);
+					StartedGame.runUntil(() => failed != null);
+					Assert.True(failed.isDeprecated());
+				}
+				finally
+				{
+					ResourceBehaviour.sAssetUrl = null;
+					ResourceBehaviour.sCatalogDocument = null;
+					ResourceBehaviour.sStartupBundleCatalogDocument = null;
+				}
+			}
 		}
 	}
 }

@@ -263,7 +263,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ARequestThatCannotConnectThrowsAfterItsRetriesAndRaisesTheFailure()
+		public void ARequestThatCannotConnectHasNoAnswerAfterItsRetriesAndRaisesTheFailure()
 		{
 			var listener = new TcpListener(IPAddress.Loopback, 0);
 			listener.Start();
@@ -277,8 +277,8 @@ namespace Game.Tests
 				HttpRequest request = HttpVerbs.makeRequest(HttpVerb.GET, "http://127.0.0.1:" + port + "/");
 				request.maximumRetryCount = 1;
 
-				Assert.ThrowsAny<SocketException>(() => request.send());
-				Assert.NotNull(request.exception);
+				request.send();
+				Assert.IsAssignableFrom<SocketException>(request.exception);
 				Assert.Null(request.response);
 				Assert.Equal(1, failures);
 			}

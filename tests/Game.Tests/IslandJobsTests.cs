@@ -167,6 +167,7 @@ namespace Game.Tests
 		private void loadGameSettings()
 		{
 			var http = new System.Net.Http.HttpClient();
+			@global.reset();
 			GameSettingsVO.reset();
 			new GameSettingsVO().readExternal(new FluorineFx.AMF3.AMF3Reader(new System.IO.MemoryStream(
 				http.GetByteArrayAsync(mServer.url + GameServer.GAME_SETTINGS_PATH).Result)));

@@ -22,6 +22,13 @@ namespace Game.Tests
 			};
 		}
 
+		/// <summary>The store takes payment for the next purchase, signed with the key.</summary>
+		private static void payNext(RSA storeKey)
+		{
+			GoogleIAB.testPayNext(PRODUCT, data => Convert.ToBase64String(
+				storeKey.SignData(Encoding.UTF8.GetBytes(data), HashAlgorithmName.SHA1, RSASignaturePadding.Pkcs1)));
+		}
+
 		private static string closedLoopbackUrl()
 		{
 			var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -76,8 +83,7 @@ namespace Game.Tests
 				client.failedPurchase += t => { failed = t; done.Set(); };
 				CoroutineHost.install();
 				try {
-					GoogleIAB.testPayNext(PRODUCT, data => Convert.ToBase64String(
-						storeKey.SignData(Encoding.UTF8.GetBytes(data), HashAlgorithmName.SHA1, RSASignaturePadding.Pkcs1)));
+					payNext(storeKey);
 
 					client.buy(makeRubies());
 
@@ -92,6 +98,40 @@ namespace Game.Tests
 					var restored = InAppPurchaseTransaction.getTransactionFromSaveSystem(context, receiptXml, pending);
 					Assert.Equal(failed.getWebReceipt().receipt, restored.getWebReceipt().receipt);
 					Assert.Equal(7, restored.mMappedInAppProduct.getItemId());
+				} finally {
+					client.close();
+				}
+			}
+		}
+
+		/// <summary>
+		/// A purchase the store was paid for is granted only once the purchase server confirms it:
+		/// the purchase server stand-in answers NOT_PAID until the test pays it.
+		/// </summary>
+		[Fact]
+		public void PaidPurchaseIsGrantedOnlyWhenThePurchaseServerWasPaid()
+		{
+			GoogleIAB.testReset();
+			string url = closedLoopbackUrl();
+			using (var server = new PurchaseServer(url))
+			using (var storeKey = RSA.Create(2048)) {
+				var context = new InAppPurchaseContext(InAppStore.GOOGLE, url, "app", "us", "101", Convert.ToBase64String(storeKey.ExportSubjectPublicKeyInfo()));
+				var client = new InAppPurchaseClient(context, null);
+				var ended = new List<InAppPurchaseTransaction>();
+				client.failedPurchase += ended.Add;
+				client.successfulPurchase += ended.Add;
+				CoroutineHost.install();
+				try {
+					payNext(storeKey);
+					client.buy(makeRubies());
+					AsyncTests.runUntil(() => ended.Count == 1);
+					Assert.Equal(InAppPurchaseStatus.REJECTED, ended[0].shopGetInAppPurchaseStatus());
+
+					server.pay("101", PRODUCT);
+					payNext(storeKey);
+					client.buy(makeRubies());
+					AsyncTests.runUntil(() => ended.Count == 2);
+					Assert.Equal(InAppPurchaseStatus.VERIFIED, ended[1].shopGetInAppPurchaseStatus());
 				} finally {
 					client.close();
 				}

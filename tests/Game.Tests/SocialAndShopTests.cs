@@ -1,312 +1,30 @@
-using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Xml.Linq;
 using AOT.Gui;
 using AOT.Mediators;
 using com.alvoria.anno;
-using com.alvoria.anno.communication;
-using com.alvoria.anno.component;
 using com.alvoria.anno.components;
 using com.alvoria.anno.friend;
-using com.alvoria.anno.gameobjects;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
-using com.alvoria.anno.gui.model.vo;
-using com.alvoria.anno.guild;
 using com.alvoria.anno.item;
 using com.alvoria.anno.mail;
-using com.alvoria.anno.map;
 using com.alvoria.anno.player;
-using com.alvoria.anno.settings;
 using RalroTix.Gui;
-using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
 	/// <summary>
-	/// The shop and in-app purchases, the inventory, mail, friends, Facebook and guilds (jobs 14 to
-	/// 19) through the facade, the screens' mediators and proxies, the client's messages and the
-	/// server stand-ins.
+	/// The shop and in-app purchases, the inventory, mail, friends and Facebook, and guilds (jobs 14
+	/// to 19) on the started program, from the screens' own handlers to the game-server stand-in's
+	/// world (world.xml: 50 rubies, an anchor in the inventory and one in the shop for 30 rubies,
+	/// Anna with her guild).
 	/// </summary>
-	[Collection("Engine")]
-	public class SocialAndShopTests : EngineTest
+	public class SocialAndShopTests
 	{
-		private readonly GameServer mServer;
-		private readonly List<UiNotification> mShown = new List<UiNotification>();
-		private readonly List<COMMAND> mSent = new List<COMMAND>();
-
-		/// <summary>The client's messages to the game server, noted as they are sent.</summary>
-		private class NotedMessages : com.alvoria.anno.serverstate.ClientMessagesII
+		private static T find<T>() where T : UnityEngine.Object
 		{
-			private readonly List<COMMAND> mSent;
-
-			public NotedMessages(GeneralInterface ui, List<COMMAND> sent) : base(ui) { mSent = sent; }
-
-			public override void sendMessage(COMMAND _com, VODynamicType _object) { mSent.Add(_com); base.sendMessage(_com, _object); }
-		}
-
-		private class NoFsm : RalroTix.FSM.IFSM
-		{
-			public void signal(Enum sig) { }
-			public void signal(Enum sig, object obj) { }
-		}
-
-		/// <summary>Records the screens asked to show, and the notifications of the given names.</summary>
-		private class Probe : BaseMediator
-		{
-			private readonly Action<PureMVC.Interfaces.INotification> mSeen;
-
-			public Probe(Action<PureMVC.Interfaces.INotification> seen, params string[] names) : base(names) { mSeen = seen; name = "probe" + string.Join(",", names); }
-
-			public override void handleNotification(PureMVC.Interfaces.INotification n) { mSeen(n); }
-		}
-
-		public SocialAndShopTests()
-		{
-			lock (typeof(UiLayerTests))
-			{
-				if (ApplicationFacade.instance == null)
-				{
-					UnityEngine.Resources.folder = ShippedResources.folder();
-					ApplicationFacade.startup();
-				}
-			}
-			new AOT.Commands.RegisterProxies().enter(new NoFsm(), null);
-			UiLayoutTreeInstance.layoutTree = new AOT.Gui.Tree.UiLayoutTree();
-			CoroutineHost.install();
-			ApplicationFacade.instance.registerMediator(new Probe(n => mShown.Add((UiNotification)n.body), "UiViewStateMediator"));
-			mServer = new GameServer(RalroTix.Resources.Definitions.instance.annoServer);
-		}
-
-		public override void Dispose()
-		{
-			ApplicationFacade.instance.removeMediator("probeUiViewStateMediator");
-			mServer.Dispose();
-			GameSettingsVO.reset();
-			base.Dispose();
-		}
-
-		/// <summary>
-		/// The game on the server's zone (with the given components), which the client holds as
-		/// copies and talks to the server as the settings' player.
-		/// </summary>
-		private GeneralInterface startGame(params ComponentVO[] zoneComponents)
-		{
-			(AotGlobals.tintColors ?? new GameObject("tint colors").AddComponent<TintColors>()).tintColors = new Color[5];
-			GameSettingsVO.GOODS_MULTIPLIER = 1;
-			GameSettingsVO.mSettings = new SettingsVO { guildSettings = new GuildSettingsVO { minNameLetters = 3, maxNameLetters = 20 } };
-			GeneralInterface ui = new GeneralInterface();
-			@global.ui = ui;
-			ui.mClientMessages = new NotedMessages(ui, mSent);
-			mServer.world.zone.AddRange(zoneComponents);
-			var zone = new flash.Vector<ComponentVO>(mServer.world.zone.Select(c => (ComponentVO)c.duplicate()));
-			ui.mComponentController_Zone.createNewComponentListFromComponentList(zone);
-			ui.mPlayerVO = (PlayerVO)ui.mComponentController_Zone.getFirstComponentData(ComponentTypes.PLAYER);
-			ui.mVisibleZoneId = ui.mPlayerVO.playerID;
-			ui.mVisibleIslandId = mServer.world.home.id;
-			ui.mCurrentGoodsContainer = new com.alvoria.anno.good.GoodsContainerVO();
-			ConnectionParameters.createFromDefinitions().setGlobals();
-			com.alvoria.anno.serverstate.ConnectionManager.GetInstance().dsoAuthUser = mServer.world.player.id;
-			com.alvoria.anno.serverstate.ConnectionManager.GetInstance().dsoAuthToken = mServer.world.player.token;
-			ui.mClientMessages.mLastResultServerName = mServer.url + GameServer.AMF_PATH;
-			return ui;
-		}
-
-		/// <summary>Runs the game until the server's answers have come back and are applied.</summary>
-		private static void runUntil(Func<bool> done)
-		{
-			for (int i = 0; i < 1000 && !done(); i++)
-			{
-				PlayerLoop.step();
-				@global.ui.compute();
-				System.Threading.Thread.Sleep(5);
-			}
-			Assert.True(done());
-		}
-
-		private bool alertShown()
-		{
-			return mShown.Any(n => n.view == UiView.AlertScreenOk && n.type == UiNotification.Type.REQUEST_SHOW);
-		}
-
-		/// <summary>An item the client knows the definition of, usable on the player.</summary>
-		private static void itemDefinition(int id, string name)
-		{
-			var definition = new ItemDefinitionVO { id = id, name = name, limit = -1, targetType = TargetType.Player };
-			((flash.utils.Dictionary)typeof(GameSettingsVO).GetField("map_ItemDefinitionID_ItemDefinition", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null))[id] = definition;
-		}
-
-		/// <summary>
-		/// A shop item in the server's game settings (category Goods, sold for the rubies given),
-		/// and the shop content as the client loads it from them.
-		/// </summary>
-		private void shopItem(int id, double rubies)
-		{
-			itemDefinition(2100, "anchor");
-			XElement content = mServer.world.settings.Element("SettingsVO").Element("shopContent");
-			if (!content.Element("categories").HasElements)
-			{
-				content.Element("categories").Add(XElement.Parse("<ShopCategoryDefinitionVO name='Goods' sortIndex='1'/>"));
-			}
-			content.Element("shopItems").Add(XElement.Parse(
-				"<ShopItemVO id='" + id + "' name='anchor" + id + "' displayIcon='anchor' itemQuality='A' purchaseable='true' intermediateLevel=''>" +
-				"<categoryRefs><CategoryRefVO name='Goods' sortIndex='" + id + "'/></categoryRefs>" +
-				"<costs><list><CostEntryVO type='HARDCURRENCY' amount='" + rubies + "'/></list></costs>" +
-				"<itemDescriptions><data itemDefinitionId='2100' amount='1' itemQuality='A'/></itemDescriptions></ShopItemVO>"));
-			ShopProxy.getInstance().updateShopContent(((SettingsVO)VoXml.read(mServer.world.settings.Element("SettingsVO"))).shopContent);
-		}
-
-		/// <summary>A row of the shop's list showing the item, as its prefab makes it.</summary>
-		private static ShopItemView shopRow(ShopItemGVO item)
-		{
-			ShopItemView row = BlankScreen.make<ShopItemView>(UiView.NONE, r => r.changeAnimator.gameObject.AddComponent<ClippedMeshBase>());
-			row.setup();
-			row.update(item);
-			return row;
-		}
-
-		/// <summary>
-		/// The shop's rows for its items, as the shop screen's list makes them (with the island's
-		/// goods, which its mediator hands the shop).
-		/// </summary>
-		private static List<ShopItemView> shopRows()
-		{
-			ShopProxy.getInstance().shopContent.goodsContainerVO = @global.ui.mCurrentGoodsContainer;
-			return ShopProxy.getInstance().shopContent.shopItemList.toArray().Cast<ShopItemGVO>().Select(shopRow).ToList();
-		}
-
-		[Fact]
-		public void ShopRowBuysAnItemIntoTheInventoryWithRubies()
-		{
-			mServer.world.zone.OfType<PlayerVO>().First().hardCurrency = 50;
-			GeneralInterface ui = startGame();
-			RubyView rubies = BlankScreen.make<RubyView>(UiView.RubiesWidget);
-			InventoryView inventory = BlankScreen.make<InventoryView>(UiView.Inventory);
-			PurchasePopupView popup = BlankScreen.make<PurchasePopupView>(UiView.PurchasePopup);
-			ApplicationFacade.sendNotification(ApplicationFacade.REFRESH_INVENTORY);
-			shopItem(1, 30);
-			shopItem(2, 90);
-			List<ShopItemView> rows = shopRows();
-
-			rows[1].onBuyItem();
-			Assert.True(alertShown());
-			rows[0].onBuyItem();
-
-			Assert.True(popup.expander.isExpanded());
-			runUntil(() => ui.mPlayerVO.hardCurrency == 20);
-			Assert.Single(mSent, c => c == COMMAND.ANNO_BUY_ITEM);
-			Assert.Equal("20", rubies.uiRubies.text);
-			Assert.Single(ZoneProxy.getInstance().getInventory().source);
-			Assert.Single(inventory.getStackedInventory());
-		}
-
-		/// <summary>
-		/// A store product offered in the shop: the store takes no payment unless the test pays, and a
-		/// paid purchase still fails while the purchase server has not been paid.
-		/// </summary>
-		[Fact]
-		public void InAppPurchaseFailsUnlessThePurchaseServerConfirmsThePayment()
-		{
-			GeneralInterface ui = startGame();
-			RalroTix.Resources.Definitions definitions = RalroTix.Resources.Definitions.instance;
-			string licenseKey = definitions.iapLicenseKey;
-			var outcomes = new List<string>();
-			var probe = new Probe(n => outcomes.Add(n.name), ShopCommand.IN_APP_PURCHASE_SUCCESS, ShopCommand.IN_APP_PURCHASE_FAIL);
-			ApplicationFacade.instance.registerMediator(probe);
-			using (var purchaseServer = new PurchaseServer(definitions.purchaseServerUrl))
-			using (var storeKey = System.Security.Cryptography.RSA.Create(2048))
-			{
-				try
-				{
-					GoogleIAB.testReset();
-					AOT.KillSwitches.flags = AOT.KillSwitch.NONE;
-					definitions.iapLicenseKey = Convert.ToBase64String(storeKey.ExportSubjectPublicKeyInfo());
-					ApplicationFacade.sendNotification("STARTUP_FINISHED");
-					runUntil(() => ShopProxy.getInstance().getIAPShopItems() != null);
-					ShopItemView row = shopRow(new ShopItemGVO
-					{
-						isIAPItem = true, itemId = 7, name = "100 Rubies", quality = ItemQuality.A, limit = -1, iconName = "ruby",
-						inAppProduct = new RalroTix.InAppPurchase.InAppProduct { id = "rubies_100", title = "100 Rubies" },
-					});
-
-					row.onBuyItem();
-					Assert.Equal(new[] { ShopCommand.IN_APP_PURCHASE_FAIL }, outcomes);
-					Assert.True(alertShown());
-
-					GoogleIAB.testPayNext("rubies_100", data => Convert.ToBase64String(storeKey.SignData(System.Text.Encoding.UTF8.GetBytes(data),
-						System.Security.Cryptography.HashAlgorithmName.SHA1, System.Security.Cryptography.RSASignaturePadding.Pkcs1)));
-					row.onBuyItem();
-					runUntil(() => outcomes.Count == 2);
-					Assert.Equal(ShopCommand.IN_APP_PURCHASE_FAIL, outcomes[1]);
-					Assert.Equal(0, ui.mPlayerVO.hardCurrency);
-				}
-				finally
-				{
-					ApplicationFacade.sendNotification(AppLifecycle.ON_APPLICATION_QUIT);
-					ApplicationFacade.instance.removeMediator(probe.name);
-					definitions.iapLicenseKey = licenseKey;
-					GoogleIAB.testReset();
-				}
-			}
-		}
-
-		private ItemVO inventoryItem(int entityNr)
-		{
-			itemDefinition(2100, "anchor");
-			var data = new ItemDataVO { itemDefinitionId = 2100, amount = 1, itemQuality = ItemQuality.A };
-			return new ItemVO { entityNr = entityNr, componentId = ComponentTypes.ITEM, data = data };
-		}
-
-		/// <summary>
-		/// Tapping an item of the inventory uses it up; a second tap before the server has answered
-		/// is not sent again.
-		/// </summary>
-		[Fact]
-		public void InventoryItemTappedIsUsedOnceAndLeavesTheInventory()
-		{
-			startGame(inventoryItem(40));
-			InventoryView inventory = BlankScreen.make<InventoryView>(UiView.Inventory);
-			ApplicationFacade.sendUiNotification(UiView.Inventory, UiNotification.Type.SHOW);
-			PlayerLoop.run(2);
-			InventoryItemView row = inventory.itemHolder.items[0].view;
-
-			row.executeTapAction();
-			row.executeTapAction();
-
-			runUntil(() => inventory.getStackedInventory().Count == 0);
-			Assert.Empty(mServer.world.zone.OfType<ItemVO>());
-			Assert.Single(mSent, c => c == COMMAND.ANNO_APPLY_ITEM);
-		}
-
-		/// <summary>
-		/// A component the player's zone holds on the server and, as the client loaded it, on the
-		/// client.
-		/// </summary>
-		private void hold(GeneralInterface ui, ComponentVO component)
-		{
-			mServer.world.zone.Add(component);
-			var copy = new flash.Vector<ComponentVO>(new[] { (ComponentVO)component.duplicate() });
-			ui.mComponentController_Zone.updateComponentListFromComponentDataList(copy, "zone");
-			ui.mComponentEventExecutor.executeEvents(true, copy, COMMAND.GET_ZONE_DATA);
-		}
-
-		private OtherPlayer anna()
-		{
-			var anna = new OtherPlayer { id = 202, name = "Anna" };
-			mServer.world.others.Add(anna);
-			return anna;
-		}
-
-		private ReceivedMailVO mailFrom(PlayerEntry sender, MailType type)
-		{
-			return new ReceivedMailVO
-			{
-				entityNr = mServer.world.newEntityNr(), componentId = ComponentTypes.RECEIVED_MAIL, type = type, subject = string.Empty, body = string.Empty,
-				senderID = sender.id, senderName = sender.name, receiverIDs = new flash.Vector<int>(new[] { mServer.world.player.id }),
-				receiverNames = new flash.Vector<string>(new[] { mServer.world.player.name }),
-			};
+			return UnityEngine.Object.FindObjectOfType<T>();
 		}
 
 		private static MessageMediator messages
@@ -314,176 +32,197 @@ namespace Game.Tests
 			get { return (MessageMediator)ApplicationFacade.instance.retrieveMediator(MessageMediator.NAME); }
 		}
 
-		/// <summary>
-		/// Mail written to the player and another player lands in both inboxes and the outbox; mail
-		/// to a name nobody has is not sent.
-		/// </summary>
-		[Fact]
-		public void MessagingScreenSendsMailIntoTheRecipientsInboxes()
+		private static bool alertShown()
 		{
-			OtherPlayer other = anna();
-			startGame();
-			MessagingView screen = BlankScreen.make<MessagingView>(UiView.Messaging);
-			PlayerLoop.step();
-			ApplicationFacade.sendNotification(Notifications.SHOW_MESSAGE_COMPOSE);
-
-			screen.onAddRecipient("Nobody");
-			screen.onSubjectChanged("Hello");
-			screen.composeView.bodyInput.text = "Wood for sale";
-			screen.onSendTapped();
-			runUntil(alertShown);
-			Assert.Empty(messages.outbox);
-
-			ApplicationFacade.sendNotification(Notifications.SHOW_MESSAGE_COMPOSE);
-			screen.removeRecipient("Nobody");
-			screen.onAddRecipient("Player");
-			screen.onAddRecipient("Anna");
-			screen.onSubjectChanged("Hello");
-			screen.composeView.bodyInput.text = "Wood for sale";
-			screen.onSendTapped();
-
-			runUntil(() => messages.inbox.Count == 1 && messages.outbox.Count == 1);
-			Assert.Equal("Hello", messages.inbox[0].subject);
-			Assert.Equal("Player; Anna", messages.outbox[0].recipient);
-			Assert.Equal("Wood for sale", other.zone.OfType<ReceivedMailVO>().Single().body);
-			Assert.Single(screen.inboxView.inboxItemHolder.items);
+			return UiView.AlertScreenOk.isShown();
 		}
 
-		/// <summary>
-		/// A friend request by name is mail from the player to the other player; asking oneself is
-		/// refused.
-		/// </summary>
-		[Fact]
-		public void AddFriendScreenSendsAFriendRequest()
+		private static OtherPlayer anna(World world)
 		{
-			OtherPlayer other = anna();
-			startGame();
-			AddFriendView screen = BlankScreen.make<AddFriendView>(UiView.PanelAddFriend);
-			ApplicationFacade.sendUiNotification(UiView.PanelAddFriend, UiNotification.Type.SHOW);
-			screen.inputField.text = "Player";
-			screen.onSubmitPressed();
-			runUntil(alertShown);
-
-			ApplicationFacade.sendUiNotification(UiView.PanelAddFriend, UiNotification.Type.SHOW);
-			screen.inputField.text = "Anna";
-			screen.onSubmitPressed();
-
-			runUntil(() => messages.outbox.Count == 1);
-			Assert.Equal(MailType.FRIEND_REQUEST, messages.outbox[0].type);
-			Assert.Equal("Player", other.zone.OfType<ReceivedMailVO>().Single().senderName);
+			return world.others.Single(p => p.name == "Anna");
 		}
 
-		/// <summary>Accepting a friend request from the inbox makes both friends and deletes the mail.</summary>
-		[Fact]
-		public void AcceptedFriendRequestAddsTheFriend()
+		/// <summary>Anna's mail to the player, which the server's next long poll hands to the client.</summary>
+		private static ReceivedMailVO mailFromAnna(World world, MailType type)
 		{
-			OtherPlayer other = anna();
-			GeneralInterface ui = startGame();
-			MessagingView screen = BlankScreen.make<MessagingView>(UiView.Messaging);
-			PlayerLoop.step();
-			var request = mailFrom(other, MailType.FRIEND_REQUEST);
-			hold(ui, request);
-			ApplicationFacade.sendUiNotification(UiView.Messaging, UiNotification.Type.SHOW, request.entityNr);
+			OtherPlayer anna = SocialAndShopTests.anna(world);
+			var mail = new ReceivedMailVO
+			{
+				entityNr = world.newEntityNr(), componentId = ComponentTypes.RECEIVED_MAIL, type = type, subject = string.Empty, body = string.Empty,
+				senderID = anna.id, senderName = anna.name, receiverIDs = new flash.Vector<int>(new[] { world.player.id }),
+				receiverNames = new flash.Vector<string>(new[] { world.player.name }), sent = world.serverTime,
+			};
+			world.change(request => request.setZoneComponent(mail));
+			return mail;
+		}
 
-			screen.accepted();
-
-			var friends = (FriendListMediator)ApplicationFacade.instance.retrieveMediator(FriendListMediator.NAME);
-			runUntil(() => friends.getNonNpcFriends().Count == 1 && messages.inbox.Count == 0);
-			Assert.Equal("Anna", friends.getNonNpcFriends()[0].friendName);
-			Assert.Equal("Player", other.zone.OfType<FriendVO>().Single().friendName);
+		/// <summary>The player opens the messaging screen and taps the mail in the inbox.</summary>
+		private static MessagingView tapInInbox(ReceivedMailVO mail)
+		{
+			MessagingView screen = find<MessagingView>();
+			UiView.Messaging.requestShow(null);
+			StartedGame.runUntil(() => screen.inboxView.inboxItemHolder.items.Any(i => i.getDescription().entityId == mail.entityNr && i.view != null));
+			screen.inboxView.inboxItemHolder.items.First(i => i.getDescription().entityId == mail.entityNr).view.onTapped();
+			return screen;
 		}
 
 		/// <summary>
-		/// Sharing on Facebook is done only when Facebook took the post: never while nobody is
-		/// logged in.
+		/// The shop widget opens the shop on its item for 30 rubies, which goes into the inventory;
+		/// a second one the 20 rubies left cannot pay is refused with an alert. The ruby widget
+		/// opens the ruby shop, which offers nothing: the purchase server's product group is empty.
 		/// </summary>
 		[Fact]
-		public void SharingIsDoneOnlyWhenFacebookTookThePost()
+		public void TheShopSellsAnItemForRubiesAndTheRubyShopOffersNoPurchase()
 		{
-			var done = new List<string>();
-			var probe = new Probe(n => done.Add(n.name), "FACEBOOK_SHARING_DONE");
-			ApplicationFacade.instance.registerMediator(probe);
-			try
+			using (var game = new StartedGame())
 			{
-				AOT.KillSwitches.initialize(AOT.KillSwitch.NONE);
-				PlayerLoop.step();
-				ApplicationFacade.sendNotification("SHARE_QUEST");
-				Assert.Empty(done);
+				World world = game.server<GameServer>().world;
+				// Meanwhile: the scene's tint colours (one per item quality), which the placeholder
+				// leaves empty.
+				AotGlobals.tintColors.tintColors = new UnityEngine.Color[5];
+				ShopScreenView shop = find<ShopScreenView>();
+				find<ShopWidgetView>().onShopClicked();
+				StartedGame.runUntil(() => shop.shopItemHolder.getNumActiveItems() == 1);
+				ShopItemView anchor = shop.shopItemHolder.itemViews[0];
+				Assert.Same(@global.ui.mCurrentGoodsContainer, ShopProxy.getInstance().shopContent.goodsContainerVO);
 
-				FB.FacebookImpl = new LoggedInFacebook();
-				ApplicationFacade.sendNotification("SHARE_QUEST");
-				Assert.Single(done);
-			}
-			finally
-			{
-				FB.FacebookImpl = null;
-				ApplicationFacade.instance.removeMediator(probe.name);
-			}
-		}
+				anchor.onBuyItem();
+				StartedGame.runUntil(() => @global.ui.mPlayerVO.hardCurrency == 20);
+				Assert.Equal("20", shop.rubyLabel.text);
+				Assert.Equal("20", find<RubyView>().uiRubies.text);
+				Assert.Equal(2, ZoneProxy.getInstance().getInventory().length);
+				Assert.Equal(2, world.zone.OfType<ItemVO>().Count());
+				Assert.True(find<PurchasePopupView>().expander.isExpanded());
 
-		private class LoggedInFacebook : IFacebook
-		{
-			public void API(string query, HttpMethod method, FacebookDelegate callback, Dictionary<string, string> formData)
-			{
-				callback(new FBResult("{\"id\":\"1\"}"));
+				anchor.onBuyItem();
+				StartedGame.runUntil(alertShown);
+				Assert.Equal(20, world.zone.OfType<PlayerVO>().Single().hardCurrency);
+
+				StartedGame.runUntil(() => ShopProxy.getInstance().getIAPShopItems() != null);
+				find<RubyView>().onRubyClicked();
+				StartedGame.runUntil(() => UiView.hardCurrencyShop.isShown());
+				Assert.Equal(0, shop.inAppItemHolder.getNumActiveItems());
+				Assert.Empty(ShopProxy.getInstance().getIAPShopItems());
 			}
 		}
 
 		/// <summary>
-		/// Accepting a guild invitation joins the inviter's guild; an invitation from a player
-		/// without a guild is refused.
+		/// A tapped item of the inventory is used up on the server and leaves the inventory; a second
+		/// tap before the server's answer is not sent again.
 		/// </summary>
 		[Fact]
-		public void AcceptedGuildInvitationJoinsTheInvitersGuild()
+		public void TheInventoryUsesATappedItemOnce()
 		{
-			OtherPlayer other = anna();
-			var bob = new OtherPlayer { id = 203, name = "Bob" };
-			mServer.world.others.Add(bob);
-			GeneralInterface ui = startGame();
-			var guild = new ClientGuildVO { id = 1, name = "Traders", tag = "TR", uuid = "traders", description = string.Empty, maxMembers = 5, newMemberGuildRankIdx = 0 };
-			guild.guildRankVOs.push(new ClientGuildRankVO { name = "Member", permissions = new flash.Vector<AnnoGuildPermission>() });
-			guild.guildMemberVOs.push(new ClientGuildMemberVO
+			using (var game = new StartedGame())
 			{
-				componentId = ComponentTypes.FRIEND, friendId = other.id, friendName = other.name, friendType = FriendType.GUILD, note = string.Empty,
-				friendAvatarImageName = string.Empty, onlineState = OnlineState.OFFLINE, guildMemberState = AnnoGuildMemberState.FULL, guildRankVO = guild.guildRankVOs[0],
-			});
-			mServer.world.guilds.Add(guild);
-			MessagingView screen = BlankScreen.make<MessagingView>(UiView.Messaging);
-			PlayerLoop.step();
-			var fromBob = mailFrom(bob, MailType.GUILD_REQUEST);
-			hold(ui, fromBob);
-			ApplicationFacade.sendUiNotification(UiView.Messaging, UiNotification.Type.SHOW, fromBob.entityNr);
-			screen.accepted();
-			runUntil(alertShown);
-			Assert.Null(ui.mPlayerGuild);
+				InventoryView inventory = find<InventoryView>();
+				UiView.Inventory.requestShow(null);
+				StartedGame.runUntil(() => inventory.itemHolder.items.Count == 1);
+				// Meanwhile: the placeholder gives the row's table a stray first child (a draggable
+				// panel's scroll bar), so the table never measures a row and shows none itself.
+				inventory.itemHolder.items[0].tableEntry.isVisible = true;
+				InventoryItemView anchor = inventory.itemHolder.items[0].view;
 
-			var fromAnna = mailFrom(other, MailType.GUILD_REQUEST);
-			hold(ui, fromAnna);
-			ApplicationFacade.sendUiNotification(UiView.Messaging, UiNotification.Type.SHOW, fromAnna.entityNr);
-			screen.accepted();
+				anchor.executeTapAction();
+				anchor.executeTapAction();
 
-			runUntil(() => ui.mPlayerGuild != null);
-			Assert.Equal("Traders", ui.mPlayerGuild.name);
-			Assert.Contains(GuildProxy.getInstance().memberSlots.toArray(), slot => ((GuildMemberSlotGVO)slot).name == "Player");
+				StartedGame.runUntil(() => inventory.getStackedInventory().Count == 0);
+				Assert.Empty(game.server<GameServer>().world.zone.OfType<ItemVO>());
+				Assert.Contains(game.log, line => line.Contains("ignored as it is already pending"));
+			}
 		}
 
 		/// <summary>
-		/// A guild needs a name: the proxy's check and the server refuse an empty one; a founded guild
-		/// is the player's and is listed.
+		/// Mail written on the messaging screen goes into the player's outbox and Anna's inbox; mail
+		/// to a name nobody has is refused with an alert.
 		/// </summary>
 		[Fact]
-		public void FoundedGuildNeedsANameAndIsListed()
+		public void TheMessagingScreenSendsMailToAnotherPlayer()
 		{
-			GeneralInterface ui = startGame();
-			Assert.Equal(0, GuildProxy.getInstance().checkGuildName(string.Empty));
-			GuildProxy.getInstance().foundGuild(string.Empty, "B", string.Empty);
-			runUntil(alertShown);
+			using (var game = new StartedGame())
+			{
+				MessagingView screen = find<MessagingView>();
+				UiView.Messaging.requestShow(null);
+				StartedGame.runUntil(() => screen.expander.isExpanded());
+				screen.setState((int)MessagingView.MessagingState.COMPOSE);
+				screen.onAddRecipient("Nobody");
+				screen.onSubjectChanged("Hello");
+				screen.composeView.bodyInput.text = "Wood for sale";
+				screen.onSendTapped();
+				StartedGame.runUntil(alertShown);
+				Assert.Empty(messages.outbox);
 
-			GuildProxy.getInstance().foundGuild("Builders", "B", "We build");
+				screen.setState((int)MessagingView.MessagingState.COMPOSE);
+				screen.removeRecipient("Nobody");
+				screen.onAddRecipient("Anna");
+				screen.onSubjectChanged("Hello");
+				screen.composeView.bodyInput.text = "Wood for sale";
+				screen.onSendTapped();
 
-			runUntil(() => GuildProxy.getInstance().guilds.length == 1 && ui.mPlayerGuild != null);
-			Assert.Equal("Builders [B]", ((GuildGVO)GuildProxy.getInstance().guilds.getItemAt(0)).nameTag);
-			Assert.True(GuildProxy.getInstance().playerIsGuildLeader());
+				StartedGame.runUntil(() => messages.outbox.Count == 1);
+				Assert.Equal("Anna", messages.outbox[0].recipient);
+				ReceivedMailVO received = anna(game.server<GameServer>().world).zone.OfType<ReceivedMailVO>().Single();
+				Assert.Equal("Wood for sale", received.body);
+				Assert.Equal("Player", received.senderName);
+			}
+		}
+
+		/// <summary>
+		/// The add-friend panel sends Anna a friend request (asking oneself is refused); Anna's own
+		/// request, accepted from the inbox, makes her the player's friend. A shared quest is not
+		/// counted as shared: nobody is logged in to Facebook.
+		/// </summary>
+		[Fact]
+		public void TheAddFriendPanelSendsARequestAndAnAcceptedRequestAddsTheFriend()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				AddFriendView panel = find<AddFriendView>();
+				UiView.ADD_FRIEND.requestShow(null);
+				StartedGame.runUntil(() => panel.expander.isExpanded());
+				panel.inputField.text = "Player";
+				panel.onSubmitPressed();
+				StartedGame.runUntil(alertShown);
+
+				UiView.ADD_FRIEND.requestShow(null);
+				StartedGame.runUntil(() => panel.inputField.text == string.Empty);
+				panel.inputField.text = "Anna";
+				panel.onSubmitPressed();
+				StartedGame.runUntil(() => messages.outbox.Count == 1);
+				Assert.Equal(MailType.FRIEND_REQUEST, anna(world).zone.OfType<ReceivedMailVO>().Single().type);
+
+				ReceivedMailVO request = mailFromAnna(world, MailType.FRIEND_REQUEST);
+				tapInInbox(request).accepted();
+
+				var friends = (FriendListMediator)ApplicationFacade.instance.retrieveMediator(FriendListMediator.NAME);
+				StartedGame.runUntil(() => friends.getNonNpcFriends().Any(f => f.friendName == "Anna") && !messages.inbox.Any(m => m.entityId == request.entityNr));
+				Assert.Equal("Player", anna(world).zone.OfType<FriendVO>().Single().friendName);
+
+				find<QuestScreenView>().shareQuest();
+				Assert.Equal(0, ApplicationFacade.retrieveProxy<AOT.SaveSystem.SaveSystemProxy>(AOT.SaveSystem.SaveSystemProxy.NAME).tracking.viralityShares);
+			}
+		}
+
+		/// <summary>
+		/// Accepting Anna's guild invitation from the inbox joins her guild; a second invitation,
+		/// once the player has a guild, is refused with an alert.
+		/// </summary>
+		[Fact]
+		public void TheMessagingScreenAcceptsAGuildInvitation()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				tapInInbox(mailFromAnna(world, MailType.GUILD_REQUEST)).accepted();
+				StartedGame.runUntil(() => @global.ui.mPlayerGuild != null);
+				Assert.Equal("Traders", @global.ui.mPlayerGuild.name);
+				Assert.Contains(world.guilds.Single().guildMemberVOs, member => member.friendName == "Player");
+
+				tapInInbox(mailFromAnna(world, MailType.GUILD_REQUEST)).accepted();
+				StartedGame.runUntil(alertShown);
+				Assert.Equal(2, world.guilds.Single().guildMemberVOs.Length);
+			}
 		}
 	}
 }

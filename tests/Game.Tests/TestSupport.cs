@@ -59,8 +59,9 @@ namespace Game.Tests
 	/// <summary>
 	/// The program as a player starts it: Start/Program.cs's steps (its folders, the stand-in
 	/// servers of the settings, its scenes), then frames until the welcome screen, where the
-	/// player presses Play, and on until the player's island is loaded under the HUD. The warnings
-	/// and errors logged meanwhile are kept in order. Dispose ends the program as Start does.
+	/// player presses Play (unless play is false: then it stays at the welcome screen), and on until
+	/// the player's island is loaded under the HUD. The warnings and errors logged meanwhile are
+	/// kept in order. Dispose ends the program as Start does.
 	/// </summary>
 	public sealed class StartedGame : IDisposable, ILogWriter, ILogFilter
 	{
@@ -88,7 +89,7 @@ namespace Game.Tests
 			return default(T);
 		}
 
-		public StartedGame()
+		public StartedGame(bool play = true)
 		{
 			PlayerLoop.reset();
 			for (int i = 0; i < CORES.Length; i++)
@@ -103,13 +104,22 @@ namespace Game.Tests
 			logger.addFilter(this);
 			logger.addWriter(this);
 			Program.prepareFolders(Directory.CreateTempSubdirectory().FullName);
-			Program.startServers();
-			Program.registerScenes();
-			Program.buildStartScene();
-			LoadingView loading = null;
-			runUntil(() => (loading = UnityEngine.Object.FindObjectOfType<LoadingView>()) != null && loading.buttonsWelcome.activeSelf);
-			loading.onPlayPressed();
-			runUntil(() => Globals.isIslandLoaded && "HUD" == UiViewStateMediator.getCurrentLayoutItem().layout.name);
+			try
+			{
+				Program.startServers();
+				Program.registerScenes();
+				Program.buildStartScene();
+				LoadingView loading = null;
+				runUntil(() => (loading = UnityEngine.Object.FindObjectOfType<LoadingView>()) != null && loading.buttonsWelcome.activeSelf);
+				if (!play) return;
+				loading.onPlayPressed();
+				runUntil(() => Globals.isIslandLoaded && "HUD" == UiViewStateMediator.getCurrentLayoutItem().layout.name);
+			}
+			catch
+			{
+				Dispose();
+				throw;
+			}
 		}
 
 		/// <summary>

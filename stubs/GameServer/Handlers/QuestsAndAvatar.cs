@@ -63,7 +63,8 @@ public partial class GameServer
 
 	/// <summary>
 	/// The player did what the trigger waits for: its value grows by the amount, and it is solved
-	/// once the value reaches the amount its definition asks for.
+	/// once the value reaches the amount its definition asks for. A quest whose triggers are all
+	/// solved is won and waits for the player to collect its rewards.
 	/// </summary>
 	[Handles("USER_TRIGGER_RESPONSE")]
 	private VODynamicType userTriggerResponse(Request request)
@@ -78,6 +79,12 @@ public partial class GameServer
 		trigger.currentValue += message.value;
 		trigger.solved = trigger.currentValue >= definitionOf(quest).triggerDefs[trigger.index].amount;
 		request.setZoneComponent(trigger);
+		if (mWorld.zone.TrueForAll(c => c.parentEntityNr != quest.entityNr || !(c is RunningTriggerVO) || ((RunningTriggerVO)c).solved))
+		{
+			quest.solution = Solution.WON;
+			quest.mode = State.SHOW_REWARDS_WINDOW;
+			request.setZoneComponent(quest);
+		}
 		return request.accept();
 	}
 

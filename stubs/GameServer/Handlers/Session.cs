@@ -4,6 +4,7 @@ using com.alvoria.anno;
 using com.alvoria.anno.communication;
 using com.alvoria.anno.enums;
 using com.alvoria.anno.integration;
+using com.alvoria.anno.player;
 
 public partial class GameServer
 {
@@ -13,6 +14,7 @@ public partial class GameServer
 	/// </summary>
 	private ClientInitializationResponse connectClient(ClientInitializationMessage message)
 	{
+		signIn(message.playerId.ToString(), message.sessionId);
 		bool known = mWorld.isSession(message.playerId, message.sessionId);
 		return new ClientInitializationResponse
 		{
@@ -22,6 +24,25 @@ public partial class GameServer
 			currentLanguage = mWorld.language,
 			longPollingWatchDogTimeOut = 2 * sLongPollMilliseconds,
 		};
+	}
+
+	/// <summary>
+	/// The sign-in stand-in hands every account the settings' token and each further account the
+	/// next player id: the world's one player becomes the player of the id that starts a session
+	/// (authenticates, asks for its zone's server, connects) with that token.
+	/// </summary>
+	private void signIn(string user, string token)
+	{
+		int id;
+		lock (mWorld.sync)
+		{
+			if (token != mWorld.player.token || !int.TryParse(user, out id) || id == mWorld.player.id)
+			{
+				return;
+			}
+			mWorld.player.id = id;
+			((PlayerVO)mWorld.zone.Find(component => component is PlayerVO)).playerID = id;
+		}
 	}
 
 	/// <summary>The chat login (session id, user name, password), as the authenticate page gives it.</summary>

@@ -52,6 +52,10 @@ public partial class GameServer
 		};
 		production.finishTime = production.startTime + (item != null ? item.productionTime * message.order.amount : 0);
 		request.setIslandComponent(production);
+		if (item != null)
+		{
+			pay(request, times(item.costs, message.order.amount));
+		}
 		return request.accept();
 	}
 
@@ -67,7 +71,7 @@ public partial class GameServer
 		return request.accept();
 	}
 
-	/// <summary>Finished at once: the ordered items wait to be collected.</summary>
+	/// <summary>Finished at once for the instant finish price of the items not made yet: the ordered items wait to be collected.</summary>
 	[Handles("PRODUCE_ITEM_BUY")]
 	private VODynamicType buyProduction(Request request)
 	{
@@ -75,6 +79,12 @@ public partial class GameServer
 		if (production == null)
 		{
 			return request.refuse(ErrorCodes.PRODUCTION_FACILITY_HAS_NO_PRODUCTION_IN_PROGRESS);
+		}
+		ProductionItemVO item = productionItem(production.itemProductionOrderVO);
+		if (item != null)
+		{
+			int made = item.productionTime > 0 ? (int)((mWorld.serverTime - production.startTime) / item.productionTime) : 0;
+			pay(request, rubies(item.instantFinishCost * System.Math.Max(0, production.itemProductionOrderVO.amount - made)));
 		}
 		production.finishTime = mWorld.serverTime;
 		production.pendingCollection = production.itemProductionOrderVO.amount;
@@ -98,6 +108,16 @@ public partial class GameServer
 		}
 		request.removeIslandComponent(production.entityNr);
 		return request.accept();
+	}
+
+	private static com.alvoria.anno.cost.CostContainerVO times(com.alvoria.anno.cost.CostContainerVO costs, int amount)
+	{
+		var total = new com.alvoria.anno.cost.CostContainerVO();
+		foreach (com.alvoria.anno.cost.CostEntryVO cost in costs.list)
+		{
+			total.list.push(new com.alvoria.anno.cost.CostEntryVO { type = cost.type, id = cost.id, amount = cost.amount * amount });
+		}
+		return total;
 	}
 
 	private static ItemProductionVO productionOf(Request request, int buildingEntityNr)
@@ -139,6 +159,7 @@ public partial class GameServer
 			totalEndTime = now + sector.baseExplorationTime,
 		});
 		request.setIslandComponent(sector);
+		pay(request, sector.explorationCost);
 		return request.accept();
 	}
 
@@ -156,6 +177,7 @@ public partial class GameServer
 			request.removeZoneComponent(task.entityNr);
 		}
 		request.setIslandComponent(sector);
+		pay(request, rubies(sector.instantBuyCost));
 		return request.accept();
 	}
 

@@ -547,8 +547,7 @@ namespace AOT.Account
             HttpRequest request = makeHttpRequest(httpVerb, queryUri, parameters);
             // Every auth call gets exactly one retry.
             request.maximumRetryCount = 1;
-            // Exceptions from send are not caught here. Only login turns them into an error
-            // result.
+            // A server that cannot be reached leaves the response null: the callers' failed().
             request.send();
             log(request, "sendRequest");
             return request.response;

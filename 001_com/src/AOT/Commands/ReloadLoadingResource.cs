@@ -20,10 +20,10 @@ namespace AOT.Commands
         public void enter(IFSM fsm, object obj)
         {
             bool reloading = false;
+            this.mFsm = fsm;
             // Once a reload has finished, any later entry skips straight to finished().
             if (!isReloaded)
             {
-                this.mFsm = fsm;
 
                 ReloadLoadingBehaviour monoBehaviour = ReloadLoadingBehaviour.instance;
                 if (monoBehaviour != null)

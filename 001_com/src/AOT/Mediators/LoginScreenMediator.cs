@@ -236,10 +236,15 @@ namespace AOT.Mediators
             return sLoginScreen != null;
         }
 
+        /// <summary>
+        /// The screen's layout is closed once the screen is gone, so the loading screen shown
+        /// again does not open it anew.
+        /// </summary>
         private static void destroy()
         {
             GameObject.Destroy(sLoginScreen);
             sLoginScreen = null;
+            UiViewExtensions.tryHideRequest(UiView.LoginScreen);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace RalroTix.Http {
 	/// One HTTP/1.1 request over its own connection: send connects, writes the request with
 	/// HttpWriter and reads the answer into response. A failed attempt (no connection, or the
 	/// connection broke) is repeated up to maximumRetryCount times; when every attempt failed,
-	/// exception holds the last error, HttpRequestFailedCallback is raised and send throws it.
+	/// response is null, exception holds the last error and HttpRequestFailedCallback is raised.
 	/// An answer with an error status is not a failure of send: check isResponseOk.
 	/// </summary>
 	public class HttpRequest {
@@ -118,10 +118,13 @@ namespace RalroTix.Http {
 
 		/// <summary>
 		/// Sends with a time limit for sending and for each read, and throws unless the answer
-		/// has a success status.
+		/// has a success status (the send's error when there is no answer).
 		/// </summary>
 		public void scream(int timeoutMilliseconds) {
 			send(timeoutMilliseconds);
+			if (mException != null) {
+				throw mException;
+			}
 			if (!isResponseOk()) {
 				throw new HttpException(string.Format("[{0}] {1} {2}: status {3}", mId, mVerb.toString(), mUri, mResponse.statusCode));
 			}
@@ -147,7 +150,6 @@ namespace RalroTix.Http {
 			if (failed != null) {
 				failed();
 			}
-			throw mException;
 		}
 
 		private HttpResponse sendOnce(int timeoutMilliseconds) {

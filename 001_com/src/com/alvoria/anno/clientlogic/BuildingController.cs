@@ -55,6 +55,12 @@ namespace com.alvoria.anno.clientlogic
 		/// </summary>
 		public static Building createBuildingFromBuildingVO(BuildingVO _buildingVO)
 		{
+			// The zone data arrives before the game settings are read (PRELOADING_ZONE), so its
+			// buildings take their definitions now.
+			if (_buildingVO != null && _buildingVO.buildingDefinition == null)
+			{
+				_buildingVO.updateBuildingDefinition();
+			}
 			if (_buildingVO == null || _buildingVO.buildingDefinition == null)
 			{
 				return null;

@@ -857,6 +857,7 @@ namespace com.alvoria.anno.gui.model
 
             quest.guiHighlighting = definition.guiHighlight;
             quest.advisorID = definition.advisorID;
+            updateQuest(quest, questVO, questVO.entityNr);
 
             // Assumes the parent component is always a quest pool; any other parent would fail
             // here.

@@ -115,6 +115,9 @@ namespace com.alvoria.anno.gui.model
 				_sectorVO = _sectorVO_loopVariable;
 				_sectors.addItem((_sectorVO as SectorVO).convertFromVO(new flash.StringFromQuestDefinitionTriggerVOFunction(vo.QuestConditionVO.getConditionAmountForType)));
 			}
+			// The player's data and goods came before the island's sectors.
+			updatePlayerVO(ui.mPlayerVO);
+			updateGoodsContainer(ZoneProxy.getIslandGoodsContainer());
 		}
 
 		public virtual void updateSectorExplorationTimes()
