@@ -51,6 +51,12 @@ public class MobileAuthServer : IDisposable
 	public bool revisionDeprecated;
 
 	/// <summary>
+	/// The game configuration (events) the revision data carries as its third xml data, when a
+	/// test sets one; none otherwise.
+	/// </summary>
+	public string gameConfiguration;
+
+	/// <summary>
 	/// Plain HTTP on a socket: the game sends some PUTs without a body or length, which
 	/// HttpListener refuses.
 	/// </summary>
@@ -304,6 +310,7 @@ public class MobileAuthServer : IDisposable
 			new XElement("killswitch", 0),
 			new XElement("xmldata", "<startupbundles />"),
 			new XElement("xmldata", "<catalog />"),
+			gameConfiguration == null ? null : new XElement("xmldata", gameConfiguration),
 			new XElement("assetserver", mDefinitions.assetServerUrl));
 	}
 

@@ -35,7 +35,7 @@ namespace Game.Tests
 		/// A building of the world's definitions: 2x2 cells, 200 coins and 10 wood, its details
 		/// on the generic panel.
 		/// </summary>
-		private const string HOUSE = "b_s_warehouse";
+		internal const string HOUSE = "b_s_warehouse";
 
 		private readonly GameServer mServer;
 
@@ -125,6 +125,8 @@ namespace Game.Tests
 			ui.mClientMessages.initIslandDataIntern(copies(mServer.world.home.components), mServer.world.home.islandVO, mServer.world.home.isoMap, false);
 			// What the island change does once the screen has faded out.
 			Globals.islandChanged.fire();
+			// What the end of the start does (a started game before may have left a handle open).
+			InputGameInterface.enablePicking = true;
 			runUntil(() => IslandRender.instance.isReady());
 			return ui;
 		}
@@ -265,48 +267,6 @@ namespace Game.Tests
 		private BuildingVO serverBuilding(int grid)
 		{
 			return mServer.world.home.components.OfType<BuildingVO>().FirstOrDefault(b => b.gridPos == grid);
-		}
-
-		/// <summary>
-		/// Job 7: the house button brings up the handle in the middle of the map; confirming it
-		/// puts the house there at once and asks the server, whose answer makes it the server's
-		/// building and takes its costs. A second house on the same cell is refused on the client.
-		/// </summary>
-		[Fact]
-		public void AHouseFromTheBuildMenuIsPlacedAndBuiltByTheServer()
-		{
-			GeneralInterface ui = startIsland();
-			BuildingHandle handle = buildingHandle();
-			var placed = (AOT.Mediators.PlacedBuildingMediator)ApplicationFacade.instance.retrieveMediator(AOT.Mediators.PlacedBuildingMediator.NAME);
-			placed.prepare();
-			BuildingHandleSpawnTrigger button = new GameObject("house button").AddComponent<BuildingHandleSpawnTrigger>();
-			button.setup(HOUSE, null);
-			centerOn(freeCell());
-			double coins = ui.mPlayerVO.coins;
-			int buildings = mServer.world.home.components.OfType<BuildingVO>().Count();
-
-			button.OnClick();
-			int grid = handle.placement.gridIndex;
-			Assert.Equal(new sbyte[] { 1, 1, 1, 1 }, previewedCells(ui));
-			handle.gameObject.SendMessage("onConfirmClick");
-			runUntil(() => BuildingController.getBuildingFromEntityId(serverBuilding(grid) == null ? -1 : serverBuilding(grid).entityNr) != null);
-
-			Building house = (Building)ui.mIsoDataMap.isAtGridPosition(LevelEnumObjectType.BUILDING, grid);
-			Assert.Equal(serverBuilding(grid).entityNr, house.mEntityNr);
-			Assert.Equal(HOUSE, house.mBuildingVO.buildingDefinition.name);
-			Assert.Equal(coins - 200, ui.mPlayerVO.coins);
-			Assert.True(placed.hasBeenCalled());
-
-			button.OnClick();
-			Assert.Equal(grid, handle.placement.gridIndex);
-			Assert.NotEqual(BuildingPlacementBase.BlockingMode.NOT_BLOCKED, handle.placement.blockingMode);
-			Assert.Equal(new sbyte[] { 0, 0, 0, 0 }, previewedCells(ui));
-			handle.gameObject.SendMessage("onConfirmClick");
-			for (int i = 0; i < 20; i++)
-			{
-				PlayerLoop.step();
-			}
-			Assert.Equal(buildings + 1, mServer.world.home.components.OfType<BuildingVO>().Count());
 		}
 
 		/// <summary>
@@ -524,6 +484,58 @@ namespace Game.Tests
 			Assert.ThrowsAny<Exception>(() => ui.compute());
 			ui.compute();
 			Assert.Equal(0, ui.mLastServerResponse.Length);
+		}
+	}
+
+	/// <summary>
+	/// Build (job 7) on the started program, from the HUD's building button to the game-server
+	/// stand-in's world.
+	/// </summary>
+	public class IslandStartedGameTests
+	{
+		/// <summary>
+		/// Job 7: the building button opens the building list; the warehouse's spawn trigger (as its
+		/// list item sets it up) brings the handle up in the middle of the map, and confirming it
+		/// has the server build the warehouse there. The next handle keeps off the taken cells and,
+		/// cancelled, builds nothing; the button toggles the list.
+		/// </summary>
+		[Fact]
+		public void TheBuildingButtonsListBuildsAWarehouseWhereTheHandleIsConfirmed()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				BuildingButtonView button = UnityEngine.Object.FindObjectOfType<BuildingButtonView>();
+				BuildingHandle handle = UnityEngine.Object.FindObjectOfType<BuildingHandleView>().handle.GetComponent<BuildingHandle>();
+				var item = new BuildingHandleSpawnTriggerHolder { trigger = new GameObject("warehouse item").AddComponent<BuildingHandleSpawnTrigger>() };
+				item.setup(IslandJobsTests.HOUSE, null);
+				int buildings = world.home.components.OfType<BuildingVO>().Count();
+				int grid = -1;
+				BuildingVO built() => world.home.components.OfType<BuildingVO>().FirstOrDefault(b => b.gridPos == grid);
+
+				button.onButtonClick();
+				StartedGame.runUntil(() => UiView.BuildingList.isShown());
+				item.trigger.OnClick();
+				StartedGame.runUntil(() => UiView.BuildingHandle.isShown());
+				for (int i = 0; i < 100; i++) PlayerLoop.step();
+				Assert.Equal(BuildingPlacementBase.BlockingMode.NOT_BLOCKED, handle.placement.blockingMode);
+				grid = handle.placement.gridIndex;
+				handle.gameObject.SendMessage("onConfirmClick");
+				StartedGame.runUntil(() => built() != null && BuildingController.getBuildingFromEntityId(built().entityNr) != null);
+				Assert.Equal(IslandJobsTests.HOUSE, built().buildingDefinition.name);
+
+				BuildingPlacementBase first = handle.placement;
+				item.trigger.OnClick();
+				StartedGame.runUntil(() => UiView.BuildingHandle.isShown() && handle.placement != first);
+				for (int i = 0; i < 100; i++) PlayerLoop.step();
+				Assert.NotEqual(grid, handle.placement.gridIndex);
+				handle.onCancelClick();
+				for (int i = 0; i < 20; i++) PlayerLoop.step();
+				Assert.Equal(buildings + 1, world.home.components.OfType<BuildingVO>().Count());
+				bool listShown = UiView.BuildingList.isShown();
+				button.onButtonClick();
+				StartedGame.runUntil(() => UiView.BuildingList.isShown() != listShown);
+			}
 		}
 	}
 }

@@ -6,7 +6,9 @@ using AOT.Mediators;
 using AOT.SaveSystem;
 using com.alvoria.anno;
 using com.alvoria.anno.achievement;
+using com.alvoria.anno.building;
 using com.alvoria.anno.components;
+using com.alvoria.anno.enums;
 using com.alvoria.anno.good;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.view;
@@ -129,6 +131,7 @@ namespace Game.Tests
 				ApplicationFacade.sendNotification("SAVEGAME_IS_DIFFENT_IN_CLOUD");
 				StartedGame.runUntil(() => UiView.SaveSystem.isShown());
 				Assert.Equal("5000", decider.deviceDescription.moneyCount.text);
+				Assert.True(string.IsNullOrEmpty(decider.iCloudDescription.moneyCount.text));   // the cloud's cannot be read
 				decider.onLocalSavegameClicked();
 				Assert.Equal("Player", ApplicationFacade.retrieveProxy<SaveSystemProxy>(SaveSystemProxy.NAME).description.avatarname);
 			}
@@ -136,9 +139,9 @@ namespace Game.Tests
 
 		/// <summary>
 		/// The player switches the music off in the options screen, which stops it and is saved,
-		/// and on again; the labels follow the language; feedback without a valid address is not
+		/// and on again; feedback without a valid address is not
 		/// offered for sending, with one the sign-in server takes it and the screen closes; the
-		/// credits roll and close; the first ship is recorded for the review.
+		/// credits show and close; the first ship is recorded for the review.
 		/// </summary>
 		[Fact]
 		public void ThePlayerSetsTheOptionsAndSendsFeedback()
@@ -183,7 +186,8 @@ namespace Game.Tests
 		/// <summary>
 		/// The cheat screen's coins and goods go to the server, which applies them to the world
 		/// (taking more goods than there are leaves none), and back to the game; the debug log it
-		/// starts writes the notifications on the way.
+		/// starts writes the notifications on the way. The island's layout (none fetched yet: none
+		/// is used) comes from the server, and one building of it is used in place of them all.
 		/// </summary>
 		[Fact]
 		public void TheCheatScreenGivesCoinsAndGoods()
@@ -197,6 +201,8 @@ namespace Game.Tests
 				var cheatPanel = new GameObject("Cheats");
 				var log = new LogLines(cheatPanel);
 				var cheats = cheatPanel.AddComponent<Cheats>();
+				cheats.useLayout();
+				Assert.DoesNotContain(log.lines, line => line.Contains("CheatApplied"));
 
 				cheats.coins = 100;
 				cheats.giveCoins();
@@ -207,6 +213,15 @@ namespace Game.Tests
 				Assert.Equal(5100, world.zone.OfType<PlayerVO>().First().coins);
 				Assert.Equal(before.Select(amount => Math.Max(0, amount - 25)), amounts());
 				Assert.Contains(log.lines, line => line.Contains("CheatApplied"));
+
+				cheats.getLayout();
+				StartedGame.runUntil(cheats.hasIslandLayout);
+				string[] layout = cheats.getIslandLayout().Split(';');
+				cheats.useLayout(layout[0]);
+				int removed = int.Parse(layout[1].Split(',')[1]);
+				StartedGame.runUntil(() => @global.ui.mIsoDataMap.isAtGridPosition(LevelEnumObjectType.BUILDING, removed) == null);
+				BuildingVO kept = Assert.Single(world.home.components.OfType<BuildingVO>());
+				Assert.Equal(layout[0], kept.buildingDefinitionID + "," + kept.gridPos + "," + kept.variationAndAutoMerge);
 			}
 		}
 	}

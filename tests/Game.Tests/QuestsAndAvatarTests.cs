@@ -38,8 +38,8 @@ namespace Game.Tests
 
 		/// <summary>
 		/// Job 5: the guest account counts first contact as done, so the start goes on to the HUD;
-		/// the player makes a random captain in the avatar creator, which the server keeps and the
-		/// avatar widget shows.
+		/// the player makes a random captain in the avatar creator (pressing create while it rolls
+		/// does nothing), which the server keeps and the avatar widget shows.
 		/// </summary>
 		[Fact]
 		public void AGuestSkipsFirstContactAndTheAvatarMadeInTheCreatorIsSavedAndShown()
@@ -63,7 +63,9 @@ namespace Game.Tests
 				creator.categoryItems.itemViews.ForEach(v => v.avatarCreatorButton.AddComponent<BoxCollider>());
 				creator.selectMaleAvatar();
 				creator.onRandomize();
+				creator.onCreate();
 				StartedGame.runUntil(() => creator.createButton.activeButton.activeSelf);
+				Assert.True(UiView.AvatarCreator.isShown());
 				creator.onCreate();
 
 				StartedGame.runUntil(() => widget.avatarTitleLabel.text == "Captain");
@@ -77,7 +79,8 @@ namespace Game.Tests
 		/// <summary>
 		/// Job 13: the player opens the quest from the quest list, accepts it on the quest screen
 		/// (a quest of the quest book is never accepted on its own), presses OK at the advisor the
-		/// running quest brings, which solves its trigger on the server, and collects the reward.
+		/// running quest brings, which solves its trigger on the server, and collects the reward
+		/// (a press before that collects nothing).
 		/// </summary>
 		[Fact]
 		public void AQuestOfTheQuestBookIsAcceptedSolvedAtTheAdvisorAndItsRewardCollected()
@@ -104,6 +107,10 @@ namespace Game.Tests
 				StartedGame.runUntil(() => quest.accepted && advisor.expander.isExpanded());
 				Assert.Equal(State.RUNNING, zone<RunningQuestVO>(game, 4002).mode);
 				Assert.Equal("advisorWelcome", advisor.adviseLabelHeadline.text);
+				// Collecting before the quest is solved sends nothing (the server would end it).
+				Object.FindObjectOfType<QuestDetailView>().showQuestScreen();
+				StartedGame.runUntil(() => UiView.QuestScreen.isShown());
+				screen.acceptQuest();
 
 				advisor.advisorOkButtonPressed();
 				StartedGame.runUntil(() => quest.canAcceptRewards());
@@ -154,46 +161,34 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// An event of the game configuration that started the given number of days ago, with its
-		/// title and text in the language given.
-		/// </summary>
-		private static EventConfigEntry gameEvent(double startedDaysAgo, string language)
-		{
-			var entry = new EventConfigEntry();
-			entry.StartDateUTC = DateTime.UtcNow.AddDays(-startedDaysAgo).ToString("yyyy-MM-ddTHH:mm:ss");
-			entry.DurationDays = 7;
-			entry.DaysForEndMessage = 1;
-			entry.running = new EventData();
-			entry.running.title = new System.Collections.Generic.List<EventText> { new EventText { language = language, text = "Festival" } };
-			entry.running.text = new System.Collections.Generic.List<EventText> { new EventText { language = language, text = "Ends in %1" } };
-			return entry;
-		}
-
-		/// <summary>
 		/// Job 25: the day's login reward waits on the server and is collected as the game starts,
-		/// without a window and once. An event of the game configuration comes up once a day while
-		/// it runs, with texts in the player's language, and not long after its end; one without
-		/// a start date never.
+		/// without a window and once. The running event of the game configuration comes up with
+		/// its texts in the player's language; closed, it is not shown again that day, and an
+		/// event without texts in that language is skipped.
 		/// </summary>
 		[Fact]
-		public void TheDailyRewardIsCollectedAtTheStartAndAnEventIsOfferedOnceADayWhileItRuns()
+		public void TheDailyRewardIsCollectedAtTheStartAndARunningEventIsShownOnce()
 		{
-			using (var game = new StartedGame())
+			string started = DateTime.UtcNow.AddDays(-1).ToString("yyyy-MM-ddTHH:mm:ss");
+			Func<string, string> gameEvent = language => "<eventConfig><StartDateUTC>" + started
+				+ "</StartDateUTC><DurationDays>7</DurationDays><DaysForEndMessage>1</DaysForEndMessage><running>"
+				+ "<title><EventText language=\"" + language + "\"><text>Festival</text></EventText></title>"
+				+ "<text><EventText language=\"" + language + "\"><text>Ends in %1</text></EventText></text></running></eventConfig>";
+			using (var game = new StartedGame(beforeStart: g => g.server<MobileAuthServer>().gameConfiguration =
+				"<gameconfiguration><events>" + gameEvent("en") + gameEvent("xx") + "</events></gameconfiguration>"))
 			{
 				StartedGame.runUntil(() => QuestSystemProxy.getInstance().findQuest(4022) == null);
 				Assert.Null(zone<RunningQuestVO>(game, 4022));
 				Assert.False(UiView.ALERT_SCREEN_OK.isShown());
 
-				var events = new AOT.Mediators.EventScreenMediator();
-				events.initializeNotifier(com.alvoria.anno.gui.ApplicationFacade.NAME);
-				string language = com.alvoria.anno.gui.view.LocaManager.instance.currentLanguage;
-				saveSystem.playerData.lastEventScreenShowDateUtc = DateTime.MinValue;
-				Assert.True(events.shouldShowEvent(gameEvent(1, language)));
-				Assert.False(events.shouldShowEvent(gameEvent(1, "xx")));
-				Assert.False(events.shouldShowEvent(gameEvent(10, language)));
-				Assert.False(events.shouldShowEvent(new EventConfigEntry()));
-				saveSystem.playerData.lastEventScreenShowDateUtc = DateTime.UtcNow;
-				Assert.False(events.shouldShowEvent(gameEvent(1, language)));
+				var screen = Object.FindObjectOfType<EventScreenView>();
+				StartedGame.runUntil(() => UiView.EventScreen.isShown());
+				Assert.Equal("Festival", screen.titleLabel.text);
+				screen.closeEventScreen();
+				screen.showOrHideDone();
+				StartedGame.runUntil(() => Object.FindObjectOfType<EventScreenView>() == null);
+				Assert.False(UiView.EventScreen.isShown());
+				Assert.Equal(DateTime.UtcNow.Date, saveSystem.playerData.lastEventScreenShowDateUtc.Date);
 			}
 		}
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Reflection;
 using AOT.Gui;
 using AOT.Mediators;
@@ -10,7 +11,12 @@ using com.alvoria.anno.map;
 using com.alvoria.anno.player;
 using com.alvoria.anno.ship;
 using com.alvoria.anno.task;
+using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.model.vo;
+using com.alvoria.anno.gameobjects;
+using com.alvoria.anno.go;
+using com.alvoria.anno.itemproduction;
+using com.alvoria.anno.trade;
 using com.alvoria.anno.gui.view.game.vo;
 using RalroTix.Gui;
 using UnityEngine;
@@ -44,5 +50,81 @@ namespace Game.Tests
 	/// </summary>
 	public class ShipsAndTradeTests
 	{
+		private static Building building(int entityNr)
+		{
+			return com.alvoria.anno.clientlogic.BuildingController.getBuildingFromEntityId(entityNr);
+		}
+
+		/// <summary>
+		/// The naval engineer's screen, opened for the building as its detail panel opens it: three
+		/// anchors (2000 coins each) are more than the player's 5000 coins, two are ordered; the
+		/// server records the production and takes the coins.
+		/// </summary>
+		[Fact]
+		public void TheNavalEngineerProducesItems()
+		{
+			using (var game = new StartedGame())
+			{
+				var view = UnityEngine.Object.FindObjectOfType<ItemProducerScreenView>();
+				var items = (ProductionConfigurationVO)GameSettingsVO.map_BuildingName_ProductionConfigurationVO["h_s_item_producer"];
+				UiView.ITEM_PRODUCTION_SCREEN.requestShow(new ProductionInfo { productionBuilding = building(3001), availableItems = items.productionItems.getInternalList(), separators = new System.Collections.Generic.List<ItemProducerScreenView.ItemProducerItemSeparatorDescription>() });
+				StartedGame.runUntil(() => view.expander.isExpanded());
+
+				StartedGame.runUntil(() => ZoneProxy.getIslandGoodsContainer() != null);
+				ItemProducerItemView row = Assert.Single(view.items.itemViews);
+				row.increaseAmount();
+				row.increaseAmount();
+				row.increaseAmount();
+				Assert.False(view.produceButton.isExpanded());
+				row.decreaseAmount();
+				Assert.True(view.produceButton.isExpanded());
+				view.produceItem();
+				var pending = (PendingItemProductionMediator)ApplicationFacade.instance.retrieveMediator(PendingItemProductionMediator.NAME);
+				Assert.True(pending.isInPendingState(3001));
+				StartedGame.runUntil(() => pending.isProducing(3001));
+
+				Assert.False(view.expander.isExpanded());
+				Assert.Equal(1000, @global.ui.mPlayerVO.coins);
+				ItemProductionVO production = game.server<GameServer>().world.home.components.OfType<ItemProductionVO>().Single();
+				Assert.Equal(3001, production.parentEntityNr);
+				Assert.Equal(2, production.itemProductionOrderVO.amount);
+			}
+		}
+
+		/// <summary>
+		/// The shipyard builds a trade ship; a sector is explored from its screen; the route wizard
+		/// refuses a route with a ship the player only borrowed before it reaches the server.
+		/// </summary>
+		[Fact]
+		public void ShipsAreBuiltAndSectorsExplored()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				var builder = UnityEngine.Object.FindObjectOfType<ShipBuilderView>();
+				UiView.ShipConstructionPanel.requestShow(new ShipBuilderLaunchData { building = building(3002), shipType = ShipBuilderView.ShipType.TRADE });
+				StartedGame.runUntil(() => UiView.ShipConstructionPanel.isShown());
+				builder.advanceState();
+				builder.build();
+				StartedGame.runUntil(() => world.home.components.OfType<ItemProductionVO>().Any(p => p.parentEntityNr == 3002));
+
+				var exploration = UnityEngine.Object.FindObjectOfType<ExplorationView>();
+				ApplicationFacade.sendNotification("SectorSelected", @global.ui.mComponentController.getComponentDataForEntityNr(3021));
+				StartedGame.runUntil(() => exploration.visible && exploration.allowExploring);
+				exploration.onExploreSectorClicked();
+				StartedGame.runUntil(() => @global.ui.getExploreSectorTask(1) != null);
+				Assert.Equal(SectorStatus.DISCOVERY_IN_PROGRESS, world.home.components.OfType<SectorVO>().Single().status);
+
+				UiView.ItemProducerRoutePlanner.requestShow();
+				var wizard = (RouteWizardMediator)ApplicationFacade.instance.retrieveMediator(RouteWizardMediator.NAME);
+				ShipGVO carrier = ShipProxy.getInstance().findShipGVO(3102);
+				var route = new RouteGVO { name = "wood run", ship = carrier, startIsland = new IslandGVO(1, "Home"), targetIsland = new IslandGVO(2, "Second") };
+				carrier.myOwnShip = false;
+				wizard.onTradeRouteCreated(route);
+				for (int i = 0; i < 20; i++) PlayerLoop.step();
+				Assert.Empty(world.zone.OfType<TradeRouteVO>());
+				Assert.False(UiView.ItemProducerRoutePlanner.isShown());
+			}
+		}
 	}
 }

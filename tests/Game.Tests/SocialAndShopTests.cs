@@ -169,7 +169,8 @@ namespace Game.Tests
 
 		/// <summary>
 		/// The add-friend panel sends Anna a friend request (asking oneself is refused); Anna's own
-		/// request, accepted from the inbox, makes her the player's friend. A shared quest is not
+		/// request, accepted from the inbox, makes her the player's friend, whom the compose screen's
+		/// friend list offers. A shared quest is not
 		/// counted as shared: nobody is logged in to Facebook.
 		/// </summary>
 		[Fact]
@@ -193,11 +194,14 @@ namespace Game.Tests
 				Assert.Equal(MailType.FRIEND_REQUEST, anna(world).zone.OfType<ReceivedMailVO>().Single().type);
 
 				ReceivedMailVO request = mailFromAnna(world, MailType.FRIEND_REQUEST);
-				tapInInbox(request).accepted();
+				MessagingView screen = tapInInbox(request);
+				screen.accepted();
 
 				var friends = (FriendListMediator)ApplicationFacade.instance.retrieveMediator(FriendListMediator.NAME);
 				StartedGame.runUntil(() => friends.getNonNpcFriends().Any(f => f.friendName == "Anna") && !messages.inbox.Any(m => m.entityId == request.entityNr));
 				Assert.Equal("Player", anna(world).zone.OfType<FriendVO>().Single().friendName);
+				screen.setState((int)MessagingView.MessagingState.COMPOSE);
+				Assert.Contains(screen.composeView.friendItemHolder.items, item => item.getDescription().friendName == "Anna");
 
 				find<QuestScreenView>().shareQuest();
 				Assert.Equal(0, ApplicationFacade.retrieveProxy<AOT.SaveSystem.SaveSystemProxy>(AOT.SaveSystem.SaveSystemProxy.NAME).tracking.viralityShares);

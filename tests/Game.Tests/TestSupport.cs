@@ -89,7 +89,8 @@ namespace Game.Tests
 			return default(T);
 		}
 
-		public StartedGame(bool play = true)
+		/// <param name="beforeStart">Sets the started servers up before Main starts.</param>
+		public StartedGame(bool play = true, Action<StartedGame> beforeStart = null)
 		{
 			PlayerLoop.reset();
 			for (int i = 0; i < CORES.Length; i++)
@@ -107,13 +108,15 @@ namespace Game.Tests
 			try
 			{
 				Program.startServers();
+				beforeStart?.Invoke(this);
 				Program.registerScenes();
 				Program.buildStartScene();
 				LoadingView loading = null;
 				runUntil(() => (loading = UnityEngine.Object.FindObjectOfType<LoadingView>()) != null && loading.buttonsWelcome.activeSelf);
 				if (!play) return;
 				loading.onPlayPressed();
-				runUntil(() => Globals.isIslandLoaded && "HUD" == UiViewStateMediator.getCurrentLayoutItem().layout.name);
+				// The island under the HUD, or the event screen the start shows over it.
+				runUntil(() => Globals.isIslandLoaded && UiViewStateMediator.getCurrentLayoutItem().layout.name is "HUD" or "EventScreen");
 			}
 			catch
 			{

@@ -39,13 +39,8 @@ using AOT.Mediators;
             request(uiView, REQUEST_HIDE, data);
         }
 
-        /// <summary>
-        /// Sends plain SHOW/HIDE, not a request. UiViewStateMediator only routes FORCE_SHOW,
-        /// REQUEST_SHOW and REQUEST_HIDE through the layout stack, so this toggle does not touch
-        /// the stack.
-        /// </summary>
         public static void requestToggle(this UiView uiView, object data = null) {
-            var type = uiView.isShown() ? HIDE : SHOW;
+            var type = uiView.isShown() ? REQUEST_HIDE : REQUEST_SHOW;
             request(uiView, type, data);
         }
 
