@@ -564,7 +564,8 @@ namespace UnityEngine
 				return copy;
 			}
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
-			GameObject clone = cloneStructure(source, map);
+			// A prefab's instance is a placeholder of its own: its fields fill from the top again.
+			GameObject clone = cloneStructure(source, map, Math.Max(source.mPlaceholderDepth, 0));
 			clone.mLoading = true;
 			clone.name = source.name + "(Clone)";
 			foreach (KeyValuePair<Object, Object> pair in map)
@@ -581,14 +582,14 @@ namespace UnityEngine
 			return map[original];
 		}
 
-		private static GameObject cloneStructure(GameObject source, Dictionary<Object, Object> map)
+		private static GameObject cloneStructure(GameObject source, Dictionary<Object, Object> map, int shift)
 		{
 			GameObject go = new GameObject(source.name);
 			go.mLoading = true;
 			go.tag = source.tag;
 			go.layer = source.layer;
 			go.mActiveSelf = source.mActiveSelf;
-			go.mPlaceholderDepth = source.mPlaceholderDepth;
+			go.mPlaceholderDepth = source.mPlaceholderDepth < 0 ? -1 : Math.Max(source.mPlaceholderDepth - shift, 0);
 			map[source] = go;
 			map[source.mTransform] = go.mTransform;
 			go.mTransform.localPosition = source.mTransform.localPosition;
@@ -604,7 +605,7 @@ namespace UnityEngine
 			}
 			foreach (Transform child in source.mTransform.mChildren)
 			{
-				GameObject childCopy = cloneStructure(child.gameObject, map);
+				GameObject childCopy = cloneStructure(child.gameObject, map, shift);
 				childCopy.mTransform.mParent = go.mTransform;
 				go.mTransform.mChildren.Add(childCopy.mTransform);
 				childCopy.mLoading = false;

@@ -72,6 +72,7 @@ namespace UnityEngine
 			bool loading = mLoading;
 			mLoading = true;
 			Placeholder.fill(c, this, mPlaceholderDepth);
+			Placeholder.join(this, c);
 			mLoading = loading;
 			Engine.refreshTree(this);
 			return c;
@@ -82,8 +83,8 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			Component c = find(type);
-			// A placeholder gets the project component asked of it.
-			if (c == null && mPlaceholderDepth >= 0 && Placeholder.isProjectBehaviour(type)) c = AddComponent(type);
+			// A placeholder gets the project component or collider asked of it.
+			if (c == null && mPlaceholderDepth >= 0 && Placeholder.isAsked(type)) c = AddComponent(type);
 			return c;
 		}
 
@@ -111,7 +112,7 @@ namespace UnityEngine
 		public Component GetComponentInChildren(Type type)
 		{
 			Component c = findInChildren(type);
-			if (c == null && mPlaceholderDepth >= 0 && Placeholder.isProjectBehaviour(type) && find(type) == null) c = AddComponent(type);
+			if (c == null && mPlaceholderDepth >= 0 && Placeholder.isAsked(type) && find(type) == null) c = AddComponent(type);
 			return c;
 		}
 

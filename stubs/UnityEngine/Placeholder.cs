@@ -1,11 +1,12 @@
 // Stand-in for the engine (Unity): the blank placeholder that stands for engine content this
 // repository does not hold (scenes, prefabs, widgets, atlases, fonts, art). One rule makes it: a
-// scene or prefab loaded by name that has no file is a blank GameObject; a project component the
-// code asks of a placeholder (GetComponent/GetComponentInChildren) is added to it then, and so is
+// scene or prefab loaded by name that has no file is a blank GameObject; a project component or a
+// collider the code asks of a placeholder (GetComponent/GetComponentInChildren) is added to it then, and so is
 // a child it asks for (Transform.Find, GetChild); a component added to a placeholder gets its
 // serialized reference fields filled with blank placeholders of their declared types (child
 // objects, widgets, blank engine art such as materials, [Serializable] holders, arrays of blank
-// slots, empty lists, empty strings). No other value is made up.
+// slots, empty lists, empty strings), or the component of that type the placeholder gets later; a
+// prefab's instance fills its fields from the top again. No other value is made up.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -56,6 +57,13 @@ namespace UnityEngine
 			return typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract && type.Assembly != typeof(Object).Assembly;
 		}
 
+		/// A component a placeholder gets when the code asks for it: a project script, or the
+		/// collider a prefab holds.
+		internal static bool isAsked(Type type)
+		{
+			return isProjectBehaviour(type) || typeof(Collider).IsAssignableFrom(type) && !type.IsAbstract;
+		}
+
 		/// Fills the null serialized reference fields of a component or holder on a placeholder.
 		internal static void fill(object target, GameObject owner, int depth)
 		{
@@ -85,6 +93,25 @@ namespace UnityEngine
 				}
 			}
 			return null;
+		}
+
+		/// A component added to a placeholder after its siblings takes the place of the blank
+		/// child their fields of its type got, as the scene's references to it would.
+		internal static void join(GameObject owner, Component added)
+		{
+			foreach (Component c in owner.mComponents)
+			{
+				for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+				{
+					foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+					{
+						Component blank = f.FieldType == added.GetType() ? f.GetValue(c) as Component : null;
+						if ((object)blank == null || blank == added || blank.transform.parent != owner.mTransform || blank.gameObject.name != f.Name) continue;
+						f.SetValue(c, added);
+						Object.Destroy(blank.gameObject);
+					}
+				}
+			}
 		}
 
 		/// A blank child of a placeholder: one its fields hold, or one the code asks of it by

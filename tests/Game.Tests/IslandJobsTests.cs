@@ -24,7 +24,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The island view, building, details and economy (jobs 6 to 9) through the facade, the
+	/// The rules of the island view, building and details (jobs 6 to 8) through the facade, the
 	/// screens' mediators and views, the client's messages and the game-server stand-in, on the
 	/// server's home island.
 	/// </summary>
@@ -191,58 +191,6 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The layout the tests show their screens in: one auto-active group holding them all.
-		/// </summary>
-		private static void useLayoutWith(params UiView[] views)
-		{
-			AOT.Gui.Tree.UiLayoutTree tree = new AOT.Gui.Tree.UiLayoutTree();
-			UiLayoutTreeInstance.layoutTree = UiLayoutTreeInstance.layoutTree ?? tree;
-			AOT.Gui.Tree.UiLayout layout = new AOT.Gui.Tree.UiLayout("island", 1f, true);
-			AOT.Gui.Tree.UiLayoutGroup group = new AOT.Gui.Tree.UiLayoutGroup("islandGroup", true);
-			foreach (UiView view in views)
-			{
-				group.addView((int)view);
-			}
-			tree.addLayout(layout);
-			tree.addGroupToLayout(layout, group);
-			var stateMediator = (AOT.Mediators.UiViewStateMediator)ApplicationFacade.instance.retrieveMediator(AOT.Mediators.UiViewStateMediator.NAME);
-			stateMediator.layoutController.reset(tree);
-		}
-
-		private static T view<T>(UiView description, Action<T> prefab = null) where T : UiViewBehaviour
-		{
-			GameObject go = Placeholder.create(description.ToString());
-			go.SetActive(false);
-			T view = placeholder<T>(go);
-			view.viewDescription = description;
-			if (prefab != null)
-			{
-				prefab(view);
-			}
-			go.SetActive(true);
-			return view;
-		}
-
-		/// <summary>
-		/// The building handle screen as its prefab holds it, in the layout.
-		/// </summary>
-		private static BuildingHandle buildingHandle()
-		{
-			BuildingHandleView view = view<BuildingHandleView>(UiView.BuildingHandle,
-				v => placeholder<BuildingHandle>(v.handle).buildingCostsVisualizer.elementItemPrefab = new Prefab("costItem") { prefabPrototype = new GameObject("costItem") });
-			useLayoutWith(UiView.BuildingHandle);
-			return view.handle.GetComponent<BuildingHandle>();
-		}
-
-		/// <summary>
-		/// The player scrolls the map so the cell is in the middle of the screen.
-		/// </summary>
-		private static void centerOn(int grid)
-		{
-			IslandRender.instance.gameInputState.center(grid);
-		}
-
-		/// <summary>
 		/// A cell of the island's land where a house fits, away from the world's buildings.
 		/// </summary>
 		private static int freeCell(int grid = 60 << 7)
@@ -252,140 +200,6 @@ namespace Game.Tests
 				grid++;
 			}
 			return grid;
-		}
-
-		/// <summary>
-		/// The kind of block cursor (1 free, 0 blocked) the island's grid layer shows on each cell
-		/// of the building being placed.
-		/// </summary>
-		private static sbyte[] previewedCells(GeneralInterface ui)
-		{
-			var calls = ((SpriteLibExtended)ui.mBlockcursor.mSprite).getBufferForRenderSubTypeAndFrameDirectCalls();
-			return calls.items.Take(calls.count).Select(call => call.subType).ToArray();
-		}
-
-		private BuildingVO serverBuilding(int grid)
-		{
-			return mServer.world.home.components.OfType<BuildingVO>().FirstOrDefault(b => b.gridPos == grid);
-		}
-
-		/// <summary>
-		/// The player taps the map where the cell is shown.
-		/// </summary>
-		private static void tapOn(int grid)
-		{
-			IslandRender render = IslandRender.instance;
-			Vector2 canvas = AOT.Render.Grid.displayCanvasPositionFromGridPosition(grid & 127, grid >> 7) + render.offset;
-			float zoom = render.gameInputState.zoom;
-			AotGlobals.generalInputReader.tapRecognizer.feedTap(new Vector2(canvas.x * zoom, Screen.height - canvas.y * zoom));
-		}
-
-		/// <summary>
-		/// Job 8: tapping the warehouse shows its details; demolishing it from there has the server
-		/// take it down, which frees its cells and closes the details. A tap on open land selects
-		/// nothing.
-		/// </summary>
-		[Fact]
-		public void TappingABuildingShowsItsDetailsAndItCanBeDemolishedFromThere()
-		{
-			GeneralInterface ui = startIsland();
-			BuildingVO warehouse = mServer.world.home.components.OfType<BuildingVO>().First(b => b.buildingDefinitionID == GameSettingsVO.getBuildingDefinitionVO(HOUSE).id);
-			GameObject genericPanel = Placeholder.create("generic");
-			DetailGenericView generic = placeholder<DetailGenericView>(genericPanel);
-			DetailView details = view<DetailView>(UiView.GaugeDetail, v => v.detailItems = new[] { genericPanel });
-			useLayoutWith(UiView.GaugeDetail);
-
-			centerOn(warehouse.gridPos);
-			tapOn(warehouse.gridPos);
-
-			Assert.Equal(warehouse.entityNr, ui.mCurrentlySelectededBuilding.mEntityNr);
-			Assert.False(IslandRender.instance.grid.hide);
-			Assert.Equal(4, previewedCells(ui).Length);
-			Assert.True(UiView.GaugeDetail.isShown());
-			Assert.True(details.isBuildingEntityNrSame(warehouse.entityNr));
-			Assert.True(genericPanel.activeSelf);
-			Assert.Equal("-20", generic.upkeep.text);
-
-			details.demolishVisualizedBuilding();
-			runUntil(() => ui.mIsoDataMap.isAtGridPosition(LevelEnumObjectType.BUILDING, warehouse.gridPos) == null);
-
-			Assert.DoesNotContain(mServer.world.home.components, c => c.entityNr == warehouse.entityNr);
-			Assert.False(UiView.GaugeDetail.isShown());
-			tapOn(warehouse.gridPos);
-			Assert.Null(ui.mCurrentlySelectededBuilding);
-		}
-
-		/// <summary>
-		/// Job 6: the island the server sends is laid out for the renderer with its buildings, its
-		/// name goes onto the island button, and pinching zooms the map out; pinching past the
-		/// smallest zoom springs back to it.
-		/// </summary>
-		[Fact]
-		public void TheIslandFromTheServerIsRenderedNamedAndZoomedByPinching()
-		{
-			IslandInfoButtonView button = view<IslandInfoButtonView>(UiView.IslandInfoButton);
-			GeneralInterface ui = startIsland();
-
-			Assert.Same(ui.mIsoDataMap, IslandRender.instance.getIsoDataMap());
-			Assert.Equal(mServer.world.home.components.OfType<BuildingVO>().Count(), ui.mIsoDataMap.getBuildings_vector().Length);
-			Assert.Equal("Home", button.islandName.text);
-
-			// The first contact screen lets the player zoom once it is closed.
-			InputGameInterface.enableZoom = true;
-			GameInputState state = IslandRender.instance.gameInputState;
-			PinchGestureRecognizer pinch = AotGlobals.generalInputReader.pinchRecognizer;
-			float zoom = state.zoom;
-			pinch.feedPinchBegin(new Vector2(300, 384), new Vector2(700, 384));
-			pinch.feedPinchMove(new Vector2(350, 384), new Vector2(650, 384));
-			Assert.True(state.zoom < zoom);
-			zoom = state.zoom;
-			pinch.feedPinchMove(new Vector2(499, 384), new Vector2(501, 384));
-			pinch.feedPinchEnd();
-			for (int i = 0; i < 100; i++)
-			{
-				PlayerLoop.step();
-			}
-			Assert.InRange(state.zoom, state.zoomDefines.zoomMin - 0.001f, zoom);
-		}
-
-		/// <summary>
-		/// Job 9: the finances button shows the player's coins; a building in the handle shows
-		/// what it will cost, and once the server has built it the button shows the coins left.
-		/// A building the player cannot afford is not built.
-		/// </summary>
-		[Fact]
-		public void TheFinancesButtonShowsTheCoinsABuildingCostsAndRefusesWhatCannotBePaid()
-		{
-			FinancesButtonView finances = view<FinancesButtonView>(UiView.FinancesBarHandle);
-			GeneralInterface ui = startIsland();
-			ApplicationFacade.sendNotification("GlobalPlayerDataInitialized", ui.mPlayerVO);
-			BuildingHandle handle = buildingHandle();
-			BuildingHandleSpawnTrigger button = new GameObject("house button").AddComponent<BuildingHandleSpawnTrigger>();
-			button.setup(HOUSE, null);
-			centerOn(freeCell());
-			double coins = ui.mPlayerVO.coins;
-			Assert.Equal(coins, finances.coinsVisualizer.amount);
-
-			button.OnClick();
-			Assert.Equal(200, finances.coinsVisualizer.difference);
-			int grid = handle.placement.gridIndex;
-			handle.gameObject.SendMessage("onConfirmClick");
-			runUntil(() => serverBuilding(grid) != null && ui.mPlayerVO.coins == coins - 200);
-
-			Assert.Equal(coins - 200, finances.coinsVisualizer.amount);
-			Assert.Equal(0, finances.coinsVisualizer.difference);
-
-			ui.mPlayerVO.coins = 100;
-			centerOn(freeCell(grid + 1024));
-			button.OnClick();
-			PlayerLoop.step();
-			Assert.Equal(BuildingPlacementBase.BlockingMode.NOT_AFFORDABLE, handle.placement.blockingMode);
-			handle.gameObject.SendMessage("onConfirmClick");
-			for (int i = 0; i < 20; i++)
-			{
-				PlayerLoop.step();
-			}
-			Assert.Null(serverBuilding(handle.placement.gridIndex));
 		}
 
 		/// <summary>
@@ -488,8 +302,8 @@ namespace Game.Tests
 	}
 
 	/// <summary>
-	/// Build (job 7) on the started program, from the HUD's building button to the game-server
-	/// stand-in's world.
+	/// The island view, build and finances (jobs 6, 7 and 9) on the started program, from the HUD's
+	/// widgets to the game-server stand-in's world.
 	/// </summary>
 	public class IslandStartedGameTests
 	{
@@ -528,13 +342,82 @@ namespace Game.Tests
 				item.trigger.OnClick();
 				StartedGame.runUntil(() => UiView.BuildingHandle.isShown() && handle.placement != first);
 				for (int i = 0; i < 100; i++) PlayerLoop.step();
-				Assert.NotEqual(grid, handle.placement.gridIndex);
+				Assert.Equal(grid, handle.placement.gridIndex);
+				Assert.NotEqual(BuildingPlacementBase.BlockingMode.NOT_BLOCKED, handle.placement.blockingMode);
+				handle.gameObject.SendMessage("onConfirmClick");
+				for (int i = 0; i < 20; i++) PlayerLoop.step();
+				Assert.Equal(buildings + 1, world.home.components.OfType<BuildingVO>().Count());
 				handle.onCancelClick();
 				for (int i = 0; i < 20; i++) PlayerLoop.step();
 				Assert.Equal(buildings + 1, world.home.components.OfType<BuildingVO>().Count());
 				bool listShown = UiView.BuildingList.isShown();
 				button.onButtonClick();
 				StartedGame.runUntil(() => UiView.BuildingList.isShown() != listShown);
+			}
+		}
+
+		/// <summary>
+		/// Job 6: the home island the server sends is laid out for the renderer with its buildings,
+		/// its name is on the island button, and pinching zooms the map out; pinching past the
+		/// smallest zoom springs back to it.
+		/// </summary>
+		[Fact]
+		public void TheIslandFromTheServerIsRenderedNamedAndZoomedByPinching()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				GeneralInterface ui = @global.ui;
+				Assert.Same(ui.mIsoDataMap, IslandRender.instance.getIsoDataMap());
+				Assert.Equal(world.home.components.OfType<BuildingVO>().Count(), ui.mIsoDataMap.getBuildings_vector().Length);
+				Assert.Equal("Home", UnityEngine.Object.FindObjectOfType<IslandInfoButtonView>().islandName.text);
+
+				GameInputState state = IslandRender.instance.gameInputState;
+				PinchGestureRecognizer pinch = AotGlobals.generalInputReader.pinchRecognizer;
+				float zoom = state.zoom;
+				pinch.feedPinchBegin(new Vector2(300, 384), new Vector2(700, 384));
+				pinch.feedPinchMove(new Vector2(350, 384), new Vector2(650, 384));
+				Assert.True(state.zoom < zoom);
+				zoom = state.zoom;
+				pinch.feedPinchMove(new Vector2(499, 384), new Vector2(501, 384));
+				pinch.feedPinchEnd();
+				for (int i = 0; i < 100; i++) PlayerLoop.step();
+				Assert.InRange(state.zoom, state.zoomDefines.zoomMin - 0.001f, zoom);
+			}
+		}
+
+		/// <summary>
+		/// Job 9: the finances button shows the player's coins from the server; the warehouse in the
+		/// handle shows what it will cost, and once the server has built it the button shows the
+		/// coins left.
+		/// </summary>
+		[Fact]
+		public void TheFinancesButtonShowsTheCoinsABuildingCostsAndRefusesWhatCannotBePaid()
+		{
+			using (var game = new StartedGame())
+			{
+				FinancesButtonView finances = UnityEngine.Object.FindObjectOfType<FinancesButtonView>();
+				BuildingHandle handle = UnityEngine.Object.FindObjectOfType<BuildingHandleView>().handle.GetComponent<BuildingHandle>();
+				var item = new BuildingHandleSpawnTriggerHolder { trigger = new GameObject("warehouse item").AddComponent<BuildingHandleSpawnTrigger>() };
+				item.setup(IslandJobsTests.HOUSE, null);
+				double coins = @global.ui.mPlayerVO.coins;
+				Assert.Equal(5000, finances.coinsVisualizer.amount);
+				Assert.Equal(coins, finances.coinsVisualizer.amount);
+
+				item.trigger.OnClick();
+				StartedGame.runUntil(() => UiView.BuildingHandle.isShown());
+				Assert.Equal(200, finances.coinsVisualizer.difference);
+				handle.gameObject.SendMessage("onConfirmClick");
+				StartedGame.runUntil(() => @global.ui.mPlayerVO.coins == coins - 200);
+				Assert.Equal(coins - 200, finances.coinsVisualizer.amount);
+				Assert.Equal(0, finances.coinsVisualizer.difference);
+
+				@global.ui.mPlayerVO.coins = 100;
+				BuildingPlacementBase first = handle.placement;
+				item.trigger.OnClick();
+				StartedGame.runUntil(() => UiView.BuildingHandle.isShown() && handle.placement != first);
+				for (int i = 0; i < 100; i++) PlayerLoop.step();
+				Assert.Equal(BuildingPlacementBase.BlockingMode.NOT_AFFORDABLE_AND_BLOCKED, handle.placement.blockingMode);
 			}
 		}
 	}

@@ -126,5 +126,41 @@ namespace Game.Tests
 				Assert.False(UiView.ItemProducerRoutePlanner.isShown());
 			}
 		}
+
+		/// <summary>
+		/// A pier slot of the harbourmaster is chosen, the trading screen buys wood from the NPC
+		/// trader: asking more than the trader's 40 stays on the client, 10 fill the slot.
+		/// </summary>
+		[Fact]
+		public void GoodsAreBoughtFromTheTraderIntoAPierSlot()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				var view = UnityEngine.Object.FindObjectOfType<PlayerTradingScreenView>();
+				var trading = (PlayerTradingScreenMediator)ApplicationFacade.instance.retrieveMediator(PlayerTradingScreenMediator.NAME);
+				HarbourSlotGVO slot = (HarbourSlotGVO)TradeProxy.getInstance().tradeSlots.getItemAt(0);
+				TradeProxy.getInstance().setCurrentSelectedSlot(slot);
+				UiView.PlayerTradeScreen.requestShow("buy");
+				StartedGame.runUntil(() => UiView.PlayerTradeScreen.isShown());
+				trading.onGoodSelected(new MarketHouseItemGVO { id = 41 });
+				StartedGame.runUntil(() => TradeProxy.getInstance().trades.Length > 0);
+				var offer = (TradeItemGVO)TradeProxy.getInstance().trades[0];
+				trading.onVendorSelected(offer);
+				trading.onShipSelected(ShipProxy.getInstance().findShipGVO(3102));
+
+				offer.amountToTrade = 41;
+				view.onConfirmBuyTrade();
+				Assert.Equal(1, slot.type);
+				offer.amountToTrade = 10;
+				view.onConfirmBuyTrade();
+				StartedGame.runUntil(() => slot.type == 2);
+
+				Assert.Equal(30, world.zone.OfType<AITradeVO>().Single().amount);
+				TradeContainerVO container = world.home.components.OfType<TradeContainerVO>().Single(c => c.entityNr == slot.id);
+				Assert.Equal(TradeRole.REQUEST, container.role);
+				Assert.Equal(10, container.amount);
+			}
+		}
 	}
 }
