@@ -93,7 +93,8 @@ namespace Game.Tests
 
 		/// <summary>
 		/// The shipyard builds a trade ship; a sector is explored from its screen; the route wizard
-		/// refuses a route with a ship the player only borrowed before it reaches the server.
+		/// refuses a route with a ship the player only borrowed before it reaches the server, and
+		/// starts one with the player's own ship.
 		/// </summary>
 		[Fact]
 		public void ShipsAreBuiltAndSectorsExplored()
@@ -124,6 +125,12 @@ namespace Game.Tests
 				for (int i = 0; i < 20; i++) PlayerLoop.step();
 				Assert.Empty(world.zone.OfType<TradeRouteVO>());
 				Assert.False(UiView.ItemProducerRoutePlanner.isShown());
+
+				UiView.ItemProducerRoutePlanner.requestShow();
+				carrier.myOwnShip = true;
+				wizard.onTradeRouteCreated(route);
+				StartedGame.runUntil(() => ZoneProxy.getInstance().getRouteList().Length == 1);
+				Assert.Equal("wood run", Assert.Single(world.zone.OfType<TradeRouteVO>()).name);
 			}
 		}
 

@@ -276,14 +276,13 @@ namespace com.alvoria.anno.map
 
 		/// <summary>
 		/// Empties the map and the visual objects of the island shown, before another island is
-		/// loaded.
+		/// loaded. The ships are the zone's (made with the zone's data) and stay.
 		/// </summary>
 		public virtual void clearLevel()
 		{
 			unselectBuilding();
 			unselectShip();
 			mBuildingController.clear();
-			mShipController.clear();
 			mMapUnitController.clear();
 			mMapMarkerManager.removeMoveGhostBuilding();
 			mGoSetListAnimationManager.reset();
