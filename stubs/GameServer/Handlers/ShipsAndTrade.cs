@@ -54,7 +54,7 @@ public partial class GameServer
 		request.setIslandComponent(production);
 		if (item != null)
 		{
-			pay(request, times(item.costs, message.order.amount));
+			pay(request, new com.alvoria.anno.cost.CostContainerVO().addAll(item.costs, message.order.amount));
 		}
 		return request.accept();
 	}
@@ -108,16 +108,6 @@ public partial class GameServer
 		}
 		request.removeIslandComponent(production.entityNr);
 		return request.accept();
-	}
-
-	private static com.alvoria.anno.cost.CostContainerVO times(com.alvoria.anno.cost.CostContainerVO costs, int amount)
-	{
-		var total = new com.alvoria.anno.cost.CostContainerVO();
-		foreach (com.alvoria.anno.cost.CostEntryVO cost in costs.list)
-		{
-			total.list.push(new com.alvoria.anno.cost.CostEntryVO { type = cost.type, id = cost.id, amount = cost.amount * amount });
-		}
-		return total;
 	}
 
 	private static ItemProductionVO productionOf(Request request, int buildingEntityNr)
