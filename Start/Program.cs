@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using AOT.Gui;
 using RalroTix.Gui;
@@ -158,8 +159,35 @@ public static class Program
 		go.SetActive(false);
 		go.transform.parent = parent;
 		foreach (Type other in others) go.AddComponent(other);
-		((UiViewBehaviour)go.AddComponent(type)).viewDescription = view;
+		UiViewBehaviour behaviour = (UiViewBehaviour)go.AddComponent(type);
+		behaviour.viewDescription = view;
+		if (behaviour is DetailView) ((DetailView)behaviour).detailItems = detailPanels(go.transform);
 		go.SetActive(true);
+	}
+
+	/// The detail window's items as its prefab holds them: each building and ship panel on an
+	/// object named after it (DetailWorkyardView on "DetailWorkyard", the name the window looks
+	/// for). A panel whose interests one before it (by name) holds is left out: the warehouse
+	/// gets the generic panel.
+	private static GameObject[] detailPanels(Transform parent)
+	{
+		var panels = new List<GameObject>();
+		var interests = new HashSet<string>();
+		foreach (Type type in typeof(DetailView).Assembly.GetTypes().Where(t => !t.IsAbstract && typeof(MonoBehaviour).IsAssignableFrom(t)
+			&& typeof(AOT.Views.IDetailVisualizer).IsAssignableFrom(t)).OrderBy(t => t.Name))
+		{
+			GameObject panel = Placeholder.create(type.Name.Replace("View", ""));
+			panel.transform.parent = parent;
+			string[] held = ((AOT.Views.IDetailVisualizer)panel.AddComponent(type)).interests;
+			if (held.Any(interests.Contains))
+			{
+				UnityEngine.Object.Destroy(panel);
+				continue;
+			}
+			interests.UnionWith(held);
+			panels.Add(panel);
+		}
+		return panels.ToArray();
 	}
 
 	/// Ends the player as the engine does (OnApplicationQuit, every object destroyed), then the

@@ -16,7 +16,7 @@ namespace Game.Tests
 		/// <summary>
 		/// The player taps a cell of the island where the map shows it.
 		/// </summary>
-		private static void tapOn(int grid)
+		internal static void tapOn(int grid)
 		{
 			IslandRender render = IslandRender.instance;
 			render.gameInputState.center(grid);
@@ -28,16 +28,18 @@ namespace Game.Tests
 		/// <summary>
 		/// Job 8: tapping the warehouse on the started island opens its details; demolishing it
 		/// from there has the server take it down and closes the details. A tap on the cell it
-		/// left selects nothing.
+		/// left selects nothing. In the harbourmaster's details the player upgrades it to its next
+		/// level (world.xml: level 1 for 300 coins); the level after it, beyond the player's coins,
+		/// is not sent.
 		/// </summary>
 		[Fact]
-		public void TappingABuildingOpensItsDetailsWhereItIsDemolished()
+		public void TappingABuildingOpensItsDetailsWhereItIsDemolishedOrUpgraded()
 		{
 			using (var game = new StartedGame())
 			{
 				GeneralInterface ui = @global.ui;
-				BuildingVO warehouse = ui.mComponentController.getComponentDataList(ComponentTypes.BUILDING).getInternalList().OfType<BuildingVO>()
-					.First(b => b.buildingDefinition.name == "b_s_warehouse");
+				var buildings = ui.mComponentController.getComponentDataList(ComponentTypes.BUILDING).getInternalList().OfType<BuildingVO>().ToList();
+				BuildingVO warehouse = buildings.First(b => b.buildingDefinition.name == "b_s_warehouse");
 				DetailView details = Object.FindObjectOfType<DetailView>();
 
 				tapOn(warehouse.gridPos);
@@ -52,8 +54,37 @@ namespace Game.Tests
 
 				tapOn(warehouse.gridPos);
 				Assert.Null(ui.mCurrentlySelectededBuilding);
+
+				BuildingVO harbour = buildings.First(b => b.buildingDefinition.name == "b_s_harbourmaster");
+				BuildingVO onServer = game.server<GameServer>().world.home.components.OfType<BuildingVO>().First(b => b.entityNr == harbour.entityNr);
+				double coins = ui.mPlayerVO.coins;
+
+				tapOn(harbour.gridPos);
+				DetailHarbourmasterView panel = null;
+				StartedGame.runUntil(() => (panel = Object.FindObjectOfType<DetailHarbourmasterView>()) != null && panel.upgrades.itemHolder.itemViews.Count > 0);
+				pressUpgrade(panel, 1).OnClick();
+				StartedGame.runUntil(() => panel.level.text == "1");
+				Assert.Equal(coins - 300, ui.mPlayerVO.coins);
+				Assert.Equal(1, onServer.upgradeLevel);
+
+				pressUpgrade(panel, 2).OnClick();
+				int frames = 0;
+				StartedGame.runUntil(() => ++frames > 100);
+				Assert.Equal(1, onServer.upgradeLevel);
+				Assert.Equal(coins - 300, ui.mPlayerVO.coins);
 				Assert.DoesNotContain(game.log, l => l.Contains("ERROR"));
 			}
+		}
+
+		/// <summary>
+		/// The upgrade button of the details opens the levels; the one asked for is unlocked.
+		/// </summary>
+		private static UpgradeItemView pressUpgrade(DetailHarbourmasterView panel, int level)
+		{
+			panel.clickUpgrade();
+			UpgradeItemView item = panel.upgrades.itemHolder.itemViews.First(i => i.level == level);
+			StartedGame.runUntil(() => !item.lockedGraphics.activeSelf);
+			return item;
 		}
 	}
 }

@@ -229,36 +229,6 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The upgrade of a building raises its level on the server and the client and takes its
-		/// costs; a level the building does not have is refused.
-		/// </summary>
-		[Fact]
-		public void ABuildingIsUpgradedToItsNextLevelOnly()
-		{
-			mServer.world.settings.Element("buildings").Elements().First(e => (string)e.Attribute("name") == HOUSE).Element("upgrades")
-				.Add(System.Xml.Linq.XElement.Parse("<UpgradeVO level='1'><costs><list><CostEntryVO type='COINS' amount='300'/></list></costs></UpgradeVO>"));
-			GeneralInterface ui = startIsland();
-			BuildingVO warehouse = ui.mComponentController.getComponentDataList(ComponentTypes.BUILDING).getInternalList().OfType<BuildingVO>()
-				.First(b => b.buildingDefinition.name == HOUSE);
-			double coins = ui.mPlayerVO.coins;
-			var zoneProxy = (com.alvoria.anno.gui.model.ZoneProxy)ApplicationFacade.instance.retrieveProxy("ZoneProxy");
-
-			zoneProxy.upgradeBuildingByEntityId(warehouse.entityNr);
-			runUntil(() => ((BuildingVO)ui.mComponentController.getComponentDataForEntityNr(warehouse.entityNr)).upgradeLevel == 1);
-			Assert.Equal(coins - 300, ui.mPlayerVO.coins);
-
-			int version = mServer.world.ccVersion;
-			zoneProxy.upgradeBuildingByEntityId(warehouse.entityNr);
-			for (int i = 0; i < 100; i++)
-			{
-				ui.compute();
-				System.Threading.Thread.Sleep(5);
-			}
-			Assert.Equal(version, mServer.world.ccVersion);
-			Assert.Equal(1, ((BuildingVO)ui.mComponentController.getComponentDataForEntityNr(warehouse.entityNr)).upgradeLevel);
-		}
-
-		/// <summary>
 		/// Without the server's answer to a placed building, placing fails after its time is up
 		/// and the handle gives up.
 		/// </summary>
@@ -353,6 +323,35 @@ namespace Game.Tests
 				bool listShown = UiView.BuildingList.isShown();
 				button.onButtonClick();
 				StartedGame.runUntil(() => UiView.BuildingList.isShown() != listShown);
+			}
+		}
+
+		/// <summary>
+		/// Jobs 8 and 9: tapping the collector's hut, whose collect-goods info layer shows goods in its
+		/// output slot, has the server empty the slot and credit them as rubies; the layer goes, so
+		/// a second tap collects nothing, and the server refuses a collect of the empty slot.
+		/// </summary>
+		[Fact]
+		public void TappingABuildingWithGoodsToCollectCreditsThemAsRubies()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				Building hut = BuildingController.getBuildingFromEntityId(7001);
+				var collect = new com.alvoria.anno.integration.IntegerVO { value = hut.mEntityNr };
+				int rubies = @global.ui.mPlayerVO.hardCurrency;
+
+				BuildingDetailsTests.tapOn(hut.getBuildingGrid());
+				StartedGame.runUntil(() => !hut.mInfoLayerGO.hasInfoLayer(com.alvoria.anno.zone.InfoLayerType.CollectGoods));
+				Assert.Equal(rubies + 3, @global.ui.mPlayerVO.hardCurrency);
+				Assert.Equal(rubies + 3, world.zone.OfType<PlayerVO>().First().hardCurrency);
+				Assert.Equal(0, hut.getProductionVO().outputStorage);
+
+				BuildingDetailsTests.tapOn(hut.getBuildingGrid());
+				@global.ui.mClientMessages.sendMessage(COMMAND.COLLECT_GOODS_FROM_OUTPUTSLOT, collect);
+				StartedGame.runUntil(() => game.log.Any(l => l.Contains("showAlert(COLLECT_GOODS_FROM_OUTPUTSLOT, NOT_ENOUGH_RESOURCES)")));
+				Assert.Equal(rubies + 3, @global.ui.mPlayerVO.hardCurrency);
+				Assert.Equal(rubies + 3, world.zone.OfType<PlayerVO>().First().hardCurrency);
 			}
 		}
 

@@ -153,6 +153,7 @@ namespace Game.Tests
 				trading.onGoodSelected(new MarketHouseItemGVO { id = 41 });
 				StartedGame.runUntil(() => TradeProxy.getInstance().trades.Length > 0);
 				var offer = (TradeItemGVO)TradeProxy.getInstance().trades[0];
+				Assert.Equal("Tools", offer.good.resource);
 				trading.onVendorSelected(offer);
 				trading.onShipSelected(ShipProxy.getInstance().findShipGVO(3102));
 

@@ -194,6 +194,34 @@ public partial class GameServer
 		streets.grids[grid >> 2] = (streets.grids[grid >> 2] & ~(3 << shift)) | ((definitionId & 3) << shift);
 	}
 
+	/// <summary>
+	/// Collect goods: the whole units in the output slot of the building's user-collectable
+	/// production (by the definition it carries) go to the player as rubies, the slot is
+	/// emptied and the building loses its collect-goods info layer. The answer names the amount,
+	/// which the client adds to its rubies itself, so the player is changed in the world only.
+	/// </summary>
+	[Handles("COLLECT_GOODS_FROM_OUTPUTSLOT")]
+	private VODynamicType collectGoods(Request request)
+	{
+		BuildingVO building = buildingOf(request, request.data<IntegerVO>().value);
+		var production = request.island.components.OfType<com.alvoria.anno.production.ProductionVO>().FirstOrDefault(p => building != null && p.parentEntityNr == building.entityNr);
+		int amount = production == null || production.productionDefinitionVO.userCollectable == -1 ? 0 : (int)production.outputStorage;
+		if (amount < 1)
+		{
+			return request.refuse(ErrorCodes.NOT_ENOUGH_RESOURCES);
+		}
+		production.outputStorage -= amount;
+		request.setIslandComponent(production);
+		building.infoLayerList.getInternalList().Remove(com.alvoria.anno.zone.InfoLayerType.CollectGoods);
+		request.setIslandComponent(building);
+		PlayerVO player = mWorld.zone.OfType<PlayerVO>().First();
+		player.hardCurrency += amount;
+		player.version = (byte)(player.version + 1);
+		var flyout = new ItemsFlyoutNotificationVO { start = FlyoutStartPoint.GRID, isoGridId = building.gridPos };
+		flyout.descriptions.push(new com.alvoria.anno.item.ItemDescriptionVO { componentId = ComponentTypes.ITEM_DESCRIPTION, data = new com.alvoria.anno.item.ItemDataVO { amount = amount, itemQuality = com.alvoria.anno.item.ItemQuality.A } });
+		return request.accept(flyout);
+	}
+
 	private static CostContainerVO rubies(int amount)
 	{
 		var costs = new CostContainerVO();

@@ -186,13 +186,15 @@ namespace com.alvoria.anno {
         /// </summary>
         public static void gfxSettingsLoadedHandler(Event _event) {
 			string gameSettingsFile = null;
+			CustomXML gameSettingsXML = null;
             gameSettingsFile = FilenameUtil.findHashMapping(GfxResource.gfxFolder() + @global.gameSettingsFilename);
+            gameSettingsXML = new CustomXML();
             increasePercentFromLoadingScreen (80);
 
             // This sets the state to "game" before the gui resources are read.
             Parse.initGuiGroupsForGame();
 
-            Parse.parseGameSettings(gameSettingsFile, new Function(gameSettingsLoadedHandler));
+            gameSettingsLoadedHandler(null);
         }
 
         private static void gameSettingsLoadedHandler(Event _event) {

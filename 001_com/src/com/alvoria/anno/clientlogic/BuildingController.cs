@@ -55,12 +55,6 @@ namespace com.alvoria.anno.clientlogic
 		/// </summary>
 		public static Building createBuildingFromBuildingVO(BuildingVO _buildingVO)
 		{
-			// The zone data arrives before the game settings are read (PRELOADING_ZONE), so its
-			// buildings take their definitions now.
-			if (_buildingVO != null && _buildingVO.buildingDefinition == null)
-			{
-				_buildingVO.updateBuildingDefinition();
-			}
 			if (_buildingVO == null || _buildingVO.buildingDefinition == null)
 			{
 				return null;
@@ -75,6 +69,8 @@ namespace com.alvoria.anno.clientlogic
 				return null;
 			}
 			building.setBuildingVO(_buildingVO);
+			// Its production comes as a child component of the building.
+			building.setProductionVO(instance.mGeneralInterface.mComponentController.getChild(com.alvoria.anno.components.ComponentTypes.PRODUCTION, _buildingVO.entityNr) as com.alvoria.anno.production.ProductionVO);
 			instance.addBuilding(building, _buildingVO.gridPos);
 			return building;
 		}

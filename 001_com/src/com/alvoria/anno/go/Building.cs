@@ -208,6 +208,7 @@ namespace com.alvoria.anno.go
 				return;
 			}
 			mEntityNr = _buildingVO.entityNr;
+			mInfoLayerGO.copyFromVO(_buildingVO, false);
 			mCurrentUpgradeLevel = _buildingVO.upgradeLevel;
 			mUpkeep = _buildingVO.upkeep;
 			if (_buildingVO.buildingDefinition != null)

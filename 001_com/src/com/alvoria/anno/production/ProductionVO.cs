@@ -11,8 +11,14 @@ namespace com.alvoria.anno.production
         {
         }
 
+        /// <summary>
+        /// The order readExternal reads: the base fields, the definition's id, then the definition.
+        /// </summary>
         override public void writeExternal(IDataOutput @out)
         {
+            base.writeExternal(@out);
+            @out.writeInt(productionDefinitionVO == null ? -1 : productionDefinitionVO.id);
+            writeDynamicObject(productionDefinitionVO, @out);
         }
 
         override public void readExternal(IDataInput input)

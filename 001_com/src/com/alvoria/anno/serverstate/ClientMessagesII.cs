@@ -410,11 +410,14 @@ namespace com.alvoria.anno.serverstate
 				}
 				else if ( response.data is com.alvoria.anno.communication.EnterWorldVO )
 				{
-					//start normal data request
-					sendMessage(COMMAND.GET_ZONE_DATA, new GetZoneMessageVO());
+					// The zone's components take their definitions from the game settings while
+					// they are read, so the settings are read first.
+					Parse.parseGameSettings(FilenameUtil.findHashMapping(GfxResource.gfxFolder() + @global.gameSettingsFilename), e => {
+						//start normal data request
+						sendMessage(COMMAND.GET_ZONE_DATA, new GetZoneMessageVO());
 
-					Parse.parseGfxSettings(FilenameUtil.findHashMapping(GfxResource.gfxFolder() + "gfx_settings.xml"), new flash.Function(InitZone.gfxSettingsLoadedHandler));
-
+						Parse.parseGfxSettings(FilenameUtil.findHashMapping(GfxResource.gfxFolder() + "gfx_settings.xml"), new flash.Function(InitZone.gfxSettingsLoadedHandler));
+					});
 				}
 				else if ( response.data is RetryRequestVO )
 				{

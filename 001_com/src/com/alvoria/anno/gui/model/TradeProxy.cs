@@ -129,7 +129,7 @@ namespace com.alvoria.anno.gui.model {
             if (0 < goodId) {
                 islandGoodsVO = GoodsProxy.getInstance().getIslandGoodsContainer();
 
-                goodsVO = goodId < islandGoodsVO.getGoodsList().length ? islandGoodsVO.getGoodUsingID(goodId) : null;
+                goodsVO = islandGoodsVO.getGoodUsingID(goodId); // returns null if not found
 
                 if (Object.AreNotEqual(goodsVO, null)) {
                     return goodsVO.goodDefinition.name;
