@@ -10,7 +10,8 @@ using System.Threading.Tasks;
 /// (static/, assets/, crossdomain.xml), the game settings and the heartbeat. POST "authenticate"
 /// answers the chat login and POST "Z..." names the server of the player's zone (the client's
 /// BigBrotherMessage), both for the world's player and session only (a player authenticating
-/// with the session's token becomes the world's player); POST "amf" takes the AMF calls. Each request runs on its own task, so a waiting long poll holds up nothing else.
+/// with the session's token becomes the world's player); POST "amf" takes the AMF calls. Each
+/// request runs on its own task, so a waiting long poll holds up nothing else.
 /// </summary>
 public partial class GameServer : IDisposable
 {

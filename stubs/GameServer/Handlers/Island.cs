@@ -214,7 +214,7 @@ public partial class GameServer
 		request.setIslandComponent(production);
 		building.infoLayerList.getInternalList().Remove(com.alvoria.anno.zone.InfoLayerType.CollectGoods);
 		request.setIslandComponent(building);
-		PlayerVO player = mWorld.zone.OfType<PlayerVO>().First();
+		PlayerVO player = playerVO;
 		player.hardCurrency += amount;
 		player.version = (byte)(player.version + 1);
 		var flyout = new ItemsFlyoutNotificationVO { start = FlyoutStartPoint.GRID, isoGridId = building.gridPos };
@@ -240,7 +240,7 @@ public partial class GameServer
 		{
 			if (cost.type == CostType.COINS || cost.type == CostType.HARDCURRENCY)
 			{
-				PlayerVO player = mWorld.zone.OfType<PlayerVO>().First();
+				PlayerVO player = playerVO;
 				if (cost.type == CostType.COINS)
 				{
 					player.coins -= cost.amount;

@@ -38,7 +38,7 @@ public partial class GameServer
 	private VODynamicType applyCheat(Request request)
 	{
 		CheatEvent cheat = request.data<CheatEvent>();
-		PlayerVO player = mWorld.zone.OfType<PlayerVO>().First();
+		PlayerVO player = playerVO;
 		if (cheat.commandID == CheatCommands.GIVE_COINS)
 		{
 			player.coins = Math.Max(0, player.coins + cheat.value);

@@ -4,7 +4,6 @@ using com.alvoria.anno;
 using com.alvoria.anno.communication;
 using com.alvoria.anno.enums;
 using com.alvoria.anno.integration;
-using com.alvoria.anno.player;
 
 public partial class GameServer
 {
@@ -41,7 +40,7 @@ public partial class GameServer
 				return;
 			}
 			mWorld.player.id = id;
-			((PlayerVO)mWorld.zone.Find(component => component is PlayerVO)).playerID = id;
+			playerVO.playerID = id;
 		}
 	}
 
