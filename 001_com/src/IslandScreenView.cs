@@ -86,6 +86,10 @@ public class IslandScreenView : UiViewBehaviour {
 
 
     void selectSlot(IslandSlotView slot) {
+        // While the route wizard is open, its islands step picks the slots.
+        if (Pirates.IslandScreen_RouteWizardPage.isShown()) {
+            return;
+        }
 
         mSelectedIsland = slot.island;
 

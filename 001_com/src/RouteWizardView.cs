@@ -212,7 +212,31 @@ public class RouteWizardView : ResourceListView, IIslandItemViewParent
 	/// </summary>
 	public void setup(IslandScreenView islandScreenView)
 	{
+		if (islandScreen != islandScreenView)
+		{
+			islandScreenView.islandSlotTableView.onSelectSlot += onIslandSlotSelected;
+		}
 		islandScreen = islandScreenView;
+	}
+
+	/// <summary>
+	/// A slot selected on the island screen in the islands step: the first is the route's start,
+	/// the next its target.
+	/// </summary>
+	private void onIslandSlotSelected(IslandSlotView slot)
+	{
+		if (stateManager.currentState != (int)States.SELECT_ISLANDS)
+		{
+			return;
+		}
+		if (mStartIsland == null)
+		{
+			mStartIsland = slot;
+		}
+		else
+		{
+			onIslandsPicked(mStartIsland, slot);
+		}
 	}
 
 	public override void show()

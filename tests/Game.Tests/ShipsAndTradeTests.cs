@@ -92,9 +92,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The shipyard builds a trade ship; a sector is explored from its screen; the route wizard
-		/// refuses a route with a ship the player only borrowed before it reaches the server, and
-		/// starts one with the player's own ship.
+		/// The shipyard builds a trade ship; a sector is explored from its screen.
 		/// </summary>
 		[Fact]
 		public void ShipsAreBuiltAndSectorsExplored()
@@ -115,22 +113,68 @@ namespace Game.Tests
 				exploration.onExploreSectorClicked();
 				StartedGame.runUntil(() => @global.ui.getExploreSectorTask(1) != null);
 				Assert.Equal(SectorStatus.DISCOVERY_IN_PROGRESS, world.home.components.OfType<SectorVO>().Single().status);
+			}
+		}
 
-				UiView.ItemProducerRoutePlanner.requestShow();
-				var wizard = (RouteWizardMediator)ApplicationFacade.instance.retrieveMediator(RouteWizardMediator.NAME);
-				ShipGVO carrier = ShipProxy.getInstance().findShipGVO(3102);
-				var route = new RouteGVO { name = "wood run", ship = carrier, startIsland = new IslandGVO(1, "Home"), targetIsland = new IslandGVO(2, "Second") };
-				carrier.myOwnShip = false;
-				wizard.onTradeRouteCreated(route);
-				for (int i = 0; i < 20; i++) PlayerLoop.step();
-				Assert.Empty(world.zone.OfType<TradeRouteVO>());
-				Assert.False(UiView.ItemProducerRoutePlanner.isShown());
+		/// <summary>
+		/// The route page, opened from the transport ship's add-route button on the island screen:
+		/// the player's two islands are picked on their slots (the home island first), then the
+		/// ship, two wood from the home island and the name; the server holds the route. A route
+		/// with a ship the player only borrowed is refused before it reaches the server.
+		/// </summary>
+		[Fact]
+		public void ARouteBetweenTwoIslandsIsMadeOnTheRoutePage()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				var screen = UnityEngine.Object.FindObjectOfType<IslandScreenView>();
+				var wizard = UnityEngine.Object.FindObjectOfType<RouteWizardView>();
+				UiView.IslandScreen.requestShow(null);
+				StartedGame.runUntil(() => screen.shipTableView.canAddRoute);
+				screen.shipTableView.ships.itemViews.Single(v => v.shipInfo.ship.id == 3102).addRoute();
+				StartedGame.runUntil(() => wizard.isShown);
+				screen.islandSlotTableView.getIslandSlotView(1).select();
+				screen.islandSlotTableView.getIslandSlotView(2).select();
+				Assert.Equal((int)RouteWizardView.States.SELECT_SHIPS, wizard.stateManager.currentState);
 
-				UiView.ItemProducerRoutePlanner.requestShow();
-				carrier.myOwnShip = true;
-				wizard.onTradeRouteCreated(route);
+				// Meanwhile: the goods rows, which the placeholder gives as the ResourcesItemView
+				// their holders ask for, where the wizard's prefab holds its RouteWizardResourcesItemView.
+				GameObject row = Placeholder.create("row");
+				row.SetActive(false);
+				row.AddComponent<RouteWizardResourcesItemView>();
+				foreach (var tab in wizard.departureResourceTabs) tab.itemPrefab.prefabPrototype = row;
+				wizard.onShipPicked();
+				var wood = wizard.departureResourceTabs.SelectMany(tab => tab.itemViews).Cast<RouteWizardResourcesItemView>().Single(r => r.marketHouseItem.resource == "Wood");
+				wood.OnClick();
+				wood.OnClick();
+				wizard.onStartCargoSelected();
+				wizard.onDestinationCargoSelected();
+				Assert.True(wizard.finishWizardButton.activeSelf);
+				wizard.onRouteFinished();
+				var naming = UnityEngine.Object.FindObjectOfType<AlertScreenInputView>();
+				StartedGame.runUntil(() => UiView.alert.isShown());
+				naming.alertInput.text = "wood run";
+				naming.alertOkButtonCallback.OnClick();
+
 				StartedGame.runUntil(() => ZoneProxy.getInstance().getRouteList().Length == 1);
-				Assert.Equal("wood run", Assert.Single(world.zone.OfType<TradeRouteVO>()).name);
+				TradeRouteVO route = Assert.Single(world.zone.OfType<TradeRouteVO>());
+				Assert.Equal("wood run", route.name);
+				var islands = world.zone.OfType<TradeRouteIslandVO>().Where(i => i.parentEntityNr == route.entityNr).ToList();
+				Assert.Equal(new[] { 1, 2 }, islands.Select(i => i.islandId));
+				TradeRouteEntryVO cargo = Assert.Single(world.zone.OfType<TradeRouteEntryVO>());
+				Assert.Equal(islands[0].entityNr, cargo.parentEntityNr);
+				Assert.Equal(44, cargo.goodId);
+				Assert.Equal(2, cargo.amount);
+
+				ShipGVO carrier = ShipProxy.getInstance().findShipGVO(3102);
+				carrier.myOwnShip = false;
+				UiView.ItemProducerRoutePlanner.requestShow();
+				((RouteWizardMediator)ApplicationFacade.instance.retrieveMediator(RouteWizardMediator.NAME)).onTradeRouteCreated(
+					new RouteGVO { name = "borrowed", ship = carrier, startIsland = new IslandGVO(1, "Home"), targetIsland = new IslandGVO(2, "Second") });
+				for (int i = 0; i < 20; i++) PlayerLoop.step();
+				Assert.Single(world.zone.OfType<TradeRouteVO>());
+				Assert.False(UiView.ItemProducerRoutePlanner.isShown());
 			}
 		}
 

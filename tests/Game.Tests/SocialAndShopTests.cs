@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using AOT.Gui;
 using AOT.Mediators;
@@ -170,8 +173,7 @@ namespace Game.Tests
 		/// <summary>
 		/// The add-friend panel sends Anna a friend request (asking oneself is refused); Anna's own
 		/// request, accepted from the inbox, makes her the player's friend, whom the compose screen's
-		/// friend list offers. A shared quest is not
-		/// counted as shared: nobody is logged in to Facebook.
+		/// friend list offers.
 		/// </summary>
 		[Fact]
 		public void TheAddFriendPanelSendsARequestAndAnAcceptedRequestAddsTheFriend()
@@ -202,9 +204,41 @@ namespace Game.Tests
 				Assert.Equal("Player", anna(world).zone.OfType<FriendVO>().Single().friendName);
 				screen.setState((int)MessagingView.MessagingState.COMPOSE);
 				Assert.Contains(screen.composeView.friendItemHolder.items, item => item.getDescription().friendName == "Anna");
+			}
+		}
 
+		/// <summary>
+		/// Nobody is logged in to Facebook: a shared quest is not counted as shared, and the request
+		/// for the player's Facebook friends answers with Facebook's error. The fan page opens in
+		/// the browser.
+		/// </summary>
+		[Fact]
+		public void FacebookSharesNothingAndAnswersTheFriendsRequestAsNotLoggedIn()
+		{
+			using (var game = new StartedGame())
+			{
 				find<QuestScreenView>().shareQuest();
 				Assert.Equal(0, ApplicationFacade.retrieveProxy<AOT.SaveSystem.SaveSystemProxy>(AOT.SaveSystem.SaveSystemProxy.NAME).tracking.viralityShares);
+
+				object error = null;
+				List<AOT.Account.FacebookFriend> friends = null;
+				ApplicationFacade.sendNotification(FacebookCommand.REQUEST_FACEBOOK_FRIENDS, new Action<List<AOT.Account.FacebookFriend>, object>((f, e) => { friends = f; error = e; }));
+				StartedGame.runUntil(() => error != null);
+				Assert.Null(friends);
+				Assert.Contains("not logged in", (string)error);
+
+				TextWriter console = Console.Out;
+				var opened = new StringWriter();
+				Console.SetOut(opened);
+				try
+				{
+					ApplicationFacade.sendNotification(FacebookCommand.OPEN_ANNO_FANPAGE);
+				}
+				finally
+				{
+					Console.SetOut(console);
+				}
+				Assert.Contains("Application.OpenURL: https://www.facebook.com/ExampleGameFanpage", opened.ToString());
 			}
 		}
 

@@ -9,8 +9,8 @@ using Object = UnityEngine.Object;
 namespace AOT.Mediators
 {
     /// <summary>
-    /// Shares quests, level-ups and the avatar on the player's Facebook feed, and starts Facebook
-    /// once the kill switches are known.
+    /// Shares quests, level-ups and the avatar on the player's Facebook feed, asks Facebook for the
+    /// player's friends, opens the fan page, and starts Facebook once the kill switches are known.
     /// </summary>
     public class FacebookMediator : BaseMediator
     {
@@ -80,7 +80,31 @@ namespace AOT.Mediators
                 case "SHARE_AVATAR":
                     share("/me/photos", AVATAR_PIC_NAME);
                     break;
+                case "REQUEST_FACEBOOK_FRIENDS":
+                    requestFriends(n.body as System.Action<System.Collections.Generic.List<FacebookFriend>, object>);
+                    break;
+                case "OPEN_ANNO_FANPAGE":
+                    openFanpage();
+                    break;
             }
+        }
+
+        /// <summary>
+        /// Asks Facebook for FRIEND_DOWNLOAD_COUNT of the player's friends with pictures of
+        /// FRIEND_PICTURE_SIZE; the body, a callback, gets the friends, or null and the error.
+        /// </summary>
+        private void requestFriends(System.Action<System.Collections.Generic.List<FacebookFriend>, object> onDone)
+        {
+            FacebookFriend.queryFriends(FacebookFriend.buildRequestUrl(FRIEND_DOWNLOAD_COUNT, (int)FRIEND_PICTURE_SIZE, (int)FRIEND_PICTURE_SIZE), onDone);
+        }
+
+        /// <summary>
+        /// The fan page in the Facebook app on a phone or tablet, else on the web.
+        /// </summary>
+        private void openFanpage()
+        {
+            bool device = Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
+            Application.OpenURL(device ? APP_ANNO_FANPAGE : WEB_ANNO_FANPAGE);
         }
 
         /// <summary>
