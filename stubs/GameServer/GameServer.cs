@@ -28,6 +28,12 @@ public partial class GameServer : IDisposable
 		string folder = Path.GetDirectoryName(typeof(GameServer).Assembly.Location);
 		mFilesFolder = Path.Combine(folder, "files");
 		mWorld = World.load(Path.Combine(folder, "world.xml"));
+		// The islands' figures (overview, population, economic statistics) as their buildings and
+		// residents give them.
+		foreach (IslandEntry island in mWorld.islands)
+		{
+			new Request(mWorld, new com.alvoria.anno.communication.ServerCallVO { currentIslandId = island.id }).keepFigures();
+		}
 		mListener.Prefixes.Add(mUrl);
 		mListener.Start();
 		Task.Run(listen);

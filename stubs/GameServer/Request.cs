@@ -1,9 +1,16 @@
 // Stand-in for the game server: one server call and the changes its handler makes to the world.
+using System.Collections.Generic;
+using System.Linq;
 using com.alvoria.anno;
+using com.alvoria.anno.building;
 using com.alvoria.anno.communication;
 using com.alvoria.anno.component;
+using com.alvoria.anno.components;
 using com.alvoria.anno.enums;
+using com.alvoria.anno.island;
 using com.alvoria.anno.notification;
+using com.alvoria.anno.population;
+using com.alvoria.anno.zone;
 using flash;
 
 /// <summary>
@@ -80,10 +87,74 @@ public class Request
 		mMessages.push(new ServerMessageVO { messageType = type, data = data });
 	}
 
-	/// <summary>The command is done: its result with the changes, under the next ccVersion.</summary>
+	/// <summary>
+	/// The command is done: its result with the changes (and the figures they changed), under the
+	/// next ccVersion.
+	/// </summary>
 	public ServerActionResultVO accept(VODynamicType data = null)
 	{
+		keepFigures();
 		return result(ErrorCodes.NO_ERROR, data, updateMessage());
+	}
+
+	/// <summary>
+	/// The figures the zone data carries about the islands, kept with their buildings and
+	/// residents (InhabitantVO): each island's overview holds its building count, its inhabitants
+	/// by civ level and its buildings' upkeep; the island the client is on has a population per
+	/// civ level of its residents, counting their residences; the zone's economic statistics hold
+	/// the upkeep of all islands. Figures that differ are changed like the handler's changes.
+	/// </summary>
+	public void keepFigures()
+	{
+		double upkeep = 0;
+		foreach (IslandEntry entry in world.islands)
+		{
+			List<BuildingVO> buildings = entry.components.OfType<BuildingVO>().ToList();
+			List<InhabitantVO> residents = entry.components.OfType<InhabitantVO>().ToList();
+			double islandUpkeep = buildings.Sum(b => b.upkeep);
+			upkeep += islandUpkeep;
+			IslandOverviewVO overview = world.zone.OfType<IslandOverviewVO>().FirstOrDefault(o => o.islandID == entry.id);
+			if (overview != null)
+			{
+				var inhabitants = new int[overview.inhabitants.length];
+				residents.ForEach(r => inhabitants[r.civLevel] += r.inhabitants);
+				if (overview.buildingCount != buildings.Count || overview.economicStatisticsVO.totalUpkeep != islandUpkeep || !inhabitants.SequenceEqual(overview.inhabitants.getInternalList()))
+				{
+					overview.buildingCount = buildings.Count;
+					overview.economicStatisticsVO.totalUpkeep = islandUpkeep;
+					overview.inhabitants = new Vector<int>(inhabitants);
+					setZoneComponent(overview);
+				}
+			}
+			if (entry == island)
+			{
+				keepPopulations(residents);
+			}
+		}
+		EconomicStatisticsVO statistics = world.zone.OfType<EconomicStatisticsVO>().FirstOrDefault();
+		if (statistics != null && statistics.totalUpkeep != upkeep)
+		{
+			statistics.totalUpkeep = upkeep;
+			setZoneComponent(statistics);
+		}
+	}
+
+	private void keepPopulations(List<InhabitantVO> residents)
+	{
+		foreach (int civLevel in residents.Select(r => r.civLevel).Union(island.components.OfType<PopulationVO>().Select(p => p.civLevel)).ToList())
+		{
+			List<InhabitantVO> level = residents.FindAll(r => r.civLevel == civLevel);
+			var byUpgradeable = new int[Upgradeable.values().length];
+			level.FindAll(r => r.upgradeable != null).ForEach(r => byUpgradeable[r.upgradeable.ordinal]++);
+			PopulationVO population = island.components.OfType<PopulationVO>().FirstOrDefault(p => p.civLevel == civLevel)
+				?? new PopulationVO { entityNr = world.newEntityNr(), componentId = ComponentTypes.POPULATION, civLevel = civLevel };
+			if (!island.components.Contains(population) || population.numberOfResidences != level.Count || !byUpgradeable.SequenceEqual(population.residencesByUpgradeable.getInternalList()))
+			{
+				population.numberOfResidences = level.Count;
+				population.residencesByUpgradeable = new Vector<int>(byUpgradeable);
+				setIslandComponent(population);
+			}
+		}
 	}
 
 	/// <summary>The command is refused; nothing changed.</summary>

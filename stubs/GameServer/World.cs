@@ -64,25 +64,27 @@ public partial class World
 			token = (string)player.Attribute("token"),
 			name = (string)player.Attribute("name"),
 		};
-		// mail, friends and guilds (P5): the other players and their guilds
-		world.others.AddRange(root.Elements("others").Elements().Select(p => new OtherPlayer { id = (int)p.Attribute("id"), name = (string)p.Attribute("name") }));
+		// mail, friends and guilds (P5): the other players (with their islands) and their guilds
+		world.others.AddRange(root.Elements("others").Elements().Select(p => new OtherPlayer { id = (int)p.Attribute("id"), name = (string)p.Attribute("name"), islands = p.Elements("island").Select(readIsland).ToList() }));
 		world.guilds.AddRange(VoXml.readAll<com.alvoria.anno.guild.ClientGuildVO>(root.Element("guilds")));
 		world.zone = VoXml.readAll<ComponentVO>(root.Element("zone"));
-		foreach (XElement island in root.Elements("island"))
-		{
-			world.islands.Add(new IslandEntry
-			{
-				id = (int)island.Attribute("id"),
-				mapName = (string)island.Attribute("map"),
-				islandVO = (IslandVO)VoXml.read(island.Element("IslandVO")),
-				isoMap = (IsoMapVO)VoXml.read(island.Element("IsoMapVO")),
-				components = VoXml.readAll<ComponentVO>(island.Element("components")),
-			});
-		}
+		world.islands.AddRange(root.Elements("island").Select(readIsland));
 		world.settings = root.Element("settings");
 		world.avatarParts = VoXml.readAll<com.alvoria.anno.avatar.AvatarPartDefinitionVO>(root.Element("avatarParts"));
 		world.mLastEntityNr = world.zone.Concat(world.islands.SelectMany(i => i.components)).Max(c => c.entityNr);
 		return world;
+	}
+
+	private static IslandEntry readIsland(XElement island)
+	{
+		return new IslandEntry
+		{
+			id = (int)island.Attribute("id"),
+			mapName = (string)island.Attribute("map"),
+			islandVO = (IslandVO)VoXml.read(island.Element("IslandVO")),
+			isoMap = (IsoMapVO)VoXml.read(island.Element("IsoMapVO")),
+			components = VoXml.readAll<ComponentVO>(island.Element("components")),
+		};
 	}
 
 	public bool isSession(string user, string token)

@@ -15,7 +15,8 @@ using RalroTix.Resources;
 
 /// <summary>
 /// Answers the pages the game's account classes ask for under the settings' auth address, in the
-/// XML they read. Accounts exist only once created through it (a guest, or a registration); the
+/// XML they read, and the game server's look-up of a player's name (playerInfo). Empty feedback
+/// is refused. Accounts exist only once created through it (a guest, or a registration); the
 /// first gets the settings' player id, each further one the next. Its one game world is the
 /// settings' game server; the game token it hands out is the settings' auth token. No maintenance
 /// and no deprecated revision unless a test sets shutdown or revisionDeprecated.
@@ -217,7 +218,7 @@ public class MobileAuthServer : IDisposable
 				byToken.password = q("new_pw");
 				return result(true);
 			case "giveFeedback":
-				return result(!string.IsNullOrEmpty(q("text")));
+				return string.IsNullOrEmpty(q("text")) ? error(ErrorCode.MAS_SERVER_ERROR) : result(true);
 			case "moveplayer":
 				if (byToken == null)
 					return error(ErrorCode.SESSION_ID_INVALID);
@@ -232,6 +233,10 @@ public class MobileAuthServer : IDisposable
 				if (page == "change_blocklist")
 					byToken.blocked = XElement.Parse(body).Elements("userList").Select(e => e.Value).ToList();
 				return new XElement("userList", byToken.blocked.Select(n => new XElement("userList", n)));
+			case "playerInfo":
+				// The game server's look-up of its player's account (MOBILE_REFRESH): the name.
+				Account player = find(a => a.playerId.ToString() == q("user_id"));
+				return player == null ? error(ErrorCode.INVALID_USER) : response(new XElement("name", player.name));
 			case "shutdown":
 				return shutdown.HasValue ? response(new XElement("shutdown", shutdown.Value.ToUniversalTime().ToString("o"))) : null;
 		}

@@ -1,21 +1,31 @@
 using System;
+using System.Linq;
+using AOT.Gui;
 using com.alvoria.anno;
+using com.alvoria.anno.building;
 using com.alvoria.anno.communication;
 using com.alvoria.anno.components;
+using com.alvoria.anno.go;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
 using com.alvoria.anno.player;
+using com.alvoria.anno.population;
 using com.alvoria.anno.serverstate;
 using com.alvoria.anno.settings;
+using RalroTix;
 using RalroTix.Error;
+using RalroTix.Gui;
 using UnityEngine;
 using Xunit;
+using Assert = Xunit.Assert;
+using Object = UnityEngine.Object;
 
 namespace Game.Tests
 {
 	/// <summary>
 	/// Connection, zone and updates (job 4) on the started program, against the game-server
-	/// stand-in on the settings' address.
+	/// stand-in on the settings' address, and the figures and names the server keeps for the
+	/// screens (jobs 2, 6 and 9).
 	/// </summary>
 	public class GameServerTests
 	{
@@ -41,11 +51,19 @@ namespace Game.Tests
 				RubyView rubies = UnityEngine.Object.FindObjectOfType<RubyView>();
 				StartedGame.runUntil(() => rubies.uiRubies.text == player.hardCurrency.ToString());
 
+				// The friend Bob's island, visited by his name as the chat's friend list does
+				// (ChatFriendItemView.visitIslandClicked).
+				OtherPlayer bob = world.others.Single(p => p.name == "Bob");
+				ZoneProxy.switchToNPC("Bob");
+				StartedGame.runUntil(() => @global.ui.mVisibleZoneId == bob.id && Globals.isIslandLoaded);
+				Assert.Equal(bob.islands[0].components.OfType<BuildingVO>().Count(), @global.ui.mIsoDataMap.getBuildings_vector().Length);
+
 				// The go-home button loads the home island anew.
 				object islandData = islandComponent(ComponentTypes.ISLAND_DATA);
 				UnityEngine.Object.FindObjectOfType<GoHomeView>().onButtonClick();
 				StartedGame.runUntil(() => islandComponent(ComponentTypes.ISLAND_DATA) != islandData && Globals.isIslandLoaded);
 				Assert.Equal(world.home.id, @global.ui.mVisibleIslandId);
+				Assert.Equal(world.player.id, @global.ui.mVisibleZoneId);
 
 				// A call the server fails on (island data that names no island): the fatal server
 				// error, an alert without a button.
@@ -53,6 +71,75 @@ namespace Game.Tests
 				AlertScreenOkView alert = UnityEngine.Object.FindObjectOfType<AlertScreenOkView>();
 				StartedGame.runUntil(() => alert.loadingRoot.activeSelf && alert.alertText.text == new ErrorMsg(ErrorCode.ERR_201).msg);
 				Assert.False(alert.isOkButtonActive());
+			}
+		}
+
+		/// <summary>
+		/// The finances screen shows what the island's buildings cost, and a warehouse the player
+		/// builds adds its upkeep; the island info screen counts the residents who move into a
+		/// residence and their residences.
+		/// </summary>
+		[Fact]
+		public void TheFinancesAndTheIslandInfoShowTheIslandsUpkeepAndResidents()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				Func<double, string> coins = amount => E.toThreeRoundedRelevantDigits(amount, amount != 0);
+				double upkeep = world.home.components.OfType<BuildingVO>().Sum(b => b.upkeep);
+				var finances = Object.FindObjectOfType<FinancesScreenView>();
+				Object.FindObjectOfType<FinancesButtonView>().onButtonClick();
+				StartedGame.runUntil(() => UiView.FinancesScreen.isShown());
+				Assert.Equal(coins(-upkeep), finances.uiSpendings.text);
+				Assert.Equal(coins(-upkeep), finances.uiBalance.text);
+
+				BuildingHandle handle = Object.FindObjectOfType<BuildingHandleView>().handle.GetComponent<BuildingHandle>();
+				var item = new BuildingHandleSpawnTriggerHolder { trigger = new GameObject("warehouse item").AddComponent<BuildingHandleSpawnTrigger>() };
+				item.setup(IslandJobsTests.HOUSE, null);
+				item.trigger.OnClick();
+				StartedGame.runUntil(() => UiView.BuildingHandle.isShown());
+				handle.gameObject.SendMessage("onConfirmClick");
+				upkeep += com.alvoria.anno.gameobjects.GameSettingsVO.getBuildingDefinitionVO(IslandJobsTests.HOUSE).upkeep;
+				StartedGame.runUntil(() => finances.uiSpendings.text == coins(-upkeep));
+
+				var info = Object.FindObjectOfType<IslandInfoScreenView>();
+				UiView.IslandInfoScreen.requestShow();
+				world.change(request =>
+				{
+					InhabitantVO resident = world.home.components.OfType<InhabitantVO>().FirstOrDefault(r => r.parentEntityNr == 16)
+						?? new InhabitantVO { entityNr = world.newEntityNr(), componentId = ComponentTypes.INHABITANT, parentEntityNr = 16, civLevel = 1 };
+					resident.inhabitants += 5;
+					request.setIslandComponent(resident);
+				});
+				var peasants = world.home.components.OfType<InhabitantVO>().Where(r => r.civLevel == 1).ToList();
+				StartedGame.runUntil(() => info.populationNumber[0].text == peasants.Sum(r => r.inhabitants).ToString());
+				Assert.Equal(peasants.Count.ToString(), info.residenceNumber[0].text);
+			}
+		}
+
+		/// <summary>
+		/// The name a guest registers with reaches the game: the client asks the game server for
+		/// its player anew, which takes the name from the sign-in server, and the HUD shows it.
+		/// </summary>
+		[Fact]
+		public void TheNameAGuestRegistersWithReachesTheHud()
+		{
+			using (var game = new StartedGame())
+			{
+				var register = Object.FindObjectOfType<RegisterScreenView>();
+				var avatar = Object.FindObjectOfType<AvatarView>();
+				Assert.Equal("Player", avatar.avatarNameLabel.text);
+				register.eMail.text = "newcomer@player.test";
+				register.uPlayPassword.text = "secret";
+				register.username.text = "Newcomer";
+				register.termsAndConditionsAccepted.isChecked = register.acceptingDataCollection.isChecked = true;
+				UiView.GUEST_ACCOUNT_VIEW.requestShow();
+				StartedGame.runUntil(() => register.hasValidEmail() && register.validName.isValid);
+				register.onRegisterNowPressed();
+
+				StartedGame.runUntil(() => avatar.avatarNameLabel.text == "Newcomer");
+				Assert.Equal("Newcomer", @global.ui.mPlayerVO.name);
+				Assert.Equal("Newcomer", game.server<GameServer>().world.player.name);
 			}
 		}
 	}

@@ -139,7 +139,8 @@ namespace Game.Tests
 
 		/// <summary>
 		/// The player switches the music off in the options screen, which stops it and is saved,
-		/// and on again; feedback without a valid address is not
+		/// and on again; empty feedback is refused by the sign-in server and offered for sending
+		/// again, feedback without a valid address is not
 		/// offered for sending, with one the sign-in server takes it and the screen closes; the
 		/// credits show and close; the first ship is recorded for the review.
 		/// </summary>
@@ -162,6 +163,10 @@ namespace Game.Tests
 
 				Views.FEEDBACK.requestShow();
 				StartedGame.runUntil(() => Views.FEEDBACK.isShown());
+				feedback.emailInput.text = "ann@example.org";
+				feedback.onSendFeedbackClicked();
+				StartedGame.runUntil(() => feedback.feedbackButtonExpander.isExpanded());
+				Assert.False(feedback.successMessageExpander.isExpanded());
 				feedback.feedbackInput.text = "More ships, please.";
 				feedback.emailInput.text = "ann.example.org";
 				feedback.onFeedbackChange();
@@ -180,6 +185,46 @@ namespace Game.Tests
 				UiView.CurrencyScreen.requestHide();
 				StartedGame.runUntil(() => InputGameInterface.enableZoom);
 				Assert.True(savedOnDevice().playerData.builtAShip);
+			}
+		}
+
+		/// <summary>
+		/// The rewards of a won quest, collected on the quest screen, give the player experience
+		/// and coins; the experience cheat gives what the next level needs, and the player reaches
+		/// it (the level gauge, the level-up screen).
+		/// </summary>
+		[Fact]
+		public void AQuestsRewardAndTheExperienceCheatRaiseThePlayersLevel()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				var screen = Object.FindObjectOfType<QuestScreenView>();
+				var gauge = Object.FindObjectOfType<PlayerLevelGaugeView>();
+				screen.acceptPetitionButton.AddComponent<BoxCollider>();
+				world.change(request =>
+				{
+					var won = (com.alvoria.anno.quest.RunningQuestVO)world.zone.Find(c => c.entityNr == 4002);
+					won.solution = com.alvoria.anno.quest.Solution.WON;
+					won.mode = com.alvoria.anno.quest.State.SHOW_REWARDS_WINDOW;
+					request.setZoneComponent(won);
+				});
+				com.alvoria.anno.gui.model.vo.QuestGVO quest = com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().findQuest(4002);
+				StartedGame.runUntil(() => quest.canAcceptRewards());
+				Object.FindObjectOfType<QuestDetailView>().showQuestScreenWithQuestGVO(quest);
+				StartedGame.runUntil(() => UiView.QuestScreen.isShown());
+				screen.acceptQuest();
+				StartedGame.runUntil(() => @global.ui.mPlayerVO.xp == 50);
+				Assert.Equal(5100, @global.ui.mPlayerVO.coins);
+				Assert.Equal(50, world.zone.OfType<PlayerVO>().First().xp);
+
+				PlayerVO player = @global.ui.mPlayerVO;
+				int level = player.level;
+				@global.ui.mClientMessages.sendMessage(com.alvoria.anno.communication.COMMAND.CHEAT_MESSAGE,
+					new com.alvoria.anno.cheat.CheatEvent(com.alvoria.anno.cheat.CheatCommands.GIVE_EXP, player.getNextLevelXP() - player.xp));
+				StartedGame.runUntil(() => gauge.label.text == (level + 1).ToString());
+				StartedGame.runUntil(() => UiView.LevelUpPanel.isShown());
+				Assert.Equal(level + 1, world.zone.OfType<PlayerVO>().First().level);
 			}
 		}
 

@@ -224,8 +224,14 @@ public partial class GameServer
 
 	private static CostContainerVO rubies(int amount)
 	{
+		return cost(CostType.HARDCURRENCY, amount);
+	}
+
+	/// <summary>One cost: an amount of coins, rubies, or of the good with the id.</summary>
+	private static CostContainerVO cost(CostType type, double amount, int id = 0)
+	{
 		var costs = new CostContainerVO();
-		costs.list.push(new CostEntryVO { type = CostType.HARDCURRENCY, amount = amount });
+		costs.list.push(new CostEntryVO { type = type, id = id, amount = amount });
 		return costs;
 	}
 

@@ -29,10 +29,10 @@ public partial class GameServer
 	}
 
 	/// <summary>
-	/// The resource cheats of the cheat screen change the player's coins or rubies, or the goods
-	/// of the island the client is on (all of them, or the one the cheat names), by the cheat's
-	/// value (negative takes away, down to none); a layout (GET_LAYOUT's text) replaces the
-	/// buildings of the island the client is on; other cheats change nothing.
+	/// The resource cheats of the cheat screen change the player's coins, rubies or experience,
+	/// or the goods of the island the client is on (all of them, or the one the cheat names), by
+	/// the cheat's value (negative takes away, down to none); a layout (GET_LAYOUT's text)
+	/// replaces the buildings of the island the client is on; other cheats change nothing.
 	/// </summary>
 	[Handles("CHEAT_MESSAGE")]
 	private VODynamicType applyCheat(Request request)
@@ -48,6 +48,10 @@ public partial class GameServer
 		{
 			player.hardCurrency = (int)Math.Max(0, player.hardCurrency + cheat.value);
 			request.setZoneComponent(player);
+		}
+		else if (cheat.commandID == CheatCommands.GIVE_EXP)
+		{
+			gainExperience(request, (int)cheat.value);
 		}
 		else if (cheat.commandID == CheatCommands.ADD_GOODS || cheat.commandID == CheatCommands.ADD_SINGLE_GOOD)
 		{

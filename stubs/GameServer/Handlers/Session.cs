@@ -1,12 +1,17 @@
 // Stand-in for the game server: the session as the client starts it (client initialization,
-// session auth, entering the world).
+// session auth, entering the world) and refreshes it from the sign-in server.
+using System.Net.Http;
+using System.Xml.Linq;
 using com.alvoria.anno;
 using com.alvoria.anno.communication;
 using com.alvoria.anno.enums;
 using com.alvoria.anno.integration;
+using com.alvoria.anno.player;
 
 public partial class GameServer
 {
+	private static readonly HttpClient sSignIn = new HttpClient();
+
 	/// <summary>
 	/// The first AMF call of a client (PRELOADING_ZONE): it succeeds for the world's player and
 	/// session; the client then enters the world.
@@ -55,6 +60,25 @@ public partial class GameServer
 	{
 		PlayerEntry player = mWorld.player;
 		return player.token + "|" + player.name + "|" + player.token;
+	}
+
+	/// <summary>
+	/// The client asks for its player anew after a change at the sign-in server (a registered
+	/// name): the name of the player's account there (its playerInfo page) becomes the player's.
+	/// </summary>
+	[Handles("MOBILE_REFRESH")]
+	private VODynamicType refreshFromSignIn(Request request)
+	{
+		string page = RalroTix.Resources.Definitions.instance.annoAuthUrl.TrimEnd('/') + "/playerInfo/?user_id=" + mWorld.player.id;
+		string name = (string)XElement.Parse(sSignIn.GetStringAsync(page).Result).Element("name");
+		if (!string.IsNullOrEmpty(name) && name != mWorld.player.name)
+		{
+			mWorld.player.name = name;
+			PlayerVO player = playerVO;
+			player.name = name;
+			request.setZoneComponent(player);
+		}
+		return request.accept();
 	}
 
 	[Handles("ENTERING_WORLD")]

@@ -27,7 +27,8 @@ public partial class World
 /// <summary>
 /// Each order is recorded where the client reads it back: productions, routes, tasks and sectors
 /// as components of the zone or island, offers in the world's market. Times come from the
-/// definitions of world.xml's settings; nothing else of the game's rules is worked out here.
+/// definitions of world.xml's settings and a trading ship's speed; nothing else of the game's
+/// rules is worked out here.
 /// </summary>
 public partial class GameServer
 {
@@ -255,7 +256,10 @@ public partial class GameServer
 		return request.accept();
 	}
 
-	/// <summary>An offer: the warehouse slot holds the goods on sale, the market lists them.</summary>
+	/// <summary>
+	/// An offer: the goods on sale leave the island's goods for the warehouse slot, the market
+	/// lists them.
+	/// </summary>
 	[Handles("CREATE_TRADE")]
 	private VODynamicType createTrade(Request request)
 	{
@@ -284,6 +288,10 @@ public partial class GameServer
 			owner = player<PlayerInfoVO>(mWorld.player.id, mWorld.player.name, null),
 		});
 		request.setIslandComponent(container);
+		if (message.type == TradeRole.OFFER)
+		{
+			pay(request, cost(com.alvoria.anno.cost.CostType.GOODS, message.amount, message.goodId));
+		}
 		return request.accept();
 	}
 
@@ -332,8 +340,10 @@ public partial class GameServer
 	}
 
 	/// <summary>
-	/// The bought goods are on their way: the warehouse slot waits for them (REQUEST) and the
-	/// trade's record names the ship carrying them.
+	/// The bought goods are on their way, paid at the price per unit: the warehouse slot waits
+	/// for them (REQUEST) and the trade's record names the ship carrying them, the player who gets
+	/// the goods and the seller who gets the coins. They arrive when the ship is back, after a
+	/// trip there and back for each of its loads (its speed in seconds a way, as the pier shows it).
 	/// </summary>
 	private ErrorCodes placeRequest(Request request, GeneralTradeMessageVO message, int goodId, double costs, PlayerInfoVO seller)
 	{
@@ -342,7 +352,8 @@ public partial class GameServer
 		{
 			return ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
 		}
-		if (!mWorld.zone.OfType<ShipVO>().Any(ship => ship.entityNr == message.shipEntityId))
+		ShipVO ship = mWorld.zone.OfType<ShipVO>().FirstOrDefault(s => s.entityNr == message.shipEntityId);
+		if (ship == null)
 		{
 			return ErrorCodes.TRADE_SHIP_MISSING;
 		}
@@ -351,7 +362,7 @@ public partial class GameServer
 		container.amount = message.amount;
 		container.costs = costs;
 		request.setIslandComponent(container);
-		request.setZoneComponent(new TradeExecutionDataVO
+		var trade = new TradeExecutionDataVO
 		{
 			entityNr = mWorld.newEntityNr(),
 			componentId = ComponentTypes.TRADE_EXECUTION_DATA,
@@ -360,10 +371,32 @@ public partial class GameServer
 			shipEntityId = message.shipEntityId,
 			amount = message.amount,
 			costs = costs,
-			goodsPlayer = player<TradePlayerVO>(seller.playerId, seller.name, seller.avatar),
-			coinsPlayer = player<TradePlayerVO>(mWorld.player.id, mWorld.player.name, null),
-		});
+			goodsPlayer = player<TradePlayerVO>(mWorld.player.id, mWorld.player.name, null),
+			coinsPlayer = player<TradePlayerVO>(seller.playerId, seller.name, seller.avatar),
+		};
+		request.setZoneComponent(trade);
+		pay(request, cost(com.alvoria.anno.cost.CostType.COINS, costs * message.amount));
+		double trip = (System.Math.Floor((message.amount - 1) / ship.visualShip.capacity) + 1) * ship.visualShip.speed * 2;
+		System.Threading.Tasks.Task.Delay(System.TimeSpan.FromSeconds(trip)).ContinueWith(_ => mWorld.change(r => arrive(r, trade)));
 		return ErrorCodes.NO_ERROR;
+	}
+
+	/// <summary>
+	/// The ship is back: the bought goods go into the island's goods, the warehouse slot is free
+	/// and the trade's record ends.
+	/// </summary>
+	private static void arrive(Request request, TradeExecutionDataVO trade)
+	{
+		TradeContainerVO container = request.island.components.OfType<TradeContainerVO>().First(c => c.entityNr == trade.tradeContainerEntityId);
+		com.alvoria.anno.good.GoodsContainerVO goods = request.island.components.OfType<com.alvoria.anno.good.GoodsContainerVO>().First(g => g.parentEntityNr < 1);
+		goods.goodsEntries[container.goodId].amount += trade.amount;
+		request.setIslandComponent(goods);
+		container.role = TradeRole.NONE;
+		container.goodId = 0;
+		container.amount = 0;
+		container.costs = 0;
+		request.setIslandComponent(container);
+		request.removeZoneComponent(trade.entityNr);
 	}
 
 	private static T player<T>(int id, string name, string avatar) where T : PlayerInfoVO, new()

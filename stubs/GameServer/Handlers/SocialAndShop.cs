@@ -17,10 +17,14 @@ using com.alvoria.anno.player;
 using com.alvoria.anno.shop;
 using flash;
 
-/// <summary>Another player of the world: mail and friend requests to them go into their zone.</summary>
+/// <summary>
+/// Another player of the world: mail and friend requests to them go into their zone; their
+/// islands can be visited.
+/// </summary>
 public class OtherPlayer : PlayerEntry
 {
 	public readonly List<ComponentVO> zone = new List<ComponentVO>();
+	public List<IslandEntry> islands = new List<IslandEntry>();
 }
 
 public partial class World

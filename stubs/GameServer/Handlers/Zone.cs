@@ -26,7 +26,7 @@ public partial class GameServer
 			playerID = mWorld.player.id,
 			avatar = new Vector<com.alvoria.anno.avatar.AvatarPartDefinitionVO>(mWorld.avatarParts),
 			components = new Vector<ComponentVO>(mWorld.zone),
-			island = islandMessage(mWorld.home, message != null ? message.listOfCachedMaps : null),
+			island = islandMessage(mWorld.home, message != null ? message.listOfCachedMaps : null, mWorld.player.id),
 		};
 		return request.accept(zone);
 	}
@@ -40,43 +40,46 @@ public partial class GameServer
 		{
 			return request.refuse(ErrorCodes.ISLAND_NOT_FOUND);
 		}
-		return request.accept(islandMessage(island, message.listOfCachedMaps));
+		return request.accept(islandMessage(island, message.listOfCachedMaps, mWorld.player.id));
 	}
 
 	[Handles("RETURN_HOME")]
 	private VODynamicType returnHome(Request request)
 	{
 		GetIslandMessageVO message = request.data<GetIslandMessageVO>();
-		return request.accept(islandMessage(mWorld.home, message != null ? message.listOfCachedMaps : null));
+		return request.accept(islandMessage(mWorld.home, message != null ? message.listOfCachedMaps : null, mWorld.player.id));
 	}
 
 	/// <summary>
-	/// A visit reaches only islands the world holds: the player's own; other zones (another
-	/// player's, or an NPC's) are not there.
+	/// A visit reaches only islands the world holds: the player's own and the other players' (a
+	/// friend's, whose zone the client names by the friend's id); other zones (an NPC's) are not
+	/// there.
 	/// </summary>
 	[Handles("VISIT_PLAYER")]
 	[Handles("VISIT_NPC")]
 	private VODynamicType visit(Request request)
 	{
 		GetIslandMessageVO message = request.data<GetIslandMessageVO>();
-		IslandEntry island = message.requestedZoneId == mWorld.player.id ? mWorld.island(message.islandId) : null;
+		OtherPlayer other = mWorld.others.FirstOrDefault(p => p.id == message.requestedZoneId);
+		IslandEntry island = message.requestedZoneId == mWorld.player.id ? mWorld.island(message.islandId)
+			: other != null ? other.islands.Find(i => i.id == message.islandId) : null;
 		if (island == null)
 		{
 			return request.refuse(request.call.type == COMMAND.VISIT_PLAYER ? ErrorCodes.PLAYER_VISIT_ISLAND_DID_NOT_EXIST : ErrorCodes.ISLAND_NOT_FOUND);
 		}
-		return request.accept(islandMessage(island, message.listOfCachedMaps));
+		return request.accept(islandMessage(island, message.listOfCachedMaps, message.requestedZoneId));
 	}
 
 	/// <summary>
-	/// The island's components and map; the map's IslandVO is left out when the client names it
-	/// among the maps it keeps (IslandCache).
+	/// The island's components and map, in the zone of its owner; the map's IslandVO is left out
+	/// when the client names it among the maps it keeps (IslandCache).
 	/// </summary>
-	private CommandGetIslandMessage islandMessage(IslandEntry island, Vector<string> cachedMaps)
+	private CommandGetIslandMessage islandMessage(IslandEntry island, Vector<string> cachedMaps, int zoneId)
 	{
 		bool cached = cachedMaps != null && cachedMaps.getInternalList().Contains(island.mapName);
 		var message = new CommandGetIslandMessage
 		{
-			playerId = mWorld.player.id,
+			playerId = zoneId,
 			islandId = island.id,
 			islandXmlMapName = island.mapName,
 			isoMap = island.isoMap,
