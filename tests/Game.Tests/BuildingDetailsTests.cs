@@ -77,6 +77,42 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Job 8: the lumberjack's details show its production as the server keeps it (2 of 10
+		/// wood, 30 seconds a unit, full efficiency), the residence's its peasants (5 of the
+		/// peasants' 10); from its details the residence is moved, which brings up the handle.
+		/// </summary>
+		[Fact]
+		public void TheDetailsShowAProductionAndInhabitantsAndAResidenceIsMovedFromThem()
+		{
+			using (var game = new StartedGame())
+			{
+				GeneralInterface ui = @global.ui;
+				var buildings = ui.mComponentController.getComponentDataList(ComponentTypes.BUILDING).getInternalList().OfType<BuildingVO>().ToList();
+				BuildingVO lumberjack = buildings.First(b => b.buildingDefinition.name == "b_w_lumberjacks_hut");
+				BuildingVO residence = buildings.First(b => b.buildingDefinition.name == "b_r_peasant_residence");
+
+				tapOn(lumberjack.gridPos);
+				DetailWorkyardView workyard = null;
+				StartedGame.runUntil(() => (workyard = Object.FindObjectOfType<DetailWorkyardView>()) != null && workyard.title.text == "b_w_lumberjacks_hut");
+				StartedGame.runUntil(() => workyard.productionTimeLabel.text == "0:00:30");
+				Assert.Equal("2", workyard.outputGoodAmount.text);
+				Assert.Equal("10", workyard.outputGoodCapacity.text);
+				Assert.Equal(100, workyard.efficiencyVisualizer.amount);
+
+				tapOn(residence.gridPos);
+				DetailResidenceView panel = null;
+				StartedGame.runUntil(() => (panel = Object.FindObjectOfType<DetailResidenceView>()) != null && panel.title.text == "b_r_peasant_residence");
+				Assert.Equal("5", panel.currentInhabitants.text);
+				Assert.Equal("10", panel.maxInhabitants.text);
+
+				Object.FindObjectOfType<DetailView>().moveVisualizedBuilding(Placeholder.create("Move"));
+				StartedGame.runUntil(() => UiView.BuildingHandle.isShown());
+				Assert.Equal(residence.entityNr, ui.mBuildingController.mCurrentMovingBuilding.mEntityNr);
+				Assert.DoesNotContain(game.log, l => l.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
 		/// The upgrade button of the details opens the levels; the one asked for is unlocked.
 		/// </summary>
 		private static UpgradeItemView pressUpgrade(DetailHarbourmasterView panel, int level)
