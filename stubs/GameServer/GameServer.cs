@@ -28,15 +28,22 @@ public partial class GameServer : IDisposable
 		string folder = Path.GetDirectoryName(typeof(GameServer).Assembly.Location);
 		mFilesFolder = Path.Combine(folder, "files");
 		mWorld = World.load(Path.Combine(folder, "world.xml"));
-		// The islands' figures (overview, population, economic statistics) as their buildings and
-		// residents give them.
+		mListener.Prefixes.Add(mUrl);
+		mListener.Start();
+		Task.Run(listen);
+	}
+
+	/// <summary>
+	/// The islands' figures (overview, population, economic statistics) as their buildings and
+	/// residents give them; a population takes its definition from the game settings the client
+	/// has loaded by the time it asks for its zone.
+	/// </summary>
+	private void keepFigures()
+	{
 		foreach (IslandEntry island in mWorld.islands)
 		{
 			new Request(mWorld, new com.alvoria.anno.communication.ServerCallVO { currentIslandId = island.id }).keepFigures();
 		}
-		mListener.Prefixes.Add(mUrl);
-		mListener.Start();
-		Task.Run(listen);
 	}
 
 	public string url { get { return mUrl; } }

@@ -19,6 +19,7 @@ public partial class GameServer
 	private VODynamicType getZoneData(Request request)
 	{
 		GetZoneMessageVO message = request.data<GetZoneMessageVO>();
+		keepFigures();
 		ZoneDataVO zoneData = (ZoneDataVO)mWorld.zone.Find(component => component is ZoneDataVO);
 		zoneData.serverTicks = mWorld.serverTime;
 		var zone = new CommandGetZoneAndIslandMessage
