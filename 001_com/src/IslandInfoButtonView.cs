@@ -48,7 +48,7 @@ public class IslandInfoButtonView : UiAnchorViewBehaviour, IUiHighlight {
 	// WIDGET CALLBACKS *****************************************
 	
 	public void onButtonClick() {
-		UiView.ISLAND_CYCLE.requestToggle( null );
+		UiView.ISLAND_INFO_SCREEN.requestToggle( null );
 	}
 
 	// PRIVATE METHODS **************************************

@@ -280,8 +280,10 @@ namespace Game.Tests
 		/// <summary>
 		/// Job 7: the building button opens the building list; the warehouse's spawn trigger (as its
 		/// list item sets it up) brings the handle up in the middle of the map, and confirming it
-		/// has the server build the warehouse there. The next handle keeps off the taken cells and,
-		/// cancelled, builds nothing; the button toggles the list.
+		/// has the server build the warehouse there and closes the handle with the list. The next
+		/// handle, brought up without the list, opens with it, keeps off the taken cells and,
+		/// cancelled, builds nothing and closes. In continuous building a confirmed lumberjack's hut
+		/// moves the handle on to the next cell until it is cancelled; the button toggles the list.
 		/// </summary>
 		[Fact]
 		public void TheBuildingButtonsListBuildsAWarehouseWhereTheHandleIsConfirmed()
@@ -307,22 +309,39 @@ namespace Game.Tests
 				handle.gameObject.SendMessage("onConfirmClick");
 				StartedGame.runUntil(() => built() != null && BuildingController.getBuildingFromEntityId(built().entityNr) != null);
 				Assert.Equal(IslandJobsTests.HOUSE, built().buildingDefinition.name);
+				StartedGame.runUntil(() => !UiView.BuildingHandle.isShown() && !UiView.BuildingList.isShown());
 
 				BuildingPlacementBase first = handle.placement;
 				item.trigger.OnClick();
 				StartedGame.runUntil(() => UiView.BuildingHandle.isShown() && handle.placement != first);
+				Assert.True(UiView.BuildingList.isShown());
 				for (int i = 0; i < 100; i++) PlayerLoop.step();
 				Assert.Equal(grid, handle.placement.gridIndex);
 				Assert.NotEqual(BuildingPlacementBase.BlockingMode.NOT_BLOCKED, handle.placement.blockingMode);
-				handle.gameObject.SendMessage("onConfirmClick");
-				for (int i = 0; i < 20; i++) PlayerLoop.step();
-				Assert.Equal(buildings + 1, world.home.components.OfType<BuildingVO>().Count());
 				handle.onCancelClick();
-				for (int i = 0; i < 20; i++) PlayerLoop.step();
+				StartedGame.runUntil(() => !UiView.BuildingHandle.isShown() && !UiView.BuildingList.isShown());
 				Assert.Equal(buildings + 1, world.home.components.OfType<BuildingVO>().Count());
-				bool listShown = UiView.BuildingList.isShown();
+
+				// Continuous building, as the interface achievement StickyBuildingModeEnabled turns it on.
+				UiStateController.setState(UiButton.STICKY_BUILDING_MODE, UiInteractionState.ENABLED);
+				item.setup("b_w_lumberjacks_hut", null);
+				// Away from the warehouse, on free land of the home island (row 80, column 40).
+				IslandRender.instance.gameInputState.center(80 * 128 + 40);
 				button.onButtonClick();
-				StartedGame.runUntil(() => UiView.BuildingList.isShown() != listShown);
+				StartedGame.runUntil(() => UiView.BuildingList.isShown());
+				item.trigger.OnClick();
+				StartedGame.runUntil(() => UiView.BuildingHandle.isShown() && handle.buildingMetaName == "b_w_lumberjacks_hut");
+				for (int i = 0; i < 100; i++) PlayerLoop.step();
+				Assert.Equal(BuildingPlacementBase.BlockingMode.NOT_BLOCKED, handle.placement.blockingMode);
+				int hut = handle.placement.gridIndex;
+				handle.gameObject.SendMessage("onConfirmClick");
+				StartedGame.runUntil(() => world.home.components.OfType<BuildingVO>().Count() == buildings + 2 && handle.placement.gridIndex != hut);
+				Assert.True(UiView.BuildingHandle.isShown());
+				handle.onCancelClick();
+				StartedGame.runUntil(() => !UiView.BuildingHandle.isShown() && !UiView.BuildingList.isShown());
+				Assert.Equal(buildings + 2, world.home.components.OfType<BuildingVO>().Count());
+				button.onButtonClick();
+				StartedGame.runUntil(() => UiView.BuildingList.isShown());
 			}
 		}
 
@@ -358,7 +377,9 @@ namespace Game.Tests
 		/// <summary>
 		/// Job 6: the home island the server sends is laid out for the renderer with its buildings,
 		/// its name is on the island button, and pinching zooms the map out; pinching past the
-		/// smallest zoom springs back to it.
+		/// smallest zoom springs back to it. The island button opens the island info, with the
+		/// island cycle (the home island in its middle) when more than one island is colonised, and
+		/// closes both.
 		/// </summary>
 		[Fact]
 		public void TheIslandFromTheServerIsRenderedNamedAndZoomedByPinching()
@@ -369,7 +390,8 @@ namespace Game.Tests
 				GeneralInterface ui = @global.ui;
 				Assert.Same(ui.mIsoDataMap, IslandRender.instance.getIsoDataMap());
 				Assert.Equal(world.home.components.OfType<BuildingVO>().Count(), ui.mIsoDataMap.getBuildings_vector().Length);
-				Assert.Equal("Home", UnityEngine.Object.FindObjectOfType<IslandInfoButtonView>().islandName.text);
+				IslandInfoButtonView islandButton = UnityEngine.Object.FindObjectOfType<IslandInfoButtonView>();
+				Assert.Equal("Home", islandButton.islandName.text);
 
 				GameInputState state = IslandRender.instance.gameInputState;
 				PinchGestureRecognizer pinch = AotGlobals.generalInputReader.pinchRecognizer;
@@ -382,6 +404,19 @@ namespace Game.Tests
 				pinch.feedPinchEnd();
 				for (int i = 0; i < 100; i++) PlayerLoop.step();
 				Assert.InRange(state.zoom, state.zoomDefines.zoomMin - 0.001f, zoom);
+
+				int colonised = com.alvoria.anno.gui.model.ZoneProxy.getInstance().getIslandList().getInternalList()
+					.Cast<com.alvoria.anno.gui.model.vo.IslandGVO>().Count(i => i.islandState == IslandScreenDefines.IslandState.COLONIZED);
+				islandButton.onButtonClick();
+				StartedGame.runUntil(() => UiView.IslandInfoScreen.isShown());
+				for (int i = 0; i < 60; i++) PlayerLoop.step();
+				Assert.Equal(colonised > 1, UiView.IslandCycle.isShown());
+				if (colonised > 1)
+				{
+					Assert.Equal("Home", UnityEngine.Object.FindObjectOfType<IslandCycleView>().itemHolder.itemViews[3].description.name);
+				}
+				islandButton.onButtonClick();
+				StartedGame.runUntil(() => !UiView.IslandInfoScreen.isShown() && !UiView.IslandCycle.isShown());
 			}
 		}
 

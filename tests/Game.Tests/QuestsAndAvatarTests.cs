@@ -77,6 +77,33 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Job 5: a registered player (not a guest) who is new on this device logs in from the
+		/// welcome screen; the start ends in first contact.
+		/// </summary>
+		[Fact]
+		public void ARegisteredNewPlayerStartsWithFirstContact()
+		{
+			using (new StartedGame(false))
+			{
+				new AOT.Account.MobileAuthAccount(new AOT.Account.AccountRequest { eMail = "new@player.test", uPlayPassword = "secret", acceptAGB = true })
+					.registerGuest(string.Empty);
+				// As AccountTests: the login prefab with its view, until the start gives it.
+				((GameObject)Resources.Load("LoginScreen_desc", typeof(GameObject)))
+					.AddComponent<LoginScreenView>().viewDescription = UiView.LoadingScreenLogin;
+				Object.FindObjectOfType<LoadingView>().onLoginPressed();
+				LoginScreenView login = null;
+				StartedGame.runUntil(() => (login = Object.FindObjectOfType<LoginScreenView>()) != null && login.loadingRoot.activeSelf);
+				login.email.text = "new@player.test";
+				login.uPlayPassword.text = "secret";
+				login.gameObject.SendMessage("onSubmitPressed");
+
+				StartedGame.runUntil(() => UiView.FIRST_CONTACT.isShown());
+				Assert.False(saveSystem.playerData.finishedFirstContact);
+				Assert.Equal("FirstContactScreen", AOT.Mediators.UiViewStateMediator.getCurrentLayoutItem().layout.name);
+			}
+		}
+
+		/// <summary>
 		/// Job 13: the player opens the quest from the quest list, accepts it on the quest screen
 		/// (a quest of the quest book is never accepted on its own), presses OK at the advisor the
 		/// running quest brings, which solves its trigger on the server, and collects the reward

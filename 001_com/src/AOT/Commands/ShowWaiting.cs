@@ -1,4 +1,5 @@
 using AOT.Gui;
+using RalroTix.Gui;
 using RalroTix.FSM;
 using com.alvoria.anno.gui;
 using AOT.SaveSystem;
@@ -7,7 +8,7 @@ namespace AOT.Commands
 {
     /// <summary>
     /// Hides the progress dialog and shows the main menu, plus the top play view once first contact
-    /// is done.
+    /// is done; before that, first contact.
     /// </summary>
     public class ShowWaiting : AnonymousAutoTransitState
     {
@@ -25,6 +26,10 @@ namespace AOT.Commands
             if (saveSystemProxy.playerData.finishedFirstContact)
             {
                 UiViewExtensions.requestShow(UiState.TOP_PLAY_VIEW);
+            }
+            else
+            {
+                UiViewExtensions.requestShow(UiView.FIRST_CONTACT);
             }
         }
     }
