@@ -2,6 +2,7 @@ using PureMVC.Interfaces;
 using PureMVC.Patterns;
 
 using com.alvoria.anno;
+using com.alvoria.anno.gui.model;
 
 namespace AOT.Commands
 {
@@ -10,6 +11,11 @@ namespace AOT.Commands
 		public override void execute( INotification notification )
 		{
 			Globals.isIslandLoaded = true;
+			// A jump that had to switch islands goes on once the island is there.
+			if (@global.ui.mJumpToActive)
+			{
+				ZoneProxy.continueJumpTo();
+			}
 		}
 	}
 }
