@@ -76,7 +76,7 @@ public static class Program
 	public static void registerScenes()
 	{
 		PlayerLoop.scenes["GUI"] = () => {
-			foreach (KeyValuePair<UiView, Type> view in screenViews())
+			foreach (KeyValuePair<string, Type> view in screenViews())
 			{
 				if (!isStartView(view.Key)) addView(null, view.Key, view.Value, typeof(ReparentToGUICamera));
 			}
@@ -89,7 +89,9 @@ public static class Program
 	/// screen is put under); Main with the components read through a static instance or AotGlobals
 	/// (Globals, the layout tree, the island materials, the GUI skin, the input readers, the tint
 	/// colours) and the ScreenReactor that loads the GUI when the start-up ends; then the views the
-	/// start-up states open (AOT.Gui.UiState).
+	/// start-up states open (AOT.Gui.UiState), the rest of the loading screen and the alerts, which
+	/// the welcome screen opens before the GUI is loaded and after a restart has removed it; and
+	/// the views a mediator makes from a prefab itself, on that prefab.
 	public static GameObject buildStartScene()
 	{
 		Placeholder.create(Globals.ALERT_CAMERA).AddComponent<Camera>();
@@ -108,37 +110,46 @@ public static class Program
 		root.GetComponent<UiLayoutTreeInstance>().scriptableUiLayoutTree =
 			(ScriptableUiLayoutTree)UnityEngine.Resources.Load(LAYOUT_TREE, typeof(ScriptableUiLayoutTree));
 		root.SetActive(true);
-		foreach (KeyValuePair<UiView, Type> view in screenViews())
+		foreach (KeyValuePair<string, Type> view in screenViews())
 		{
 			if (isStartView(view.Key)) addView(root.transform, view.Key, view.Value);
+		}
+		foreach (KeyValuePair<string, (Type mediator, Type view)> view in preparedViews())
+		{
+			foreach (string prefab in prefabs(view.Value.mediator))
+			{
+				prepare((ViewBehaviour)UnityEngine.Resources.Load(prefab, view.Value.view), view.Key);
+			}
 		}
 		return root;
 	}
 
-	private static bool isStartView(UiView view)
+	/// The loading screen's views (UiView LoadingScreen...), the alerts (AlertScreen...) and the
+	/// other views the start-up states open.
+	private static bool isStartView(string name)
 	{
+		if (name.StartsWith("LoadingScreen") || name.StartsWith("AlertScreen")) return true;
 		foreach (FieldInfo f in typeof(UiState).GetFields())
 		{
-			if (view.Equals(f.GetValue(null))) return true;
+			if (name == ((UiView)f.GetValue(null)).asString()) return true;
 		}
 		return false;
 	}
 
-	/// Each screen view the facade prepares (a "PREPARE_<view>" command) with the view class its
-	/// mediator takes: the type of its view property, else the class named like the mediator
-	/// (LogoMediator, LogoView). Views a mediator makes from a prefab itself (a static create)
-	/// are left out.
-	public static SortedDictionary<UiView, Type> screenViews()
+	/// Each view the facade prepares (a PrepareViewCommand, under "PREPARE_<view>" or a name of
+	/// its own) with the mediator that takes it and the view class: the type of the mediator's view
+	/// property, else the class named like the mediator (LogoMediator, LogoView); by the name of
+	/// its object: its UiView's, else its class's.
+	private static SortedDictionary<string, (Type mediator, Type view)> preparedViews()
 	{
 		var commands = (Dictionary<string, Type>)typeof(PureMVC.Core.Controller)
 			.GetField("mCommandTypes", BindingFlags.Instance | BindingFlags.NonPublic)
 			.GetValue(PureMVC.Core.Controller.getInstance(com.alvoria.anno.gui.ApplicationFacade.NAME));
-		var views = new SortedDictionary<UiView, Type>();
-		foreach (UiView view in Enum.GetValues(typeof(UiView)))
+		var views = new SortedDictionary<string, (Type, Type)>(StringComparer.Ordinal);
+		foreach (KeyValuePair<string, Type> command in commands)
 		{
-			Type command;
-			if (!commands.TryGetValue(UiViewBehaviour.getPrepareNotificationName(view), out command) || !command.IsGenericType) continue;
-			Type mediator = command.GetGenericArguments()[0];
+			if (!command.Value.IsGenericType || command.Value.GetGenericTypeDefinition() != typeof(AOT.Commands.PrepareViewCommand<>)) continue;
+			Type mediator = command.Value.GetGenericArguments()[0];
 			PropertyInfo property = null;
 			for (Type t = mediator; property == null && t != null; t = t.BaseType)
 			{
@@ -147,37 +158,77 @@ public static class Program
 			Type type = property == null || property.PropertyType.IsAbstract
 				? typeof(UiViewBehaviour).Assembly.GetType(mediator.Name.Replace("Mediator", "View"))
 				: property.PropertyType;
-			if (type == null || !typeof(UiViewBehaviour).IsAssignableFrom(type) || mediator.GetMethod("create", BindingFlags.Static | BindingFlags.Public) != null) continue;
-			views[view] = type;
+			if (type == null || !typeof(ViewBehaviour).IsAssignableFrom(type)) continue;
+			UiView view = UiView.NONE;
+			bool named = typeof(UiViewBehaviour).IsAssignableFrom(type) && Enum.TryParse(command.Key.Substring("PREPARE_".Length), out view);
+			views[named ? view.asString() : type.Name] = (mediator, type);
 		}
 		return views;
 	}
 
-	private static void addView(Transform parent, UiView view, Type type, params Type[] others)
+	/// The views of the scenes, by the name of their objects; views a mediator makes from a
+	/// prefab itself (a static create) are left out.
+	public static SortedDictionary<string, Type> screenViews()
 	{
-		GameObject go = Placeholder.create(view.asString());
+		var views = new SortedDictionary<string, Type>(StringComparer.Ordinal);
+		foreach (KeyValuePair<string, (Type mediator, Type view)> view in preparedViews())
+		{
+			if (!makesItsView(view.Value.mediator)) views[view.Key] = view.Value.view;
+		}
+		return views;
+	}
+
+	private static bool makesItsView(Type mediator)
+	{
+		return mediator.GetMethod("create", BindingFlags.Static | BindingFlags.Public) != null;
+	}
+
+	/// The prefabs a mediator makes its view from itself (a static create): those its PREFAB
+	/// constants name.
+	private static IEnumerable<string> prefabs(Type mediator)
+	{
+		if (!makesItsView(mediator)) return Enumerable.Empty<string>();
+		return mediator.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+			.Where(f => f.IsLiteral && f.Name.Contains("PREFAB")).Select(f => (string)f.GetRawConstantValue());
+	}
+
+	private static void addView(Transform parent, string name, Type type, params Type[] others)
+	{
+		GameObject go = Placeholder.create(name);
 		go.SetActive(false);
 		go.transform.parent = parent;
 		foreach (Type other in others) go.AddComponent(other);
-		UiViewBehaviour behaviour = (UiViewBehaviour)go.AddComponent(type);
-		behaviour.viewDescription = view;
-		if (behaviour is DetailView) ((DetailView)behaviour).detailItems = detailPanels(go.transform);
+		prepare((ViewBehaviour)go.AddComponent(type), name);
 		go.SetActive(true);
+	}
+
+	/// A view as its prefab holds it: a screen names its UiView and holds what it shows under
+	/// its loadingRoot, which show and hide switch; the detail window holds its panels.
+	private static void prepare(ViewBehaviour behaviour, string name)
+	{
+		UiViewBehaviour screen = behaviour as UiViewBehaviour;
+		if (screen == null) return;
+		screen.viewDescription = (UiView)Enum.Parse(typeof(UiView), name);
+		Placeholder.gather(screen.gameObject, screen.loadingRoot);
+		if (screen is DetailView) ((DetailView)screen).detailItems = detailPanels((DetailView)screen);
 	}
 
 	/// The detail window's items as its prefab holds them: each building and ship panel on an
 	/// object named after it (DetailWorkyardView on "DetailWorkyard", the name the window looks
-	/// for). A panel whose interests one before it (by name) holds is left out: the warehouse
-	/// gets the generic panel.
-	private static GameObject[] detailPanels(Transform parent)
+	/// for), under the building or ship pullout (see DetailView.initialize), which the window's
+	/// building or ship expander shows while a panel is shown. A panel whose interests one before
+	/// it (by name) holds is left out: the warehouse gets the generic panel.
+	private static GameObject[] detailPanels(DetailView window)
 	{
+		window.buildingExpander.expanderCollapser.shownWhenExpanded = new[] { window.buildingPullout };
+		window.shipExpander.expanderCollapser.shownWhenExpanded = new[] { window.shipPullout };
 		var panels = new List<GameObject>();
 		var interests = new HashSet<string>();
 		foreach (Type type in typeof(DetailView).Assembly.GetTypes().Where(t => !t.IsAbstract && typeof(MonoBehaviour).IsAssignableFrom(t)
 			&& typeof(AOT.Views.IDetailVisualizer).IsAssignableFrom(t)).OrderBy(t => t.Name))
 		{
 			GameObject panel = Placeholder.create(type.Name.Replace("View", ""));
-			panel.transform.parent = parent;
+			panel.transform.parent = (typeof(AOT.Views.IShipDetailVisualizer).IsAssignableFrom(type) ? window.shipPullout : window.buildingPullout).transform;
 			string[] held = ((AOT.Views.IDetailVisualizer)panel.AddComponent(type)).interests;
 			if (held.Any(interests.Contains))
 			{

@@ -46,6 +46,18 @@ namespace UnityEngine
 			if (c is MonoBehaviour mb) sBehaviours.Add(mb);
 		}
 
+		// A component is made with its constructor that takes nothing; a script that has none is
+		// made, as the engine makes it, with that of the nearest class above that has one.
+		internal static Component construct(Type type)
+		{
+			Type t = type;
+			while (t.GetConstructor(DECLARED, null, Type.EmptyTypes, null) == null) t = t.BaseType;
+			if (t == type) return (Component)Activator.CreateInstance(type, true);
+			object c = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
+			t.GetConstructor(DECLARED, null, Type.EmptyTypes, null).Invoke(c, null);
+			return (Component)c;
+		}
+
 		internal static IEnumerable<Object> findObjects(Type type)
 		{
 			foreach (GameObject go in sObjects.ToArray())
@@ -66,7 +78,7 @@ namespace UnityEngine
 			foreach (GameObject go in sObjects.ToArray())
 			{
 				if (!go.activeInHierarchy || go.name != parts[0]) continue;
-				if (fromRoot && (object)go.mTransform.parent != null) continue;
+				if (fromRoot && (object)go.mTransform.mParent != null) continue;
 				if (parts.Length == 1) return go;
 				Transform t = go.mTransform.Find(parts[1]);
 				if ((object)t != null && t.gameObject.activeInHierarchy) return t.gameObject;
@@ -590,6 +602,7 @@ namespace UnityEngine
 			go.layer = source.layer;
 			go.mActiveSelf = source.mActiveSelf;
 			go.mPlaceholderDepth = source.mPlaceholderDepth < 0 ? -1 : Math.Max(source.mPlaceholderDepth - shift, 0);
+			go.mFieldChild = source.mFieldChild;
 			map[source] = go;
 			map[source.mTransform] = go.mTransform;
 			go.mTransform.localPosition = source.mTransform.localPosition;
@@ -598,7 +611,7 @@ namespace UnityEngine
 			foreach (Component c in source.mComponents)
 			{
 				if (c is Transform) continue;
-				Component copy = (Component)Activator.CreateInstance(c.GetType(), true);
+				Component copy = construct(c.GetType());
 				if (c is Behaviour b) ((Behaviour)copy).mEnabled = b.mEnabled;
 				attach(go, copy);
 				map[c] = copy;

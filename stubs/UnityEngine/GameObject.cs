@@ -13,6 +13,9 @@ namespace UnityEngine
 		internal bool mDontDestroyOnLoad;
 		// How deep in placeholders this placeholder sits (see Placeholder); -1 for other objects.
 		internal int mPlaceholderDepth = -1;
+		// A placeholder's blank object that one of its fields holds, whose parent the code has not
+		// asked for or set yet (see Placeholder.parent).
+		internal bool mFieldChild;
 
 		public string tag = "Untagged";
 		public int layer;
@@ -36,7 +39,7 @@ namespace UnityEngine
 			get
 			{
 				if (mDestroyed || !mActiveSelf || mLoading) return false;
-				Transform p = mTransform.parent;
+				Transform p = mTransform.mParent;
 				return (object)p == null || p.gameObject.activeInHierarchy;
 			}
 		}
@@ -60,7 +63,7 @@ namespace UnityEngine
 			{
 				if (find(r.m_Type0) == null) AddComponent(r.m_Type0);
 			}
-			Component c = (Component)Activator.CreateInstance(componentType, true);
+			Component c = Engine.construct(componentType);
 			Engine.attach(this, c);
 			if (mPlaceholderDepth < 0)
 			{
@@ -161,7 +164,7 @@ namespace UnityEngine
 
 		public T GetComponentInParent<T>()
 		{
-			for (Transform t = mTransform; (object)t != null; t = t.parent)
+			for (Transform t = mTransform; (object)t != null; t = t.mParent)
 			{
 				if (!t.gameObject.activeInHierarchy) continue;
 				Component c = t.gameObject.find(typeof(T));

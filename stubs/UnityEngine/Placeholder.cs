@@ -2,12 +2,15 @@
 // repository does not hold (scenes, prefabs, widgets, atlases, fonts, art). One rule makes it: a
 // scene or prefab loaded by name that has no file is a blank GameObject; a project component or a
 // collider the code asks of a placeholder (GetComponent/GetComponentInChildren) is added to it then, and so is
-// a child it asks for (Transform.Find, GetChild); a component added to a placeholder gets its
-// serialized reference fields filled with blank placeholders of their declared types (child
-// objects, widgets, blank engine art such as materials, [Serializable] holders, arrays of blank
-// slots, empty lists, empty strings), or the component of that type the placeholder gets later; a
-// prefab's instance fills its fields from the top again. No other value is made up.
+// a child it asks for (Transform.Find, GetChild) and the parent it asks of a blank object a field
+// holds (Transform.parent: a blank object between the two); a component added to a placeholder
+// gets its serialized reference fields filled with blank placeholders of their declared types
+// (child objects, widgets, blank engine art such as materials, [Serializable] holders, arrays and
+// lists of blank slots, blank colours for an array of colours, empty strings), or the component of
+// that type the placeholder gets later; a prefab's instance fills its fields from the top again.
+// No other value is made up.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -19,10 +22,11 @@ namespace UnityEngine
 		// How deep placeholders fill placeholders' fields; deeper reference fields stay null.
 		private const int MAX_DEPTH = 8;
 
-		// How many blank elements an array of objects gets: a screen's slots (its tabs, its rows
-		// per class) are indexed by the code, and the most any screen indexes is the seven
-		// building categories. Arrays of values and text stay empty.
-		private const int ARRAY_LENGTH = 8;
+		// How many blank elements an array or list of objects (or colours) gets: a screen's slots
+		// (its tabs, its rows per class, its palette) are indexed by the code, and the most any
+		// screen indexes is the avatar display's thirteen layer sprites. Arrays
+		// and lists of other values and of text stay empty.
+		private const int ARRAY_LENGTH = 13;
 		private const int MAX_ARRAY_DEPTH = 4;
 
 		private static readonly Dictionary<string, GameObject> sPrefabs = new Dictionary<string, GameObject>();
@@ -106,12 +110,21 @@ namespace UnityEngine
 					foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 					{
 						Component blank = f.FieldType == added.GetType() ? f.GetValue(c) as Component : null;
-						if ((object)blank == null || blank == added || blank.transform.parent != owner.mTransform || blank.gameObject.name != f.Name) continue;
+						if ((object)blank == null || blank == added || !under(blank.transform, owner) || blank.gameObject.name != f.Name) continue;
 						f.SetValue(c, added);
 						Object.Destroy(blank.gameObject);
 					}
 				}
 			}
+		}
+
+		private static bool under(Transform t, GameObject owner)
+		{
+			for (t = t.mParent; (object)t != null; t = t.mParent)
+			{
+				if (t == owner.mTransform) return true;
+			}
+			return false;
 		}
 
 		/// A blank child of a placeholder: one its fields hold, or one the code asks of it by
@@ -125,25 +138,62 @@ namespace UnityEngine
 			return child.mTransform;
 		}
 
-		private static Array blankArray(Type element, string name, GameObject owner, int depth)
+		/// The blank parent the code asks of a blank object a field holds: put between the object
+		/// and the one it stands under, as a prefab holds a widget in a group of its own. It is a
+		/// plain blank object, not a placeholder: nothing is added to it when asked.
+		internal static void parent(Transform t)
 		{
-			object first = depth < MAX_ARRAY_DEPTH && element != typeof(string) ? blank(element, name + "0", owner, depth) : null;
-			Array array = Array.CreateInstance(element, first == null ? 0 : ARRAY_LENGTH);
-			for (int i = 0; i < array.Length; i++) array.SetValue(i == 0 ? first : blank(element, name + i, owner, depth), i);
-			return array;
+			t.gameObject.mFieldChild = false;
+			Transform above = t.mParent;
+			if ((object)above == null) return;
+			GameObject holder = new GameObject(t.gameObject.name + " (parent)");
+			holder.mTransform.mParent = above;
+			above.mChildren[above.mChildren.IndexOf(t)] = holder.mTransform;
+			t.mParent = holder.mTransform;
+			holder.mTransform.mChildren.Add(t);
+		}
+
+		/// Puts the blank objects a placeholder's fields hold under one of them (root), as a
+		/// prefab holds its content under the object it switches on and off.
+		public static void gather(GameObject owner, GameObject root)
+		{
+			foreach (Transform t in owner.mTransform.mChildren.ToArray())
+			{
+				if (!t.gameObject.mFieldChild || t == root.mTransform) continue;
+				owner.mTransform.mChildren.Remove(t);
+				t.mParent = root.mTransform;
+				root.mTransform.mChildren.Add(t);
+			}
+			Engine.refreshTree(root);
+		}
+
+		private static IList blankArray(Type type, Type element, string name, GameObject owner, int depth)
+		{
+			object first = element == typeof(Color) ? default(Color)
+				: depth < MAX_ARRAY_DEPTH && element != typeof(string) ? blank(element, name + "0", owner, depth) : null;
+			int length = first == null ? 0 : ARRAY_LENGTH;
+			IList slots = type.IsArray ? Array.CreateInstance(element, length) : (IList)Activator.CreateInstance(type);
+			for (int i = 0; i < length; i++)
+			{
+				object slot = i == 0 || element == typeof(Color) ? first : blank(element, name + i, owner, depth);
+				if (type.IsArray) slots[i] = slot;
+				else slots.Add(slot);
+			}
+			return slots;
 		}
 
 		private static object blank(Type type, string name, GameObject owner, int depth)
 		{
 			if (type == typeof(string)) return "";
-			if (type.IsArray) return blankArray(type.GetElementType(), name, owner, depth);
-			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
+			if (type.IsArray) return blankArray(type, type.GetElementType(), name, owner, depth);
+			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return blankArray(type, type.GetGenericArguments()[0], name, owner, depth);
 			if (depth >= MAX_DEPTH) return null;
 			Component up = typeof(Component).IsAssignableFrom(type) ? onPath(owner, type) : null;
 			if ((object)up != null) return up;
 			if (type == typeof(GameObject) || type == typeof(Transform) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract))
 			{
 				GameObject child = Placeholder.child(owner, name, depth + 1).gameObject;
+				child.mFieldChild = true;
 				if (type == typeof(GameObject)) return child;
 				return type == typeof(Transform) ? (object)child.mTransform : child.AddComponent(type);
 			}

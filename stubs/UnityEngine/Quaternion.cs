@@ -111,16 +111,23 @@ namespace UnityEngine
 
 		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
 		{
-			Matrix4x4 r = new Matrix4x4();
-			for (int i = 0; i < 4; i++)
-			{
-				for (int j = 0; j < 4; j++)
-				{
-					float s = 0f;
-					for (int k = 0; k < 4; k++) s += a[i, k] * b[k, j];
-					r[i, j] = s;
-				}
-			}
+			Matrix4x4 r;
+			r.m00 = a.m00 * b.m00 + a.m01 * b.m10 + a.m02 * b.m20 + a.m03 * b.m30;
+			r.m01 = a.m00 * b.m01 + a.m01 * b.m11 + a.m02 * b.m21 + a.m03 * b.m31;
+			r.m02 = a.m00 * b.m02 + a.m01 * b.m12 + a.m02 * b.m22 + a.m03 * b.m32;
+			r.m03 = a.m00 * b.m03 + a.m01 * b.m13 + a.m02 * b.m23 + a.m03 * b.m33;
+			r.m10 = a.m10 * b.m00 + a.m11 * b.m10 + a.m12 * b.m20 + a.m13 * b.m30;
+			r.m11 = a.m10 * b.m01 + a.m11 * b.m11 + a.m12 * b.m21 + a.m13 * b.m31;
+			r.m12 = a.m10 * b.m02 + a.m11 * b.m12 + a.m12 * b.m22 + a.m13 * b.m32;
+			r.m13 = a.m10 * b.m03 + a.m11 * b.m13 + a.m12 * b.m23 + a.m13 * b.m33;
+			r.m20 = a.m20 * b.m00 + a.m21 * b.m10 + a.m22 * b.m20 + a.m23 * b.m30;
+			r.m21 = a.m20 * b.m01 + a.m21 * b.m11 + a.m22 * b.m21 + a.m23 * b.m31;
+			r.m22 = a.m20 * b.m02 + a.m21 * b.m12 + a.m22 * b.m22 + a.m23 * b.m32;
+			r.m23 = a.m20 * b.m03 + a.m21 * b.m13 + a.m22 * b.m23 + a.m23 * b.m33;
+			r.m30 = a.m30 * b.m00 + a.m31 * b.m10 + a.m32 * b.m20 + a.m33 * b.m30;
+			r.m31 = a.m30 * b.m01 + a.m31 * b.m11 + a.m32 * b.m21 + a.m33 * b.m31;
+			r.m32 = a.m30 * b.m02 + a.m31 * b.m12 + a.m32 * b.m22 + a.m33 * b.m32;
+			r.m33 = a.m30 * b.m03 + a.m31 * b.m13 + a.m32 * b.m23 + a.m33 * b.m33;
 			return r;
 		}
 
@@ -167,31 +174,31 @@ namespace UnityEngine
 		{
 			get
 			{
-				// Gauss-Jordan elimination on a copy.
-				float[,] a = new float[4, 8];
+				// Gauss-Jordan elimination on a copy (4 rows of 8 cells).
+				Span<float> a = stackalloc float[32];
 				for (int i = 0; i < 4; i++)
 				{
-					for (int j = 0; j < 4; j++) a[i, j] = this[i, j];
-					a[i, i + 4] = 1f;
+					for (int j = 0; j < 4; j++) a[i * 8 + j] = this[i, j];
+					a[i * 8 + i + 4] = 1f;
 				}
 				for (int c = 0; c < 4; c++)
 				{
 					int p = c;
-					for (int r = c + 1; r < 4; r++) if (Math.Abs(a[r, c]) > Math.Abs(a[p, c])) p = r;
-					if (Math.Abs(a[p, c]) < 1E-12f) return new Matrix4x4();
-					for (int j = 0; j < 8; j++) { float t = a[c, j]; a[c, j] = a[p, j]; a[p, j] = t; }
-					float d = a[c, c];
-					for (int j = 0; j < 8; j++) a[c, j] /= d;
+					for (int r = c + 1; r < 4; r++) if (Math.Abs(a[r * 8 + c]) > Math.Abs(a[p * 8 + c])) p = r;
+					if (Math.Abs(a[p * 8 + c]) < 1E-12f) return new Matrix4x4();
+					for (int j = 0; j < 8; j++) { float t = a[c * 8 + j]; a[c * 8 + j] = a[p * 8 + j]; a[p * 8 + j] = t; }
+					float d = a[c * 8 + c];
+					for (int j = 0; j < 8; j++) a[c * 8 + j] /= d;
 					for (int r = 0; r < 4; r++)
 					{
 						if (r == c) continue;
-						float f = a[r, c];
+						float f = a[r * 8 + c];
 						if (f == 0f) continue;
-						for (int j = 0; j < 8; j++) a[r, j] -= f * a[c, j];
+						for (int j = 0; j < 8; j++) a[r * 8 + j] -= f * a[c * 8 + j];
 					}
 				}
 				Matrix4x4 m = new Matrix4x4();
-				for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) m[i, j] = a[i, j + 4];
+				for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) m[i, j] = a[i * 8 + j + 4];
 				return m;
 			}
 		}

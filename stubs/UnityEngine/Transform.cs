@@ -68,12 +68,18 @@ namespace UnityEngine
 		public Vector3 TransformPoint(Vector3 position) { return localToWorldMatrix.MultiplyPoint3x4(position); }
 		public Vector3 InverseTransformPoint(Vector3 position) { return worldToLocalMatrix.MultiplyPoint3x4(position); }
 
-		// A new parent keeps the object where it is in the world.
+		// A new parent keeps the object where it is in the world. A placeholder's blank object
+		// that a field holds gets a blank parent of its own when the code first asks for it.
 		public Transform parent
 		{
-			get { return mParent; }
+			get
+			{
+				if (mGameObject.mFieldChild) Placeholder.parent(this);
+				return mParent;
+			}
 			set
 			{
+				mGameObject.mFieldChild = false;
 				if ((object)value == mParent) return;
 				Vector3 worldPosition = position;
 				Quaternion worldRotation = rotation;

@@ -6,6 +6,7 @@ using AOT.Gui;
 using AOT.Mediators;
 using AOT.SaveSystem;
 using com.alvoria.anno;
+using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.gui;
 using RalroTix.Error;
 using RalroTix.FSM;
@@ -56,9 +57,6 @@ namespace Game.Tests
 				// Made earlier on other devices: a guest, and a registered player (the next id).
 				account(null, null).createGuestUser("Foe");
 				account(EMAIL, PASSWORD).registerGuest(string.Empty);
-				// What the start does not give yet: the login prefab with its view (see the report).
-				((GameObject)UnityEngine.Resources.Load("LoginScreen_desc", typeof(GameObject)))
-					.AddComponent<LoginScreenView>().viewDescription = UiView.LoadingScreenLogin;
 
 				UnityEngine.Object.FindObjectOfType<LoadingView>().onLoginPressed();
 				LoginScreenView login = shown<LoginScreenView>(v => v.loadingRoot.activeSelf);
@@ -73,6 +71,13 @@ namespace Game.Tests
 				login.gameObject.SendMessage("onSubmitPressed");
 				StartedGame.runUntil(hudShown);
 				Assert.Equal(int.Parse(Definitions.instance.annoAuthUser) + 1, @global.ui.mPlayerVO.playerID);
+
+				// The alert gone, a tap at the screen's centre reaches the island (the warehouse).
+				IslandRender.instance.gameInputState.center(BuildingController.getBuildingFromEntityId(13).getBuildingGrid());
+				var centre = new Vector2(Screen.width / 2f, Screen.height / 2f);
+				AotGlobals.generalInputReader.tapRecognizer.feedFingerDown(centre);
+				AotGlobals.generalInputReader.tapRecognizer.feedTap(centre);
+				StartedGame.runUntil(() => UiView.GaugeDetail.isShown());
 
 				UiView.CHANGE_PASSWORD_VIEW.requestShow();
 				ChangePasswordView change = shown<ChangePasswordView>(v => v.gameObject.activeInHierarchy);
@@ -124,6 +129,38 @@ namespace Game.Tests
 				StartedGame.runUntil(() => game.log.FindAll(line => line.EndsWith("FSM.enter(Authentication)")).Count == 2);
 				StartedGame.runUntil(hudShown);
 				Assert.Equal(Definitions.instance.annoAuthUser, mx.core.FlexGlobals.topLevelApplication.parameters.playerid);
+			}
+		}
+
+		/// <summary>
+		/// A player who logs out is back at the welcome screen, where the login screen resets a
+		/// forgotten password through its prompt and its register button opens the registration.
+		/// </summary>
+		[Fact]
+		public void ALoggedOutPlayerResetsHisPasswordFromTheWelcomeScreenOrOpensTheRegistration()
+		{
+			using (var game = new StartedGame())
+			{
+				account(EMAIL, PASSWORD).registerGuest(string.Empty);
+				UnityEngine.Object.FindObjectOfType<OptionsScreenView>().onLogout();
+				LoadingView welcome = shown<LoadingView>(v => v.buttonsWelcome.activeInHierarchy);
+				for (int i = 0; i < 30; i++) PlayerLoop.step();
+				Assert.True(welcome.buttonsWelcome.activeInHierarchy);
+
+				welcome.onLoginPressed();
+				LoginScreenView login = shown<LoginScreenView>(v => v.loadingRoot.activeSelf);
+				login.email.text = EMAIL;
+				login.gameObject.SendMessage("onForgotPasswordPressed");
+				AlertScreenInputView prompt = shown<AlertScreenInputView>(v => v.loadingRoot.activeSelf);
+				Assert.Equal(EMAIL, prompt.alertInput.text);
+				prompt.alertOkButtonCallback.OnClick();
+				AlertScreenOkView answer = shown<AlertScreenOkView>(v => v.loadingRoot.activeSelf && v.alertText.text != "");
+				Assert.Equal(new ErrorMsg(ErrorCode.MOBILE_AUTH_MESSAGE_RESET_PASSWORD).msg, answer.alertText.text);
+				answer.alertOkButtonCallback.OnClick();
+
+				login.gameObject.SendMessage("onRegisterPressed");
+				shown<RegisterScreenView>(v => UiView.RegistrationScreen.isShown());
+				Assert.DoesNotContain(game.log, line => line.StartsWith("Exception"));
 			}
 		}
 

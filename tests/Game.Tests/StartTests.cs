@@ -38,7 +38,7 @@ namespace Game.Tests
 				if (line.StartsWith("WARN FSM: FSM.enter(")) states.Add(line.Substring(20, line.Length - 21));
 			}
 			Assert.Equal(STATES, states);
-			Assert.DoesNotContain(log, line => line.Contains("Main.tickGame") || line.StartsWith("ERROR"));
+			Assert.DoesNotContain(log, line => line.Contains("Main.tickGame") || line.StartsWith("ERROR") || line.StartsWith("Exception"));
 		}
 	}
 }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Text;
 using AOT.Mediators;
 using com.alvoria.anno;
 using com.alvoria.anno.gui;
@@ -61,10 +62,34 @@ namespace Game.Tests
 	/// servers of the settings, its scenes), then frames until the welcome screen, where the
 	/// player presses Play (unless play is false: then it stays at the welcome screen), and on until
 	/// the player's island is loaded under the HUD. The warnings and errors logged meanwhile are
-	/// kept in order. Dispose ends the program as Start does.
+	/// kept in order, the engine's (Debug.LogWarning, LogError, LogException) with them. Dispose
+	/// ends the program as Start does.
 	/// </summary>
 	public sealed class StartedGame : IDisposable, ILogWriter, ILogFilter
 	{
+		/// <summary>The engine's log, written to the console's error stream, kept in the log too.</summary>
+		private sealed class EngineLog : TextWriter
+		{
+			private readonly StartedGame mGame;
+			private readonly TextWriter mConsole;
+
+			public EngineLog(StartedGame game, TextWriter console)
+			{
+				mGame = game;
+				mConsole = console;
+			}
+
+			public override Encoding Encoding { get { return mConsole.Encoding; } }
+
+			public override void Write(char value) { mConsole.Write(value); }
+
+			public override void WriteLine(string value)
+			{
+				mGame.write(LogLevel.ERROR, value);
+				mConsole.WriteLine(value);
+			}
+		}
+
 		// The facade and its cores are made once per process; Main makes its own here, so those
 		// of other tests are put aside meanwhile.
 		private static readonly Type[] CORES = {
@@ -74,6 +99,7 @@ namespace Game.Tests
 		private readonly object[] mCores = new object[CORES.Length];
 		private readonly string mDataPath = Application.persistentDataPath;
 		private readonly GeneralInterface mUi = @global.ui;
+		private readonly TextWriter mConsoleError = Console.Error;
 
 		public readonly List<string> log = new List<string>();
 
@@ -104,6 +130,7 @@ namespace Game.Tests
 			logger.writeToConsole = false;
 			logger.addFilter(this);
 			logger.addWriter(this);
+			Console.SetError(new EngineLog(this, mConsoleError));
 			Program.prepareFolders(Directory.CreateTempSubdirectory().FullName);
 			try
 			{
@@ -177,6 +204,7 @@ namespace Game.Tests
 			}
 			Application.persistentDataPath = mDataPath;
 			@global.ui = mUi;
+			Console.SetError(mConsoleError);
 		}
 
 		private static IDictionary instances(Type core)
