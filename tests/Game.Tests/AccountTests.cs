@@ -69,7 +69,7 @@ namespace Game.Tests
 
 				login.uPlayPassword.text = PASSWORD;
 				login.gameObject.SendMessage("onSubmitPressed");
-				StartedGame.runUntil(hudShown);
+				StartedGame.runUntil(() => Globals.isIslandLoaded && UiView.FIRST_CONTACT.isShown());
 				Assert.Equal(int.Parse(Definitions.instance.annoAuthUser) + 1, @global.ui.mPlayerVO.playerID);
 
 				// The alert gone, a tap at the screen's centre reaches the island (the warehouse).

@@ -53,14 +53,6 @@ namespace Game.Tests
 
 				UiView.AvatarCreator.requestShow();
 				StartedGame.runUntil(() => UiView.AvatarCreator.isShown());
-				// Until the placeholder gives the prefab's parts (proposed): an avatar display
-				// holds 15 layer sprites, an item's button its collider.
-				foreach (AvatarDisplayView display in creator.categoryItems.itemViews.Select(v => v.avatarDisplayView)
-					.Concat(Object.FindObjectsOfType<AvatarDisplayView>()).Append(creator.summaryAvatar.avatarDisplayView).Append(widget.avatarDisplayView))
-				{
-					display.sprites = Enumerable.Range(0, 15).Select(i => (UISpriteBase)Placeholder.create("layer").AddComponent<UISprite>()).ToArray();
-				}
-				creator.categoryItems.itemViews.ForEach(v => v.avatarCreatorButton.AddComponent<BoxCollider>());
 				creator.selectMaleAvatar();
 				creator.onRandomize();
 				creator.onCreate();
@@ -87,9 +79,6 @@ namespace Game.Tests
 			{
 				new AOT.Account.MobileAuthAccount(new AOT.Account.AccountRequest { eMail = "new@player.test", uPlayPassword = "secret", acceptAGB = true })
 					.registerGuest(string.Empty);
-				// As AccountTests: the login prefab with its view, until the start gives it.
-				((GameObject)Resources.Load("LoginScreen_desc", typeof(GameObject)))
-					.AddComponent<LoginScreenView>().viewDescription = UiView.LoadingScreenLogin;
 				Object.FindObjectOfType<LoadingView>().onLoginPressed();
 				LoginScreenView login = null;
 				StartedGame.runUntil(() => (login = Object.FindObjectOfType<LoginScreenView>()) != null && login.loadingRoot.activeSelf);
