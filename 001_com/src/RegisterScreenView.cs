@@ -181,8 +181,8 @@ public class RegisterScreenView : UiViewBehaviour
         if(validName.isValid)
         {
             // Renames with the last name the server accepted, which may differ from the current
-            // text if it was edited since.
-            var result = mAccount.rename(mLastValidAvatarName, mAccount.accountRequest.gisToken);
+            // text if it was edited since, as the account the registration saved.
+            var result = mAccount.rename(mLastValidAvatarName, AccountRequest.load(ApplicationFacade.retrieveProxy<SaveSystemProxy>(SaveSystemProxy.NAME)).gisToken);
             if(result.result.ok)
             {
                 ClientMessagesII.sendRefreshMobile();

@@ -15,7 +15,7 @@ using RalroTix.Resources;
 
 /// <summary>
 /// Answers the pages the game's account classes ask for under the settings' auth address, in the
-/// XML they read, and the game server's look-up of a player's name (playerInfo). Empty feedback
+/// XML they read, and the game server's look-up of a player's account (playerInfo). Empty feedback
 /// is refused. Accounts exist only once created through it (a guest, or a registration); the
 /// first gets the settings' player id, each further one the next. Its one game world is the
 /// settings' game server; the game token it hands out is the settings' auth token. No maintenance
@@ -234,9 +234,10 @@ public class MobileAuthServer : IDisposable
 					byToken.blocked = XElement.Parse(body).Elements("userList").Select(e => e.Value).ToList();
 				return new XElement("userList", byToken.blocked.Select(n => new XElement("userList", n)));
 			case "playerInfo":
-				// The game server's look-up of its player's account (MOBILE_REFRESH): the name.
+				// The game server's look-up of its player's account (session start, MOBILE_REFRESH):
+				// the name, and whether it is a guest (not registered with an e-mail).
 				Account player = find(a => a.playerId.ToString() == q("user_id"));
-				return player == null ? error(ErrorCode.INVALID_USER) : response(new XElement("name", player.name));
+				return player == null ? error(ErrorCode.INVALID_USER) : response(new XElement("name", player.name), new XElement("guest", player.email == null ? "1" : "0"));
 			case "shutdown":
 				return shutdown.HasValue ? response(new XElement("shutdown", shutdown.Value.ToUniversalTime().ToString("o"))) : null;
 		}

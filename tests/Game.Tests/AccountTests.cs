@@ -135,9 +135,11 @@ namespace Game.Tests
 		/// <summary>
 		/// A player who logs out is back at the welcome screen, where the login screen resets a
 		/// forgotten password through its prompt and its register button opens the registration.
+		/// A new player registers there (the account gets its name), is back at the login screen
+		/// and logs in with that account, which the game knows by its name and not as a guest.
 		/// </summary>
 		[Fact]
-		public void ALoggedOutPlayerResetsHisPasswordFromTheWelcomeScreenOrOpensTheRegistration()
+		public void ALoggedOutPlayerResetsHisPasswordFromTheWelcomeScreenOrRegistersANewAccount()
 		{
 			using (var game = new StartedGame())
 			{
@@ -158,9 +160,23 @@ namespace Game.Tests
 				Assert.Equal(new ErrorMsg(ErrorCode.MOBILE_AUTH_MESSAGE_RESET_PASSWORD).msg, answer.alertText.text);
 				answer.alertOkButtonCallback.OnClick();
 
+				RegisterScreenView register = UnityEngine.Object.FindObjectOfType<RegisterScreenView>();
+				register.eMail.text = "newcomer@player.test";
+				register.uPlayPassword.text = PASSWORD;
+				register.username.text = "Newcomer";
+				register.termsAndConditionsAccepted.isChecked = register.acceptingDataCollection.isChecked = true;
 				login.gameObject.SendMessage("onRegisterPressed");
-				shown<RegisterScreenView>(v => UiView.RegistrationScreen.isShown());
+				StartedGame.runUntil(() => UiView.RegistrationScreen.isShown() && register.hasValidEmail() && register.validName.isValid);
+				register.onRegisterNowPressed();
+				StartedGame.runUntil(() => !UiView.RegistrationScreen.isShown() && login.loadingRoot.activeSelf);
 				Assert.DoesNotContain(game.log, line => line.StartsWith("Exception"));
+
+				login.email.text = "newcomer@player.test";
+				login.uPlayPassword.text = PASSWORD;
+				login.gameObject.SendMessage("onSubmitPressed");
+				StartedGame.runUntil(() => Globals.isIslandLoaded);
+				Assert.Equal("Newcomer", @global.ui.mPlayerVO.name);
+				Assert.False(@global.ui.isGuestAccountActive());
 			}
 		}
 

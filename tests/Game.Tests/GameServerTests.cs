@@ -93,10 +93,13 @@ namespace Game.Tests
 				Assert.Equal(coins(-upkeep), finances.uiSpendings.text);
 				Assert.Equal(coins(-upkeep), finances.uiBalance.text);
 
+				// The warehouse, tapped in the build menu's list.
 				BuildingHandle handle = Object.FindObjectOfType<BuildingHandleView>().handle.GetComponent<BuildingHandle>();
-				var item = new BuildingHandleSpawnTriggerHolder { trigger = new GameObject("warehouse item").AddComponent<BuildingHandleSpawnTrigger>() };
-				item.setup(IslandJobsTests.HOUSE, null);
-				item.trigger.OnClick();
+				Object.FindObjectOfType<BuildingButtonView>().onButtonClick();
+				StartedGame.runUntil(() => UiView.BuildingList.isShown());
+				BuildingItemView item = Object.FindObjectOfType<BuildingListView>().buildingTabs[(int)BuildingListView.BuildingCategory.INFRASTRUCTURE]
+					.buildingTables.SelectMany(table => table.buildingHolder.itemViews).First(view => view.description.name == IslandJobsTests.HOUSE);
+				item.spawnTriggerHolders[0].trigger.OnClick();
 				StartedGame.runUntil(() => UiView.BuildingHandle.isShown());
 				handle.gameObject.SendMessage("onConfirmClick");
 				upkeep += com.alvoria.anno.gameobjects.GameSettingsVO.getBuildingDefinitionVO(IslandJobsTests.HOUSE).upkeep;
@@ -120,6 +123,8 @@ namespace Game.Tests
 		/// <summary>
 		/// The name a guest registers with reaches the game: the client asks the game server for
 		/// its player anew, which takes the name from the sign-in server, and the HUD shows it.
+		/// The options offer a guest the registration, a registered player (as the sign-in server
+		/// knows him) the password change and the server switch instead.
 		/// </summary>
 		[Fact]
 		public void TheNameAGuestRegistersWithReachesTheHud()
@@ -128,7 +133,14 @@ namespace Game.Tests
 			{
 				var register = Object.FindObjectOfType<RegisterScreenView>();
 				var avatar = Object.FindObjectOfType<AvatarView>();
+				var options = Object.FindObjectOfType<OptionsScreenView>();
 				Assert.Equal("Player", avatar.avatarNameLabel.text);
+				Views.OPTIONS.requestShow();
+				StartedGame.runUntil(() => Views.OPTIONS.isShown());
+				Assert.True(options.registerEntry.activeSelf);
+				Assert.False(options.changePassword.activeSelf || options.switchServer.activeSelf);
+				Views.OPTIONS.requestHide();
+				StartedGame.runUntil(() => !Views.OPTIONS.isShown());
 				register.eMail.text = "newcomer@player.test";
 				register.uPlayPassword.text = "secret";
 				register.username.text = "Newcomer";
@@ -140,6 +152,11 @@ namespace Game.Tests
 				StartedGame.runUntil(() => avatar.avatarNameLabel.text == "Newcomer");
 				Assert.Equal("Newcomer", @global.ui.mPlayerVO.name);
 				Assert.Equal("Newcomer", game.server<GameServer>().world.player.name);
+				Assert.False(game.server<GameServer>().world.zone.OfType<com.alvoria.anno.mobile.MobileDataVO>().Single().guestAccountActive);
+				Views.OPTIONS.requestShow();
+				StartedGame.runUntil(() => Views.OPTIONS.isShown());
+				Assert.False(options.registerEntry.activeSelf);
+				Assert.True(options.changePassword.activeSelf && options.switchServer.activeSelf);
 			}
 		}
 	}

@@ -189,19 +189,34 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The rewards of a won quest, collected on the quest screen, give the player experience
-		/// and coins; the experience cheat gives what the next level needs, and the player reaches
-		/// it (the level gauge, the level-up screen).
+		/// The welcome quest, picked in the quest list and accepted on the quest screen, brings its
+		/// dynamic advisor onto the HUD. The rewards of a won quest, collected on the quest screen,
+		/// give the player experience and coins; the experience cheat gives what the next level
+		/// needs, and the player reaches it (the level gauge, the level-up screen).
 		/// </summary>
 		[Fact]
-		public void AQuestsRewardAndTheExperienceCheatRaiseThePlayersLevel()
+		public void TheWelcomeQuestsAdvisorShowsAndAQuestsRewardAndTheExperienceCheatRaiseThePlayersLevel()
 		{
 			using (var game = new StartedGame())
 			{
 				World world = game.server<GameServer>().world;
 				var screen = Object.FindObjectOfType<QuestScreenView>();
 				var gauge = Object.FindObjectOfType<PlayerLevelGaugeView>();
+				var advisor = Object.FindObjectOfType<DynamicAdvisorView>();
 				screen.acceptPetitionButton.AddComponent<BoxCollider>();
+				com.alvoria.anno.gui.model.vo.QuestGVO welcome = com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().findQuest(4002);
+				UiView.QuestPanelList.requestShow();
+				StartedGame.runUntil(() => UiView.QuestPanelList.isShown());
+				Object.FindObjectOfType<QuestListView>().quests.itemViews.Find(v => v.quest == welcome).gameObject.SendMessage("OnClick");
+				StartedGame.runUntil(() => UiView.QuestPanelDetail.isShown());
+				Object.FindObjectOfType<QuestDetailView>().showQuestScreen();
+				StartedGame.runUntil(() => UiView.QuestScreen.isShown());
+				screen.acceptQuest();
+				StartedGame.runUntil(() => welcome.accepted && !UiView.QuestScreen.isShown());
+				UiView.QuestPanelList.requestHide();
+				StartedGame.runUntil(() => "HUD" == UiViewStateMediator.getCurrentLayoutItem().layout.name && advisor.expander.isExpanded());
+				Assert.Equal("advisorWelcome", advisor.adviseLabelHeadline.text);
+
 				world.change(request =>
 				{
 					var won = (com.alvoria.anno.quest.RunningQuestVO)world.zone.Find(c => c.entityNr == 4002);

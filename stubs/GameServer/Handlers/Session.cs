@@ -1,11 +1,13 @@
 // Stand-in for the game server: the session as the client starts it (client initialization,
 // session auth, entering the world) and refreshes it from the sign-in server.
+using System.Linq;
 using System.Net.Http;
 using System.Xml.Linq;
 using com.alvoria.anno;
 using com.alvoria.anno.communication;
 using com.alvoria.anno.enums;
 using com.alvoria.anno.integration;
+using com.alvoria.anno.mobile;
 using com.alvoria.anno.player;
 
 public partial class GameServer
@@ -20,6 +22,10 @@ public partial class GameServer
 	{
 		signIn(message.playerId.ToString(), message.sessionId);
 		bool known = mWorld.isSession(message.playerId, message.sessionId);
+		if (known)
+		{
+			takeAccount(new Request(mWorld, new ServerCallVO()));
+		}
 		return new ClientInitializationResponse
 		{
 			success = known,
@@ -64,13 +70,25 @@ public partial class GameServer
 
 	/// <summary>
 	/// The client asks for its player anew after a change at the sign-in server (a registered
-	/// name): the name of the player's account there (its playerInfo page) becomes the player's.
+	/// name, a guest who registered).
 	/// </summary>
 	[Handles("MOBILE_REFRESH")]
 	private VODynamicType refreshFromSignIn(Request request)
 	{
+		takeAccount(request);
+		return request.accept();
+	}
+
+	/// <summary>
+	/// The player's account as the sign-in server knows it (its playerInfo page), when a session
+	/// starts and on MOBILE_REFRESH: its name, once it has one, becomes the player's, and the
+	/// zone's mobile data says whether it is a guest's.
+	/// </summary>
+	private void takeAccount(Request request)
+	{
 		string page = RalroTix.Resources.Definitions.instance.annoAuthUrl.TrimEnd('/') + "/playerInfo/?user_id=" + mWorld.player.id;
-		string name = (string)XElement.Parse(sSignIn.GetStringAsync(page).Result).Element("name");
+		XElement info = XElement.Parse(sSignIn.GetStringAsync(page).Result);
+		string name = (string)info.Element("name");
 		if (!string.IsNullOrEmpty(name) && name != mWorld.player.name)
 		{
 			mWorld.player.name = name;
@@ -78,7 +96,13 @@ public partial class GameServer
 			player.name = name;
 			request.setZoneComponent(player);
 		}
-		return request.accept();
+		MobileDataVO mobile = mWorld.zone.OfType<MobileDataVO>().First();
+		bool guest = (string)info.Element("guest") == "1";
+		if (mobile.guestAccountActive != guest)
+		{
+			mobile.guestAccountActive = guest;
+			request.setZoneComponent(mobile);
+		}
 	}
 
 	[Handles("ENTERING_WORLD")]

@@ -184,6 +184,11 @@ namespace AOT.Mediators
             //send response
             if (result.result.ok == true)
             {
+                // The registered account's token is the saved login from now on: the guest's own,
+                // or a new account's when no guest was saved (a registration from the welcome
+                // screen).
+                acctReq.gisToken = result.response.gis_token;
+                acctReq.save(ApplicationFacade.retrieveProxy<SaveSystemProxy>("SaveSystemProxy"));
                 ApplicationFacade.sendNotification(AccountNotes.ACCOUNT_RESPONSE_GUEST_REGISTER);
             }
             else

@@ -157,6 +157,9 @@ namespace com.alvoria.anno.serverstate
 
 		public static void sendRefreshMobile ( )
 		{
+			// Before the world is entered (a registration from the welcome screen) there is no
+			// session to refresh: the login that follows reads the account anew.
+			if (@global.ui == null) return;
 			IntegerVO refreshInt = new IntegerVO(  );
 			refreshInt .setValue (0);
 			@global.ui.mClientMessages.sendMessage(COMMAND.MOBILE_REFRESH, refreshInt);	
