@@ -79,7 +79,8 @@ namespace Game.Tests
 		/// <summary>
 		/// Job 8: the lumberjack's details show its production as the server keeps it (2 of 10
 		/// wood, 30 seconds a unit, full efficiency), the residence's its peasants (5 of the
-		/// peasants' 10); from its details the residence is moved, which brings up the handle.
+		/// peasants' 10); from its details the residence is moved, which brings up the handle with
+		/// the building list (in whose layout it sits).
 		/// </summary>
 		[Fact]
 		public void TheDetailsShowAProductionAndInhabitantsAndAResidenceIsMovedFromThem()
@@ -105,8 +106,10 @@ namespace Game.Tests
 				Assert.Equal("5", panel.currentInhabitants.text);
 				Assert.Equal("10", panel.maxInhabitants.text);
 
-				Object.FindObjectOfType<DetailView>().moveVisualizedBuilding(Placeholder.create("Move"));
+				// What the panel's move button (one of its move controls) sends.
+				Object.FindObjectOfType<DetailView>().moveVisualizedBuilding(panel.moveObjects[0]);
 				StartedGame.runUntil(() => UiView.BuildingHandle.isShown());
+				Assert.True(UiView.BuildingList.isShown());
 				Assert.Equal(residence.entityNr, ui.mBuildingController.mCurrentMovingBuilding.mEntityNr);
 				Assert.DoesNotContain(game.log, l => l.Contains("Exception"));
 			}

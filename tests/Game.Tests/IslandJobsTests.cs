@@ -17,6 +17,7 @@ using com.alvoria.anno.street;
 using RalroTix;
 using RalroTix.Gui;
 using AOT.Gui;
+using AOT.Views.Util;
 using Assert = Xunit.Assert;
 using UnityEngine;
 using Xunit;
@@ -24,171 +25,16 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The rules of the island view, building and details (jobs 6 to 8) through the facade, the
-	/// screens' mediators and views, the client's messages and the game-server stand-in, on the
-	/// server's home island.
+	/// The rules of the island's streets, of placing a building and of the server's answers (jobs 6
+	/// and 7) on the started program, through the client's messages and the game-server stand-in.
 	/// </summary>
-	[Collection("Engine")]
-	public class IslandJobsTests : EngineTest
+	public class IslandJobsTests
 	{
 		/// <summary>
 		/// A building of the world's definitions: 2x2 cells, 200 coins and 10 wood, its details
 		/// on the generic panel.
 		/// </summary>
 		internal const string HOUSE = "b_s_warehouse";
-
-		private readonly GameServer mServer;
-
-		public IslandJobsTests()
-		{
-			lock (typeof(UiLayerTests))
-			{
-				if (ApplicationFacade.instance == null)
-				{
-					UnityEngine.Resources.folder = ShippedResources.folder();
-					ApplicationFacade.startup();
-				}
-			}
-			if (!ApplicationFacade.instance.hasProxy("ZoneProxy"))
-			{
-				new AOT.Commands.RegisterProxies().enter(new NoFsm(), null);
-			}
-			CoroutineHost.install();
-			// On a port of its own, so the tests run beside a started game.
-			var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			mServer = new GameServer("http://127.0.0.1:" + port + "/");
-		}
-
-		public override void Dispose()
-		{
-			mServer.Dispose();
-			base.Dispose();
-		}
-
-		private class NoFsm : RalroTix.FSM.IFSM
-		{
-			public void signal(Enum sig) { }
-			public void signal(Enum sig, object obj) { }
-		}
-
-		/// <summary>
-		/// A component as its blank prefab gives it (the engine's placeholder rule fills its fields),
-		/// on the given blank object or a new one.
-		/// </summary>
-		private static T placeholder<T>(GameObject go = null) where T : Component
-		{
-			return (go ?? Placeholder.create(typeof(T).Name)).AddComponent<T>();
-		}
-
-		/// <summary>
-		/// The game scene's objects the island view works with: the renderer, its materials and the
-		/// touch readers.
-		/// </summary>
-		private static IslandRender makeScene()
-		{
-			// What the start's resource state sets up: the island's art comes from the resources.
-			ResourceBehaviour.resourceDatabase = ResourceBehaviour.resourceDatabase ?? new RalroTix.Resources.ResourceDatabase("http://127.0.0.1/");
-			placeholder<IslandMaterials>();
-			new GameObject(Globals.SCREEN_CENTER);
-			new GameObject("globals").AddComponent<Globals>();
-			GameObject input = Placeholder.create("input");
-			input.SetActive(false);
-			placeholder<GeneralInputReader>(input).gameInputReader = placeholder<GameInputReader>(input);
-			input.SetActive(true);
-			return placeholder<IslandRender>();
-		}
-
-		/// <summary>
-		/// The game on the server's home island as the client loads it (the world's zone and island
-		/// with a house defined in the game settings), talking to the server as the settings'
-		/// player, with the island view set up.
-		/// </summary>
-		private GeneralInterface startIsland()
-		{
-			loadGameSettings();
-			makeScene();
-			PlayerLoop.step();
-			GeneralInterface ui = new GeneralInterface();
-			@global.ui = ui;
-			ui.init();
-			ui.mComponentController_Zone.createNewComponentListFromComponentList(copies(mServer.world.zone));
-			ui.mPlayerVO = (PlayerVO)ui.mComponentController_Zone.getFirstComponentData(ComponentTypes.PLAYER);
-			ui.mVisibleZoneId = ui.mPlayerVO.playerID;
-			ui.mVisibleIslandId = mServer.world.home.id;
-			ConnectionParameters.createFromDefinitions().setGlobals();
-			com.alvoria.anno.serverstate.ConnectionManager.GetInstance().dsoAuthUser = mServer.world.player.id;
-			com.alvoria.anno.serverstate.ConnectionManager.GetInstance().dsoAuthToken = mServer.world.player.token;
-			ui.mClientMessages.mLastResultServerName = mServer.url + GameServer.AMF_PATH;
-			ui.mClientMessages.initIslandDataIntern(copies(mServer.world.home.components), mServer.world.home.islandVO, mServer.world.home.isoMap, false);
-			// What the island change does once the screen has faded out.
-			Globals.islandChanged.fire();
-			// What the end of the start does (a started game before may have left a handle open).
-			InputGameInterface.enablePicking = true;
-			runUntil(() => IslandRender.instance.isReady());
-			return ui;
-		}
-
-		/// <summary>
-		/// The components as the client receives them: written and read as the wire carries them.
-		/// </summary>
-		private static flash.Vector<ComponentVO> copies(System.Collections.Generic.List<ComponentVO> components)
-		{
-			var copy = new flash.Vector<ComponentVO>();
-			foreach (ComponentVO component in components)
-			{
-				var stream = new System.IO.MemoryStream();
-				com.alvoria.anno.serialization.SerializationUtils.writeDynamicObject(component, new FluorineFx.AMF3.AMF3Writer(stream));
-				stream.Position = 0;
-				copy.push((ComponentVO)com.alvoria.anno.serialization.SerializationUtils.readDynamicObject(new FluorineFx.AMF3.AMF3Reader(stream)));
-			}
-			return copy;
-		}
-
-		/// <summary>
-		/// Runs the game until the condition holds (the server's answers come back and are applied).
-		/// </summary>
-		private static void runUntil(Func<bool> done)
-		{
-			for (int i = 0; i < 3000 && !done(); i++)
-			{
-				PlayerLoop.step();
-				@global.ui.compute();
-				System.Threading.Thread.Sleep(2);
-			}
-			Assert.True(done());
-		}
-
-		/// <summary>
-		/// The game data as the client reads it from the server: the game settings (the world's
-		/// definitions) and the graphics settings, and the graphics lists made from them (map
-		/// cursors and street pieces from the graphics settings, buildings from the definitions).
-		/// </summary>
-		private void loadGameSettings()
-		{
-			var http = new System.Net.Http.HttpClient();
-			@global.reset();
-			GameSettingsVO.reset();
-			new GameSettingsVO().readExternal(new FluorineFx.AMF3.AMF3Reader(new System.IO.MemoryStream(
-				http.GetByteArrayAsync(mServer.url + GameServer.GAME_SETTINGS_PATH).Result)));
-			@global.gfxSettingsRootXML = xml(http.GetStringAsync(mServer.url + "static/gfx/gfx_settings.xml").Result);
-			@global.initGroups();
-			@global.mapCursorGroup.setGfxXML("MapCursors", @global.gfxSettingsRootXML.moveToSubNode("GameObjects").moveToSubNode("MapCursors"));
-			@global.mapCursorGroup.createContainer("cursor_lib/", null, null, true, false);
-			@global.buildingGroup.setGfxXML("Buildings", null);
-			@global.buildingGroup.createContainer("building_lib/", null, null, true, false);
-			@global.streetGroup.setGfxXML("Streets", null);
-			@global.streetGroup.createContainer("street_lib/", null, null, false, false);
-		}
-
-		private static CustomXML xml(string text)
-		{
-			CustomXML node = new CustomXML();
-			node.setXMLString(text);
-			return node;
-		}
 
 		/// <summary>
 		/// A cell of the island's land where a house fits, away from the world's buildings.
@@ -209,23 +55,26 @@ namespace Game.Tests
 		[Fact]
 		public void StreetsAreKeptInTheIslandsStreetListAndErased()
 		{
-			GeneralInterface ui = startIsland();
-			int start = freeCell();
-			StreetPathVO path = new StreetPathVO();
-			path.streetDefinitionId = 1;
-			path.setPath(new flash.Vector<int>(new[] { start, start + 1, start + 2 }));
-			ui.mClientMessages.sendMessage(COMMAND.ANNO_SET_STREET_END, path);
-			StreetListVO streets() => (StreetListVO)ui.mComponentController.getFirstComponentData(ComponentTypes.STREET_LIST);
-			runUntil(() => streets().getStreet(start + 2) == 1);
+			using (new StartedGame())
+			{
+				GeneralInterface ui = @global.ui;
+				int start = freeCell();
+				StreetPathVO path = new StreetPathVO();
+				path.streetDefinitionId = 1;
+				path.setPath(new flash.Vector<int>(new[] { start, start + 1, start + 2 }));
+				ui.mClientMessages.sendMessage(COMMAND.ANNO_SET_STREET_END, path);
+				StreetListVO streets() => (StreetListVO)ui.mComponentController.getFirstComponentData(ComponentTypes.STREET_LIST);
+				StartedGame.runUntil(() => streets().getStreet(start + 2) == 1);
 
-			Assert.Equal(1, streets().getStreet(start));
-			Assert.Equal(0, streets().getStreet(start + 3));
+				Assert.Equal(1, streets().getStreet(start));
+				Assert.Equal(0, streets().getStreet(start + 3));
 
-			StreetEraseListVO erase = new StreetEraseListVO();
-			erase.gridIds.push(start + 1);
-			ui.mClientMessages.sendMessage(COMMAND.ANNO_ERASE_STREET, erase);
-			runUntil(() => streets().getStreet(start + 1) == 0);
-			Assert.Equal(1, streets().getStreet(start + 2));
+				StreetEraseListVO erase = new StreetEraseListVO();
+				erase.gridIds.push(start + 1);
+				ui.mClientMessages.sendMessage(COMMAND.ANNO_ERASE_STREET, erase);
+				StartedGame.runUntil(() => streets().getStreet(start + 1) == 0);
+				Assert.Equal(1, streets().getStreet(start + 2));
+			}
 		}
 
 		/// <summary>
@@ -235,22 +84,32 @@ namespace Game.Tests
 		[Fact]
 		public void PlacingFailsWhenTheServerDoesNotAnswerInTime()
 		{
-			GeneralInterface ui = startIsland();
-			mServer.Dispose();
-			Building house = Building.createFromString(@global.buildingGroup, HOUSE);
-			bool failed = false;
-
-			Assert.True(house.placeAt(freeCell(), BuildingHandle.SetMode.CREATE_NEW, () => failed = true));
-			for (int i = 0; i < 5 / PlayerLoop.frameTime; i++)
+			using (var game = new StartedGame())
 			{
-				PlayerLoop.step();
+				game.server<GameServer>().Dispose();
+				Building house = Building.createFromString(@global.buildingGroup, HOUSE);
+				bool failed = false;
+				try
+				{
+					Assert.True(house.placeAt(freeCell(), BuildingHandle.SetMode.CREATE_NEW, () => failed = true));
+					for (int i = 0; i < 5 / PlayerLoop.frameTime; i++)
+					{
+						PlayerLoop.step();
+					}
+					Assert.False(failed);
+					for (int i = 0; i < 2 / PlayerLoop.frameTime; i++)
+					{
+						PlayerLoop.step();
+					}
+					Assert.True(failed);
+				}
+				finally
+				{
+					// The heartbeat has found the server gone; the game's restart (RestartCommand)
+					// sets this back, the started game's reset does not yet.
+					RalroTix.Network.Internet.available = true;
+				}
 			}
-			Assert.False(failed);
-			for (int i = 0; i < 2 / PlayerLoop.frameTime; i++)
-			{
-				PlayerLoop.step();
-			}
-			Assert.True(failed);
 		}
 
 		/// <summary>
@@ -259,15 +118,18 @@ namespace Game.Tests
 		[Fact]
 		public void AnAnswerThatFailsIsHandledOnce()
 		{
-			GeneralInterface ui = startIsland();
-			ServerResponseVO broken = new ServerResponseVO();
-			broken.type = COMMAND.COLLECT_GOODS_FROM_OUTPUTSLOT;
-			broken.data = new ServerActionResultVO();
-			ui.mLastServerResponse.push(broken);
+			using (new StartedGame())
+			{
+				GeneralInterface ui = @global.ui;
+				ServerResponseVO broken = new ServerResponseVO();
+				broken.type = COMMAND.COLLECT_GOODS_FROM_OUTPUTSLOT;
+				broken.data = new ServerActionResultVO();
+				ui.mLastServerResponse.push(broken);
 
-			Assert.ThrowsAny<Exception>(() => ui.compute());
-			ui.compute();
-			Assert.Equal(0, ui.mLastServerResponse.Length);
+				Assert.ThrowsAny<Exception>(() => ui.compute());
+				ui.compute();
+				Assert.Equal(0, ui.mLastServerResponse.Length);
+			}
 		}
 	}
 
@@ -278,12 +140,31 @@ namespace Game.Tests
 	public class IslandStartedGameTests
 	{
 		/// <summary>
-		/// Job 7: the building button opens the building list; the warehouse's spawn trigger (as its
-		/// list item sets it up) brings the handle up in the middle of the map, and confirming it
-		/// has the server build the warehouse there and closes the handle with the list. The next
-		/// handle, brought up without the list, opens with it, keeps off the taken cells and,
-		/// cancelled, builds nothing and closes. In continuous building a confirmed lumberjack's hut
-		/// moves the handle on to the next cell until it is cancelled; the button toggles the list.
+		/// The player taps the building's item in the building list, on its tab, opening the list
+		/// with the building button first when it is closed.
+		/// </summary>
+		internal static void tapListItem(string building)
+		{
+			if (!UiView.BuildingList.isShown())
+			{
+				UnityEngine.Object.FindObjectOfType<BuildingButtonView>().onButtonClick();
+				StartedGame.runUntil(() => UiView.BuildingList.isShown());
+			}
+			BuildingListView list = UnityEngine.Object.FindObjectOfType<BuildingListView>();
+			BuildingItemView item(BuildingListView.BuildingTab tab) => tab.buildingTables.SelectMany(t => t.buildingHolder.itemViews)
+				.FirstOrDefault(v => v.isActive() && v.description.name == building);
+			int index = Array.FindIndex(list.buildingTabs, t => item(t) != null);
+			list.setState(index);
+			item(list.buildingTabs[index]).spawnTriggerHolders[0].trigger.OnClick();
+		}
+
+		/// <summary>
+		/// Job 7: the building button opens the building list; the warehouse's item, tapped, brings
+		/// the handle up in the middle of the map, and confirming it has the server build the
+		/// warehouse there and closes the handle with the list. The next handle keeps off the
+		/// taken cells and, cancelled, builds nothing and closes with the list. In continuous
+		/// building a confirmed lumberjack's hut moves the handle on to the next cell until it is
+		/// cancelled; the button toggles the list.
 		/// </summary>
 		[Fact]
 		public void TheBuildingButtonsListBuildsAWarehouseWhereTheHandleIsConfirmed()
@@ -291,18 +172,13 @@ namespace Game.Tests
 			using (var game = new StartedGame())
 			{
 				World world = game.server<GameServer>().world;
-				BuildingButtonView button = UnityEngine.Object.FindObjectOfType<BuildingButtonView>();
 				BuildingHandle handle = UnityEngine.Object.FindObjectOfType<BuildingHandleView>().handle.GetComponent<BuildingHandle>();
-				var item = new BuildingHandleSpawnTriggerHolder { trigger = new GameObject("warehouse item").AddComponent<BuildingHandleSpawnTrigger>() };
-				item.setup(IslandJobsTests.HOUSE, null);
 				int buildings = world.home.components.OfType<BuildingVO>().Count();
 				int grid = -1;
 				BuildingVO built() => world.home.components.OfType<BuildingVO>().FirstOrDefault(b => b.gridPos == grid);
 
-				button.onButtonClick();
-				StartedGame.runUntil(() => UiView.BuildingList.isShown());
-				item.trigger.OnClick();
-				StartedGame.runUntil(() => UiView.BuildingHandle.isShown());
+				tapListItem(IslandJobsTests.HOUSE);
+				StartedGame.runUntil(() => handle.buildingMetaName == IslandJobsTests.HOUSE);
 				for (int i = 0; i < 100; i++) PlayerLoop.step();
 				Assert.Equal(BuildingPlacementBase.BlockingMode.NOT_BLOCKED, handle.placement.blockingMode);
 				grid = handle.placement.gridIndex;
@@ -312,9 +188,8 @@ namespace Game.Tests
 				StartedGame.runUntil(() => !UiView.BuildingHandle.isShown() && !UiView.BuildingList.isShown());
 
 				BuildingPlacementBase first = handle.placement;
-				item.trigger.OnClick();
+				tapListItem(IslandJobsTests.HOUSE);
 				StartedGame.runUntil(() => UiView.BuildingHandle.isShown() && handle.placement != first);
-				Assert.True(UiView.BuildingList.isShown());
 				for (int i = 0; i < 100; i++) PlayerLoop.step();
 				Assert.Equal(grid, handle.placement.gridIndex);
 				Assert.NotEqual(BuildingPlacementBase.BlockingMode.NOT_BLOCKED, handle.placement.blockingMode);
@@ -324,12 +199,9 @@ namespace Game.Tests
 
 				// Continuous building, as the interface achievement StickyBuildingModeEnabled turns it on.
 				UiStateController.setState(UiButton.STICKY_BUILDING_MODE, UiInteractionState.ENABLED);
-				item.setup("b_w_lumberjacks_hut", null);
 				// Away from the warehouse, on free land of the home island (row 80, column 40).
 				IslandRender.instance.gameInputState.center(80 * 128 + 40);
-				button.onButtonClick();
-				StartedGame.runUntil(() => UiView.BuildingList.isShown());
-				item.trigger.OnClick();
+				tapListItem("b_w_lumberjacks_hut");
 				StartedGame.runUntil(() => UiView.BuildingHandle.isShown() && handle.buildingMetaName == "b_w_lumberjacks_hut");
 				for (int i = 0; i < 100; i++) PlayerLoop.step();
 				Assert.Equal(BuildingPlacementBase.BlockingMode.NOT_BLOCKED, handle.placement.blockingMode);
@@ -340,7 +212,7 @@ namespace Game.Tests
 				handle.onCancelClick();
 				StartedGame.runUntil(() => !UiView.BuildingHandle.isShown() && !UiView.BuildingList.isShown());
 				Assert.Equal(buildings + 2, world.home.components.OfType<BuildingVO>().Count());
-				button.onButtonClick();
+				UnityEngine.Object.FindObjectOfType<BuildingButtonView>().onButtonClick();
 				StartedGame.runUntil(() => UiView.BuildingList.isShown());
 			}
 		}
@@ -421,9 +293,9 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// Job 9: the finances button shows the player's coins from the server; the warehouse in the
-		/// handle shows what it will cost, and once the server has built it the button shows the
-		/// coins left.
+		/// Job 9: the finances button shows the player's coins from the server; the warehouse's item
+		/// in the building list brings up the handle, which shows what it will cost, and once the
+		/// server has built it the button shows the coins left.
 		/// </summary>
 		[Fact]
 		public void TheFinancesButtonShowsTheCoinsABuildingCostsAndRefusesWhatCannotBePaid()
@@ -432,14 +304,12 @@ namespace Game.Tests
 			{
 				FinancesButtonView finances = UnityEngine.Object.FindObjectOfType<FinancesButtonView>();
 				BuildingHandle handle = UnityEngine.Object.FindObjectOfType<BuildingHandleView>().handle.GetComponent<BuildingHandle>();
-				var item = new BuildingHandleSpawnTriggerHolder { trigger = new GameObject("warehouse item").AddComponent<BuildingHandleSpawnTrigger>() };
-				item.setup(IslandJobsTests.HOUSE, null);
 				double coins = @global.ui.mPlayerVO.coins;
 				Assert.Equal(5000, finances.coinsVisualizer.amount);
 				Assert.Equal(coins, finances.coinsVisualizer.amount);
 
-				item.trigger.OnClick();
-				StartedGame.runUntil(() => UiView.BuildingHandle.isShown());
+				tapListItem(IslandJobsTests.HOUSE);
+				StartedGame.runUntil(() => handle.buildingMetaName == IslandJobsTests.HOUSE);
 				Assert.Equal(200, finances.coinsVisualizer.difference);
 				handle.gameObject.SendMessage("onConfirmClick");
 				StartedGame.runUntil(() => @global.ui.mPlayerVO.coins == coins - 200);
@@ -448,7 +318,7 @@ namespace Game.Tests
 
 				@global.ui.mPlayerVO.coins = 100;
 				BuildingPlacementBase first = handle.placement;
-				item.trigger.OnClick();
+				tapListItem(IslandJobsTests.HOUSE);
 				StartedGame.runUntil(() => UiView.BuildingHandle.isShown() && handle.placement != first);
 				for (int i = 0; i < 100; i++) PlayerLoop.step();
 				Assert.Equal(BuildingPlacementBase.BlockingMode.NOT_AFFORDABLE_AND_BLOCKED, handle.placement.blockingMode);

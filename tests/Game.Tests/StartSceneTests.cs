@@ -14,7 +14,7 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// Screens of the started game that rest on what the start and the placeholder rule hold:
-	/// the island map, the building list's items and the ship builder's costs.
+	/// the island map and the ship builder's costs.
 	/// </summary>
 	public class StartSceneTests
 	{
@@ -30,23 +30,6 @@ namespace Game.Tests
 				IslandMapView map = Object.FindObjectOfType<IslandMapView>();
 				BuildingDetailsTests.tapOn(BuildingController.getBuildingFromEntityId(13).getBuildingGrid());
 				StartedGame.runUntil(() => map.targetAreaDescriptionTransform.childCount > 0);
-			}
-		}
-
-		/// <summary>
-		/// Job 7: an item of the building list brings up its handle when tapped (its spawn
-		/// trigger): the road eraser, which the list always holds, the road handle.
-		/// </summary>
-		[Fact]
-		public void AnItemOfTheBuildingListBringsUpItsHandleWhenTapped()
-		{
-			using (new StartedGame())
-			{
-				Object.FindObjectOfType<BuildingButtonView>().onButtonClick();
-				StartedGame.runUntil(() => UiView.BuildingList.isShown());
-				BuildingItemView eraser = Object.FindObjectOfType<BuildingListView>().roadDeletionItem;
-				eraser.spawnTriggerHolders[0].trigger.OnClick();
-				StartedGame.runUntil(() => UiView.RoadHandle.isShown());
 			}
 		}
 

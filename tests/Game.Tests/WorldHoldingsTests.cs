@@ -21,7 +21,7 @@ namespace Game.Tests
 		/// <summary>
 		/// Job 7: the build menu offers the buildings of the chains the server unlocked (wood, fish)
 		/// and, on the infrastructure tab, those of the peasants' level; the residence's item brings
-		/// up its handle.
+		/// up its handle, the road eraser (which the list always holds) the road handle.
 		/// </summary>
 		[Fact]
 		public void TheBuildMenuOffersTheUnlockedChainsAndTheLevelsBuildings()
@@ -39,10 +39,12 @@ namespace Game.Tests
 				Assert.Equal(new[] { "b_s_warehouse", "b_r_peasant_residence", "dirt" }, names(BuildingListView.BuildingCategory.INFRASTRUCTURE));
 				Assert.Empty(names(BuildingListView.BuildingCategory.DRINKS));
 
-				var item = new BuildingHandleSpawnTriggerHolder { trigger = new GameObject("residence item").AddComponent<BuildingHandleSpawnTrigger>() };
-				item.setup("b_r_peasant_residence", null);
-				item.trigger.OnClick();
-				StartedGame.runUntil(() => UiView.BuildingHandle.isShown());
+				BuildingHandle handle = Object.FindObjectOfType<BuildingHandleView>().handle.GetComponent<BuildingHandle>();
+				IslandStartedGameTests.tapListItem("b_r_peasant_residence");
+				StartedGame.runUntil(() => handle.buildingMetaName == "b_r_peasant_residence");
+				BuildingHandle road = Object.FindObjectOfType<RoadHandleView>().handleA.GetComponent<BuildingHandle>();
+				list.roadDeletionItem.spawnTriggerHolders[0].trigger.OnClick();
+				StartedGame.runUntil(() => road.buildingMetaName == "dirt");
 				Assert.DoesNotContain(game.log, l => l.Contains("Exception"));
 			}
 		}
