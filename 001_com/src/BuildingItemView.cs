@@ -124,10 +124,11 @@ public class BuildingItemView : ViewBehaviour, IUiHighlight, IItemView<BuildingG
     public void setupRoadDeletion()
     {
         // The road-deletion item has no server description and uses a local one named after the
-        // dirt road.
+        // dirt road; its triggers bring up the road handle to delete.
         description = new BuildingGVO(ROAD_DIRT);
         foreach (var holder in spawnTriggerHolders)
         {
+            holder.trigger.setMode = BuildingHandle.SetMode.DELETE_ROAD;
             holder.setup(description, ROAD_DIRT);
         }
     }

@@ -89,26 +89,17 @@ namespace Game.Tests
 				game.server<GameServer>().Dispose();
 				Building house = Building.createFromString(@global.buildingGroup, HOUSE);
 				bool failed = false;
-				try
+				Assert.True(house.placeAt(freeCell(), BuildingHandle.SetMode.CREATE_NEW, () => failed = true));
+				for (int i = 0; i < 5 / PlayerLoop.frameTime; i++)
 				{
-					Assert.True(house.placeAt(freeCell(), BuildingHandle.SetMode.CREATE_NEW, () => failed = true));
-					for (int i = 0; i < 5 / PlayerLoop.frameTime; i++)
-					{
-						PlayerLoop.step();
-					}
-					Assert.False(failed);
-					for (int i = 0; i < 2 / PlayerLoop.frameTime; i++)
-					{
-						PlayerLoop.step();
-					}
-					Assert.True(failed);
+					PlayerLoop.step();
 				}
-				finally
+				Assert.False(failed);
+				for (int i = 0; i < 2 / PlayerLoop.frameTime; i++)
 				{
-					// The heartbeat has found the server gone; the game's restart (RestartCommand)
-					// sets this back, the started game's reset does not yet.
-					RalroTix.Network.Internet.available = true;
+					PlayerLoop.step();
 				}
+				Assert.True(failed);
 			}
 		}
 

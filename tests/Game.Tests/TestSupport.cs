@@ -171,6 +171,7 @@ namespace Game.Tests
 			mx.amf.AMFContext.clearIds();
 			flash.utils.Timer.clearAll();
 			AOT.Gui.UiStateController.reset();
+			RalroTix.Network.Internet.available = true;
 		}
 
 		/// <summary>

@@ -45,6 +45,7 @@ namespace Game.Tests
 				BuildingHandle road = Object.FindObjectOfType<RoadHandleView>().handleA.GetComponent<BuildingHandle>();
 				list.roadDeletionItem.spawnTriggerHolders[0].trigger.OnClick();
 				StartedGame.runUntil(() => road.buildingMetaName == "dirt");
+				Assert.IsType<RoadDeletePlacement>(road.placement);
 				Assert.DoesNotContain(game.log, l => l.Contains("Exception"));
 			}
 		}
