@@ -85,10 +85,10 @@ public static class Program
 
 	/// The scene the engine loads first. It holds what the code finds in its scene: the objects
 	/// found by name or tag (Globals' alert camera and screen centre, the GUI camera with the
-	/// interface's event camera, the main camera with the island renderer, the anchor the login
-	/// screen is put under); Main with the components read through a static instance or AotGlobals
-	/// (Globals, the layout tree, the island materials, the GUI skin, the input readers, the tint
-	/// colours) and the ScreenReactor that loads the GUI when the start-up ends; then the views the
+	/// interface's event camera and the panel its widgets are in, the main camera with the island
+	/// renderer, the anchor the login screen is put under); Main with the components read through a
+	/// static instance or AotGlobals (Globals, the layout tree, the island materials, the GUI skin,
+	/// the input readers, the tint colours) and the ScreenReactor that loads the GUI when the start-up ends; then the views the
 	/// start-up states open (AOT.Gui.UiState), the rest of the loading screen and the alerts, which
 	/// the welcome screen opens before the GUI is loaded and after a restart has removed it; and
 	/// the views a mediator makes from a prefab itself, on that prefab.
@@ -99,6 +99,7 @@ public static class Program
 		GameObject guiCamera = Placeholder.create(GUI_CAMERA);
 		guiCamera.AddComponent<Camera>();
 		guiCamera.AddComponent<AotUICamera>();
+		guiCamera.AddComponent<UIPanel>();
 		GameObject islandCamera = Placeholder.create("Main Camera");
 		islandCamera.tag = "MainCamera";
 		islandCamera.AddComponent<Camera>();
@@ -203,14 +204,39 @@ public static class Program
 	}
 
 	/// A view as its prefab holds it: a screen names its UiView and holds what it shows under
-	/// its loadingRoot, which show and hide switch; the detail window holds its panels.
+	/// its loadingRoot, off until the screen is shown: a screen's one expander (its show expands it,
+	/// its hide collapses it) shows the loadingRoot; a screen whose show switches the loadingRoot
+	/// itself has it off at first. The detail window holds its panels.
 	private static void prepare(ViewBehaviour behaviour, string name)
 	{
 		UiViewBehaviour screen = behaviour as UiViewBehaviour;
 		if (screen == null) return;
 		screen.viewDescription = (UiView)Enum.Parse(typeof(UiView), name);
 		Placeholder.gather(screen.gameObject, screen.loadingRoot);
+		FieldInfo[] expanders = screen.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+			.Where(f => f.FieldType == typeof(ExpanderCollapser)).ToArray();
+		if (expanders.Length == 1)
+		{
+			ExpanderCollapserInternal expander = ((ExpanderCollapser)expanders[0].GetValue(screen)).expanderCollapser;
+			if (expander.shownWhenExpanded.Length == 0) expander.shownWhenExpanded = new[] { screen.loadingRoot };
+		}
+		else if (reads(screen.GetType().GetMethod("show", Type.EmptyTypes), typeof(UiViewBehaviour).GetField("loadingRoot")))
+		{
+			screen.loadingRoot.SetActive(false);
+		}
 		if (screen is DetailView) ((DetailView)screen).detailItems = detailPanels((DetailView)screen);
+	}
+
+	/// Whether the method's code reads the field (an ldfld of it).
+	private static bool reads(MethodInfo method, FieldInfo field)
+	{
+		if (method.Module != field.Module) return false;
+		byte[] il = method.GetMethodBody().GetILAsByteArray();
+		for (int i = 0; i + 4 < il.Length; i++)
+		{
+			if (il[i] == 0x7B && BitConverter.ToInt32(il, i + 1) == field.MetadataToken) return true;
+		}
+		return false;
 	}
 
 	/// The detail window's items as its prefab holds them: each building and ship panel on an

@@ -4,15 +4,16 @@ using UnityEngine;
 public static class NGUITools
 {
 	/// <summary>
-	/// The first component of type T on the object or one of its parents.
+	/// The first component of type T on the object or one of its parents, only where one already is
+	/// (a blank placeholder is not given one by the search).
 	/// </summary>
 	public static T FindInParents<T>(GameObject go) where T : Component
 	{
 		if (go == null) return null;
 		for (Transform t = go.transform; t != null; t = t.parent)
 		{
-			T comp = t.GetComponent<T>();
-			if (comp != null) return comp;
+			T[] comps = t.GetComponents<T>();
+			if (comps.Length > 0) return comps[0];
 		}
 		return null;
 	}

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIButtonTween: on a click plays the tweens of its object, and reports each one's end through onFinished.
+// Stand-in for NGUI's UIButtonTween: on a click plays the tweens of its object (switching it on first), and reports each one's end through onFinished.
 using AnimationOrTween;
 using UnityEngine;
 
@@ -12,15 +12,19 @@ public class UIButtonTween : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Plays the tweens forward or back.
+	/// Switches its object on and plays the tweens forward or back; with no tweens there is
+	/// nothing to wait for, so the end is reported at once.
 	/// </summary>
 	public void Play(bool forward)
 	{
-		foreach (UITweener tw in GetComponents<UITweener>())
+		gameObject.SetActive(true);
+		UITweener[] tweens = GetComponents<UITweener>();
+		foreach (UITweener tw in tweens)
 		{
 			tw.onFinished = onFinished;
 			tw.Play(forward);
 		}
+		if (tweens.Length == 0 && onFinished != null) onFinished(null);
 	}
 
 	/// <summary>

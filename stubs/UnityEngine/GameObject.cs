@@ -86,8 +86,8 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			Component c = find(type);
-			// A placeholder gets the project component or collider asked of it.
-			if (c == null && mPlaceholderDepth >= 0 && Placeholder.isAsked(type)) c = AddComponent(type);
+			// A placeholder gets the project component or collider asked of it (see Placeholder.implied).
+			if (c == null && mPlaceholderDepth >= 0 && Placeholder.isAsked(type)) c = AddComponent(Placeholder.implied(this, type));
 			return c;
 		}
 
@@ -115,7 +115,7 @@ namespace UnityEngine
 		public Component GetComponentInChildren(Type type)
 		{
 			Component c = findInChildren(type);
-			if (c == null && mPlaceholderDepth >= 0 && Placeholder.isAsked(type) && find(type) == null) c = AddComponent(type);
+			if (c == null && mPlaceholderDepth >= 0 && Placeholder.isAsked(type) && find(type) == null) c = AddComponent(Placeholder.implied(this, type));
 			return c;
 		}
 

@@ -1,14 +1,17 @@
 // Stand-in for the engine (Unity): the blank placeholder that stands for engine content this
 // repository does not hold (scenes, prefabs, widgets, atlases, fonts, art). One rule makes it: a
 // scene or prefab loaded by name that has no file is a blank GameObject; a project component or a
-// collider the code asks of a placeholder (GetComponent/GetComponentInChildren) is added to it then, and so is
-// a child it asks for (Transform.Find, GetChild) and the parent it asks of a blank object a field
-// holds (Transform.parent: a blank object between the two); a component added to a placeholder
-// gets its serialized reference fields filled with blank placeholders of their declared types
-// (child objects, widgets, blank engine art such as materials, [Serializable] holders, arrays and
-// lists of blank slots, blank colours for an array of colours, empty strings), or the component of
-// that type the placeholder gets later; a prefab's instance fills its fields from the top again.
-// No other value is made up.
+// collider the code asks of a placeholder (GetComponent/GetComponentInChildren) is added to it
+// then (of the one subclass declared beside the asked type that names a component above the
+// placeholder, as a list's row names the view that holds the list; else of the asked type), and so
+// is a child it asks for (Transform.Find, GetChild) and the parent it asks of a blank object a
+// field holds (Transform.parent: a blank object between the two); a component added to a
+// placeholder gets its serialized reference fields filled with blank placeholders of their
+// declared types (child objects, for a Transform field too, widgets, blank engine art such as
+// materials, [Serializable] holders, arrays and lists of blank slots, blank colours for an array of
+// colours, empty strings), or the component of that type (not a Transform) on the placeholder or
+// above it, or the one it gets later; a prefab's instance fills its fields from the top again. No
+// other value is made up.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,6 +33,7 @@ namespace UnityEngine
 		private const int MAX_ARRAY_DEPTH = 4;
 
 		private static readonly Dictionary<string, GameObject> sPrefabs = new Dictionary<string, GameObject>();
+		private static readonly Dictionary<Type, List<Type>> sSubclasses = new Dictionary<Type, List<Type>>();
 
 		/// A blank GameObject in the scene that follows the placeholder rule.
 		public static GameObject create(string name)
@@ -68,6 +72,51 @@ namespace UnityEngine
 			return isProjectBehaviour(type) || typeof(Collider).IsAssignableFrom(type) && !type.IsAbstract;
 		}
 
+		/// The component a placeholder gets when the code asks it for a type: the one subclass of
+		/// that type (declared beside it) that names the type of a component above the placeholder,
+		/// as a list's row names the view whose list holds it (its parent); else the type itself.
+		internal static Type implied(GameObject owner, Type type)
+		{
+			List<Type> subclasses;
+			if (!sSubclasses.TryGetValue(type, out subclasses))
+			{
+				subclasses = new List<Type>();
+				foreach (Type sub in type.Assembly.GetTypes())
+				{
+					if (sub != type && !sub.IsAbstract && type.IsAssignableFrom(sub)) subclasses.Add(sub);
+				}
+				sSubclasses[type] = subclasses;
+			}
+			Type found = null;
+			foreach (Type sub in subclasses)
+			{
+				if (!namesAbove(sub, type, owner)) continue;
+				if (found != null) return type;
+				found = sub;
+			}
+			return found ?? type;
+		}
+
+		private static bool namesAbove(Type sub, Type type, GameObject owner)
+		{
+			for (Type t = sub; t != type; t = t.BaseType)
+			{
+				foreach (MemberInfo m in t.GetMembers(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+				{
+					Type named = m is PropertyInfo p ? p.PropertyType : m is FieldInfo f ? f.FieldType : null;
+					if (named == null || !isProjectBehaviour(named)) continue;
+					for (Transform above = owner.mTransform.mParent; (object)above != null; above = above.mParent)
+					{
+						foreach (Component c in above.gameObject.mComponents)
+						{
+							if (c.GetType() == named) return true;
+						}
+					}
+				}
+			}
+			return false;
+		}
+
 		/// Fills the null serialized reference fields of a component or holder on a placeholder.
 		internal static void fill(object target, GameObject owner, int depth)
 		{
@@ -86,7 +135,7 @@ namespace UnityEngine
 
 		// A field whose type is that of a component on the placeholder or above it points at that
 		// component, as a prefab's references to its parent view do; so types that refer to each
-		// other end.
+		// other end. A Transform field is an anchor of its own (a blank child), not the owner.
 		private static Component onPath(GameObject owner, Type type)
 		{
 			for (Transform t = owner.mTransform; (object)t != null && t.gameObject.mPlaceholderDepth >= 0; t = t.mParent)
@@ -188,7 +237,7 @@ namespace UnityEngine
 			if (type.IsArray) return blankArray(type, type.GetElementType(), name, owner, depth);
 			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return blankArray(type, type.GetGenericArguments()[0], name, owner, depth);
 			if (depth >= MAX_DEPTH) return null;
-			Component up = typeof(Component).IsAssignableFrom(type) ? onPath(owner, type) : null;
+			Component up = typeof(Component).IsAssignableFrom(type) && type != typeof(Transform) ? onPath(owner, type) : null;
 			if ((object)up != null) return up;
 			if (type == typeof(GameObject) || type == typeof(Transform) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract))
 			{

@@ -42,6 +42,7 @@ namespace Game.Tests
 		/// <summary>
 		/// The player opens the chat screen from the widget and sends a line to the room (an empty
 		/// one is not sent); the other player gets it, and his whisper puts him on the whisper list.
+		/// From Bob's row of the friend list the player whispers with him and visits his island.
 		/// </summary>
 		[Fact]
 		public void ThePlayerSendsARoomMessageAndGetsAWhisper()
@@ -70,6 +71,13 @@ namespace Game.Tests
 				Assert.Equal("Player", got.playername);
 				Assert.Equal(string.Empty, screen.input.text);
 				Assert.Equal("Bob", whispers.itemViews.Single().getDescription().friendName);
+
+				ChatFriendItemView row = screen.friends.items.Single(item => item.friendName == "Bob").view;
+				row.whisperFriendClicked();
+				Assert.True(screen.whispersWith("Bob"));
+				int bobsZone = game.server<GameServer>().world.others.Single(p => p.name == "Bob").id;
+				row.visitIslandClicked();
+				StartedGame.runUntil(() => com.alvoria.anno.@global.ui.mVisibleZoneId == bobsZone && Globals.isIslandLoaded);
 			}
 		}
 

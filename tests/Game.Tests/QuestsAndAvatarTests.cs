@@ -70,12 +70,13 @@ namespace Game.Tests
 
 		/// <summary>
 		/// Job 5: a registered player (not a guest) who is new on this device logs in from the
-		/// welcome screen; the start ends in first contact.
+		/// welcome screen; the start ends in first contact, which the player taps through, character
+		/// by character, to the HUD.
 		/// </summary>
 		[Fact]
 		public void ARegisteredNewPlayerStartsWithFirstContact()
 		{
-			using (new StartedGame(false))
+			using (var game = new StartedGame(false))
 			{
 				new AOT.Account.MobileAuthAccount(new AOT.Account.AccountRequest { eMail = "new@player.test", uPlayPassword = "secret", acceptAGB = true })
 					.registerGuest(string.Empty);
@@ -89,6 +90,15 @@ namespace Game.Tests
 				StartedGame.runUntil(() => UiView.FIRST_CONTACT.isShown());
 				Assert.False(saveSystem.playerData.finishedFirstContact);
 				Assert.Equal("FirstContactScreen", AOT.Mediators.UiViewStateMediator.getCurrentLayoutItem().layout.name);
+
+				var firstContact = Object.FindObjectOfType<FirstContactView>();
+				StartedGame.runUntil(() =>
+				{
+					firstContact.onQuestMoodClick();
+					return saveSystem.playerData.finishedFirstContact;
+				});
+				StartedGame.runUntil(() => AOT.Mediators.UiViewStateMediator.getCurrentLayoutItem().layout.name == "HUD");
+				Assert.DoesNotContain(game.log, line => line.Contains("Exception"));
 			}
 		}
 

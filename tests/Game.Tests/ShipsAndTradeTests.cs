@@ -134,16 +134,10 @@ namespace Game.Tests
 				StartedGame.runUntil(() => screen.shipTableView.canAddRoute);
 				screen.shipTableView.ships.itemViews.Single(v => v.shipInfo.ship.id == 3102).addRoute();
 				StartedGame.runUntil(() => wizard.isShown);
-				screen.islandSlotTableView.getIslandSlotView(1).select();
-				screen.islandSlotTableView.getIslandSlotView(2).select();
+				screen.islandSlotTableView.getIslandSlotView(1).gameObject.SendMessage("select");
+				screen.islandSlotTableView.getIslandSlotView(2).gameObject.SendMessage("select");
 				Assert.Equal((int)RouteWizardView.States.SELECT_SHIPS, wizard.stateManager.currentState);
 
-				// Meanwhile: the goods rows, which the placeholder gives as the ResourcesItemView
-				// their holders ask for, where the wizard's prefab holds its RouteWizardResourcesItemView.
-				GameObject row = Placeholder.create("row");
-				row.SetActive(false);
-				row.AddComponent<RouteWizardResourcesItemView>();
-				foreach (var tab in wizard.departureResourceTabs) tab.itemPrefab.prefabPrototype = row;
 				wizard.onShipPicked();
 				var wood = wizard.departureResourceTabs.SelectMany(tab => tab.itemViews).Cast<RouteWizardResourcesItemView>().Single(r => r.marketHouseItem.resource == "Wood");
 				wood.OnClick();
