@@ -66,8 +66,9 @@ namespace Game.Tests
 				StartedGame.runUntil(() => button.uiNotificationCount.text == "1");
 
 				button.onButtonClick();
-				StartedGame.runUntil(() => list.expander.isExpanded());
-				NotificationItemView row = Object.FindObjectsOfType<NotificationItemView>().Single(item => item.notification != null && item.notification.notificationId == 6102);
+				NotificationItemView row = null;
+				StartedGame.runUntil(() => list.expander.isExpanded()
+					&& (row = Object.FindObjectsOfType<NotificationItemView>().SingleOrDefault(item => item.notification != null && item.notification.notificationId == 6102)) != null);
 				row.onDismissed();
 				row.onDismissed();
 				StartedGame.runUntil(() => !game.server<GameServer>().world.zone.Any(c => c.entityNr == 6102));
