@@ -46,6 +46,12 @@ public class Request
 		get { return world.island(call.currentIslandId) ?? world.home; }
 	}
 
+	/// <summary>The goods of the island the client is on (its goods container without a parent).</summary>
+	public com.alvoria.anno.good.GoodsContainerVO islandGoods
+	{
+		get { return island.components.OfType<com.alvoria.anno.good.GoodsContainerVO>().First(g => g.parentEntityNr < 1); }
+	}
+
 	/// <summary>
 	/// Puts the component into the zone (replacing the one of its entity number) under the next
 	/// version, so a resynchronisation sends it again.

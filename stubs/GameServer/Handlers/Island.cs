@@ -259,7 +259,7 @@ public partial class GameServer
 			}
 			else if (cost.type == CostType.GOODS)
 			{
-				GoodsContainerVO goods = request.island.components.OfType<GoodsContainerVO>().First(g => g.parentEntityNr < 1);
+				GoodsContainerVO goods = request.islandGoods;
 				goods.goodsEntries[cost.id].amount -= cost.amount;
 				request.setIslandComponent(goods);
 			}

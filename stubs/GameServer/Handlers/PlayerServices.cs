@@ -57,7 +57,7 @@ public partial class GameServer
 		{
 			int only = cheat.commandID == CheatCommands.ADD_GOODS ? -1
 				: (int?)mWorld.settings.Element("goods")?.Elements().FirstOrDefault(g => (string)g.Attribute("name") == cheat.valueString)?.Attribute("id") ?? 0;
-			GoodsContainerVO goods = request.island.components.OfType<GoodsContainerVO>().First(g => g.parentEntityNr < 1);
+			GoodsContainerVO goods = request.islandGoods;
 			for (int id = 0; id < goods.goodsEntries.length; id++)
 			{
 				if (goods.goodsEntries[id] != null && (only < 0 || only == id))

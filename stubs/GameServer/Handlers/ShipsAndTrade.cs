@@ -388,7 +388,7 @@ public partial class GameServer
 	private static void arrive(Request request, TradeExecutionDataVO trade)
 	{
 		TradeContainerVO container = request.island.components.OfType<TradeContainerVO>().First(c => c.entityNr == trade.tradeContainerEntityId);
-		com.alvoria.anno.good.GoodsContainerVO goods = request.island.components.OfType<com.alvoria.anno.good.GoodsContainerVO>().First(g => g.parentEntityNr < 1);
+		com.alvoria.anno.good.GoodsContainerVO goods = request.islandGoods;
 		goods.goodsEntries[container.goodId].amount += trade.amount;
 		request.setIslandComponent(goods);
 		container.role = TradeRole.NONE;
