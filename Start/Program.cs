@@ -88,7 +88,9 @@ public static class Program
 	/// interface's event camera and the panel its widgets are in, the main camera with the island
 	/// renderer, the anchor the login screen is put under); Main with the components read through a
 	/// static instance or AotGlobals (Globals, the layout tree, the island materials, the GUI skin,
-	/// the input readers, the tint colours) and the ScreenReactor that loads the GUI when the start-up ends; then the views the
+	/// the input readers, the tint colours) and the ScreenReactor that loads the GUI when the start-up ends;
+	/// the cheat panel (CheatsGui, with the Cheats and the drag recognizer it requires) on an object of
+	/// its own, made once Main has started the facade its Cheats registers with; then the views the
 	/// start-up states open (AOT.Gui.UiState), the rest of the loading screen and the alerts, which
 	/// the welcome screen opens before the GUI is loaded and after a restart has removed it; and
 	/// the views a mediator makes from a prefab itself, on that prefab.
@@ -111,6 +113,7 @@ public static class Program
 		root.GetComponent<UiLayoutTreeInstance>().scriptableUiLayoutTree =
 			(ScriptableUiLayoutTree)UnityEngine.Resources.Load(LAYOUT_TREE, typeof(ScriptableUiLayoutTree));
 		root.SetActive(true);
+		Placeholder.create("Cheats").AddComponent<CheatsGui>();
 		foreach (KeyValuePair<string, Type> view in screenViews())
 		{
 			if (isStartView(view.Key)) addView(root.transform, view.Key, view.Value);

@@ -18,8 +18,9 @@ using RalroTix.Resources;
 /// XML they read, and the game server's look-up of a player's account (playerInfo). Empty feedback
 /// is refused. Accounts exist only once created through it (a guest, or a registration); the
 /// first gets the settings' player id, each further one the next. Its one game world is the
-/// settings' game server; the game token it hands out is the settings' auth token. No maintenance
-/// and no deprecated revision unless a test sets shutdown or revisionDeprecated.
+/// settings' game server; the game token it hands out is the settings' auth token. No maintenance,
+/// no deprecated revision and no kill switch unless a test sets shutdown, revisionDeprecated or
+/// killSwitches.
 /// </summary>
 public class MobileAuthServer : IDisposable
 {
@@ -50,6 +51,12 @@ public class MobileAuthServer : IDisposable
 	public DateTime? shutdown;
 
 	public bool revisionDeprecated;
+
+	/// <summary>
+	/// The kill switch flags the revision data carries (the game's KillSwitch values), when a test
+	/// sets them; none otherwise.
+	/// </summary>
+	public int killSwitches;
 
 	/// <summary>
 	/// The game configuration (events) the revision data carries as its third xml data, when a
@@ -313,7 +320,7 @@ public class MobileAuthServer : IDisposable
 		if (revisionDeprecated)
 			return error(ErrorCode.REVISION_IS_DEPRECATED);
 		return response(
-			new XElement("killswitch", 0),
+			new XElement("killswitch", killSwitches),
 			new XElement("xmldata", "<startupbundles />"),
 			new XElement("xmldata", "<catalog />"),
 			gameConfiguration == null ? null : new XElement("xmldata", gameConfiguration),

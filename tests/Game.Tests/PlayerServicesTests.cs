@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using Assets.Plugins.RalroTix.SimpleGui;
 using AOT.Gui;
 using AOT.Mediators;
 using AOT.SaveSystem;
@@ -11,6 +13,7 @@ using com.alvoria.anno.components;
 using com.alvoria.anno.enums;
 using com.alvoria.anno.good;
 using com.alvoria.anno.gui;
+using com.alvoria.anno.gui.model;
 using com.alvoria.anno.gui.view;
 using com.alvoria.anno.player;
 using RalroTix.Gui;
@@ -244,35 +247,60 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>The buttons of a panel's dialog (its element and those it holds), in the order it draws them.</summary>
+		private static List<SimpleButton> buttons(object element)
+		{
+			var found = new List<SimpleButton>();
+			if (element is SimpleButton button) found.Add(button);
+			if (element is SimpleContainer)
+			{
+				foreach (SimpleElement child in (List<SimpleElement>)typeof(SimpleContainer).GetField("mChildren", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(element))
+				{
+					found.AddRange(buttons(child));
+				}
+			}
+			return found;
+		}
+
 		/// <summary>
-		/// The cheat screen's coins and goods go to the server, which applies them to the world
-		/// (taking more goods than there are leaves none), and back to the game; the debug log it
-		/// starts writes the notifications on the way. The island's layout (none fetched yet: none
-		/// is used) comes from the server, and one building of it is used in place of them all.
+		/// With the server's CHEATS kill switch on, a drag opens the start's cheat panel; its "+"
+		/// buttons' coins, rubies and goods go to the server, which applies them to the world, and
+		/// back to the game; the debug log its Cheats start writes the notifications on the way. The
+		/// island's layout (none fetched yet: none is used) comes from the server, and one building
+		/// of it is used in place of them all.
 		/// </summary>
 		[Fact]
-		public void TheCheatScreenGivesCoinsAndGoods()
+		public void TheCheatPanelGivesCoinsRubiesAndGoods()
 		{
-			using (var game = new StartedGame())
+			using (var game = new StartedGame(beforeStart: g => g.server<MobileAuthServer>().killSwitches = (int)AOT.KillSwitch.CHEATS))
 			{
 				World world = game.server<GameServer>().world;
+				PlayerVO player = world.zone.OfType<PlayerVO>().First();
 				GoodsContainerVO goods = world.home.components.OfType<GoodsContainerVO>().First(g => g.parentEntityNr < 1);
-				Func<double[]> amounts = () => goods.goodsEntries.getInternalList().Where(g => g != null).Select(g => g.amount).ToArray();
-				double[] before = amounts();
-				var cheatPanel = new GameObject("Cheats");
-				var log = new LogLines(cheatPanel);
-				var cheats = cheatPanel.AddComponent<Cheats>();
+				Func<GoodsContainerVO, double[]> amounts = container => container.goodsEntries.getInternalList().Where(g => g != null).Select(g => g.amount).ToArray();
+				double[] before = amounts(goods);
+				double coins = player.coins;
+				int rubies = player.hardCurrency;
+				var log = new LogLines(new GameObject("Log"));
+				var panel = Object.FindObjectOfType<CheatsGui>();
+				var cheats = panel.GetComponent<Cheats>();
 				cheats.useLayout();
 				Assert.DoesNotContain(log.lines, line => line.Contains("CheatApplied"));
 
-				cheats.coins = 100;
-				cheats.giveCoins();
-				cheats.goods = 25;
-				cheats.trashGoods();
-				StartedGame.runUntil(() => @global.ui.mPlayerVO.coins == 5100 && amounts().Sum() < before.Sum());
-
-				Assert.Equal(5100, world.zone.OfType<PlayerVO>().First().coins);
-				Assert.Equal(before.Select(amount => Math.Max(0, amount - 25)), amounts());
+				panel.GetComponent<DragGestureRecognizer>().feedDragBegin(Vector2.zero);
+				PlayerLoop.step();
+				Assert.True(panel.isShown);
+				foreach (SimpleButton add in buttons(typeof(CheatsGui).GetField("mDialog", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel)).Where(b => b.text == "+"))
+				{
+					add.onPressed();
+				}
+				StartedGame.runUntil(() => @global.ui.mPlayerVO.hardCurrency == rubies + panel.rubies
+					&& amounts(ZoneProxy.getIslandGoodsContainer()).Sum() > before.Sum());
+				Assert.Equal(coins + panel.coins, @global.ui.mPlayerVO.coins);
+				Assert.Equal(coins + panel.coins, player.coins);
+				Assert.Equal(rubies + panel.rubies, player.hardCurrency);
+				Assert.Equal(before.Select(amount => amount + panel.goods), amounts(goods));
+				Assert.Equal(amounts(goods), amounts(ZoneProxy.getIslandGoodsContainer()));
 				Assert.Contains(log.lines, line => line.Contains("CheatApplied"));
 
 				cheats.getLayout();
@@ -283,6 +311,20 @@ namespace Game.Tests
 				StartedGame.runUntil(() => @global.ui.mIsoDataMap.isAtGridPosition(LevelEnumObjectType.BUILDING, removed) == null);
 				BuildingVO kept = Assert.Single(world.home.components.OfType<BuildingVO>());
 				Assert.Equal(layout[0], kept.buildingDefinitionID + "," + kept.gridPos + "," + kept.variationAndAutoMerge);
+				Assert.DoesNotContain(game.log, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>Without the server's CHEATS kill switch a drag opens no cheat panel.</summary>
+		[Fact]
+		public void WithoutTheCheatsKillSwitchADragOpensNoCheatPanel()
+		{
+			using (new StartedGame(play: false))
+			{
+				var panel = Object.FindObjectOfType<CheatsGui>();
+				panel.GetComponent<DragGestureRecognizer>().feedDragBegin(Vector2.zero);
+				PlayerLoop.step();
+				Assert.False(panel.isShown);
 			}
 		}
 	}
