@@ -205,7 +205,8 @@ public static class Program
 
 	/// A view as its prefab holds it: a screen names its UiView and holds what it shows under
 	/// its loadingRoot, off until the screen is shown: a screen's one expander (its show expands it,
-	/// its hide collapses it) shows the loadingRoot; a screen whose show switches the loadingRoot
+	/// its hide collapses it) shows the loadingRoot, and the end of its change (invokeOnToggle)
+	/// calls the screen's showOrHideDone, if it has one; a screen whose show switches the loadingRoot
 	/// itself has it off at first. The detail window holds its panels.
 	private static void prepare(ViewBehaviour behaviour, string name)
 	{
@@ -219,6 +220,8 @@ public static class Program
 		{
 			ExpanderCollapserInternal expander = ((ExpanderCollapser)expanders[0].GetValue(screen)).expanderCollapser;
 			if (expander.shownWhenExpanded.Length == 0) expander.shownWhenExpanded = new[] { screen.loadingRoot };
+			Action done = (Action)Delegate.CreateDelegate(typeof(Action), screen, "showOrHideDone", false, false);
+			if (done != null) expander.invokeOnToggle += done;
 		}
 		else if (reads(screen.GetType().GetMethod("show", Type.EmptyTypes), typeof(UiViewBehaviour).GetField("loadingRoot")))
 		{

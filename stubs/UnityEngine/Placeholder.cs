@@ -10,8 +10,10 @@
 // declared types (child objects, for a Transform field too, widgets, blank engine art such as
 // materials, [Serializable] holders, arrays and lists of blank slots, blank colours for an array of
 // colours, empty strings), or the component of that type (not a Transform) on the placeholder or
-// above it, or the one it gets later; a prefab's instance fills its fields from the top again. No
-// other value is made up.
+// above it, or the one it gets later; of the blank objects one component's or holder's fields get,
+// one whose component keeps a component it finds itself (a field not serialized) that only one
+// other of them holds stands under that one (a list's table in the draggable panel its rows find
+// above them); a prefab's instance fills its fields from the top again. No other value is made up.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -120,6 +122,7 @@ namespace UnityEngine
 		/// Fills the null serialized reference fields of a component or holder on a placeholder.
 		internal static void fill(object target, GameObject owner, int depth)
 		{
+			List<Component> made = new List<Component>();
 			for (Type t = target.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
@@ -129,8 +132,48 @@ namespace UnityEngine
 					if (f.GetValue(target) != null) continue;
 					object value = blank(f.FieldType, f.Name, owner, depth);
 					if (value != null) f.SetValue(target, value);
+					if (value is Component c && !(c is Transform) && c.gameObject.mTransform.mParent == owner.mTransform) made.Add(c);
 				}
 			}
+			nest(made, owner);
+		}
+
+		// Of the blank objects one holder's fields got, one whose component keeps a component that
+		// it finds itself (a field not serialized) and that only one other of them holds, stands
+		// under that one, as a list's table stands in the draggable panel it finds above it.
+		private static void nest(List<Component> made, GameObject owner)
+		{
+			foreach (Component inner in made)
+			{
+				List<Component> outer = made.FindAll(other => other.gameObject != inner.gameObject && finds(inner, other.gameObject));
+				Transform t = inner.gameObject.mTransform;
+				if (outer.Count != 1 || under(outer[0].gameObject.mTransform, inner.gameObject)) continue;
+				owner.mTransform.mChildren.Remove(t);
+				t.mParent = outer[0].gameObject.mTransform;
+				t.mParent.mChildren.Add(t);
+			}
+		}
+
+		private static bool finds(Component inner, GameObject other)
+		{
+			for (Type t = inner.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.NonPublic))
+				{
+					if (f.IsDefined(typeof(SerializeField), false) || !isProjectBehaviour(f.FieldType) || holds(inner.gameObject, f.FieldType)) continue;
+					if (holds(other, f.FieldType)) return true;
+				}
+			}
+			return false;
+		}
+
+		private static bool holds(GameObject go, Type type)
+		{
+			foreach (Component c in go.mComponents)
+			{
+				if (type.IsInstanceOfType(c)) return true;
+			}
+			return false;
 		}
 
 		// A field whose type is that of a component on the placeholder or above it points at that

@@ -188,20 +188,21 @@ namespace Game.Tests
 
 		/// <summary>
 		/// Job 25: the day's login reward waits on the server and is collected as the game starts,
-		/// without a window and once. The running event of the game configuration comes up with
-		/// its texts in the player's language; closed, it is not shown again that day, and an
-		/// event without texts in that language is skipped.
+		/// without a window and once. The running events of the game configuration come up one
+		/// after the other, each once the one before is closed, with their texts in the player's
+		/// language; an event without texts in that language is skipped, and none is shown again
+		/// that day.
 		/// </summary>
 		[Fact]
 		public void TheDailyRewardIsCollectedAtTheStartAndARunningEventIsShownOnce()
 		{
 			string started = DateTime.UtcNow.AddDays(-1).ToString("yyyy-MM-ddTHH:mm:ss");
-			Func<string, string> gameEvent = language => "<eventConfig><StartDateUTC>" + started
+			Func<string, string, string> gameEvent = (language, title) => "<eventConfig><StartDateUTC>" + started
 				+ "</StartDateUTC><DurationDays>7</DurationDays><DaysForEndMessage>1</DaysForEndMessage><running>"
-				+ "<title><EventText language=\"" + language + "\"><text>Festival</text></EventText></title>"
+				+ "<title><EventText language=\"" + language + "\"><text>" + title + "</text></EventText></title>"
 				+ "<text><EventText language=\"" + language + "\"><text>Ends in %1</text></EventText></text></running></eventConfig>";
-			using (var game = new StartedGame(beforeStart: g => g.server<MobileAuthServer>().gameConfiguration =
-				"<gameconfiguration><events>" + gameEvent("en") + gameEvent("xx") + "</events></gameconfiguration>"))
+			using (var game = new StartedGame(beforeStart: g => g.server<MobileAuthServer>().gameConfiguration = "<gameconfiguration><events>"
+				+ gameEvent("en", "Festival") + gameEvent("xx", "Fest") + gameEvent("en", "Regatta") + "</events></gameconfiguration>"))
 			{
 				StartedGame.runUntil(() => QuestSystemProxy.getInstance().findQuest(4022) == null);
 				Assert.Null(zone<RunningQuestVO>(game, 4022));
@@ -211,7 +212,8 @@ namespace Game.Tests
 				StartedGame.runUntil(() => UiView.EventScreen.isShown());
 				Assert.Equal("Festival", screen.titleLabel.text);
 				screen.closeEventScreen();
-				screen.showOrHideDone();
+				StartedGame.runUntil(() => UiView.EventScreen.isShown() && screen.titleLabel.text == "Regatta");
+				screen.closeEventScreen();
 				StartedGame.runUntil(() => Object.FindObjectOfType<EventScreenView>() == null);
 				Assert.False(UiView.EventScreen.isShown());
 				Assert.Equal(DateTime.UtcNow.Date, saveSystem.playerData.lastEventScreenShowDateUtc.Date);

@@ -173,6 +173,34 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A ship row of the route page, tapped once the islands are picked, opens in its list's
+		/// draggable panel and offers the ship.
+		/// </summary>
+		[Fact]
+		public void AShipRowOfTheRoutePageOpensWhenTapped()
+		{
+			using (var game = new StartedGame())
+			{
+				var screen = UnityEngine.Object.FindObjectOfType<IslandScreenView>();
+				var wizard = UnityEngine.Object.FindObjectOfType<RouteWizardView>();
+				UiView.IslandScreen.requestShow(null);
+				StartedGame.runUntil(() => screen.shipTableView.canAddRoute);
+				screen.shipTableView.ships.itemViews.Single(v => v.shipInfo.ship.id == 3102).addRoute();
+				StartedGame.runUntil(() => wizard.isShown);
+				screen.islandSlotTableView.getIslandSlotView(1).gameObject.SendMessage("select");
+				screen.islandSlotTableView.getIslandSlotView(2).gameObject.SendMessage("select");
+
+				AvailableShipView row = wizard.availableShips.itemViews.Single(v => v.shipInfo.ship.id == 3102);
+				row.press();
+				row.release();
+				row.select();
+				StartedGame.runUntil(() => row.expanderCollapser.isExpanded());
+				Assert.True(wizard.pickShipButton.activeSelf);
+				Assert.DoesNotContain(game.log, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
 		/// A pier slot of the harbourmaster is chosen, the trading screen buys wood from the NPC
 		/// trader: asking more than the trader's 40 stays on the client, 10 fill the slot.
 		/// </summary>
