@@ -10,8 +10,9 @@
 // declared types (child objects, for a Transform field too, widgets, blank engine art such as
 // materials, [Serializable] holders, arrays and lists of blank slots, blank colours for an array of
 // colours, empty strings), or the component of that type (not a Transform) on the placeholder or
-// above it, or the one it gets later; a prefab's instance fills its fields from the top again. No
-// other value is made up.
+// above it, or the one it gets later; a component answering a touch the component answers is on
+// the placeholder itself, and moves it (its Transform field is the placeholder); a prefab's
+// instance fills its fields from the top again. No other value is made up.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -127,7 +128,7 @@ namespace UnityEngine
 					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsDefined(typeof(HideInInspector), false)) continue;
 					if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
 					if (f.GetValue(target) != null) continue;
-					object value = blank(f.FieldType, f.Name, owner, depth);
+					object value = touchedWith(target, f.FieldType, owner) ?? blank(f.FieldType, f.Name, owner, depth);
 					if (value != null) f.SetValue(target, value);
 				}
 			}
@@ -146,6 +147,54 @@ namespace UnityEngine
 				}
 			}
 			return null;
+		}
+
+		// The messages a touch sends to the one object it touches.
+		private static readonly string[] TOUCH_MESSAGES = { "OnHover", "OnPress", "OnSelect", "OnClick", "OnDoubleClick", "OnDrag", "OnDrop", "OnScroll", "OnKey", "OnInput", "OnTooltip" };
+
+		// A component field whose type answers a touch the component answers (a drag object of a
+		// handle: both OnPress and OnDrag) is on the same object, as only that object gets the
+		// touch: it is the component there (added as asked). What such a component moves (its
+		// Transform field) is that object.
+		private static object touchedWith(object target, Type type, GameObject owner)
+		{
+			if (!(target is Component)) return null;
+			if (type == typeof(Transform))
+			{
+				foreach (Component c in owner.mComponents)
+				{
+					if (c != target && holds(c.GetType(), target.GetType()) && answersAlike(c.GetType(), target.GetType())) return owner.mTransform;
+				}
+				return null;
+			}
+			if (!isProjectBehaviour(type) || !answersAlike(target.GetType(), type)) return null;
+			return owner.GetComponent(type);
+		}
+
+		private static bool holds(Type type, Type field)
+		{
+			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+				{
+					if (f.FieldType == field) return true;
+				}
+			}
+			return false;
+		}
+
+		private static bool answersAlike(Type a, Type b)
+		{
+			return Array.Exists(TOUCH_MESSAGES, message => answers(a, message) && answers(b, message));
+		}
+
+		private static bool answers(Type type, string message)
+		{
+			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+			{
+				if (Array.Exists(t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic), m => m.Name == message)) return true;
+			}
+			return false;
 		}
 
 		/// A component added to a placeholder after its siblings takes the place of the blank

@@ -209,6 +209,37 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The handle, pressed and dragged as the interface sends a touch to it, carries the
+		/// warehouse to another cell, where confirming it has the server build it.
+		/// </summary>
+		[Fact]
+		public void DraggingTheHandleBuildsTheWarehouseWhereItIsDropped()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				BuildingHandle handle = UnityEngine.Object.FindObjectOfType<BuildingHandleView>().handle.GetComponent<BuildingHandle>();
+				tapListItem(IslandJobsTests.HOUSE);
+				StartedGame.runUntil(() => handle.buildingMetaName == IslandJobsTests.HOUSE);
+				for (int i = 0; i < 100; i++) PlayerLoop.step();
+				int first = handle.placement.gridIndex;
+
+				handle.gameObject.SendMessage("OnPress", true);
+				handle.gameObject.SendMessage("OnDrag", new Vector2(150, -150));
+				for (int i = 0; i < 10; i++) PlayerLoop.step();
+				handle.gameObject.SendMessage("OnPress", false);
+				for (int i = 0; i < 100; i++) PlayerLoop.step();
+				int grid = handle.placement.gridIndex;
+				Assert.NotEqual(first, grid);
+				Assert.Equal(BuildingPlacementBase.BlockingMode.NOT_BLOCKED, handle.placement.blockingMode);
+
+				handle.gameObject.SendMessage("onConfirmClick");
+				StartedGame.runUntil(() => world.home.components.OfType<BuildingVO>().Any(b => b.gridPos == grid && b.buildingDefinition.name == IslandJobsTests.HOUSE));
+				Assert.DoesNotContain(game.log, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
 		/// Jobs 8 and 9: tapping the collector's hut, whose collect-goods info layer shows goods in its
 		/// output slot, has the server empty the slot and credit them as rubies; the layer goes, so
 		/// a second tap collects nothing, and the server refuses a collect of the empty slot.

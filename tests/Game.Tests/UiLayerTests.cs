@@ -1,6 +1,7 @@
 using AOT.Gui;
 using AOT.Gui.Tree;
 using AOT.Mediators;
+using com.alvoria.anno;
 using com.alvoria.anno.gui;
 using RalroTix.Gui;
 using UnityEngine;
@@ -156,6 +157,27 @@ namespace Game.Tests
 
 			UnityEngine.Object.Destroy(logo.gameObject);
 			PlayerLoop.step();
+		}
+
+		/// <summary>
+		/// The HUD's level gauge, tapped, opens the level panel over the HUD with the player's level
+		/// and name.
+		/// </summary>
+		[Fact]
+		public void TheLevelGaugeOpensTheLevelPanelOverTheHud()
+		{
+			using (var game = new StartedGame())
+			{
+				UnityEngine.Object.FindObjectOfType<PlayerLevelGaugeView>().showPlayerLevel();
+				StartedGame.runUntil(() => UiView.LevelBarPanel.isShown());
+
+				PlayerLevelView panel = UnityEngine.Object.FindObjectOfType<PlayerLevelView>();
+				Assert.True(panel.loadingRoot.activeSelf);
+				Assert.Equal(@global.ui.mPlayerVO.level.ToString(), panel.playerLevel.text);
+				Assert.Equal(@global.ui.mPlayerVO.name, panel.avatarName.text);
+				Assert.True(UiView.HUD.isShown());
+				Assert.DoesNotContain(game.log, line => line.Contains("Exception"));
+			}
 		}
 
 		[Fact]
