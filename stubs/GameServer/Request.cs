@@ -6,6 +6,7 @@ using com.alvoria.anno.building;
 using com.alvoria.anno.communication;
 using com.alvoria.anno.component;
 using com.alvoria.anno.components;
+using com.alvoria.anno.consumption;
 using com.alvoria.anno.enums;
 using com.alvoria.anno.island;
 using com.alvoria.anno.notification;
@@ -106,13 +107,17 @@ public class Request
 	/// <summary>
 	/// The figures the zone data carries about the islands, kept with their buildings and
 	/// residents (InhabitantVO): each island's overview holds its building count, its inhabitants
-	/// by civ level and its buildings' upkeep; the island the client is on has a population per
-	/// civ level of its residents, counting their residences; the zone's economic statistics hold
-	/// the upkeep of all islands. Figures that differ are changed like the handler's changes.
+	/// by civ level, its buildings' upkeep and its taxes (the gold the settings' tax generations
+	/// give the inhabitants of each civ level, by how many they are); the island the client is on
+	/// has a population per civ level of its residents, counting their residences; the zone's
+	/// economic statistics hold the upkeep and the taxes of all islands. Figures that differ are
+	/// changed like the handler's changes.
 	/// </summary>
 	public void keepFigures()
 	{
 		double upkeep = 0;
+		double taxes = 0;
+		List<TaxGenerationVO> taxGenerations = VoXml.readAll<TaxGenerationVO>(world.settings.Element("taxGenerations"));
 		foreach (IslandEntry entry in world.islands)
 		{
 			List<BuildingVO> buildings = entry.components.OfType<BuildingVO>().ToList();
@@ -124,11 +129,21 @@ public class Request
 			{
 				var inhabitants = new int[overview.inhabitants.length];
 				residents.ForEach(r => inhabitants[r.civLevel] += r.inhabitants);
-				if (overview.buildingCount != buildings.Count || overview.economicStatisticsVO.totalUpkeep != islandUpkeep || !inhabitants.SequenceEqual(overview.inhabitants.getInternalList()))
+				double[] civLevelTaxes = inhabitants.Select(count => (double)(taxGenerations.FirstOrDefault(t => t.minInhabitants <= count && count <= t.maxInhabitants)?.gold ?? 0)).ToArray();
+				taxes += civLevelTaxes.Sum();
+				flash.Object taxMapping = overview.economicStatisticsVO.civLevelTaxIncomeMapping;
+				if (overview.buildingCount != buildings.Count || overview.economicStatisticsVO.totalUpkeep != islandUpkeep || !inhabitants.SequenceEqual(overview.inhabitants.getInternalList())
+					|| taxMapping == null || civLevelTaxes.Where((tax, civLevel) => tax != flash.Object.Number(taxMapping[civLevel])).Any())
 				{
 					overview.buildingCount = buildings.Count;
 					overview.economicStatisticsVO.totalUpkeep = islandUpkeep;
 					overview.inhabitants = new Vector<int>(inhabitants);
+					overview.economicStatisticsVO.taxIncome = civLevelTaxes.Sum();
+					overview.economicStatisticsVO.civLevelTaxIncomeMapping = new flash.Object();
+					for (int civLevel = 0; civLevel < civLevelTaxes.Length; civLevel++)
+					{
+						overview.economicStatisticsVO.civLevelTaxIncomeMapping[civLevel] = civLevelTaxes[civLevel];
+					}
 					setZoneComponent(overview);
 				}
 			}
@@ -138,9 +153,10 @@ public class Request
 			}
 		}
 		EconomicStatisticsVO statistics = world.zone.OfType<EconomicStatisticsVO>().FirstOrDefault();
-		if (statistics != null && statistics.totalUpkeep != upkeep)
+		if (statistics != null && (statistics.totalUpkeep != upkeep || statistics.taxIncome != taxes))
 		{
 			statistics.totalUpkeep = upkeep;
+			statistics.taxIncome = taxes;
 			setZoneComponent(statistics);
 		}
 	}

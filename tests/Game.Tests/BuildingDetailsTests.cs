@@ -3,7 +3,11 @@ using com.alvoria.anno;
 using com.alvoria.anno.building;
 using com.alvoria.anno.components;
 using com.alvoria.anno.enums;
+using com.alvoria.anno.gui;
+using com.alvoria.anno.gui.model;
 using com.alvoria.anno.map;
+using com.alvoria.anno.population;
+using E = RalroTix.E;
 using RalroTix.Gui;
 using AOT.Gui;
 using UnityEngine;
@@ -111,6 +115,84 @@ namespace Game.Tests
 				StartedGame.runUntil(() => UiView.BuildingHandle.isShown());
 				Assert.True(UiView.BuildingList.isShown());
 				Assert.Equal(residence.entityNr, ui.mBuildingController.mCurrentMovingBuilding.mEntityNr);
+				Assert.DoesNotContain(game.log, l => l.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// A residence built from the build menu gets the residents the world gives a new one
+		/// (world.xml's settings: residents): the island info counts them with their residence,
+		/// and the residence, tapped, shows them in its details; erased from there, it takes them
+		/// off the island.
+		/// </summary>
+		[Fact]
+		public void AResidenceBuiltFromTheBuildMenuHasResidentsWhoLeaveWhenItIsErased()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				var info = Object.FindObjectOfType<IslandInfoScreenView>();
+				void counts(int peasants, int residences)
+				{
+					UiView.IslandInfoScreen.requestShow();
+					StartedGame.runUntil(() => info.populationNumber[0].text == peasants.ToString() && info.residenceNumber[0].text == residences.ToString());
+					UiView.IslandInfoScreen.requestHide();
+					StartedGame.runUntil(() => !UiView.IslandInfoScreen.isShown());
+				}
+				BuildingHandle handle = Object.FindObjectOfType<BuildingHandleView>().handle.GetComponent<BuildingHandle>();
+				IslandRender.instance.gameInputState.center(80 * 128 + 40);
+				IslandStartedGameTests.tapListItem("b_r_peasant_residence");
+				StartedGame.runUntil(() => UiView.BuildingHandle.isShown() && handle.buildingMetaName == "b_r_peasant_residence");
+				for (int i = 0; i < 100; i++) PlayerLoop.step();
+				int grid = handle.placement.gridIndex;
+				handle.gameObject.SendMessage("onConfirmClick");
+				BuildingVO built = null;
+				StartedGame.runUntil(() => (built = world.home.components.OfType<BuildingVO>().FirstOrDefault(b => b.gridPos == grid)) != null && !UiView.BuildingHandle.isShown());
+				InhabitantVO residents = world.home.components.OfType<InhabitantVO>().Single(r => r.parentEntityNr == built.entityNr);
+				counts(5 + residents.inhabitants, 2);
+
+				tapOn(grid);
+				DetailResidenceView panel = null;
+				StartedGame.runUntil(() => (panel = Object.FindObjectOfType<DetailResidenceView>()) != null && @global.ui.mCurrentlySelectededBuilding?.mEntityNr == built.entityNr);
+				StartedGame.runUntil(() => panel.currentInhabitants.text == residents.inhabitants.ToString());
+				Object.FindObjectOfType<DetailView>().demolishVisualizedBuilding();
+				StartedGame.runUntil(() => @global.ui.mIsoDataMap.isAtGridPosition(LevelEnumObjectType.BUILDING, grid) == null);
+				Assert.DoesNotContain(world.home.components, c => c.parentEntityNr == built.entityNr);
+				counts(5, 1);
+				Assert.DoesNotContain(game.log, l => l.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// The island's residents pay the taxes world.xml's tax generations give their number: the
+		/// finances screen's gains; a residence's share of them by its residents is what
+		/// ZoneProxy gives its details. Five peasants pay 10 gold, ten (five more move in) 25.
+		/// </summary>
+		[Fact]
+		public void TheFinancesAndAResidenceShowTheTaxesOfTheIslandsResidents()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				var finances = Object.FindObjectOfType<FinancesScreenView>();
+				Object.FindObjectOfType<FinancesButtonView>().onButtonClick();
+				StartedGame.runUntil(() => UiView.FinancesScreen.isShown());
+				Assert.Equal(E.toThreeRoundedRelevantDigits(10, true), finances.uiGains.text);
+
+				BuildingVO residence = @global.ui.mComponentController.getComponentDataList(ComponentTypes.BUILDING).getInternalList().OfType<BuildingVO>().First(b => b.buildingDefinition.name == "b_r_peasant_residence");
+				var zone = (ZoneProxy)ApplicationFacade.getInstance().retrieveProxy(ZoneProxy.NAME);
+				tapOn(residence.gridPos);
+				StartedGame.runUntil(() => Object.FindObjectOfType<DetailResidenceView>() != null && @global.ui.mCurrentlySelectededBuilding?.mEntityNr == residence.entityNr);
+				Assert.Equal(10, zone.getTaxesForEntityId(@global.ui.mCurrentlySelectededBuilding));
+
+				world.change(request =>
+				{
+					InhabitantVO peasants = world.home.components.OfType<InhabitantVO>().Single(r => r.parentEntityNr == residence.entityNr);
+					peasants.inhabitants += 5;
+					request.setIslandComponent(peasants);
+				});
+				StartedGame.runUntil(() => finances.uiGains.text == E.toThreeRoundedRelevantDigits(25, true));
+				Assert.Equal(25, zone.getTaxesForEntityId(@global.ui.mCurrentlySelectededBuilding));
 				Assert.DoesNotContain(game.log, l => l.Contains("Exception"));
 			}
 		}

@@ -91,7 +91,7 @@ namespace Game.Tests
 				Object.FindObjectOfType<FinancesButtonView>().onButtonClick();
 				StartedGame.runUntil(() => UiView.FinancesScreen.isShown());
 				Assert.Equal(coins(-upkeep), finances.uiSpendings.text);
-				Assert.Equal(coins(-upkeep), finances.uiBalance.text);
+				Assert.Equal(coins(world.zone.OfType<com.alvoria.anno.zone.EconomicStatisticsVO>().Single().taxIncome - upkeep), finances.uiBalance.text);
 
 				// The warehouse, tapped in the build menu's list.
 				BuildingHandle handle = Object.FindObjectOfType<BuildingHandleView>().handle.GetComponent<BuildingHandle>();

@@ -1,6 +1,7 @@
 // Stand-in for the game server: buildings and streets on the island (set, move, erase, upgrade).
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 using com.alvoria.anno;
 using com.alvoria.anno.building;
 using com.alvoria.anno.communication;
@@ -13,14 +14,16 @@ using com.alvoria.anno.integration;
 using com.alvoria.anno.island;
 using com.alvoria.anno.notification;
 using com.alvoria.anno.player;
+using com.alvoria.anno.population;
 using com.alvoria.anno.street;
 
 /// <summary>
 /// Each change is recorded in the island's components, where the next zone data and the update
-/// of the answer give it back to the client: a placed building is a BuildingVO at its cell, a
-/// street a cell of the StreetListVO. The definitions (building, upgrade costs) are those of
-/// world.xml's settings; the costs they name are taken from the player's coins and the island's
-/// goods. Whether a cell is free or the player can pay is checked by the client.
+/// of the answer give it back to the client: a placed building is a BuildingVO at its cell (a
+/// residence with its residents, an InhabitantVO of it), a street a cell of the StreetListVO; an
+/// erased building takes its components with it. The definitions (building, upgrade costs) are
+/// those of world.xml's settings; the costs they name are taken from the player's coins and the
+/// island's goods. Whether a cell is free or the player can pay is checked by the client.
 /// </summary>
 public partial class GameServer
 {
@@ -43,6 +46,7 @@ public partial class GameServer
 			variationAndAutoMerge = message.variationAndAutoMergeID,
 		};
 		request.setIslandComponent(building);
+		moveIn(request, building);
 		pay(request, definition.buildCosts);
 		return buildingChanged(request, COMMAND.SET_BUILDING, building);
 	}
@@ -71,7 +75,27 @@ public partial class GameServer
 			return request.refuse(ErrorCodes.INVALID_GRID_POS);
 		}
 		request.removeIslandComponent(building.entityNr);
+		foreach (ComponentVO child in request.island.components.FindAll(c => c.parentEntityNr == building.entityNr))
+		{
+			request.removeIslandComponent(child.entityNr);
+		}
 		return request.accept();
+	}
+
+	/// <summary>
+	/// A residence gets the residents the world's definitions give a new one of its building
+	/// (settings' residents, by building definition id), as the island's residences hold theirs.
+	/// </summary>
+	private void moveIn(Request request, BuildingVO building)
+	{
+		XElement residents = mWorld.settings.Element("residents")?.Elements().FirstOrDefault(e => (int)e.Attribute("key") == building.buildingDefinitionID);
+		if (residents != null)
+		{
+			var inhabitant = (InhabitantVO)VoXml.read(residents.Elements().First());
+			inhabitant.entityNr = mWorld.newEntityNr();
+			inhabitant.parentEntityNr = building.entityNr;
+			request.setIslandComponent(inhabitant);
+		}
 	}
 
 	/// <summary>The next upgrade level, paid with its costs (BUY_BUILDING_UPGRADE: its price in rubies).</summary>

@@ -7,7 +7,8 @@ namespace com.alvoria.anno.building {
 	public class BuildingVO : BaseBuildingVO {
 
 		/// <summary>
-		/// The inhabitant component attached to this building on the client; not serialised.
+		/// The inhabitant component attached to this building on the client by an update; not
+		/// serialised. Without one, the island's inhabitant component of the building (as loaded).
 		/// </summary>
 		private InhabitantVO mInhabitants;
 
@@ -22,7 +23,7 @@ namespace com.alvoria.anno.building {
 		}
 
 		public InhabitantVO getInhabitants() {
-			return mInhabitants;
+			return mInhabitants ?? @global.ui.mComponentController.getChild(ComponentTypes.INHABITANT, entityNr) as InhabitantVO;
 		}
 
 		public void setInhabitants(InhabitantVO inhabitants) {

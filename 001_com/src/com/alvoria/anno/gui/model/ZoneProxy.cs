@@ -565,7 +565,7 @@ namespace com.alvoria.anno.gui.model
 
             islandOverview = @global.ui.mComponentController_Zone.getComponentDataForName(ComponentTypes.ISLAND_OVERVIEW, @global.ui.mVisibleIslandId.ToString()) as IslandOverviewVO;
 
-            totalTax = (int)(islandOverview.economicStatisticsVO.civLevelTaxIncomeMapping[inhabitant.civLevel]);
+            totalTax = (int)flash.Object.Number(islandOverview.economicStatisticsVO.civLevelTaxIncomeMapping[inhabitant.civLevel]);
             totalInhabitant = islandOverview.inhabitants[inhabitant.civLevel];
             // Tax is shared evenly per inhabitant of this civ level. For example, 300 tax over 60
             // inhabitants is 5 each, and a house of 8 yields 40.
