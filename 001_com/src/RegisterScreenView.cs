@@ -176,13 +176,13 @@ public class RegisterScreenView : UiViewBehaviour
         enableInput(true);
     }
 
-    public void finishRegistration()
+    public void finishRegistration(string gisToken)
     {
         if(validName.isValid)
         {
             // Renames with the last name the server accepted, which may differ from the current
-            // text if it was edited since, as the account the registration saved.
-            var result = mAccount.rename(mLastValidAvatarName, AccountRequest.load(ApplicationFacade.retrieveProxy<SaveSystemProxy>(SaveSystemProxy.NAME)).gisToken);
+            // text if it was edited since, as the account registered.
+            var result = mAccount.rename(mLastValidAvatarName, gisToken);
             if(result.result.ok)
             {
                 ClientMessagesII.sendRefreshMobile();

@@ -181,6 +181,42 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A new player registers from the welcome screen's login screen, mistypes his password
+		/// there and logs in again: one login (the registration saves no login of its own that
+		/// the failed one's retry would take), under the registered name.
+		/// </summary>
+		[Fact]
+		public void ANewPlayerWhoMistypesHisPasswordAfterRegisteringLogsInOnce()
+		{
+			using (var game = new StartedGame(false))
+			{
+				UnityEngine.Object.FindObjectOfType<LoadingView>().onLoginPressed();
+				LoginScreenView login = shown<LoginScreenView>(v => v.loadingRoot.activeSelf);
+				RegisterScreenView register = UnityEngine.Object.FindObjectOfType<RegisterScreenView>();
+				register.eMail.text = EMAIL;
+				register.uPlayPassword.text = PASSWORD;
+				register.username.text = "Newcomer";
+				register.termsAndConditionsAccepted.isChecked = register.acceptingDataCollection.isChecked = true;
+				login.gameObject.SendMessage("onRegisterPressed");
+				StartedGame.runUntil(() => UiView.RegistrationScreen.isShown() && register.hasValidEmail() && register.validName.isValid);
+				register.onRegisterNowPressed();
+				StartedGame.runUntil(() => !UiView.RegistrationScreen.isShown() && login.loadingRoot.activeSelf);
+
+				login.email.text = EMAIL;
+				login.uPlayPassword.text = "wrong";
+				login.gameObject.SendMessage("onSubmitPressed");
+				shown<AlertScreenOkView>(v => v.loadingRoot.activeSelf).alertOkButtonCallback.OnClick();
+				login.uPlayPassword.text = PASSWORD;
+				login.gameObject.SendMessage("onSubmitPressed");
+				StartedGame.runUntil(() => Globals.isIslandLoaded && UiView.FIRST_CONTACT.isShown());
+				for (int i = 0; i < 60; i++) PlayerLoop.step();
+				Assert.Single(game.log.FindAll(line => line.EndsWith("FSM.enter(UiInit)")));
+				Assert.DoesNotContain(game.log, line => line.StartsWith("Exception"));
+				Assert.Equal("Newcomer", @global.ui.mPlayerVO.name);
+			}
+		}
+
+		/// <summary>
 		/// The rules the account path rests on, on the facade and the sign-in stand-in alone.
 		/// </summary>
 		[Collection("Engine")]

@@ -184,12 +184,10 @@ namespace AOT.Mediators
             //send response
             if (result.result.ok == true)
             {
-                // The registered account's token is the saved login from now on: the guest's own,
-                // or a new account's when no guest was saved (a registration from the welcome
-                // screen).
-                acctReq.gisToken = result.response.gis_token;
-                acctReq.save(ApplicationFacade.retrieveProxy<SaveSystemProxy>("SaveSystemProxy"));
-                ApplicationFacade.sendNotification(AccountNotes.ACCOUNT_RESPONSE_GUEST_REGISTER);
+                // The registered account's token goes to the rename: the guest's own, or a new
+                // account's when no guest was saved (a registration from the welcome screen, where
+                // the login that follows saves it).
+                ApplicationFacade.sendNotification(AccountNotes.ACCOUNT_RESPONSE_GUEST_REGISTER, result.response.gis_token);
             }
             else
             {

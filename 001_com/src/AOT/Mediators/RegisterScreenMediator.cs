@@ -55,12 +55,12 @@ namespace AOT.Mediators {
             base.handleNotification(n);
             switch (n.name) {
                 case AccountNotes.ACCOUNT_RESPONSE_GUEST_REGISTER:
-                    handleRegisterResponseReceived(n.body as ErrorMsg);
+                    handleRegisterResponseReceived(n.body as ErrorMsg, n.body as string);
                     break;
             }
         }
 
-        private void handleRegisterResponseReceived(ErrorMsg response) {
+        private void handleRegisterResponseReceived(ErrorMsg response, string gisToken) {
             // The progress dialog is hidden on both outcomes. A non-null ErrorMsg means failure
             // and keeps the screen open.
             ProgressUtil.hideProgressDialog();
@@ -68,7 +68,7 @@ namespace AOT.Mediators {
                 view.notifyUser(response);
                 return;
             }
-            view.finishRegistration();
+            view.finishRegistration(gisToken);
             UiView.MAIN_QUEST_GREETING_VIEW.tryPopFromLayoutStack();
             UiView.SETTINGS_VIEW.tryPopFromLayoutStack();
             UiView.GUEST_ACCOUNT_VIEW.requestHide();
