@@ -159,5 +159,35 @@ namespace Game.Tests
 				Assert.True(options.changePassword.activeSelf && options.switchServer.activeSelf);
 			}
 		}
+
+		/// <summary>
+		/// After a registered player logs out, a new guest (Play on the welcome screen), whose
+		/// account has no name, plays under the name the world gives the player, not the last one.
+		/// </summary>
+		[Fact]
+		public void ANewGuestAfterALogoutPlaysUnderTheWorldsName()
+		{
+			using (var game = new StartedGame())
+			{
+				var register = Object.FindObjectOfType<RegisterScreenView>();
+				var avatar = Object.FindObjectOfType<AvatarView>();
+				register.eMail.text = "newcomer@player.test";
+				register.uPlayPassword.text = "secret";
+				register.username.text = "Newcomer";
+				register.termsAndConditionsAccepted.isChecked = register.acceptingDataCollection.isChecked = true;
+				UiView.GUEST_ACCOUNT_VIEW.requestShow();
+				StartedGame.runUntil(() => register.hasValidEmail() && register.validName.isValid);
+				register.onRegisterNowPressed();
+				StartedGame.runUntil(() => avatar.avatarNameLabel.text == "Newcomer");
+
+				Object.FindObjectOfType<OptionsScreenView>().onLogout();
+				LoadingView welcome = null;
+				StartedGame.runUntil(() => (welcome = Object.FindObjectOfType<LoadingView>()) != null && welcome.buttonsWelcome.activeInHierarchy);
+				welcome.onPlayPressed();
+				StartedGame.runUntil(() => Globals.isIslandLoaded && Object.FindObjectOfType<AvatarView>().avatarNameLabel.text == "Player");
+				Assert.True(@global.ui.isGuestAccountActive());
+				Assert.DoesNotContain(game.log, l => l.Contains("Exception"));
+			}
+		}
 	}
 }

@@ -94,6 +94,24 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Job 11: a tap on a cell of the undiscovered sector (world.xml: the island's south end)
+		/// brings up its exploration screen, from which the exploration of that sector starts.
+		/// </summary>
+		[Fact]
+		public void ATapOnTheUndiscoveredSectorStartsItsExploration()
+		{
+			using (var game = new StartedGame())
+			{
+				var exploration = Object.FindObjectOfType<ExplorationView>();
+				BuildingDetailsTests.tapOn(184 * 128 + 64);
+				StartedGame.runUntil(() => exploration.visible && exploration.allowExploring);
+				exploration.onExploreSectorClicked();
+				StartedGame.runUntil(() => @global.ui.getExploreSectorTask(1) != null);
+				Assert.DoesNotContain(game.log, l => l.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
 		/// Job 24: a guest is offered to register in the options, not to change the password or
 		/// the server.
 		/// </summary>

@@ -81,15 +81,20 @@ public partial class GameServer
 
 	/// <summary>
 	/// The player's account as the sign-in server knows it (its playerInfo page), when a session
-	/// starts and on MOBILE_REFRESH: its name, once it has one, becomes the player's, and the
-	/// zone's mobile data says whether it is a guest's.
+	/// starts and on MOBILE_REFRESH: its name becomes the player's (an account with none, a new
+	/// guest's, plays under the name world.xml gives the player), and the zone's mobile data says
+	/// whether it is a guest's.
 	/// </summary>
 	private void takeAccount(Request request)
 	{
 		string page = RalroTix.Resources.Definitions.instance.annoAuthUrl.TrimEnd('/') + "/playerInfo/?user_id=" + mWorld.player.id;
 		XElement info = XElement.Parse(sSignIn.GetStringAsync(page).Result);
 		string name = (string)info.Element("name");
-		if (!string.IsNullOrEmpty(name) && name != mWorld.player.name)
+		if (string.IsNullOrEmpty(name))
+		{
+			name = (string)mWorld.settings.Parent.Element("player").Attribute("name");
+		}
+		if (name != mWorld.player.name)
 		{
 			mWorld.player.name = name;
 			PlayerVO player = playerVO;
