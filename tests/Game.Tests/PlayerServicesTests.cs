@@ -74,7 +74,8 @@ namespace Game.Tests
 					&& (row = Object.FindObjectsOfType<NotificationItemView>().SingleOrDefault(item => item.notification != null && item.notification.notificationId == 6102)) != null);
 				row.onDismissed();
 				row.onDismissed();
-				StartedGame.runUntil(() => !game.server<GameServer>().world.zone.Any(c => c.entityNr == 6102));
+				World world = game.server<GameServer>().world;
+				StartedGame.runUntil(() => { lock (world.sync) return !world.zone.Any(c => c.entityNr == 6102); });
 				Assert.Equal("0", button.uiNotificationCount.text);
 				Assert.False(button.notificationCounter.activeSelf);
 
