@@ -101,11 +101,7 @@ namespace Game.Tests
 		{
 			using (var game = new StartedGame())
 			{
-				RegisterScreenView register = UnityEngine.Object.FindObjectOfType<RegisterScreenView>();
-				register.eMail.text = EMAIL;
-				register.uPlayPassword.text = PASSWORD;
-				register.username.text = "Newcomer";
-				register.termsAndConditionsAccepted.isChecked = register.acceptingDataCollection.isChecked = true;
+				RegisterScreenView register = StartedGame.fillRegistration(EMAIL, PASSWORD, "Newcomer");
 				UiView.GUEST_ACCOUNT_VIEW.requestShow();
 				StartedGame.runUntil(() => register.hasValidEmail() && register.validName.isValid);
 				register.onRegisterNowPressed();
@@ -160,11 +156,7 @@ namespace Game.Tests
 				Assert.Equal(new ErrorMsg(ErrorCode.MOBILE_AUTH_MESSAGE_RESET_PASSWORD).msg, answer.alertText.text);
 				answer.alertOkButtonCallback.OnClick();
 
-				RegisterScreenView register = UnityEngine.Object.FindObjectOfType<RegisterScreenView>();
-				register.eMail.text = "newcomer@player.test";
-				register.uPlayPassword.text = PASSWORD;
-				register.username.text = "Newcomer";
-				register.termsAndConditionsAccepted.isChecked = register.acceptingDataCollection.isChecked = true;
+				RegisterScreenView register = StartedGame.fillRegistration("newcomer@player.test", PASSWORD, "Newcomer");
 				login.gameObject.SendMessage("onRegisterPressed");
 				StartedGame.runUntil(() => UiView.RegistrationScreen.isShown() && register.hasValidEmail() && register.validName.isValid);
 				register.onRegisterNowPressed();
@@ -192,11 +184,7 @@ namespace Game.Tests
 			{
 				UnityEngine.Object.FindObjectOfType<LoadingView>().onLoginPressed();
 				LoginScreenView login = shown<LoginScreenView>(v => v.loadingRoot.activeSelf);
-				RegisterScreenView register = UnityEngine.Object.FindObjectOfType<RegisterScreenView>();
-				register.eMail.text = EMAIL;
-				register.uPlayPassword.text = PASSWORD;
-				register.username.text = "Newcomer";
-				register.termsAndConditionsAccepted.isChecked = register.acceptingDataCollection.isChecked = true;
+				RegisterScreenView register = StartedGame.fillRegistration(EMAIL, PASSWORD, "Newcomer");
 				login.gameObject.SendMessage("onRegisterPressed");
 				StartedGame.runUntil(() => UiView.RegistrationScreen.isShown() && register.hasValidEmail() && register.validName.isValid);
 				register.onRegisterNowPressed();

@@ -131,7 +131,6 @@ namespace Game.Tests
 		{
 			using (var game = new StartedGame())
 			{
-				var register = Object.FindObjectOfType<RegisterScreenView>();
 				var avatar = Object.FindObjectOfType<AvatarView>();
 				var options = Object.FindObjectOfType<OptionsScreenView>();
 				Assert.Equal("Player", avatar.avatarNameLabel.text);
@@ -141,10 +140,7 @@ namespace Game.Tests
 				Assert.False(options.changePassword.activeSelf || options.switchServer.activeSelf);
 				Views.OPTIONS.requestHide();
 				StartedGame.runUntil(() => !Views.OPTIONS.isShown());
-				register.eMail.text = "newcomer@player.test";
-				register.uPlayPassword.text = "secret";
-				register.username.text = "Newcomer";
-				register.termsAndConditionsAccepted.isChecked = register.acceptingDataCollection.isChecked = true;
+				var register = StartedGame.fillRegistration("newcomer@player.test", "secret", "Newcomer");
 				UiView.GUEST_ACCOUNT_VIEW.requestShow();
 				StartedGame.runUntil(() => register.hasValidEmail() && register.validName.isValid);
 				register.onRegisterNowPressed();
@@ -169,12 +165,8 @@ namespace Game.Tests
 		{
 			using (var game = new StartedGame())
 			{
-				var register = Object.FindObjectOfType<RegisterScreenView>();
 				var avatar = Object.FindObjectOfType<AvatarView>();
-				register.eMail.text = "newcomer@player.test";
-				register.uPlayPassword.text = "secret";
-				register.username.text = "Newcomer";
-				register.termsAndConditionsAccepted.isChecked = register.acceptingDataCollection.isChecked = true;
+				var register = StartedGame.fillRegistration("newcomer@player.test", "secret", "Newcomer");
 				UiView.GUEST_ACCOUNT_VIEW.requestShow();
 				StartedGame.runUntil(() => register.hasValidEmail() && register.validName.isValid);
 				register.onRegisterNowPressed();

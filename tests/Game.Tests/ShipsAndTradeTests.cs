@@ -119,7 +119,7 @@ namespace Game.Tests
 		/// <summary>
 		/// The route page, opened from the transport ship's add-route button on the island screen:
 		/// the player's two islands are picked on their slots (the home island first), then the
-		/// ship, two wood from the home island and the name; the server holds the route. A route
+		/// ship (its row, tapped, opens in its list's draggable panel), two wood from the home island and the name; the server holds the route. A route
 		/// with a ship the player only borrowed is refused before it reaches the server.
 		/// </summary>
 		[Fact]
@@ -138,6 +138,11 @@ namespace Game.Tests
 				screen.islandSlotTableView.getIslandSlotView(2).gameObject.SendMessage("select");
 				Assert.Equal((int)RouteWizardView.States.SELECT_SHIPS, wizard.stateManager.currentState);
 
+				AvailableShipView row = wizard.availableShips.itemViews.Single(v => v.shipInfo.ship.id == 3102);
+				row.press();
+				row.release();
+				row.select();
+				StartedGame.runUntil(() => row.expanderCollapser.isExpanded() && wizard.pickShipButton.activeSelf);
 				wizard.onShipPicked();
 				var wood = wizard.departureResourceTabs.SelectMany(tab => tab.itemViews).Cast<RouteWizardResourcesItemView>().Single(r => r.marketHouseItem.resource == "Wood");
 				wood.OnClick();
@@ -169,33 +174,6 @@ namespace Game.Tests
 				for (int i = 0; i < 20; i++) PlayerLoop.step();
 				Assert.Single(world.zone.OfType<TradeRouteVO>());
 				Assert.False(UiView.ItemProducerRoutePlanner.isShown());
-			}
-		}
-
-		/// <summary>
-		/// A ship row of the route page, tapped once the islands are picked, opens in its list's
-		/// draggable panel and offers the ship.
-		/// </summary>
-		[Fact]
-		public void AShipRowOfTheRoutePageOpensWhenTapped()
-		{
-			using (var game = new StartedGame())
-			{
-				var screen = UnityEngine.Object.FindObjectOfType<IslandScreenView>();
-				var wizard = UnityEngine.Object.FindObjectOfType<RouteWizardView>();
-				UiView.IslandScreen.requestShow(null);
-				StartedGame.runUntil(() => screen.shipTableView.canAddRoute);
-				screen.shipTableView.ships.itemViews.Single(v => v.shipInfo.ship.id == 3102).addRoute();
-				StartedGame.runUntil(() => wizard.isShown);
-				screen.islandSlotTableView.getIslandSlotView(1).gameObject.SendMessage("select");
-				screen.islandSlotTableView.getIslandSlotView(2).gameObject.SendMessage("select");
-
-				AvailableShipView row = wizard.availableShips.itemViews.Single(v => v.shipInfo.ship.id == 3102);
-				row.press();
-				row.release();
-				row.select();
-				StartedGame.runUntil(() => row.expanderCollapser.isExpanded());
-				Assert.True(wizard.pickShipButton.activeSelf);
 				Assert.DoesNotContain(game.log, line => line.Contains("Exception"));
 			}
 		}

@@ -188,6 +188,19 @@ namespace Game.Tests
 			Assert.True(condition());
 		}
 
+		/// <summary>
+		/// The registration form filled in as a player does: e-mail, password, name, both boxes ticked.
+		/// </summary>
+		public static RegisterScreenView fillRegistration(string eMail, string password, string name)
+		{
+			RegisterScreenView register = UnityEngine.Object.FindObjectOfType<RegisterScreenView>();
+			register.eMail.text = eMail;
+			register.uPlayPassword.text = password;
+			register.username.text = name;
+			register.termsAndConditionsAccepted.isChecked = register.acceptingDataCollection.isChecked = true;
+			return register;
+		}
+
 		public bool matches(LogLevel level, string category, string fmt, params object[] args) { return level <= LogLevel.WARN; }
 
 		public void write(LogLevel level, string message) { lock (log) log.Add(message); }
