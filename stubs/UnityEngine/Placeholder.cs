@@ -207,7 +207,7 @@ namespace UnityEngine
 			{
 				foreach (Component c in owner.mComponents)
 				{
-					if (c != target && holds(c.GetType(), target.GetType()) && answersAlike(c.GetType(), target.GetType())) return owner.mTransform;
+					if (c != target && hasFieldOf(c.GetType(), target.GetType()) && answersAlike(c.GetType(), target.GetType())) return owner.mTransform;
 				}
 				return null;
 			}
@@ -215,7 +215,7 @@ namespace UnityEngine
 			return owner.GetComponent(type);
 		}
 
-		private static bool holds(Type type, Type field)
+		private static bool hasFieldOf(Type type, Type field)
 		{
 			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 			{
