@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using AOT.Chat;
@@ -109,6 +110,29 @@ namespace Game.Tests
 
 				Assert.DoesNotContain(widget.lines, line => line.text.Contains("spam"));
 				Assert.False(screen.hasWhispered("Bob"));
+			}
+		}
+
+		/// <summary>
+		/// A second chat login (another session's, as after a registration's rename) closes the
+		/// connection before it: the chat server holds one session of the player.
+		/// </summary>
+		[Fact]
+		public void ASecondChatLoginClosesTheFirstConnection()
+		{
+			using (var game = new StartedGame())
+			{
+				StartedGame.runUntil(() => chat.isChatEnabled());
+				Func<string, object> field = name => typeof(XmppChatServer)
+					.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game.server<XmppChatServer>());
+				var sessions = (System.Collections.IDictionary)field("mSessions");
+				object first;
+				lock (field("mLock")) first = sessions.Keys.Cast<object>().Single();
+				var login = new flash.Object();
+				login.username = "Player";
+				login.serverPW = "secret";
+				ApplicationFacade.sendNotification("EstablishChatConnection", login);
+				StartedGame.runUntil(() => { lock (field("mLock")) return chat.isChatEnabled() && sessions.Count == 1 && !sessions.Contains(first); });
 			}
 		}
 

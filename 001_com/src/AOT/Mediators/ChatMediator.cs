@@ -236,6 +236,8 @@ public class ChatMediator : BaseMediator {
         }
         try {
             ChatChannel.setLanguage(LocaManager.instance.currentLanguage.ToLowerInvariant());
+            // A connection made before (a registration's rename) is closed, as a name change does.
+            shutdownChat();
             setupUser(obj.username, obj.serverPW);
             tryCreateChatConnection();
         } catch (Exception e) {
