@@ -6,7 +6,6 @@ using com.alvoria.anno.building;
 using com.alvoria.anno.communication;
 using com.alvoria.anno.component;
 using com.alvoria.anno.components;
-using com.alvoria.anno.consumption;
 using com.alvoria.anno.enums;
 using com.alvoria.anno.island;
 using com.alvoria.anno.notification;
@@ -117,7 +116,6 @@ public class Request
 	{
 		double upkeep = 0;
 		double taxes = 0;
-		List<TaxGenerationVO> taxGenerations = VoXml.readAll<TaxGenerationVO>(world.settings.Element("taxGenerations"));
 		foreach (IslandEntry entry in world.islands)
 		{
 			List<BuildingVO> buildings = entry.components.OfType<BuildingVO>().ToList();
@@ -129,7 +127,7 @@ public class Request
 			{
 				var inhabitants = new int[overview.inhabitants.length];
 				residents.ForEach(r => inhabitants[r.civLevel] += r.inhabitants);
-				double[] civLevelTaxes = inhabitants.Select(count => (double)(taxGenerations.FirstOrDefault(t => t.minInhabitants <= count && count <= t.maxInhabitants)?.gold ?? 0)).ToArray();
+				double[] civLevelTaxes = inhabitants.Select(count => (double)(world.taxGenerations.FirstOrDefault(t => t.minInhabitants <= count && count <= t.maxInhabitants)?.gold ?? 0)).ToArray();
 				taxes += civLevelTaxes.Sum();
 				flash.Object taxMapping = overview.economicStatisticsVO.civLevelTaxIncomeMapping;
 				if (overview.buildingCount != buildings.Count || overview.economicStatisticsVO.totalUpkeep != islandUpkeep || !inhabitants.SequenceEqual(overview.inhabitants.getInternalList())

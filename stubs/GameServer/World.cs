@@ -39,6 +39,7 @@ public partial class World
 	public List<IslandEntry> islands = new List<IslandEntry>();
 	public XElement settings;
 	public List<com.alvoria.anno.avatar.AvatarPartDefinitionVO> avatarParts;
+	public List<com.alvoria.anno.consumption.TaxGenerationVO> taxGenerations;
 	public string language;
 	public int ccVersion;
 
@@ -71,6 +72,7 @@ public partial class World
 		world.islands.AddRange(root.Elements("island").Select(readIsland));
 		world.settings = root.Element("settings");
 		world.avatarParts = VoXml.readAll<com.alvoria.anno.avatar.AvatarPartDefinitionVO>(root.Element("avatarParts"));
+		world.taxGenerations = VoXml.readAll<com.alvoria.anno.consumption.TaxGenerationVO>(world.settings.Element("taxGenerations"));
 		world.mLastEntityNr = world.zone.Concat(world.islands.SelectMany(i => i.components)).Max(c => c.entityNr);
 		return world;
 	}
