@@ -210,7 +210,8 @@ public static class Program
 	/// its loadingRoot, off until the screen is shown: a screen's one expander (its show expands it,
 	/// its hide collapses it) shows the loadingRoot, and the end of its change (invokeOnToggle)
 	/// calls the screen's showOrHideDone, if it has one; a screen whose show switches the loadingRoot
-	/// itself has it off at first. The detail window holds its panels.
+	/// itself has it off at first. The detail window holds its panels, the level-up screen its
+	/// city bar's steps.
 	private static void prepare(ViewBehaviour behaviour, string name)
 	{
 		UiViewBehaviour screen = behaviour as UiViewBehaviour;
@@ -231,6 +232,16 @@ public static class Program
 			screen.loadingRoot.SetActive(false);
 		}
 		if (screen is DetailView) ((DetailView)screen).detailItems = detailPanels((DetailView)screen);
+		if (screen is LevelUpScreenView) ((LevelUpScreenView)screen).cityLevelUpView.xpBarData.xpIncreasePerLevel = cityLevelSteps();
+	}
+
+	/// The city level-up bar's step for each citizen class the view names (Peasant, Citizen ...):
+	/// one over the number of levels CityLevels lists for that class, so its last level fills it.
+	private static float[] cityLevelSteps()
+	{
+		var classes = (string[])typeof(CityLevelUpView).GetField("citizenLevels", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+		List<CityLevel> levels = new CityLevels().list;
+		return classes.Select(c => 1f / levels.Count(l => l.name.StartsWith(c))).ToArray();
 	}
 
 	/// Whether the method's code reads the field (an ldfld of it).

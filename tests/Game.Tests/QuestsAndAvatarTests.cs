@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Xml.Linq;
 using AOT;
 using AOT.Gui;
 using com.alvoria.anno.avatar;
@@ -183,6 +184,47 @@ namespace Game.Tests
 				StartedGame.runUntil(() => QuestSystemProxy.getInstance().findQuest(4012) == null);
 				Assert.Null(zone<RunningQuestVO>(game, 4012));
 				Assert.False(UiView.LevelUpPanel.isShown());
+			}
+		}
+
+		/// <summary>
+		/// Job 22, a city level: the server wins the city level-up quest Peasant3 (the world's
+		/// settings give five peasant levels and a need of that level); the city level-up screen
+		/// opens with its text, its bar from 2/7 to 3/7 (of the seven peasant levels) and its
+		/// demand, without an exception, and collecting the reward ends the quest and pays its
+		/// coins on both sides.
+		/// </summary>
+		[Fact]
+		public void WinningACityLevelShowsTheCityLevelUpScreenAndCollectingItsRewardPaysIt()
+		{
+			using (var game = new StartedGame(beforeStart: g =>
+			{
+				XElement settings = g.server<GameServer>().world.settings;
+				settings.Add(new XElement("intermediates", Enumerable.Range(1, 5).Select(i => XElement.Parse("<IntermediateDefinitionVO name=\"Peasant"
+					+ i + "\" baseCivLevel=\"1\" intermediateLevelIndex=\"" + (i - 1) + "\" amount=\"" + i * 10 + "\"/>"))));
+				settings.Element("populations").Element("PopulationDefinitionVO").Element("relativeNeedDefinitionVOs").Add(XElement.Parse("<NeedDefinitionVO id=\"1\" needType=\"1\">"
+					+ "<populationConsumptionDefinitionVOs><PopulationConsumptionDefinitionVO id=\"1\" goodId=\"3\" amount=\"1\" intermediateLevel=\"Peasant3\"/></populationConsumptionDefinitionVOs></NeedDefinitionVO>"));
+			}))
+			{
+				var screen = Object.FindObjectOfType<LevelUpScreenView>();
+				double coins = com.alvoria.anno.@global.ui.mPlayerVO.coins;
+				game.server<GameServer>().world.change(request => VoXml.readAll<ComponentVO>(XElement.Parse("<zone>"
+					+ "<RunningPoolVO entityNr=\"4031\" componentId=\"QUEST_POOL\" state=\"RUNNING\"><definition name=\"CityLevel\" active=\"active\" eventPool=\"\" file=\"\" onEventEnd=\"STOP\" onFail=\"SKIP\" onLogout=\"CONTINUE\" onPretriggerFail=\"WAIT\" type=\"QUEUE\"/></RunningPoolVO>"
+					+ "<RunningQuestVO entityNr=\"4032\" componentId=\"QUEST\" parentEntityNr=\"4031\" mode=\"SHOW_REWARDS_WINDOW\" solution=\"WON\"><island islandId=\"1\"/></RunningQuestVO>"
+					+ "<QuestDefinitionContainerVO entityNr=\"4033\" componentId=\"QUEST_DEFINITION_CONTAINER\" parentEntityNr=\"4032\"><definition name=\"Peasant3\" visible=\"false\" acceptState=\"OFFLINE\" showRewardWindow=\"CITY_LEVEL_UP\" locationAction=\"NONE\" onPretriggerFail=\"WAIT\"/></QuestDefinitionContainerVO>"
+					+ "<RunningItemDescriptionVO entityNr=\"4034\" componentId=\"ITEM_DESCRIPTION\" parentEntityNr=\"4032\"><data itemDefinitionId=\"2\" amount=\"100\" itemQuality=\"A\"/></RunningItemDescriptionVO></zone>"))
+					.ForEach(request.setZoneComponent));
+				StartedGame.runUntil(() => UiView.LevelUpPanel.isShown());
+				Assert.DoesNotContain(game.log, line => line.Contains("Exception"));
+				Assert.NotEmpty(screen.cityLevelUpView.levelUpText.text);
+				Assert.Equal(2f / 7, screen.cityLevelUpView.xpBarFillTween.from, 5);
+				Assert.Equal(3f / 7, screen.cityLevelUpView.xpBarFillTween.to, 5);
+				Assert.Single(screen.cityLevelUpView.demands.itemViews);
+
+				screen.acceptReward();
+				StartedGame.runUntil(() => QuestSystemProxy.getInstance().findQuest(4032) == null && com.alvoria.anno.@global.ui.mPlayerVO.coins == coins + 100);
+				Assert.Null(zone<RunningQuestVO>(game, 4032));
+				Assert.Equal(coins + 100, zone<PlayerVO>(game, 1).coins);
 			}
 		}
 
