@@ -91,7 +91,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		private Component find(Type type)
+		internal Component find(Type type)
 		{
 			foreach (Component c in mComponents)
 			{

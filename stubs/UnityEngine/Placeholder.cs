@@ -162,18 +162,9 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.NonPublic))
 				{
-					if (f.IsDefined(typeof(SerializeField), false) || !isProjectBehaviour(f.FieldType) || holds(inner.gameObject, f.FieldType)) continue;
-					if (holds(other, f.FieldType)) return true;
+					if (f.IsDefined(typeof(SerializeField), false) || !isProjectBehaviour(f.FieldType) || inner.gameObject.find(f.FieldType) != null) continue;
+					if (other.find(f.FieldType) != null) return true;
 				}
-			}
-			return false;
-		}
-
-		private static bool holds(GameObject go, Type type)
-		{
-			foreach (Component c in go.mComponents)
-			{
-				if (type.IsInstanceOfType(c)) return true;
 			}
 			return false;
 		}
