@@ -311,13 +311,20 @@ namespace AOT.Account
                 yield return www;
                 // The width and height come from the JSON and may be 0. LoadImageIntoTexture
                 // resizes the texture to the downloaded image.
-                picture = new Texture2D(pictureWidth, pictureHeight, TextureFormat.RGB24, false);
-                picture.wrapMode = TextureWrapMode.Clamp;
-                www.LoadImageIntoTexture(picture);
+                if (string.IsNullOrEmpty(www.error))
+                {
+                    picture = new Texture2D(pictureWidth, pictureHeight, TextureFormat.RGB24, false);
+                    picture.wrapMode = TextureWrapMode.Clamp;
+                    www.LoadImageIntoTexture(picture);
+                }
+                else
+                {
+                    logDownloadPicture(LogLevel.ERROR, www.error);
+                }
             }
 
-            // picture was just assigned, so this check is always true. A failed download is not
-            // detected here.
+            // picture stays null when the download reported an error, so a later reload can
+            // try again.
             if (picture != null)
             {
                 logDownloadPicture(LogLevel.INFO, "SUCCESS");
