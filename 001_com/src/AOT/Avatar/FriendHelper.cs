@@ -32,8 +32,7 @@ namespace AOT.Avatar {
 
     /// <summary>
     /// Replaces an entry that has the same name, or appends a new one. The picture notice is sent
-    /// only when the old image name sorts ordinally before the new one. An equal name or an earlier
-    /// one sends nothing.
+    /// only when the old image name differs ordinally from the new one. An equal name sends nothing.
     /// </summary>
     public static bool addOrUpdate( this List<FriendVO> friends, FriendVO friend ) {
       if ( isNull(friends) || isNull(friend) ) {
@@ -44,7 +43,7 @@ namespace AOT.Avatar {
         friends.Add( friend );
       }
       else {
-        bool pictureChanged = string.CompareOrdinal( friends[index].friendAvatarImageName, friend.friendAvatarImageName ) < 0;
+        bool pictureChanged = string.CompareOrdinal( friends[index].friendAvatarImageName, friend.friendAvatarImageName ) != 0;
         friends[index] = friend;
         if ( pictureChanged ) TELL_PICTURE_CHANGED( friend );
       }
