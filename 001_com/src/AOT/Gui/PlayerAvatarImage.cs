@@ -88,6 +88,7 @@ namespace AOT.Gui {
             // The same URL is already loaded, so no second download starts; the callback still
             // fires.
             if (url == this.mUrl) { // However, the texture is already loaded. Simply call the callback only.
+                this.mDonwloadIsActive = false;
                 if (onFinished != null) {
                     onFinished(this.id, this);
                 }
