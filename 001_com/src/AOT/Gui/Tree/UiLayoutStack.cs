@@ -83,7 +83,7 @@ namespace AOT.Gui.Tree {
                     return false;
                 } else {
                     logEvenOddMismatch(item, element);
-                    return item.isOdd();
+                    return item.isEven();
                 }
             } else {
                 return false;
