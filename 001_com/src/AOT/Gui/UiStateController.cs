@@ -18,7 +18,7 @@ namespace AOT.Gui {
             = new Dictionary<UiView, UiVisibilityState>(UI_VIEW_EQUALITY);
 
         private static readonly System.Func<UiInteractionState, bool> IS_STATE_ENABLED
-            = state => state == UiInteractionState.ENABLED;
+            = state => state >= UiInteractionState.ENABLED;
 
         private static readonly System.Func<UiInteractionState, bool> IS_STATE_VISIBLE
             = state => state == UiInteractionState.VISIBLE;
