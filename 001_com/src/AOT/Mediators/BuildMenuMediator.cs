@@ -105,7 +105,7 @@ namespace AOT.Mediators
             if (fitsPredicate(achievementName, prefix, "Hidden", out identifier)) {
                 state = HIDDEN;
             } else if (fitsPredicate(achievementName, prefix, "Visible", out identifier)) {
-                state = ENABLED;
+                state = VISIBLE;
             } else if (fitsPredicate(achievementName, prefix, "Enabled", out identifier)) {
                 state = ENABLED;
             } else {
