@@ -68,6 +68,7 @@ public class ChatMediator : BaseMediator {
         switch (n.name) {
             case "APP_IN_FOREGROUND":
                 if (!E.isNullOrEmpty(mUsername)) {
+                    shutdownChat();
                     tryCreateChatConnection();
                 }
                 break;
@@ -441,12 +442,13 @@ public class ChatMediator : BaseMediator {
     /// earlier stay in mMessages.
     /// </summary>
     private IEnumerator notifyMessages() {
+        var chat = mChat;
         while (missesChatGui()) {
             yield return null;
         }
-        // The loop ends once shutdownChat sets mChat to null. A new connection starts its own
-        // coroutine.
-        while (mChat != null) {
+        // The loop ends once mChat no longer holds the client this coroutine started with. A new
+        // connection starts its own coroutine.
+        while (chat != null && mChat == chat) {
             if (mQueuedBlockList != null) {
                 handleBlockPlayersRequest(mQueuedBlockList);
             }
