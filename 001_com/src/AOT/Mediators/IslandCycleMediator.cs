@@ -71,8 +71,9 @@ namespace AOT.Mediators
         {
             List<IslandGVO> colonizedIslands = getColonizedIslands();
 
-            // One island gives nothing to cycle through; zero islands goes to the else branch.
-            if (colonizedIslands.Count == 1)
+            // One island or none gives nothing to cycle through, nor does a current island that is
+            // not among them.
+            if (colonizedIslands.Count <= 1 || !colonizedIslands.Any(island => island.name == actualIslandName))
             {
                 return false;
             }
@@ -124,8 +125,8 @@ namespace AOT.Mediators
                 populateIslandBuffer(islandBuffer);
             }
 
-            // Rotates right by one until the current island sits at BUFFER_CENTER; this never ends
-            // if the current island is not among the colonised ones.
+            // Rotates right by one until the current island sits at BUFFER_CENTER; createIslandList
+            // has checked that it is among the colonised ones.
             while (!isActualIslandCentered(islandBuffer, BUFFER_CENTER))
             {
                 shiftIslandBuffer(islandBuffer, islandBuffer.Count - 1, 0);
