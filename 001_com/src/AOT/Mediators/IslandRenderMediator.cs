@@ -20,6 +20,7 @@ namespace AOT.Mediators
         public new const string NAME = "IslandRenderMediator";
         private System.Action mOnFailedPlaceBuilding;
         private bool mPlacedBuilding;
+        private int mWaitId;
 
         public IslandRenderMediator()
             : base(ApplicationFacade.BUILDING_CHANGED,
@@ -71,11 +72,12 @@ namespace AOT.Mediators
         private IEnumerator wait()
         {
             int seqCounter = 0;
+            int waitId = ++mWaitId;
 
             while (seqCounter < 12)
             {
                 yield return E.waitForSeconds(0.5f);
-                if (mPlacedBuilding)
+                if (mPlacedBuilding || waitId != mWaitId)
                 {
                     yield break;
                 }
