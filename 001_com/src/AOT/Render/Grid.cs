@@ -270,10 +270,10 @@ namespace AOT.Render
                 // them relative to the rendered map.
                 int gridX = call.x - xOffset;
                 int gridY = call.y - yOffset;
-                // Also filters out calls made before the cursor asset loaded, because Length reads
-                // 0 while only default sprites exist. If mBlockedAreas[subType] is still null,
-                // this check throws.
+                // Also filters out calls made before the cursor asset loaded, while
+                // mBlockedAreas[subType] is still null.
                 if (call.subType >= 0 && call.subType < mBlockedAreas.Length
+                    && mBlockedAreas[call.subType] != null
                     && call.frame >= 0 && call.frame < mBlockedAreas[call.subType].Length)
                 {
                     drawGridElement(gridX, gridY, ref mBlockedAreas[call.subType][call.frame]);
