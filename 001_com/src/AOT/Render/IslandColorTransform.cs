@@ -360,11 +360,11 @@ namespace AOT.Render
                 float preAddMul = redMul;
                 if (greenMul > preAddMul)
                 {
-                    preAddMul = (int) greenMul; // NOTE: does not make sense but this is how Anno1602 works
+                    preAddMul = greenMul; // NOTE: keeps the largest multiplier
                 }
                 if (blueMul > preAddMul)
                 {
-                    preAddMul = (int) blueMul;
+                    preAddMul = blueMul;
                 }
                 // The largest multiplier, scaled by 16, goes into alpha. The per-channel
                 // multipliers are stored relative to it so they fit in the high nibble. With all
