@@ -168,7 +168,7 @@ namespace AOT.Render
             }
 
             // We recalculate the street overlays. Should also happen once at initialization. In most cases someone has
-            // built/torn down a building, so we need to rebuild all overlays.
+            // built/torn down a building, so we need to rebuild the overlays of the dirty streets.
             addStreetElements(isoDataMap);
 
             // We recalculate the player dependent background.
@@ -495,11 +495,17 @@ namespace AOT.Render
 
             if (isoDataMapStreetOverlays != null)
             {
-                // Overlays are re-added for every street, dirty or not, with sub IDs 1 to 4 so
-                // they stay apart from the street sprite itself (ID 0).
+                // Overlays are re-added for every dirty street (or all streets on a new island),
+                // with sub IDs 1 to 4 so they stay apart from the street sprite itself (ID 0).
                 for (int num = 0; num < isoMap_list.Length; ++num)
                 {
                     IsoElement isoElement = isoMap_list[num];
+
+                    if (!isoDataMap.newIsland && !isoElement.dirty)
+                    {
+                        continue;
+                    }
+
                     if (isoElement.mStreet != null)
                     {
                         int byte0 = isoElement.mStreet.getOverlay();
