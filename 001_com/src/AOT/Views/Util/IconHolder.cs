@@ -26,10 +26,11 @@ namespace AOT.Views.Util
 				setIcon(new Prefab(newIcon), errorCallback);
 				mPreviousIconAssetName = newIcon;
 			}
-
-			// With a new asset this may fire with the old icon and clear the action before the new
-			// icon loads.
-			invokeOnCompleteAction(icon);
+			else
+			{
+				// A new asset gets the action only once it has loaded (setIconInternal).
+				invokeOnCompleteAction(icon);
+			}
 		}
 
 		public void setIcon(Prefab newIcon, Action<string> errorCallback = null)
