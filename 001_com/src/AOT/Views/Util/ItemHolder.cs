@@ -236,9 +236,8 @@ namespace AOT.Views.Util
 
     public bool isHidden()
     {
-      // Despite its name, this returns true while the expander is expanded, and false without an
-      // expander.
-      return (expanderCollapser != null) && expanderCollapser.expanderCollapser.IsExpanded;
+      // Returns true while the expander is collapsed, and false without an expander.
+      return (expanderCollapser != null) && !expanderCollapser.expanderCollapser.IsExpanded;
     }
 
     public void reserve(int numItems)
