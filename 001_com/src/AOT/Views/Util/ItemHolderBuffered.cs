@@ -270,6 +270,7 @@ namespace AOT.Views.Util
 						// later.
 						if (mAvailableItemViews.Contains(items[i]))
 							mAvailableItemViews.Remove(items[i]);
+						mItemsByTableChild.Remove(items[i].tableEntry);
 						items.RemoveAt(i);
 						// RemoveAt shifts the later items down, so the same index is checked
 						// again.
