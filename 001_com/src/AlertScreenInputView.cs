@@ -156,7 +156,8 @@ public class AlertScreenInputView : UiViewBehaviour
 
     void cancelButtonPressed(string buttonName, GameObject buttonGameObject)
     {
-        mClickHandlerCancel(alertInput.text);
+        if (mClickHandlerCancel != null)
+            mClickHandlerCancel(alertInput.text);
     }
 
     public override void OnDestroy()
