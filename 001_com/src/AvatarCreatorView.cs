@@ -900,6 +900,7 @@ public class AvatarCreatorView : UiAnchorViewBehaviour {
             mHighestSelectedStateInRightBar = (int)AvatarCreatorState.SELECT_GENDER;
             setCreationStepsButtonState();
         } else {
+            selectSavedGender(mProvider.getPlayerAvatar());
             mAvatarDesc = savedAvatarDesc;
             setState((int)AvatarCreatorState.SELECT_SUMMARY);
         }
@@ -1015,6 +1016,8 @@ public class AvatarCreatorView : UiAnchorViewBehaviour {
 
         if(mAvatarDesc != null && summaryAvatar.avatarDisplayView != null) {
             selectSavedGender(mProvider.getPlayerAvatar());
+            mAvatarDesc = summaryAvatar.avatarDisplayView
+                          .createAvatarDescription(mProvider.getPlayerAvatar());
             summaryAvatar.avatarDisplayView.update(mAvatarDesc);
             // Only sets the beard or accessory label for the gender. The category label texts come
             // from states at SELECT_HEAD and later.
