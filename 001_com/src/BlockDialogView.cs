@@ -89,7 +89,7 @@ public class BlockDialogView : UiAnchorViewBehaviour
 
     public void onSubmitPressed()
     {
-        if (mValidPlayer)
+        if (mValidPlayer && validatePlayerLocal(inputField.text))
         {
             blockPlayer(inputField.text);
         }
