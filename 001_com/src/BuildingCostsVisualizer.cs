@@ -168,7 +168,7 @@ public class BuildingCostsVisualizer : MonoBehaviour
 		// The callback may run after this call returns, so mCosts and the last-item refresh are
 		// filled asynchronously.
 		elementItemPrefab.instantiate (itemsRoot, itemsRoot, delegate(GameObject handle) {
-			if (needUpdate) {
+			if (needUpdate && mCosts != null) {
 				// Dictionary.Add throws if the same CostEntryVO instance appears twice in the
 				// list.
 				mCosts.Add(cost, handle);
