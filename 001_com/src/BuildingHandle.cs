@@ -682,7 +682,7 @@ public class BuildingHandle : MonoBehaviour
 				// Child 0 of the icon belongs to road deletion and child 1 to road placement; the
 				// chosen child is moved so it follows the building position and not the handle.
 				int index = placement is RoadDeletePlacement ? 0 : 1;
-				Transform deleteTransform = icon.transform.GetChild(index);
+				Transform deleteTransform = icon.transform.childCount > index ? icon.transform.GetChild(index) : null;
 
 				// is road
 				// connectors have no child so far, so skip here
