@@ -211,7 +211,7 @@ public class BuildingItemView : ViewBehaviour, IUiHighlight, IItemView<BuildingG
                 if (definition.type.name != BuildingType.None.name)
                 {
                     enableIconButtonTweenInteraction(true);
-                    categoryLabel.gameObject.SetActive(false);
+                    categoryLabel.gameObject.SetActive(true);
                     categoryLabel.setLocalizedBuildingType(definition.type.name);
                 }
                 else if (isSpiceBuilding(description.name))
