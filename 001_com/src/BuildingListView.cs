@@ -138,7 +138,7 @@ public class BuildingListView : UiAnchorViewBehaviour, IUiHighlight
             return;
         }
         selectedBuildingCategoryManager.currentState = nextState;
-        selectTab(nextState);
+        selectTab(clampCategories(nextState));
 
         if (shallReturnToPreviousHighlight())
         {
