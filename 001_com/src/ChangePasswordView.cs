@@ -61,13 +61,13 @@ public class ChangePasswordView : UiAnchorViewBehaviour
 	{
 		bool state = newPassword1.text.hasChars();
 		validNewPassword1.updateState(state);
-		checkOkButtonStatus();
+		onNewPassword2Changed();
 	}
 
 	public void onNewPassword2Changed()
 	{
 		// Valid only when the second entry is not empty and equals the first. Editing the first
-		// field alone does not re-check this one.
+		// field re-checks this one too.
 		bool state = newPassword2.text.hasChars() && newPassword2.text == newPassword1.text;
 		validNewPassword2.updateState(state);
 		checkOkButtonStatus();
