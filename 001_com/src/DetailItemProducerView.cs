@@ -176,6 +176,10 @@ public class DetailItemProducerView : BuildingDetailVisualizerBehaviour {
 		if (mBuyFastFinishAnimationInProgress && !differentBuilding) {
 			return;
 		}
+		if (mBuyFastFinishAnimationInProgress) {
+			NumberProgressAnimator.cancelAnimation(this);
+			onFinishBuyAnimation(true);
+		}
 		// Taken before the order is invalidated, to tell whether this panel was already showing an
 		// order that has since completed.
 		bool prevValid = mProduction.isValid();
