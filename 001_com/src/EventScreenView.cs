@@ -24,6 +24,7 @@ public class EventScreenView : UiViewBehaviour
 	public UILabel textLabel;
 	public EventConfigEntry eventConfigEntry;
 	private bool mCloseRequested;
+	private Texture2D mDownloadedTexture;
 
 	public override void show()
 	{
@@ -52,6 +53,7 @@ public class EventScreenView : UiViewBehaviour
 		if(picture != null)
 		{
 			backgroundTexture.mainTexture = picture;
+			mDownloadedTexture = picture;
 		}
 	}
 	
@@ -140,7 +142,7 @@ public class EventScreenView : UiViewBehaviour
 			// reference to a destroyed texture.
 			Texture displayedTexture = backgroundTexture.mainTexture;
 			backgroundTexture.mainTexture = null;
-			if (displayedTexture != null)
+			if (displayedTexture != null && displayedTexture == mDownloadedTexture)
 			{
 				DestroyImmediate(displayedTexture, true);
 			}
