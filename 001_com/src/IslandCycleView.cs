@@ -81,6 +81,9 @@ public class IslandCycleView : UiAnchorViewBehaviour {
 	}
 	
 	public void onIslandCycleDragEnd() {
+		if( !mViewActive ) {
+			return;
+		}
 		if( mActiveItem != null ) {
 			com.alvoria.anno.gui.model.ZoneProxy.jumpTo( mActiveItem.description.id, 0, 0, 0 );
 		}
