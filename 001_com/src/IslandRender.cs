@@ -194,7 +194,7 @@ public class IslandRender : MonoBehaviour
 
   private void prepare(IsoDataMap isoDataMap)
   {
-    bool newIsland = isoDataMap != null || isoDataMap.newIsland;
+    bool newIsland = isoDataMap != null;
     if (mInitialized)
     {
       updateIsoDataMap(isoDataMap);
@@ -233,6 +233,8 @@ public class IslandRender : MonoBehaviour
     int numTilesX = Mathf.CeilToInt(NUM_ISLANDTILES_X * RalroTix.Render.Configuration.render.displayScale) + Mathf.CeilToInt(IslandColorTransform.offset / renderRectWidth );
     int numTilesY = Mathf.CeilToInt(NUM_ISLANDTILES_Y * RalroTix.Render.Configuration.render.displayScale) + Mathf.CeilToInt(IslandColorTransform.offset / renderRectWidth );
 
+    if (mIslandColorTransform == null)
+      mIslandColorTransform = new IslandColorTransform();
     mIslandColorTransform.initialize(numTilesX * numTilesY);
 
     // This is the screen diagonal divided by the smallest zoom, meaning the widest span visible
