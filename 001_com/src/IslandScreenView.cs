@@ -444,10 +444,10 @@ public class IslandScreenView : UiViewBehaviour {
         if(PlatformIndicator.isPhone())
         {
             
-            // Camera.current is read here, so this measurement depends on a camera being current
-            // when Start runs.
-            float screenWidth = Camera.current.pixelWidth;
-            float screenHeight = Camera.current.pixelHeight;
+            // The screen size is read here, so this measurement does not depend on a camera being
+            // current when Start runs.
+            float screenWidth = Screen.width;
+            float screenHeight = Screen.height;
 
             float screenRatio = screenWidth / screenHeight;
             // The width/height ratio is truncated to one decimal, e.g. 1920x1280 gives 1.5 and
