@@ -208,6 +208,7 @@ public class IslandSlotView : MonoBehaviour, IItemView<IslandGVO>
 		if (numShips == 0)
 		{
 			removeShip();
+			mShipSize = null;
 			if (!object.ReferenceEquals(shipsAnchor, null))
 			{
 				shipsAnchor.gameObject.SetActive(false);
