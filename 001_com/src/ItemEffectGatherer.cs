@@ -225,8 +225,9 @@ class ItemEffectGatherer
                             }
                         break;
                     case "WorkyardBuff":
-                        // The whole raw segment is kept so that getEffectText can split it again.
-                        helper.content=effect;
+                        // The content becomes "value:seconds", which getEffectText reads as
+                        // values[0] and values[1].
+                        helper.content=effectParts[1] + ":" + effectParts[2];
                         break;
 
                     case "AddBoughtAscensionRights":
