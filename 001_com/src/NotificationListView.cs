@@ -50,9 +50,8 @@ public class NotificationListView : UiAnchorViewBehaviour
 
     private static double currentMilliseconds
     {
-        // Local wall time is measured from 1970-01-01 with no time-zone conversion, so this stamp
-        // is offset from UTC by the device's zone.
-        get { return DateTime.Now.Subtract(new DateTime(1970, 1, 1)).TotalMilliseconds; }
+        // UTC time is measured from 1970-01-01, so this stamp matches UTC-based notification dates.
+        get { return DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1)).TotalMilliseconds; }
     }
 
     private static MessageMediator messageMediator
