@@ -161,8 +161,7 @@ public class QuestScreenView : UiViewBehaviour, IRewardHolder
         // If the giver's model fails to load, setDefaultQuestGiver retries with a fixed default,
         // without a further fallback.
         questGiver.setIcon(getQuestGiverIconName(), updateQuestGiverAnimation, setDefaultQuestGiver);
-        // Only visible conditions are shown here, unlike updateQuestGoals, which sets the full
-        // list.
+        // Only visible conditions are shown here, as in updateQuestGoals.
         var visibleConditions = QuestDetailView.FilterVisibleQuestConditions(mCurrentQuest.conditions.getInternalList());
         goals.setItems(visibleConditions);
         rewards.setItems(mCurrentQuest.reward.getInternalList());
@@ -378,7 +377,7 @@ public class QuestScreenView : UiViewBehaviour, IRewardHolder
     {
         if(expander.isExpanded() && mCurrentQuest != null && mCurrentQuest.id == questId)
         {
-            goals.setItems(mCurrentQuest.conditions.getInternalList());
+            goals.setItems(QuestDetailView.FilterVisibleQuestConditions(mCurrentQuest.conditions.getInternalList()));
         }
     }
 
