@@ -27,7 +27,7 @@ public class RubberBandingZoom {
 	
 	public float rubberBandMax {
 		get {
-			return mRubberBandMin;
+			return mRubberBandMax;
 		}
 	} 
 			
