@@ -72,6 +72,7 @@ public class SharedShipFunctionality
             // start. The fill then tweens over the whole duration.
             mTravelTimeSeconds = mEtaSeconds = etaSeconds;
             setETALabelText(mEtaSeconds);
+            startUpdatingETA(etaSeconds);
 
             if (etaFill != null) {
                 etaFill.duration = etaSeconds;
