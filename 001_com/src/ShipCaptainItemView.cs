@@ -132,17 +132,17 @@ public class ShipCaptainItemView : MonoBehaviour, IItemView<ShipConstructionCate
         if (fertilities.itemTable != null)
         {
             fertilities.itemTable.gameObject.deactivate();
-            fertilitiesLabel.deactivate();
+            if (fertilitiesLabel != null) fertilitiesLabel.deactivate();
         }
         if (deposits.itemTable != null)
         {
             deposits.itemTable.gameObject.deactivate();
-            depositsLabel.deactivate();
+            if (depositsLabel != null) depositsLabel.deactivate();
         }
         if (islands.itemTable != null)
         {
             islands.itemTable.gameObject.deactivate();
-            islandsLabel.deactivate();
+            if (islandsLabel != null) islandsLabel.deactivate();
         }
         if (descriptionLabel != null)
         {
