@@ -479,7 +479,7 @@ public class ShipRouteDataTransport : ShipRouteData
 
         if (!mProgress.homeIslandIsInRoute)
         {
-            if (mStartIslandToHarbor != null)
+            if (mStartIslandToHarbor != null && mStartIslandToHarbor.root != null)
             {
                 bool mShouldBeActive = 
                     mProgress.transportState == ShipTransportProgress.ShipTransportState.MOVE_FROM_HARBOR_TO_START_ISLAND ||
@@ -496,7 +496,7 @@ public class ShipRouteDataTransport : ShipRouteData
                     updateRouteProgressInternal(mStartIslandToHarbor, 1f - mProgress.harborToStartIslandProgress, flipped);
                 }
             }
-            if (mTargetIslandToHarbor != null)
+            if (mTargetIslandToHarbor != null && mTargetIslandToHarbor.root != null)
             {
                 bool mShouldBeActive = mProgress.transportState == ShipTransportProgress.ShipTransportState.MOVE_TO_HARBOR_FROM_TARGET_ISLAND;
 
