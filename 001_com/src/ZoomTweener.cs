@@ -20,6 +20,7 @@ public class ZoomTweener : MonoBehaviour
 	float			mZoomTransition;
 	float			mRubberbandingStart;
 	float			mPreviousRatio;
+	GameInputReader	mInput;
 	
 	public void Start()
 	{
@@ -33,7 +34,17 @@ public class ZoomTweener : MonoBehaviour
 			tweener.Sample(0, false);
 			
 			input.gameInputState.onZoomSet += onZoomSet;
+			mInput = input;
 			
+		}
+	}
+	
+	public void OnDestroy()
+	{
+		if (mInput != null)
+		{
+			mInput.gameInputState.onZoomSet -= onZoomSet;
+			mInput = null;
 		}
 	}
 	
