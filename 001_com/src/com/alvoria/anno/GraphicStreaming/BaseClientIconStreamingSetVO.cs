@@ -152,10 +152,15 @@ namespace com.alvoria.anno.GraphicStreaming
 		}
 
 		/// <summary>
-		/// Uses the reference hash, so two equal instances can hash differently.
+		/// Hashes both strings by value, so equal instances hash the same.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + (_acievementName == null ? 0 : _acievementName.GetHashCode());
+				result = 31 * result + (_iconList == null ? 0 : _iconList.GetHashCode());
+				return result;
+			}
 		}
 
 		/// <summary>
