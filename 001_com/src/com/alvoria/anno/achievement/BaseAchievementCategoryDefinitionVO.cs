@@ -155,10 +155,14 @@ namespace com.alvoria.anno.achievement
 		}
 
 		/// <summary>
-		/// Reference hash, which does not agree with the value-based Equals.
+		/// Value hash over hidden, id and name, consistent with Equals.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			int result = 1;
+			result = 31 * result + (_hidden ? 1231 : 1237);
+			result = 31 * result + _id;
+			result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+			return result;
 		}
 
 		/// <summary>
