@@ -425,10 +425,17 @@ namespace com.alvoria.anno.achievement
 		}
 
 		/// <summary>
-		/// Reference hash, so equal definitions can still hash differently.
+		/// Hash over the scalar fields compared by Equals, so equal definitions hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 31 + _categoryId;
+				result = 31 * result + (_event == null ? 0 : _event.GetHashCode());
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + (_onEventEnd == null ? 0 : _onEventEnd.GetHashCode());
+				result = 31 * result + (_requires == null ? 0 : _requires.GetHashCode());
+				return result;
+			}
 		}
 
 		/// <summary>
