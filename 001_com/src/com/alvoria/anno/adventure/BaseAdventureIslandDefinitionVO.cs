@@ -714,12 +714,26 @@ namespace com.alvoria.anno.adventure
         }
 
         /// <summary>
-        /// Uses the object hash, so two equal instances can hash differently and hash-based
-        /// collections treat them as distinct.
+        /// Combines the same fields that Equals compares, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int result = 1;
+                result = 31 * result + _accessRightsBitmask;
+                result = 31 * result + (_boundToEvent == null ? 0 : _boundToEvent.GetHashCode());
+                result = 31 * result + _concurrent;
+                result = 31 * result + (_explored ? 1231 : 1237);
+                result = 31 * result + (_id == null ? 0 : _id.GetHashCode());
+                result = 31 * result + _infolayerVisibilityRightsBitmask;
+                result = 31 * result + (_islandGeneratorId == null ? 0 : _islandGeneratorId.GetHashCode());
+                result = 31 * result + (_onEventEnd == null ? 0 : _onEventEnd.GetHashCode());
+                result = 31 * result + _propertiesBitmask;
+                result = 31 * result + (_questPool == null ? 0 : _questPool.GetHashCode());
+                result = 31 * result + _timeOut;
+                return result;
+            }
         }
 
 
