@@ -151,12 +151,11 @@ namespace com.alvoria.anno.adventure
         }
 
         /// <summary>
-        /// Uses the object hash, so two equal instances can hash differently and hash-based
-        /// collections treat them as distinct.
+        /// Hashes the maxAdventures value, so equal instances share a hash code.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _maxAdventures.GetHashCode();
         }
 
 
