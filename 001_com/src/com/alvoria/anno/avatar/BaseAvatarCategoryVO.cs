@@ -267,10 +267,21 @@ namespace com.alvoria.anno.avatar {
 		}
 		
 		/// <summary>
-		/// Hash code comes from the base, while Equals compares field values.
+		/// Hash code is computed from the same field values that Equals compares.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + (_categorySequence == null ? 0 : _categorySequence.GetHashCode());
+				result = 31 * result + (_displayCategoryName == null ? 0 : _displayCategoryName.GetHashCode());
+				result = 31 * result + (_gender == null ? 0 : _gender.GetHashCode());
+				result = 31 * result + _id;
+				result = 31 * result + (_isColorable ? 1 : 0);
+				result = 31 * result + (_isMovable ? 1 : 0);
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + _priorityId;
+				return result;
+			}
 		}
 		protected bool writeNullableObject(object value, IDataOutput output) {
 			return SerializationUtils.writeNullableObject(value, output);
