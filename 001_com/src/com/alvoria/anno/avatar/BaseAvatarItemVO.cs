@@ -117,7 +117,12 @@ namespace com.alvoria.anno.avatar {
 		}
 		
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = BitConverter.DoubleToInt64Bits(_hue).GetHashCode();
+				result = 31 * result + _id;
+				result = 31 * result + _x;
+				return 31 * result + _y;
+			}
 		}
 		protected bool writeNullableObject(object value, IDataOutput output) {
 			return SerializationUtils.writeNullableObject(value, output);
