@@ -531,12 +531,29 @@ namespace com.alvoria.anno.avatar
 		}
 		
 		/// <summary>
-		/// Hash uses base object identity, so two objects that are Equals usually give different
-		/// hashes; hashed lookups will not find an equal copy.
+		/// Hash is built from the same fields Equals compares, so objects that are Equals give the
+		/// same hash.
 		/// </summary>
 		public override int GetHashCode() 
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_displayName == null ? 0 : _displayName.GetHashCode());
+				result = 31 * result + _excludeCategoryId;
+				result = 31 * result + (_excludeCategoryName == null ? 0 : _excludeCategoryName.GetHashCode());
+				result = 31 * result + (_gender == null ? 0 : _gender.GetHashCode());
+				result = 31 * result + (_graphics == null ? 0 : _graphics.GetHashCode());
+				result = 31 * result + _horizontalMoveValue;
+				result = 31 * result + _id;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + (_remove ? 1 : 0);
+				result = 31 * result + _shopItemId;
+				result = 31 * result + (_toolTip == null ? 0 : _toolTip.GetHashCode());
+				result = 31 * result + _verticalMoveValue;
+				result = 31 * result + (_visibility == null ? 0 : _visibility.GetHashCode());
+				return result;
+			}
 		}
 
 		//Serialization utility
