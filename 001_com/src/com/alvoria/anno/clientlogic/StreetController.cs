@@ -259,7 +259,7 @@ namespace com.alvoria.anno.clientlogic {
             {
                 // Index -1 tells calculateStreet to create a new piece; a valid index lets it
                 // reuse the existing one.
-                old_street_idx = i < this.mStreetCreationPreview.Length ? i : -1;
+                old_street_idx = _createStreetPreview && i < this.mStreetCreationPreview.Length ? i : -1;
                 // Only the last waypoint updates the cursor graphic, so the cursor shows the type
                 // of the piece at the end of the path.
                 this.calculateStreet(_streetDefinitionId, _wayPoints[i], _createStreetPreview, i + 1 == temp_waypoint, old_street_idx);
