@@ -208,10 +208,17 @@ namespace com.alvoria.anno.communication {
 			return true;
 		}
 		/// <summary>
-		/// Hashing is by reference and ignores the fields that Equals compares.
+		/// Hashing combines the same fields that Equals compares.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 1;
+				result = 31 * result + (_errorCode == null ? 0 : _errorCode.GetHashCode());
+				result = 31 * result + (_errorMessage == null ? 0 : _errorMessage.GetHashCode());
+				result = 31 * result + (_eventId == null ? 0 : _eventId.GetHashCode());
+				result = 31 * result + _timestamp.GetHashCode();
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(System.Object value, IDataOutput output) {
