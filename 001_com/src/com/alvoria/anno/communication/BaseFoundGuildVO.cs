@@ -179,11 +179,17 @@ namespace com.alvoria.anno.communication {
 			return true;
 		}
 		/// <summary>
-		/// Hashing by reference means equal guild requests are not reliably found as keys in a
-		/// hash-based collection.
+		/// Hashes the same three strings that Equals compares, so equal guild requests share a
+		/// hash code.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 1;
+				result = 31 * result + (_description == null ? 0 : _description.GetHashCode());
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + (_tag == null ? 0 : _tag.GetHashCode());
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(System.Object value, IDataOutput output) {
