@@ -155,10 +155,14 @@ namespace com.alvoria.anno.communication {
 			return true;
 		}
 		/// <summary>
-		/// Hashing is per reference, not derived from amount, trade id or role.
+		/// Hashing is derived from amount, trade id and role.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			int result = 17;
+			result = 31 * result + (_amount == 0 ? 0 : _amount.GetHashCode());
+			result = 31 * result + _tradeId;
+			result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+			return result;
 		}
 		
 		protected bool writeNullableObject(System.Object value, IDataOutput output) {
