@@ -138,10 +138,16 @@ namespace com.alvoria.anno.communication {
 			return true;
 		}
 		/// <summary>
-		/// The hash ignores the ids, so equal updates may hash differently.
+		/// The hash is built from the ids, so equal updates hash the same.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 1;
+				result = 31 * result + _islandId;
+				result = 31 * result + _jobId;
+				result = 31 * result + _zoneId;
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(System.Object value, IDataOutput output) {
