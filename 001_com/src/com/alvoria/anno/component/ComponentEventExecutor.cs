@@ -223,6 +223,7 @@ namespace com.alvoria.anno.component {
 							if (islandOverview.islandID == ui.mVisibleIslandId && ui.mVisibleZoneId == ui.mPlayerVO.playerID) {
 								haveToInformAboutInhabitantsChange = true;
 							}
+							com.alvoria.anno.gui.model.ZoneProxy.getInstance().updateIsland(islandOverview);
 							break;
 						case 11:
 							haveToInformAboutInhabitantsChange = true;
