@@ -50,7 +50,7 @@ namespace com.alvoria.anno.cost
 					{
 						if(costEntry.id == _entry.id)
 						{
-							diff = ((_entry.amount * _multiplier) + GameSettingsVO.GOODS_MULTIPLIER - 1.0) / GameSettingsVO.GOODS_MULTIPLIER;
+							diff = System.Math.Floor(((_entry.amount * _multiplier) + GameSettingsVO.GOODS_MULTIPLIER - 1.0) / GameSettingsVO.GOODS_MULTIPLIER);
 							
 							costEntry.amount += diff * GameSettingsVO.GOODS_MULTIPLIER;
 							return;
@@ -66,7 +66,7 @@ namespace com.alvoria.anno.cost
 					}
 					else if(entryType == CostType.COINS)
 					{
-						diff = ((_entry.amount * _multiplier) + GameSettingsVO.GOODS_MULTIPLIER - 1.0) / GameSettingsVO.GOODS_MULTIPLIER;
+						diff = System.Math.Floor(((_entry.amount * _multiplier) + GameSettingsVO.GOODS_MULTIPLIER - 1.0) / GameSettingsVO.GOODS_MULTIPLIER);
 						
 						costEntry.amount += diff * GameSettingsVO.GOODS_MULTIPLIER;
 						return;
