@@ -71,7 +71,7 @@ namespace com.alvoria.anno.cost {
 		}
 
 		static public int convertGenericCurrency(int _id, double _amount) {
-			return flash.Object.@int(flash.Math.ceil(flash.Object.@double(genericCurrencyPrices_Id[_id]) * priceMultiplier));
+			return flash.Object.@int(flash.Math.ceil(flash.Object.@double(genericCurrencyPrices_Id[_id]) * _amount * priceMultiplier));
 		}
 
 		/// <summary>
