@@ -33,7 +33,7 @@ namespace com.alvoria.anno.deposit
 		/// </summary>
 		public bool Equals(DepositType other)
 		{
-			return this.ordinal == other.ordinal;
+			return (object)other != null && this.ordinal == other.ordinal;
 		}
 		
 		/// <summary>
