@@ -167,10 +167,18 @@ namespace com.alvoria.anno.entity {
 	}
 
 	/// <summary>
-	/// Hash is the object default, not built from the fields, so two equal ids can land in
-	/// different hash buckets.
+	/// Hash is built from the same fields that Equals compares, so two equal ids land in
+	/// the same hash bucket.
 	/// </summary>
-	public override int GetHashCode() { return base.GetHashCode();}
+	public override int GetHashCode() {
+		unchecked {
+			int hash = 17;
+			hash = hash * 31 + _entityNr;
+			hash = hash * 31 + _islandId;
+			hash = hash * 31 + _zoneId;
+			return hash;
+		}
+	}
 
 
 	protected bool writeNullableObject (object value, IDataOutput output) {
