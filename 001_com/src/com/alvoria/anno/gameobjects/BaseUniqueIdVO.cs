@@ -132,10 +132,10 @@ namespace com.alvoria.anno.gameobjects {
 	}
 
 	/// <summary>
-	/// Hash is the object default, not built from the two ids, so equal ids can hash differently,
-	/// which breaks their use as dictionary keys.
+	/// Hash is built from the two ids, so equal ids hash the same,
+	/// which allows their use as dictionary keys.
 	/// </summary>
-	public override int GetHashCode() { return base.GetHashCode();}
+	public override int GetHashCode() { unchecked { return _uniqueID1 * 31 + _uniqueID2; } }
 
 
 	protected bool writeNullableObject (object value, IDataOutput output) {
