@@ -319,7 +319,7 @@ namespace com.alvoria.anno.gameobjects
 			int scale = 1; //effizienzendarstellung in halben und nicht ganzen Schritten
 			if (lowestProductionTime != Int32.MaxValue) {
 				//overprision check
-				bool overProductionTimeExists = F.firstOrDefault (productionChain).Value.productionTime / (float)lowestProductionTime % 1 > 0.00001f ? true : false;
+				bool overProductionTimeExists = productionChain.Values.Any (definition => definition != null && definition.productionTime / (float)lowestProductionTime % 1 > 0.00001f);
 				if (overProductionTimeExists) {
 					scale = 2;
 				}
