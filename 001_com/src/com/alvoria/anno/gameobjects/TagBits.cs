@@ -33,10 +33,9 @@ namespace com.alvoria.anno.gameobjects
         public static readonly TagBits unmoveable = new TagBits(0x10000, "unmoveable");
         public static readonly TagBits forbidaddeffectitem = new TagBits(0x20000, "forbidaddeffectitem");
         /// <summary>
-        /// Registered under "unmoveable", which overwrites the name-to-bit entry for 0x10000 with
-        /// 0x80000, so parsing "unmoveable" yields this bit.
+        /// Registered under the name "forest02".
         /// </summary>
-        public static readonly TagBits forest02 = new TagBits(0x80000, "unmoveable");
+        public static readonly TagBits forest02 = new TagBits(0x80000, "forest02");
         public static readonly TagBits residence = new TagBits(0x100000, "residence");
         public static readonly TagBits workyard = new TagBits(0x200000, "workyard");
         public static readonly TagBits pierBase = new TagBits(0x400000, "pierbase");
