@@ -119,9 +119,10 @@ namespace com.alvoria.anno.generic_island
 		/// This method should be implemented by all subclasses and generates a hash code that is based on all values of the object.
 		/// </summary> 
 		public override int GetHashCode() {
-			// Identity hash with value equality: equal street infos may land in different hash
-			// buckets.
-			return base.GetHashCode();
+			// Value hash over both ids, consistent with Equals.
+			unchecked {
+				return 31 * _gridId + _streetDefintionId;
+			}
 		}
 		/// <summary> 
 		/// Writes a nullable object to an FluorineFx.AMF3.IDataOutput, by giving a boolean flag as hint, that the object is <code>null</code>.
