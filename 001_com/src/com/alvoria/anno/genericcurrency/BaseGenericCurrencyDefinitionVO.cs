@@ -136,9 +136,12 @@ namespace com.alvoria.anno.genericcurrency
 		/// This method should be implemented by all subclasses and generates a hash code that is based on all values of the object.
 		/// </summary> 
 		public override int GetHashCode() {
-			// Identity hash paired with value equality; equal definitions need not share a hash
-			// code.
-			return base.GetHashCode();
+			// Based on id and name, the same values that Equals compares.
+			unchecked {
+				int result = 31 + _id;
+				result = 31 * result + ( _name == null ? 0 : _name.GetHashCode() );
+				return result;
+			}
 		}
 		/// <summary> 
 		/// Writes a nullable object to an FluorineFx.AMF3.IDataOutput, by giving a boolean flag as hint, that the object is <code>null</code>.
