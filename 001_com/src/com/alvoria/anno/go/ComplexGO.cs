@@ -121,10 +121,14 @@ namespace com.alvoria.anno.go
 
 		public virtual void renderDraw(int _x, int _y, ColorTransform _colorTransform = null, string _renderMode_string = null, double _scale = 1.0)
 		{
-			// Records the current zoom index here, so a later buffered renderCopyPixel will not
-			// see a change and will not rescale for it.
+			// Rescales the buffer when in use and records the current zoom index here, so a later
+			// buffered renderCopyPixel does not rescale again for the same change.
 			if (this.mLastScaleIndex != @global.ui.mZoom.getScaleIndex())
 			{
+				if (this.mBufferInUse)
+				{
+					this.mSpriteBuffer.Rescale();
+				}
 				this.mLastScaleIndex = @global.ui.mZoom.getScaleIndex();
 			}
 			this.animate();
