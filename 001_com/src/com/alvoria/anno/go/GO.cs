@@ -84,9 +84,9 @@ namespace com.alvoria.anno.go
             if (this.toRender == 0)
             {
                 this.toRender = -1;
-                // Reads mSprite directly, so this requires a plain sprite to be set even for
-                // complex objects.
-                int tag = this.mSprite.getContainer().mTag;
+                // Uses the plain sprite, or the complex object's first active sprite when there is
+                // no plain sprite.
+                int tag = this.getSprite().getContainer().mTag;
                 if (@global.ui.mEnumUIType == UITYPE.GAME)
                 {
                     List<ComponentVO> components = @global.ui.mComponentController_Zone.getComponentDataList(ComponentTypes.ISLAND_OVERVIEW).getInternalList();
@@ -296,9 +296,9 @@ namespace com.alvoria.anno.go
             }
             this.usedAnimationVO = com.alvoria.anno.map.animation.AnimationController.getObjectForName(this.name, -1);
             this.@checked = true;
-            // Dereferences mSprite directly, so complex objects without a plain sprite cannot pass
-            // through here.
-            this.isAnimated = this.mSprite.getNofFrames(-1) > 1;
+            // Uses getSprite, so complex objects without a plain sprite use their first active
+            // sprite here.
+            this.isAnimated = this.getSprite().getNofFrames(-1) > 1;
         }
 
         /// <summary>
