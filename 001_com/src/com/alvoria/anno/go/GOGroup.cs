@@ -869,6 +869,10 @@ namespace com.alvoria.anno.go
                 }
                 this.mLastRotationNr[_metaName] = num2;
             }
+            if (num2 >= list.Length)
+            {
+                num2 = 0;
+            }
             return list[num2].mGfxResourceListName_string;
         }
 
