@@ -115,11 +115,11 @@ namespace com.alvoria.anno.go
 				return;
 			}
 
-			// Setting bit 0 forces the sails on. With RENDER_STANDING (0) this makes the state
-			// RENDER_PREPARING (1), and RENDER_SHIPYARD (3) is left unchanged.
-			if (this.mAlwaysDrawSails)
+			// Standing (0) is raised to preparing (1) to force the sails on; moving (2) and
+			// shipyard (3) are left unchanged.
+			if (this.mAlwaysDrawSails && _renderState == RENDER_STANDING)
 			{
-				_renderState |= 1;
+				_renderState = RENDER_PREPARING;
 			}
 
 			// Layer variations are pushed from the visual data only on the first render after the
