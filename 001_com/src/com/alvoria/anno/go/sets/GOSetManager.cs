@@ -31,6 +31,7 @@ namespace com.alvoria.anno.go.sets
                         GOSetItem goSetItem = new GOSetItem();
                         goSetItem.mOffsetX = templateItem.mOffsetX;
                         goSetItem.mOffsetY = templateItem.mOffsetY;
+                        goSetItem.mZDepth = templateItem.mZDepth;
                         goSetItem.mFrameOffset = templateItem.mFrameOffset;
                         goSetItem.mName_string = templateItem.mName_string;
                         goSetItem.mGroup_string = templateItem.mGroup_string;
@@ -73,7 +74,6 @@ namespace com.alvoria.anno.go.sets
                         goSet.mGOSetItem_vector.push(goSetItem);
                     }
 
-                    // The depth read into mZDepth is not copied to the new items.
                     goSet.mLoopCount = templateSet.mLoopCount;
                     return goSet;
                 }
