@@ -182,11 +182,17 @@ namespace com.alvoria.anno.good {
     }
 
     /// <summary>
-    /// Hash is reference-based while Equals is value-based, so two equal entries can land in
-    /// different hash buckets.
+    /// Hash is value-based like Equals, so two equal entries land in the same hash bucket.
     /// </summary>
     public override int GetHashCode() {
-      return base.GetHashCode();
+      unchecked {
+        int hash = 17;
+        hash = hash * 31 + (_amount == 0 ? 0 : _amount.GetHashCode());
+        hash = hash * 31 + _dirty.GetHashCode();
+        hash = hash * 31 + _id;
+        hash = hash * 31 + (_reserved == 0 ? 0 : _reserved.GetHashCode());
+        return hash;
+      }
     }
 
     #endregion
