@@ -358,11 +358,19 @@ namespace com.alvoria.anno.good {
     }
 
     /// <summary>
-    /// Hash is reference-based while Equals is value-based, so value-equal definitions do not hash
-    /// alike.
+    /// Hash combines the integer, boolean and string fields compared by Equals, so value-equal
+    /// definitions hash alike.
     /// </summary>
     public override int GetHashCode() {
-      return base.GetHashCode();
+      unchecked {
+        int hash = 17;
+        hash = hash * 31 + _category;
+        hash = hash * 31 + _id;
+        hash = hash * 31 + (_logistic ? 1 : 0);
+        hash = hash * 31 + (_name == null ? 0 : _name.GetHashCode());
+        hash = hash * 31 + _productionTime;
+        return hash;
+      }
     }
 
     #endregion
