@@ -81,6 +81,10 @@ namespace com.alvoria.anno.gui.model
         public AvatarAssetDescription getPlayerAvatar(AvatarPartUnlockTable  unlockTable)
         {
             AvatarVO  avatar = (global.ui.mComponentController_Zone.getFirstComponentData(ComponentTypes.AVATAR)) as AvatarVO;
+            if (avatar == null)
+            {
+                return null;
+            }
             List<AvatarItemVO>  avatarInternalList = avatar.avatarItemVOs.getInternalList();
             if (avatarInternalList.Count == 0)
             {
