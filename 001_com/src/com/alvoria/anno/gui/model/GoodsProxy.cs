@@ -133,12 +133,12 @@ namespace com.alvoria.anno.gui.model
 
         /// <summary>
         /// Street edit modes return before doing anything, so they keep their own costs. In every
-        /// other mode the displayed list is rebuilt from the street cost container, not from the
-        /// local costs value.
+        /// other mode the displayed list is rebuilt from the building's costs while placing a
+        /// building, and from the street cost container otherwise.
         /// </summary>
         public virtual void setBuildCosts()
         {
-            var  costs = new CostContainerVO();
+            var  costs = this.mBuildCostContainerVO;
             var  playerVO = global.ui.mPlayerVO;
             var  editMode = global.ui.mCurrentCursor.getEditMode();
             if (editMode == EditMode.ANNO_SET_BUILDING)
@@ -154,7 +154,7 @@ namespace com.alvoria.anno.gui.model
             {
                 return;
             }
-            var  buildingCostsAsArrayCollection = CostUtil.toArrayCollection(this.mBuildCostContainerVO.list);
+            var  buildingCostsAsArrayCollection = CostUtil.toArrayCollection(costs.list);
             CostUtil.updateAffordabillity(buildingCostsAsArrayCollection, this.getIslandGoodsContainer(), playerVO);
             this.mBuildCosts = buildingCostsAsArrayCollection;
         }
