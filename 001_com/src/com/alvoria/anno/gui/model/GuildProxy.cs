@@ -426,20 +426,20 @@ namespace com.alvoria.anno.gui.model {
 			int guildId;
 
 
-			// The guild is assigned first, so the id below comes from the new guild. A null guild
-			// gives -1.
+			// The id is read before the guild is assigned. It comes from the new guild, or from the
+			// previous guild when the new one is null, or is -1 when neither is set.
+			guildId = flash.Object.@int(guildVO != null ? guildVO.id : @global.ui.mPlayerGuild != null ? @global.ui.mPlayerGuild.id : -1d);
+
 			@global.ui.mPlayerGuild = guildVO;
 
 			if (guildVO == null && playerGuildMemberVO != null) {
 				playerGuildMemberVO = null;
 			}
 
-			guildId = flash.Object.@int(@global.ui.mPlayerGuild != null ? @global.ui.mPlayerGuild.id : guildVO != null ? guildVO.id : -1d);
-
 			// update gui
 			updateGuildMemberList();
-			// A null guild always gives id -1 here, so the kicked branch needs the id from a guild
-			// that is still set.
+			// A null guild keeps the id of the previous guild here, so the kicked branch gets that
+			// guild's id.
 			if (guildVO == null && guildId != - 1) {
 				// player was kicked out of the guild
 				sendNotification("PlayerWasKickedOutOfGuild", guildId);
