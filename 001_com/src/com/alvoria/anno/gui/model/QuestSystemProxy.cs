@@ -1276,10 +1276,11 @@ namespace com.alvoria.anno.gui.model
                 addQuestToCategory(quest, quest.category);
             }
 
-            // Unlike the rewards list, rewardItems is not cleared here, so repeated updates add to
-            // it.
+            // Both the rewards list and rewardItems are cleared here, so repeated updates rebuild
+            // them.
             rewardVector = @global.ui.mComponentController_Zone.getChildren(ComponentTypes.RUNNING_ACHIEVEMENT_ITEM, id);           
             quest.reward.removeAll();
+            quest.rewardItems.removeAll();
 
             foreach (ItemDescriptionVO enumerator_item in rewardVector)
             {
