@@ -260,7 +260,9 @@ namespace com.alvoria.anno.gui.model {
                         }
                         if (count > 0) {
                                 average = average / ((double) count);
-                                maxAmount = shopItemVO.showCase.maxAmount.value;
+                                if (Object.AreNotEqual((object)shopItemVO.showCase.maxAmount, (object)null)) {
+                                        maxAmount = shopItemVO.showCase.maxAmount.value;
+                                }
                                 if (Object.AreNotEqual(maxAmount, 0.0)) {
                                         if (Object.AreEqual((object)shopItemVO.showCase.maxAmount.format, (object)ShowCaseValueFormat.RELATIVE)) {
                                                 // A RELATIVE value is a percentage of the base. For
@@ -358,7 +360,9 @@ namespace com.alvoria.anno.gui.model {
                                 case 0:
                                         goodsContainer = ZoneProxy.getIslandGoodsContainer();
                                         goodDefinition = GameSettingsVO.getGoodDefinitionUsingName(desc.getParameter("good"));
-                                        amount += goodsContainer.getAmount(goodDefinition.id) / GameSettingsVO.GOODS_MULTIPLIER;
+                                        if (Object.AreNotEqual((object)goodsContainer, (object)null)) {
+                                                amount += goodsContainer.getAmount(goodDefinition.id) / GameSettingsVO.GOODS_MULTIPLIER;
+                                        }
                                         break;
 
                                 case 1:
