@@ -81,7 +81,7 @@ while(flash.Object.GetValueFromEnumerator(ref __go_1, ref hairLayer)){
 /// <summary>
 /// Remembers the part currently applied in this category so reset() can put it back later, as for a
 /// preview. Calling it twice on one category stores both earlier parts, and reset() applies them in
-/// that order.
+/// reverse order, so the oldest one ends up applied.
 /// </summary>
 public virtual void preApplyPart(global::com.alvoria.anno.gui.model.vo.AvatarPartGVO part) {
 if(flash.Object.@bool(this._appliedParts[part.category])) {
@@ -91,13 +91,13 @@ this.applyPart(part);
 }
  
 /// <summary>
-/// Re-applies the remembered parts in the order they were stored, then forgets them.
+/// Re-applies the remembered parts in reverse of the order they were stored, then forgets them.
 /// </summary>
 public virtual void reset() {
 global::com.alvoria.anno.gui.model.vo.AvatarPartGVO part = null;
 {
-var __go_2 = flash.Object.GetForEachEnumerator(this._partsForReset);
-while(flash.Object.GetValueFromEnumerator(ref __go_2, ref part)){
+for(int i = this._partsForReset.length - 1; i >= 0; i--) {
+part = this._partsForReset.getItemAt(i) as global::com.alvoria.anno.gui.model.vo.AvatarPartGVO;
 this.applyPart(part);
 }
 }
