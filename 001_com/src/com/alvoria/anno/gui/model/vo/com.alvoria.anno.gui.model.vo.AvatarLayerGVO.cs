@@ -41,9 +41,9 @@ public AvatarLayerGVO() {
 }
  
 public virtual global::com.alvoria.anno.gui.model.vo.AvatarLayerGVO clone() {
-// graphicsName is set after alternateHair, so _originalName receives the current name. If that
-// name already carries the hat suffix, the clone uses it as its base name.
-return new global::com.alvoria.anno.gui.model.vo.AvatarLayerGVO {orderId = this.orderId,alternateHair = this.alternateHair,graphicsName = this.graphicsName};
+// graphicsName is set from the base name before alternateHair, so the clone
+// reapplies the current hat state to the same base name.
+return new global::com.alvoria.anno.gui.model.vo.AvatarLayerGVO {orderId = this.orderId,graphicsName = this._originalName,alternateHair = this.alternateHair};
 }
 }
 }
