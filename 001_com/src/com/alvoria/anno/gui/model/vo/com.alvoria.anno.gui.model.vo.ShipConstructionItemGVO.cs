@@ -9,9 +9,9 @@ public com.alvoria.anno.gui.view.game.vo.ItemGVO itemGVO;
 public bool epic;
 public bool selected;
 public ShipConstructionItemGVO(global::com.alvoria.anno.gui.view.game.vo.ItemGVO _itemGVO = null,bool _epic = false) {
-// With no item given, an empty item is created. Otherwise a new item is built from the truthiness
-// of the one passed in.
-this.itemGVO = flash.Object.AreEqual(_itemGVO,null) ? new global::com.alvoria.anno.gui.view.game.vo.ItemGVO(true) : new global::com.alvoria.anno.gui.view.game.vo.ItemGVO(flash.Object.@bool(_itemGVO));
+// With no item given, an empty item is created. Otherwise the item passed in
+// is used.
+this.itemGVO = flash.Object.AreEqual(_itemGVO,null) ? new global::com.alvoria.anno.gui.view.game.vo.ItemGVO(true) : _itemGVO;
 this.epic = _epic;
 if(!this.itemGVO.empty || !this.epic) {
 this.locked = false;
