@@ -310,10 +310,14 @@ namespace com.alvoria.anno.guild
         }
 		
 		/// <summary>
-		/// Identity hash, so equal members do not hash alike.
+		/// Built from the same fields that Equals compares, so equal members hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			int hash = _entryDate.GetHashCode();
+			hash = hash * 31 + (_friendVO == null ? 0 : _friendVO.GetHashCode());
+			hash = hash * 31 + (_guildMemberState == null ? 0 : _guildMemberState.GetHashCode());
+			hash = hash * 31 + (_guildRankVO == null ? 0 : _guildRankVO.GetHashCode());
+			return hash;
 		}
 
         protected bool writeNullableObject(object value, IDataOutput output)
