@@ -167,7 +167,7 @@ namespace com.alvoria.anno.guild {
 			return true;
 		}
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return (_name==null) ? 0 : _name.GetHashCode();
 		}
 		
 		protected bool writeNullableObject( object value, FluorineFx.AMF3.IDataOutput output ) {
