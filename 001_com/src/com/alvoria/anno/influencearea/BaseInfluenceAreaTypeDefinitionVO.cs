@@ -160,11 +160,16 @@ namespace com.alvoria.anno.influencearea {
         }
         
         /// <summary>
-        /// Identity hash while Equals compares fields, so two equal records can hash differently
-        /// and hash-based lookups by value will miss.
+        /// Hash built from the same fields Equals compares, so equal records hash alike.
         /// </summary>
         public override int GetHashCode() {
-        	return base.GetHashCode();
+        	unchecked {
+        		int result = 1;
+        		result = 31 * result + _color;
+        		result = 31 * result + _id;
+        		result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+        		return result;
+        	}
         }
         
         protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output) {
