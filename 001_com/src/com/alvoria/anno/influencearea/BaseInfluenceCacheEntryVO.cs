@@ -94,7 +94,7 @@ namespace com.alvoria.anno.influencearea
 		}
 		
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return unchecked(31 * _targetEntityID + _waylen);
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output) {
