@@ -111,7 +111,12 @@ namespace com.alvoria.anno.island {
 		}
 		
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				var result = 17;
+				result = 31 * result + _expirationTime;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				return result;
+			}
 		}
 
 		// #### CUSTOM METHODS ####
