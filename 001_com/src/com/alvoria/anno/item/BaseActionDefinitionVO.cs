@@ -144,11 +144,15 @@ public abstract class BaseActionDefinitionVO : IExternalizable, Duplicable, VODy
    }
 
    /// <summary>
-   /// Uses the reference hash while Equals compares fields, so equal copies may hash differently in
+   /// Combines the same fields that Equals compares, so equal copies hash alike in
    /// hash-based collections.
    /// </summary>
    public override int GetHashCode() {
-      return base.GetHashCode();
+      int result = 1;
+      result = 31 * result + (_doNotDisplay ? 1231 : 1237);
+      result = 31 * result + _id;
+      result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+      return result;
    }
 
    protected bool writeNullableObject(object value, IDataOutput output) {
