@@ -288,11 +288,19 @@ namespace com.alvoria.anno.item {
 		}
 
 		/// <summary>
-		/// Hash comes from object identity, so two Equals instances can hash differently; keying
-		/// hash collections on content will miss.
+		/// Hash comes from the same fields Equals compares, so two Equals instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + (_ignoreForStacking ? 1 : 0);
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + _oldParameterIndex;
+				result = 31 * result + (_parameter == null ? 0 : _parameter.GetHashCode());
+				result = 31 * result + (_value == null ? 0 : _value.GetHashCode());
+				result = 31 * result + (_valueType == null ? 0 : _valueType.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output) {
