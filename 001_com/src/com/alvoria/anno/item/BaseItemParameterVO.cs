@@ -155,9 +155,14 @@ namespace com.alvoria.anno.item
 
 		/* @inheritDoc */
 		public override int GetHashCode() {
-			// Delegates to the object identity hash. Two instances that Equals reports as equal
-			// can therefore get different hash codes.
-			return base.GetHashCode();
+			// Combines the hashes of name and value, so instances that Equals reports as equal
+			// get the same hash code.
+			unchecked {
+				int result = 1;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + (_value == null ? 0 : _value.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output) {
