@@ -116,6 +116,10 @@ namespace com.alvoria.anno.item
             {
                 // A production-buff item cannot go on a target that already has an ITEM_PRODUCTION
                 // child, meaning a production is running there.
+                if (Object.AreEqual(_componentVO, null))
+                {
+                    return ErrorCodes.ITEM_APPLIANCE_NO_BUILDING_PRESENT;
+                }
                 ComponentVO tmpComponentVO = global.ui.mComponentController.getChild(ComponentTypes.ITEM_PRODUCTION, _componentVO.entityNr);
                 if (tmpComponentVO != null)
                 {
@@ -836,6 +840,10 @@ namespace com.alvoria.anno.item
                         {
                             string returnText = creatContentStringForLoottable(tableName);
                             returnString += returnText;
+                            if (Object.AreNotEqual(returnText, null) && returnText != string.Empty)
+                            {
+                                returnString += "|";
+                            }
                         }
                     }
 
