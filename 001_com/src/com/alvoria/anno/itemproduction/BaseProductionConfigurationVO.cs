@@ -196,10 +196,10 @@ namespace com.alvoria.anno.itemproduction
 		}
 		
 		/// <summary>
-		/// The hash ignores the fields compared in Equals.
+		/// The hash uses the facility name, which Equals also compares.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return this._productionFacilityName == null ? 0 : this._productionFacilityName.GetHashCode();
 		}
 		
 		protected bool writeNullableObject(object value, IDataOutput output) {
