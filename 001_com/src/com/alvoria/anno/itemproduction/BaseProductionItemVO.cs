@@ -511,10 +511,24 @@ namespace com.alvoria.anno.itemproduction
 		}
 		
 		/// <summary>
-		/// The hash ignores the fields compared in Equals.
+		/// The hash combines the fields compared in Equals.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + (this._abortable ? 1 : 0);
+				result = 31 * result + (this._civLevel == null ? 0 : this._civLevel.GetHashCode());
+				result = 31 * result + (this._costs == null ? 0 : this._costs.GetHashCode());
+				result = 31 * result + (this._displayIcon == null ? 0 : this._displayIcon.GetHashCode());
+				result = 31 * result + this._id;
+				result = 31 * result + this._instantFinishCost;
+				result = 31 * result + (this._itemDescription == null ? 0 : this._itemDescription.GetHashCode());
+				result = 31 * result + (this._name == null ? 0 : this._name.GetHashCode());
+				result = 31 * result + (this._producible ? 1 : 0);
+				result = 31 * result + this._productionTime;
+				result = 31 * result + (this._visibleLevel == null ? 0 : this._visibleLevel.GetHashCode());
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(object value, IDataOutput output) {
