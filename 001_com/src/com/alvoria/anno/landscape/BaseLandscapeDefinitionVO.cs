@@ -210,11 +210,18 @@ namespace com.alvoria.anno.landscape {
         }
         
         /// <summary>
-        /// Uses the reference hash, which does not agree with the value-based Equals. Two equal
-        /// objects will usually fall into different buckets of a hash-based collection.
+        /// Hashes the same fields that Equals compares, using the float bits of the speed, so
+        /// equal objects get equal hash codes.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 1;
+                result = 31 * result + SerializationUtils.FloatToBinaryInt(this._animationSpeed).GetHashCode();
+                result = 31 * result + ((this._filename == null) ? 0 : this._filename.GetHashCode());
+                result = 31 * result + ((this._name == null) ? 0 : this._name.GetHashCode());
+                result = 31 * result + this._tag;
+                return result;
+            }
         }
         
         protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output) {
