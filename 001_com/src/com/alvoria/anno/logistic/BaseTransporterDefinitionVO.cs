@@ -407,7 +407,16 @@ namespace com.alvoria.anno.logistic {
         }
         
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 17;
+                result = ((31 * result) + this._collectionIntervall);
+                result = ((31 * result) + this._id);
+                result = ((31 * result) + this._logicType);
+                result = ((31 * result) + this._speed);
+                result = ((31 * result) + ((this._name == null) ? 0 : this._name.GetHashCode()));
+                result = ((31 * result) + ((this._visualTypes == null) ? 0 : this._visualTypes.length));
+                return result;
+            }
         }
         
         protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output) {
