@@ -452,7 +452,15 @@ namespace com.alvoria.anno.map {
 		}
 		    
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			int result = 17;
+			result = 31 * result + ((_animations == null) ? 0 : _animations.length);
+			result = 31 * result + ((_replacingName == null) ? 0 : _replacingName.GetHashCode());
+			result = 31 * result + ((_triggerType1 == null) ? 0 : _triggerType1.GetHashCode());
+			result = 31 * result + ((_triggerType2 == null) ? 0 : _triggerType2.GetHashCode());
+			result = 31 * result + ((_triggerType3 == null) ? 0 : _triggerType3.GetHashCode());
+			result = 31 * result + ((_triggerType4 == null) ? 0 : _triggerType4.GetHashCode());
+			result = 31 * result + ((_triggerType5 == null) ? 0 : _triggerType5.GetHashCode());
+			return result;
 		}
 		
 		protected bool writeNullableObject(object value,  IDataOutput output)
