@@ -171,11 +171,16 @@ namespace com.alvoria.anno.map {
 		}
 		    
 		/// <summary>
-		/// Reference-based hash despite value-based Equals, so equal blocks can land in different
-		/// hash buckets.
+		/// Hash built from the same fields that Equals compares, so equal blocks share a hash.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _allowedFieldTypes;
+				result = 31 * result + _xPixelOffset;
+				result = 31 * result + _yPixelOffset;
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(object value,  IDataOutput output)
