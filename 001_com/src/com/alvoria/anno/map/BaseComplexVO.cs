@@ -675,7 +675,12 @@ namespace com.alvoria.anno.map {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + (_name == null ? 0 : _name.GetHashCode());
+                hash = hash * 31 + (_replacing == null ? 0 : _replacing.GetHashCode());
+                return hash;
+            }
         }
 
         protected bool writeNullableObject(object value, IDataOutput output) {
