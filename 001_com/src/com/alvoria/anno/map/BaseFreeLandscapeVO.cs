@@ -319,10 +319,19 @@ namespace com.alvoria.anno.map {
         }
         
 		/// <summary>
-		/// Hash comes from object identity, not from the fields Equals compares.
+		/// Hash comes from the same fields Equals compares.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int hash = 17;
+				hash = hash * 31 + (_complexModel == null ? 0 : _complexModel.GetHashCode());
+				hash = hash * 31 + _id;
+				hash = hash * 31 + (_name == null ? 0 : _name.GetHashCode());
+				hash = hash * 31 + _x;
+				hash = hash * 31 + _y;
+				hash = hash * 31 + _zDepth;
+				return hash;
+			}
 		}
 //SERIALIZATION HELPER METHODS STARTS HERE ====================
 
