@@ -354,12 +354,23 @@ namespace com.alvoria.anno.map {
 		}
 
 		/// <summary>
-		/// Hash stays identity-based while Equals compares values, so two equal instances may land
-		/// in different hash buckets.
+		/// Hash is built from the same fields Equals compares, so equal instances share a hash; the
+		/// list contributes only its length.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + (_avatar == null ? 0 : _avatar.GetHashCode());
+				result = 31 * result + (_friendable ? 1 : 0);
+				result = 31 * result + _id;
+				result = 31 * result + (_islandName == null ? 0 : _islandName.GetHashCode());
+				result = 31 * result + _level;
+				result = 31 * result + (_mapfile == null ? 0 : _mapfile.GetHashCode());
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + (_tradeDefinitions == null ? 0 : _tradeDefinitions.length);
+				return result;
+			}
 		}
 		protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output) {
 			return SerializationUtils.writeNullableObject(value, output);
