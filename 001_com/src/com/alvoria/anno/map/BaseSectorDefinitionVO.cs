@@ -493,7 +493,13 @@ namespace com.alvoria.anno.map {
 		/// hashCode
 		/// </summary>
 		public override int GetHashCode() {
-		   	return base.GetHashCode();
+		   	unchecked {
+		   		int hash = 17;
+		   		hash = hash * 31 + _id;
+		   		hash = hash * 31 + _baseExplorationTime;
+		   		hash = hash * 31 + _instantBuyCost;
+		   		return hash;
+		   	}
 		}
 		
 		// default implementations for VOType
