@@ -106,13 +106,14 @@ namespace com.alvoria.anno.map {
         }
         
         /// <summary>
-        /// _subType and _animate are not stored, so compute and render keep the earlier mSubtype
-        /// and mAnimate values.
+        /// _subType and _animate are stored in mSubtype and mAnimate for compute and render.
         /// </summary>
         public virtual void setMapMarkerFromGridPos(int _gridPos, GO _go, PosInt _offset, int _subType, int _animate) 
         {
             this.mGridPos = _gridPos;
             this.mGO = _go;
+            this.mSubtype = _subType;
+            this.mAnimate = _animate;
             
             // calc rendering position
             Calculations.convertStreetGridToPixelPos(_gridPos, ref mPos);
