@@ -169,13 +169,13 @@ namespace com.alvoria.anno.map.animation {
             {
                 elem.animate(_isometricTicks);
             }
-            // pop takes from the end and push puts it back at the end, so the same last trigger
-            // can be rechecked again in one pass. triggerVector.length is re-read each time and
+            // splice takes from the front and push puts it back at the end, so successive passes
+            // rotate through all triggers. triggerVector.length is re-read each time and
             // shrinks as triggers are dropped. A trigger whose entity no longer has component data
             // is not pushed back, so it leaves the list for good.
             for (int i = 0; i < MAXCHECK && i < triggerVector.length; i++)
             {
-                var _trigger = triggerVector.pop();
+                var _trigger = triggerVector.splice(0, 1)[0];
                 
                 if (flash.Object.AreNotEqual (_trigger, null) && 
                     flash.Object.AreNotEqual (@global.ui.mComponentController.getComponentDataForEntityNr(_trigger.getUsedEntityNr()), null))
