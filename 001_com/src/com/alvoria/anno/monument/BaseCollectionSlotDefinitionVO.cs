@@ -237,7 +237,13 @@ namespace com.alvoria.anno.monument
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked {
+				int hash = _itemDefinitionId;
+				hash = hash * 31 + _itemQuantity;
+				hash = hash * 31 + _posX;
+				hash = hash * 31 + _posY;
+				return hash;
+			}
 		}
 
 		#endregion
