@@ -176,7 +176,14 @@ namespace com.alvoria.anno.notification
         
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int result = 1;
+                result = 31 * result + (_exampleItemVO == null ? 0 : _exampleItemVO.GetHashCode());
+                result = 31 * result + _itemId;
+                result = 31 * result + (_uniqueId == null ? 0 : _uniqueId.GetHashCode());
+                return result;
+            }
         }
         
         protected bool writeNullableObject(object value, IDataOutput output)
