@@ -162,11 +162,19 @@ public abstract class BaseQuestFlyoutNotificationVO : FluorineFx.AMF3.IExternali
     }
 
     /// <summary>
-    /// Identity hash, so equal instances may differ in hash.
+    /// Hash built from the same four ids that Equals compares.
     /// </summary>
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        unchecked
+        {
+            int hash = 17;
+            hash = hash * 31 + _islandId;
+            hash = hash * 31 + _questEntityId;
+            hash = hash * 31 + _sourceEntityId;
+            hash = hash * 31 + _sourceIslandId;
+            return hash;
+        }
     }
 
     protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output)
