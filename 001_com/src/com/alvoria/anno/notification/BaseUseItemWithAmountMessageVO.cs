@@ -209,11 +209,13 @@ namespace com.alvoria.anno.notification
 		}
 
 		/// <summary>
-		/// Uses the identity hash while Equals compares values, so equal messages may land in
-		/// different hash buckets.
+		/// Hashes the amount and item id compared by Equals, so equal messages share a hash.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			int result = 17;
+			result = 31 * result + (_amount == 0 ? 0 : _amount.GetHashCode());
+			result = 31 * result + _itemId;
+			return result;
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)
