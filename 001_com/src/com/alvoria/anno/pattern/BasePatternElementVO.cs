@@ -132,12 +132,18 @@ namespace com.alvoria.anno.pattern
 		}
 
 		/// <summary>
-		/// Hash is identity-based and does not follow Equals, so equal elements may hash
-		/// differently.
+		/// Hash is built from the building id and distance, so equal elements hash
+		/// the same.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 1;
+				result = 31 * result + _buildingId;
+				result = 31 * result + _distance;
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)
