@@ -180,11 +180,19 @@ namespace com.alvoria.anno.player
 		}
 
 		/// <summary>
-		/// The hash is inherited identity-based, so equal entries may have different hashes.
+		/// The hash is built from the same fields that Equals compares, so equal entries share it.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked {
+				int result = 1;
+				result = 31 * result + _avatarId;
+				result = 31 * result + _id;
+				result = 31 * result + (_onlineStatus ? 1231 : 1237);
+				result = 31 * result + _playerLevel;
+				result = 31 * result + (_username == null ? 0 : _username.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)
