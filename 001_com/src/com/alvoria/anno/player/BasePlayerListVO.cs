@@ -148,7 +148,9 @@ namespace com.alvoria.anno.player
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			var result = 1;
+			result = 31 * result + (_players == null ? 0 : _players.length);
+			return result;
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)
