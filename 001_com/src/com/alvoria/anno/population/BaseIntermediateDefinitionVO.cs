@@ -198,11 +198,18 @@ namespace com.alvoria.anno.population {
 		}
 
 		/// <summary>
-		/// Hash is identity-based while Equals is value-based, so two equal instances can land in
-		/// different hash buckets.
+		/// Hash is computed from the same fields Equals compares, so equal instances land in the
+		/// same hash bucket.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _amount;
+				result = 31 * result + _baseCivLevel;
+				result = 31 * result + _intermediateLevelIndex;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output) {
