@@ -374,7 +374,15 @@ namespace com.alvoria.anno.population {
 		}
 
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int hash = 17;
+				hash = hash * 31 + SerializationUtils.FloatToBinaryInt(_ascensionConvertionRatio).GetHashCode();
+				hash = hash * 31 + _ascensionStacksize;
+				hash = hash * 31 + _civLevel;
+				hash = hash * 31 + _revoltFixTimer;
+				hash = hash * 31 + _revoltTimer;
+				return hash;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output) {
