@@ -101,7 +101,9 @@ namespace com.alvoria.anno.production {
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked {
+				return _producedAmount.GetHashCode() * 31 + _serverTick.GetHashCode();
+			}
 		}
 		protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output) {
 			return SerializationUtils.writeNullableObject(value, output);
