@@ -56,11 +56,10 @@ namespace com.alvoria.anno.quest
 		}
 
 		/// <summary>
-		/// The hash is the object's identity hash, which can differ between two objects that Equals
-		/// treats as equal.
+		/// The hash is derived from the exact runtime type, matching Equals.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 			 
 		#region Serialization methods
