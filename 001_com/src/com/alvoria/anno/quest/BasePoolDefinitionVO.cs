@@ -680,12 +680,29 @@ namespace com.alvoria.anno.quest
 	}
 
 	/// <summary>
-	/// The hash is identity-based while Equals compares values. Two equal records can therefore
-	/// hash differently and be missed as keys in hash-based collections.
+	/// The hash is computed from the same fields that Equals compares, so equal records hash
+	/// alike.
 	/// </summary>
 	public override int GetHashCode()
 	{
-		return base.GetHashCode();
+		unchecked {
+		int result = 1;
+		result = 31 * result + (_active == null ? 0 : _active.GetHashCode());
+		result = 31 * result + (_eventPool == null ? 0 : _eventPool.GetHashCode());
+		result = 31 * result + (_file == null ? 0 : _file.GetHashCode());
+		result = 31 * result + (_group == null ? 0 : _group.GetHashCode());
+		result = 31 * result + (_islandGroup == null ? 0 : _islandGroup.GetHashCode());
+		result = 31 * result + (_location == null ? 0 : _location.GetHashCode());
+		result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+		result = 31 * result + (_onEventEnd == null ? 0 : _onEventEnd.GetHashCode());
+		result = 31 * result + (_onFail == null ? 0 : _onFail.GetHashCode());
+		result = 31 * result + (_onLogout == null ? 0 : _onLogout.GetHashCode());
+		result = 31 * result + (_onPretriggerFail == null ? 0 : _onPretriggerFail.GetHashCode());
+		result = 31 * result + (_parent == null ? 0 : _parent.GetHashCode());
+		result = 31 * result + (_pickModeOn ? 1231 : 1237);
+		result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+		return result;
+		}
 	}
 
 	protected bool writeNullableObject(object value, IDataOutput output)
