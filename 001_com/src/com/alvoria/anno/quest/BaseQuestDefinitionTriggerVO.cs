@@ -577,9 +577,27 @@ namespace com.alvoria.anno.quest
 		/// <returns>Returns a hash code for this object.</returns>
 		public override System.Int32 GetHashCode()
 		{
-			// Returns the identity-based hash from the base object, not one derived from the
-			// fields.
-			return base.GetHashCode();
+			// Combines the same fields that Equals compares, so equal objects share a hash code.
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (_additional == null ? 0 : _additional.GetHashCode());
+				hash = hash * 31 + _additionalID;
+				hash = hash * 31 + (_adivsorID == null ? 0 : _adivsorID.GetHashCode());
+				hash = hash * 31 + (_alternativeLocaString == null ? 0 : _alternativeLocaString.GetHashCode());
+				hash = hash * 31 + (_amount == 0.0 ? 0.0 : _amount).GetHashCode();
+				hash = hash * 31 + _buyout;
+				hash = hash * 31 + (_compare == null ? 0 : _compare.GetHashCode());
+				hash = hash * 31 + (_condition == null ? 0 : _condition.GetHashCode());
+				hash = hash * 31 + (_loseTrigger ? 1 : 0);
+				hash = hash * 31 + (_note == null ? 0 : _note.GetHashCode());
+				hash = hash * 31 + (_onPretriggerFail == null ? 0 : _onPretriggerFail.GetHashCode());
+				hash = hash * 31 + (_region == null ? 0 : _region.GetHashCode());
+				hash = hash * 31 + (_type == null ? 0 : _type.GetHashCode());
+				hash = hash * 31 + (_value == null ? 0 : _value.GetHashCode());
+				hash = hash * 31 + _valueID;
+				return hash;
+			}
 		}
 
 		protected static SerializationFactory serializationFactory
