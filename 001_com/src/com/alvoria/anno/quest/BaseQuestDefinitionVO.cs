@@ -987,11 +987,25 @@ namespace com.alvoria.anno.quest
 		}
 
 		/// <summary>
-		/// Inherits the default hash and does not combine the fields that Equals compares.
+		/// Combines a subset of the fields that Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (_name == null ? 0 : _name.GetHashCode());
+				hash = hash * 31 + (_advisorID == null ? 0 : _advisorID.GetHashCode());
+				hash = hash * 31 + (_screenName == null ? 0 : _screenName.GetHashCode());
+				hash = hash * 31 + (_guiHighlight == null ? 0 : _guiHighlight.GetHashCode());
+				hash = hash * 31 + _buyout;
+				hash = hash * 31 + _index;
+				hash = hash * 31 + _questGiver;
+				hash = hash * 31 + _type;
+				hash = hash * 31 + (_penaltyRewards == null ? 0 : _penaltyRewards.length);
+				hash = hash * 31 + (_triggerDefs == null ? 0 : _triggerDefs.length);
+				return hash;
+			}
 		}
 
 		/// <summary>
