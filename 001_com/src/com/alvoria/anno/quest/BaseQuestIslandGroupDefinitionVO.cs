@@ -49,8 +49,8 @@ namespace com.alvoria.anno.quest {
     }
 
     public override int GetHashCode() {
-      // Hashing is by identity, so two equal instances can land in different hash buckets.
-      return base.GetHashCode();
+      // Hashing is by runtime type, so two equal instances land in the same hash bucket.
+      return this.GetType().GetHashCode();
     }
 
     protected bool writeNullableObject(object value, IDataOutput output) {
