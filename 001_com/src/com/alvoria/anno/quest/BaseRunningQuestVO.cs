@@ -308,12 +308,20 @@ namespace com.alvoria.anno.quest
             return true;
         }
         /// <summary>
-        /// Hash is by identity while Equals compares values; equal quests may land in different
-        /// hash buckets.
+        /// Hash is built from the compared values, so equal quests land in the same hash bucket.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int result = 17;
+                result = result * 31 + (_mode == null ? 0 : _mode.ordinal);
+                result = result * 31 + _questIndex;
+                result = result * 31 + (_solution == null ? 0 : _solution.ordinal);
+                result = result * 31 + _startTime.GetHashCode();
+                result = result * 31 + _userFlags;
+                return result;
+            }
 
         }
 		protected bool writeNullableObject(Object value, IDataOutput output)
