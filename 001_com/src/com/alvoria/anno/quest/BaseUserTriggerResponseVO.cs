@@ -99,12 +99,14 @@ namespace com.alvoria.anno.quest
 			return true;
 		}
 		/// <summary>
-		/// Uses reference identity, so it does not agree with Equals for two separate responses
-		/// that hold the same values.
+		/// Built from the same two fields that Equals compares, so equal responses share a hash code.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				return (31 * _triggerEntityId) + _value;
+			}
 		}
 		protected bool writeNullableObject(object value, IDataOutput output)
 		{
