@@ -254,9 +254,16 @@ namespace com.alvoria.anno.satisfaction
 
         public override int GetHashCode()
         {
-            // Uses the reference hash, so objects that are Equals can still hash differently and
-            // will not match as keys in a hash table.
-            return base.GetHashCode();
+            // Built from the same fields that Equals compares.
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _id;
+                hash = hash * 31 + _maxQuota;
+                hash = hash * 31 + _minQuota;
+                hash = hash * 31 + (_populationBehavior == null ? 0 : _populationBehavior.GetHashCode());
+                return hash;
+            }
         }
 
         protected bool writeNullableObject(object value, IDataOutput output)
