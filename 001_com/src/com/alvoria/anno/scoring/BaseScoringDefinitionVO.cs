@@ -590,11 +590,34 @@ namespace com.alvoria.anno.scoring {
         }
         
         /// <summary>
-        /// Hash stays identity-based, so equal instances can hash differently in hashed
-        /// collections.
+        /// Hash is built from the same fields Equals compares, so equal instances hash alike in
+        /// hashed collections.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int prime = 31;
+                int result = 1;
+                result = prime * result + (_active ? 1231 : 1237);
+                result = prime * result + (_aggregatedScoringTable == null ? 0 : _aggregatedScoringTable.GetHashCode());
+                result = prime * result + (_category == null ? 0 : _category.GetHashCode());
+                result = prime * result + (_cheatingAllowed ? 1231 : 1237);
+                result = prime * result + (_defaultScoring ? 1231 : 1237);
+                result = prime * result + (_defaultSort == null ? 0 : _defaultSort.GetHashCode());
+                if(_filter != null) {
+                    foreach(ScoringViewFilterType value in _filter) {
+                        result = prime * result + (value == null ? 0 : value.GetHashCode());
+                    }
+                }
+                result = prime * result + (_icon == null ? 0 : _icon.GetHashCode());
+                result = prime * result + (_idType == null ? 0 : _idType.GetHashCode());
+                result = prime * result + (_loca == null ? 0 : _loca.GetHashCode());
+                result = prime * result + _maxEntries;
+                result = prime * result + (_scoringTable == null ? 0 : _scoringTable.GetHashCode());
+                result = prime * result + (_valueModifier == null ? 0 : _valueModifier.GetHashCode());
+                result = prime * result + (_valueType == null ? 0 : _valueType.GetHashCode());
+                result = prime * result + (_visibleOnClient ? 1231 : 1237);
+                return result;
+            }
         }
         
         protected bool writeNullableObject(object value, IDataOutput output) {
