@@ -111,6 +111,10 @@ public class BigBrotherMessage : flash.Object
 			{
 				if(mZoneInitialized)
 				{
+					if(this.mTimer != null)
+					{
+						this.mTimer.stop();
+					}
 					return ;
 				}
 
