@@ -1022,12 +1022,12 @@ namespace com.alvoria.anno.serverstate
 
 			bool updateIsland = false;
 			// An islandID of -1 means the update carries no island part. Otherwise island changes
-			// apply when either the visible zone or the visible island matches.
+			// apply only when both the visible zone and the visible island match.
 			if (updateMessage.islandID != -1)
 			{
 				updateIsland = (
 						@global.ui.mVisibleZoneId == updateMessage.zoneID
-								|| @global.ui.mVisibleIslandId == updateMessage.islandID
+								&& @global.ui.mVisibleIslandId == updateMessage.islandID
 						);
 			}
 
