@@ -173,11 +173,17 @@ namespace com.alvoria.anno.settings
 			return true;
 		}
 		/// <summary>
-		/// Identity hash, so instances that are Equals may hash differently.
+		/// Hash built from the same four fields that Equals compares.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked {
+				int hash = _islandId;
+				hash = hash * 31 + _key;
+				hash = hash * 31 + _x;
+				hash = hash * 31 + _y;
+				return hash;
+			}
 		}
 		#endregion
 
