@@ -146,11 +146,18 @@ namespace com.alvoria.anno.ship
 		}
 
 		/// <summary>
-		/// Identity-based hash while Equals compares values; equal instances can hash differently.
+		/// Value-based hash over the same fields Equals compares; equal instances hash the same.
 		/// </summary>
 		public override int GetHashCode()
 		{
-		    return base.GetHashCode();
+		    unchecked
+		    {
+		        int result = 17;
+		        result = result * 31 + _pierBuildingDefintionId;
+		        result = result * 31 + _pierEntityNr;
+		        result = result * 31 + _pierIndex;
+		        return result;
+		    }
 		}
 
 	    protected bool writeNullableObject(object value, IDataOutput output)
