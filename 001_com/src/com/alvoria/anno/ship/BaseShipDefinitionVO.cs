@@ -632,11 +632,29 @@ namespace com.alvoria.anno.ship {
         }
 
         /// <summary>
-        /// Hash stays reference based while Equals is value based, so two equal records can land in
-        /// different hash buckets.
+        /// Hash is built from a subset of the fields Equals compares, so two equal records land in
+        /// the same hash bucket.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            int result = 17;
+            unchecked {
+                result = 31 * result + _capacityIndex;
+                result = 31 * result + _epicSlots;
+                result = 31 * result + _generalSlots;
+                result = 31 * result + _goodCategoryId;
+                result = 31 * result + _id;
+                result = 31 * result + ((_intermediateLevel == null) ? 0 : _intermediateLevel.GetHashCode());
+                result = 31 * result + ((_name == null) ? 0 : _name.GetHashCode());
+                result = 31 * result + _points;
+                result = 31 * result + _sailFilter;
+                result = 31 * result + _sailIndex;
+                result = 31 * result + ((_size == null) ? 0 : _size.ordinal);
+                result = 31 * result + _skillSlots;
+                result = 31 * result + _speed;
+                result = 31 * result + _taskIndex;
+                result = 31 * result + ((_taskType == null) ? 0 : _taskType.ordinal);
+            }
+            return result;
         }
 
         protected bool writeNullableObject(Object value, IDataOutput output) {
