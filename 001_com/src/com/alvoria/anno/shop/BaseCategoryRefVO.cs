@@ -137,12 +137,14 @@ namespace com.alvoria.anno.shop
 		}
 
 		/// <summary>
-		/// The hash is identity-based while Equals compares fields. Equal records can therefore
-		/// land in different hash buckets.
+		/// The hash is built from the same fields that Equals compares.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				return ((_name == null ? 0 : _name.GetHashCode()) * 31) + _sortIndex;
+			}
 		}
 
 		
