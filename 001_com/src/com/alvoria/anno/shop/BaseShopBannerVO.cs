@@ -247,11 +247,20 @@ namespace com.alvoria.anno.shop
 		}
 
 		/// <summary>
-		/// Identity hash: two banners with equal fields can hash differently.
+		/// Hash over the same fields that Equals compares.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + _id;
+				hash = hash * 31 + (_linkType == null ? 0 : _linkType.GetHashCode());
+				hash = hash * 31 + _slot;
+				hash = hash * 31 + (_source == null ? 0 : _source.GetHashCode());
+				hash = hash * 31 + (_target == null ? 0 : _target.GetHashCode());
+				return hash;
+			}
 		}
 
 		
