@@ -240,7 +240,14 @@ namespace com.alvoria.anno.shop
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + _cheatOnly.GetHashCode();
+				hash = hash * 31 + (_name == null ? 0 : _name.GetHashCode());
+				hash = hash * 31 + _sortIndex;
+				return hash;
+			}
 		}
 
 		
