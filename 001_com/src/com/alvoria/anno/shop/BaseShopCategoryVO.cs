@@ -282,7 +282,7 @@ namespace com.alvoria.anno.shop
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (_name == null ? 0 : _name.GetHashCode()) * 31 + _sortIndex;
         }
 
         protected bool writeNullableObject(object value, IDataOutput output)
