@@ -210,7 +210,8 @@ namespace com.alvoria.anno.shop {
 		public override int GetHashCode ()
 		
 		{
-			return base.GetHashCode();
+			int hash = _format == null ? 0 : _format.GetHashCode();
+			return hash * 31 + (_value == 0 ? 0 : _value.GetHashCode());
 		}
 		
 		
