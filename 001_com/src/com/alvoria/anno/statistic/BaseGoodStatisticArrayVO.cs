@@ -128,7 +128,7 @@ namespace com.alvoria.anno.statistic {
 		public override int GetHashCode ()
 		
 		{
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 		
 		
