@@ -200,7 +200,12 @@ namespace com.alvoria.anno.statistic {
 		public override int GetHashCode ()
 		
 		{
-			return base.GetHashCode();
+			unchecked {
+				int hash = 17;
+				hash = hash * 31 + _consumed.GetHashCode();
+				hash = hash * 31 + _produced.GetHashCode();
+				return hash;
+			}
 		}
 		
 		
