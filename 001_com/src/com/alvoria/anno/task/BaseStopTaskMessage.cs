@@ -118,12 +118,12 @@ namespace com.alvoria.anno.task
         }
 
         /// <summary>
-        /// Uses the Object hash, which is identity-based, so two instances that Equals reports
-        /// equal can hash differently in hashed collections.
+        /// Hashes the actor id, so two instances that Equals reports equal hash the same
+        /// in hashed collections.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return 31 + ((this._actorId == null) ? 0 : this._actorId.GetHashCode());
         }
 
         protected bool writeNullableObject(object value, IDataOutput output)
