@@ -287,10 +287,16 @@ namespace com.alvoria.anno.task {
 		}
 
 		public override int GetHashCode() {
-			// The hash is the identity-based one from the base class, not derived from the fields.
-			// Two objects that are Equals can therefore hash differently, which matters as
-			// dictionary keys.
-			return base.GetHashCode();
+			// The hash is built from the id and the enum-like fields, all of which Equals also
+			// compares, so objects that are Equals hash the same.
+			unchecked {
+				int result = 17;
+				result = 31 * result + (_actorComponentId == null ? 0 : _actorComponentId.GetHashCode());
+				result = 31 * result + (_category == null ? 0 : _category.GetHashCode());
+				result = 31 * result + _id;
+				result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+				return result;
+			}
 		}
 	
 		protected bool writeNullableObject(Object value, IDataOutput output) {
