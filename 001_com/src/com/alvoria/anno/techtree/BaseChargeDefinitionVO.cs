@@ -148,11 +148,16 @@ namespace com.alvoria.anno.techtree
             return true;
         }
         /// <summary>
-        /// Hash stays reference based while Equals is value based, so two equal instances can land
-        /// in different hash buckets.
+        /// Hash is built from the same fields Equals compares, so equal instances share a hash.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 1;
+                result = 31 * result + (_costs == null ? 0 : _costs.GetHashCode());
+                result = 31 * result + _instantBuyCost;
+                result = 31 * result + _level;
+                return result;
+            }
         }
         protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output) {
             return com.alvoria.anno.serialization.SerializationUtils.writeNullableObject(value, output);
