@@ -367,7 +367,11 @@ namespace com.alvoria.anno.techtree
             return true;
         }
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 31 * _id + _treeId;
+                result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+                return 31 * result + (_enableAchievement == null ? 0 : _enableAchievement.GetHashCode());
+            }
         }
         protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output) {
             return com.alvoria.anno.serialization.SerializationUtils.writeNullableObject(value, output);
