@@ -169,8 +169,8 @@ public class BuildingCostsVisualizer : MonoBehaviour
 		// filled asynchronously.
 		elementItemPrefab.instantiate (itemsRoot, itemsRoot, delegate(GameObject handle) {
 			if (needUpdate && mCosts != null) {
-				// Dictionary.Add throws if the same CostEntryVO instance appears twice in the
-				// list.
+				// Dictionary.Add throws if the list holds the same CostEntryVO, or two equal ones,
+				// twice.
 				mCosts.Add(cost, handle);
 			}
 

@@ -334,14 +334,13 @@ public class BuildingListView : UiAnchorViewBehaviour, IUiHighlight
     {
         public bool Equals(BuildingGVO x, BuildingGVO y)
         {
-            // Equality is by name only. The hash is per instance, so only name-based Equals
-            // lookups like addUnique are reliable.
+            // Equality is by name only, and so is the hash.
             return x.name == y.name;
         }
 
         public int GetHashCode(BuildingGVO obj)
         {
-            return obj.GetHashCode();
+            return obj.name == null ? 0 : obj.name.GetHashCode();
         }
     }
 }

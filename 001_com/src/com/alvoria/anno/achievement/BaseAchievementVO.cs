@@ -272,8 +272,8 @@ namespace com.alvoria.anno.achievement
         }
 
         /// <summary>
-        /// Delegates to the base hash, which keeps objects equal by these fields in the same bucket
-        /// only if the base hash ignores them.
+        /// Delegates to the base hash, which follows the base's Equals, so objects equal here hash
+        /// alike.
         /// </summary>
         public override int GetHashCode()
         {

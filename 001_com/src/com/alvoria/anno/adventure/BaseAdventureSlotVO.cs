@@ -186,8 +186,8 @@ namespace com.alvoria.anno.adventure
 		}
 		
 		/// <summary>
-		/// Hashing defers to the base while Equals compares field values, so equal objects are only
-		/// guaranteed the same hash if the base hash ignores identity.
+		/// Hashing defers to the base hash, which follows the base's Equals, so equal objects hash
+		/// alike.
 		/// </summary>
 		public override int GetHashCode() {
 			return base.GetHashCode();

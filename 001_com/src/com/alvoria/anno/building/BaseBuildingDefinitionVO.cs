@@ -1207,12 +1207,46 @@ namespace com.alvoria.anno.building
         }
 
         /// <summary>
-        /// The hash comes from the base object and not from the fields. Two instances that are
-        /// equal by Equals can therefore hash differently.
+        /// Hash built from the simple fields Equals compares (not its lists or nested objects),
+        /// so equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int result = 17;
+                result = 31 * result + _animationSpeed.GetHashCode();
+                result = 31 * result + _baseAreaDefinitionId;
+                result = 31 * result + _baseAreaRadius;
+                result = 31 * result + (_blockingDefinitionName == null ? 0 : _blockingDefinitionName.GetHashCode());
+                result = 31 * result + (_buildingAnimGoSetName == null ? 0 : _buildingAnimGoSetName.GetHashCode());
+                result = 31 * result + _definitionProductionID;
+                result = 31 * result + (_depositType == null ? 0 : _depositType.GetHashCode());
+                result = 31 * result + _explorationSpotId;
+                result = 31 * result + _farmFieldAmount;
+                result = 31 * result + (_fertilityType == null ? 0 : _fertilityType.GetHashCode());
+                result = 31 * result + (_fieldType == null ? 0 : _fieldType.GetHashCode());
+                result = 31 * result + (_filename == null ? 0 : _filename.GetHashCode());
+                result = 31 * result + _id;
+                result = 31 * result + _internalWarehouseCapacity.GetHashCode();
+                result = 31 * result + (_limitItemName == null ? 0 : _limitItemName.GetHashCode());
+                result = 31 * result + (_manualPickup ? 1231 : 1237);
+                result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+                result = 31 * result + (_oversize ? 1231 : 1237);
+                result = 31 * result + (_panel == null ? 0 : _panel.GetHashCode());
+                result = 31 * result + (_shipSlotType == null ? 0 : _shipSlotType.GetHashCode());
+                result = 31 * result + _specialStates;
+                result = 31 * result + _tag;
+                result = 31 * result + _transportersAmount;
+                result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+                result = 31 * result + (_unlockAchievement == null ? 0 : _unlockAchievement.GetHashCode());
+                result = 31 * result + (_unlockClickableAchievement == null ? 0 : _unlockClickableAchievement.GetHashCode());
+                result = 31 * result + _upkeep;
+                result = 31 * result + (_variation == null ? 0 : _variation.GetHashCode());
+                result = 31 * result + _warehouseCapacity.GetHashCode();
+                result = 31 * result + (_workanimFilename == null ? 0 : _workanimFilename.GetHashCode());
+                return result;
+            }
         }
 
         protected bool writeNullableObject(Object value, IDataOutput output) {

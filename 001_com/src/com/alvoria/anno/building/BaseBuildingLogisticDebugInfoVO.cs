@@ -338,9 +338,8 @@ namespace com.alvoria.anno.building {
 		}
 
 		/// <summary>
-		/// Since Equals(...) and GetHashCode() are overridden you also have to override
-		/// GetHashCode() with a expression returning the same as GetHashCode() from
-		/// System.Object.
+		/// Since Equals(...) is overridden, GetHashCode() is overridden too; it returns the base
+		/// (component) hash, which follows the base's Equals.
 		/// </summary>
 		public override int GetHashCode() {
 			// The hash stays the base one, so changing fields never moves a record inside a hashed

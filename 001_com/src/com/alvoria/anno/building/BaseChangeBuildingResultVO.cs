@@ -265,7 +265,14 @@ namespace com.alvoria.anno.building {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 17;
+                result = 31 * result + (_command == null ? 0 : _command.GetHashCode());
+                result = 31 * result + _entityId;
+                result = 31 * result + (_errorCode == null ? 0 : _errorCode.GetHashCode());
+                result = 31 * result + _gridId;
+                return result;
+            }
         }
 
         protected bool writeNullableObject(object value, IDataOutput output) {

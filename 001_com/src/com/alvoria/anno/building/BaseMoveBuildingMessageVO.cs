@@ -134,7 +134,13 @@ namespace com.alvoria.anno.building {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 17;
+                result = 31 * result + _buildingEntityId;
+                result = 31 * result + _buildingGrid;
+                result = 31 * result + _variationAndAutoMergeID;
+                return result;
+            }
         }
 
         protected bool writeNullableObject(object value, IDataOutput output) {

@@ -217,7 +217,16 @@ namespace com.alvoria.anno.building {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 17;
+                result = 31 * result + _buildingGrid;
+                result = 31 * result + _itemEntityId;
+                result = 31 * result + _parentBuildingEntityId;
+                result = 31 * result + _spriteContainerId;
+                result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+                result = 31 * result + _variationAndAutoMergeID;
+                return result;
+            }
         }
 
         protected bool writeNullableObject(object value, IDataOutput output) {

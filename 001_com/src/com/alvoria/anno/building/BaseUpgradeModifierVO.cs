@@ -151,7 +151,12 @@ namespace com.alvoria.anno.building {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 17;
+                result = 31 * result + (_amount == null ? 0 : _amount.GetHashCode());
+                result = 31 * result + (_value == null ? 0 : _value.GetHashCode());
+                return result;
+            }
         }
 
         protected bool writeNullableObject(object value, IDataOutput output) {

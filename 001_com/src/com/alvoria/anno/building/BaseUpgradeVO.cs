@@ -518,8 +518,8 @@ namespace com.alvoria.anno.building
 		}
 
 		/// <summary>
-		/// Compares every field by value; GetHashCode below is not overridden to match, so equal
-		/// objects can hash differently in hashed collections.
+		/// Compares every field by value; GetHashCode below follows it, so equal objects hash
+		/// alike.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
@@ -635,7 +635,21 @@ namespace com.alvoria.anno.building
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_automerge ? 1231 : 1237);
+				result = 31 * result + (_graphicsFilename == null ? 0 : _graphicsFilename.GetHashCode());
+				result = 31 * result + _instantBuyCost;
+				result = 31 * result + _level;
+				result = 31 * result + (_locastring == null ? 0 : _locastring.GetHashCode());
+				result = 31 * result + _ruinBuildingId;
+				result = 31 * result + (_unlockAchievement == null ? 0 : _unlockAchievement.GetHashCode());
+				result = 31 * result + _upgradeToBuildingId;
+				result = 31 * result + _upgradeToBuildingLevel;
+				result = 31 * result + (_useDirections ? 1231 : 1237);
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output)

@@ -237,7 +237,14 @@ namespace com.alvoria.anno.cheat
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_commandID == null ? 0 : _commandID.GetHashCode());
+				result = 31 * result + _value.GetHashCode();
+				result = 31 * result + (_valueString == null ? 0 : _valueString.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output)

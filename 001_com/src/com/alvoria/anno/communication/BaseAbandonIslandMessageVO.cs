@@ -117,11 +117,15 @@ namespace com.alvoria.anno.communication {
 		}
 		
 		/// <summary>
-		/// Uses the identity hash, so two objects that are equal can still hash differently in
-		/// hash-based collections.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _islandId;
+				result = 31 * result + _zoneId;
+				return result;
+			}
 		}
 		
 		

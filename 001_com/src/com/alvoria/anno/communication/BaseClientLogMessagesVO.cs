@@ -143,10 +143,11 @@ namespace com.alvoria.anno.communication {
 		}
 		
 		/// <summary>
-		/// Uses the identity hash, so it is not consistent with Equals.
+		/// Hash follows the runtime type, which Equals also compares; the lists and nested
+		/// objects it compares are left out, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 		
 		

@@ -90,10 +90,10 @@ namespace com.alvoria.anno.communication {
 		}
 		
 		/// <summary>
-		/// Uses the identity hash, so it is not consistent with Equals.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return _mysteryBoxId;
 		}
 		
 		

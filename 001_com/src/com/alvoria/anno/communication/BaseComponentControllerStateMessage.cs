@@ -280,11 +280,16 @@ namespace com.alvoria.anno.communication {
 		}
 		
 		/// <summary>
-		/// Uses reference identity, not the fields Equals compares, so two equal messages can hash
-		/// differently; do not rely on them as dictionary keys by value.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares element
+		/// by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + (_fullReset ? 1231 : 1237);
+				result = 31 * result + _islandId;
+				return result;
+			}
 		}
 		
 		

@@ -501,11 +501,18 @@ namespace com.alvoria.anno.communication {
 		}
 		
 		/// <summary>
-		/// Uses reference identity, not the fields Equals compares, so two equal messages can hash
-		/// differently; do not rely on them as dictionary keys by value.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares element
+		/// by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _ccVersion;
+				result = 31 * result + _islandID;
+				result = 31 * result + _serverTime.GetHashCode();
+				result = 31 * result + _zoneID;
+				return result;
+			}
 		}
 		
 		

@@ -158,10 +158,16 @@ namespace com.alvoria.anno.communication {
 			return true;
 		}
 		/// <summary>
-		/// Hashing stays by reference, so two equal instances can land in different hash buckets.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + (_componentType == null ? 0 : _componentType.GetHashCode());
+				result = 31 * result + _entityId;
+				result = 31 * result + _version;
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(System.Object value, IDataOutput output) {

@@ -61,10 +61,11 @@ namespace com.alvoria.anno.communication {
 			return true;
 		}
 		/// <summary>
-		/// The hash is still per reference, so equal instances may hash differently.
+		/// Hash follows the runtime type, the only thing Equals compares, so equal instances
+		/// hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 		
 		protected bool writeNullableObject(System.Object value, IDataOutput output) {

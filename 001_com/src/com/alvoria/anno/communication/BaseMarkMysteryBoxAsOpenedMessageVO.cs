@@ -87,10 +87,10 @@ namespace com.alvoria.anno.communication {
 			return true;
 		}
 		/// <summary>
-		/// The hash is per reference, not derived from the box id.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return _mysteryBoxId;
 		}
 		
 		protected bool writeNullableObject(System.Object value, IDataOutput output) {

@@ -266,12 +266,21 @@ namespace com.alvoria.anno.communication
 		}
 		
 		/// <summary>
-		/// Hash stays the object-default hash while Equals compares fields, so two equal messages
-		/// can hash differently in a dictionary or set.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _itemEntityId;
+				result = 31 * result + _monumentDefinitionId;
+				result = 31 * result + _playerId;
+				result = 31 * result + _quantity.GetHashCode();
+				result = 31 * result + _rubiesQuantity;
+				result = 31 * result + _slotEntityId;
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(object value, global::FluorineFx.AMF3.IDataOutput output)

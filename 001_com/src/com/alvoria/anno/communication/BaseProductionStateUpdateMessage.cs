@@ -95,12 +95,11 @@ namespace com.alvoria.anno.communication
 		}
 		
 		/// <summary>
-		/// Uses the default object hash, not entityNr, so equal messages are not guaranteed equal
-		/// hashes.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _entityNr;
 		}
 		
 		protected bool writeNullableObject(object value, global::FluorineFx.AMF3.IDataOutput output)

@@ -132,11 +132,17 @@ namespace com.alvoria.anno.communication
 		}
 		
 		/// <summary>
-		/// Default object hash is kept, so it does not follow the field-based Equals.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _quantity;
+				result = 31 * result + _shopItemId;
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(object value, global::FluorineFx.AMF3.IDataOutput output)

@@ -547,11 +547,19 @@ namespace com.alvoria.anno.communication {
 		}
 
 		/// <summary>
-		/// The hash stays the identity hash although Equals compares values, so equal messages can
-		/// land in different hash buckets.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects), so
+		/// equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _ccVersion;
+				result = 31 * result + (_fullReinitialize ? 1231 : 1237);
+				result = 31 * result + _islandID;
+				result = 31 * result + _serverTime.GetHashCode();
+				result = 31 * result + _zoneID;
+				return result;
+			}
 		}
 		#endregion
 

@@ -150,10 +150,11 @@ namespace com.alvoria.anno.communication {
 		}
 
 		/// <summary>
-		/// Identity hash despite value-based Equals; equal messages may hash differently.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects),
+		/// so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return _name == null ? 0 : _name.GetHashCode();
 		}
 		#endregion
 

@@ -208,11 +208,16 @@ namespace com.alvoria.anno.communication {
 			return true;
 		}
 		/// <summary>
-		/// Keeps the identity hash, so two instances that are Equals can still hash differently in
-		/// dictionaries and sets.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects), so
+		/// equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _clientTime.GetHashCode();
+				result = 31 * result + (_errorCode == null ? 0 : _errorCode.GetHashCode());
+				return result;
+			}
 		}
 		protected bool writeNullableObject(object value, IDataOutput output) {
 			return SerializationUtils.writeNullableObject(value, output);

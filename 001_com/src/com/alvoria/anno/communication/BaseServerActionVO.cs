@@ -158,10 +158,17 @@ namespace com.alvoria.anno.communication {
 			return true;
 		}
 		/// <summary>
-		/// Identity hash, so equal instances may not hash alike.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects),
+		/// so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _endGrid;
+				result = 31 * result + _grid;
+				result = 31 * result + _type;
+				return result;
+			}
 		}
 		protected bool writeNullableObject(object value, IDataOutput output) {
 			return SerializationUtils.writeNullableObject(value, output);

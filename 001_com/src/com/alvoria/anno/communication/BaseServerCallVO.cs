@@ -261,10 +261,20 @@ namespace com.alvoria.anno.communication {
 			return true;
 		}
 		/// <summary>
-		/// Identity hash, so instances that are Equals may still hash differently.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects),
+		/// so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _ccVersion;
+				result = 31 * result + _currentIslandId;
+				result = 31 * result + _currentZoneId;
+				result = 31 * result + (_dsoAuthToken == null ? 0 : _dsoAuthToken.GetHashCode());
+				result = 31 * result + _dsoAuthUser;
+				result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+				return result;
+			}
 		}
 		protected bool writeNullableObject(object value, IDataOutput output) {
 			return SerializationUtils.writeNullableObject(value, output);

@@ -319,12 +319,20 @@ namespace com.alvoria.anno.communication
 		}
 
 		/// <summary>
-		/// The hash is identity-based while Equals compares values, so two equal instances can hash
-		/// differently in dictionaries and sets.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects), so
+		/// equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode ()
 		{
-			return base.GetHashCode ();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_dsoAuthToken == null ? 0 : _dsoAuthToken.GetHashCode());
+				result = 31 * result + _dsoAuthUser;
+				result = 31 * result + (_eventId == null ? 0 : _eventId.GetHashCode());
+				result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject (object value, IDataOutput output)

@@ -278,11 +278,21 @@ namespace com.alvoria.anno.communication
 		}
 
 		/// <summary>
-		/// Identity hash, not derived from the fields that Equals compares.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects),
+		/// so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode ()
 		{
-			return base.GetHashCode ();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _effectDuration.GetHashCode();
+				result = 31 * result + _islandId;
+				result = 31 * result + _monumentDefinitionId;
+				result = 31 * result + _slotEntityId;
+				result = 31 * result + _zoneId;
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject (object value, IDataOutput output)

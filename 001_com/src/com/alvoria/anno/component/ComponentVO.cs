@@ -110,7 +110,14 @@ namespace com.alvoria.anno.component {
 		}
 
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + entityNr;
+				result = 31 * result + parentEntityNr;
+				result = 31 * result + (componentId == null ? 0 : componentId.GetHashCode());
+				result = 31 * result + version;
+				return result;
+			}
 		}
 		public override string toString() {
 			return "ComponentVO [entityNr=" + entityNr + ", parentEntityNr=" + parentEntityNr + 

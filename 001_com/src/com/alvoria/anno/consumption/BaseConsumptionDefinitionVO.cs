@@ -139,12 +139,17 @@ namespace com.alvoria.anno.consumption
         }
 
         /// <summary>
-        /// Keeps identity hashing, so two equal objects can hash differently in hash-based
-        /// collections.
+        /// Hash built from the same fields Equals compares, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int result = 17;
+                result = 31 * result + _amount.GetHashCode();
+                result = 31 * result + _id;
+                return result;
+            }
         }
 
         protected bool writeNullableObject(object value, IDataOutput output)

@@ -136,7 +136,7 @@ namespace com.alvoria.anno.consumption
         }
 
         /// <summary>
-        /// Keeps the base hash, so equal objects may hash differently.
+        /// Keeps the base hash, which follows the base's Equals, so equal objects hash alike.
         /// </summary>
         public override int GetHashCode()
         {

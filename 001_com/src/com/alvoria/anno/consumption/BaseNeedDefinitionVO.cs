@@ -268,11 +268,19 @@ namespace com.alvoria.anno.consumption
 		}
 
 		/// <summary>
-		/// Identity hash, not derived from the fields that Equals compares.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares
+		/// element by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode ()
 		{
-			return base.GetHashCode ();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _id;
+				result = 31 * result + _needType;
+				result = 31 * result + _satisfiedQuota;
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject (object value, IDataOutput output)

@@ -198,12 +198,19 @@ namespace com.alvoria.anno.consumption
 		}
 
 		/// <summary>
-		/// Hash stays the identity hash while Equals compares fields, so two equal instances can
-		/// land in different hash buckets.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _amount.GetHashCode();
+				result = 31 * result + _goodId;
+				result = 31 * result + _id;
+				result = 31 * result + (_intermediateLevel == null ? 0 : _intermediateLevel.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

@@ -175,11 +175,16 @@ namespace com.alvoria.anno.consumption
         }
 		
 		/// <summary>
-		/// Returns the identity hash, so two instances that Equals calls equal usually hash
-		/// differently; as keys in hash collections they act as distinct.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _gold;
+				result = 31 * result + _maxInhabitants;
+				result = 31 * result + _minInhabitants;
+				return result;
+			}
 		}
 
         protected bool writeNullableObject(object value, IDataOutput output)

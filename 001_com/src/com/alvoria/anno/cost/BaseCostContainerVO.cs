@@ -161,7 +161,7 @@ namespace com.alvoria.anno.cost
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

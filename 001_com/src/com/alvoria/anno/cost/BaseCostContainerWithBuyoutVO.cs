@@ -153,7 +153,7 @@ namespace com.alvoria.anno.cost
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _buyout;
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

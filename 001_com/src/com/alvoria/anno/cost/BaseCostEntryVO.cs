@@ -293,7 +293,17 @@ namespace com.alvoria.anno.cost
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _amount.GetHashCode();
+				result = 31 * result + (_diplayIcon == null ? 0 : _diplayIcon.GetHashCode());
+				result = 31 * result + (_displayName == null ? 0 : _displayName.GetHashCode());
+				result = 31 * result + _id;
+				result = 31 * result + (_itemQuality == null ? 0 : _itemQuality.GetHashCode());
+				result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

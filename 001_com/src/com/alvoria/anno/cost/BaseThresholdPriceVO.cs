@@ -228,9 +228,16 @@ namespace com.alvoria.anno.cost
            errors when using ValudObjects. */
         public override int GetHashCode()
         {
-            // Hash stays identity-based while Equals compares values, so two equal objects may
-            // hash differently; keep that in mind before using these as dictionary keys.
-            return base.GetHashCode();
+            // Hash built from the same fields Equals compares, so equal instances hash alike.
+            unchecked
+            {
+                int result = 17;
+                result = 31 * result + _max;
+                result = 31 * result + _priceBarrier;
+                result = 31 * result + _roundOff;
+                result = 31 * result + _stepSize;
+                return result;
+            }
         }
 
         protected bool writeNullableObject(object value, IDataOutput output)

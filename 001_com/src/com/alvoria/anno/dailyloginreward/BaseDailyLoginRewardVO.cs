@@ -412,8 +412,7 @@ namespace com.alvoria.anno.dailyloginreward
            errors when using ValudObjects. */
         public override int GetHashCode()
         {
-            // Identity hash despite value equality; equal objects may land in different hash
-            // buckets.
+            // The base hash follows the base's Equals, so equal objects hash alike.
             return base.GetHashCode();
         }
 

@@ -310,7 +310,14 @@ namespace com.alvoria.anno.dailyloginreward
            errors when using ValudObjects. */
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int result = 17;
+                result = 31 * result + _dayNumber;
+                result = 31 * result + (_rewardType == null ? 0 : _rewardType.GetHashCode());
+                result = 31 * result + (_specialDay ? 1231 : 1237);
+                return result;
+            }
         }
 
         protected bool writeNullableObject(object value, IDataOutput output)

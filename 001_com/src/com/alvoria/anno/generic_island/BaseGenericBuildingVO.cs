@@ -211,9 +211,15 @@ namespace com.alvoria.anno.generic_island
 		/// This method should be implemented by all subclasses and generates a hash code that is based on all values of the object.
 		/// </summary> 
 		public override int GetHashCode() {
-			// Hash code is identity-based while Equals compares values, so two equal buildings can
-			// hash differently in a dictionary or set.
-			return base.GetHashCode();
+			// Hash built from the simple fields Equals compares (not its lists or nested objects),
+			// so equal instances hash alike.
+			unchecked {
+				int result = 17;
+				result = 31 * result + _gridPos;
+				result = 31 * result + _upgradelevel;
+				result = 31 * result + _variationAndAutoMerge;
+				return result;
+			}
 		}
 		/// <summary> 
 		/// Writes a nullable object to an FluorineFx.AMF3.IDataOutput, by giving a boolean flag as hint, that the object is <code>null</code>.

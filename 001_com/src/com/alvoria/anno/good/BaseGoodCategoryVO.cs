@@ -134,8 +134,13 @@ namespace com.alvoria.anno.good
 		/// This method should be implemented by all subclasses and generates a hash code that is based on all values of the object.
 		/// </summary> 
 		public override int GetHashCode() {
-			// Identity hash with value equality: equal categories can hash differently.
-			return base.GetHashCode();
+			// Hash built from the same fields Equals compares, so equal instances hash alike.
+			unchecked {
+				int result = 17;
+				result = 31 * result + _id;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				return result;
+			}
 		}
 		/// <summary> 
 		/// Writes a nullable object to an FluorineFx.AMF3.IDataOutput, by giving a boolean flag as hint, that the object is <code>null</code>.

@@ -84,10 +84,10 @@ namespace com.alvoria.anno.good {
     }
 
     /// <summary>
-    /// Hash is reference-based, which does not match the value-based Equals.
+    /// Hash built from the same fields Equals compares, so equal instances hash alike.
     /// </summary>
     public override int GetHashCode() {
-      return base.GetHashCode();
+      return _amount.GetHashCode();
     }
 
     #endregion

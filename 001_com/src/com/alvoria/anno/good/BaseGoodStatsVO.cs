@@ -142,11 +142,15 @@ namespace com.alvoria.anno.good
         }
 		
 		/// <summary>
-		/// Identity hash, not derived from the compared fields, so equal values do not give equal
-		/// hashes.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _incoming.GetHashCode();
+				result = 31 * result + _outgoing.GetHashCode();
+				return result;
+			}
 		}
 
         protected bool writeNullableObject(object value, IDataOutput output)

@@ -116,7 +116,12 @@ namespace com.alvoria.anno.good {
     }
 
     public override int GetHashCode() {
-      return base.GetHashCode();
+      unchecked {
+        int result = 17;
+        result = 31 * result + _amount.GetHashCode();
+        result = 31 * result + _id;
+        return result;
+      }
     }
 
     #endregion

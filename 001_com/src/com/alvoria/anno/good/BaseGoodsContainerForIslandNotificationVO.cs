@@ -146,7 +146,7 @@ namespace com.alvoria.anno.good {
     }
 
     public override int GetHashCode() {
-      return base.GetHashCode();
+      return _islandId;
     }
 
     #endregion

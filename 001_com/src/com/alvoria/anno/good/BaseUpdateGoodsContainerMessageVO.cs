@@ -113,7 +113,7 @@ namespace com.alvoria.anno.good
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output) {

@@ -213,10 +213,11 @@ namespace com.alvoria.anno.guild
         }
 		
 		/// <summary>
-		/// Identity hash; equal ranks do not hash alike.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares
+		/// element by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return _name == null ? 0 : _name.GetHashCode();
 		}
 
         protected bool writeNullableObject(object value, IDataOutput output)

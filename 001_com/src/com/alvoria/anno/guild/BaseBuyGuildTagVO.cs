@@ -95,7 +95,7 @@ namespace com.alvoria.anno.guild
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _newTag == null ? 0 : _newTag.GetHashCode();
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output) {

@@ -81,11 +81,10 @@ namespace com.alvoria.anno.guild {
 			return true;
 		}
 		/// <summary>
-		/// Hash stays identity-based while Equals compares values, so two equal instances can hash
-		/// differently in dictionaries and sets.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return _hardcurrency ? 1231 : 1237;
 		}
 		
 		protected bool writeNullableObject( object value, FluorineFx.AMF3.IDataOutput output ) {

@@ -199,7 +199,14 @@ namespace com.alvoria.anno.guild {
 			return true;
 		}
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + (_newDescription == null ? 0 : _newDescription.GetHashCode());
+				result = 31 * result + (_newName == null ? 0 : _newName.GetHashCode());
+				result = 31 * result + (_newTag == null ? 0 : _newTag.GetHashCode());
+				result = 31 * result + (_premium ? 1231 : 1237);
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject( object value, FluorineFx.AMF3.IDataOutput output ) {

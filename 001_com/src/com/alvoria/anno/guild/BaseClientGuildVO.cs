@@ -574,12 +574,25 @@ namespace com.alvoria.anno.guild {
 		}
 	
 		/// <summary>
-		/// Uses the reference hash while Equals compares field values. Two equal objects can
-		/// therefore hash differently, which matters when these objects are used as dictionary
-		/// keys.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares
+		/// element by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _adminGuildRankIdx;
+				result = 31 * result + (_description == null ? 0 : _description.GetHashCode());
+				result = 31 * result + _disbandDate.GetHashCode();
+				result = 31 * result + _id.GetHashCode();
+				result = 31 * result + _maxMembers;
+				result = 31 * result + _maxTagLetters;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + _newMemberGuildRankIdx;
+				result = 31 * result + _ownerId;
+				result = 31 * result + (_tag == null ? 0 : _tag.GetHashCode());
+				result = 31 * result + (_uuid == null ? 0 : _uuid.GetHashCode());
+				return result;
+			}
 		}
 	
 		protected bool writeNullableObject(object value, IDataOutput output) {

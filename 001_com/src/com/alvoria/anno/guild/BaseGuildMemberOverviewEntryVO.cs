@@ -128,11 +128,15 @@ namespace com.alvoria.anno.guild {
 		}
 	
 		/// <summary>
-		/// Uses the reference hash while Equals compares state and id, so equal entries may hash
-		/// differently.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + (_guildMemberState == null ? 0 : _guildMemberState.GetHashCode());
+				result = 31 * result + _id;
+				return result;
+			}
 		}
 	
 		protected bool writeNullableObject(object value, IDataOutput output) {

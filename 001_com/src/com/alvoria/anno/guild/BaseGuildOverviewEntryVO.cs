@@ -200,11 +200,17 @@ namespace com.alvoria.anno.guild {
 		}
 	
 		/// <summary>
-		/// Uses the reference hash while Equals compares field values, so equal entries may hash
-		/// differently.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _id.GetHashCode();
+				result = 31 * result + _memberCount;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + (_tag == null ? 0 : _tag.GetHashCode());
+				return result;
+			}
 		}
 	
 		protected bool writeNullableObject(object value, IDataOutput output) {

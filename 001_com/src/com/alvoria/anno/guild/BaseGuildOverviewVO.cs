@@ -190,12 +190,12 @@ namespace com.alvoria.anno.guild
 		}
 
 		/// <summary>
-		/// The hash is based on identity, so two records that are Equals can still hash
-		/// differently.
+		/// Hash follows the runtime type, which Equals also compares; the lists and nested
+		/// objects it compares are left out, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

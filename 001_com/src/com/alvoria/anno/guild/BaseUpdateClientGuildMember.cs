@@ -203,11 +203,12 @@ namespace com.alvoria.anno.guild
 		}
 
 		/// <summary>
-		/// The hash is based on identity and is not consistent with Equals.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects),
+		/// so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _operation == null ? 0 : _operation.GetHashCode();
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

@@ -336,11 +336,20 @@ namespace com.alvoria.anno.influencearea
 		}
 
 		/// <summary>
-		/// The hash is based on identity and is not consistent with Equals.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares
+		/// element by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _categoryId;
+				result = 31 * result + (_inhabitants ? 1231 : 1237);
+				result = 31 * result + _needId;
+				result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

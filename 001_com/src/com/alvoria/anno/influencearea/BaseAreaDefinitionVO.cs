@@ -296,11 +296,21 @@ namespace com.alvoria.anno.influencearea
 		}
 		
 		/// <summary>
-		/// The hash is the identity hash even though Equals compares values. Equal instances can
-		/// therefore hash differently, which matters for dictionary or set keys.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares element
+		/// by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _areaId;
+				result = 31 * result + _categoryId;
+				result = 31 * result + _color;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + (_needStreetConnection ? 1231 : 1237);
+				result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+				result = 31 * result + (_unlockLevel == null ? 0 : _unlockLevel.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output) {

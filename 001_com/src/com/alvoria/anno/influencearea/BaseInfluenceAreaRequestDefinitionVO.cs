@@ -253,10 +253,18 @@ namespace com.alvoria.anno.influencearea
         }
 		
 		/// <summary>
-		/// Identity hash, so records equal by value are still distinct as hash keys.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _decreasingAmount;
+				result = 31 * result + _id;
+				result = 31 * result + _increasingAmount;
+				result = 31 * result + _influenceAreaTypeID;
+				result = 31 * result + (_intermediateLevel == null ? 0 : _intermediateLevel.GetHashCode());
+				return result;
+			}
 		}
 
         protected bool writeNullableObject(object value, IDataOutput output)

@@ -150,11 +150,12 @@ namespace com.alvoria.anno.integration {
 		}
 
         /// <summary>
-        /// The hash is object identity, so two equal lists can still hash differently.
+        /// Hash follows the runtime type, which Equals also compares; the lists and nested
+        /// objects it compares are left out, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 		
 		

@@ -90,11 +90,11 @@ namespace com.alvoria.anno.integration {
 		}
 
         /// <summary>
-        /// The hash is object identity, so two equal instances can still hash differently.
+        /// Hash built from the same fields Equals compares, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-			return base.GetHashCode();
+			return _value.GetHashCode();
 		}
 		
 		

@@ -106,7 +106,7 @@ namespace com.alvoria.anno.integration {
 
         public override int GetHashCode()
         {
-			return base.GetHashCode();
+			return _value == null ? 0 : _value.GetHashCode();
 		}
 		
 		

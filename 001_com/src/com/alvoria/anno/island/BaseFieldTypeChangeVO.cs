@@ -151,7 +151,7 @@ namespace com.alvoria.anno.island {
 		}
 		
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 
 		// #### CUSTOM METHODS ####

@@ -109,7 +109,13 @@ namespace com.alvoria.anno.island
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int result = 17;
+                result = 31 * result + (_depositType == null ? 0 : _depositType.GetHashCode());
+                result = 31 * result + _sectorId;
+                return result;
+            }
         }
         protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output) {
             return com.alvoria.anno.serialization.SerializationUtils.writeNullableObject(value,output);

@@ -89,7 +89,7 @@ namespace com.alvoria.anno.island
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return GetType().GetHashCode();
         }
         protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output) {
             return com.alvoria.anno.serialization.SerializationUtils.writeNullableObject(value,output);

@@ -156,12 +156,17 @@ namespace com.alvoria.anno.island
 		}
 
 		/// <summary>
-		/// Hash stays identity-based while Equals compares fields, so two equal deposits can hash
-		/// differently and will not meet as keys in a hash set or dictionary.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_depositType == null ? 0 : _depositType.GetHashCode());
+				result = 31 * result + (_looted ? 1231 : 1237);
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

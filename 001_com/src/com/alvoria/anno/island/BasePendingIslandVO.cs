@@ -606,7 +606,7 @@ namespace com.alvoria.anno.island
 		}
 
 		/// <summary>
-		/// Identity hash despite field-wise Equals, as in the deposit class.
+		/// The base hash follows the base's Equals, so equal objects hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{

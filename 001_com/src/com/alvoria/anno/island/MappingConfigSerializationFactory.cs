@@ -133,12 +133,17 @@ namespace com.alvoria.anno.island
 		}
 		
 		/// <summary>
-		/// The hash is identity-based, while Equals is value-based. Two equal instances therefore
-		/// usually hash differently, so do not rely on these objects as keys in hash maps or sets.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_content == null ? 0 : _content.GetHashCode());
+				result = 31 * result + _prio;
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)
@@ -393,7 +398,7 @@ namespace com.alvoria.anno.island
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _name == null ? 0 : _name.GetHashCode();
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

@@ -151,10 +151,16 @@ namespace com.alvoria.anno.item {
         }
         
         /// <summary>
-        /// Identity hash with value Equals, so equal action types may hash differently.
+        /// Hash built from the same fields Equals compares, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode() {
-        	return base.GetHashCode();
+        	unchecked {
+        		int result = 17;
+        		result = 31 * result + _id;
+        		result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+        		result = 31 * result + (_needsRemaining ? 1231 : 1237);
+        		return result;
+        	}
         }
         
         protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output) {

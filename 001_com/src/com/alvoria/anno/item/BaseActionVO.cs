@@ -184,10 +184,16 @@ public abstract class BaseActionVO : IExternalizable, Duplicable, VODynamicType 
    }
 
    /// <summary>
-   /// Reference-based hash, inconsistent with the field-based Equals.
+   /// Hash built from the fields Equals compares, leaving out the lists it compares element by
+   /// element, so equal instances hash alike.
    /// </summary>
    public override int GetHashCode() {
-      return base.GetHashCode();
+      unchecked {
+         int result = 17;
+         result = 31 * result + _actionDefinitionId;
+         result = 31 * result + (_doNotDisplay ? 1231 : 1237);
+         return result;
+      }
    }
 
    protected bool writeNullableObject(object value, IDataOutput output) {

@@ -269,7 +269,14 @@ namespace com.alvoria.anno.item {
 		}
 
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _amount.GetHashCode();
+				result = 31 * result + _itemDefinitionId;
+				result = 31 * result + (_itemQuality == null ? 0 : _itemQuality.GetHashCode());
+				result = 31 * result + (_premium ? 1231 : 1237);
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output) {

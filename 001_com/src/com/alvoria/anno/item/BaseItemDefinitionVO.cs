@@ -628,11 +628,29 @@ public abstract class BaseItemDefinitionVO : IExternalizable, Duplicable, VODyna
     }
     
     /// <summary>
-    /// The hash is inherited from the base class and ignores fields, so two equal records can hash
-    /// differently. Do not use these records as keys in hashed collections.
+    /// Hash built from the fields Equals compares, leaving out the lists it compares element by
+    /// element, so equal instances hash alike.
     /// </summary>
     public override int GetHashCode() {
-        return base.GetHashCode();
+        unchecked {
+            int result = 17;
+            result = 31 * result + (_category == null ? 0 : _category.GetHashCode());
+            result = 31 * result + (_deletable ? 1231 : 1237);
+            result = 31 * result + (_destination == null ? 0 : _destination.GetHashCode());
+            result = 31 * result + (_exclusive ? 1231 : 1237);
+            result = 31 * result + _id;
+            result = 31 * result + _limit;
+            result = 31 * result + _limitCooldown;
+            result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+            result = 31 * result + (_premium ? 1231 : 1237);
+            result = 31 * result + (_quality == null ? 0 : _quality.GetHashCode());
+            result = 31 * result + (_tab == null ? 0 : _tab.GetHashCode());
+            result = 31 * result + _tags;
+            result = 31 * result + (_targetType == null ? 0 : _targetType.GetHashCode());
+            result = 31 * result + (_tradable ? 1231 : 1237);
+            result = 31 * result + _usage;
+            return result;
+        }
     }
     
     protected bool writeNullableObject(object value, IDataOutput output) {

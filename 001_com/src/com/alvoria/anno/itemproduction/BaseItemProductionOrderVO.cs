@@ -159,12 +159,18 @@ namespace com.alvoria.anno.itemproduction
 		
 		
 		/// <summary>
-		/// Hash stays identity based although Equals compares values, so two equal orders can hash
-		/// differently and mismatch in hash-based collections.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _amount;
+				result = 31 * result + (_productionFacilityName == null ? 0 : _productionFacilityName.GetHashCode());
+				result = 31 * result + _productionItemID;
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(object value, IDataOutput output)

@@ -170,7 +170,12 @@ namespace com.alvoria.anno.logistic {
         }
         
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 17;
+                result = 31 * result + _islandId;
+                result = 31 * result + _zoneId;
+                return result;
+            }
         }
         
         protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output) {

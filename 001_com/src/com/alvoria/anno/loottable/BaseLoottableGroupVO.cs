@@ -210,11 +210,17 @@ public abstract class BaseLoottableGroupVO : global::FluorineFx.AMF3.IExternaliz
 	}
 
 	/// <summary>
-	/// Hashing stays by identity while Equals compares content, so two equal groups can hash
-	/// differently in a dictionary.
+	/// Hash built from the fields Equals compares, leaving out the lists it compares element by
+	/// element, so equal instances hash alike.
 	/// </summary>
 	public override int GetHashCode() {
-		return base.GetHashCode();
+		unchecked {
+			int result = 17;
+			result = 31 * result + _chanceItemsAmount;
+			result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+			result = 31 * result + (_visibleOnClient ? 1231 : 1237);
+			return result;
+		}
 	}
 
 	protected bool writeNullableObject( object value, global::FluorineFx.AMF3.IDataOutput output ) {

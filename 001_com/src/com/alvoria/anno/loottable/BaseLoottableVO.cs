@@ -321,10 +321,21 @@ public abstract class BaseLoottableVO : global::FluorineFx.AMF3.IExternalizable,
 	}
 
 	/// <summary>
-	/// Hash is by identity while Equals is by content, so equal loottables can hash differently.
+	/// Hash built from the fields Equals compares, leaving out the lists it compares element by
+	/// element, so equal instances hash alike.
 	/// </summary>
 	public override int GetHashCode() {
-		return base.GetHashCode();
+		unchecked {
+			int result = 17;
+			result = 31 * result + _chanceItemsAmount;
+			result = 31 * result + (_disableAchievement == null ? 0 : _disableAchievement.GetHashCode());
+			result = 31 * result + (_enableAchievement == null ? 0 : _enableAchievement.GetHashCode());
+			result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+			result = 31 * result + _playerLevelMax;
+			result = 31 * result + _playerLevelMin;
+			result = 31 * result + _prio;
+			return result;
+		}
 	}
 
 	protected bool writeNullableObject( object value, global::FluorineFx.AMF3.IDataOutput output ) {

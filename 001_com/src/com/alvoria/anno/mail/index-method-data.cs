@@ -176,13 +176,12 @@ namespace com.alvoria.anno.mail
         }
         
         /// <summary>
-        /// The hash code is the reference-based default, while Equals compares by value; two equal
-        /// objects can hash differently, so these objects are not fit as keys in hashed
-        /// collections.
+        /// Hash follows the runtime type, which Equals also compares; the lists and nested objects
+        /// it compares are left out, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return GetType().GetHashCode();
         }
         
         protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output)
@@ -501,7 +500,13 @@ namespace com.alvoria.anno.mail
         
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int result = 17;
+                result = 31 * result + (_body == null ? 0 : _body.GetHashCode());
+                result = 31 * result + (_subject == null ? 0 : _subject.GetHashCode());
+                return result;
+            }
         }
         
         protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output)
@@ -814,7 +819,13 @@ namespace com.alvoria.anno.mail
         
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int result = 17;
+                result = 31 * result + (_body == null ? 0 : _body.GetHashCode());
+                result = 31 * result + (_subject == null ? 0 : _subject.GetHashCode());
+                return result;
+            }
         }
         
         protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output)

@@ -409,11 +409,20 @@ namespace com.alvoria.anno.map {
 		}
 		    
 		/// <summary>
-		/// The hash stays reference based while Equals is value based, so two equal instances can
-		/// hash differently in hash-based collections.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects),
+		/// so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _priority;
+				result = 31 * result + (_triggerValue1 == null ? 0 : _triggerValue1.GetHashCode());
+				result = 31 * result + (_triggerValue2 == null ? 0 : _triggerValue2.GetHashCode());
+				result = 31 * result + (_triggerValue3 == null ? 0 : _triggerValue3.GetHashCode());
+				result = 31 * result + (_triggerValue4 == null ? 0 : _triggerValue4.GetHashCode());
+				result = 31 * result + (_triggerValue5 == null ? 0 : _triggerValue5.GetHashCode());
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(object value,  IDataOutput output)

@@ -151,7 +151,7 @@ namespace com.alvoria.anno.map {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return _name == null ? 0 : _name.GetHashCode();
         }
 
         protected bool writeNullableObject(object value, IDataOutput output) {

@@ -317,11 +317,18 @@ namespace com.alvoria.anno.map {
         }
         
 		/// <summary>
-		/// Hash comes from object identity, so two equal instances usually have different hashes;
-		/// avoid using them as dictionary keys by value.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares element
+		/// by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + (_automatic ? 1231 : 1237);
+				result = 31 * result + _id;
+				result = 31 * result + (_loop ? 1231 : 1237);
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				return result;
+			}
 		}
 //SERIALIZATION HELPER METHODS STARTS HERE ====================
 

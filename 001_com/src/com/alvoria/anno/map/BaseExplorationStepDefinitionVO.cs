@@ -423,10 +423,21 @@ namespace com.alvoria.anno.map {
         }
         
 		/// <summary>
-		/// Hash comes from object identity, not from the fields Equals compares.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects),
+		/// so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + (_automatic ? 1231 : 1237);
+				result = 31 * result + _explorationTime;
+				result = 31 * result + (_exploredNotificationSuffix == null ? 0 : _exploredNotificationSuffix.GetHashCode());
+				result = 31 * result + _index;
+				result = 31 * result + _instantBuyCost;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + (_status == null ? 0 : _status.GetHashCode());
+				return result;
+			}
 		}
 //SERIALIZATION HELPER METHODS STARTS HERE ====================
 

@@ -233,7 +233,13 @@ namespace com.alvoria.anno.monument
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _instantConsumeCost;
+				result = 31 * result + _time;
+				return result;
+			}
 		}
 
 		#endregion

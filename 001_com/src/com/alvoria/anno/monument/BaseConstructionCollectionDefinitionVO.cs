@@ -184,7 +184,7 @@ namespace com.alvoria.anno.monument
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 
 		#endregion

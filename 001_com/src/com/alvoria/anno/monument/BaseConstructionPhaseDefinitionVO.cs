@@ -269,13 +269,20 @@ namespace com.alvoria.anno.monument
 		}
 		
 		/// <summary>
-		/// This stays identity-based while Equals compares values, so equal instances can hash
-		/// differently in dictionaries and sets.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects),
+		/// so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode ()
 		{
 		
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _index;
+				result = 31 * result + (_monumentName == null ? 0 : _monumentName.GetHashCode());
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(object value, IDataOutput output)

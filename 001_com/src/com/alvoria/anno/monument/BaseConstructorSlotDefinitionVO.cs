@@ -172,7 +172,14 @@ namespace com.alvoria.anno.monument
 		public override int GetHashCode ()
 		{
 		
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _buyUnlockCost;
+				result = 31 * result + _id;
+				result = 31 * result + (_monumentName == null ? 0 : _monumentName.GetHashCode());
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(object value, IDataOutput output)

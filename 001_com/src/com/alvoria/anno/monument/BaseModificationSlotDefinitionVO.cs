@@ -206,12 +206,21 @@ namespace com.alvoria.anno.monument
 		}
 		
 		/// <summary>
-		/// This is identity-based and does not agree with the value-based Equals.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode ()
 		{
 		
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _buyUnlockCost;
+				result = 31 * result + (_monumentName == null ? 0 : _monumentName.GetHashCode());
+				result = 31 * result + _posX;
+				result = 31 * result + _posY;
+				result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(object value, IDataOutput output)

@@ -326,12 +326,12 @@ namespace com.alvoria.anno.monument
         }
         
         /// <summary>
-        /// This hash is not derived from the compared fields, so two objects that are Equals can
-        /// hash differently. Keep that in mind before using these objects as dictionary keys.
+        /// Hash built from the fields Equals compares, leaving out the lists it compares element
+        /// by element, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _name == null ? 0 : _name.GetHashCode();
         }
         
         protected bool writeNullableObject(object value, IDataOutput output)

@@ -125,7 +125,13 @@ namespace com.alvoria.anno.notification
         
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int result = 17;
+                result = 31 * result + (_msg == null ? 0 : _msg.GetHashCode());
+                result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+                return result;
+            }
         }
         
         protected bool writeNullableObject(object value, IDataOutput output)

@@ -165,12 +165,12 @@ public abstract class BaseDeleteItemNotificationVO : FluorineFx.AMF3.IExternaliz
     }
 
     /// <summary>
-    /// Stays on the identity hash, so two Equals-equal instances can hash differently and may not
-    /// match as dictionary keys.
+    /// Hash built from the simple fields Equals compares (not its lists or nested objects), so
+    /// equal instances hash alike.
     /// </summary>
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        return _itemId;
     }
 
     protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output)

@@ -235,11 +235,20 @@ public abstract class BaseGoodsFlyUpNotificationVO : FluorineFx.AMF3.IExternaliz
     }
 
     /// <summary>
-    /// Identity hash, so it is not consistent with Equals for value-equal copies.
+    /// Hash built from the simple fields Equals compares (not its lists or nested objects), so
+    /// equal instances hash alike.
     /// </summary>
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        unchecked
+        {
+            int result = 17;
+            result = 31 * result + (_goodsAdded ? 1231 : 1237);
+            result = 31 * result + _gridId;
+            result = 31 * result + _islandId;
+            result = 31 * result + _playerId;
+            return result;
+        }
     }
 
     protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output)

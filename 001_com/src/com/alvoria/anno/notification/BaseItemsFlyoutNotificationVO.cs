@@ -359,11 +359,20 @@ public abstract class BaseItemsFlyoutNotificationVO : FluorineFx.AMF3.IExternali
     }
 
     /// <summary>
-    /// Identity hash, so it does not follow Equals for value-equal instances.
+    /// Hash built from the fields Equals compares, leaving out the lists it compares element by
+    /// element, so equal instances hash alike.
     /// </summary>
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        unchecked
+        {
+            int result = 17;
+            result = 31 * result + _islandId;
+            result = 31 * result + _isoGridId;
+            result = 31 * result + _playerId;
+            result = 31 * result + (_start == null ? 0 : _start.GetHashCode());
+            return result;
+        }
     }
 
     protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output)

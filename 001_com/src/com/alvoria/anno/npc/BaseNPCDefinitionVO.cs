@@ -531,12 +531,24 @@ namespace com.alvoria.anno.npc
 		}
 
 		/// <summary>
-		/// Hash stays identity-based while Equals compares fields, so equal copies can hash
-		/// differently in hash-based collections.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares
+		/// element by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_avatar == null ? 0 : _avatar.GetHashCode());
+				result = 31 * result + (_friendable ? 1231 : 1237);
+				result = 31 * result + _id;
+				result = 31 * result + (_islandName == null ? 0 : _islandName.GetHashCode());
+				result = 31 * result + _level;
+				result = 31 * result + (_mapfile == null ? 0 : _mapfile.GetHashCode());
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + (_title == null ? 0 : _title.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

@@ -255,12 +255,18 @@ namespace com.alvoria.anno.pattern
 		}
 
 		/// <summary>
-		/// Identity hash does not follow the field-based Equals, so two equal patterns can land in
-		/// different hash buckets.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares element
+		/// by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _directions;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

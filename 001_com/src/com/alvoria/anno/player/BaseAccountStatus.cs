@@ -68,11 +68,12 @@ namespace com.alvoria.anno.player
 		}
 
 		/// <summary>
-		/// The hash is the inherited one, so it is not derived from the compared state.
+		/// Hash follows the runtime type, the only thing Equals compares, so equal instances
+		/// hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

@@ -446,11 +446,28 @@ namespace com.alvoria.anno.player
 		}
 
 		/// <summary>
-		/// The hash is inherited, not built from the fields compared in Equals.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares
+		/// element by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _accountStatus;
+				result = 31 * result + _hardCurrency;
+				result = 31 * result + _hostServerId;
+				result = 31 * result + _intermediateLevel;
+				result = 31 * result + (_online == null ? 0 : _online.GetHashCode());
+				result = 31 * result + (_playerAvatarImageName == null ? 0 : _playerAvatarImageName.GetHashCode());
+				result = 31 * result + _playerId;
+				result = 31 * result + _playerLevel;
+				result = 31 * result + (_playerName == null ? 0 : _playerName.GetHashCode());
+				result = 31 * result + (_title == null ? 0 : _title.GetHashCode());
+				result = 31 * result + (_valid ? 1231 : 1237);
+				result = 31 * result + _xp;
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

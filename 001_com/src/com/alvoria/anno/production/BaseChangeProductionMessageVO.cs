@@ -168,9 +168,9 @@ namespace com.alvoria.anno.production
 
 		public override int GetHashCode()
 		{
-			// Uses the base hash, which ignores entityId and order, so equal messages are not
-			// guaranteed equal hash codes.
-			return base.GetHashCode();
+			// Hash built from the simple fields Equals compares (not its lists or nested
+			// objects), so equal instances hash alike.
+			return _entityId;
 		}
 		
 		

@@ -632,9 +632,22 @@ namespace com.alvoria.anno.production
 
 		public override int GetHashCode()
 		{
-			// Uses the base hash, which ignores every field here, so equal definitions need not
-			// hash alike.
-			return base.GetHashCode();
+			// Hash built from the simple fields Equals compares (not its lists or nested
+			// objects), so equal instances hash alike.
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _externalResourcePercentageCount;
+				result = 31 * result + _id;
+				result = 31 * result + _inputExternalResourceTags;
+				result = 31 * result + (_inputFieldOrDeposit == null ? 0 : _inputFieldOrDeposit.GetHashCode());
+				result = 31 * result + _inputType;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + _outputStorageCapacity.GetHashCode();
+				result = 31 * result + _productionTime;
+				result = 31 * result + _userCollectable;
+				return result;
+			}
 		}
 		
 		

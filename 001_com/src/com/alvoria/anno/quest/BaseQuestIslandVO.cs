@@ -76,8 +76,7 @@ namespace com.alvoria.anno.quest {
     }
 
     /// <summary>
-    /// Equality is by runtime type, island id and player id; GetHashCode does not follow it and
-    /// stays identity-based.
+    /// Equality is by runtime type, island id and player id; GetHashCode follows it.
     /// </summary>
     public override bool Equals(object obj) {
       if (this == obj) {
@@ -100,7 +99,12 @@ namespace com.alvoria.anno.quest {
     }
 
     public override int GetHashCode() {
-      return base.GetHashCode();
+      unchecked {
+        int result = 17;
+        result = 31 * result + _islandId;
+        result = 31 * result + _playerId;
+        return result;
+      }
     }
 
     protected bool writeNullableObject(object value, IDataOutput output) {

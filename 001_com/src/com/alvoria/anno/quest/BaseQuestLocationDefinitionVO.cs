@@ -49,7 +49,7 @@ namespace com.alvoria.anno.quest {
     }
 
     public override int GetHashCode() {
-      return base.GetHashCode();
+      return GetType().GetHashCode();
     }
 
     protected bool writeNullableObject(object value, IDataOutput output) {

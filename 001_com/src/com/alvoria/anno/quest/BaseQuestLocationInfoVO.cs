@@ -146,7 +146,13 @@ namespace com.alvoria.anno.quest {
     }
 
     public override int GetHashCode() {
-      return base.GetHashCode();
+      unchecked {
+        int result = 17;
+        result = 31 * result + _locationEntityId;
+        result = 31 * result + _locationIslandId;
+        result = 31 * result + (_locationType == null ? 0 : _locationType.GetHashCode());
+        return result;
+      }
     }
 
     protected bool writeNullableObject(object value, IDataOutput output) {

@@ -160,9 +160,15 @@ namespace com.alvoria.anno.quest
 		/// <returns>Returns a hash code for this object.</returns>
 		public override System.Int32 GetHashCode()
 		{
-			// Returns the identity-based hash from the base object, not one derived from the
-			// fields.
-			return base.GetHashCode();
+			// Hash built from the same fields Equals compares, so equal instances hash alike.
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _locationEntityId;
+				result = 31 * result + _locationIslandId;
+				result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+				return result;
+			}
 		}
 
 		protected static SerializationFactory serializationFactory

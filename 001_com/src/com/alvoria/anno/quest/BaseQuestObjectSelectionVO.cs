@@ -77,8 +77,8 @@ namespace com.alvoria.anno.quest {
     }
 
     /// <summary>
-    /// Equal only when the runtime type, entity id and island id all match; the hash code is still
-    /// identity-based.
+    /// Equal only when the runtime type, entity id and island id all match; the hash code follows
+    /// these fields.
     /// </summary>
     public override bool Equals(object obj) {
       if (this == obj) {
@@ -101,7 +101,12 @@ namespace com.alvoria.anno.quest {
     }
 
     public override int GetHashCode() {
-      return base.GetHashCode();
+      unchecked {
+        int result = 17;
+        result = 31 * result + _entityId;
+        result = 31 * result + _islandId;
+        return result;
+      }
     }
 
     protected bool writeNullableObject(object value, IDataOutput output) {

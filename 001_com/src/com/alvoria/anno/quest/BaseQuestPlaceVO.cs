@@ -162,7 +162,7 @@ namespace com.alvoria.anno.quest {
     }
 
     public override int GetHashCode() {
-      return base.GetHashCode();
+      return GetType().GetHashCode();
     }
 
     protected bool writeNullableObject(object value, IDataOutput output) {

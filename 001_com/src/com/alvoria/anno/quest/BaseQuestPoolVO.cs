@@ -537,12 +537,22 @@ namespace com.alvoria.anno.quest
 			return true;
 		}
 		/// <summary>
-		/// Uses reference identity, so two pools that are Equals can still hash differently.
-		/// Hash-based collections will not find an equal pool.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects),
+		/// so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_active == null ? 0 : _active.GetHashCode());
+				result = 31 * result + (_file == null ? 0 : _file.GetHashCode());
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + (_onFail == null ? 0 : _onFail.GetHashCode());
+				result = 31 * result + (_onPretriggerFail == null ? 0 : _onPretriggerFail.GetHashCode());
+				result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+				return result;
+			}
 		}
 		protected bool writeNullableObject(object value, IDataOutput output)
 		{

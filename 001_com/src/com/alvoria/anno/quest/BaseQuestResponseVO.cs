@@ -117,7 +117,12 @@ namespace com.alvoria.anno.quest {
     }
 
     public override int GetHashCode() {
-      return base.GetHashCode();
+      unchecked {
+        int result = 17;
+        result = 31 * result + _questId;
+        result = 31 * result + (_response == null ? 0 : _response.GetHashCode());
+        return result;
+      }
     }
 
     protected bool writeNullableObject(object value, IDataOutput output) {

@@ -153,12 +153,18 @@ namespace com.alvoria.anno.quest
             return true;
         }
         /// <summary>
-        /// Hash comes from the base object identity while Equals compares values, so two equal
-        /// requests can hash differently in a dictionary or set.
+        /// Hash built from the same fields Equals compares, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int result = 17;
+                result = 31 * result + _questEntityId;
+                result = 31 * result + _removeFlagsMask;
+                result = 31 * result + _setFlagsMask;
+                return result;
+            }
 
         }
 		protected bool writeNullableObject(Object value, IDataOutput output)

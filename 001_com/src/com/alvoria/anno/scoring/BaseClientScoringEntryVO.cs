@@ -303,9 +303,15 @@ namespace com.alvoria.anno.scoring
 		
 		public override int GetHashCode()
         {
-			// This returns the reference hash while Equals compares values, so two Equal entries
-			// can hash differently in hashed collections.
-			return base.GetHashCode();
+			// Hash built from the simple fields Equals compares (not its lists or nested
+			// objects), so equal instances hash alike.
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _rank;
+				result = 31 * result + _value.GetHashCode();
+				return result;
+			}
         }
 
         /// <summary>

@@ -453,8 +453,19 @@ namespace com.alvoria.anno.scoring
 		
 		public override int GetHashCode()
         {
-			// Reference hash despite value equality, as in the entry class.
-			return base.GetHashCode();
+			// Hash built from the fields Equals compares, leaving out the lists it compares
+			// element by element, so equal instances hash alike.
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_filter == null ? 0 : _filter.GetHashCode());
+				result = 31 * result + _gametime.GetHashCode();
+				result = 31 * result + _myRank;
+				result = 31 * result + _nextRefresh.GetHashCode();
+				result = 31 * result + (_scoringTable == null ? 0 : _scoringTable.GetHashCode());
+				result = 31 * result + _totalEntryCount;
+				return result;
+			}
         }
 
         /// <summary>

@@ -198,8 +198,14 @@ namespace com.alvoria.anno.scoring
 		
 		public override int GetHashCode()
         {
-			// Reference hash despite value equality.
-			return base.GetHashCode();
+			// Hash built from the same fields Equals compares, so equal instances hash alike.
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_scoringTable == null ? 0 : _scoringTable.GetHashCode());
+				result = 31 * result + (_targetName == null ? 0 : _targetName.GetHashCode());
+				return result;
+			}
         }
 
         /// <summary>

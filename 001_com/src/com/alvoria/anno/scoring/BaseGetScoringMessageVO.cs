@@ -229,11 +229,18 @@ namespace com.alvoria.anno.scoring {
         }
         
         /// <summary>
-        /// Hash stays identity-based, so two Equals-equal instances can hash differently; hashed
-        /// collections won't treat them as the same key.
+        /// Hash built from the same fields Equals compares, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 17;
+                result = 31 * result + (_filter == null ? 0 : _filter.GetHashCode());
+                result = 31 * result + _maxEntries;
+                result = 31 * result + (_positionType == null ? 0 : _positionType.GetHashCode());
+                result = 31 * result + (_scoringTable == null ? 0 : _scoringTable.GetHashCode());
+                result = 31 * result + _startPos;
+                return result;
+            }
         }
         
         protected bool writeNullableObject(object value, IDataOutput output) {

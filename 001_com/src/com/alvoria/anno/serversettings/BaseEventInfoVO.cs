@@ -147,7 +147,14 @@ namespace com.alvoria.anno.serversettings {
 		}
 
 		public override int GetHashCode() {
-			return base.GetHashCode ();
+			unchecked {
+				int result = 17;
+				result = 31 * result + (_active ? 1231 : 1237);
+				result = 31 * result + _end.GetHashCode();
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + _start.GetHashCode();
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output) {

@@ -192,7 +192,12 @@ namespace com.alvoria.anno.serversettings {
 		}
 
 		public override int GetHashCode() {
-			return base.GetHashCode ();
+			unchecked {
+				int result = 17;
+				result = 31 * result + (_description == null ? 0 : _description.GetHashCode());
+				result = 31 * result + (_language == null ? 0 : _language.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output) {

@@ -503,12 +503,26 @@ namespace com.alvoria.anno.settings
 			return true;
 		}
 		/// <summary>
-		/// Keeps the identity hash, so two instances that are Equals can still hash differently;
-		/// keep that in mind before using these as dictionary keys or in sets.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects),
+		/// so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _changeNameCostPremium;
+				result = 31 * result + _defaultTagLetters;
+				result = 31 * result + _disbandGuildTime;
+				result = 31 * result + _extendedTagLetterCosts;
+				result = 31 * result + (_guildNameLetters == null ? 0 : _guildNameLetters.GetHashCode());
+				result = 31 * result + (_guildNameLettersExtended == null ? 0 : _guildNameLettersExtended.GetHashCode());
+				result = 31 * result + _maxNameLetters;
+				result = 31 * result + _maxTagLetters;
+				result = 31 * result + _minNameLetters;
+				result = 31 * result + _minTagLetters;
+				return result;
+			}
 		}
 		#endregion
 

@@ -455,11 +455,20 @@ namespace com.alvoria.anno.settings{
             return true;
         }
         /// <summary>
-        /// Uses the reference hash while Equals compares by value, so two equal instances can land
-        /// in different hash buckets.
+        /// Hash built from the simple fields Equals compares (not its lists or nested objects), so
+        /// equal instances hash alike.
         /// </summary>
         public override int GetHashCode(){
-            return base.GetHashCode();
+            unchecked {
+                int result = 17;
+                result = 31 * result + _disablePendigIslandExpirationCost;
+                result = 31 * result + _foreignZoneBuffMultiplier;
+                result = 31 * result + _globalTimeScale.GetHashCode();
+                result = 31 * result + _neededInfluenceCoverage;
+                result = 31 * result + _tradeDuration.GetHashCode();
+                result = 31 * result + _warehouseCapacity.GetHashCode();
+                return result;
+            }
         }
         protected bool writeNullableObject( object value, IDataOutput output ){
             return SerializationUtils.writeNullableObject( value, output );

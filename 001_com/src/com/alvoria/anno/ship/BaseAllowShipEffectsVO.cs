@@ -125,8 +125,8 @@ namespace com.alvoria.anno.ship{
             return Equals( obj );
         }
         override public bool Equals(object obj){
-            // Same runtime type and element-wise equal names are required; GetHashCode still uses
-            // the reference hash, so it does not agree with this equality.
+            // Same runtime type and element-wise equal names are required; GetHashCode follows
+            // this equality.
             if ( this == obj )
                 return true;
             if ( obj == null )
@@ -151,7 +151,7 @@ namespace com.alvoria.anno.ship{
             return true;
         }
         public override int GetHashCode(){
-            return base.GetHashCode();
+            return _taskType == null ? 0 : _taskType.GetHashCode();
         }
         protected bool writeNullableObject( object value, IDataOutput output ){
             return SerializationUtils.writeNullableObject( value, output );

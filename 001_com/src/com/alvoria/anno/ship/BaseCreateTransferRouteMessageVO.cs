@@ -460,12 +460,21 @@ namespace com.alvoria.anno.ship
 		}
 
 		/// <summary>
-		/// Hash is identity based while Equals compares values, so two equal instances can hash
-		/// differently; they are not usable as matching keys in hash collections.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares
+		/// element by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-		    return base.GetHashCode();
+		    unchecked
+		    {
+		        int result = 17;
+		        result = 31 * result + _firstIslandId;
+		        result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+		        result = 31 * result + _secondIslandId;
+		        result = 31 * result + _shipEntityId;
+		        result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+		        return result;
+		    }
 		}
 
 	    protected bool writeNullableObject(object value, IDataOutput output)

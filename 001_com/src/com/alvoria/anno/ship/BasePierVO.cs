@@ -282,8 +282,8 @@ namespace com.alvoria.anno.ship
 		}
 
 		/// <summary>
-		/// Hash comes from the base while Equals compares values, so equal piers are not guaranteed
-		/// to hash the same.
+		/// Hash comes from the base, which follows the base's Equals, so equal piers hash the
+		/// same.
 		/// </summary>
 		public override int GetHashCode()
 		{

@@ -181,7 +181,7 @@ namespace com.alvoria.anno.ship {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return _direction == null ? 0 : _direction.GetHashCode();
         }
 
         protected bool writeNullableObject(Object value, IDataOutput output) {

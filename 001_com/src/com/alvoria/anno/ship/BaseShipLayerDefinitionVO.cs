@@ -135,7 +135,7 @@ namespace com.alvoria.anno.ship {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return GetType().GetHashCode();
         }
 
         protected bool writeNullableObject(Object value, IDataOutput output) {

@@ -257,7 +257,16 @@ namespace com.alvoria.anno.ship{
 
 		public  override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _deltaX;
+				result = 31 * result + _deltaY;
+				result = 31 * result + (_file == null ? 0 : _file.GetHashCode());
+				result = 31 * result + (_taskCategory == null ? 0 : _taskCategory.GetHashCode());
+				result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+				return result;
+			}
 		}
 
 

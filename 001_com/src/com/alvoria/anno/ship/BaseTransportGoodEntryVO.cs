@@ -107,9 +107,14 @@ namespace com.alvoria.anno.ship
 
 		public override int GetHashCode()
 		{
-			// This uses object identity hashing, so two instances that are Equals can still hash
-			// differently in a dictionary or set.
-			return base.GetHashCode();
+			// Hash built from the same fields Equals compares, so equal instances hash alike.
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _amount.GetHashCode();
+				result = 31 * result + _goodId;
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

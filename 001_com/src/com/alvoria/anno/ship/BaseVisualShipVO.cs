@@ -425,7 +425,24 @@ namespace com.alvoria.anno.ship
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _capacity.GetHashCode();
+				result = 31 * result + _capacityIndex;
+				result = 31 * result + _definitionId;
+				result = 31 * result + _flags;
+				result = 31 * result + _guildIndex;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + _ownerPlayerId;
+				result = 31 * result + _sailFilter;
+				result = 31 * result + _sailIndex;
+				result = 31 * result + _shipCounter;
+				result = 31 * result + _speed;
+				result = 31 * result + (_task == null ? 0 : _task.GetHashCode());
+				result = 31 * result + _taskIndex;
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

@@ -771,12 +771,25 @@ namespace com.alvoria.anno.shop
 		}
 
 		/// <summary>
-		/// Hash stays the reference hash, so two Equals-equal items can hash differently in hashed
-		/// collections.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects), so
+		/// equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_cheatOnly ? 1231 : 1237);
+				result = 31 * result + (_displayIcon == null ? 0 : _displayIcon.GetHashCode());
+				result = 31 * result + (_displayName == null ? 0 : _displayName.GetHashCode());
+				result = 31 * result + _id;
+				result = 31 * result + (_intermediateLevel == null ? 0 : _intermediateLevel.GetHashCode());
+				result = 31 * result + (_itemQuality == null ? 0 : _itemQuality.GetHashCode());
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + _playerLevel;
+				result = 31 * result + (_purchaseable ? 1231 : 1237);
+				return result;
+			}
 		}
 	
 		protected bool writeNullableObject(object value, IDataOutput output)

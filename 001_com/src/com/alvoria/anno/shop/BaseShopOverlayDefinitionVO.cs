@@ -274,11 +274,19 @@ namespace com.alvoria.anno.shop
 		}
 
 		/// <summary>
-		/// Reference hash, so it does not follow Equals.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares
+		/// element by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_position == null ? 0 : _position.GetHashCode());
+				result = 31 * result + _showcaseModifier;
+				result = 31 * result + (_source == null ? 0 : _source.GetHashCode());
+				return result;
+			}
 		}
 	
 		protected bool writeNullableObject(object value, IDataOutput output)

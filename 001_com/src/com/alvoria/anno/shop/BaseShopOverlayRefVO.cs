@@ -206,12 +206,17 @@ namespace com.alvoria.anno.shop
 		}
 
 		/// <summary>
-		/// The hash is identity-based while Equals compares values, so equal instances can land in
-		/// different hash buckets.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_id == null ? 0 : _id.GetHashCode());
+				result = 31 * result + (_position == null ? 0 : _position.GetHashCode());
+				return result;
+			}
 		}
 
 		/**

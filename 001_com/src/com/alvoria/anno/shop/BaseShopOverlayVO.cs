@@ -262,12 +262,18 @@ namespace com.alvoria.anno.shop
 		}
 
 		/// <summary>
-		/// This is an identity hash, so it is not consistent with the value-based Equals for use as
-		/// a dictionary key.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_id == null ? 0 : _id.GetHashCode());
+				result = 31 * result + (_position == null ? 0 : _position.GetHashCode());
+				result = 31 * result + (_source == null ? 0 : _source.GetHashCode());
+				return result;
+			}
 		}
 
 		/**

@@ -408,7 +408,15 @@ namespace com.alvoria.anno.shop {
 		public override int GetHashCode ()
 		
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _bestLevel;
+				result = 31 * result + _maxLevel;
+				result = 31 * result + _minLevel;
+				result = 31 * result + _valuePercent;
+				return result;
+			}
 		}
 		
 		

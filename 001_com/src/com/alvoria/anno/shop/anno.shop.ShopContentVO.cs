@@ -404,10 +404,11 @@ namespace com.alvoria.anno.shop {
     }
 
     /// <summary>
-    /// The hash comes from base object identity, not from the list contents.
+    /// Hash follows the runtime type, which Equals also compares; the lists and nested objects
+    /// it compares are left out, so equal instances hash alike.
     /// </summary>
     public override int GetHashCode() {
-      return base.GetHashCode();
+      return GetType().GetHashCode();
     }
     
 

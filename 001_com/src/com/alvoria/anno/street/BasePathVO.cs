@@ -205,7 +205,7 @@ namespace com.alvoria.anno.street {
 		public override int GetHashCode ()
 		
 		{
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 		
 		

@@ -234,12 +234,20 @@ namespace com.alvoria.anno.street
 		}
 
 		/// <summary>
-		/// Hash stays identity-based while Equals compares values, so two equal instances can land
-		/// in different hash buckets.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects), so
+		/// equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _id;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + _speed;
+				result = 31 * result + (_unlockLevel == null ? 0 : _unlockLevel.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

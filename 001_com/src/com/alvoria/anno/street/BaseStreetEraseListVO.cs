@@ -110,7 +110,7 @@ namespace com.alvoria.anno.street
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

@@ -128,7 +128,7 @@ namespace com.alvoria.anno.street
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _streetDefinitionId;
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

@@ -202,7 +202,7 @@ namespace com.alvoria.anno.task
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _taskId;
         }
 
         protected bool writeNullableObject(object value, IDataOutput output)

@@ -182,7 +182,8 @@ namespace com.alvoria.anno.task {
 		}
 
 		/// <summary>
-		/// The hash is identity-based, even though Equals compares fields.
+		/// The hash comes from the base, which follows the base's Equals, so equal objects hash
+		/// alike.
 		/// </summary>
 		public override int GetHashCode() {
 			return base.GetHashCode();

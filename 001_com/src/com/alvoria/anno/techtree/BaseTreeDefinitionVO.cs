@@ -190,11 +190,16 @@ namespace com.alvoria.anno.techtree
             return true;
         }
         /// <summary>
-        /// Hash stays reference based while Equals compares values, so equal trees may hash
-        /// differently.
+        /// Hash built from the fields Equals compares, leaving out the lists it compares
+        /// element by element, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 17;
+                result = 31 * result + _id;
+                result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+                return result;
+            }
         }
         protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output) {
             return com.alvoria.anno.serialization.SerializationUtils.writeNullableObject(value, output);

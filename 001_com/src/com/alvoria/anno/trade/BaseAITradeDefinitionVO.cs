@@ -358,11 +358,26 @@ namespace com.alvoria.anno.trade {
 		}
 		
 		/// <summary>
-		/// Returns the identity-based hash from the base, so two objects that are Equals can still
-		/// have different hash codes. Hash-based collections will not find equal copies.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _amount.GetHashCode();
+				result = 31 * result + _goodId;
+				result = 31 * result + _id;
+				result = 31 * result + (_label == null ? 0 : _label.GetHashCode());
+				result = 31 * result + _priceBase.GetHashCode();
+				result = 31 * result + _priceMax.GetHashCode();
+				result = 31 * result + _priceMin.GetHashCode();
+				result = 31 * result + _priceVariationPercent;
+				result = 31 * result + _priceVariationTime;
+				result = 31 * result + _respawn;
+				result = 31 * result + (_stop == null ? 0 : _stop.GetHashCode());
+				result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+				result = 31 * result + (_unlock == null ? 0 : _unlock.GetHashCode());
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(global::System.Object value, global::FluorineFx.AMF3.IDataOutput output) {

@@ -220,9 +220,9 @@ namespace com.alvoria.anno.trade
 		/// <returns>the hash code</returns>
 		public override int GetHashCode()
 		{
-			// The hash stays reference-based while Equals compares fields, so two equal instances
-			// can land in different hash buckets.
-			return base.GetHashCode();
+			// Hash follows the runtime type, which Equals also compares; the lists and nested
+			// objects it compares are left out, so equal instances hash alike.
+			return GetType().GetHashCode();
 		}
 
 		// ----------------------------------------------------------------

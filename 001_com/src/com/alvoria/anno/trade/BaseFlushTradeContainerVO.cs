@@ -204,9 +204,14 @@ namespace com.alvoria.anno.trade
 		/// <returns>the hash code</returns>
 		public override int GetHashCode()
 		{
-			// The hash stays reference-based while Equals compares fields, so equal instances need
-			// not share a hash.
-			return base.GetHashCode();
+			// Hash built from the same fields Equals compares, so equal instances hash alike.
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _containerEntityId;
+				result = 31 * result + _islandId;
+				return result;
+			}
 		}
 
 		// ----------------------------------------------------------------

@@ -289,8 +289,16 @@ namespace com.alvoria.anno.trade
 		/// <returns>the hash code</returns>
 		public override int GetHashCode()
 		{
-			// The hash stays reference-based while Equals compares fields.
-			return base.GetHashCode();
+			// Hash built from the same fields Equals compares, so equal instances hash alike.
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _amount.GetHashCode();
+				result = 31 * result + _islandId;
+				result = 31 * result + _shipEntityId;
+				result = 31 * result + _warehouseEntityId;
+				return result;
+			}
 		}
 
 		// ----------------------------------------------------------------

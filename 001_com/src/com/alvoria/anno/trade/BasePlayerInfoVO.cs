@@ -788,9 +788,23 @@ namespace com.alvoria.anno.trade
 		/// <returns>the hash code</returns>
 		public override int GetHashCode()
 		{
-			// The hash stays reference-based while Equals compares fields, so equal instances need
-			// not share a hash.
-			return base.GetHashCode();
+			// Hash built from the fields Equals compares, leaving out the lists it compares
+			// element by element, so equal instances hash alike.
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_avatar == null ? 0 : _avatar.GetHashCode());
+				result = 31 * result + _guildId;
+				result = 31 * result + (_guildName == null ? 0 : _guildName.GetHashCode());
+				result = 31 * result + (_guildTag == null ? 0 : _guildTag.GetHashCode());
+				result = 31 * result + _level;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + (_online == null ? 0 : _online.GetHashCode());
+				result = 31 * result + _playerId;
+				result = 31 * result + (_title == null ? 0 : _title.GetHashCode());
+				result = 31 * result + _xp;
+				return result;
+			}
 		}
 
 		// ----------------------------------------------------------------

@@ -330,10 +330,19 @@ namespace com.alvoria.anno.trade {
 		}
 
 		/// <summary>
-		/// The hash is the object's identity hash, so two equal summaries usually hash differently.
+		/// Hash built from the simple fields Equals compares (not its lists or nested objects), so
+		/// equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode( );
+			unchecked {
+				int result = 17;
+				result = 31 * result + _amount.GetHashCode();
+				result = 31 * result + _costs.GetHashCode();
+				result = 31 * result + _timeOut.GetHashCode();
+				result = 31 * result + _tradeId;
+				result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+				return result;
+			}
 		}
 		
 		

@@ -171,8 +171,9 @@ namespace com.alvoria.anno.trade
 		
 		public override int GetHashCode()
 		{
-			// The hash code is the base object hash and does not depend on trades.
-			return base.GetHashCode();
+			// Hash follows the runtime type, which Equals also compares; the lists and nested
+			// objects it compares are left out, so equal instances hash alike.
+			return GetType().GetHashCode();
 		}
 		
 		protected bool writeNullableObject(object value, IDataOutput output) 

@@ -771,12 +771,30 @@ namespace com.alvoria.anno.trigger
 		}
 
 		/// <summary>
-		/// Falls back to the identity hash, so two objects that are Equals can have different hash
-		/// codes. Hash-based collections will not match equal copies.
+		/// Hash built from the fields Equals compares, leaving out the lists it compares element
+		/// by element, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_additional == null ? 0 : _additional.GetHashCode());
+				result = 31 * result + _additionalID;
+				result = 31 * result + (_adivsorID == null ? 0 : _adivsorID.GetHashCode());
+				result = 31 * result + (_alternativeLocaString == null ? 0 : _alternativeLocaString.GetHashCode());
+				result = 31 * result + _amount.GetHashCode();
+				result = 31 * result + (_compare == null ? 0 : _compare.GetHashCode());
+				result = 31 * result + (_condition == null ? 0 : _condition.GetHashCode());
+				result = 31 * result + (_loseTrigger ? 1231 : 1237);
+				result = 31 * result + (_onPretriggerFail == null ? 0 : _onPretriggerFail.GetHashCode());
+				result = 31 * result + (_region == null ? 0 : _region.GetHashCode());
+				result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+				result = 31 * result + (_value == null ? 0 : _value.GetHashCode());
+				result = 31 * result + _valueID;
+				result = 31 * result + (_visible ? 1231 : 1237);
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

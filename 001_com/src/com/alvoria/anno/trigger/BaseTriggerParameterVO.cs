@@ -153,11 +153,17 @@ namespace com.alvoria.anno.trigger
 		}
 
 		/// <summary>
-		/// This is the identity hash, so value-equal parameters hash differently.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + (_value == null ? 0 : _value.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

@@ -171,8 +171,8 @@ namespace com.alvoria.anno.trigger
 		}
 
 		/// <summary>
-		/// Same-type check plus element-wise list comparison. GetHashCode below does not follow
-		/// this equality.
+		/// Same-type check plus element-wise list comparison. GetHashCode below follows this
+		/// equality.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
@@ -206,7 +206,7 @@ namespace com.alvoria.anno.trigger
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _name == null ? 0 : _name.GetHashCode();
 		}
 
 		protected bool writeNullableObject(object value, IDataOutput output)

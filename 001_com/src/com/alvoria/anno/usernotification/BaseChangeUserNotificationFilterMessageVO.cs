@@ -103,12 +103,11 @@ namespace com.alvoria.anno.usernotification
 		}
 		
 		/// <summary>
-		/// Uses identity hashing, so two instances that are Equals still get different hash codes.
-		/// Keep that in mind before using these as dictionary or set keys.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _newMask;
 		}
 		
 		protected bool writeNullableObject(object value, IDataOutput output)

@@ -101,12 +101,11 @@ namespace com.alvoria.anno.usernotification
 		}
 		
 		/// <summary>
-		/// Hashing is by identity, so equal messages can have different hash codes, which is
-		/// inconsistent with Equals for hashed collections.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _notificationEntityId;
 		}
 		
 		protected bool writeNullableObject(object value, IDataOutput output)

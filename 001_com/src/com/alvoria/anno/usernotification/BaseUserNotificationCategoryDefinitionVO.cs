@@ -150,12 +150,17 @@ namespace com.alvoria.anno.usernotification
 		}
 		
 		/// <summary>
-		/// Identity hashing means that equal definitions can hash differently, so Equals and
-		/// GetHashCode are inconsistent when these are used as keys.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _id;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				return result;
+			}
 		}
 		
 		protected bool writeNullableObject(object value, IDataOutput output)

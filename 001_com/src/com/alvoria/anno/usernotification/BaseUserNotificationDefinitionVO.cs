@@ -331,7 +331,16 @@ namespace com.alvoria.anno.usernotification
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _categoryId;
+				result = 31 * result + (_icon == null ? 0 : _icon.GetHashCode());
+				result = 31 * result + (_messageId == null ? 0 : _messageId.GetHashCode());
+				result = 31 * result + (_unique == null ? 0 : _unique.GetHashCode());
+				result = 31 * result + (_validity == null ? 0 : _validity.GetHashCode());
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output)

@@ -142,7 +142,13 @@ namespace com.alvoria.anno.visit
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _islandId;
+				result = 31 * result + _requestedZoneId;
+				return result;
+			}
 		}
 
 		protected bool writeNullableObject(object value, FluorineFx.AMF3.IDataOutput output)

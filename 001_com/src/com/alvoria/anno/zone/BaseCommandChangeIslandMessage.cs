@@ -274,12 +274,19 @@ namespace com.alvoria.anno.zone
         }
         
         /// <summary>
-        /// Uses the object hash, so two objects that are Equals can still hash differently. Do not
-        /// use these as dictionary keys by value.
+        /// Hash built from the simple fields Equals compares (not its lists or nested objects), so
+        /// equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int result = 17;
+                result = 31 * result + _islandId;
+                result = 31 * result + (_islandXmlMapName == null ? 0 : _islandXmlMapName.GetHashCode());
+                result = 31 * result + _playerId;
+                return result;
+            }
         }
 
 		protected bool writeNullableObject(object value, IDataOutput output)

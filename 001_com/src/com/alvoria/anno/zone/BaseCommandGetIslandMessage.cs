@@ -405,11 +405,17 @@ namespace com.alvoria.anno.zone
  		}
  
  		/// <summary>
- 		/// This keeps the identity-based hash, so two equal messages may hash differently. Avoid
- 		/// using messages as keys in hashed collections.
+ 		/// Hash built from the simple fields Equals compares (not its lists or nested objects),
+ 		/// so equal instances hash alike.
  		/// </summary>
  		public override int GetHashCode() {
- 			return base.GetHashCode();
+ 			unchecked {
+ 				int result = 17;
+ 				result = 31 * result + _islandId;
+ 				result = 31 * result + (_islandXmlMapName == null ? 0 : _islandXmlMapName.GetHashCode());
+ 				result = 31 * result + _playerId;
+ 				return result;
+ 			}
  		}
  		
 		protected bool writeNullableObject(System.Object value, IDataOutput output) {

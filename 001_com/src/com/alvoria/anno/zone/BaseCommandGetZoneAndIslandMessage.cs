@@ -348,11 +348,11 @@ namespace com.alvoria.anno.zone
  		}
  
  		/// <summary>
- 		/// The hash is identity-based and does not match Equals, so equal messages can hash
- 		/// differently.
+ 		/// Hash built from the simple fields Equals compares (not its lists or nested objects),
+ 		/// so equal instances hash alike.
  		/// </summary>
  		public override int GetHashCode() {
- 			return base.GetHashCode();
+ 			return _playerID;
  		}
  		
 		protected bool writeNullableObject(System.Object value, IDataOutput output) {

@@ -235,7 +235,15 @@ namespace com.alvoria.anno.zone
 		}
 		
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _fertilityBitmap;
+				result = 31 * result + _islandId;
+				result = 31 * result + _modifiedFertilityBitmap;
+				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
+				result = 31 * result + _size.GetHashCode();
+				return result;
+			}
 		}
 
 

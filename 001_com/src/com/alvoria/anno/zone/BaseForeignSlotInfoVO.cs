@@ -182,7 +182,12 @@ namespace com.alvoria.anno.zone
 		}
 		
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			unchecked {
+				int result = 17;
+				result = 31 * result + _position;
+				result = 31 * result + (_unlocked ? 1231 : 1237);
+				return result;
+			}
 		}
 
 

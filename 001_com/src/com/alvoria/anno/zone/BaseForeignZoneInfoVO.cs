@@ -213,7 +213,7 @@ namespace com.alvoria.anno.zone
 		}
 		
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return GetType().GetHashCode();
 		}
 
 

@@ -200,11 +200,16 @@ namespace com.alvoria.anno.zone {
         }
 
         /// <summary>
-        /// Hashing stays reference based while Equals is value based. Two equal messages can hash
-        /// differently, so these objects should not be used as dictionary keys by value.
+        /// Hash built from the fields Equals compares, leaving out the lists it compares element
+        /// by element, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 17;
+                result = 31 * result + _islandId;
+                result = 31 * result + _requestedZoneId;
+                return result;
+            }
         }
 
         protected bool writeNullableObject(object value, IDataOutput output) {

@@ -131,10 +131,11 @@ namespace com.alvoria.anno.zone {
         }
 
         /// <summary>
-        /// Reference hash with value Equals, so lookups by value in hashed collections will miss.
+        /// Hash follows the runtime type, which Equals also compares; the lists and nested
+        /// objects it compares are left out, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return GetType().GetHashCode();
         }
 
         protected bool writeNullableObject(object value, IDataOutput output) {

@@ -322,10 +322,22 @@ namespace com.alvoria.anno.zone {
         }
 
         /// <summary>
-        /// Reference hash despite value Equals.
+        /// Hash built from the same fields Equals compares, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 17;
+                result = 31 * result + _delay;
+                result = 31 * result + _displayStartTick.GetHashCode();
+                result = 31 * result + (_exclusive ? 1231 : 1237);
+                result = 31 * result + _graphicsID;
+                result = 31 * result + _id;
+                result = 31 * result + _level;
+                result = 31 * result + _neededVisibilityRightsBitmask;
+                result = 31 * result + _prio;
+                result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+                return result;
+            }
         }
 
         protected bool writeNullableObject(object value, IDataOutput output) {

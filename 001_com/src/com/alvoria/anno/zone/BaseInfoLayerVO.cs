@@ -218,10 +218,17 @@ namespace com.alvoria.anno.zone {
         }
 
         /// <summary>
-        /// Reference hash despite value Equals.
+        /// Hash built from the simple fields Equals compares (not its lists or nested objects),
+        /// so equal instances hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 17;
+                result = 31 * result + _displayStartTick.GetHashCode();
+                result = 31 * result + _progressTick;
+                result = 31 * result + (_type == null ? 0 : _type.GetHashCode());
+                return result;
+            }
         }
 
         protected bool writeNullableObject(object value, IDataOutput output) {

@@ -188,10 +188,17 @@ namespace com.alvoria.anno.zone {
         }
 
         /// <summary>
-        /// Reference hash despite value Equals.
+        /// Hash built from the same fields Equals compares, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int result = 17;
+                result = 31 * result + (_initial ? 1231 : 1237);
+                result = 31 * result + _instantBuyCost;
+                result = 31 * result + _position;
+                result = 31 * result + (_unlockAchievement == null ? 0 : _unlockAchievement.GetHashCode());
+                return result;
+            }
         }
 
         protected bool writeNullableObject(object value, IDataOutput output) {

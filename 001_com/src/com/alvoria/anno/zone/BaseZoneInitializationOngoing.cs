@@ -107,12 +107,17 @@ namespace com.alvoria.anno.zone
 		}
 		
 		/// <summary>
-		/// This uses the object's reference hash, so two equal instances usually hash differently
-		/// and do not match as keys in hashed collections.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override System.Int32 GetHashCode ()
 		{
-			return base.GetHashCode ();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _retryInSecs;
+				result = 31 * result + _zoneID;
+				return result;
+			}
 		}
 		
 		protected System.Boolean writeNullableObject (System.Object value, IDataOutput output)

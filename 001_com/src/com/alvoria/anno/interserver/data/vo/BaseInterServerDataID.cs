@@ -127,12 +127,17 @@ namespace com.alvoria.anno.interserver.data.vo {
 		}
 
         /// <summary>
-        /// The hash is object identity, so equal keys can hash differently and do not work as
-        /// dictionary keys by value.
+        /// Hash built from the same fields Equals compares, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-			return base.GetHashCode();
+			unchecked
+			{
+				int result = 17;
+				result = 31 * result + _sourcePlayerId;
+				result = 31 * result + (_uuid == null ? 0 : _uuid.GetHashCode());
+				return result;
+			}
 		}
 		
 		

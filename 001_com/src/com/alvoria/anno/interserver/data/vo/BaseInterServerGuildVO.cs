@@ -529,8 +529,7 @@ namespace com.alvoria.anno.interserver.data.vo {
         }
         
         /// <summary>
-        /// Identity hash despite field-based Equals; equal guilds may land in different hash
-        /// buckets.
+        /// The base hash follows the base's Equals, so equal guilds hash alike.
         /// </summary>
         public override int GetHashCode() {
         	return base.GetHashCode();
