@@ -165,7 +165,6 @@ namespace AOT.Account
                 return makeErrorConnectionParameters(MAS_NOT_REACHABLE);
             }
 
-            // A null parse result throws here, because this method has no catch of its own.
             var cp = processAOTokenResponse(response);
             cp.gis_token = gisToken;
             cp.hasWorld = true;
@@ -325,6 +324,11 @@ namespace AOT.Account
         private static ConnectionParameters processAOTokenResponse(HttpResponse response)
         {
             var tokenResponse = XmlReader.readXml<MobileAuthAOTokenResponse>(response);
+            // An answer that cannot be read is reported as the server being unreachable, as in login.
+            if(tokenResponse == null)
+            {
+                return makeErrorConnectionParameters(MAS_NOT_REACHABLE);
+            }
 
             var cp = tokenResponse.createConnectionParameters();
             return AccountHelper.process(cp);
