@@ -44,10 +44,13 @@ public class EventScreenView : UiViewBehaviour
 		using(WWW www = new WWW(imagePath)) 
 		{
 			yield return www;
-			// The 150x150 size is only a starting size; LoadImageIntoTexture resizes the texture
-			// to the downloaded image.
-			picture = new Texture2D(150, 150, TextureFormat.RGB24, false);
-			www.LoadImageIntoTexture(picture);
+			// A failed download leaves picture null, so the default background stays. The 150x150
+			// size is only a starting size; LoadImageIntoTexture resizes the texture to the image.
+			if (string.IsNullOrEmpty(www.error))
+			{
+				picture = new Texture2D(150, 150, TextureFormat.RGB24, false);
+				www.LoadImageIntoTexture(picture);
+			}
 		}
 		
 		if(picture != null)

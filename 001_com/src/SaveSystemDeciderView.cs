@@ -78,10 +78,13 @@ public class SaveSystemDeciderView : UiViewBehaviour
 		using (var www = new WWW(imagePath))
 		{
 			yield return www;
-			// The texture is created even when the download fails, so the null check further down
-			// never skips; the size set here is replaced by whatever image is loaded.
-			picture = new Texture2D(150, 150, TextureFormat.RGB24, false);
-			www.LoadImageIntoTexture(picture);
+			// A failed download leaves picture null, so the default avatar stays; the size set here
+			// is replaced by whatever image is loaded.
+			if (string.IsNullOrEmpty(www.error))
+			{
+				picture = new Texture2D(150, 150, TextureFormat.RGB24, false);
+				www.LoadImageIntoTexture(picture);
+			}
 		}
 		if (picture != null)
 		{
