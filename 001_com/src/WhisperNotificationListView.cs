@@ -49,7 +49,8 @@ public class WhisperNotificationListView : UiAnchorViewBehaviour, IItemViewsHold
     public void updateFriends(List<FriendVO> list) {
         friends.setParent(this);
         friends.setItems(list);
-        // After a refresh every friend item shows the badge, not only those with new messages.
+        // Every friend on this list has whispered unread messages, so after a refresh every item
+        // shows the badge.
         applyToFriendListItemView(SHOW_NEW_WHISPER_BADGE);
     }
 

@@ -65,8 +65,7 @@ namespace AOT.Mediators
 			{
 				for (int fieldY = 0; fieldY < isoDataMap.mIsoMap_list.Length; fieldY++)
 				{
-					// The deposit is looked up at grid x 8 with the same index as the tile, not at
-					// the tile's own position.
+					// 8 is LevelEnumObjectType.DEPOSITS; the tile's index is its grid position.
 					Deposit deposit = isoDataMap.isAtGridPosition(8, fieldY) as Deposit;
 					IsoElement isoElement = isoDataMap.mIsoMap_list[fieldY];
 
