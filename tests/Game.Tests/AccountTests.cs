@@ -96,6 +96,29 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>
+		/// Both new passwords typed alike, then the first changed: the second no longer confirms
+		/// it, so the change is not offered.
+		/// </summary>
+		[Fact]
+		public void ChangingTheFirstNewPasswordAfterTheSecondMatchedUnconfirmsIt()
+		{
+			using (new StartedGame())
+			{
+				UiView.CHANGE_PASSWORD_VIEW.requestShow();
+				ChangePasswordView change = shown<ChangePasswordView>(v => v.gameObject.activeInHierarchy);
+				change.oldPassword.text = PASSWORD;
+				change.newPassword1.text = change.newPassword2.text = "better";
+				change.onNewPassword1Changed();
+				change.onNewPassword2Changed();
+				Assert.True(change.validNewPassword2.isValid);
+
+				change.newPassword1.text = "bitter";
+				change.onNewPassword1Changed();
+				Assert.False(change.validNewPassword2.isValid);
+			}
+		}
+
 		[Fact]
 		public void AGuestRegistersAndMovesToTheServerHeChoosesWhereTheGameStartsAgainLoggedIn()
 		{

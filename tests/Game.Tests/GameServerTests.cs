@@ -75,6 +75,30 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// While the player visits Bob's island, which has the id of the home island, a change the
+		/// server makes on the home island does not reach the visited island.
+		/// </summary>
+		[Fact]
+		public void AHomeIslandChangeDoesNotReachAVisitedIslandOfTheSameId()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				OtherPlayer bob = world.others.Single(p => p.name == "Bob");
+				ZoneProxy.switchToNPC("Bob");
+				StartedGame.runUntil(() => @global.ui.mVisibleZoneId == bob.id && Globals.isIslandLoaded);
+				Assert.Equal(world.home.id, @global.ui.mVisibleIslandId);
+
+				PlayerVO player = (PlayerVO)world.zone.Find(c => c is PlayerVO);
+				var resident = new InhabitantVO { entityNr = world.newEntityNr(), componentId = ComponentTypes.INHABITANT, parentEntityNr = 16, civLevel = 1 };
+				world.change(request => { player.hardCurrency += 10; request.setZoneComponent(player); request.setIslandComponent(resident); });
+				RubyView rubies = UnityEngine.Object.FindObjectOfType<RubyView>();
+				StartedGame.runUntil(() => rubies.uiRubies.text == player.hardCurrency.ToString());
+				Assert.Null(@global.ui.mComponentController.getComponentDataForEntityNr(resident.entityNr));
+			}
+		}
+
+		/// <summary>
 		/// The finances screen shows what the island's buildings cost, and a warehouse the player
 		/// builds adds its upkeep; the island info screen counts the residents who move into a
 		/// residence and their residences.

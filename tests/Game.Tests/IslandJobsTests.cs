@@ -104,6 +104,37 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A building placed right after the server built the one before (PlacedBuilding) waits
+		/// its own time for the server's answer: without it, placing fails once, and not earlier.
+		/// </summary>
+		[Fact]
+		public void APlacementRightAfterABuiltOneWaitsItsOwnTime()
+		{
+			using (var game = new StartedGame())
+			{
+				game.server<GameServer>().Dispose();
+				Assert.True(Building.createFromString(@global.buildingGroup, HOUSE).placeAt(freeCell(), BuildingHandle.SetMode.CREATE_NEW, null));
+				for (int i = 0; i < 2.2 / PlayerLoop.frameTime; i++)
+				{
+					PlayerLoop.step();
+				}
+				ApplicationFacade.sendNotification(ApplicationFacade.PLACED_BUILDING);
+				int failed = 0;
+				Assert.True(Building.createFromString(@global.buildingGroup, HOUSE).placeAt(freeCell(), BuildingHandle.SetMode.CREATE_NEW, () => failed++));
+				for (int i = 0; i < 5.5 / PlayerLoop.frameTime; i++)
+				{
+					PlayerLoop.step();
+				}
+				Assert.Equal(0, failed);
+				for (int i = 0; i < 1 / PlayerLoop.frameTime; i++)
+				{
+					PlayerLoop.step();
+				}
+				Assert.Equal(1, failed);
+			}
+		}
+
+		/// <summary>
 		/// A server answer whose handling fails is dropped, not handled again in every frame.
 		/// </summary>
 		[Fact]
@@ -120,6 +151,40 @@ namespace Game.Tests
 				Assert.ThrowsAny<Exception>(() => ui.compute());
 				ui.compute();
 				Assert.Equal(0, ui.mLastServerResponse.Length);
+			}
+		}
+
+		/// <summary>
+		/// A street whose end is clicked before any preview was drawn is built on the map.
+		/// </summary>
+		[Fact]
+		public void AStreetEndedBeforeAnyPreviewIsBuilt()
+		{
+			using (new StartedGame())
+			{
+				GeneralInterface ui = @global.ui;
+				int start = freeCell();
+				ui.mStreetController.setStartPointState();
+				ui.mStreetController.commandSetStreet(start, 0, 0, 1);
+				ui.mStreetController.commandSetStreet(start + 2, 0, 0, 1);
+				Assert.NotNull(ui.mIsoDataMap.mIsoMap_list[start + 2].mStreet);
+			}
+		}
+
+		/// <summary>
+		/// The island list follows the island overview the server sends when a building is torn
+		/// down.
+		/// </summary>
+		[Fact]
+		public void TheIslandListFollowsTheServersIslandOverview()
+		{
+			using (new StartedGame())
+			{
+				var home = com.alvoria.anno.gui.model.ZoneProxy.getInstance().getIslandList().getInternalList()
+					.Cast<com.alvoria.anno.gui.model.vo.IslandGVO>().Single(i => i.id == 1);
+				int buildings = home.buildings;
+				BuildingController.getBuildingFromEntityId(7001).demolish();
+				StartedGame.runUntil(() => home.buildings == buildings - 1);
 			}
 		}
 	}
@@ -311,6 +376,30 @@ namespace Game.Tests
 				}
 				islandButton.onButtonClick();
 				StartedGame.runUntil(() => !UiView.IslandInfoScreen.isShown() && !UiView.IslandCycle.isShown());
+			}
+		}
+
+		/// <summary>
+		/// On the friend Bob's island, which is not one of the player's colonised islands, the
+		/// island button opens the island info without the island cycle.
+		/// </summary>
+		[Fact]
+		public void TheIslandInfoOnAFriendsIslandComesWithoutTheIslandCycle()
+		{
+			using (var game = new StartedGame())
+			{
+				int bob = game.server<GameServer>().world.others.Single(p => p.name == "Bob").id;
+				com.alvoria.anno.gui.model.ZoneProxy.switchToNPC("Bob");
+				StartedGame.runUntil(() => @global.ui.mVisibleZoneId == bob && Globals.isIslandLoaded);
+				// Run apart, so that an endless loop in the island cycle fails the test.
+				var click = System.Threading.Tasks.Task.Run(() =>
+				{
+					UnityEngine.Object.FindObjectOfType<IslandInfoButtonView>().onButtonClick();
+					StartedGame.runUntil(() => UiView.IslandInfoScreen.isShown());
+					for (int i = 0; i < 60; i++) PlayerLoop.step();
+				});
+				Assert.True(click.Wait(System.TimeSpan.FromSeconds(60)));
+				Assert.False(UiView.IslandCycle.isShown());
 			}
 		}
 

@@ -115,6 +115,28 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// An achievement the server sends twice keeps its one reward item, not two.
+		/// </summary>
+		[Fact]
+		public void AnAchievementUpdatedAgainKeepsOneRewardItem()
+		{
+			using (var game = new StartedGame())
+			{
+				World world = game.server<GameServer>().world;
+				var achievement = new AchievementVO { entityNr = world.newEntityNr(), componentId = ComponentTypes.ACHIEVEMENT, name = "FirstShip", categoryId = AchievementType.MISC_VALUE.persistId };
+				var reward = new com.alvoria.anno.item.RunningItemDescriptionVO { entityNr = world.newEntityNr(), componentId = ComponentTypes.RUNNING_ACHIEVEMENT_ITEM, parentEntityNr = achievement.entityNr };
+				reward.data = new com.alvoria.anno.item.ItemDataVO().setItemDefinitionId(2).setAmount(100);
+				world.change(request => { request.setZoneComponent(reward); request.setZoneComponent(achievement); });
+				StartedGame.runUntil(() => QuestSystemProxy.getInstance().findQuest(achievement.entityNr) != null);
+				// Rubies come with the second update, so the HUD shows when it is through.
+				PlayerVO player = (PlayerVO)world.zone.Find(c => c is PlayerVO);
+				world.change(request => { player.hardCurrency += 10; request.setZoneComponent(player); request.setZoneComponent(achievement); });
+				StartedGame.runUntil(() => Object.FindObjectOfType<RubyView>().uiRubies.text == player.hardCurrency.ToString());
+				Assert.Equal(1, QuestSystemProxy.getInstance().findQuest(achievement.entityNr).rewardItems.length);
+			}
+		}
+
+		/// <summary>
 		/// The savegame describes the player and is written when the app goes to the background;
 		/// when the cloud's differs, the decider shows both and the player picks the device's.
 		/// </summary>

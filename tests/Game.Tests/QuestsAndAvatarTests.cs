@@ -70,6 +70,32 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Job 5: a player with a saved captain picks the other gender in the creator, reverts and
+		/// creates: the saved captain is kept as he was, gender and all.
+		/// </summary>
+		[Fact]
+		public void RevertingAfterPickingTheOtherGenderKeepsTheSavedCaptain()
+		{
+			using (new StartedGame())
+			{
+				var creator = Object.FindObjectOfType<AvatarCreatorView>();
+				UiView.AvatarCreator.requestShow();
+				StartedGame.runUntil(() => UiView.AvatarCreator.isShown());
+				creator.selectMaleAvatar();
+				creator.onCreate();
+				StartedGame.runUntil(() => !UiView.AvatarCreator.isShown()
+					&& com.alvoria.anno.@global.ui.mComponentController_Zone.getFirstComponentData(com.alvoria.anno.components.ComponentTypes.AVATAR) is AvatarVO { avatarItemVOs.length: > 0 });
+
+				UiView.AvatarCreator.requestShow();
+				StartedGame.runUntil(() => UiView.AvatarCreator.isShown());
+				creator.selectFemaleAvatar();
+				creator.onRevert();
+				creator.onCreate();
+				Assert.Equal(AvatarGender.MALE, com.alvoria.anno.gui.ApplicationFacade.retrieveProxy<AvatarProxy>("AvatarProxy").getPlayerAvatar().gender);
+			}
+		}
+
+		/// <summary>
 		/// Job 5: a registered player (not a guest) who is new on this device logs in from the
 		/// welcome screen; the start ends in first contact, which the player taps through, character
 		/// by character, to the HUD.

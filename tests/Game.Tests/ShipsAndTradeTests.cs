@@ -92,6 +92,81 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The island screen's home slot shows the ships at home; once all have sailed it shows
+		/// none, and when they are back (the same size as before) it shows them again.
+		/// </summary>
+		[Fact]
+		public void TheShipsOfAnIslandSlotShowAgainWhenTheyAreBack()
+		{
+			using (new StartedGame())
+			{
+				var screen = UnityEngine.Object.FindObjectOfType<IslandScreenView>();
+				UiView.IslandScreen.requestShow(null);
+				StartedGame.runUntil(() => UiView.IslandScreen.isShown());
+				IslandSlotView home = screen.islandSlotTableView.getIslandSlotView(1);
+				StartedGame.runUntil(() => home.shipsAnchor.gameObject.activeSelf && home.shipsAnchor.childCount == 1);
+
+				var ships = @global.ui.mShipController.mShips_vector.getInternalList();
+				foreach (Ship ship in ships) ship.mShipVO.state = ShipState.ON_VOYAGE;
+				StartedGame.runUntil(() => !home.shipsAnchor.gameObject.activeSelf && home.shipsAnchor.childCount == 0);
+				foreach (Ship ship in ships) ship.mShipVO.state = ShipState.WAITING_AT_HOME_PORT;
+				for (int i = 0; i < 30; i++) PlayerLoop.step();
+				Assert.True(home.shipsAnchor.gameObject.activeSelf);
+				Assert.Equal(1, home.shipsAnchor.childCount);
+			}
+		}
+
+		/// <summary>
+		/// The player pays rubies to finish the naval engineer's anchor and selects the shipyard
+		/// (the same panel) while the bar fills: the shipyard's details stay as they are, and the
+		/// anchor is neither collected for the shipyard nor shown in the inventory.
+		/// </summary>
+		[Fact]
+		public void SelectingAnotherProducerWhileAPaidFinishFillsLeavesItAlone()
+		{
+			using (var game = new StartedGame())
+			{
+				var view = UnityEngine.Object.FindObjectOfType<ItemProducerScreenView>();
+				var items = (ProductionConfigurationVO)GameSettingsVO.map_BuildingName_ProductionConfigurationVO["h_s_item_producer"];
+				UiView.ITEM_PRODUCTION_SCREEN.requestShow(new ProductionInfo { productionBuilding = building(3001), availableItems = items.productionItems.getInternalList(), separators = new System.Collections.Generic.List<ItemProducerScreenView.ItemProducerItemSeparatorDescription>() });
+				StartedGame.runUntil(() => view.expander.isExpanded() && ZoneProxy.getIslandGoodsContainer() != null);
+				Assert.Single(view.items.itemViews).increaseAmount();
+				view.produceItem();
+				var pending = (PendingItemProductionMediator)ApplicationFacade.instance.retrieveMediator(PendingItemProductionMediator.NAME);
+				StartedGame.runUntil(() => pending.isProducing(3001) && !view.expander.isExpanded());
+
+				DetailItemProducerView panel = null;
+				BuildingDetailsTests.tapOn(building(3001).getBuildingGrid());
+				StartedGame.runUntil(() => (panel = UnityEngine.Object.FindObjectOfType<DetailItemProducerView>()) != null && panel.inProgressDetailsHolder.activeSelf);
+				panel.buyItem();
+				BuildingDetailsTests.tapOn(building(3002).getBuildingGrid());
+				StartedGame.runUntil(() => panel.visualizedBuilding == building(3002) && panel.idleDetailsHolder.activeSelf);
+				for (int i = 0; i < 150; i++) PlayerLoop.step();
+
+				Assert.True(panel.idleDetailsHolder.activeSelf);
+				Assert.False(UiView.Inventory.isShown());
+				Assert.DoesNotContain(game.log, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
+		/// A selected ship's panel counts its arrival time down each second.
+		/// </summary>
+		[Fact]
+		public void TheSelectedShipsArrivalCountdownRunsDown()
+		{
+			using (new StartedGame())
+			{
+				Ship ship = @global.ui.mShipController.getFlashShip((ShipVO)@global.ui.mComponentController_Zone.getComponentDataForEntityNr(3102));
+				DetailSimpleShipView panel = null;
+				ApplicationFacade.sendNotification("ShipSelected", ship);
+				StartedGame.runUntil(() => (panel = UnityEngine.Object.FindObjectOfType<DetailSimpleShipView>()) != null && panel.shipFunctionality.mShip == ship);
+				string eta = panel.shipFunctionality.etaUpdater.etaLabel.text;
+				StartedGame.runUntil(() => panel.shipFunctionality.etaUpdater.etaLabel.text != eta);
+			}
+		}
+
+		/// <summary>
 		/// The shipyard builds a trade ship; a sector is explored from its screen.
 		/// </summary>
 		[Fact]

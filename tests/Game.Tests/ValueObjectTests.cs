@@ -2,6 +2,7 @@ using System.IO;
 using com.alvoria.anno;
 using com.alvoria.anno.component;
 using com.alvoria.anno.components;
+using com.alvoria.anno.good;
 using com.alvoria.anno.serialization;
 using com.alvoria.anno.statistic;
 using com.alvoria.anno.street;
@@ -133,6 +134,16 @@ namespace Game.Tests
 
 			Assert.Equal(zone, Assert.IsType<ZoneDataVO>(read));
 			Assert.Equal(typeof(StreetListVO), ClassAliasRegistry.TypeResolver("com.alvoria.anno.street.StreetListVO"));
+		}
+
+		[Fact]
+		public void EqualGoodsAreOneKeyInAHashSet()
+		{
+			GoodVO good = new GoodVO().setId(44).setAmount(10);
+			GoodVO copy = (GoodVO) good.duplicate();
+
+			Assert.Equal(good, copy);
+			Assert.True(new System.Collections.Generic.HashSet<GoodVO> { good }.Contains(copy));
 		}
 	}
 }

@@ -51,6 +51,25 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Job 7: a building of a type (the warehouse, a distribution house) shows its category in
+		/// the build menu.
+		/// </summary>
+		[Fact]
+		public void TheBuildMenuShowsTheCategoryOfABuildingOfAType()
+		{
+			using (new StartedGame())
+			{
+				BuildingListView list = Object.FindObjectOfType<BuildingListView>();
+				Object.FindObjectOfType<BuildingButtonView>().onButtonClick();
+				StartedGame.runUntil(() => UiView.BuildingList.isShown());
+
+				BuildingItemView warehouse = list.buildingTabs[(int)BuildingListView.BuildingCategory.INFRASTRUCTURE].buildingTables[0]
+					.buildingHolder.itemViews.Single(v => v.description.name == "b_s_warehouse");
+				Assert.True(warehouse.categoryLabel.gameObject.activeSelf);
+			}
+		}
+
+		/// <summary>
 		/// Job 22: the level gauge shows the player's level and the share of the experience level 1
 		/// needs for the next that the player has.
 		/// </summary>
