@@ -29,7 +29,7 @@ namespace com.alvoria.anno.notification
 		/// </summary>
 		public bool Equals(ServerToClientNotification other)
 		{
-			return (this.ordinal == other.ordinal);
+			return (object)other != null && (this.ordinal == other.ordinal);
 		}
 		
 		/// <summary>

@@ -30,11 +30,11 @@ namespace com.alvoria.anno.ship
 		
 		
 		/// <summary>
-		/// Ordinal equality; null throws.
+		/// Ordinal equality; null is not equal.
 		/// </summary>
 		public bool Equals(ShipLayerType other)
 		{
-			return ordinal == other.ordinal;
+			return (object)other != null && ordinal == other.ordinal;
 		}
 	
 		/// <summary>

@@ -35,11 +35,11 @@ namespace com.alvoria.anno.ship
 		
 		
 		/// <summary>
-		/// Ordinal comparison only; null throws.
+		/// Ordinal comparison only; null is not equal.
 		/// </summary>
 		public bool Equals(ShipSlotType other)
 		{
-			return ordinal == other.ordinal;
+			return (object)other != null && ordinal == other.ordinal;
 		}
 	
 		/// <summary>

@@ -242,11 +242,11 @@ namespace com.alvoria.anno.trigger{
         }
         /// <summary>
         /// Equality compares ordinals only, so it holds as long as no two constants share an
-        /// ordinal. Passing null throws, because other.ordinal is read without a check.
+        /// ordinal. Null is not equal.
         /// </summary>
         public bool Equals(TriggerType other)
         {
-            return ordinal == other.ordinal;
+            return (object)other != null && ordinal == other.ordinal;
         }
         /**
          * Private constructor so only we can instantiate this class.  Otherwise,
