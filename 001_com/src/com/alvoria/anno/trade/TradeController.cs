@@ -119,12 +119,12 @@ namespace com.alvoria.anno.trade
 			{
 				return ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
 			}
-			// A component that exists but is not a TradeContainerVO gives null here, and reading
-			// role then throws.
+			// A component that exists but is not a TradeContainerVO gives null here and is
+			// rejected.
 			TradeContainerVO tradeContainerVO = componentDataForEntityNr as TradeContainerVO;
 			// The warehouse must have no trade role yet; a container already used by a trade is
 			// rejected.
-			bool flag4 = tradeContainerVO.role != TradeRole.NONE;
+			bool flag4 = tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE;
 			if (flag4)
 			{
 				return ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
@@ -269,7 +269,7 @@ namespace com.alvoria.anno.trade
 						else
 						{
 							TradeContainerVO tradeContainerVO = componentDataForEntityNr2 as TradeContainerVO;
-							bool flag5 = tradeContainerVO.role != TradeRole.NONE;
+							bool flag5 = tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE;
 							if (flag5)
 							{
 								result = ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
@@ -364,7 +364,7 @@ namespace com.alvoria.anno.trade
 						else
 						{
 							TradeContainerVO tradeContainerVO = componentDataForEntityNr as TradeContainerVO;
-							bool flag5 = tradeContainerVO.role != TradeRole.NONE;
+							bool flag5 = tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE;
 							if (flag5)
 							{
 								result2 = ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
