@@ -79,7 +79,7 @@ namespace com.alvoria.anno.wally {
 
 
 		public override int GetHashCode() {
-			int hash = base.GetHashCode();
+			int hash = unchecked(31 * _entityId + _islandId);
 			return hash;
 		}
 
