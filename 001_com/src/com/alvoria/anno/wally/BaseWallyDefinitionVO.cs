@@ -267,8 +267,20 @@ namespace com.alvoria.anno.wally {
 
 
 		public override int GetHashCode() {
-			int hash = base.GetHashCode();
-			return hash;
+			unchecked {
+				int hash = 17;
+				hash = hash * 31 + _amount;
+				hash = hash * 31 + (_compare==null ? 0 : _compare.GetHashCode());
+				hash = hash * 31 + _gridId;
+				hash = hash * 31 + (_highlight ? 1 : 0);
+				hash = hash * 31 + (_interactive ? 1 : 0);
+				hash = hash * 31 + _nearBuildingId;
+				hash = hash * 31 + _nearGridId;
+				hash = hash * 31 + (_position==null ? 0 : _position.GetHashCode());
+				hash = hash * 31 + (_type==null ? 0 : _type.GetHashCode());
+				hash = hash * 31 + (_value==null ? 0 : _value.GetHashCode());
+				return hash;
+			}
 		}
 
 
