@@ -659,7 +659,7 @@ namespace flash {
 		}
 		public static double parseFloat(string str) {
 			if (!string.IsNullOrEmpty(str)) {
-				return Double.Parse(str);
+				return Double.Parse(str, CultureInfo.InvariantCulture);
 			}
 			return Double.NaN;
 		}
