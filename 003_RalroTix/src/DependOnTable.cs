@@ -22,8 +22,8 @@ public class DependOnTable : MonoBehaviour {
   public bool isTableBackground;
 
   public void Awake() {
-    target = target ?? this.transform;
-    table = table ?? GetComponent<TableBounds>();
+    target = target != null ? target : this.transform;
+    table = table != null ? table : GetComponent<TableBounds>();
 
     if ( table != null ) {
       table.onReposition += onReposition;
