@@ -205,9 +205,10 @@ public class NumberProgressAnimator : MonoBehaviour {
 		if (reusableAnimation == null)
 			return;
 
-		// Only the owner link is cleared; the clip keeps running and its callbacks still fire
-		// until it finishes.
+		// The owner link is cleared and the clip is taken out of the pool, so it is no longer
+		// updated and its callbacks stop firing.
 		freeAnimationReference(reusableAnimation);
+		this.mAnimationPool.Remove(reusableAnimation);
 	}
 
 	/// <summary>
