@@ -101,7 +101,7 @@ namespace RalroTix
 
             stopThread();
             // Tasks still queued after the worker stops are dropped without running.
-            mTasks.Clear(); // クリアした時点でアクション呼び出し動作を放棄する。
+            lock( mTasks ) mTasks.Clear(); // クリアした時点でアクション呼び出し動作を放棄する。
 
             log( INFO, "stop" );
         }
