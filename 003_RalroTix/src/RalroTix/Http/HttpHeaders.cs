@@ -17,12 +17,12 @@ namespace RalroTix.Http {
 		public string getFirst( string name ) {
 			var values = tryGet( name ) ;
 			// A missing header yields an empty string, not null.
-			return values != null ? values[0] : string.Empty ;
+			return values != null && values.Count > 0 ? values[0] : string.Empty ;
 		}
 		
 		public string getLast( string name ) {
 			var values = tryGet( name ) ;
-			return values != null ? values[ values.Count-1 ] : string.Empty ;
+			return values != null && values.Count > 0 ? values[ values.Count-1 ] : string.Empty ;
 		}
 
 		private List<string> tryGet( string name )
