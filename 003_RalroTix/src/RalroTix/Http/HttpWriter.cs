@@ -69,14 +69,16 @@ namespace RalroTix.Http {
 				writeQuery();
 				writeHeaders();
 				writeBody();
-				writeBytesToOutput();
 				
 			} catch (Exception e) {
 				logError("writeRequestToOutput", e);
 				if (increaseByteStreamSize()) {
 					writeRequestToOutput();
+					return;
 				}
+				throw;
 			}
+			writeBytesToOutput();
 		}
 
 		private static void createByteStream() {
@@ -113,6 +115,8 @@ namespace RalroTix.Http {
 		private void writeContent() {
 			if (E.isNullOrEmpty(mHeaders.getFirst("content-length"))) {
 				writeContentLength();
+			} else {
+				writeBytes(EOL);
 			}
 			writeBuffer(mBody);
 		}
