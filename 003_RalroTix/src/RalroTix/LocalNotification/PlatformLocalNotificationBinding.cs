@@ -22,9 +22,9 @@ internal static class PlatformLocalNotificationBinding
 
         // write to player prefs so we can cancel all notifications later
         var activeNotifications = PlayerPrefs.GetString(ACTIVE_NOTIFICATIONS, string.Empty);
-        // Ids are appended with no separator, because cancelAllLocalNotifications reads the stored
-        // string back as one id per character.
-        activeNotifications += E.toString(notificationId);
+        // Each id is appended after a ',' separator, because cancelAllLocalNotifications splits the
+        // stored string on ',' to read the ids back.
+        activeNotifications += "," + E.toString(notificationId);
         PlayerPrefs.SetString(ACTIVE_NOTIFICATIONS, activeNotifications);
     }
 
@@ -36,9 +36,13 @@ internal static class PlatformLocalNotificationBinding
         // With no stored key, GetString returns an empty string and the loop cancels nothing.
         var activeNotifications = PlayerPrefs.GetString(ACTIVE_NOTIFICATIONS);
 
-        // we need to unpack our potential string of id. Each id is 1 length so just iterate
-        foreach (char c in activeNotifications)
+        // we need to unpack our potential string of id. Text before the first ',' holds older
+        // entries of one character each; every later part is one whole id
+        var parts = activeNotifications.Split(',');
+        foreach (char c in parts[0])
             EtceteraAndroid.cancelNotification(int.Parse(E.toString(c)));
+        for (int i = 1; i < parts.Length; i++)
+            EtceteraAndroid.cancelNotification(int.Parse(parts[i]));
 
         // Clearing the list after cancelling stops a later call from cancelling the same ids
         // again.
