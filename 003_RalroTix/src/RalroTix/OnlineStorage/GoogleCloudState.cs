@@ -110,7 +110,8 @@ namespace RalroTix.OnlineStorage {
 			if (slot != SLOT_ID)
 				return;
 
-			if (success && data != null && data.Length > 0) {
+			// Local edits not yet uploaded are kept; the server copy only replaces clean data.
+			if (success && data != null && data.Length > 0 && !mIsDirty && !mNewDataToSend) {
 				var stringData = System.Text.Encoding.Default.GetString ( data );
 				if ( !stringData.isNullOrEmpty() )
 					mData = Prime31.Json.decode<Dictionary<string, object>>( stringData );
