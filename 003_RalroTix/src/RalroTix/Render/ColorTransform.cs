@@ -286,7 +286,7 @@ namespace RalroTix.Render
             if (numSprites > num) // 0 is used as total transparent and 1 is reserved for top layer
                 numSprites = num; // any further sprites are not colored (but can still be clicked)
 
-            for (int i = tile.getStartIndex(), j = 2; j < numSprites && i < tile.getEndIndex(); i = tile.getNextIndex(i), ++j)
+            for (int i = tile.getStartIndex(), j = 2; j < numSprites + 2 && i < tile.getEndIndex(); i = tile.getNextIndex(i), ++j)
             {
                 int refId = tile.getRefID(i);
                 int entry = searchRef(refId);
