@@ -21,7 +21,7 @@ namespace RalroTix.Render
         public static ulong getSortKey(int layer_, int zIndex_, int gridIdx_, uint id_, byte subId_)
         {
             // 8 bits - layer index
-            ulong hl = Convert.ToByte(layer_);
+            ulong hl = Convert.ToByte(128 + layer_);
             hl <<= 8;
             // 8 bits - relative z index (used to move defined sprites on a layer)
             hl |= Convert.ToByte(128 + zIndex_);
