@@ -105,6 +105,14 @@ namespace RalroTix.Resources
             // no native overrides are applied.
             Definitions defs = load(res.bytes);
 
+            if (defs == null)
+            {
+                Debug.LogError("Couldn't parse file definitions");
+                Debug.Break();
+
+                Application.Quit();
+            }
+
             if (defs != null)
             {
                 UnityEngine.Resources.UnloadAsset(res);
@@ -317,9 +325,10 @@ namespace RalroTix.Resources
 
                 return XmlReader.readXml<Definitions>(mem);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Every decrypt or parse error becomes null; the cause is not logged.
+                // Every decrypt or parse error is logged and becomes null.
+                Debug.LogException(ex);
                 return null;
             }
         }
