@@ -206,7 +206,7 @@ public class UITableBuffered : UITable
 			else // Table.Direction.Up requires children to be anchored at top
 			{
 				pos.y = y + b.extents.y - b.center.y;
-				pos.y += ( b.max.y - b.min.y - by.max.y + by.min.y ) * 0.5f + padding.y;
+				pos.y -= ( b.max.y - b.min.y - by.max.y + by.min.y ) * 0.5f - padding.y;
 			}
 
 			// Advance the position
