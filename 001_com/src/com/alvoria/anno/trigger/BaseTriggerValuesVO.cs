@@ -157,13 +157,16 @@ namespace com.alvoria.anno.trigger
 		}
 
 		/// <summary>
-		/// Returns the reference-based hash while Equals compares field values, so two equal
-		/// instances can hash differently in a dictionary or set.
+		/// Hash built from the same fields Equals compares, so equal instances hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			int hash = base.GetHashCode();
-			return hash;
+			unchecked {
+				int hash = 17;
+				hash = hash * 31 + (_defaultValue == null ? 0 : _defaultValue.GetHashCode());
+				hash = hash * 31 + (_name == null ? 0 : _name.GetHashCode());
+				return hash;
+			}
 		} // hashCode
 
 		protected bool writeNullableObject(object value, IDataOutput output) {

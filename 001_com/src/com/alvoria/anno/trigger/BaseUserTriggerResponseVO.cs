@@ -164,13 +164,18 @@ namespace com.alvoria.anno.trigger
 		}
 
 		/// <summary>
-		/// Reference-based hash, inconsistent with the value-based Equals above; equal answers may
-		/// land in different hash buckets.
+		/// Hash built from the same fields Equals compares, so equal answers hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			int hash = base.GetHashCode();
-			return hash;
+			unchecked {
+				int hash = 17;
+				hash = hash * 31 + _islandId;
+				hash = hash * 31 + _triggerEntityId;
+				hash = hash * 31 + _value;
+				hash = hash * 31 + _zoneId;
+				return hash;
+			}
 		} // hashCode
 
 		protected bool writeNullableObject(object value, IDataOutput output) {

@@ -216,8 +216,19 @@ namespace com.alvoria.anno.wally {
 
 
 		public override int GetHashCode() {
-			int hash = base.GetHashCode();
-			return hash;
+			unchecked {
+				int hash = 17;
+				hash = hash * 31 + (_clickAnimation==null ? 0 : _clickAnimation.GetHashCode());
+				hash = hash * 31 + SerializationUtils.FloatToBinaryInt(_factorAlpha);
+				hash = hash * 31 + SerializationUtils.FloatToBinaryInt(_factorBlue);
+				hash = hash * 31 + SerializationUtils.FloatToBinaryInt(_factorGreen);
+				hash = hash * 31 + SerializationUtils.FloatToBinaryInt(_factorRed);
+				hash = hash * 31 + SerializationUtils.FloatToBinaryInt(_offsetAlpha);
+				hash = hash * 31 + SerializationUtils.FloatToBinaryInt(_offsetBlue);
+				hash = hash * 31 + SerializationUtils.FloatToBinaryInt(_offsetGreen);
+				hash = hash * 31 + SerializationUtils.FloatToBinaryInt(_offsetRed);
+				return hash;
+			}
 		}
 
 

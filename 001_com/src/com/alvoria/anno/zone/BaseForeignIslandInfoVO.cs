@@ -241,7 +241,7 @@ namespace com.alvoria.anno.zone
 				result = 31 * result + _islandId;
 				result = 31 * result + _modifiedFertilityBitmap;
 				result = 31 * result + (_name == null ? 0 : _name.GetHashCode());
-				result = 31 * result + _size.GetHashCode();
+				result = 31 * result + (_size == null ? 0 : _size.GetHashCode());
 				return result;
 			}
 		}
