@@ -224,6 +224,10 @@ namespace RalroTix
             return value ? "true" : "false";
         }
 
+        public static string toString(this char value) {
+            return value.ToString();
+        }
+
         public static string toString(this int value) {
             return value.ToString(INVARIANT_CULTURE);
         }
