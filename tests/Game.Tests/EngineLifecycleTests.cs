@@ -50,5 +50,25 @@ namespace Game.Tests
 			NumberProgressAnimator.startAnimation(0, 5, values.Add, null, owner, settings);
 			Assert.Equal(new[] { 5.0 }, values);
 		}
+
+		[Fact]
+		public void ACancelledNumberAnimationStopsUpdatingAndNeverFinishes()
+		{
+			GameObject go = new GameObject("animator");
+			go.SetActive(false);
+			go.AddComponent<NumberProgressAnimator>().allowStaticAccess = true;
+			go.SetActive(true);
+
+			List<double> values = new List<double>();
+			int finished = 0;
+			object owner = new object();
+			NumberProgressAnimator.startAnimation(0, 100, values.Add, () => finished++, owner, new NumberProgressAnimator.Settings { duration = 1f });
+			PlayerLoop.run(1);
+			NumberProgressAnimator.cancelAnimation(owner);
+
+			PlayerLoop.run(5);
+			Assert.Equal(new[] { 0.0, 25.0 }, values);
+			Assert.Equal(0, finished);
+		}
 	}
 }

@@ -189,5 +189,21 @@ namespace Game.Tests
 			Assert.Equal(0, collection.length);
 			Assert.Throws<RangeError>(() => collection.getItemAt(0));
 		}
+
+		[Fact]
+		public void AnItemEffectNumberReadsAPointOnAnyDeviceCultureAndTextGivesZero()
+		{
+			System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Assert.Equal(0.5, com.alvoria.anno.nlib.Misc.ParseDouble("0.5"));
+				Assert.Equal(0, com.alvoria.anno.nlib.Misc.ParseDouble("abc"));
+			}
+			finally
+			{
+				System.Globalization.CultureInfo.CurrentCulture = culture;
+			}
+		}
 	}
 }

@@ -6,6 +6,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using RalroTix.InAppPurchase;
+using RalroTix.LocalNotification;
 using Xunit;
 
 namespace Game.Tests
@@ -136,6 +137,48 @@ namespace Game.Tests
 					client.close();
 				}
 			}
+		}
+
+		/// <summary>
+		/// Cancelling all local notifications frees every id the device gave, ids of two digits too.
+		/// </summary>
+		[Fact]
+		public void CancellingAllLocalNotificationsCancelsIdsOfTwoDigits()
+		{
+			LocalNotificationBinding.cancelAllLocalNotifications();
+			var freeIds = new List<int>();
+			for (int i = 0; i < 12; i++)
+				freeIds.Add(EtceteraAndroid.scheduleNotification(60, "probe", "", "", "", -1));
+			freeIds.ForEach(EtceteraAndroid.cancelNotification);
+
+			for (int i = 0; i < 12; i++)
+				LocalNotificationBinding.scheduleLocalNotification(60, "Harvest ready", "Harvest ready", 1, null, null);
+			LocalNotificationBinding.cancelAllLocalNotifications();
+
+			var idsAfter = new List<int>();
+			for (int i = 0; i < 12; i++)
+				idsAfter.Add(EtceteraAndroid.scheduleNotification(60, "probe", "", "", "", -1));
+			idsAfter.ForEach(EtceteraAndroid.cancelNotification);
+			Assert.Equal(freeIds, idsAfter);
+		}
+
+		/// <summary>
+		/// The earlier version stored the ids of one digit each without a separator; those are
+		/// still cancelled.
+		/// </summary>
+		[Fact]
+		public void CancellingAllLocalNotificationsCancelsIdsStoredByTheEarlierVersion()
+		{
+			LocalNotificationBinding.cancelAllLocalNotifications();
+			int first = EtceteraAndroid.scheduleNotification(60, "old", "", "", "", -1);
+			int second = EtceteraAndroid.scheduleNotification(60, "old", "", "", "", -1);
+			UnityEngine.PlayerPrefs.SetString("ACTIVE_NOTIFICATIONS", first + "" + second);
+
+			LocalNotificationBinding.cancelAllLocalNotifications();
+
+			var idsAfter = new List<int> { EtceteraAndroid.scheduleNotification(60, "probe", "", "", "", -1), EtceteraAndroid.scheduleNotification(60, "probe", "", "", "", -1) };
+			idsAfter.ForEach(EtceteraAndroid.cancelNotification);
+			Assert.Equal(new[] { first, second }, idsAfter);
 		}
 	}
 }
