@@ -112,8 +112,7 @@ namespace RalroTix.Resources
 
                 Application.Quit();
             }
-
-            if (defs != null)
+            else
             {
                 UnityEngine.Resources.UnloadAsset(res);
 
