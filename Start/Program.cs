@@ -40,7 +40,7 @@ public static class Program
 		return 0;
 	}
 
-	/// The engine's folders: Resources is the game's 001_com/Resources, the persistent data a
+	/// The engine's folders: Resources is the game's Game/Resources, the persistent data a
 	/// folder under the working folder.
 	public static void prepareFolders(string workingFolder)
 	{
@@ -53,10 +53,10 @@ public static class Program
 	{
 		for (var dir = new DirectoryInfo(from); dir != null; dir = dir.Parent)
 		{
-			string path = Path.Combine(dir.FullName, "001_com", "Resources");
+			string path = Path.Combine(dir.FullName, "Game", "Resources");
 			if (Directory.Exists(path)) return path;
 		}
-		throw new DirectoryNotFoundException("001_com/Resources");
+		throw new DirectoryNotFoundException("Game/Resources");
 	}
 
 	/// The stand-in servers the settings name, on this machine, in this process.

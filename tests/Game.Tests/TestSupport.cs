@@ -47,13 +47,13 @@ namespace Game.Tests
 		{
 			for (var dir = new DirectoryInfo(Path.GetDirectoryName(sourceFile)); dir != null; dir = dir.Parent)
 			{
-				string path = Path.Combine(dir.FullName, "001_com", "Resources");
+				string path = Path.Combine(dir.FullName, "Game", "Resources");
 				if (File.Exists(Path.Combine(path, "definitions.bytes")))
 				{
 					return path;
 				}
 			}
-			throw new DirectoryNotFoundException("001_com/Resources");
+			throw new DirectoryNotFoundException("Game/Resources");
 		}
 	}
 
