@@ -79,22 +79,22 @@ public class BuildingPlacement : BuildingPlacementBase
       {
          // Bit flags: 1 means blocked and 2 means not affordable. Together (3) they map onto
          // NOT_AFFORDABLE_AND_BLOCKED, so the flag values must keep matching the enum order.
-         int num = 0;
+         int blockingFlags = 0;
          if (this.building != null)
          {
             // Indices below 768 count as blocked. With 128 cells per row that is the first 6 rows
             // (6 * 128 = 768).
             if (this.isValidPosition() == false || Blocking.checkBuildingBlocking(@global.ui, this.building, this.gridIndex) != CURSOR_VALID.OK || this.gridIndex < 768)
             {
-               num |= 1;
+               blockingFlags |= 1;
             }
             // Production fields never need cost updates, so they never show as unaffordable.
             if (this.needsUpdateCosts() && !this.mBuildingIsAffordable)
             {
-               num |= 2;
+               blockingFlags |= 2;
             }
          }
-         return (BuildingPlacementBase.BlockingMode) num;
+         return (BuildingPlacementBase.BlockingMode) blockingFlags;
       }
    }
 
@@ -105,11 +105,11 @@ public class BuildingPlacement : BuildingPlacementBase
 
    public override bool startPlacement(string buildingMetaName)
    {
-      bool flag = false;
+      bool isCreated = false;
       if (this.createBuilding(buildingMetaName, false))
       {
          this.setShowGridRequest(true);
-         flag = true;
+         isCreated = true;
       }
       // The rotation lookup uses the residence name for the building's civilization level, not the
       // name that was passed in.
@@ -118,8 +118,8 @@ public class BuildingPlacement : BuildingPlacementBase
          buildingMetaName = GameSettingsVO.getResidenceName(this.building.getCivilizationLevel());
       }
       // Rotation is allowed only after the building was created successfully.
-      this.rotatable = (flag && @global.buildingGroup.isBuildingRotatable(buildingMetaName));
-      return flag;
+      this.rotatable = (isCreated && @global.buildingGroup.isBuildingRotatable(buildingMetaName));
+      return isCreated;
    }
 
    public override bool setBuildingPosition(UnityEngine.Vector2 handleCoordinates, float zoom, bool force)
@@ -206,24 +206,24 @@ public class BuildingPlacement : BuildingPlacementBase
    /// </summary>
    public override bool confirm()
    {
-      bool flag = false;
+      bool isFinished = false;
       if (this.isLocked)
       {
-         bool flag2 = this.isBuildingContinuesPlacingType();
-         bool flag3 = false;
+         bool isContinuous = this.isBuildingContinuesPlacingType();
+         bool isPlaced = false;
          if (blockingMode == BlockingMode.NOT_BLOCKED)
          {
-            flag3 = doBuildingConfirm();
-            if (flag3)
+            isPlaced = doBuildingConfirm();
+            if (isPlaced)
             {
                // In continuous mode, fields skip placementLogicDone.
-               if (!flag2 || this.building.mBuildingDefinition.type != BuildingType.Field)
+               if (!isContinuous || this.building.mBuildingDefinition.type != BuildingType.Field)
                {
                   this.building.placementLogicDone(this.gridIndex);
                }
             }
          }
-         if (flag3 && flag2)
+         if (isPlaced && isContinuous)
          {
             if (this.nextGridIndexDirection == -1)
             {
@@ -234,10 +234,10 @@ public class BuildingPlacement : BuildingPlacementBase
          }
          else
          {
-            flag = true;
+            isFinished = true;
          }
       }
-      return flag;
+      return isFinished;
    }
 
    public override void cancel()
@@ -285,15 +285,15 @@ public class BuildingPlacement : BuildingPlacementBase
             if (currentlySelectededBuilding != null)
             {
                ProductionVO productionVO = currentlySelectededBuilding.getProductionVO();
-               if (productionVO != null && productionVO.productionDefinitionVO.inputType == 3)
+               if (productionVO != null && productionVO.productionDefinitionVO.inputType == InputType.FIELD)
                {
                   // The counter is increased by one to include the field being placed. Chaining
                   // continues only while there is still room for another one. Example: with 3
                   // fields and a maximum of 5, 4 < 5 gives true.
-                  int num = productionVO.fieldCount;
-                  num++;
+                  int fieldCount = productionVO.fieldCount;
+                  fieldCount++;
                   int farmFieldAmount = currentlySelectededBuilding.mBuildingDefinition.farmFieldAmount;
-                  if (num < farmFieldAmount)
+                  if (fieldCount < farmFieldAmount)
                   {
                      result = true;
                   }
@@ -423,10 +423,10 @@ public class BuildingPlacement : BuildingPlacementBase
       // Returns 0 when no entry matches realName.
       for (int i = 0; i < metaNameList.Length; i++)
       {
-         GOSpriteLibContainer gOSpriteLibContainer = metaNameList[i];
-         if (string.Equals(gOSpriteLibContainer.mGfxResourceListName_string, realName))
+         GOSpriteLibContainer spriteLibContainer = metaNameList[i];
+         if (string.Equals(spriteLibContainer.mGfxResourceListName_string, realName))
          {
-            result = gOSpriteLibContainer.mVariation;
+            result = spriteLibContainer.mVariation;
             break;
          }
       }
@@ -436,16 +436,16 @@ public class BuildingPlacement : BuildingPlacementBase
    private Vector<GOSpriteLibContainer> getBuildingDirectionalVariants(string metaName, int variationNumber)
    {
       Vector<GOSpriteLibContainer> metaNameList = @global.buildingGroup.getMetaNameList(metaName);
-      Vector<GOSpriteLibContainer> vector = new Vector<GOSpriteLibContainer>();
+      Vector<GOSpriteLibContainer> directionalVariants = new Vector<GOSpriteLibContainer>();
       for (int i = 0; i < metaNameList.Length; i++)
       {
-         GOSpriteLibContainer gOSpriteLibContainer = metaNameList[i];
-         if (gOSpriteLibContainer.mVariation == variationNumber)
+         GOSpriteLibContainer spriteLibContainer = metaNameList[i];
+         if (spriteLibContainer.mVariation == variationNumber)
          {
-            vector.push(gOSpriteLibContainer);
+            directionalVariants.push(spriteLibContainer);
          }
       }
-      return vector;
+      return directionalVariants;
    }
 
    private void initializeBuildingVariantAndRotation(string metaName, string realName)
@@ -459,8 +459,8 @@ public class BuildingPlacement : BuildingPlacementBase
          Vector<GOSpriteLibContainer> buildingDirectionalVariants = this.getBuildingDirectionalVariants(metaName, buildingVariationNumber);
          for (int i = 0; i < buildingDirectionalVariants.Length; i++)
          {
-            GOSpriteLibContainer gOSpriteLibContainer = buildingDirectionalVariants[i];
-            if (string.Equals(gOSpriteLibContainer.mGfxResourceListName_string, realName))
+            GOSpriteLibContainer spriteLibContainer = buildingDirectionalVariants[i];
+            if (string.Equals(spriteLibContainer.mGfxResourceListName_string, realName))
             {
                @global.buildingGroup.mLastRotationNr[metaName] = i;
                return;

@@ -123,7 +123,7 @@ public abstract class BuildingPlacementBase
    {
       get
       {
-        RalroTix.Coordinate result = Calculations.convertGridIndexToCursorPos((int)this.mGridPosX, (int)this.mGridPosY);
+        RalroTix.Coordinate result = Calculations.convertGridIndexToCursorPos(this.mGridPosX, this.mGridPosY);
         // A fixed vertical offset of 21 is applied to the cursor position derived from the cell.
         result.y += 21;
         return result;
@@ -145,12 +145,12 @@ public abstract class BuildingPlacementBase
    {
       bool positionChanged = false;
       Vector2 coordinates = canvasCoordinatesFromHandleCoordinates(handleCoordinates, zoom, mIslandRender.offset);
-      int num = this.mGridPosX;
-      int num2 = this.mGridPosY;
+      int previousGridPosX = this.mGridPosX;
+      int previousGridPosY = this.mGridPosY;
       int index = Grid.gridPositionFromDisplayCanvasPosition(coordinates.x, coordinates.y, out this.mGridPosX, out this.mGridPosY);
       // Work happens only when the cell changes or force is set, so small handle movements inside
       // a cell do nothing.
-      if (force || num != this.mGridPosX || num2 != this.mGridPosY)
+      if (force || previousGridPosX != this.mGridPosX || previousGridPosY != this.mGridPosY)
       {
          emulateMouseMove(handleCoordinates);
          this.gridIndex = index;
@@ -168,7 +168,7 @@ public abstract class BuildingPlacementBase
    protected bool isValidPosition()
    {
       // Valid grid bounds are 128 columns by 256 rows. Position zero counts as inside.
-      return mGridPosX >= 0 && mGridPosX < 128 && mGridPosY >= 0 && mGridPosY < 256;
+      return mGridPosX >= 0 && mGridPosX < Calculations.COLUMNS && mGridPosY >= 0 && mGridPosY < Calculations.ROWS;
    }
 
    public abstract bool startPlacement(string buildingMetaName);
@@ -185,12 +185,12 @@ public abstract class BuildingPlacementBase
    /// </summary>
    public virtual bool setBuildingPosition(int gridIdx, bool force)
       {
-         int num = this.mGridPosX;
-         int num2 = this.mGridPosY;
-         this.mGridPosX = (gridIdx & 127);
-         this.mGridPosY = gridIdx >> 7;
+         int previousGridPosX = this.mGridPosX;
+         int previousGridPosY = this.mGridPosY;
+         this.mGridPosX = (gridIdx & defines.STREET_MAP_WIDTH_FINAL_AND);
+         this.mGridPosY = gridIdx >> defines.STREET_MAP_WIDTH_FINAL_SHIFT;
          this.gridIndex = gridIdx;
-         return num != this.mGridPosX || num2 != this.mGridPosY;
+         return previousGridPosX != this.mGridPosX || previousGridPosY != this.mGridPosY;
       }
 
    private static void emulateMouseMove(Vector2 handleCoordinates)
@@ -207,18 +207,17 @@ public abstract class BuildingPlacementBase
    public Vector2 handleCoordinatesFromBuildingPosition(float zoom)
    {
       float adjustedHeight = Calculations.getAdjustedHeight();
-      Vector2 vector = AOT.Render.Grid.displayCanvasPositionFromGridPosition(this.mGridPosX, this.mGridPosY) + this.mIslandRender.offset;
-      float num = adjustedHeight * zoom / (float)UnityEngine.Screen.height;
+      Vector2 canvasPosition = AOT.Render.Grid.displayCanvasPositionFromGridPosition(this.mGridPosX, this.mGridPosY) + this.mIslandRender.offset;
+      float canvasToHandleScale = adjustedHeight * zoom / UnityEngine.Screen.height;
       // This is the inverse of canvasCoordinatesFromHandleCoordinates. It turns canvas coordinates
       // back into centered handle coordinates.
-      vector = new Vector2(vector.x * num - (float)adjustedHeight * 0.5f * (float)UnityEngine.Screen.width / (float)UnityEngine.Screen.height, (float)adjustedHeight * 0.5f - vector.y * num);
-      return vector;
+      return new Vector2(canvasPosition.x * canvasToHandleScale - adjustedHeight * 0.5f * UnityEngine.Screen.width / UnityEngine.Screen.height, adjustedHeight * 0.5f - canvasPosition.y * canvasToHandleScale);
    }
 
    public static UnityEngine.Vector2 canvasCoordinatesFromHandleCoordinates(UnityEngine.Vector2 handleCoordinates, float zoom, UnityEngine.Vector2 rendererViewPortOffset)
    {
       float adjustedHeight = Calculations.getAdjustedHeight();
-      UnityEngine.Vector2 screenCoordinates = new UnityEngine.Vector2(handleCoordinates.x + (adjustedHeight * 0.5f) * (float)UnityEngine.Screen.width / (float)UnityEngine.Screen.height, (float)(adjustedHeight * 0.5f - handleCoordinates.y));
+      UnityEngine.Vector2 screenCoordinates = new UnityEngine.Vector2(handleCoordinates.x + (adjustedHeight * 0.5f) * UnityEngine.Screen.width / UnityEngine.Screen.height, adjustedHeight * 0.5f - handleCoordinates.y);
       return canvasCoordinatesFromScreenCoordinates(screenCoordinates, zoom, rendererViewPortOffset);
    }
    
@@ -226,9 +225,9 @@ public abstract class BuildingPlacementBase
    {
       float adjustedHeight = Calculations.getAdjustedHeight();
       // A larger zoom maps the same screen distance to a smaller canvas distance.
-      float num = (float)UnityEngine.Screen.height / ((float)adjustedHeight * zoom);
-      screenCoordinates.x *= num;
-      screenCoordinates.y *= num;
+      float screenToCanvasScale = UnityEngine.Screen.height / (adjustedHeight * zoom);
+      screenCoordinates.x *= screenToCanvasScale;
+      screenCoordinates.y *= screenToCanvasScale;
       return screenCoordinates - rendererViewPortOffset;
    }
 
