@@ -218,7 +218,7 @@ public class DynamicAdvisorView : UiAnchorViewBehaviour
 		while (true)
 		{
             // Speed is scaled by frame time so the animation speed does not depend on frame rate.
-            float dy = this.expanderSpeed * Time.deltaTime * 100;
+            float dy = this.expanderSpeed * Time.deltaTime * ANIMATION_CONSTANT;
             setPosY(this.mAdvisorPanelTransform, this.panelY + dy);
 			// Fraction of the way through the animation, used to scale the shadow and background
 			// along with the panel.

@@ -80,24 +80,24 @@ public class NotificationItemView : MonoBehaviour, IItemView<NotificationGVO>
         // selection; any other type, the inbox row's -1 included, opens the quest log with -1.
         switch (notification.type)
         {
-            case 1:
-            case 2:
-            case 3:
+            case NotificationGVO.TYPE_COMMUNICATION:
+            case NotificationGVO.TYPE_GUILD:
+            case NotificationGVO.TYPE_FRIEND:
                 Views.QUEST_LOG.requestShow(notification.referenceId);
                 break;
 
-            case 4:
+            case NotificationGVO.TYPE_TRADE:
                 break;
 
-            case 5:
+            case NotificationGVO.TYPE_PRODUCTION:
                 handleProductionNotification();
                 break;
 
-            case 6:
+            case NotificationGVO.TYPE_ISLAND:
                 handleIslandNotification();
                 break;
 
-            case 7:
+            case NotificationGVO.TYPE_QUEST:
                 break;
 
             default:

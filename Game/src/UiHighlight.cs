@@ -145,9 +145,8 @@ public class UiHighlight : MonoBehaviour, IClickAble, IDragAble
 		}
 
 		float t = mCurrentTime / timeClampValue;
-		float colorIntensity = colorIntensityConst + (float)Math.Sin(t * 3.141592653589793) * colorIntensityAmpl;
-		Color color = new Color(hilightColor.r * colorIntensity, hilightColor.g * colorIntensity, hilightColor.b * colorIntensity, 1f);
-		return color;
+		float colorIntensity = colorIntensityConst + (float)Math.Sin(t * Math.PI) * colorIntensityAmpl;
+		return new Color(hilightColor.r * colorIntensity, hilightColor.g * colorIntensity, hilightColor.b * colorIntensity, 1f);
 	}
 
 	public void forceStartAllHighlightEffects()
