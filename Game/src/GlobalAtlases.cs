@@ -75,7 +75,7 @@ public	class GlobalAtlases
 		}
 	}
 
-	private	static	void		failedToLoadAtlas(int atlasId, string atlasname, string obj)
+	private	static	void		failedToLoadAtlas(int atlasId, string atlasname, string errorMsg)
 	{
 	}
 

@@ -76,7 +76,7 @@ public class HighlightItem
         return string.Format("{0}:{1}({2})", mMediatorName, itemName, locaFallback);
     }
 
-    private static void warn(string method, object arg1, object arg2)
+    private static void warn(string method, object mediatorName, object message)
     {
     }
 

@@ -78,7 +78,7 @@ public class IslandMaterials : MonoBehaviour {
     /// <summary>
     /// A failed load is ignored, so both icon properties can stay null.
     /// </summary>
-    private void failedToLoadMaterials(string obj)
+    private void failedToLoadMaterials(string errorMsg)
     {
     }
 		

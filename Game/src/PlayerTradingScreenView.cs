@@ -260,7 +260,7 @@ public class PlayerTradingScreenView : ResourceListView {
 	
 	#region GET DATA
 
-	private void onStateChanged(int arg1, int arg2) {
+	private void onStateChanged(int currentState, int previousState) {
 		this.refreshPanels();
 	}
 

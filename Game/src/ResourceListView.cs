@@ -111,7 +111,7 @@ public class ResourceListView : UiAnchorViewBehaviour, IUiHighlight
         expander.collapse();
     }
 
-    private void onStateChanged(int arg1, int arg2)
+    private void onStateChanged(int currentState, int previousState)
     {
         resourcePanel.Refresh();
     }
