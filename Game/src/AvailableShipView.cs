@@ -309,8 +309,8 @@ public class AvailableShipView : ShipView
 			// way from start to end.
 			var remainingTime = SharedShipListItemFunctionality.getLoopedTaskTime(task, SharedShipListItemFunctionality.getCurrentTime());
 			var totalTime = ship.taskTime;
-			var f = (float)(1d - remainingTime / totalTime);
-			var position = (islandShipIconEndPosition - islandShipIconStartPosition) * f + islandShipIconStartPosition;
+			var progress = (float)(1d - remainingTime / totalTime);
+			var position = (islandShipIconEndPosition - islandShipIconStartPosition) * progress + islandShipIconStartPosition;
 
 			// A zero task time gives NaN or infinity here, so the icon is put back at the start
 			// position.

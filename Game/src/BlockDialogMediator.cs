@@ -109,7 +109,7 @@ public class BlockDialogMediator : AOT.Mediators.UiMediator
             yield break;
         }
         
-        string mas = def.annoAuthUrl;	
+        string authUrl = def.annoAuthUrl;	
 	    string token = mx.core.FlexGlobals.topLevelApplication.parameters.gisToken;
         
         RalroTix.Http.HttpRequest request = null;
@@ -118,11 +118,11 @@ public class BlockDialogMediator : AOT.Mediators.UiMediator
         {
             if (null != blockList)
             {
-                request = blockList.sendUpdateBlockListRequest(mas, token);
+                request = blockList.sendUpdateBlockListRequest(authUrl, token);
             }
             else
             {
-                request = BlockList.sendGetBlockListRequest(mas, token);
+                request = BlockList.sendGetBlockListRequest(authUrl, token);
             }
         });
         

@@ -74,16 +74,16 @@ public class ChapterScreenView : UiViewBehaviour
 			logShowError(string.Format("Received quest where definition name <{0}> does not start with <{1}>", currentQuest.definition.name, "Chapter"));
 			return;
 		}
-		int num = currentQuest.definition.name.IndexOf("Quest", StringComparison.Ordinal);
+		int questIndex = currentQuest.definition.name.IndexOf("Quest", StringComparison.Ordinal);
 		// The check also fails when "Quest" comes right after "Chapter", because then there is no
 		// number in between.
-		if (num <= "Chapter".Length)
+		if (questIndex <= "Chapter".Length)
 		{
 			logShowError(string.Format("Quest definition name <{0}> does not contain <{1}>", currentQuest.definition.name, "Quest"));
 			return;
 		}
 		int result;
-		if (!int.TryParse(currentQuest.definition.name.Substring("Chapter".Length, num - "Chapter".Length), out result))
+		if (!int.TryParse(currentQuest.definition.name.Substring("Chapter".Length, questIndex - "Chapter".Length), out result))
 		{
 			logShowError(string.Format("Quest definition name <{0}> does not contain chapter number!", currentQuest.definition.name));
 			return;

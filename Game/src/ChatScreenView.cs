@@ -397,16 +397,14 @@ public class ChatScreenView : UiAnchorViewBehaviour, IItemViewsHolder<ChatFriend
 
     private int getChatPanelVisibleHeight()
     {
-        int chatPanelVisibleHeight = RalroTix.Device.DeviceImmersiveMode.getVisibleHeight();
-        return chatPanelVisibleHeight;
+        return RalroTix.Device.DeviceImmersiveMode.getVisibleHeight();
     }
 
     private float getVisibleHeight(float chatPanelVisibleHeight, float maximumVisibleHeight, float topOffset)
     {
 
         int chatPanelKeyboardInputOffset = chatPanelKeyboardInputOffsetAndroid;
-        float visibleHeight = Math.Max(Math.Min(chatPanelVisibleHeight * UIRoot.GetPixelSizeAdjustment(gameObject) - chatPanelKeyboardInputOffset - topOffset, maximumVisibleHeight), 1);
-        return visibleHeight;
+        return Math.Max(Math.Min(chatPanelVisibleHeight * UIRoot.GetPixelSizeAdjustment(gameObject) - chatPanelKeyboardInputOffset - topOffset, maximumVisibleHeight), 1);
     }
 
     private void setPanelClipRangeHeight(UIPanel panel, float visibleHeight)

@@ -60,8 +60,7 @@ public class CityLevelUpView : IRewardHolder
 		public float xpValueTo(int citizenLevelIndex, int level)
 		{
 			level = Mathf.Max(0, level);
-			float val = xpIncreasePerLevel[citizenLevelIndex] * level;
-			return Mathf.Clamp01(val);
+			return Mathf.Clamp01(xpIncreasePerLevel[citizenLevelIndex] * level);
 		}
 
 		public float xpValueFrom(int citizenLevelIndex, int level)

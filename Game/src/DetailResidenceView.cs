@@ -189,8 +189,8 @@ public class DetailResidenceView : BuildingDetailVisualizerBehaviour
             max = (int)inhabitants.inhabitantsProgres.maxValue;
         }
 
-        NGUIUtil.setIntText(currentInhabitants, (long)current);
-        NGUIUtil.setIntText(maxInhabitants, (long)max);
+        NGUIUtil.setIntText(currentInhabitants, current);
+        NGUIUtil.setIntText(maxInhabitants, max);
     }
 
     private void updateUpgrade(com.alvoria.anno.go.Building building) {
@@ -246,8 +246,7 @@ public class DetailResidenceView : BuildingDetailVisualizerBehaviour
 
     private static bool hasMarketPlaceConnection(com.alvoria.anno.go.Building building) {        
         // A market place connection means the building lies in a consumption influence area.
-        bool hasMarketPlaceConnection = building.mBuildingVO.hasAreaType(com.alvoria.anno.influencearea.AreaType.CONSUMPTION);
-        return hasMarketPlaceConnection;
+        return building.mBuildingVO.hasAreaType(com.alvoria.anno.influencearea.AreaType.CONSUMPTION);
     }
 
     private readonly static Func<NeedItemView, bool> IS_POPUP_EXPANDED = (v) => {

@@ -257,7 +257,7 @@ public class DetailWorkyardView : BuildingDetailVisualizerBehaviour, IUiHighligh
 		// most two of them.
 		enableInputResources(Math.Min(goods.Count, inputGoods.Length));
 
-		int numItems = (int)Math.Min(goods.Count, inputGoods.Length);
+		int numItems = Math.Min(goods.Count, inputGoods.Length);
 		for (int i = 0; i < numItems; i++)
 		{
 			var resourcesItemView = inputGoods[i];

@@ -238,8 +238,7 @@ public class DragPlacement : BuildingPlacementBase
     public List<ItemGVO> getCurrentInventoryItems()
     {
         var zoneProxy = ApplicationFacade.getInstance().retrieveProxy("ZoneProxy") as ZoneProxy;
-        var items = zoneProxy.getInventoryItemEntities(mItem.displayName);
-        return items;
+        return zoneProxy.getInventoryItemEntities(mItem.displayName);
     }
 
     public bool areInventoryItemEntityAvailable()

@@ -129,9 +129,7 @@ public class GameInputState {
     }
 
     public bool hasZoomChanged() {
-        bool isChanged = !Mathf.Approximately( mZoom, mOldZoom );
-
-        return isChanged;
+        return !Mathf.Approximately( mZoom, mOldZoom );
     }
 
     public float zoom {
@@ -291,8 +289,7 @@ public class GameInputState {
 
     public Vector2 getInputCameraPosFromZoom(float x, float y)
     {
-        Vector2 InputCameraPos = new Vector2((x - @global.ui.mIsoDataMap.mMapPos.minX) * RalroTix.Render.Configuration.render.displayScale - Screen.width, (y - @global.ui.mIsoDataMap.mMapPos.minY) * RalroTix.Render.Configuration.render.displayScale - Screen.height);
-        return InputCameraPos;
+        return new Vector2((x - @global.ui.mIsoDataMap.mMapPos.minX) * RalroTix.Render.Configuration.render.displayScale - Screen.width, (y - @global.ui.mIsoDataMap.mMapPos.minY) * RalroTix.Render.Configuration.render.displayScale - Screen.height);
     }
 
     public void setToSavedPos() {

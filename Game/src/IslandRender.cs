@@ -415,8 +415,7 @@ public class IslandRender : MonoBehaviour
 
   private IRenderable selectRenderable()
   {
-    IRenderable renderable = mRenderWaterBackgroundOnly ? (IRenderable) mWater : mLayers;
-    return renderable;
+    return mRenderWaterBackgroundOnly ? (IRenderable) mWater : mLayers;
   }
 
   public void renderWaterBackgroundOnly(bool enable)
@@ -519,7 +518,7 @@ public class IslandRender : MonoBehaviour
 
   public Vector2 getBuildingOffset()
   {
-    return new Vector2((float)(-mIsoDataMap.mMapPos.minX), (float)(-mIsoDataMap.mMapPos.minY));
+    return new Vector2(-mIsoDataMap.mMapPos.minX, -mIsoDataMap.mMapPos.minY);
   }
 
   public bool isReady()

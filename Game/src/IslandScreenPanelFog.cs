@@ -45,8 +45,8 @@ public class IslandScreenPanelFog : ViewBehaviour, RalroTix.Util.IPreRenderable
     /// </summary>
     public void OnEnable()
     {
-        GameObject goObject = GameObject.Find(GUI_CAMERA_NAME);
-        mGuiCamera = goObject.GetComponent<AotUICamera>();
+        GameObject guiCameraObject = GameObject.Find(GUI_CAMERA_NAME);
+        mGuiCamera = guiCameraObject.GetComponent<AotUICamera>();
         mGuiCamera.registerPreRender(this);
 
         initFog();

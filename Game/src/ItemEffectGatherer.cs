@@ -491,10 +491,10 @@ class ItemEffectGatherer
             result=lm.getText("ITE", data.name, new Array(data.content));
             break;
         case "BuildBuildingUpkeep":
-            int f = Misc.ParseInt(data.content);
+            int upkeep = Misc.ParseInt(data.content);
             // Integer division: raw upkeep 250 with a multiplier of 100 shows 2.
-            f /= GameSettingsVO.GOODS_MULTIPLIER;
-            result=lm.getText("ITE", data.name, new Array("" + f));
+            upkeep /= GameSettingsVO.GOODS_MULTIPLIER;
+            result=lm.getText("ITE", data.name, new Array("" + upkeep));
             break;
         case "FillUpInputStorage":
             result=lm.getText("ITE", data.name, new Array(String.split(data.content, ":")[1], String.split(data.content, ":")[2]));
@@ -706,7 +706,7 @@ class ItemEffectGatherer
         {
             ItemGVO helper = ((Vector<ItemGVO>)value)[i];
             ItemGVO icon = null;
-            Array values2 = null;
+            Array parameters = null;
 
             // These checks use prefix matches on the content, so content starting with "AddShip",
             // "ShipTask" or "Island" always takes those branches.
@@ -770,32 +770,32 @@ class ItemEffectGatherer
             }
             else if (String.indexOf(helper.content, "ShipTask") == 0)
             {
-                values2 = String.split(helper.content, ":");
+                parameters = String.split(helper.content, ":");
                 string expert = String.split(helper.content, ":")[1] as string;
 
                 icon = new ItemGVO(false);//expert
                 icon.name = "Expert";
                 icon.displayIcon = "Expert";
-                icon.content = values2[2] as string;
+                icon.content = parameters[2] as string;
                 arrDataList.addItem(icon);
                 getExpertItems(expert, arrDataList);
 
                 icon = new ItemGVO(false);//capacity
                 icon.name = "ExpertCapacity";
                 icon.displayIcon = "ShipCapacity";
-                icon.content = "" + (Misc.ParseInt(values2[4] as string) / GameSettingsVO.GOODS_MULTIPLIER);
+                icon.content = "" + (Misc.ParseInt(parameters[4] as string) / GameSettingsVO.GOODS_MULTIPLIER);
                 arrDataList.addItem(icon);
 
                 icon = new ItemGVO(false);//traveltime
                 icon.name = "ExpertTravelTime";
                 icon.displayIcon = "ShipTravelTime";
-                icon.content = values2[3] as string;
+                icon.content = parameters[3] as string;
                 arrDataList.addItem(icon);
             }
             else if (String.indexOf(helper.content, "Island") == 0)
             {
                 // Island parameters are split on ',', not ':'.
-                values2 = String.split(helper.content, ",");
+                parameters = String.split(helper.content, ",");
                 icon = new ItemGVO(false);//island item
                 icon.name = "IslandItem";
                 icon.displayIcon = "IslandFertility";
@@ -803,19 +803,19 @@ class ItemEffectGatherer
                 arrDataList.addItem(icon);
 
                 icon = new ItemGVO(false);//island size
-                icon.name = (values2[0] as string) + "Size";
+                icon.name = (parameters[0] as string) + "Size";
                 icon.displayIcon = "IslandSize";
                 icon.content = "";
                 arrDataList.addItem(icon);
 
                 icon = new ItemGVO(false);//island fertility
-                icon.name = (values2[0] as string) + "Fertility";
+                icon.name = (parameters[0] as string) + "Fertility";
                 icon.displayIcon = "IslandFertility";
                 icon.content = "";
                 arrDataList.addItem(icon);
 
                 icon = new ItemGVO(false);//island deposits
-                icon.name = (values2[0] as string) + "Deposit";
+                icon.name = (parameters[0] as string) + "Deposit";
                 icon.displayIcon = "IslandDeposit";
                 icon.content = "";
 
@@ -828,7 +828,7 @@ class ItemEffectGatherer
                     arrDataList.addItem(icon);
 
                     icon = new ItemGVO(false);//island deposits
-                    icon.name = (values2[0] as string) + "Deposit" + ii;
+                    icon.name = (parameters[0] as string) + "Deposit" + ii;
                     icon.displayIcon = "IslandDeposit";
                     icon.content = "";
                     ii++;

@@ -129,8 +129,8 @@ public class ItemProducerItemView : UnityEngine.MonoBehaviour, AOT.Views.IItemVi
 
         // Keeps the hundreds digit of the last three digits of id, so ids 1250 and 2250 both give
         // 2.
-        int division1 = (description.id % 1000) / 100;
-        sortOrderPiece1 = division1 * 100;
+        int hundredsDigit = (description.id % 1000) / 100;
+        sortOrderPiece1 = hundredsDigit * 100;
         sortOrderPiece2 = 101;
         sortOrder = sortOrderPiece1 + sortOrderPiece2 + itemController.itemIndex;
         return sortOrder;

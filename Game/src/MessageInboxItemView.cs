@@ -60,7 +60,7 @@ public class MessageInboxItemView : MonoBehaviour, IItemView<MailGVO>, IMessageI
 		{
 			// Reference comparison: tapping the already selected mail only hides item popups
 			// instead of reselecting it.
-			if ((object)messaging.mCurrentSelectedMessage == (object)mDescription)
+			if (messaging.mCurrentSelectedMessage == mDescription)
 			{
 				messaging.inboxView.hideItemPopups();
 			}

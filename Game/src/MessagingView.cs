@@ -679,15 +679,13 @@ public class MessagingView : UiAnchorViewBehaviour
     private int mDeleteMessageIndex = -1;
 
     /// <summary>
-    /// Sorts newest first: returns b.date minus a.date, so a later date in x gives a negative
+    /// Sorts newest first: returns y.date minus x.date, so a later date in x gives a negative
     /// result and x comes earlier. With x.date 200 and y.date 100 the result is -100, so x sorts
     /// ahead of y.
     /// </summary>
     private static readonly Func<MailGVO, MailGVO, double> BY_DATE = (x, y) =>
     {
-        MailGVO a = x;
-        MailGVO b = y;
-        return (b).date - (a).date;
+        return y.date - x.date;
     };
 
     public ShopProxy shopProxy { get; private set; }

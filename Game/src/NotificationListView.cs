@@ -136,7 +136,7 @@ public class NotificationListView : UiAnchorViewBehaviour
         // Either coordinate below zero skips centring.
         if(sectorPosX >= 0 && sectorPosY >= 0)
         {
-            IslandRender.instance.gameInputState.center((float)sectorPosX, (float)sectorPosY);
+            IslandRender.instance.gameInputState.center(sectorPosX, sectorPosY);
         }
     }
 }

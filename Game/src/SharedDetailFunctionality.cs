@@ -147,10 +147,10 @@ public static class SharedDetailFunctionality {
                     // This building is already the 1 that builds starts from, so it must not be
                     // counted twice.
                     if (bstat == _building.mEntityNr) continue;
-                    var b = ui.mComponentController.getComponentDataForEntityNr(bstat) as BuildingVO;
-                    if (b == null) continue;
-                    if (b.buildingDefinition == null) continue;
-                    if (b.areaDefinitionId != _building.mBuildingVO.areaDefinitionId) continue;
+                    var buildingVO = ui.mComponentController.getComponentDataForEntityNr(bstat) as BuildingVO;
+                    if (buildingVO == null) continue;
+                    if (buildingVO.buildingDefinition == null) continue;
+                    if (buildingVO.areaDefinitionId != _building.mBuildingVO.areaDefinitionId) continue;
                     builds++;
                 }
             }

@@ -246,7 +246,7 @@ public class SharedShipFunctionality
     }
 
     private void setUpkeep(int aUpkeep) {
-        NGUIUtil.setIntText(upkeep, (long)aUpkeep);
+        NGUIUtil.setIntText(upkeep, aUpkeep);
     }
 
     public static void sinkShip(com.alvoria.anno.ship.ShipVO ship) {

@@ -165,8 +165,7 @@ public class ShipCaptainItemView : MonoBehaviour, IItemView<ShipConstructionCate
     {
         // Icon and name both come from the first cost resource, so every entry needs at least one
         // cost.
-        object s = shipDefinition.costs.getInternalList()[0];
-        return StringUtil.camelCaseToLowerCase(((ItemInputResourceGVO) s).icon);
+        return StringUtil.camelCaseToLowerCase(((ItemInputResourceGVO) shipDefinition.costs.getInternalList()[0]).icon);
     }
 
     private static string getItemNameLocalizationKey(ShipConstructionEntryGVO shipDefinition)

@@ -237,13 +237,13 @@ public class ShipRouteView : ShipView {
     /// </summary>
     private bool mIsTaskStopping {
         get {
-            bool flag = false;
+            bool isStopping = false;
             GenericShipTaskVO taskForShip = ShipController.getTaskForShip(shipInfo.ship.id);
             if (taskForShip is TaskShipTransferGoodsVO) {
                 TaskShipTransferGoodsVO shipTransferGoodsVO = taskForShip as TaskShipTransferGoodsVO;
-                flag = shipTransferGoodsVO.trade.stopping;
+                isStopping = shipTransferGoodsVO.trade.stopping;
             }
-            return flag;
+            return isStopping;
         }
         set {
             GenericShipTaskVO taskForShip = ShipController.getTaskForShip(shipInfo.ship.id);
