@@ -276,7 +276,7 @@ namespace com.alvoria.anno.achievement
 					// component header, then its own fields.
 					if (writeNullableObject(@object, output)) {
 						// Truncated to a short; the reader reads it back with readShort.
-						short classId = (short) serializationFactory.getClassIdentifier(@object);
+						short classId = serializationFactory.getClassIdentifier(@object);
 						output.writeShort(classId);
 						// Components also carry a header, which the reader consumes through
 						// readComponent.
@@ -292,7 +292,7 @@ namespace com.alvoria.anno.achievement
 			if (_triggerDefs != null) {
 				foreach (var @object in _triggerDefs) {
 					if (writeNullableObject(@object, output)) {
-						short classId = (short) serializationFactory.getClassIdentifier(@object);
+						short classId = serializationFactory.getClassIdentifier(@object);
 						output.writeShort(classId);
 						if (serializationFactory.isComponent(classId)) {
 							((ComponentVO) (object) @object).writeComponentHeader(output);

@@ -156,7 +156,7 @@ namespace com.alvoria.anno.avatar
 						// Each item carries a short class id so the reader can create the right
 						// subtype; component items also write a header that readComponent
 						// consumes.
-						short _objectClassId = (short) serializationFactory.getClassIdentifier(_object);
+						short _objectClassId = serializationFactory.getClassIdentifier(_object);
 						output.writeShort(_objectClassId);
 						if (serializationFactory.isComponent(_objectClassId))
 						{

@@ -789,7 +789,7 @@ namespace com.alvoria.anno.building
             // Build costs are written as a short class identifier, then a component header when
             // the factory reports a component, then the object's own fields. The reader uses the
             // identifier to pick the concrete type before calling readExternal.
-            short buildCostsType = (short)serializationFactory.getClassIdentifier(this._buildCosts);
+            short buildCostsType = serializationFactory.getClassIdentifier(this._buildCosts);
             output.writeShort(buildCostsType);
             if(serializationFactory.isComponent(buildCostsType)) {
                 ((com.alvoria.anno.component.ComponentVO)(object) this._buildCosts).writeComponentHeader(output);
@@ -849,7 +849,7 @@ namespace com.alvoria.anno.building
                 foreach(UpgradeVO upgrade in this._upgrades) {
                     if(writeNullableObject(upgrade, output))
                     {
-                        short upgradeType = (short)serializationFactory.getClassIdentifier(upgrade);
+                        short upgradeType = serializationFactory.getClassIdentifier(upgrade);
                         output.writeShort(upgradeType);
                         if(serializationFactory.isComponent(upgradeType)) {
                             ((com.alvoria.anno.component.ComponentVO)(object) upgrade).writeComponentHeader(output);

@@ -235,7 +235,7 @@ namespace com.alvoria.anno.building {
 
 			base.writeExternal(output);
 
-			short buildingVOType = (short) serializationFactory.getClassIdentifier(_buildingVO);
+			short buildingVOType = serializationFactory.getClassIdentifier(_buildingVO);
 			output.writeShort(buildingVOType);
 			// Components get an extra header so the reader can rebuild them through readComponent
 			// instead of a bare instantiate.

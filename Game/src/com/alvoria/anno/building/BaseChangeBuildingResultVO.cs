@@ -168,7 +168,7 @@ namespace com.alvoria.anno.building {
             
 			// The concrete class of changeList is sent as a short class id so the reader can build
 			// the right subtype. The id must fit in 16 bits.
-			var _changeListId = (short)serializationFactory.getClassIdentifier(_changeList);
+			var _changeListId = serializationFactory.getClassIdentifier(_changeList);
 			output.writeShort(_changeListId);
 			// Component types carry an extra header, which readComponent on the other side
 			// consumes.

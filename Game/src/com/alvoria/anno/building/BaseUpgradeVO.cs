@@ -337,7 +337,7 @@ namespace com.alvoria.anno.building
 			short _type;
 			// Each nested object is preceded by a short class identifier so the reader can pick
 			// the concrete type to instantiate.
-			_type = (short)serializationFactory.getClassIdentifier(_costs);
+			_type = serializationFactory.getClassIdentifier(_costs);
 			output.writeShort(_type);
 			if (serializationFactory.isComponent(_type))
 			{
@@ -369,7 +369,7 @@ namespace com.alvoria.anno.building
 					if (writeNullableObject(_upgradeItem, output))
 					{
 						short itemType;
-						itemType = (short)serializationFactory.getClassIdentifier(_upgradeItem);
+						itemType = serializationFactory.getClassIdentifier(_upgradeItem);
 						output.writeShort(itemType);
 						if (serializationFactory.isComponent(itemType))
 						{
@@ -387,7 +387,7 @@ namespace com.alvoria.anno.building
 					if (writeNullableObject(modifier, output))
 					{
 						short modifierType;
-						modifierType = (short)serializationFactory.getClassIdentifier(modifier);
+						modifierType = serializationFactory.getClassIdentifier(modifier);
 						output.writeShort(modifierType);
 						if (serializationFactory.isComponent(modifierType))
 						{

@@ -131,7 +131,7 @@ namespace com.alvoria.anno.cheat
 			if (writeNullableObject(_param, output))
 			{
 				short _type;
-				_type = (short)serializationFactory.getClassIdentifier(_param);
+				_type = serializationFactory.getClassIdentifier(_param);
 				output.writeShort(_type);
 				if (serializationFactory.isComponent(_type))
 				{

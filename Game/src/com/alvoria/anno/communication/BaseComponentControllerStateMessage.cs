@@ -144,7 +144,7 @@ namespace com.alvoria.anno.communication {
 					// reader adds a null at the same index so list positions survive the round
 					// trip.
 					if (writeNullableObject(element, output)) {
-						short objectIdentifier = (short)serializationFactory.getClassIdentifier(element);
+						short objectIdentifier = serializationFactory.getClassIdentifier(element);
 						output.writeShort(objectIdentifier);
 						// For component types the header goes between the class identifier and the
 						// body, because the reader needs it to build the instance before
@@ -162,7 +162,7 @@ namespace com.alvoria.anno.communication {
 			if (_zoneComponentStates != null) {
 				foreach (ComponentState element in _zoneComponentStates) {
 					if (writeNullableObject(element, output)) {
-						short objectIdentifier = (short)serializationFactory.getClassIdentifier(element);
+						short objectIdentifier = serializationFactory.getClassIdentifier(element);
 						output.writeShort(objectIdentifier);
 						if (serializationFactory.isComponent(objectIdentifier)) {						
 							ComponentVO componentElement = ((ComponentVO)(object)element);

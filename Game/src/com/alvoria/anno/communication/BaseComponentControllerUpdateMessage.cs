@@ -281,7 +281,7 @@ namespace com.alvoria.anno.communication {
 					// A null element writes only the null marker; the reader adds null at that
 					// index, so positions in the list are preserved.
 					if (writeNullableObject(element, output)) {
-						short objectIdentifier = (short)serializationFactory.getClassIdentifier(element);
+						short objectIdentifier = serializationFactory.getClassIdentifier(element);
 						output.writeShort(objectIdentifier);
 						// For component types the header sits between the class identifier and the
 						// body, because the reader builds the instance from it before readExternal
@@ -298,7 +298,7 @@ namespace com.alvoria.anno.communication {
 			if (_modifiedZoneComponents != null) {
 				foreach (ComponentVO element in _modifiedZoneComponents) {
 					if (writeNullableObject(element, output)) {
-						short objectIdentifier = (short)serializationFactory.getClassIdentifier(element);
+						short objectIdentifier = serializationFactory.getClassIdentifier(element);
 						output.writeShort(objectIdentifier);
 						if (serializationFactory.isComponent(objectIdentifier)) {						
 							ComponentVO componentElement = ((ComponentVO)(object)element);
@@ -312,7 +312,7 @@ namespace com.alvoria.anno.communication {
 			if (_serverMessages != null) {
 				foreach (ServerMessageVO element in _serverMessages) {
 					if (writeNullableObject(element, output)) {
-						short objectIdentifier = (short)serializationFactory.getClassIdentifier(element);
+						short objectIdentifier = serializationFactory.getClassIdentifier(element);
 						output.writeShort(objectIdentifier);
 						// Server messages pass through the same component check; if an identifier
 						// were marked as a component, the element would be cast to ComponentVO to

@@ -309,7 +309,7 @@ namespace com.alvoria.anno.communication {
 			if (writeNullableObject(_island, output)) {
 				// The class identifier is narrowed to short; a key above 32767 would wrap and no
 				// longer match on read.
-				short island_key = (short) serializationFactory.getClassIdentifier(_island);
+				short island_key = serializationFactory.getClassIdentifier(_island);
 				output.writeShort(island_key);
 				if (serializationFactory.isComponent(island_key)) {
 					((com.alvoria.anno.component.ComponentVO)(object) _island).writeComponentHeader(output);
@@ -323,7 +323,7 @@ namespace com.alvoria.anno.communication {
 					// Null list entries are written as a null marker only and come back as null
 					// entries, so list length and positions survive the round trip.
 					if (writeNullableObject(o0, output)) {
-						short o0_key = (short) serializationFactory.getClassIdentifier(o0);
+						short o0_key = serializationFactory.getClassIdentifier(o0);
 						output.writeShort(o0_key);
 						if (serializationFactory.isComponent(o0_key)) {
 							((com.alvoria.anno.component.ComponentVO) o0).writeComponentHeader(output);
@@ -335,7 +335,7 @@ namespace com.alvoria.anno.communication {
 			}
 			output.writeInt(_islandID);
 			if (writeNullableObject(_isoMap, output)) {
-				short isoMap_key = (short) serializationFactory.getClassIdentifier(_isoMap);
+				short isoMap_key = serializationFactory.getClassIdentifier(_isoMap);
 				output.writeShort(isoMap_key);
 				if (serializationFactory.isComponent(isoMap_key)) {
 					((com.alvoria.anno.component.ComponentVO)(object) _isoMap).writeComponentHeader(output);
@@ -348,7 +348,7 @@ namespace com.alvoria.anno.communication {
 			if (_zoneComponents != null) {
 				foreach(com.alvoria.anno.component.ComponentVO o0 in _zoneComponents) {
 					if (writeNullableObject(o0, output)) {
-						short o0_key = (short) serializationFactory.getClassIdentifier(o0);
+						short o0_key = serializationFactory.getClassIdentifier(o0);
 						output.writeShort(o0_key);
 						if (serializationFactory.isComponent(o0_key)) {
 							((com.alvoria.anno.component.ComponentVO) o0).writeComponentHeader(output);

@@ -91,7 +91,7 @@ namespace com.alvoria.anno.communication {
 			// Fixed order: name as UTF, then the id's short class key, optional component header,
 			// and body. The id is written without a null marker because it can never be null here.
 			output.writeUTF(_name);
-			short uniqueId_key = (short) serializationFactory.getClassIdentifier(_uniqueId);
+			short uniqueId_key = serializationFactory.getClassIdentifier(_uniqueId);
 			output.writeShort(uniqueId_key);
 			if (serializationFactory.isComponent(uniqueId_key)) {
 				((com.alvoria.anno.component.ComponentVO)(object) _uniqueId).writeComponentHeader(output);

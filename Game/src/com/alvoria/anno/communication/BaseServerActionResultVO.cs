@@ -112,7 +112,7 @@ namespace com.alvoria.anno.communication {
 				// A nested object goes out as a presence flag, a short class identifier, an
 				// optional component header, then its own fields; the reader picks the concrete
 				// type from that identifier.
-				var serializationClazz = (short) serializationFactory.getClassIdentifier(_data);
+				var serializationClazz = serializationFactory.getClassIdentifier(_data);
 				output.writeShort(serializationClazz);
 				if (serializationFactory.isComponent(serializationClazz)) {
 					((ComponentVO) _data).writeComponentHeader(output);
@@ -125,7 +125,7 @@ namespace com.alvoria.anno.communication {
 				output.writeInt(_errorCode.ordinal);
 			}
 			if (writeNullableObject(_updateMessage, output)) {
-				var serializationClazz = (short) serializationFactory.getClassIdentifier(_updateMessage);
+				var serializationClazz = serializationFactory.getClassIdentifier(_updateMessage);
 				output.writeShort(serializationClazz);
 				if (serializationFactory.isComponent(serializationClazz)) {
 					((ComponentVO)(object) _updateMessage).writeComponentHeader(output);

@@ -175,7 +175,7 @@ namespace com.alvoria.anno.communication {
 			if (writeNullableObject(_data, output)) {
 				// Nested data goes out as a presence flag, a short class identifier, an optional
 				// component header, then its fields.
-				var serializationClazz = (short) serializationFactory.getClassIdentifier(_data);
+				var serializationClazz = serializationFactory.getClassIdentifier(_data);
 				output.writeShort(serializationClazz);
 				if (serializationFactory.isComponent(serializationClazz)) {
 					((ComponentVO) _data).writeComponentHeader(output);

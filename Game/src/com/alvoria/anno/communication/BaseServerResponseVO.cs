@@ -204,7 +204,7 @@ namespace com.alvoria.anno.communication
 				// _data is written as a short class identifier, then a component header for
 				// component types, then its own payload, so the reader can pick the concrete type
 				// first.
-				var _dataClassIdentifier = (short)serializationFactory.getClassIdentifier (_data);
+				var _dataClassIdentifier = serializationFactory.getClassIdentifier (_data);
 				output.writeShort (_dataClassIdentifier);
 				if (serializationFactory.isComponent (_dataClassIdentifier)) {
 					((ComponentVO)_data).writeComponentHeader (output);

@@ -195,7 +195,7 @@ namespace com.alvoria.anno.communication
 			output.writeInt (_islandId);
 			// The class identifier comes before the item's payload so the reader can create the
 			// right ItemVO subtype.
-			var _itemClassIdentifier = (short)serializationFactory.getClassIdentifier (_item);
+			var _itemClassIdentifier = serializationFactory.getClassIdentifier (_item);
 			output.writeShort (_itemClassIdentifier);
 			if (serializationFactory.isComponent (_itemClassIdentifier)) {
 				((ComponentVO)_item).writeComponentHeader (output);

@@ -176,7 +176,7 @@ namespace com.alvoria.anno.consumption
 			if (_populationConsumptionDefinitionVOs != null) {
 				foreach (PopulationConsumptionDefinitionVO _populationConsumptionDefinitionVOsElement in _populationConsumptionDefinitionVOs) {
 					if (writeNullableObject (_populationConsumptionDefinitionVOsElement, output)) {
-						var _populationConsumptionDefinitionVOsElementClassIdentifier = (short)serializationFactory.getClassIdentifier (_populationConsumptionDefinitionVOsElement);
+						var _populationConsumptionDefinitionVOsElementClassIdentifier = serializationFactory.getClassIdentifier (_populationConsumptionDefinitionVOsElement);
 						output.writeShort (_populationConsumptionDefinitionVOsElementClassIdentifier);
 						if (serializationFactory.isComponent (_populationConsumptionDefinitionVOsElementClassIdentifier)) {
 							((ComponentVO)(object)_populationConsumptionDefinitionVOsElement).writeComponentHeader (output);

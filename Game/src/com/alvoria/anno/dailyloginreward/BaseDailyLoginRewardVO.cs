@@ -293,7 +293,7 @@ namespace com.alvoria.anno.dailyloginreward
                     {
                         // The class id lets the reader rebuild the right subclass; component types
                         // also carry a component header before their own data.
-                        short _rewards_classIdentifier = (short)ComponentVO.serializationFactory.getClassIdentifier(_rewards_data);
+                        short _rewards_classIdentifier = ComponentVO.serializationFactory.getClassIdentifier(_rewards_data);
                         output.writeShort(_rewards_classIdentifier);
                         if (ComponentVO.serializationFactory.isComponent(_rewards_classIdentifier))
                         {

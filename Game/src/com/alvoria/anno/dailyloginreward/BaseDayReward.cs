@@ -207,7 +207,7 @@ namespace com.alvoria.anno.dailyloginreward
                 {
                     if (writeNullableObject(_items_data, output))
                     {
-                        short _items_classIdentifier = (short)serializationFactory.getClassIdentifier(_items_data);
+                        short _items_classIdentifier = serializationFactory.getClassIdentifier(_items_data);
                         output.writeShort(_items_classIdentifier);
                         // Component items get their header written before their data; readExternal
                         // reads it back through readComponent.

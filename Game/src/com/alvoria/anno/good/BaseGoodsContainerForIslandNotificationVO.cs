@@ -92,7 +92,7 @@ namespace com.alvoria.anno.good {
       }
       // Writes the polymorphic class id first, so the reader can pick the concrete container type;
       // component types also need their header before the body.
-      short _containerClassIdentifier = (short)serializationFactory.getClassIdentifier(_container);
+      short _containerClassIdentifier = serializationFactory.getClassIdentifier(_container);
       output.writeShort(_containerClassIdentifier);
       if(serializationFactory.isComponent(_containerClassIdentifier)) {
         ((ComponentVO)_container).writeComponentHeader(output);

@@ -90,7 +90,7 @@ namespace com.alvoria.anno.good {
         // Each element carries a null marker; null entries write nothing more and come back as
         // null, keeping the positions intact.
         if(writeNullableObject(_goodsEntries[i], output)) {
-          short _goodsEntriesClassIdentifier = (short)serializationFactory.getClassIdentifier(_goodsEntries[i]);
+          short _goodsEntriesClassIdentifier = serializationFactory.getClassIdentifier(_goodsEntries[i]);
           output.writeShort(_goodsEntriesClassIdentifier);
           if(serializationFactory.isComponent(_goodsEntriesClassIdentifier)) {
             ((ComponentVO)(object)_goodsEntries[i]).writeComponentHeader(output);

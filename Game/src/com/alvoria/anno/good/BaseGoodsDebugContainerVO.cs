@@ -82,7 +82,7 @@ namespace com.alvoria.anno.good
 				if (writeNullableObject(_goodsEntries[_goodsEntries_i], output)) {
 					// The class id lets the reader instantiate the concrete entry type, so it must
 					// come before the entry body.
-					short _goodsEntries_class_id = (short) serializationFactory.getClassIdentifier(_goodsEntries[_goodsEntries_i]);
+					short _goodsEntries_class_id = serializationFactory.getClassIdentifier(_goodsEntries[_goodsEntries_i]);
 					output.writeShort(_goodsEntries_class_id);
 					if (serializationFactory.isComponent(_goodsEntries_class_id)) {
 						((component.ComponentVO)(object) _goodsEntries[_goodsEntries_i]).writeComponentHeader(output);

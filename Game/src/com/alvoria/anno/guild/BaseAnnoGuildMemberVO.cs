@@ -192,7 +192,7 @@ namespace com.alvoria.anno.guild
 			// Each nested record is written as a 16-bit class id, then a component header when the
 			// id marks a component, then its own fields. readExternal uses the id to pick the type
 			// to build.
-			short _friendVOType = (short) serializationFactory.getClassIdentifier(_friendVO);
+			short _friendVOType = serializationFactory.getClassIdentifier(_friendVO);
 			output.writeShort(_friendVOType);
 			if (serializationFactory.isComponent(_friendVOType)) {
 				((ComponentVO)(object)_friendVO).writeComponentHeader(output);
@@ -201,7 +201,7 @@ namespace com.alvoria.anno.guild
             // The state goes out as its ordinal, which byOrdinal turns back into the constant when
             // read.
             output.writeInt(_guildMemberState.ordinal);
-			short _guildRankVOType = (short) serializationFactory.getClassIdentifier(_guildRankVO);
+			short _guildRankVOType = serializationFactory.getClassIdentifier(_guildRankVO);
 			output.writeShort(_guildRankVOType);
 			if (serializationFactory.isComponent(_guildRankVOType)) {
 				((ComponentVO)(object)_guildRankVO).writeComponentHeader(output);

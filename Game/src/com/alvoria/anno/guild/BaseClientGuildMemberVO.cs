@@ -127,7 +127,7 @@ namespace com.alvoria.anno.guild {
 			output.writeInt(_guildMemberState.ordinal);
 			// A short class identifier precedes the rank so the reader can create the matching
 			// subtype; component types also carry a header before their body.
-			short _guildRankVO_type_ = (short)com.alvoria.anno.component.ComponentVO.serializationFactory.getClassIdentifier(_guildRankVO);
+			short _guildRankVO_type_ = com.alvoria.anno.component.ComponentVO.serializationFactory.getClassIdentifier(_guildRankVO);
 			output.writeShort(_guildRankVO_type_);
 			if (com.alvoria.anno.component.ComponentVO.serializationFactory.isComponent(_guildRankVO_type_)) 
 			{

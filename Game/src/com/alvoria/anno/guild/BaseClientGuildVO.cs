@@ -362,7 +362,7 @@ namespace com.alvoria.anno.guild {
 					if(writeNullableObject(_e_item, output)) {
 						// The class id is narrowed to short. readExternal reads it back with
 						// readShort, so both sides must use the same width.
-						short _e_classIdentifier = (short)serializationFactory.getClassIdentifier(_e_item);
+						short _e_classIdentifier = serializationFactory.getClassIdentifier(_e_item);
 						output.writeShort(_e_classIdentifier);
 						if(serializationFactory.isComponent(_e_classIdentifier)) {
 							((ComponentVO)(object)_e_item).writeComponentHeader(output);
@@ -375,7 +375,7 @@ namespace com.alvoria.anno.guild {
 			if(_guildRankVOs != null) {
 				foreach(ClientGuildRankVO _e_item in _guildRankVOs) {
 					if(writeNullableObject(_e_item, output)) {
-						short _e_classIdentifier = (short)serializationFactory.getClassIdentifier(_e_item);
+						short _e_classIdentifier = serializationFactory.getClassIdentifier(_e_item);
 						output.writeShort(_e_classIdentifier);
 						if(serializationFactory.isComponent(_e_classIdentifier)) {
 							((ComponentVO)(object)_e_item).writeComponentHeader(output);

@@ -94,7 +94,7 @@ namespace com.alvoria.anno.guild
 					// a list of 3 with one null still writes a count of 3.
 					if (writeNullableObject(_guildOverviewEntriesValue, output))
 					{
-						short classIdentifier = (short) serializationFactory.getClassIdentifier(_guildOverviewEntriesValue);
+						short classIdentifier = serializationFactory.getClassIdentifier(_guildOverviewEntriesValue);
 						output.writeShort(classIdentifier);
 						// Only component classes get a header. readComponent on the reading side
 						// consumes that header, so writing it here keeps both sides in step.

@@ -121,7 +121,7 @@ namespace com.alvoria.anno.guild
 			{
 				throw new System.ArgumentException("operation cannot be null");
 			}
-			short _guildMemberClassID = (short) serializationFactory.getClassIdentifier(_guildMember);
+			short _guildMemberClassID = serializationFactory.getClassIdentifier(_guildMember);
 			output.writeShort(_guildMemberClassID);
 			if (serializationFactory.isComponent(_guildMemberClassID))
 			{

@@ -210,7 +210,7 @@ namespace com.alvoria.anno.influencearea
 					// Null areas are written as a marker only and are still part of the count.
 					if (writeNullableObject(_areasValue, output))
 					{
-						short classIdentifier = (short) serializationFactory.getClassIdentifier(_areasValue);
+						short classIdentifier = serializationFactory.getClassIdentifier(_areasValue);
 						output.writeShort(classIdentifier);
 						if (serializationFactory.isComponent(classIdentifier))
 						{

@@ -59,7 +59,7 @@ namespace com.alvoria.anno.influencearea
 					if(writeNullableObject(_buildingListEntry, output)) {
 						// The class id lets readExternal instantiate the concrete subclass rather
 						// than the declared type.
-						short _buildingListEntryClassId = (short)serializationFactory.getClassIdentifier(_buildingListEntry);
+						short _buildingListEntryClassId = serializationFactory.getClassIdentifier(_buildingListEntry);
 						output.writeShort(_buildingListEntryClassId);
 						if(serializationFactory.isComponent(_buildingListEntryClassId)) {
 							((ComponentVO)(object) _buildingListEntry).writeComponentHeader(output);

@@ -71,7 +71,7 @@ namespace com.alvoria.anno.integration {
                     if (writeNullableObject(item, output)) {
                         // The class id is narrowed to a short, so it must fit in 16 bits to match
                         // the readShort on the reading side.
-                        short item_type = (short) serializationFactory.getClassIdentifier(item);
+                        short item_type = serializationFactory.getClassIdentifier(item);
                         output.writeShort(item_type);
                         if (serializationFactory.isComponent (item_type)) {
                             /* concretely typed component */

@@ -208,7 +208,7 @@ namespace com.alvoria.anno.island
             {
                 foreach (com.alvoria.anno.map.AnimationVO elem in _animationList) {
                     if (writeNullableObject(elem, output)) {
-	                    short identifier = (short) serializationFactory.getClassIdentifier(elem);
+	                    short identifier = serializationFactory.getClassIdentifier(elem);
                         output.writeShort(identifier);
                         if (serializationFactory.isComponent(identifier)) {
                             ((com.alvoria.anno.component.ComponentVO)(object) elem).writeComponentHeader(output);
@@ -224,7 +224,7 @@ namespace com.alvoria.anno.island
             {
                 foreach (com.alvoria.anno.map.BackgroundTileVO elem in _backgroundTiles) {
                     if (writeNullableObject(elem, output)) {
-	                    short identifier = (short) serializationFactory.getClassIdentifier(elem);
+	                    short identifier = serializationFactory.getClassIdentifier(elem);
                         output.writeShort(identifier);
                         if (serializationFactory.isComponent(identifier)) {
                             ((com.alvoria.anno.component.ComponentVO)(object) elem).writeComponentHeader(output);
@@ -240,7 +240,7 @@ namespace com.alvoria.anno.island
             {
                 foreach (com.alvoria.anno.map.ComplexVO elem in _complexList) {
                     if (writeNullableObject(elem, output)) {
-	                    short identifier = (short) serializationFactory.getClassIdentifier(elem);
+	                    short identifier = serializationFactory.getClassIdentifier(elem);
                         output.writeShort(identifier);
                         if (serializationFactory.isComponent(identifier)) {
                             ((com.alvoria.anno.component.ComponentVO)(object) elem).writeComponentHeader(output);
@@ -256,7 +256,7 @@ namespace com.alvoria.anno.island
             {
                 foreach (com.alvoria.anno.map.FreeLandscapeVO elem in _freeBackground) {
                     if (writeNullableObject(elem, output)) {
-	                    short identifier = (short) serializationFactory.getClassIdentifier(elem);
+	                    short identifier = serializationFactory.getClassIdentifier(elem);
                         output.writeShort(identifier);
                         if (serializationFactory.isComponent(identifier)) {
                             ((com.alvoria.anno.component.ComponentVO)(object) elem).writeComponentHeader(output);
@@ -272,7 +272,7 @@ namespace com.alvoria.anno.island
             {
                 foreach (com.alvoria.anno.map.FreeLandscapeVO elem in _freeGridLandscapes) {
                     if (writeNullableObject(elem, output)) {
-	                    short identifier = (short) serializationFactory.getClassIdentifier(elem);
+	                    short identifier = serializationFactory.getClassIdentifier(elem);
                         output.writeShort(identifier);
                         if (serializationFactory.isComponent(identifier)) {
                             ((com.alvoria.anno.component.ComponentVO)(object) elem).writeComponentHeader(output);
@@ -288,7 +288,7 @@ namespace com.alvoria.anno.island
             {
                 foreach (IsoElementVO elem in _isoElements) {
                     if (writeNullableObject(elem, output)) {
-	                    short identifier = (short) serializationFactory.getClassIdentifier(elem);
+	                    short identifier = serializationFactory.getClassIdentifier(elem);
                         output.writeShort(identifier);
                         if (serializationFactory.isComponent(identifier)) {
                             ((com.alvoria.anno.component.ComponentVO)(object) elem).writeComponentHeader(output);

@@ -389,7 +389,7 @@ namespace com.alvoria.anno.island
 					{
 						// The class id is narrowed to a short; ids above 32767 would wrap and fail
 						// to match on read.
-						short num = (short)ComponentVO.serializationFactory.getClassIdentifier(current);
+						short num = ComponentVO.serializationFactory.getClassIdentifier(current);
 						output.writeShort(num);
 						if (ComponentVO.serializationFactory.isComponent((int)num))
 						{

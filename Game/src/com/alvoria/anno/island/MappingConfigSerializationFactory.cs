@@ -303,7 +303,7 @@ namespace com.alvoria.anno.island
 					{
 						// The class id is cast to short, so the factory identifiers must fit in 16
 						// bits for readExternal to find the same type again.
-						short type = (short) serializationFactory.getClassIdentifier( element );
+						short type = serializationFactory.getClassIdentifier( element );
 						output.writeShort(type);
 						if ( serializationFactory.isComponent(type) )
 						{
@@ -816,7 +816,7 @@ namespace com.alvoria.anno.island
 			// The statistics object is written as a type id followed by an optional component
 			// header and its own fields. readExternal depends on this id to choose between
 			// readComponent and instantiate.
-			short type = (short) ComponentVO.serializationFactory.getClassIdentifier(_economicStatisticsVO);
+			short type = ComponentVO.serializationFactory.getClassIdentifier(_economicStatisticsVO);
 				output.writeShort(type);
 			if ( ComponentVO.serializationFactory.isComponent(type) )
 				{

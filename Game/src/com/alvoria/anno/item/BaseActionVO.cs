@@ -95,7 +95,7 @@ public abstract class BaseActionVO : IExternalizable, Duplicable, VODynamicType 
             if (writeNullableObject(_elements66, output)) {
                // The class id lets the reader build the right subtype before calling its
                // readExternal.
-               short cid = (short) serializationFactory.getClassIdentifier(_elements66);
+               short cid = serializationFactory.getClassIdentifier(_elements66);
                output.writeShort(cid);
                if (serializationFactory.isComponent(cid)) {
                   ((com.alvoria.anno.component.ComponentVO)(object)_elements66).writeComponentHeader(output);

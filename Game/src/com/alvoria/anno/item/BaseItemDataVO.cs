@@ -161,7 +161,7 @@ namespace com.alvoria.anno.item {
 					if (writeNullableObject(element, output)) {
 						// The identifier is narrowed to short; readExternal reads it back with
 						// readShort, so both sides must keep the same width.
-						short elementType = (short)serializationFactory.getClassIdentifier(element);
+						short elementType = serializationFactory.getClassIdentifier(element);
 						output.writeShort(elementType);
 						
 						if(serializationFactory.isComponent(elementType)) {

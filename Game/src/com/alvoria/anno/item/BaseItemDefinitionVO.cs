@@ -355,7 +355,7 @@ public abstract class BaseItemDefinitionVO : IExternalizable, Duplicable, VODyna
 					if (writeNullableObject(e1, output)) {
 						// The identifier is cast to short, so it must fit in 16 bits or the reader
 						// gets a different id back.
-						short e1Id = (short)serializationFactory.getClassIdentifier(e1);
+						short e1Id = serializationFactory.getClassIdentifier(e1);
 						output.writeShort(e1Id);
 						if (serializationFactory.isComponent(e1Id)) {
 							((object)e1 as ComponentVO).writeComponentHeader(output);
@@ -379,7 +379,7 @@ public abstract class BaseItemDefinitionVO : IExternalizable, Duplicable, VODyna
 		if (_generalValues != null) {
 			foreach (ActionValuesVO e2 in _generalValues) {
 					if (writeNullableObject(e2, output)) {
-						short e2Id = (short)serializationFactory.getClassIdentifier(e2);
+						short e2Id = serializationFactory.getClassIdentifier(e2);
 						output.writeShort(e2Id);
 						if (serializationFactory.isComponent(e2Id)) {
 							((object)e2 as ComponentVO).writeComponentHeader(output);

@@ -130,7 +130,7 @@ public abstract class BaseItemDescriptionVO : ComponentVO, IExternalizable, Dupl
 		if (_addedItems != null) {
 			foreach (ItemDescriptionVO e1 in _addedItems) {
 					if (writeNullableObject(e1, output)) {
-						short e1Id = (short)serializationFactory.getClassIdentifier(e1);
+						short e1Id = serializationFactory.getClassIdentifier(e1);
 						output.writeShort(e1Id);
 						if (serializationFactory.isComponent(e1Id)) {
 							((object)e1 as ComponentVO).writeComponentHeader(output);
@@ -141,7 +141,7 @@ public abstract class BaseItemDescriptionVO : ComponentVO, IExternalizable, Dupl
 		}
 		// Data is never null here, so it gets no null marker, only a class identifier and an
 		// optional component header. Its reader in readExternal expects exactly this layout.
-		short _dataId = (short)serializationFactory.getClassIdentifier(_data);
+		short _dataId = serializationFactory.getClassIdentifier(_data);
 		output.writeShort(_dataId);
 		if (serializationFactory.isComponent(_dataId)) {
 		    ((object)_data as ComponentVO).writeComponentHeader(output);

@@ -127,7 +127,7 @@ namespace com.alvoria.anno.item
 			output.writeDouble(_creationTime);
 			// The class identifier is written as a short so the reader can create the right
 			// ItemDataVO subtype. It must fit in 16 bits.
-			short dataId = (short)ComponentVO.serializationFactory.getClassIdentifier(_data);
+			short dataId = ComponentVO.serializationFactory.getClassIdentifier(_data);
 			output.writeShort(dataId);
 			// Component data also carries a component header between its id and its fields.
 			// readComponent consumes that header on read.

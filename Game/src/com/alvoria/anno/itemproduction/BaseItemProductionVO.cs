@@ -160,7 +160,7 @@ namespace com.alvoria.anno.itemproduction
 			
 			// The type id is written first so the reader can create the right concrete class
 			// before that class reads its own fields.
-			short itemProductionOrderVOTypeId = (short)serializationFactory.getClassIdentifier(this._itemProductionOrderVO);
+			short itemProductionOrderVOTypeId = serializationFactory.getClassIdentifier(this._itemProductionOrderVO);
 			output.writeShort(itemProductionOrderVOTypeId);
        		if (serializationFactory.isComponent(itemProductionOrderVOTypeId)) {
             	((ComponentVO)(object)this._itemProductionOrderVO).writeComponentHeader(output);

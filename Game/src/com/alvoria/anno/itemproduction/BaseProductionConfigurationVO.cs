@@ -116,7 +116,7 @@ namespace com.alvoria.anno.itemproduction
 					// writeNullableObject returns false for a null element, and then only the
 					// marker is written for that slot.
 					if(writeNullableObject(_productionItemsElement, output)) {
-						short _productionItemsElementTypeId = (short)serializationFactory.getClassIdentifier(_productionItemsElement);
+						short _productionItemsElementTypeId = serializationFactory.getClassIdentifier(_productionItemsElement);
 						output.writeShort(_productionItemsElementTypeId);
 	           			if (serializationFactory.isComponent(_productionItemsElementTypeId)) {
 	               			((ComponentVO)(object)_productionItemsElement).writeComponentHeader(output);

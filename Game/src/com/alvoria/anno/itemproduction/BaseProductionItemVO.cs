@@ -342,7 +342,7 @@ namespace com.alvoria.anno.itemproduction
 			
 			// Costs and itemDescription are written as a type id, an optional component header,
 			// then their own fields, so the reader can create the concrete type first.
-			short costsTypeId = (short)serializationFactory.getClassIdentifier(this._costs);
+			short costsTypeId = serializationFactory.getClassIdentifier(this._costs);
 			output.writeShort(costsTypeId);
     		if (serializationFactory.isComponent(costsTypeId)) {
         		((ComponentVO)(object)this._costs).writeComponentHeader(output);
@@ -358,7 +358,7 @@ namespace com.alvoria.anno.itemproduction
 			
 			output.writeInt(this._instantFinishCost);
 			
-			short itemDescriptionTypeId = (short)serializationFactory.getClassIdentifier(this._itemDescription);
+			short itemDescriptionTypeId = serializationFactory.getClassIdentifier(this._itemDescription);
 			output.writeShort(itemDescriptionTypeId);
        		if (serializationFactory.isComponent(itemDescriptionTypeId)) {
             	((ComponentVO)(object)this._itemDescription).writeComponentHeader(output);

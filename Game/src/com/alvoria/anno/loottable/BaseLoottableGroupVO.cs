@@ -116,7 +116,7 @@ public abstract class BaseLoottableGroupVO : global::FluorineFx.AMF3.IExternaliz
 				if( this.writeNullableObject(loottablesEntry, output) ) {
 					// The type id is written before the body so the reader can build the right
 					// subclass before reading its fields.
-					short serializationTypeIdentifier = (short)serializationFactory.getClassIdentifier(loottablesEntry);
+					short serializationTypeIdentifier = serializationFactory.getClassIdentifier(loottablesEntry);
 					output.writeShort(serializationTypeIdentifier);
 					if( serializationFactory.isComponent(serializationTypeIdentifier) ) {
 						((global::com.alvoria.anno.component.ComponentVO)(object)loottablesEntry).writeComponentHeader(output);

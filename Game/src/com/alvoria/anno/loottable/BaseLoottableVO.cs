@@ -191,7 +191,7 @@ public abstract class BaseLoottableVO : global::FluorineFx.AMF3.IExternalizable,
 		if( this._items != null ) {
 			foreach( com.alvoria.anno.item.ItemDescriptionVO itemsEntry in this._items ) {
 				if( this.writeNullableObject(itemsEntry, output) ) {
-					short serializationTypeIdentifier = (short)serializationFactory.getClassIdentifier(itemsEntry);
+					short serializationTypeIdentifier = serializationFactory.getClassIdentifier(itemsEntry);
 					output.writeShort(serializationTypeIdentifier);
 					if( serializationFactory.isComponent(serializationTypeIdentifier) ) {
 						((global::com.alvoria.anno.component.ComponentVO)(object)itemsEntry).writeComponentHeader(output);

@@ -87,7 +87,7 @@ public abstract class BaseMysteryBoxVO : com.alvoria.anno.component.ComponentVO,
 		base.writeExternal(output);
 		// The loottable is written without a null marker, so it must not be null; the check above
 		// guards this.
-		short serializationTypeIdentifier = (short)serializationFactory.getClassIdentifier(this._lootable);
+		short serializationTypeIdentifier = serializationFactory.getClassIdentifier(this._lootable);
 		output.writeShort(serializationTypeIdentifier);
 		if( serializationFactory.isComponent(serializationTypeIdentifier) ) {
 			((global::com.alvoria.anno.component.ComponentVO)(object)this._lootable).writeComponentHeader(output);

@@ -85,7 +85,7 @@ namespace com.alvoria.anno.mail
                     {
                         // The identifier is taken from the runtime type of the entry, not the
                         // declared element type, so a subclass is written as itself.
-                        short identifier0 = (short) serializationFactory.getClassIdentifier(item0);
+                        short identifier0 = serializationFactory.getClassIdentifier(item0);
                         output.writeShort(identifier0);
                         // A component writes its header between the identifier and its fields;
                         // readExternal expects this same order.

@@ -241,7 +241,7 @@ namespace com.alvoria.anno.mail
 			{
 				// The identifier is narrowed to a short; the reader reads it back with readShort,
 				// so both sides must keep this width.
-				short attachmentsVO_typeIdentifier = (short)com.alvoria.anno.component.ComponentVO.serializationFactory.getClassIdentifier(_attachmentsVO);
+				short attachmentsVO_typeIdentifier = com.alvoria.anno.component.ComponentVO.serializationFactory.getClassIdentifier(_attachmentsVO);
 				output.writeShort(attachmentsVO_typeIdentifier);
 				if (com.alvoria.anno.component.ComponentVO.serializationFactory.isComponent(attachmentsVO_typeIdentifier))
 				{

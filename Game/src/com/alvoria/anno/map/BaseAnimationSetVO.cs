@@ -223,7 +223,7 @@ namespace com.alvoria.anno.map {
 			
 			// The class identifier is truncated to a short and written ahead of the object body,
 			// so readExternal can pick the concrete type before reading its fields.
-			short complexObjectId = (short)serializationFactory.getClassIdentifier(_complexObject);
+			short complexObjectId = serializationFactory.getClassIdentifier(_complexObject);
 			
 			output.writeShort(complexObjectId);
 			

@@ -245,7 +245,7 @@ namespace com.alvoria.anno.map {
 						
 						// Each non-null item carries its own class identifier, so the list can
 						// hold subclasses that are rebuilt by type on read.
-						short animations_itemId = (short)serializationFactory.getClassIdentifier(_animations_item);
+						short animations_itemId = serializationFactory.getClassIdentifier(_animations_item);
 						
 						output.writeShort(animations_itemId);
 						

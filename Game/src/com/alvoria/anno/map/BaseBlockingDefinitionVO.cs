@@ -81,7 +81,7 @@ namespace com.alvoria.anno.map {
                 foreach (var item0 in _blocks) {
 
                     if (writeNullableObject(item0, output)) {
-                        short __identifier = (short) serializationFactory.getClassIdentifier(item0);
+                        short __identifier = serializationFactory.getClassIdentifier(item0);
                         output.writeShort(__identifier);
                         if (serializationFactory.isComponent(__identifier)) {
                             ((com.alvoria.anno.component.ComponentVO)(object) item0).writeComponentHeader(output);

@@ -195,7 +195,7 @@ namespace com.alvoria.anno.map {
 						// Each step gets a null marker; a present step then writes a class
 						// identifier, an optional component header and its own fields.
 						if(writeNullableObject(_explorationStepdefinitionVO_value, output)) {
-							short identifier = (short)serializationFactory.getClassIdentifier(_explorationStepdefinitionVO_value);
+							short identifier = serializationFactory.getClassIdentifier(_explorationStepdefinitionVO_value);
 							output.writeShort(identifier);
 							if(serializationFactory.isComponent(identifier)) {
 								((ComponentVO)(object)_explorationStepdefinitionVO_value).writeComponentHeader(output);

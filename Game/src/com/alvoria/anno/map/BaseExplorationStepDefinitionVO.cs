@@ -269,7 +269,7 @@ namespace com.alvoria.anno.map {
 			output.writeBoolean(this._automatic);
 			// The cost is always written with its class identifier and no null marker, because
 			// writeExternal refuses a null cost.
-			short tmp_explorationCost_identifier = (short)serializationFactory.getClassIdentifier(_explorationCost);
+			short tmp_explorationCost_identifier = serializationFactory.getClassIdentifier(_explorationCost);
 			output.writeShort(tmp_explorationCost_identifier);
 			if(serializationFactory.isComponent(tmp_explorationCost_identifier)) {
 				((ComponentVO)(object)_explorationCost).writeComponentHeader(output);

@@ -138,7 +138,7 @@ namespace com.alvoria.anno.map {
 						
 			// The definition has no null marker, since writeExternal refuses a null definition; it
 			// always writes an identifier.
-			short tmp_definition_identifier = (short)serializationFactory.getClassIdentifier(_definition);
+			short tmp_definition_identifier = serializationFactory.getClassIdentifier(_definition);
 			output.writeShort(tmp_definition_identifier);
 			if(serializationFactory.isComponent(tmp_definition_identifier)) {
 				((ComponentVO)(object)_definition).writeComponentHeader(output);

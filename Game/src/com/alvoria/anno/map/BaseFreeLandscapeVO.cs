@@ -194,7 +194,7 @@ namespace com.alvoria.anno.map {
 			// The model is optional: a null marker comes first, then identifier, optional
 			// component header and fields only when present.
 			if(writeNullableObject(_complexModel, output)) {
-				short identifier = (short)serializationFactory.getClassIdentifier(_complexModel);
+				short identifier = serializationFactory.getClassIdentifier(_complexModel);
 				output.writeShort(identifier);
 				if(serializationFactory.isComponent(identifier)) {
 					((ComponentVO)(object)_complexModel).writeComponentHeader(output);

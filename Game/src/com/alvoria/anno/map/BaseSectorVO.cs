@@ -284,7 +284,7 @@ public SectorStatus status {
 			output.writeInt(_baseExplorationTime);
 			// The definition is written as a short type id, then a component header if the id
 			// denotes a component, then its own fields.
-			short _definitionType = (short) serializationFactory.getClassIdentifier(_definition);
+			short _definitionType = serializationFactory.getClassIdentifier(_definition);
 			output.writeShort(_definitionType);
 			
 			if(serializationFactory.isComponent(_definitionType)) {
@@ -292,7 +292,7 @@ public SectorStatus status {
 			}
 			_definition.writeExternal(output);
 			
-			short _explorationCostType = (short) serializationFactory.getClassIdentifier(_explorationCost);
+			short _explorationCostType = serializationFactory.getClassIdentifier(_explorationCost);
 			output.writeShort(_explorationCostType);
 			
 			if(serializationFactory.isComponent(_explorationCostType)) {

@@ -138,7 +138,7 @@ namespace com.alvoria.anno.monument
 				throw new ArgumentException("costs cannot be null");
 
 			// property costs = OBJECT
-			var costsClassId = (short) serializationFactory.getClassIdentifier(_costs);
+			var costsClassId = serializationFactory.getClassIdentifier(_costs);
 			output.writeShort(costsClassId);
 
 			if (serializationFactory.isComponent(costsClassId))

@@ -86,7 +86,7 @@ namespace com.alvoria.anno.monument
 			if (null != _slots)
 				foreach (var _slots_element1 in _slots) {
 					if (writeNullableObject(_slots_element1, output)) {
-						var _slots_element1ClassId = (short) serializationFactory.getClassIdentifier(_slots_element1);
+						var _slots_element1ClassId = serializationFactory.getClassIdentifier(_slots_element1);
 						output.writeShort(_slots_element1ClassId);
 
 						if (serializationFactory.isComponent(_slots_element1ClassId))

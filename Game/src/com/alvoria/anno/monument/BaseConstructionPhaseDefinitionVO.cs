@@ -125,7 +125,7 @@ namespace com.alvoria.anno.monument
 			if(_monumentName == null) { throw new System.ArgumentException("monumentName" + " cannot be null"); }
 			// Optional parts get a presence marker first. The class id is written as a short,
 			// followed by a component header only for component classes.
-			if(_name == null) { throw new System.ArgumentException("name" + " cannot be null"); }if(writeNullableObject(_buildupPart, output)) {short buildup_partId = (short) serializationFactory.getClassIdentifier(_buildupPart);
+			if(_name == null) { throw new System.ArgumentException("name" + " cannot be null"); }if(writeNullableObject(_buildupPart, output)) {short buildup_partId = serializationFactory.getClassIdentifier(_buildupPart);
 			output.writeShort(buildup_partId);
 			if(serializationFactory.isComponent(buildup_partId))
 			{	
@@ -133,7 +133,7 @@ namespace com.alvoria.anno.monument
 			}
 			
 			_buildupPart.writeExternal(output);
-			}		if(writeNullableObject(_collectionPart, output)) {short collection_partId = (short) serializationFactory.getClassIdentifier(_collectionPart);
+			}		if(writeNullableObject(_collectionPart, output)) {short collection_partId = serializationFactory.getClassIdentifier(_collectionPart);
 			output.writeShort(collection_partId);
 			if(serializationFactory.isComponent(collection_partId))
 			{	
@@ -141,7 +141,7 @@ namespace com.alvoria.anno.monument
 			}
 			
 			_collectionPart.writeExternal(output);
-			}		short finalizeCostsId = (short) serializationFactory.getClassIdentifier(_finalizeCosts);
+			}		short finalizeCostsId = serializationFactory.getClassIdentifier(_finalizeCosts);
 			output.writeShort(finalizeCostsId);
 			if(serializationFactory.isComponent(finalizeCostsId))
 			{	

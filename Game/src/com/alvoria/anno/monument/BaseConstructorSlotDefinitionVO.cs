@@ -87,7 +87,7 @@ namespace com.alvoria.anno.monument
 			output.writeUTF(_monumentName);
 			// A presence marker precedes unlockCost; when it is absent, nothing more is written
 			// for it.
-			if(writeNullableObject(_unlockCost, output)) {short unlockCostId = (short) serializationFactory.getClassIdentifier(_unlockCost);
+			if(writeNullableObject(_unlockCost, output)) {short unlockCostId = serializationFactory.getClassIdentifier(_unlockCost);
 			output.writeShort(unlockCostId);
 			if(serializationFactory.isComponent(unlockCostId))
 			{	

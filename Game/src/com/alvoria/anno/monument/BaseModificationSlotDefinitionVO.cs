@@ -116,7 +116,7 @@ namespace com.alvoria.anno.monument
 			output.writeInt(_posX);
 			output.writeInt(_posY);
 			output.writeUTF(_type);
-			if(writeNullableObject(_unlockCost, output)) {short unlockCostId = (short) serializationFactory.getClassIdentifier(_unlockCost);
+			if(writeNullableObject(_unlockCost, output)) {short unlockCostId = serializationFactory.getClassIdentifier(_unlockCost);
 			output.writeShort(unlockCostId);
 			if(serializationFactory.isComponent(unlockCostId))
 			{	

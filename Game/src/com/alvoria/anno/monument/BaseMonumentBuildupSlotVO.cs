@@ -149,13 +149,13 @@ namespace com.alvoria.anno.monument {
             // Each nested object is written as a short class id, then a component header for
             // component types only, then its own fields. readExternal must consume them in exactly
             // this order: definition, goodDefinition, phaseIndex as int, quantity as double.
-            short definitionFieldId = (short)ComponentVO.serializationFactory.getClassIdentifier(_definition);
+            short definitionFieldId = ComponentVO.serializationFactory.getClassIdentifier(_definition);
             output.writeShort(definitionFieldId);
             if (ComponentVO.serializationFactory.isComponent(definitionFieldId)) {
                 ((ComponentVO)(object)_definition).writeComponentHeader(output);
             }
            	_definition.writeExternal(output);
-            short goodDefinitionFieldId = (short)ComponentVO.serializationFactory.getClassIdentifier(_goodDefinition);
+            short goodDefinitionFieldId = ComponentVO.serializationFactory.getClassIdentifier(_goodDefinition);
             output.writeShort(goodDefinitionFieldId);
             if (ComponentVO.serializationFactory.isComponent(goodDefinitionFieldId)) {
                 ((ComponentVO)(object)_goodDefinition).writeComponentHeader(output);

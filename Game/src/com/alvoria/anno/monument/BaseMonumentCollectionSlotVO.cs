@@ -104,7 +104,7 @@ namespace com.alvoria.anno.monument {
             base.writeExternal(output);
             // Wire order is short class id, an optional component header, the definition fields,
             // then phaseIndex and quantity as ints. readExternal mirrors this order exactly.
-            short definitionFieldId = (short)ComponentVO.serializationFactory.getClassIdentifier(_definition);
+            short definitionFieldId = ComponentVO.serializationFactory.getClassIdentifier(_definition);
             output.writeShort(definitionFieldId);
             if (ComponentVO.serializationFactory.isComponent(definitionFieldId)) {
                 ((ComponentVO)(object)_definition).writeComponentHeader(output);

@@ -123,7 +123,7 @@ namespace com.alvoria.anno.monument {
             // definition as class id, optional header and fields, then helperId and unlocked.
             // readExternal must keep the same order.
             output.writeInt(_activeItemEntityId);
-            short definitionFieldId = (short)ComponentVO.serializationFactory.getClassIdentifier(_definition);
+            short definitionFieldId = ComponentVO.serializationFactory.getClassIdentifier(_definition);
             output.writeShort(definitionFieldId);
             if (ComponentVO.serializationFactory.isComponent(definitionFieldId)) {
                 ((ComponentVO)(object)_definition).writeComponentHeader(output);

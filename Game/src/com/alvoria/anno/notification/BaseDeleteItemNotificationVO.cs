@@ -87,7 +87,7 @@ public abstract class BaseDeleteItemNotificationVO : FluorineFx.AMF3.IExternaliz
         {
             throw new System.ArgumentException("exampleItemVO cannot be null");
         }
-        short _exampleItemVOIdentifier = (short) serializationFactory.getClassIdentifier(_exampleItemVO);
+        short _exampleItemVOIdentifier = serializationFactory.getClassIdentifier(_exampleItemVO);
         output.writeShort(_exampleItemVOIdentifier);
         // Component types carry an extra header between the id and the body, which readComponent
         // reads on the other side.

@@ -141,7 +141,7 @@ public abstract class BaseGoodsFlyUpNotificationVO : FluorineFx.AMF3.IExternaliz
         {
             throw new System.ArgumentException("goods cannot be null");
         }
-        short _goodsIdentifier = (short) serializationFactory.getClassIdentifier(_goods);
+        short _goodsIdentifier = serializationFactory.getClassIdentifier(_goods);
         output.writeShort(_goodsIdentifier);
         if (serializationFactory.isComponent(_goodsIdentifier))
         {

@@ -193,7 +193,7 @@ public abstract class BaseItemsFlyoutNotificationVO : FluorineFx.AMF3.IExternali
             // id and body. Null entries survive the round trip as null.
             if (writeNullableObject(element, output))
             {
-                short elementIdentifier = (short) serializationFactory.getClassIdentifier(element);
+                short elementIdentifier = serializationFactory.getClassIdentifier(element);
                 output.writeShort(elementIdentifier);
                 if (serializationFactory.isComponent(elementIdentifier))
                 {
@@ -210,7 +210,7 @@ public abstract class BaseItemsFlyoutNotificationVO : FluorineFx.AMF3.IExternali
         {
             if (writeNullableObject(element, output))
             {
-                short elementIdentifier = (short) serializationFactory.getClassIdentifier(element);
+                short elementIdentifier = serializationFactory.getClassIdentifier(element);
                 output.writeShort(elementIdentifier);
                 if (serializationFactory.isComponent(elementIdentifier))
                 {

@@ -125,7 +125,7 @@ namespace com.alvoria.anno.notification
 			output.writeDouble(_amount);
 			// The class id is truncated to a short here, so identifiers must fit in 16 bits to
 			// round-trip.
-			short _exampleItemVOClassIdentifier = (short) serializationFactory.getClassIdentifier(_exampleItemVO);
+			short _exampleItemVOClassIdentifier = serializationFactory.getClassIdentifier(_exampleItemVO);
 			output.writeShort(_exampleItemVOClassIdentifier);
 			// Component items carry an extra header before their body; readComponent consumes it
 			// on the read side.

@@ -360,7 +360,7 @@ namespace com.alvoria.anno.npc
 						// Each entry carries its class identifier so the reader can build the
 						// right subclass; component types also get their component header before
 						// the body.
-						short typeId = (short)serializationFactory.getClassIdentifier(o1);
+						short typeId = serializationFactory.getClassIdentifier(o1);
 						output.writeShort(typeId);
 						if (serializationFactory.isComponent(typeId))
 						{

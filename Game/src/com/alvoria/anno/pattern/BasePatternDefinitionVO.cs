@@ -155,7 +155,7 @@ namespace com.alvoria.anno.pattern
 					// component header for component types, and then their body.
 					if (writeNullableObject(o1, output))
 					{
-						short typeId = (short)serializationFactory.getClassIdentifier(o1);
+						short typeId = serializationFactory.getClassIdentifier(o1);
 						output.writeShort(typeId);
 						if (serializationFactory.isComponent(typeId))
 						{

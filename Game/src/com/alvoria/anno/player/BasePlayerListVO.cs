@@ -62,7 +62,7 @@ namespace com.alvoria.anno.player
 					bool isNotNull = writeNullableObject(obj, output);
 					if (isNotNull) {
 						// The class id is narrowed to a short, so ids must fit in 16 bits.
-						var objType = (short)serializationFactory.getClassIdentifier(obj);
+						var objType = serializationFactory.getClassIdentifier(obj);
 						output.writeShort(objType);
 						// Component types need a header before their fields. readExternal relies
 						// on it through readComponent.

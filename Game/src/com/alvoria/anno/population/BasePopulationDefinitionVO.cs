@@ -226,7 +226,7 @@ namespace com.alvoria.anno.population {
 					// Each element carries a null marker; only non-null elements get a type id and
 					// body, and nulls come back as null entries.
 					if (writeNullableObject(_relativeNeedDefinitionVO, output)) {
-						short typeIdentifier = (short) serializationFactory.getClassIdentifier(
+						short typeIdentifier = serializationFactory.getClassIdentifier(
 							_relativeNeedDefinitionVO);
 						output.writeShort( typeIdentifier);
 						// Component types also write a component header before the body, and the

@@ -108,7 +108,7 @@ namespace com.alvoria.anno.production
 			
 			// The order is written as class id, an optional component header, then its own fields;
 			// readExternal must consume them in the same order.
-			short orderClassId = (short)serializationFactory.getClassIdentifier(_order);
+			short orderClassId = serializationFactory.getClassIdentifier(_order);
 			output.writeShort(orderClassId);
 			if (serializationFactory.isComponent(orderClassId))
 			{

@@ -447,7 +447,7 @@ namespace com.alvoria.anno.production
 					// header and fields.
 					if (writeNullableObject(entry, output))
 					{
-						short entryClassId = (short)serializationFactory.getClassIdentifier(entry);
+						short entryClassId = serializationFactory.getClassIdentifier(entry);
 						output.writeShort(entryClassId);
 						if (serializationFactory.isComponent(entryClassId))
 						{
@@ -473,7 +473,7 @@ namespace com.alvoria.anno.production
 			
 			output.writeUTF(_name);
 			
-			short outputGoodClassId = (short)serializationFactory.getClassIdentifier(_outputGood);
+			short outputGoodClassId = serializationFactory.getClassIdentifier(_outputGood);
 			output.writeShort(outputGoodClassId);
 			if (serializationFactory.isComponent(outputGoodClassId))
 			{

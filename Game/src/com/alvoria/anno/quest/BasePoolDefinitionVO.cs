@@ -479,14 +479,14 @@ namespace com.alvoria.anno.quest
         // Nested objects are written as a short class id, then a component header when the id is a
         // component, then the object's own fields. The id is narrowed to a short, so it must fit
         // in 16 bits.
-        short classId = (short) serializationFactory.getClassIdentifier(_islandGroup);
+        short classId = serializationFactory.getClassIdentifier(_islandGroup);
         output.writeShort(classId);
         if (serializationFactory.isComponent(classId))
             ((com.alvoria.anno.component.ComponentVO)(object)_islandGroup).writeComponentHeader(output);
         _islandGroup.writeExternal(output);
     }
     if (writeNullableObject(_location, output)) {
-        short classId = (short) serializationFactory.getClassIdentifier(_location);
+        short classId = serializationFactory.getClassIdentifier(_location);
         output.writeShort(classId);
         if (serializationFactory.isComponent(classId))
             ((com.alvoria.anno.component.ComponentVO)(object)_location).writeComponentHeader(output);

@@ -65,7 +65,7 @@ namespace com.alvoria.anno.quest
     base.writeExternal(output);
     // The definition always carries a class id, with no null marker, because null is rejected
     // above.
-    short classId = (short) serializationFactory.getClassIdentifier(_definition);
+    short classId = serializationFactory.getClassIdentifier(_definition);
     output.writeShort(classId);
     if (serializationFactory.isComponent(classId))
         ((com.alvoria.anno.component.ComponentVO)(object)_definition).writeComponentHeader(output);

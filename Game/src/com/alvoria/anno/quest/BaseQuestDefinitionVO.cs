@@ -616,7 +616,7 @@ namespace com.alvoria.anno.quest
 			// its own fields. Identifiers are truncated to short, so they must fit in 16 bits.
 			if(writeNullableObject(_costs, output))
 			{
-				short _costsClassIdentifier = (short)serializationFactory.getClassIdentifier(_costs);
+				short _costsClassIdentifier = serializationFactory.getClassIdentifier(_costs);
 				output.writeShort(_costsClassIdentifier);
 				if(serializationFactory.isComponent(_costsClassIdentifier))
 				{
@@ -632,7 +632,7 @@ namespace com.alvoria.anno.quest
 			output.writeInt(_index);
 			if(writeNullableObject(_islandGroup, output))
 			{
-				short _islandGroupClassIdentifier = (short)serializationFactory.getClassIdentifier(_islandGroup);
+				short _islandGroupClassIdentifier = serializationFactory.getClassIdentifier(_islandGroup);
 				output.writeShort(_islandGroupClassIdentifier);
 				if(serializationFactory.isComponent(_islandGroupClassIdentifier))
 				{
@@ -642,7 +642,7 @@ namespace com.alvoria.anno.quest
 			}
 			if(writeNullableObject(_location, output))
 			{
-				short _locationClassIdentifier = (short)serializationFactory.getClassIdentifier(_location);
+				short _locationClassIdentifier = serializationFactory.getClassIdentifier(_location);
 				output.writeShort(_locationClassIdentifier);
 				if(serializationFactory.isComponent(_locationClassIdentifier))
 				{
@@ -656,7 +656,7 @@ namespace com.alvoria.anno.quest
 			output.writeInt(_onPretriggerFail.ordinal);
 			if(writeNullableObject(_penaltyCosts, output))
 			{
-				short _penaltyCostsClassIdentifier = (short)serializationFactory.getClassIdentifier(_penaltyCosts);
+				short _penaltyCostsClassIdentifier = serializationFactory.getClassIdentifier(_penaltyCosts);
 				output.writeShort(_penaltyCostsClassIdentifier);
 				if(serializationFactory.isComponent(_penaltyCostsClassIdentifier))
 				{
@@ -674,7 +674,7 @@ namespace com.alvoria.anno.quest
 				{
 					if(writeNullableObject(elem, output))
 					{
-						short _elemClassIdentifier = (short)serializationFactory.getClassIdentifier(elem);
+						short _elemClassIdentifier = serializationFactory.getClassIdentifier(elem);
 						output.writeShort(_elemClassIdentifier);
 						if(serializationFactory.isComponent(_elemClassIdentifier))
 						{
@@ -697,7 +697,7 @@ namespace com.alvoria.anno.quest
 				{
 					if(writeNullableObject(elem, output))
 					{
-						short _elemClassIdentifier = (short)serializationFactory.getClassIdentifier(elem);
+						short _elemClassIdentifier = serializationFactory.getClassIdentifier(elem);
 						output.writeShort(_elemClassIdentifier);
 						if(serializationFactory.isComponent(_elemClassIdentifier))
 						{

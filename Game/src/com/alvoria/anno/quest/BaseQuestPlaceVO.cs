@@ -80,7 +80,7 @@ namespace com.alvoria.anno.quest {
       if(writeNullableObject(_island, output)) {
         // The class identifier lets the reader rebuild the exact subtype, and a component also
         // writes its header before its fields.
-        short islandClassIdentifier = (short)serializationFactory.getClassIdentifier(_island);
+        short islandClassIdentifier = serializationFactory.getClassIdentifier(_island);
         output.writeShort(islandClassIdentifier);
         if(serializationFactory.isComponent(islandClassIdentifier)) {
           ((ComponentVO)(object)_island).writeComponentHeader(output);
@@ -88,7 +88,7 @@ namespace com.alvoria.anno.quest {
         _island.writeExternal(output);
       }
       if(writeNullableObject(_location, output)) {
-        short locationClassIdentifier = (short)serializationFactory.getClassIdentifier(_location);
+        short locationClassIdentifier = serializationFactory.getClassIdentifier(_location);
         output.writeShort(locationClassIdentifier);
         if(serializationFactory.isComponent(locationClassIdentifier)) {
           ((ComponentVO)(object)_location).writeComponentHeader(output);

@@ -332,7 +332,7 @@ namespace com.alvoria.anno.quest
 			// component header if the factory marks that id as a component, then their own fields.
 			if (writeNullableObject(_islandGroup, output))
 			{
-				short identifier = (short)serializationFactory.getClassIdentifier(_islandGroup);
+				short identifier = serializationFactory.getClassIdentifier(_islandGroup);
 				output.writeShort(identifier);
 				if (serializationFactory.isComponent(identifier))
 				{
@@ -342,7 +342,7 @@ namespace com.alvoria.anno.quest
 			}
 			if (writeNullableObject(_location, output))
 			{
-				short identifier = (short)serializationFactory.getClassIdentifier(_location);
+				short identifier = serializationFactory.getClassIdentifier(_location);
 				output.writeShort(identifier);
 				if (serializationFactory.isComponent(identifier))
 				{

@@ -100,7 +100,7 @@ namespace com.alvoria.anno.quest
             {
                 // The class id is narrowed to a short; readExternal reads it back with readShort,
                 // so both sides must keep this width.
-                short classIdentifier = (short)serializationFactory.getClassIdentifier(_definition);
+                short classIdentifier = serializationFactory.getClassIdentifier(_definition);
                 output.writeShort(classIdentifier);
                 if (serializationFactory.isComponent(classIdentifier))
                 {

@@ -191,7 +191,7 @@ namespace com.alvoria.anno.quest
             base.writeExternal(output);
             if (writeNullableObject(_island, output))
             {
-                short classIdentifier = (short)serializationFactory.getClassIdentifier(_island);
+                short classIdentifier = serializationFactory.getClassIdentifier(_island);
                 output.writeShort(classIdentifier);
                 if (serializationFactory.isComponent(classIdentifier))
                 {

@@ -160,7 +160,7 @@ namespace com.alvoria.anno.scoring
             {
                 // The class identifier is written before the body so the reader can create the
                 // right concrete type. Component types also carry a header before their fields.
-                short classIdentifier = (short) serializationFactory.getClassIdentifier(_guildInfo);
+                short classIdentifier = serializationFactory.getClassIdentifier(_guildInfo);
                 output.writeShort(classIdentifier);
                 if (serializationFactory.isComponent(classIdentifier))
                 {
@@ -171,7 +171,7 @@ namespace com.alvoria.anno.scoring
 
     		if (writeNullableObject(_playerInfo, output))
             {
-                short classIdentifier = (short) serializationFactory.getClassIdentifier(_playerInfo);
+                short classIdentifier = serializationFactory.getClassIdentifier(_playerInfo);
                 output.writeShort(classIdentifier);
                 if (serializationFactory.isComponent(classIdentifier))
                 {

@@ -271,7 +271,7 @@ namespace com.alvoria.anno.scoring
     			{
                     if (writeNullableObject(item, output))
                     {
-                        short classIdentifier = (short) serializationFactory.getClassIdentifier(item);
+                        short classIdentifier = serializationFactory.getClassIdentifier(item);
                         output.writeShort(classIdentifier);
                         if (serializationFactory.isComponent(classIdentifier))
                         {

@@ -95,7 +95,7 @@ namespace com.alvoria.anno.serversettings {
 					if (writeNullableObject(_element, output)) {
 						// The class id is written so the reader can rebuild the exact subclass of
 						// each event.
-						short elementClassId = (short) serializationFactory.getClassIdentifier(_element);
+						short elementClassId = serializationFactory.getClassIdentifier(_element);
 						output.writeShort(elementClassId);
 						if (serializationFactory.isComponent(elementClassId)) {
 							((com.alvoria.anno.component.ComponentVO)(object) _element).writeComponentHeader(output);

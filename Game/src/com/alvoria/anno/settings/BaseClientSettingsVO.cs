@@ -490,7 +490,7 @@ namespace com.alvoria.anno.settings
 		  // a short, an optional component header and its own fields.
 		  if ( writeNullableObject(value, output))
 		  {
-		    short classId = (short) ComponentVO.serializationFactory.getClassIdentifier(value);
+		    short classId = ComponentVO.serializationFactory.getClassIdentifier(value);
 		    output.writeShort(classId);
 		    if (ComponentVO.serializationFactory.isComponent(classId))
 		    {

@@ -261,7 +261,7 @@ namespace com.alvoria.anno.settings{
             {
                 // Each nested object is written with a short class id first so the reader can
                 // build the right subclass. Ids above 32767 wrap when cast to short.
-                short __persistId = (short)serializationFactory.getClassIdentifier( _guildSettings );
+                short __persistId = serializationFactory.getClassIdentifier( _guildSettings );
                 output.writeShort( __persistId );
                 if ( serializationFactory.isComponent( __persistId ) )
                 {
@@ -283,7 +283,7 @@ namespace com.alvoria.anno.settings{
                 }
             }
             {
-                short __persistId = (short)serializationFactory.getClassIdentifier( _shopContent );
+                short __persistId = serializationFactory.getClassIdentifier( _shopContent );
                 output.writeShort( __persistId );
                 if ( serializationFactory.isComponent( __persistId ) )
                 {
@@ -304,7 +304,7 @@ namespace com.alvoria.anno.settings{
             // Written as a full 64-bit double, unlike globalTimeScale.
             output.writeDouble( _tradeDuration );
             {
-                short __persistId = (short)serializationFactory.getClassIdentifier( _wallyBaseDefinition );
+                short __persistId = serializationFactory.getClassIdentifier( _wallyBaseDefinition );
                 output.writeShort( __persistId );
                 if ( serializationFactory.isComponent( __persistId ) )
                 {

@@ -251,7 +251,7 @@ namespace com.alvoria.anno.ship
 		            {
 		                // The class id is narrowed to short because the reader reads it back with
 		                // readShort.
-		                short _firstIslandGoods_classId = (short) serializationFactory.getClassIdentifier(_firstIslandGoods_element);
+		                short _firstIslandGoods_classId = serializationFactory.getClassIdentifier(_firstIslandGoods_element);
 		                output.writeShort(_firstIslandGoods_classId);
 		                if (serializationFactory.isComponent(_firstIslandGoods_classId))
 		                {
@@ -270,7 +270,7 @@ namespace com.alvoria.anno.ship
 		        {
 		            if (writeNullableObject(_secondIslandGoods_element, output))
 		            {
-		                short _secondIslandGoods_classId = (short) serializationFactory.getClassIdentifier(_secondIslandGoods_element);
+		                short _secondIslandGoods_classId = serializationFactory.getClassIdentifier(_secondIslandGoods_element);
 		                output.writeShort(_secondIslandGoods_classId);
 		                if (serializationFactory.isComponent(_secondIslandGoods_classId))
 		                {

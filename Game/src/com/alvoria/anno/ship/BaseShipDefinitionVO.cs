@@ -469,7 +469,7 @@ namespace com.alvoria.anno.ship {
             // The layer object is prefixed by its class identifier so the reader can build the
             // right type, with a component header only when the factory marks that identifier as a
             // component.
-            short _layerInfosClassIdentifier = ((short) serializationFactory.getClassIdentifier(_layerInfos));
+            short _layerInfosClassIdentifier = (serializationFactory.getClassIdentifier(_layerInfos));
             output.writeShort(_layerInfosClassIdentifier);
             if (serializationFactory.isComponent(_layerInfosClassIdentifier)) {
                 ((ComponentVO) (object) _layerInfos).writeComponentHeader(output);

@@ -99,7 +99,7 @@ namespace com.alvoria.anno.ship {
             if (_layer != null) {
                 foreach (ShipLayerEntryDefinitionVO _currentVectorInLayer in _layer) {
                     if (writeNullableObject(_currentVectorInLayer, output)) {
-                        short _currentVectorInLayerClassIdentifier = ((short) serializationFactory.getClassIdentifier(_currentVectorInLayer));
+                        short _currentVectorInLayerClassIdentifier = (serializationFactory.getClassIdentifier(_currentVectorInLayer));
                         output.writeShort(_currentVectorInLayerClassIdentifier);
                         if (serializationFactory.isComponent(_currentVectorInLayerClassIdentifier)) {
                             ((ComponentVO) (object) _currentVectorInLayer).writeComponentHeader(output);

@@ -63,7 +63,7 @@ namespace com.alvoria.anno.ship {
             if (_list != null) {
                 foreach (ShipDirectionDefinitionVO _currentVectorInList in _list) {
                     if (writeNullableObject(_currentVectorInList, output)) {
-                        short _currentVectorInListClassIdentifier = ((short) serializationFactory.getClassIdentifier(_currentVectorInList));
+                        short _currentVectorInListClassIdentifier = (serializationFactory.getClassIdentifier(_currentVectorInList));
                         output.writeShort(_currentVectorInListClassIdentifier);
                         if (serializationFactory.isComponent(_currentVectorInListClassIdentifier)) {
                             ((ComponentVO) (object) _currentVectorInList).writeComponentHeader(output);

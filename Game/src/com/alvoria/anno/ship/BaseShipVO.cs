@@ -305,7 +305,7 @@ namespace com.alvoria.anno.ship{
 					{
 						if(writeNullableObject(_cargo_item, output))
 						{
-							short _cargo_itemTypeId = (short) serializationFactory.getClassIdentifier(_cargo_item);
+							short _cargo_itemTypeId = serializationFactory.getClassIdentifier(_cargo_item);
 							output.writeShort(_cargo_itemTypeId);
 							if(serializationFactory.isComponent(_cargo_itemTypeId))
 							{
@@ -324,7 +324,7 @@ namespace com.alvoria.anno.ship{
 				}
 				output.writeInt(_slotId);
 				output.writeInt(_state.ordinal);
-				short _visualShipTypeId = (short) serializationFactory.getClassIdentifier(_visualShip);
+				short _visualShipTypeId = serializationFactory.getClassIdentifier(_visualShip);
 				output.writeShort(_visualShipTypeId);
 				if(serializationFactory.isComponent(_visualShipTypeId))
 				{

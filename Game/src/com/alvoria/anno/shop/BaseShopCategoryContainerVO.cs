@@ -97,7 +97,7 @@ namespace com.alvoria.anno.shop
 				    {
     				    // The id is narrowed to short, so the factory's identifiers must fit in 16
     				    // bits to read back correctly.
-    				    short	typeIdentifier	=	(short)serializationFactory.getClassIdentifier(obj);
+    				    short	typeIdentifier	=	serializationFactory.getClassIdentifier(obj);
     				    output.writeShort(typeIdentifier);
     				    
     					if (serializationFactory.isComponent(typeIdentifier))

@@ -141,7 +141,7 @@ namespace com.alvoria.anno.shop
 					// entries.
 					if (writeNullableObject(value, output)) {
 						// The class id is narrowed to short to match readShort on the other side.
-						short typeId = (short) serializationFactory.getClassIdentifier(value);
+						short typeId = serializationFactory.getClassIdentifier(value);
 						output.writeShort(typeId);
 						// Component types need their header written before the body, mirroring
 						// readComponent on read.

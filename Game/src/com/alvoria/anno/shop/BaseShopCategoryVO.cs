@@ -182,7 +182,7 @@ namespace com.alvoria.anno.shop
 				{
 				    if (writeNullableObject(obj, output))
 				    {
-    				    short	typeIdentifier	=	(short)serializationFactory.getClassIdentifier(obj);
+    				    short	typeIdentifier	=	serializationFactory.getClassIdentifier(obj);
     				    output.writeShort(typeIdentifier);
     				    
     					if (serializationFactory.isComponent(typeIdentifier))

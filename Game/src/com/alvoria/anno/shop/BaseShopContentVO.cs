@@ -191,7 +191,7 @@ namespace com.alvoria.anno.shop {
           if(writeNullableObject(element, output)) {
             // The class identifier is narrowed to short. The reader reads it back with readShort,
             // so both sides must agree on that width.
-            short identifier = (short)serializationFactory.getClassIdentifier(element);
+            short identifier = serializationFactory.getClassIdentifier(element);
             output.writeShort(identifier);
             // The component header has to come before the element body, because the reader
             // consumes it inside readComponent before calling readExternal.
@@ -207,7 +207,7 @@ namespace com.alvoria.anno.shop {
       if(_categories != null) {
         foreach(ShopCategoryDefinitionVO element in _categories) {
           if(writeNullableObject(element, output)) {
-            short identifier = (short)serializationFactory.getClassIdentifier(element);
+            short identifier = serializationFactory.getClassIdentifier(element);
             output.writeShort(identifier);
             if(serializationFactory.isComponent(identifier)) {
               ((ComponentVO)(object)element).writeComponentHeader(output);
@@ -221,7 +221,7 @@ namespace com.alvoria.anno.shop {
       if(_overlays != null) {
         foreach(ShopOverlayDefinitionVO element in _overlays) {
           if(writeNullableObject(element, output)) {
-            short identifier = (short)serializationFactory.getClassIdentifier(element);
+            short identifier = serializationFactory.getClassIdentifier(element);
             output.writeShort(identifier);
             if(serializationFactory.isComponent(identifier)) {
               ((ComponentVO)(object)element).writeComponentHeader(output);
@@ -235,7 +235,7 @@ namespace com.alvoria.anno.shop {
       if(_shopItems != null) {
         foreach(ShopItemVO element in _shopItems) {
           if(writeNullableObject(element, output)) {
-            short identifier = (short)serializationFactory.getClassIdentifier(element);
+            short identifier = serializationFactory.getClassIdentifier(element);
             output.writeShort(identifier);
             if(serializationFactory.isComponent(identifier)) {
               ((ComponentVO)(object)element).writeComponentHeader(output);

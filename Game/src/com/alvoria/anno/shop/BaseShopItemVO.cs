@@ -459,7 +459,7 @@ namespace com.alvoria.anno.shop
 					// Each nested object is prefixed by a short class identifier. The reader uses
 					// it to choose the concrete type, and component types also get a header before
 					// their body.
-					short value_identifier = (short) serializationFactory.getClassIdentifier(value);
+					short value_identifier = serializationFactory.getClassIdentifier(value);
 					output.writeShort(value_identifier);
 					if(serializationFactory.isComponent(value_identifier))
 					{
@@ -471,7 +471,7 @@ namespace com.alvoria.anno.shop
 			}
 			output.writeBoolean(_cheatOnly);
 	
-			short value_identifier1 = (short) serializationFactory.getClassIdentifier(_costs);
+			short value_identifier1 = serializationFactory.getClassIdentifier(_costs);
 			output.writeShort(value_identifier1);
 			if(serializationFactory.isComponent(value_identifier1))
 			{
@@ -493,7 +493,7 @@ namespace com.alvoria.anno.shop
 				output.writeUTF((String) _intermediateLevel);
 			}
 
-			short value_identifier2 = (short) serializationFactory.getClassIdentifier(_itemDescriptions);
+			short value_identifier2 = serializationFactory.getClassIdentifier(_itemDescriptions);
 			output.writeShort(value_identifier2);
 			if(serializationFactory.isComponent(value_identifier2))
 			{
@@ -512,7 +512,7 @@ namespace com.alvoria.anno.shop
 
 			if(writeNullableObject(_showCase, output))
 			{
-				short value_identifier3 = (short) serializationFactory.getClassIdentifier(_showCase);
+				short value_identifier3 = serializationFactory.getClassIdentifier(_showCase);
 				output.writeShort(value_identifier3);
 				if(serializationFactory.isComponent(value_identifier3))
 				{

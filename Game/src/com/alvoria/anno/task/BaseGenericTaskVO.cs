@@ -261,7 +261,7 @@ namespace com.alvoria.anno.task
             {
                 // The class id goes before the body so the reader can choose a type. Component
                 // types also carry a header ahead of their own fields.
-                short classIdactorId = (short) ComponentVO.serializationFactory.getClassIdentifier(this._actorId);
+                short classIdactorId = ComponentVO.serializationFactory.getClassIdentifier(this._actorId);
                 output.writeShort(classIdactorId);
                 if (ComponentVO.serializationFactory.isComponent(classIdactorId))
                 {

@@ -110,7 +110,7 @@ namespace com.alvoria.anno.task
             }
             // The actor id has no null marker, so a reader always expects a class id here. This is
             // why null is rejected before anything is written.
-            short classIdactorId = (short) serializationFactory.getClassIdentifier(this._actorId);
+            short classIdactorId = serializationFactory.getClassIdentifier(this._actorId);
             output.writeShort(classIdactorId);
             if (serializationFactory.isComponent(classIdactorId))
             {
@@ -121,7 +121,7 @@ namespace com.alvoria.anno.task
             // body when the marker says null.
             if (this.writeNullableObject(this._props, output))
             {
-                short classIdprops = (short) serializationFactory.getClassIdentifier(this._props);
+                short classIdprops = serializationFactory.getClassIdentifier(this._props);
                 output.writeShort(classIdprops);
                 if (serializationFactory.isComponent(classIdprops))
                 {

@@ -62,7 +62,7 @@ namespace com.alvoria.anno.task
             {
                 throw new System.ArgumentException("actorId cannot be null");
             }
-            short classIdactorId = (short) serializationFactory.getClassIdentifier(this._actorId);
+            short classIdactorId = serializationFactory.getClassIdentifier(this._actorId);
             output.writeShort(classIdactorId);
             if (serializationFactory.isComponent(classIdactorId))
             {

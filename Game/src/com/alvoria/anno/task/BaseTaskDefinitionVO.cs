@@ -177,7 +177,7 @@ namespace com.alvoria.anno.task {
 			// Writes a null marker. The class handle and body follow only when a value is present,
 			// and component classes also get a header before the body.
 			if (writeNullableObject(_costs, output)) {
-				short referenceHandle = (short) serializationFactory.getClassIdentifier(_costs);
+				short referenceHandle = serializationFactory.getClassIdentifier(_costs);
 				output.writeShort(referenceHandle);
 				if (serializationFactory.isComponent(referenceHandle)) {
 					((com.alvoria.anno.component.ComponentVO)(object)_costs).writeComponentHeader(output);
@@ -191,7 +191,7 @@ namespace com.alvoria.anno.task {
 			if (_rewards != null) {
 				foreach (com.alvoria.anno.item.ItemDescriptionVO _rewards_it in _rewards) {
 					if (writeNullableObject(_rewards_it, output)) {
-						short referenceHandle = (short) serializationFactory.getClassIdentifier(_rewards_it);
+						short referenceHandle = serializationFactory.getClassIdentifier(_rewards_it);
 						output.writeShort(referenceHandle);
 						if (serializationFactory.isComponent(referenceHandle)) {
 							((com.alvoria.anno.component.ComponentVO)(object)_rewards_it).writeComponentHeader(output);

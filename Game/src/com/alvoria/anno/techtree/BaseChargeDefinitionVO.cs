@@ -81,7 +81,7 @@ namespace com.alvoria.anno.techtree
             if (_costs == null) {
                 throw new System.ArgumentException("costs cannot be null");
             }
-            short costsIdentifier = (short)serializationFactory.getClassIdentifier(_costs);
+            short costsIdentifier = serializationFactory.getClassIdentifier(_costs);
             output.writeShort(costsIdentifier);
             // Component types carry an extra header between the identifier and the body;
             // readComponent on the read side consumes it.

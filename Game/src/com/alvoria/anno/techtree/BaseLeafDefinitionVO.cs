@@ -187,7 +187,7 @@ namespace com.alvoria.anno.techtree
                     // Each element gets a null marker first; a null element writes only that
                     // marker and reads back as null at the same index.
                     if (writeNullableObject(_item, output)) {
-                        short _identifier = (short)serializationFactory.getClassIdentifier(_item);
+                        short _identifier = serializationFactory.getClassIdentifier(_item);
                         output.writeShort(_identifier);
                         if (serializationFactory.isComponent(_identifier)) {
                             ((com.alvoria.anno.component.ComponentVO)(object)_item).writeComponentHeader(output);
@@ -206,7 +206,7 @@ namespace com.alvoria.anno.techtree
             if (_effects != null) {
                 foreach (com.alvoria.anno.item.ItemDescriptionVO _item in _effects) {
                     if (writeNullableObject(_item, output)) {
-                        short _identifier = (short)serializationFactory.getClassIdentifier(_item);
+                        short _identifier = serializationFactory.getClassIdentifier(_item);
                         output.writeShort(_identifier);
                         if (serializationFactory.isComponent(_identifier)) {
                             ((com.alvoria.anno.component.ComponentVO)(object)_item).writeComponentHeader(output);

@@ -71,7 +71,7 @@ namespace com.alvoria.anno.techtree
             }
             base.writeExternal(output);
             output.writeInt(_chargeLevel);
-            short definitionIdentifier = (short)serializationFactory.getClassIdentifier(_definition);
+            short definitionIdentifier = serializationFactory.getClassIdentifier(_definition);
             output.writeShort(definitionIdentifier);
             if (serializationFactory.isComponent(definitionIdentifier)) {
                 ((com.alvoria.anno.component.ComponentVO)(object)_definition).writeComponentHeader(output);

@@ -96,7 +96,7 @@ namespace com.alvoria.anno.techtree
                     if (writeNullableObject(_item, output)) {
                         // The identifier lets the reader create the right concrete type before
                         // reading the leaf body.
-                        short _identifier = (short)serializationFactory.getClassIdentifier(_item);
+                        short _identifier = serializationFactory.getClassIdentifier(_item);
                         output.writeShort(_identifier);
                         if (serializationFactory.isComponent(_identifier)) {
                             ((com.alvoria.anno.component.ComponentVO)(object)_item).writeComponentHeader(output);

@@ -524,7 +524,7 @@ namespace com.alvoria.anno.trigger
 						// Each non-null element gets a presence flag, then a class id narrowed to
 						// short, then an optional component header, then its own fields.
 						// readExternal expects the same sequence.
-						short classId = (short) serializationFactory.getClassIdentifier(value);
+						short classId = serializationFactory.getClassIdentifier(value);
 						output.writeShort(classId);
 						if (serializationFactory.isComponent(classId))
 						{

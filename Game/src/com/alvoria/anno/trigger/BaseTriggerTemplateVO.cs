@@ -110,7 +110,7 @@ namespace com.alvoria.anno.trigger
 				{
 					if (writeNullableObject(value, output))
 					{
-						short classId = (short) serializationFactory.getClassIdentifier(value);
+						short classId = serializationFactory.getClassIdentifier(value);
 						output.writeShort(classId);
 						if (serializationFactory.isComponent(classId))
 						{

@@ -152,7 +152,7 @@ namespace com.alvoria.anno.wally
             // The class id goes first so the reader can pick the concrete type before reading the
             // definition's own fields. Component types also carry a header between the id and the
             // body.
-            short _definitionClassId = (short)serializationFactory.getClassIdentifier(_definition);
+            short _definitionClassId = serializationFactory.getClassIdentifier(_definition);
             output.writeShort(_definitionClassId);
             if (serializationFactory.isComponent(_definitionClassId))
             {

@@ -132,7 +132,7 @@ namespace com.alvoria.anno.zone
             // body follow only when the island is present.
             if (writeNullableObject(_islandVO, output))
             {
-                short _islandVOClassId = (short)serializationFactory.getClassIdentifier(_islandVO);
+                short _islandVOClassId = serializationFactory.getClassIdentifier(_islandVO);
                 output.writeShort(_islandVOClassId);
                 if (serializationFactory.isComponent(_islandVOClassId))
                 {
@@ -145,7 +145,7 @@ namespace com.alvoria.anno.zone
 
             // The iso map is required, so it is written without a marker: class id, an optional
             // component header, then the body.
-            short _isoMapClassId = (short)serializationFactory.getClassIdentifier(_isoMap);
+            short _isoMapClassId = serializationFactory.getClassIdentifier(_isoMap);
             output.writeShort(_isoMapClassId);
             if (serializationFactory.isComponent(_isoMapClassId))
             {

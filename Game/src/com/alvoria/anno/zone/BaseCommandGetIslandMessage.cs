@@ -233,7 +233,7 @@ namespace com.alvoria.anno.zone
 					if(writeNullableObject(_element, output)) {
 						// The class identifier is narrowed to a short; the reader reads a short
 						// and uses it to choose how to build the element.
-						short _type = (short)serializationFactory.getClassIdentifier(_element);
+						short _type = serializationFactory.getClassIdentifier(_element);
 						output.writeShort(_type);
 						if(serializationFactory.isComponent(_type)) {
 							_element.writeComponentHeader (output);
@@ -243,7 +243,7 @@ namespace com.alvoria.anno.zone
 				}
 			}
 			if(writeNullableObject(_foreignZoneInfo, output)) {
-				short _type = (short)serializationFactory.getClassIdentifier(_foreignZoneInfo);
+				short _type = serializationFactory.getClassIdentifier(_foreignZoneInfo);
 				output.writeShort(_type);
 				if(serializationFactory.isComponent(_type)) {
 					((ComponentVO)(object)_foreignZoneInfo).writeComponentHeader (output);
@@ -252,7 +252,7 @@ namespace com.alvoria.anno.zone
 			}
 			output.writeInt(_islandId);
 			if(writeNullableObject(_islandVO, output)) {
-				short _type = (short)serializationFactory.getClassIdentifier(_islandVO);
+				short _type = serializationFactory.getClassIdentifier(_islandVO);
 				output.writeShort(_type);
 				if(serializationFactory.isComponent(_type)) {
 					((ComponentVO)(object)_islandVO).writeComponentHeader (output);
@@ -262,7 +262,7 @@ namespace com.alvoria.anno.zone
 			// The map name and iso map are written with no null marker because both are required
 			// fields.
 			output.writeUTF(_islandXmlMapName);
-			short _typeIsoMap = (short)serializationFactory.getClassIdentifier(_isoMap);
+			short _typeIsoMap = serializationFactory.getClassIdentifier(_isoMap);
 			output.writeShort(_typeIsoMap);
 			if(serializationFactory.isComponent(_typeIsoMap)) {
 				((ComponentVO)(object)_isoMap).writeComponentHeader (output);

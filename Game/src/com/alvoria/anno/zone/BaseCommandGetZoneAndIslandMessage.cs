@@ -173,7 +173,7 @@ namespace com.alvoria.anno.zone
 					// Each avatar part gets a null marker, then its type short, an optional
 					// component header and its body.
 					if(writeNullableObject(_element, output)) {
-						short _type = (short)serializationFactory.getClassIdentifier(_element);
+						short _type = serializationFactory.getClassIdentifier(_element);
 						output.writeShort(_type);
 						if(serializationFactory.isComponent(_type)) {
 							((ComponentVO)(object)_element).writeComponentHeader (output);
@@ -186,7 +186,7 @@ namespace com.alvoria.anno.zone
 			if(_components != null) {
 				foreach(var _element in _components) {
 					if(writeNullableObject(_element, output)) {
-						short _type = (short)serializationFactory.getClassIdentifier(_element);
+						short _type = serializationFactory.getClassIdentifier(_element);
 						output.writeShort(_type);
 						if(serializationFactory.isComponent(_type)) {
 							_element.writeComponentHeader (output);
@@ -196,7 +196,7 @@ namespace com.alvoria.anno.zone
 				}
 			}
 			if(writeNullableObject(_guildVO, output)) {
-				short _type = (short)serializationFactory.getClassIdentifier(_guildVO);
+				short _type = serializationFactory.getClassIdentifier(_guildVO);
 				output.writeShort(_type);
 				if(serializationFactory.isComponent(_type)) {
 					((ComponentVO)(object)_guildVO).writeComponentHeader (output);
@@ -206,7 +206,7 @@ namespace com.alvoria.anno.zone
 			// The nested island writes its full layout inline, so its required fields (components,
 			// map name, iso map) must be set or this write throws partway through the stream.
 			if(writeNullableObject(_island, output)) {
-				short _type = (short)serializationFactory.getClassIdentifier(_island);
+				short _type = serializationFactory.getClassIdentifier(_island);
 				output.writeShort(_type);
 				if(serializationFactory.isComponent(_type)) {
 					((ComponentVO)(object)_island).writeComponentHeader (output);

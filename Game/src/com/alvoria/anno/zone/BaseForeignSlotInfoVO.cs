@@ -97,7 +97,7 @@ namespace com.alvoria.anno.zone
 			if (writeNullableObject(_island, output)) {
 				// The id is narrowed to a short before it is written, so only ids that fit in 16
 				// bits survive the round trip.
-				int identifier = (short) serializationFactory.getClassIdentifier(_island);
+				int identifier = serializationFactory.getClassIdentifier(_island);
 				output.writeShort(((short)(identifier)));
 				if (serializationFactory.isComponent(identifier)) {
 					((global::com.alvoria.anno.component.ComponentVO)(object)_island).writeComponentHeader (output);

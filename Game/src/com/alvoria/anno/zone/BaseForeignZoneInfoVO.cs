@@ -98,7 +98,7 @@ namespace com.alvoria.anno.zone
 
 			// The owner has no null marker, unlike the slots, so the reader always expects an id
 			// followed by player data.
-			int identifier = (short) serializationFactory.getClassIdentifier(_playerInfo);
+			int identifier = serializationFactory.getClassIdentifier(_playerInfo);
 			output.writeShort(((short)(identifier)));
 			if (serializationFactory.isComponent(identifier)) {
 				((global::com.alvoria.anno.component.ComponentVO)(object)_playerInfo).writeComponentHeader (output);
@@ -110,7 +110,7 @@ namespace com.alvoria.anno.zone
 			if (_slots != null) {
 				foreach (ForeignSlotInfoVO _slotsValue in _slots) {
 				if (writeNullableObject(_slotsValue, output)) {
-					int identifierValue = (short) serializationFactory.getClassIdentifier(_slotsValue);
+					int identifierValue = serializationFactory.getClassIdentifier(_slotsValue);
 					output.writeShort(((short)(identifierValue)));
 					if (serializationFactory.isComponent(identifierValue)) {
 						((global::com.alvoria.anno.component.ComponentVO)(object)_slotsValue).writeComponentHeader (output);

@@ -135,7 +135,7 @@ namespace com.alvoria.anno.zone {
             }
             // The definition is written with a class id first, so the reader can build the right
             // concrete type, possibly a subclass.
-            short definitionType = ((short)(serializationFactory.getClassIdentifier(_definition)));
+            short definitionType = (serializationFactory.getClassIdentifier(_definition));
             output.writeShort(definitionType);
             // Component types carry an extra header before their fields. readComponent consumes it
             // on the other side.

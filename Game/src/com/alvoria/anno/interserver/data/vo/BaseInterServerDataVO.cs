@@ -215,7 +215,7 @@ namespace com.alvoria.anno.interserver.data.vo
 			output.writeDouble(_expiryTime);
 			// The class identifier is written ahead of the id so the reader knows which concrete
 			// type to create before its fields arrive.
-			short __interServerIdClassId = (short)serializationFactory.getClassIdentifier(_interServerId);
+			short __interServerIdClassId = serializationFactory.getClassIdentifier(_interServerId);
 			output.writeShort(__interServerIdClassId);
 			if (serializationFactory.isComponent(__interServerIdClassId)) {
 				((ComponentVO)(object)_interServerId).writeComponentHeader(output);

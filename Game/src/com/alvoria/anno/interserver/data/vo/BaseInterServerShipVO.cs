@@ -178,7 +178,7 @@ namespace com.alvoria.anno.interserver.data.vo
 			output.writeInt(_shipZoneId);
 			// The class identifier is written before the id so readExternal can pick the concrete
 			// type.
-			short __tradeIdClassId = (short)serializationFactory.getClassIdentifier(_tradeId);
+			short __tradeIdClassId = serializationFactory.getClassIdentifier(_tradeId);
 			output.writeShort(__tradeIdClassId);
 			if (serializationFactory.isComponent(__tradeIdClassId)) {
 				((ComponentVO)(object)_tradeId).writeComponentHeader(output);
