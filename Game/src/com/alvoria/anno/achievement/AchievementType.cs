@@ -158,14 +158,14 @@ namespace com.alvoria.anno.achievement
 		
 		private static flash.Vector<AchievementType> makeEnumValues()
 		{			
-			flash.Vector<AchievementType> v1 = new flash.Vector<AchievementType>(6);			
-			v1[0] = ACHIEVEMENT;			
-			v1[1] = QUEST_WON;			
-			v1[2] = QUEST_LOST;			
-			v1[3] = UI_VALUE;			
-			v1[4] = INTERMEDIATE_LEVEL;			
-			v1[5] = MISC_VALUE;					
-			return v1;			
+			flash.Vector<AchievementType> result = new flash.Vector<AchievementType>(6);			
+			result[0] = ACHIEVEMENT;			
+			result[1] = QUEST_WON;			
+			result[2] = QUEST_LOST;			
+			result[3] = UI_VALUE;			
+			result[4] = INTERMEDIATE_LEVEL;			
+			result[5] = MISC_VALUE;					
+			return result;			
 		}
 		/// <summary>
 		/// This returns the shared vector, so changing it affects all callers.

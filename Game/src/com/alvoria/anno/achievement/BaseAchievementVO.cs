@@ -195,8 +195,7 @@ namespace com.alvoria.anno.achievement
             
 			// Assigned directly rather than through setTimeFinished, so no dirty flag is set while
 			// reading.
-			double _timeFinished = input.readDouble();
-            this._timeFinished = _timeFinished;
+			this._timeFinished = input.readDouble();
         }
 
         

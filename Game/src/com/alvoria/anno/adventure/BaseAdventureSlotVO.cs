@@ -127,14 +127,12 @@ namespace com.alvoria.anno.adventure
 			// Reading assigns fields directly, bypassing the setters, so no dirty flag is raised
 			// and no null check is applied.
 			_adventureIslandDefintionId = input.readUTF();
-			double tempDouble0 = input.readDouble();
-			_endTime = tempDouble0;
+			_endTime = input.readDouble();
 			// The short is sign-extended back to int, so bit 15 set in the stream yields a
 			// negative bitmap.
 			_fertilityBitmap = input.readShort();
 			_islandId = input.readInt();
-			double tempDouble1 = input.readDouble();
-			_startTime = tempDouble1;
+			_startTime = input.readDouble();
 		}
 		public override String toString() {
 			return "AdventureSlotVO [super=" + base.toString() + ", adventureIslandDefintionId=" + _adventureIslandDefintionId + ", endTime=" + _endTime + ", fertilityBitmap=" + _fertilityBitmap + ", islandId=" + _islandId + ", startTime=" + _startTime + "]";

@@ -260,16 +260,16 @@ namespace com.alvoria.anno.advisor
 					// Greedy walk: each step moves to whichever of the 8 neighbours is closest to
 					// the target. It stops once the target is reached and takes at most 32 steps,
 					// so a longer range ends short of the target.
-					for (int i8 = 0; i8 < 32; ++i8)
+					for (int step = 0; step < 32; ++step)
 					{
-						for (int d8 = 0; d8 < 8; ++d8)
+						for (int dir = 0; dir < 8; ++dir)
 						{
-							int p8 = Calculations.moveStreetGridToDir8(g, d8);
-							int dist = Calculations.getGridDistance(p8, to);
+							int neighbourPos = Calculations.moveStreetGridToDir8(g, dir);
+							int dist = Calculations.getGridDistance(neighbourPos, to);
 							if (dist < currDist)
 							{
 								currDist = dist;
-								currStreetPos = p8;
+								currStreetPos = neighbourPos;
 							}
 						}
 						_list.push(new flash.AssociativeArray { flash.Object.MakePair("grid", currStreetPos), flash.Object.MakePair("blocking", "1x1") });
@@ -311,16 +311,16 @@ namespace com.alvoria.anno.advisor
 					putBlockingInGridsObject(g, "1x1", _grids);
 					// The walk has the same 32-step cap and carried-over distance as in the list
 					// version.
-					for (int i8 = 0; i8 < 32; ++i8)
+					for (int step = 0; step < 32; ++step)
 					{
-						for (int d8 = 0; d8 < 8; ++d8)
+						for (int dir = 0; dir < 8; ++dir)
 						{
-							int p8 = Calculations.moveStreetGridToDir8(g, d8);
-							int dist = Calculations.getGridDistance(p8, to);
+							int neighbourPos = Calculations.moveStreetGridToDir8(g, dir);
+							int dist = Calculations.getGridDistance(neighbourPos, to);
 							if (dist < currDist)
 							{
 								currDist = dist;
-								currStreetPos = p8;
+								currStreetPos = neighbourPos;
 							}
 						}
 						putBlockingInGridsObject(currStreetPos, "1x1", _grids);

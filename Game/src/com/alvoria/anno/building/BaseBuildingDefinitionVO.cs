@@ -26,9 +26,9 @@ namespace com.alvoria.anno.building
         private com.alvoria.anno.cost.CostContainerVO _buildCosts;
         private string _buildingAnimGoSetName;
         /// <summary>
-        /// -1 is the "not set" default, equal to NOT_SET.
+        /// Starts as "not set".
         /// </summary>
-        private int _definitionProductionID = -1;
+        private int _definitionProductionID = NOT_SET;
         private com.alvoria.anno.deposit.DepositType _depositType;
         private int _explorationSpotId;
         /// <summary>
@@ -913,8 +913,7 @@ namespace com.alvoria.anno.building
             }
             this._filename = input.readUTF();
             this._id = input.readInt();
-            double readInternalWarehouseCapacity = input.readDouble();
-            this._internalWarehouseCapacity = readInternalWarehouseCapacity;
+            this._internalWarehouseCapacity = input.readDouble();
             if(readNullableObject(input))
             {
                 this._limitItemName = input.readUTF();
@@ -968,8 +967,7 @@ namespace com.alvoria.anno.building
             {
                 this._variation = input.readUTF();
             }
-            double readWarehouseCapacity = input.readDouble();
-            this._warehouseCapacity = readWarehouseCapacity;
+            this._warehouseCapacity = input.readDouble();
             if(readNullableObject(input))
             {
                 this._workanimFilename = input.readUTF();
@@ -1314,11 +1312,11 @@ namespace com.alvoria.anno.building
                 int upgradesSize = this._upgrades.length;
                 Vector<UpgradeVO> cloneUpgrades = new Vector<UpgradeVO>(upgradesSize);
                 for (int i = 0; i < upgradesSize; ++i) {
-                    UpgradeVO val0 = this._upgrades[i];
-                    if (val0 != null) {
-                        val0 = (UpgradeVO)val0.duplicate();
+                    UpgradeVO upgrade = this._upgrades[i];
+                    if (upgrade != null) {
+                        upgrade = (UpgradeVO)upgrade.duplicate();
                     }
-                    cloneUpgrades[i] = val0;
+                    cloneUpgrades[i] = upgrade;
                 }
                 duplicate._upgrades = cloneUpgrades;
             }

@@ -269,8 +269,7 @@ namespace com.alvoria.anno.building {
 			_buildingVO.readExternal(input);
 			_destFullNessPriority = input.readInt();
 			_distancePriority = input.readInt();
-			double _alias_ignoreInfo = input.readDouble();
-			_ignoreInfo = _alias_ignoreInfo;
+			_ignoreInfo = input.readDouble();
 			_ignoreReason = input.readInt();
 			_priority = input.readInt();
 			_sourceFullNessPriority = input.readInt();

@@ -537,7 +537,7 @@ namespace com.alvoria.anno.building {
 			output.writeBoolean(_premium);
 			// The buff list is written as an int count followed by each id; for example [7, 9] is
 			// written as 2, 7, 9.
-			output.writeInt(_productionBuffDefinitionIds == null ? unchecked((int) (0)) : _productionBuffDefinitionIds.length);
+			output.writeInt(_productionBuffDefinitionIds == null ? 0 : _productionBuffDefinitionIds.length);
 			if(_productionBuffDefinitionIds != null) {
 				foreach(int element in _productionBuffDefinitionIds) {
 					output.writeInt(element);
@@ -569,16 +569,16 @@ namespace com.alvoria.anno.building {
 			_itemProductionSpeedMultiplier = input.readDouble();
 			_monumentBuildupSpeedMultiplier = input.readDouble();
 			_premium = input.readBoolean();
-			int _productionBuffDefinitionIdsSize = (int) input.readInt();
+			int _productionBuffDefinitionIdsSize = input.readInt();
 			// A negative count stops the read with an exception rather than yielding an empty
 			// list; zero gives an empty list.
 			if(_productionBuffDefinitionIdsSize < 0) {
 				throw new ArgumentException("productionBuffDefinitionIds size cannot be negative");
 			}
 			System.Collections.Generic.List<int> _productionBuffDefinitionIdsItems = new System.Collections.Generic.List<int>();
-			for(int i_productionBuffDefinitionIds = unchecked((int) 0); i_productionBuffDefinitionIds < _productionBuffDefinitionIdsSize; i_productionBuffDefinitionIds++) {
+			for(int i_productionBuffDefinitionIds = 0; i_productionBuffDefinitionIds < _productionBuffDefinitionIdsSize; i_productionBuffDefinitionIds++) {
 				int _item = 0;
-				_item = (int) input.readInt();
+				_item = input.readInt();
 				_productionBuffDefinitionIdsItems.Add(_item);
 			}
 			_productionBuffDefinitionIds = new Vector<int>(_productionBuffDefinitionIdsItems.Count);
@@ -737,13 +737,13 @@ namespace com.alvoria.anno.building {
 			duplicate._monumentBuildupSpeedMultiplier = _monumentBuildupSpeedMultiplier;
 			duplicate._premium = _premium;
 			if(_productionBuffDefinitionIds != null) {
-				int _5size = _productionBuffDefinitionIds.length;
-				Vector<int> _5list = new Vector<int>(_5size);
-				for(int _5i = 0; _5i < _5size; _5i++) {
-					int _item = _productionBuffDefinitionIds[_5i];
-					_5list[_5i] = _item;
+				int size = _productionBuffDefinitionIds.length;
+				Vector<int> idsCopy = new Vector<int>(size);
+				for(int i = 0; i < size; i++) {
+					int _item = _productionBuffDefinitionIds[i];
+					idsCopy[i] = _item;
 				}
-				duplicate._productionBuffDefinitionIds = _5list;
+				duplicate._productionBuffDefinitionIds = idsCopy;
 			}
 			duplicate._productionID = _productionID;
 			duplicate._upgradeLevel = _upgradeLevel;

@@ -693,7 +693,7 @@ namespace com.alvoria.anno.building
 			duplicate._automerge = this._automerge;
 			if (this._costs != null)
 			{
-				duplicate._costs = (CostContainerVO)((object)this._costs.duplicate());
+				duplicate._costs = (CostContainerVO)this._costs.duplicate();
 			}
 			duplicate._graphicsFilename = this._graphicsFilename;
 			duplicate._instantBuyCost = this._instantBuyCost;
@@ -712,7 +712,7 @@ namespace com.alvoria.anno.building
                     ItemDescriptionVO dupValue = this._upgradeItems[i];
 					if (dupValue != null)
 					{
-						dupValue = (ItemDescriptionVO)((object)dupValue.duplicate());
+						dupValue = (ItemDescriptionVO)dupValue.duplicate();
 					}
                     temp[i] = dupValue;
 				}
@@ -727,7 +727,7 @@ namespace com.alvoria.anno.building
                     UpgradeModifierVO dupValue = this._upgradeModifier[i];
 					if (dupValue != null)
 					{
-						dupValue = (UpgradeModifierVO)((object)dupValue.duplicate());
+						dupValue = (UpgradeModifierVO)dupValue.duplicate();
 					}
                     temp[i] = dupValue;
 				}

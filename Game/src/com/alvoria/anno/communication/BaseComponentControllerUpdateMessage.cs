@@ -340,7 +340,7 @@ namespace com.alvoria.anno.communication {
 			System.Collections.Generic.List<int> deletedIslandComponentsElements = new System.Collections.Generic.List<int>();
 			for (int i = 0; i < _deletedIslandComponentsLength; i++) {
 				int _deletedIslandComponentsElement = 0;
-				_deletedIslandComponentsElement = (int)input.readInt();
+				_deletedIslandComponentsElement = input.readInt();
 				deletedIslandComponentsElements.Add(_deletedIslandComponentsElement);
 			}
 			// Read values fill a growable list first and are then copied into a fixed-size vector
@@ -350,7 +350,7 @@ namespace com.alvoria.anno.communication {
 			System.Collections.Generic.List<int> deletedZoneComponentsElements = new System.Collections.Generic.List<int>();
 			for (int i = 0; i < _deletedZoneComponentsLength; i++) {
 				int _deletedZoneComponentsElement = 0;
-				_deletedZoneComponentsElement = (int)input.readInt();
+				_deletedZoneComponentsElement = input.readInt();
 				deletedZoneComponentsElements.Add(_deletedZoneComponentsElement);
 			}
 			_deletedZoneComponents = toVector<int>(deletedZoneComponentsElements);
@@ -406,8 +406,7 @@ namespace com.alvoria.anno.communication {
 				serverMessagesElements.Add(_serverMessagesElement);
 			}
 			this._serverMessages = toVector<ServerMessageVO>(serverMessagesElements);
-			double _serverTimeValue = input.readDouble();
-			this._serverTime = _serverTimeValue;
+			this._serverTime = input.readDouble();
 			this._zoneID = input.readInt();
 		}
 		

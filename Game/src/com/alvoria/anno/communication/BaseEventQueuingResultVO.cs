@@ -162,8 +162,7 @@ namespace com.alvoria.anno.communication {
 			}
 			// The event id has no marker because it can never be null on the wire.
 			_eventId = input.readUTF();
-			double _Timestamp_value = input.readDouble();
-			_timestamp = _Timestamp_value;
+			_timestamp = input.readDouble();
 		}
 		public virtual string toString() {
 			

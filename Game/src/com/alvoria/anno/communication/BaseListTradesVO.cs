@@ -115,8 +115,7 @@ namespace com.alvoria.anno.communication {
 			
 			
 			// The field order must mirror writeExternal: amount, trade id, role.
-			double _Amount_value = input.readDouble();
-			_amount = _Amount_value;
+			_amount = input.readDouble();
 			_tradeId = input.readInt();
 			_type = TradeRole.byOrdinal(input.readInt());
 		}

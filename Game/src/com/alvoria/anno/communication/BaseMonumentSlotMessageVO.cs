@@ -199,10 +199,7 @@ namespace com.alvoria.anno.communication
 			_itemEntityId = input.readInt();
 			_monumentDefinitionId = input.readInt();
 			_playerId = input.readInt();
-			{
-				double _emb_cond_tmp_2 = input.readDouble();
-				_quantity = _emb_cond_tmp_2;
-			}
+			_quantity = input.readDouble();
 			_rubiesQuantity = input.readInt();
 			_slotEntityId = input.readInt();
 		}

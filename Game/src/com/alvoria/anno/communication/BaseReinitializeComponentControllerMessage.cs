@@ -293,22 +293,22 @@ namespace com.alvoria.anno.communication {
 			// three values.
 			output.writeInt(_deletedIslandComponentStates == null ? 0 : _deletedIslandComponentStates.length);
 			if (_deletedIslandComponentStates != null) {
-				foreach(int o0 in _deletedIslandComponentStates) {
-					output.writeInt(o0);
+				foreach(int stateId in _deletedIslandComponentStates) {
+					output.writeInt(stateId);
 				}
 			}
 			output.writeInt(_deletedZoneComponentStates == null ? 0 : _deletedZoneComponentStates.length);
 			if (_deletedZoneComponentStates != null) {
-				foreach(int o0 in _deletedZoneComponentStates) {
-					output.writeInt(o0);
+				foreach(int stateId in _deletedZoneComponentStates) {
+					output.writeInt(stateId);
 				}
 			}
 			output.writeBoolean(_fullReinitialize);
 			// Nested objects are a null marker, then a short class key, an optional component
 			// header, then the object body; the reader mirrors each step.
 			if (writeNullableObject(_island, output)) {
-				// The class identifier is narrowed to short; a key above 32767 would wrap and no
-				// longer match on read.
+				// The class identifier is a short, written and read back with the same 16-bit
+				// width.
 				short island_key = serializationFactory.getClassIdentifier(_island);
 				output.writeShort(island_key);
 				if (serializationFactory.isComponent(island_key)) {
@@ -319,17 +319,17 @@ namespace com.alvoria.anno.communication {
 			}
 			output.writeInt(_islandComponents == null ? 0 : _islandComponents.length);
 			if (_islandComponents != null) {
-				foreach(com.alvoria.anno.component.ComponentVO o0 in _islandComponents) {
+				foreach(com.alvoria.anno.component.ComponentVO component in _islandComponents) {
 					// Null list entries are written as a null marker only and come back as null
 					// entries, so list length and positions survive the round trip.
-					if (writeNullableObject(o0, output)) {
-						short o0_key = serializationFactory.getClassIdentifier(o0);
-						output.writeShort(o0_key);
-						if (serializationFactory.isComponent(o0_key)) {
-							((com.alvoria.anno.component.ComponentVO) o0).writeComponentHeader(output);
+					if (writeNullableObject(component, output)) {
+						short componentKey = serializationFactory.getClassIdentifier(component);
+						output.writeShort(componentKey);
+						if (serializationFactory.isComponent(componentKey)) {
+							component.writeComponentHeader(output);
 						}
 
-						o0.writeExternal(output);
+						component.writeExternal(output);
 					}
 				}
 			}
@@ -346,15 +346,15 @@ namespace com.alvoria.anno.communication {
 			output.writeDouble(_serverTime);
 			output.writeInt(_zoneComponents == null ? 0 : _zoneComponents.length);
 			if (_zoneComponents != null) {
-				foreach(com.alvoria.anno.component.ComponentVO o0 in _zoneComponents) {
-					if (writeNullableObject(o0, output)) {
-						short o0_key = serializationFactory.getClassIdentifier(o0);
-						output.writeShort(o0_key);
-						if (serializationFactory.isComponent(o0_key)) {
-							((com.alvoria.anno.component.ComponentVO) o0).writeComponentHeader(output);
+				foreach(com.alvoria.anno.component.ComponentVO component in _zoneComponents) {
+					if (writeNullableObject(component, output)) {
+						short componentKey = serializationFactory.getClassIdentifier(component);
+						output.writeShort(componentKey);
+						if (serializationFactory.isComponent(componentKey)) {
+							component.writeComponentHeader(output);
 						}
 
-						o0.writeExternal(output);
+						component.writeExternal(output);
 					}
 				}
 			}
@@ -421,8 +421,7 @@ namespace com.alvoria.anno.communication {
 				}
 				_isoMap.readExternal(input);
 			}
-			double _serverTime_tmp = input.readDouble();
-			_serverTime = _serverTime_tmp;
+			_serverTime = input.readDouble();
 			int _zoneComponents_size = readCollectionSize(input);
 			List<com.alvoria.anno.component.ComponentVO> _zoneComponents_read = new List<com.alvoria.anno.component.ComponentVO>();
 			for (int _zoneComponents_index = 0; _zoneComponents_index < _zoneComponents_size; ++_zoneComponents_index) {

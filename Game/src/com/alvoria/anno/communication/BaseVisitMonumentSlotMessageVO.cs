@@ -198,7 +198,7 @@ namespace com.alvoria.anno.communication
 			var _itemClassIdentifier = serializationFactory.getClassIdentifier (_item);
 			output.writeShort (_itemClassIdentifier);
 			if (serializationFactory.isComponent (_itemClassIdentifier)) {
-				((ComponentVO)_item).writeComponentHeader (output);
+				_item.writeComponentHeader (output);
 			}
 			_item.writeExternal (output);
 			output.writeInt (_monumentDefinitionId);
@@ -208,8 +208,7 @@ namespace com.alvoria.anno.communication
 
 		public virtual void readExternal (IDataInput input)
 		{
-			double _effectDurationTmp = input.readDouble ();
-			_effectDuration = _effectDurationTmp;
+			_effectDuration = input.readDouble ();
 			_islandId = input.readInt ();
 			// The item carries no null marker, so a class identifier is always expected at this
 			// point in the stream.

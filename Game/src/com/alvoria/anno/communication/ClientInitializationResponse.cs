@@ -40,8 +40,8 @@ namespace com.alvoria.anno.communication
 			output.writeBoolean(success);
 			output.writeUTF(version);
 			output.writeInt(buildings.Length);
-			List<string>.Enumerator __ForEachEnumerator0 = flash.Object.GetForEachEnumerator(buildings);
-			while (flash.Object.GetValueFromEnumerator(ref __ForEachEnumerator0, ref building)) {
+			List<string>.Enumerator buildingEnumerator = flash.Object.GetForEachEnumerator(buildings);
+			while (flash.Object.GetValueFromEnumerator(ref buildingEnumerator, ref building)) {
 				output.writeUTF(building);
 			}
 			// A marker byte precedes the optional error text: 1 means a string follows, 0 means

@@ -97,8 +97,7 @@ namespace com.alvoria.anno.consumption
         /// <param name="input"></param>
         public virtual void readExternal(IDataInput input)
         {
-            double _local_2 = input.readDouble();
-            this._amount = _local_2;
+            this._amount = input.readDouble();
             this._id = input.readInt();
         }
         public virtual string toString()

@@ -87,8 +87,7 @@ namespace com.alvoria.anno.consumption
         {
             // Must mirror writeExternal's order exactly or every later field is misread.
             base.readExternal(input);
-            double _local_2 = input.readDouble();
-            this._amount = _local_2;
+            this._amount = input.readDouble();
             this._consumptionDefinitionID = input.readInt();
         }
 

@@ -142,10 +142,9 @@ namespace com.alvoria.anno.consumption
 		/// <see cref="FluorineFx.AMF3.IExternalizable.readExternal(FluorineFx.AMF3.IDataInput)" />
 		public virtual void readExternal(IDataInput input)
 		{
-			double tmp_amount = input.readDouble(); // Primitive
-			_amount = (tmp_amount); // Primitive
-			_goodId = (input.readInt()); // Primitive
-			_id = (input.readInt()); // Primitive
+			_amount = input.readDouble(); // Primitive
+			_goodId = input.readInt(); // Primitive
+			_id = input.readInt(); // Primitive
 			_intermediateLevel = input.readUTF(); // Primitive
 		}
 

@@ -109,7 +109,7 @@ namespace com.alvoria.anno.consumption
 			// Masking with 0xFF and then casting to sbyte makes bytes 128–255 read back as
 			// negative. For example byte 200 becomes -56, so only 0–127 round-trip unchanged.
 			_internalQuotaValue = (sbyte) (input.readByte() & 0xFF); // Primitive
-			_populationConsumptionDefinitionID = (input.readInt()); // Primitive
+			_populationConsumptionDefinitionID = input.readInt(); // Primitive
 		}
 
 		public override string toString()

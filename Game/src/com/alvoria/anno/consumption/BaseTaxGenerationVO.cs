@@ -120,14 +120,11 @@ namespace com.alvoria.anno.consumption
         /// </summary>
         public virtual void readExternal(IDataInput input)
         {
-            int _gold = input.readInt();
-            this._gold = _gold;
+            this._gold = input.readInt();
 
-            int _maxInhabitants = input.readInt();
-            this._maxInhabitants = _maxInhabitants;
+            this._maxInhabitants = input.readInt();
 
-            int _minInhabitants = input.readInt();
-            this._minInhabitants = _minInhabitants;
+            this._minInhabitants = input.readInt();
         }
 
         public virtual string toString()

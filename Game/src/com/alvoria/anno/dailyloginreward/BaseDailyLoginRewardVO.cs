@@ -313,8 +313,7 @@ namespace com.alvoria.anno.dailyloginreward
             _errorCode = ErrorCodes.byOrdinal(input.readInt());
             // The read order must match writeExternal: cost, current day, error code, claim date,
             // claim day, then the reward list.
-            double lastClaimDateTmp = input.readDouble();
-            _lastClaimDate = lastClaimDateTmp;
+            _lastClaimDate = input.readDouble();
             _lastClaimDayNumber = input.readInt();
             int rewards_size = input.readInt(); // reading array _rewards
             // Sized from the stream count, so each index is filled in turn; a count of zero gives

@@ -213,7 +213,7 @@ namespace com.alvoria.anno.dailyloginreward
                         // reads it back through readComponent.
                         if (serializationFactory.isComponent(_items_classIdentifier))
                         {
-                            ((ComponentVO)(object)_items_data).writeComponentHeader(output);
+                            _items_data.writeComponentHeader(output);
                         }
                         _items_data.writeExternal(output);
                     }

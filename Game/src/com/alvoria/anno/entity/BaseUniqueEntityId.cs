@@ -17,11 +17,11 @@ namespace com.alvoria.anno.entity {
 		public const int ID_NOT_SET = -1;
 
 		/// <summary>
-		/// -1 matches ID_NOT_SET, so a fresh id reads as unset in all three parts.
+		/// A fresh id reads as unset in all three parts.
 		/// </summary>
-		private int _entityNr = -1;
-		private int _islandId = -1;
-		private int _zoneId = -1;
+		private int _entityNr = ID_NOT_SET;
+		private int _islandId = ID_NOT_SET;
+		private int _zoneId = ID_NOT_SET;
 	
 		protected BaseUniqueEntityId () 
 		{

@@ -10,7 +10,7 @@ namespace com.alvoria.anno.entity
             // login.
             this.zoneId = (@global.ui.mPlayerVO == null) ? 0 : @global.ui.mPlayerVO.playerID;
             // Island -1 and entity 0 mark an id not yet bound to a placed entity.
-            this.islandId = -1;
+            this.islandId = ID_NOT_SET;
             this.entityNr = 0;
         }
     }

@@ -416,10 +416,8 @@ namespace com.alvoria.anno.friend {
 		int monumentConstructionIslandsSize = input.readInt();
 		// The size comes from the stream; a negative count would make the Vector constructor fail.
 		_monumentConstructionIslands =  new flash.Vector<int>(monumentConstructionIslandsSize);
-		for(int i1 = 0; i1 < monumentConstructionIslandsSize; ++i1) {
-			int temp = 0;
-			temp = input.readInt();
-			_monumentConstructionIslands[i1] = temp;
+		for(int i = 0; i < monumentConstructionIslandsSize; ++i) {
+			_monumentConstructionIslands[i] = input.readInt();
 		}
 		_note = input.readUTF();
 		_onlineState = OnlineState.byOrdinal(input.readInt());

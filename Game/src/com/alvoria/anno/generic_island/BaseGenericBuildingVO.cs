@@ -118,7 +118,7 @@ namespace com.alvoria.anno.generic_island
 
 			// The definition is written as a short class id first so the reader can create the
 			// right subtype; the id must fit in a short.
-			short _buildingDefinition_TYPED_ORDINAL = ( short ) serializationFactory.getClassIdentifier( _buildingDefinition );
+			short _buildingDefinition_TYPED_ORDINAL = serializationFactory.getClassIdentifier( _buildingDefinition );
 			output.writeShort( _buildingDefinition_TYPED_ORDINAL );
 			// Component types get an extra header between the id and the body; readExternal
 			// expects the same order.

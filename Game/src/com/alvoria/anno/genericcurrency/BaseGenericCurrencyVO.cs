@@ -117,7 +117,7 @@ namespace com.alvoria.anno.genericcurrency
 			output.writeDouble( _amount );
 			// Definition type id as a short, then an optional component header, then the body: the
 			// same layout readExternal expects.
-			short _definition_TYPED_ORDINAL = ( short ) com.alvoria.anno.component.ComponentVO.serializationFactory.getClassIdentifier( _definition );
+			short _definition_TYPED_ORDINAL = com.alvoria.anno.component.ComponentVO.serializationFactory.getClassIdentifier( _definition );
 			output.writeShort( _definition_TYPED_ORDINAL );
 			if ( com.alvoria.anno.component.ComponentVO.serializationFactory.isComponent( _definition_TYPED_ORDINAL ) ) {
 				( ( com.alvoria.anno.component.ComponentVO )(object) _definition ).writeComponentHeader( output );
@@ -134,8 +134,7 @@ namespace com.alvoria.anno.genericcurrency
 			// The read order must mirror writeExternal: base, amount, definition id, definition
 			// body, name.
 			base.readExternal( input );
-			double _amount_tempVal = input.readDouble();
-			_amount = _amount_tempVal;
+			_amount = input.readDouble();
 			short _definition_TYPED_ORDINAL = input.readShort();
 			if ( com.alvoria.anno.component.ComponentVO.serializationFactory.isComponent( _definition_TYPED_ORDINAL ) ) {
 				_definition = ( GenericCurrencyDefinitionVO ) com.alvoria.anno.component.ComponentVO.serializationFactory.readComponent( input, _definition_TYPED_ORDINAL );

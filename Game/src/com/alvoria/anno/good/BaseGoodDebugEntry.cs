@@ -137,16 +137,13 @@ namespace com.alvoria.anno.good {
     }
 
     public virtual void readExternal(IDataInput input) {
-      double _amountValue = input.readDouble();
-      _amount = _amountValue;
+      _amount = input.readDouble();
 
       _dirty = input.readBoolean();
 
-      int _idValue = input.readInt();
-      _id = _idValue;
+      _id = input.readInt();
 
-      double _reservedValue = input.readDouble();
-      _reserved = _reservedValue;
+      _reserved = input.readDouble();
     }
 
     #endregion

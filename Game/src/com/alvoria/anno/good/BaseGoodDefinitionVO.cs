@@ -294,28 +294,22 @@ namespace com.alvoria.anno.good {
       sbyte _categoryValue = (sbyte) (input.readByte() & 0xFF);
       _category = _categoryValue;
 
-      int _idValue = input.readInt();
-      _id = _idValue;
+      _id = input.readInt();
 
       _logistic = input.readBoolean();
 
-      double _maxAmountValue = input.readDouble();
-      _maxAmount = _maxAmountValue;
+      _maxAmount = input.readDouble();
 
       // The name comes straight from the stream without the setter's null check.
       _name = input.readUTF();
 
-      double _needPriceValue = input.readDouble();
-      _needPrice = _needPriceValue;
+      _needPrice = input.readDouble();
 
-      double _productionCostsValue = input.readDouble();
-      _productionCosts = _productionCostsValue;
+      _productionCosts = input.readDouble();
 
-      int _productionTimeValue = input.readInt();
-      _productionTime = _productionTimeValue;
+      _productionTime = input.readInt();
 
-      double _taxValue = input.readDouble();
-      _tax = _taxValue;
+      _tax = input.readDouble();
     }
 
     #endregion

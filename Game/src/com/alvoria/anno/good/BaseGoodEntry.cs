@@ -53,8 +53,7 @@ namespace com.alvoria.anno.good {
     }
 
     public virtual void readExternal(IDataInput input) {
-      double _amountValue = input.readDouble();
-      _amount = _amountValue;
+      _amount = input.readDouble();
     }
 
     #endregion

@@ -94,11 +94,9 @@ namespace com.alvoria.anno.good
 
         public virtual void readExternal(IDataInput input)
         {
-            double _incoming = input.readDouble();
-            this._incoming = _incoming;
+            this._incoming = input.readDouble();
 
-            double _outgoing = input.readDouble();
-            this._outgoing = _outgoing;
+            this._outgoing = input.readDouble();
         }
 
         public virtual string toString()

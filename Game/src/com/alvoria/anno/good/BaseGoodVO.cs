@@ -84,11 +84,9 @@ namespace com.alvoria.anno.good {
     /// Reading assigns fields directly, so deserializing never raises the dirty flag.
     /// </summary>
     public override void readExternal(IDataInput input) {
-      double _amountValue = input.readDouble();
-      _amount = _amountValue;
+      _amount = input.readDouble();
 
-      int _idValue = input.readInt();
-      _id = _idValue;
+      _id = input.readInt();
     }
 
     #endregion

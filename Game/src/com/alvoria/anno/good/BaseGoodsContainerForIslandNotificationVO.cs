@@ -95,7 +95,7 @@ namespace com.alvoria.anno.good {
       short _containerClassIdentifier = serializationFactory.getClassIdentifier(_container);
       output.writeShort(_containerClassIdentifier);
       if(serializationFactory.isComponent(_containerClassIdentifier)) {
-        ((ComponentVO)_container).writeComponentHeader(output);
+        _container.writeComponentHeader(output);
       }
       _container.writeExternal(output);
 
@@ -115,8 +115,7 @@ namespace com.alvoria.anno.good {
       }
       ((IExternalizable)_container).readExternal(input);
 
-      int _islandIdValue = input.readInt();
-      _islandId = _islandIdValue;
+      _islandId = input.readInt();
     }
 
     #endregion

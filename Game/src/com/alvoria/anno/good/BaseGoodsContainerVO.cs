@@ -130,8 +130,7 @@ namespace com.alvoria.anno.good {
         _goodsEntries[i] = _goodsEntriesList[i];
       }
 
-      double _maxAmountValue = input.readDouble();
-      _maxAmount = _maxAmountValue;
+      _maxAmount = input.readDouble();
     }
 
     #endregion

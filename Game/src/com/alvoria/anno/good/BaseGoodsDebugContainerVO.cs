@@ -133,8 +133,7 @@ namespace com.alvoria.anno.good
 			}
 
 			// Property _maxAmount
-			double _maxAmount_TMP = input.readDouble();
-			_maxAmount = _maxAmount_TMP;
+			_maxAmount = input.readDouble();
 		}
 
 		public override string toString()

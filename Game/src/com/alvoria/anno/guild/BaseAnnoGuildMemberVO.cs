@@ -195,7 +195,7 @@ namespace com.alvoria.anno.guild
 			short _friendVOType = serializationFactory.getClassIdentifier(_friendVO);
 			output.writeShort(_friendVOType);
 			if (serializationFactory.isComponent(_friendVOType)) {
-				((ComponentVO)(object)_friendVO).writeComponentHeader(output);
+				_friendVO.writeComponentHeader(output);
 			}
 			_friendVO.writeExternal(output);
             // The state goes out as its ordinal, which byOrdinal turns back into the constant when
@@ -215,8 +215,7 @@ namespace com.alvoria.anno.guild
         /// </summary>
         public virtual void readExternal(IDataInput input)
         {
-            double _entryDate = input.readDouble();
-            this._entryDate = _entryDate;
+            this._entryDate = input.readDouble();
 
             short _friendVOType = input.readShort();
 			// For a component id, readComponent consumes the header that writeComponentHeader

@@ -136,8 +136,7 @@ namespace com.alvoria.anno.guild
         /// </summary>
         public virtual void readExternal(IDataInput input)
         {
-            string _name = input.readUTF();
-            this._name = _name;
+            this._name = input.readUTF();
 
             int _permissionsLength = input.readInt();
             if (_permissionsLength < 0) {

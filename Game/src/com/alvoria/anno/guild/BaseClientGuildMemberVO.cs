@@ -139,10 +139,8 @@ namespace com.alvoria.anno.guild {
 		public override void readExternal( FluorineFx.AMF3.IDataInput input ) {
 			base.readExternal(input);
 			
-			double _entryDate_1_ = input.readDouble();
-			_entryDate = _entryDate_1_;
-			double _guildId_1_ = input.readDouble();
-			_guildId = _guildId_1_;
+			_entryDate = input.readDouble();
+			_guildId = input.readDouble();
 			_guildMemberState = AnnoGuildMemberState.byOrdinal( input.readInt());
 			// The identifier read here decides whether the factory reads a component or simply
 			// creates an instance; either way the rank body is read next.

@@ -82,11 +82,11 @@ namespace com.alvoria.anno.guild {
 			// ordinal. Example: two permissions are written as count 2, then two marker+int pairs.
 			output.writeInt((_permissions==null)?0:_permissions.length);
 			if (_permissions!=null) {
-				foreach (AnnoGuildPermission _permissions_2_ in _permissions) {
+				foreach (AnnoGuildPermission permission in _permissions) {
 					
-					if (writeNullableObject(_permissions_2_,output)) 
+					if (writeNullableObject(permission,output)) 
 					{
-						output.writeInt(_permissions_2_.ordinal);
+						output.writeInt(permission.ordinal);
 					}
 				}
 			}

@@ -360,12 +360,12 @@ namespace com.alvoria.anno.guild {
 					// for non-null entries, and component classes also get a header before the
 					// body.
 					if(writeNullableObject(_e_item, output)) {
-						// The class id is narrowed to short. readExternal reads it back with
+						// The class id is a short. readExternal reads it back with
 						// readShort, so both sides must use the same width.
 						short _e_classIdentifier = serializationFactory.getClassIdentifier(_e_item);
 						output.writeShort(_e_classIdentifier);
 						if(serializationFactory.isComponent(_e_classIdentifier)) {
-							((ComponentVO)(object)_e_item).writeComponentHeader(output);
+							_e_item.writeComponentHeader(output);
 						}
 						_e_item.writeExternal(output);
 					}
@@ -399,18 +399,9 @@ namespace com.alvoria.anno.guild {
 		/// the null checks in the setters.
 		/// </summary>
 		public virtual void readExternal(IDataInput input) {
-			{
-				int value = input.readInt();
-				_adminGuildRankIdx = value;
-			}
-			{
-				string value = input.readUTF();
-				_description = value;
-			}
-			{
-				double value = input.readDouble();
-				_disbandDate = value;
-			}
+			_adminGuildRankIdx = input.readInt();
+			_description = input.readUTF();
+			_disbandDate = input.readDouble();
 			{
 				int size = input.readInt();
 				// The vector is sized from the stream count and filled by index. A null marker
@@ -450,38 +441,14 @@ namespace com.alvoria.anno.guild {
 					_guildRankVOs[i] = v;
 				}
 			}
-			{
-				double value = input.readDouble();
-				_id = value;
-			}
-			{
-				int value = input.readInt();
-				_maxMembers = value;
-			}
-			{
-				int value = input.readInt();
-				_maxTagLetters = value;
-			}
-			{
-				string value = input.readUTF();
-				_name = value;
-			}
-			{
-				int value = input.readInt();
-				_newMemberGuildRankIdx = value;
-			}
-			{
-				int value = input.readInt();
-				_ownerId = value;
-			}
-			{
-				string value = input.readUTF();
-				_tag = value;
-			}
-			{
-				string value = input.readUTF();
-				_uuid = value;
-			}
+			_id = input.readDouble();
+			_maxMembers = input.readInt();
+			_maxTagLetters = input.readInt();
+			_name = input.readUTF();
+			_newMemberGuildRankIdx = input.readInt();
+			_ownerId = input.readInt();
+			_tag = input.readUTF();
+			_uuid = input.readUTF();
 		}
 	
 		public virtual string toString() {

@@ -89,10 +89,7 @@ namespace com.alvoria.anno.guild {
 				AnnoGuildMemberState value = AnnoGuildMemberState.byOrdinal(input.readInt());
 				_guildMemberState = value;
 			}
-			{
-				int value = input.readInt();
-				_id = value;
-			}
+			_id = input.readInt();
 		}
 	
 		public virtual string toString() {

@@ -135,22 +135,10 @@ namespace com.alvoria.anno.guild {
 		/// Fields are assigned directly from the stream, bypassing the setters' null checks.
 		/// </summary>
 		public virtual void readExternal(IDataInput input) {
-			{
-				double value = input.readDouble();
-				_id = value;
-			}
-			{
-				int value = input.readInt();
-				_memberCount = value;
-			}
-			{
-				string value = input.readUTF();
-				_name = value;
-			}
-			{
-				string value = input.readUTF();
-				_tag = value;
-			}
+			_id = input.readDouble();
+			_memberCount = input.readInt();
+			_name = input.readUTF();
+			_tag = input.readUTF();
 		}
 	
 		public virtual string toString() {

@@ -125,7 +125,7 @@ namespace com.alvoria.anno.guild
 			output.writeShort(_guildMemberClassID);
 			if (serializationFactory.isComponent(_guildMemberClassID))
 			{
-				((ComponentVO)(object) _guildMember).writeComponentHeader(output);
+				_guildMember.writeComponentHeader(output);
 			}
 			_guildMember.writeExternal(output);
 			// Only the ordinal goes on the wire, so the numbers 0, 1 and 2 must match what the

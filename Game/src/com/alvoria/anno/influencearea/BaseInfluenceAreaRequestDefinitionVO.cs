@@ -178,20 +178,15 @@ namespace com.alvoria.anno.influencearea
         /// </summary>
         public virtual void readExternal(IDataInput input)
         {
-            int _decreasingAmount = input.readInt();
-            this._decreasingAmount = _decreasingAmount;
+            this._decreasingAmount = input.readInt();
 
-            int _id = input.readInt();
-            this._id = _id;
+            this._id = input.readInt();
 
-            int _increasingAmount = input.readInt();
-            this._increasingAmount = _increasingAmount;
+            this._increasingAmount = input.readInt();
 
-            int _influenceAreaTypeID = input.readInt();
-            this._influenceAreaTypeID = _influenceAreaTypeID;
+            this._influenceAreaTypeID = input.readInt();
 
-            string _intermediateLevel = input.readUTF();
-            this._intermediateLevel = _intermediateLevel;
+            this._intermediateLevel = input.readUTF();
         }
 
         public virtual string toString()

@@ -69,8 +69,7 @@ namespace com.alvoria.anno.integration {
 			if (_members != null) {
                 foreach (VODynamicType item in _members) {
                     if (writeNullableObject(item, output)) {
-                        // The class id is narrowed to a short, so it must fit in 16 bits to match
-                        // the readShort on the reading side.
+                        // The class id is a short, matching the readShort on the reading side.
                         short item_type = serializationFactory.getClassIdentifier(item);
                         output.writeShort(item_type);
                         if (serializationFactory.isComponent (item_type)) {

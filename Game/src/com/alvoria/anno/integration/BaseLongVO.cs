@@ -56,8 +56,7 @@ namespace com.alvoria.anno.integration {
 		public virtual void readExternal (IDataInput input)
 		{
 			// get params
-			double value_pp = input.readDouble();
-			_value = value_pp;
+			_value = input.readDouble();
 		}
 		
 		

@@ -69,8 +69,7 @@ namespace com.alvoria.anno.integration {
 		public virtual void readExternal (IDataInput input)
 		{
 			// get params
-			string value_pp = input.readUTF();
-			_value = value_pp;
+			_value = input.readUTF();
 		}
 		
 		

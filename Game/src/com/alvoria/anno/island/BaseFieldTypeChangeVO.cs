@@ -78,36 +78,36 @@ namespace com.alvoria.anno.island {
 			}
 			output.writeInt(_coordinates == null ? 0 : _coordinates.length);
 			if(_coordinates != null) {
-				foreach(var item_1 in _coordinates) {
-					output.writeInt(item_1);
+				foreach(var coordinate in _coordinates) {
+					output.writeInt(coordinate);
 				}
 			}
 			output.writeInt(_fieldTypes == null ? 0 : _fieldTypes.length);
 			if(_fieldTypes != null) {
-				foreach(var item_1 in _fieldTypes) {
-					if(writeNullableObject(item_1, output)) {
-						output.writeInt(item_1.ordinal);
+				foreach(var fieldType in _fieldTypes) {
+					if(writeNullableObject(fieldType, output)) {
+						output.writeInt(fieldType.ordinal);
 					}
 				}
 			}
 		}
 		
 		public virtual void readExternal(IDataInput input) {
-			var len_1 = input.readInt();
-			_coordinates = new flash.Vector<int>(len_1);
-			for(var i1 = 0; i1 < len_1; ++i1) {
-				var item_1 = default(int);
-				item_1 = input.readInt();
-				_coordinates[i1] = item_1;
+			var coordinateCount = input.readInt();
+			_coordinates = new flash.Vector<int>(coordinateCount);
+			for(var i = 0; i < coordinateCount; ++i) {
+				var coordinate = default(int);
+				coordinate = input.readInt();
+				_coordinates[i] = coordinate;
 			}
-			var len_2 = input.readInt();
-			_fieldTypes = new flash.Vector<FieldType>(len_2);
-			for(var i1 = 0; i1 < len_2; ++i1) {
-				var item_1 = null as FieldType;
+			var fieldTypeCount = input.readInt();
+			_fieldTypes = new flash.Vector<FieldType>(fieldTypeCount);
+			for(var i = 0; i < fieldTypeCount; ++i) {
+				var fieldType = null as FieldType;
 				if(readNullableObject(input)) {
-					item_1 = FieldType.byOrdinal(input.readInt());
+					fieldType = FieldType.byOrdinal(input.readInt());
 				}
-				_fieldTypes[i1] = item_1;
+				_fieldTypes[i] = fieldType;
 			}
 		}
 		
@@ -184,21 +184,21 @@ namespace com.alvoria.anno.island {
 		protected void duplicateValues(FieldTypeChangeVO duplicate) {
 			if(_coordinates != null) {
 				var len = _coordinates.length;
-				var copy_1 = new flash.Vector<int>(len);
+				var coordinatesCopy = new flash.Vector<int>(len);
 				for(var i = 0; i < len; ++i) {
-					var item_1 = _coordinates[i];
-					copy_1[i] = item_1;
+					var coordinate = _coordinates[i];
+					coordinatesCopy[i] = coordinate;
 				}
-				duplicate._coordinates = copy_1;
+				duplicate._coordinates = coordinatesCopy;
 			}
 			if(_fieldTypes != null) {
 				var len = _fieldTypes.length;
-				var copy_1 = new flash.Vector<FieldType>(len);
+				var fieldTypesCopy = new flash.Vector<FieldType>(len);
 				for(var i = 0; i < len; ++i) {
-					var item_1 = _fieldTypes[i];
-					copy_1[i] = item_1;
+					var fieldType = _fieldTypes[i];
+					fieldTypesCopy[i] = fieldType;
 				}
-				duplicate._fieldTypes = copy_1;
+				duplicate._fieldTypes = fieldTypesCopy;
 			}
 		}
 		

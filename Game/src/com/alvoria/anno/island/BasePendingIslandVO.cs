@@ -435,25 +435,23 @@ namespace com.alvoria.anno.island
 				PendingIslandDepositVO pendingIslandDepositVO = null;
 				if (this.readNullableObject(input))
 				{
-					short num2 = input.readShort();
+					short classId = input.readShort();
 					// Component ids carry a header and are built through readComponent; others are
 					// plain instances that then read their own fields.
-					if (ComponentVO.serializationFactory.isComponent((int)num2))
+					if (ComponentVO.serializationFactory.isComponent(classId))
 					{
-						pendingIslandDepositVO = (PendingIslandDepositVO)ComponentVO.serializationFactory.readComponent(input, num2);
+						pendingIslandDepositVO = (PendingIslandDepositVO)ComponentVO.serializationFactory.readComponent(input, classId);
 					}
 					else
 					{
-						pendingIslandDepositVO = (PendingIslandDepositVO)ComponentVO.serializationFactory.instantiate((int)num2);
+						pendingIslandDepositVO = (PendingIslandDepositVO)ComponentVO.serializationFactory.instantiate(classId);
 					}
 					pendingIslandDepositVO.readExternal(input);
 				}
 				this._deposits[i] = pendingIslandDepositVO;
 			}
-			double num3 = input.readDouble();
-			this._expirationTick = num3;
-			double num4 = input.readDouble();
-			this._explorationTick = num4;
+			this._expirationTick = input.readDouble();
+			this._explorationTick = input.readDouble();
 			this._fertilityBitmap = input.readShort();
 			this._hasRiver = input.readBoolean();
 			this._islandName = input.readUTF();

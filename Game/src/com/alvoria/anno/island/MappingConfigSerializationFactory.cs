@@ -820,7 +820,7 @@ namespace com.alvoria.anno.island
 				output.writeShort(type);
 			if ( ComponentVO.serializationFactory.isComponent(type) )
 				{
-					((ComponentVO)(object) _economicStatisticsVO).writeComponentHeader(output);
+					_economicStatisticsVO.writeComponentHeader(output);
 				}
 				_economicStatisticsVO.writeExternal(output);
 			// The bitmap is truncated to 16 bits on write and sign-extended by readShort on read.

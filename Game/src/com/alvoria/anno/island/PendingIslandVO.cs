@@ -10,17 +10,17 @@ namespace com.alvoria.anno.island
 		/// </summary>
 		public virtual flash.Vector<FertilityType> getAvailableFertilities()
 		{
-			flash.Vector<FertilityType> tresult = null;
+			flash.Vector<FertilityType> result = null;
 			FertilityType type = null;
-			tresult = new flash.Vector<FertilityType>();
-			List<FertilityType>.Enumerator tmp = flash.Object.GetForEachEnumerator<FertilityType>(FertilityType.values());
+			result = new flash.Vector<FertilityType>();
+			List<FertilityType>.Enumerator typeEnumerator = flash.Object.GetForEachEnumerator<FertilityType>(FertilityType.values());
 			while (true)
 			{
-				if (flash.Object.GetValueFromEnumerator(ref tmp, ref type))
+				if (flash.Object.GetValueFromEnumerator(ref typeEnumerator, ref type))
 				{
 					if (this.isFertilityAvailable(type))
 					{
-						tresult.push(type);
+						result.push(type);
 					}
 				}
 				else
@@ -28,7 +28,7 @@ namespace com.alvoria.anno.island
 					break;
 				}
 			}
-			return tresult;
+			return result;
 		}
 
 		public virtual bool isFertilityAvailable(FertilityType type)
@@ -39,11 +39,11 @@ namespace com.alvoria.anno.island
 
 		public virtual void setFertilityAvailable(FertilityType type, bool available)
 		{
-			int tmpValue = 0;
+			int clearedBitmap = 0;
 			// Clear the type's bit first so that passing false also removes a bit that was already
 			// set.
-			tmpValue = (this.fertilityBitmap & ~(1 << type.ordinal));
-			this.fertilityBitmap = tmpValue | ((available ? 1 : 0) << type.ordinal);
+			clearedBitmap = (this.fertilityBitmap & ~(1 << type.ordinal));
+			this.fertilityBitmap = clearedBitmap | ((available ? 1 : 0) << type.ordinal);
 		}
 	}
 }

@@ -91,16 +91,16 @@ public abstract class BaseActionVO : IExternalizable, Duplicable, VODynamicType 
       // flags.
       output.writeInt(_values == null ? 0 : _values.length);
       if (_values != null) {
-         foreach (ActionValuesVO _elements66 in _values) {
-            if (writeNullableObject(_elements66, output)) {
+         foreach (ActionValuesVO actionValues in _values) {
+            if (writeNullableObject(actionValues, output)) {
                // The class id lets the reader build the right subtype before calling its
                // readExternal.
-               short cid = serializationFactory.getClassIdentifier(_elements66);
+               short cid = serializationFactory.getClassIdentifier(actionValues);
                output.writeShort(cid);
                if (serializationFactory.isComponent(cid)) {
-                  ((com.alvoria.anno.component.ComponentVO)(object)_elements66).writeComponentHeader(output);
+                  ((com.alvoria.anno.component.ComponentVO)(object)actionValues).writeComponentHeader(output);
                }
-               _elements66.writeExternal(output);
+               actionValues.writeExternal(output);
             }
          }
       }
@@ -118,19 +118,19 @@ public abstract class BaseActionVO : IExternalizable, Duplicable, VODynamicType 
       // Null entries are kept as null slots, so order and count match what was written.
       System.Collections.Generic.List<ActionValuesVO> values_Read = new System.Collections.Generic.List<ActionValuesVO>();
       for (int i=0; i < values_Length; i++) {
-         ActionValuesVO _objectElements66=null;
+         ActionValuesVO actionValues=null;
          if (readNullableObject(input)) {
             short cid = input.readShort();
             if (serializationFactory.isComponent(cid)) {
                // Component ids are read through the factory, which consumes the header written by
                // writeComponentHeader.
-               _objectElements66 = (ActionValuesVO) serializationFactory.readComponent(input, cid);
+               actionValues = (ActionValuesVO) serializationFactory.readComponent(input, cid);
             } else {
-               _objectElements66 = (ActionValuesVO) serializationFactory.instantiate(cid);
+               actionValues = (ActionValuesVO) serializationFactory.instantiate(cid);
             }
-            _objectElements66.readExternal(input);
+            actionValues.readExternal(input);
          }
-         values_Read.Add(_objectElements66);
+         values_Read.Add(actionValues);
       }
       // Replaces the old vector with a fresh one sized to the read count.
       _values = new Vector<ActionValuesVO>(values_Read.Count);

@@ -218,11 +218,11 @@ namespace com.alvoria.anno.item {
 			
 			// When the marker says absent, the field keeps whatever it held before the read.
 			if(readNullableObject(input)) {
-				_parameter = (string)input.readUTF();
+				_parameter = input.readUTF();
 			}
 			
 			if(readNullableObject(input)) {
-				_value = (string)input.readUTF();
+				_value = input.readUTF();
 			}
 			
 			

@@ -100,12 +100,10 @@ namespace com.alvoria.anno.item {
 			_applierId = input.readInt();
 			
 			
-			double duration = input.readDouble();
-			_duration = duration;
+			_duration = input.readDouble();
 			
 			
-			double startTick = input.readDouble();
-			_startTick = startTick;
+			_startTick = input.readDouble();
 		}
 
 		override public string toString() {

@@ -179,8 +179,7 @@ namespace com.alvoria.anno.item {
 
 		virtual public void readExternal(IDataInput input) {
 		
-			double amount = input.readDouble();
-			_amount = amount;
+			_amount = input.readDouble();
 			
 			
 			_itemDefinitionId = input.readInt();

@@ -348,19 +348,18 @@ public abstract class BaseItemDefinitionVO : IExternalizable, Duplicable, VODyna
 		// names. Adding, removing or reordering a field breaks every reader of older data.
 		output.writeInt(_actions == null ? 0 : _actions.length);
 		if (_actions != null) {
-			foreach (ActionVO e1 in _actions) {
+			foreach (ActionVO action in _actions) {
 					// Each element is preceded by a null marker. Non-null elements then carry a
 					// short class identifier and, for component classes, a component header before
 					// their own fields.
-					if (writeNullableObject(e1, output)) {
-						// The identifier is cast to short, so it must fit in 16 bits or the reader
-						// gets a different id back.
-						short e1Id = serializationFactory.getClassIdentifier(e1);
-						output.writeShort(e1Id);
-						if (serializationFactory.isComponent(e1Id)) {
-							((object)e1 as ComponentVO).writeComponentHeader(output);
+					if (writeNullableObject(action, output)) {
+						// The identifier is a short, and the reader reads it back with readShort.
+						short actionClassId = serializationFactory.getClassIdentifier(action);
+						output.writeShort(actionClassId);
+						if (serializationFactory.isComponent(actionClassId)) {
+							((object)action as ComponentVO).writeComponentHeader(output);
 						}
-						e1.writeExternal(output);
+						action.writeExternal(output);
 					}
 			}
 		}
@@ -377,14 +376,14 @@ public abstract class BaseItemDefinitionVO : IExternalizable, Duplicable, VODyna
 		output.writeBoolean(_exclusive);
 		output.writeInt(_generalValues == null ? 0 : _generalValues.length);
 		if (_generalValues != null) {
-			foreach (ActionValuesVO e2 in _generalValues) {
-					if (writeNullableObject(e2, output)) {
-						short e2Id = serializationFactory.getClassIdentifier(e2);
-						output.writeShort(e2Id);
-						if (serializationFactory.isComponent(e2Id)) {
-							((object)e2 as ComponentVO).writeComponentHeader(output);
+			foreach (ActionValuesVO actionValues in _generalValues) {
+					if (writeNullableObject(actionValues, output)) {
+						short valuesClassId = serializationFactory.getClassIdentifier(actionValues);
+						output.writeShort(valuesClassId);
+						if (serializationFactory.isComponent(valuesClassId)) {
+							((object)actionValues as ComponentVO).writeComponentHeader(output);
 						}
-						e2.writeExternal(output);
+						actionValues.writeExternal(output);
 					}
 			}
 		}
@@ -396,9 +395,9 @@ public abstract class BaseItemDefinitionVO : IExternalizable, Duplicable, VODyna
 		// empty list rather than null.
 		output.writeInt(_parameters == null ? 0 : _parameters.length);
 		if (_parameters != null) {
-			foreach (string e3 in _parameters) {
-					if (writeNullableObject(e3, output)) {
-						output.writeUTF(e3);
+			foreach (string parameter in _parameters) {
+					if (writeNullableObject(parameter, output)) {
+						output.writeUTF(parameter);
 					}
 			}
 		}
@@ -414,28 +413,28 @@ public abstract class BaseItemDefinitionVO : IExternalizable, Duplicable, VODyna
 	public virtual void readExternal(IDataInput input) {
 		// The element count comes straight from the stream. Zero gives an empty list. A negative
 		// count also gives an empty list, because the loop body never runs.
-		int e1_size = input.readInt();
-		System.Collections.Generic.List<ActionVO> e1_list = new System.Collections.Generic.List<ActionVO>();
-		for (int e1_item = 0; e1_item < e1_size; e1_item++) {
-			ActionVO read_e1 = null;
+		int actionsSize = input.readInt();
+		System.Collections.Generic.List<ActionVO> actionsRead = new System.Collections.Generic.List<ActionVO>();
+		for (int i = 0; i < actionsSize; i++) {
+			ActionVO action = null;
 			if (readNullableObject(input)) {
-				short e1Id = input.readShort();
-				if (serializationFactory.isComponent(e1Id)) {
-					read_e1 = (object)serializationFactory.readComponent(input, e1Id) as ActionVO;
+				short actionClassId = input.readShort();
+				if (serializationFactory.isComponent(actionClassId)) {
+					action = (object)serializationFactory.readComponent(input, actionClassId) as ActionVO;
 				} else {
-					read_e1 = (object)serializationFactory.instantiate(e1Id) as ActionVO;
+					action = (object)serializationFactory.instantiate(actionClassId) as ActionVO;
 				}
-				// A null class identifier resolution or a failed "as" cast leaves read_e1 null
+				// A null class identifier resolution or a failed "as" cast leaves action null
 				// here, which throws. The stream is then left part-read.
-				read_e1.readExternal(input);
+				action.readExternal(input);
 			}
-			e1_list.Add(read_e1);
+			actionsRead.Add(action);
 		}
 		// The list is copied into a Vector of exact size, so the field is always replaced with a
 		// fresh list, never merged with the old one.
-		_actions = new Vector<ActionVO>(e1_list.Count);
-		for (int e1_item = 0; e1_item < e1_list.Count; e1_item++) {
-			_actions[e1_item] = e1_list[e1_item];
+		_actions = new Vector<ActionVO>(actionsRead.Count);
+		for (int i = 0; i < actionsRead.Count; i++) {
+			_actions[i] = actionsRead[i];
 		}
 		// If the marker says null, _category is left as it was before reading, not reset to null.
 		// Reusing an instance for a second read can therefore keep an old category.
@@ -445,41 +444,41 @@ public abstract class BaseItemDefinitionVO : IExternalizable, Duplicable, VODyna
 		_deletable = input.readBoolean();
 		_destination = ItemDestination.byOrdinal(input.readInt());
 		_exclusive = input.readBoolean();
-		int e2_size = input.readInt();
-		System.Collections.Generic.List<ActionValuesVO> e2_list = new System.Collections.Generic.List<ActionValuesVO>();
-		for (int e2_item = 0; e2_item < e2_size; e2_item++) {
-			ActionValuesVO read_e2 = null;
+		int generalValuesSize = input.readInt();
+		System.Collections.Generic.List<ActionValuesVO> generalValuesRead = new System.Collections.Generic.List<ActionValuesVO>();
+		for (int i = 0; i < generalValuesSize; i++) {
+			ActionValuesVO actionValues = null;
 			if (readNullableObject(input)) {
-				short e2Id = input.readShort();
-				if (serializationFactory.isComponent(e2Id)) {
-					read_e2 = (object)serializationFactory.readComponent(input, e2Id) as ActionValuesVO;
+				short valuesClassId = input.readShort();
+				if (serializationFactory.isComponent(valuesClassId)) {
+					actionValues = (object)serializationFactory.readComponent(input, valuesClassId) as ActionValuesVO;
 				} else {
-					read_e2 = (object)serializationFactory.instantiate(e2Id) as ActionValuesVO;
+					actionValues = (object)serializationFactory.instantiate(valuesClassId) as ActionValuesVO;
 				}
-				read_e2.readExternal(input);
+				actionValues.readExternal(input);
 			}
-			e2_list.Add(read_e2);
+			generalValuesRead.Add(actionValues);
 		}
-		_generalValues = new Vector<ActionValuesVO>(e2_list.Count);
-		for (int e2_item = 0; e2_item < e2_list.Count; e2_item++) {
-			_generalValues[e2_item] = e2_list[e2_item];
+		_generalValues = new Vector<ActionValuesVO>(generalValuesRead.Count);
+		for (int i = 0; i < generalValuesRead.Count; i++) {
+			_generalValues[i] = generalValuesRead[i];
 		}
 		_id = input.readInt();
 		_limit = input.readInt();
 		_limitCooldown = input.readInt();
 		_name = input.readUTF();
-		int e3_size = input.readInt();
-		System.Collections.Generic.List<string> e3_list = new System.Collections.Generic.List<string>();
-		for (int e3_item = 0; e3_item < e3_size; e3_item++) {
-			string read_e3 = null;
+		int parametersSize = input.readInt();
+		System.Collections.Generic.List<string> parametersRead = new System.Collections.Generic.List<string>();
+		for (int i = 0; i < parametersSize; i++) {
+			string parameter = null;
 			if (readNullableObject(input)) {
-				read_e3 = input.readUTF();
+				parameter = input.readUTF();
 			}
-			e3_list.Add(read_e3);
+			parametersRead.Add(parameter);
 		}
-		_parameters = new Vector<string>(e3_list.Count);
-		for (int e3_item = 0; e3_item < e3_list.Count; e3_item++) {
-			_parameters[e3_item] = e3_list[e3_item];
+		_parameters = new Vector<string>(parametersRead.Count);
+		for (int i = 0; i < parametersRead.Count; i++) {
+			_parameters[i] = parametersRead[i];
 		}
 		_premium = input.readBoolean();
 		_quality = ItemQuality.byOrdinal(input.readInt());

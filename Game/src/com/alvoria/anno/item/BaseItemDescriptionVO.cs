@@ -128,14 +128,14 @@ public abstract class BaseItemDescriptionVO : ComponentVO, IExternalizable, Dupl
 		base.writeExternal(output);
 		output.writeInt(_addedItems == null ? 0 : _addedItems.length);
 		if (_addedItems != null) {
-			foreach (ItemDescriptionVO e1 in _addedItems) {
-					if (writeNullableObject(e1, output)) {
-						short e1Id = serializationFactory.getClassIdentifier(e1);
-						output.writeShort(e1Id);
-						if (serializationFactory.isComponent(e1Id)) {
-							((object)e1 as ComponentVO).writeComponentHeader(output);
+			foreach (ItemDescriptionVO addedItem in _addedItems) {
+					if (writeNullableObject(addedItem, output)) {
+						short addedItemClassId = serializationFactory.getClassIdentifier(addedItem);
+						output.writeShort(addedItemClassId);
+						if (serializationFactory.isComponent(addedItemClassId)) {
+							((object)addedItem as ComponentVO).writeComponentHeader(output);
 						}
-						e1.writeExternal(output);
+						addedItem.writeExternal(output);
 					}
 			}
 		}
@@ -154,24 +154,24 @@ public abstract class BaseItemDescriptionVO : ComponentVO, IExternalizable, Dupl
 	
 	public override void readExternal(IDataInput input) {
 		base.readExternal(input);
-		int e1_size = input.readInt();
-		System.Collections.Generic.List<ItemDescriptionVO> e1_list = new System.Collections.Generic.List<ItemDescriptionVO>();
-		for (int e1_item = 0; e1_item < e1_size; e1_item++) {
-			ItemDescriptionVO read_e1 = null;
+		int addedItemsSize = input.readInt();
+		System.Collections.Generic.List<ItemDescriptionVO> addedItemsRead = new System.Collections.Generic.List<ItemDescriptionVO>();
+		for (int i = 0; i < addedItemsSize; i++) {
+			ItemDescriptionVO addedItem = null;
 			if (readNullableObject(input)) {
-				short e1Id = input.readShort();
-				if (serializationFactory.isComponent(e1Id)) {
-					read_e1 = (object)serializationFactory.readComponent(input, e1Id) as ItemDescriptionVO;
+				short addedItemClassId = input.readShort();
+				if (serializationFactory.isComponent(addedItemClassId)) {
+					addedItem = (object)serializationFactory.readComponent(input, addedItemClassId) as ItemDescriptionVO;
 				} else {
-					read_e1 = (object)serializationFactory.instantiate(e1Id) as ItemDescriptionVO;
+					addedItem = (object)serializationFactory.instantiate(addedItemClassId) as ItemDescriptionVO;
 				}
-				read_e1.readExternal(input);
+				addedItem.readExternal(input);
 			}
-			e1_list.Add(read_e1);
+			addedItemsRead.Add(addedItem);
 		}
-		_addedItems = new Vector<ItemDescriptionVO>(e1_list.Count);
-		for (int e1_item = 0; e1_item < e1_list.Count; e1_item++) {
-			_addedItems[e1_item] = e1_list[e1_item];
+		_addedItems = new Vector<ItemDescriptionVO>(addedItemsRead.Count);
+		for (int i = 0; i < addedItemsRead.Count; i++) {
+			_addedItems[i] = addedItemsRead[i];
 		}
 		short _dataId = input.readShort();
 		if (serializationFactory.isComponent(_dataId)) {

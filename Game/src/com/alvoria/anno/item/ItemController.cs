@@ -120,8 +120,8 @@ namespace com.alvoria.anno.item
                 {
                     return ErrorCodes.ITEM_APPLIANCE_NO_BUILDING_PRESENT;
                 }
-                ComponentVO tmpComponentVO = global.ui.mComponentController.getChild(ComponentTypes.ITEM_PRODUCTION, _componentVO.entityNr);
-                if (tmpComponentVO != null)
+                ComponentVO runningProduction = global.ui.mComponentController.getChild(ComponentTypes.ITEM_PRODUCTION, _componentVO.entityNr);
+                if (runningProduction != null)
                 {
                     return ErrorCodes.ITEM_APPLIANCE_TARGET_IS_PRODUCING;
                 }

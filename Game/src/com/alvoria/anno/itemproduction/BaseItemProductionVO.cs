@@ -181,8 +181,7 @@ namespace com.alvoria.anno.itemproduction
 			
 			base.readExternal(input);
 			
-			double finishTimeValue = input.readDouble();
-			this._finishTime = finishTimeValue;
+			this._finishTime = input.readDouble();
 			
 			short itemProductionOrderVOTypeId = input.readShort();
 			// A component id makes readComponent consume the header written by
@@ -195,11 +194,9 @@ namespace com.alvoria.anno.itemproduction
 			}
 			((IExternalizable)this._itemProductionOrderVO).readExternal(input);
 			
-			int pendingCollectionValue = input.readInt();
-			this._pendingCollection = pendingCollectionValue;
+			this._pendingCollection = input.readInt();
 			
-			double startTimeValue = input.readDouble();
-			this._startTime = startTimeValue;
+			this._startTime = input.readDouble();
 			
 		}
 		

@@ -384,8 +384,7 @@ namespace com.alvoria.anno.itemproduction
 		/// </summary>
 		public virtual void readExternal(IDataInput input) {
 			
-			bool abortableValue = input.readBoolean();
-			this._abortable = abortableValue;
+			this._abortable = input.readBoolean();
 			
 			// Reading the marker consumes it even when no string follows, which keeps the stream
 			// aligned for the costs type id.
@@ -401,14 +400,11 @@ namespace com.alvoria.anno.itemproduction
 			}
 			((IExternalizable)this._costs).readExternal(input);
 			
-			string displayIconValue = input.readUTF();
-			this._displayIcon = displayIconValue;
+			this._displayIcon = input.readUTF();
 			
-			int idValue = input.readInt();
-			this._id = idValue;
+			this._id = input.readInt();
 			
-			int instantFinishCostValue = input.readInt();
-			this._instantFinishCost = instantFinishCostValue;
+			this._instantFinishCost = input.readInt();
 			
 			short itemDescriptionTypeId = input.readShort();
 			if (serializationFactory.isComponent(itemDescriptionTypeId)) {
@@ -418,14 +414,11 @@ namespace com.alvoria.anno.itemproduction
 			}
 			((IExternalizable)this._itemDescription).readExternal(input);
 			
-			string nameValue = input.readUTF();
-			this._name = nameValue;
+			this._name = input.readUTF();
 			
-			bool producibleValue = input.readBoolean();
-			this._producible = producibleValue;
+			this._producible = input.readBoolean();
 			
-			int productionTimeValue = input.readInt();
-			this._productionTime = productionTimeValue;
+			this._productionTime = input.readInt();
 			
 			if(readNullableObject(input)) {
 				this._visibleLevel = input.readUTF();

@@ -98,7 +98,7 @@ namespace com.alvoria.anno.logistic {
             output.writeInt(this._islandId);
             // The transporter is written polymorphically. A short class id comes first so that the
             // reader can create the right concrete type before reading its fields.
-            short _transporterClassId = (serializationFactory.getClassIdentifier(this._transporter));
+            short _transporterClassId = serializationFactory.getClassIdentifier(this._transporter);
             output.writeShort(_transporterClassId);
             // Component types get an extra header before their fields. readExternal mirrors this
             // by going through readComponent for the same ids.

@@ -289,15 +289,12 @@ namespace com.alvoria.anno.logistic {
         }
         
         public virtual void readExternal(FluorineFx.AMF3.IDataInput input) {
-            double tmp_amount = input.readDouble();
-            this._amount = tmp_amount;
-            double tmp_collect = input.readDouble();
-            this._collect = tmp_collect;
+            this._amount = input.readDouble();
+            this._collect = input.readDouble();
             this._collectionIntervall = input.readInt();
             this._id = input.readInt();
             this._logicType = input.readInt();
-            double tmp_maxCapacity = input.readDouble();
-            this._maxCapacity = tmp_maxCapacity;
+            this._maxCapacity = input.readDouble();
             this._name = input.readUTF();
             this._speed = input.readInt();
             int tmp_visualTypes_length = input.readInt();

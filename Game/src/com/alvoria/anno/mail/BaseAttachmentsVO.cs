@@ -79,21 +79,21 @@ namespace com.alvoria.anno.mail
             output.writeInt(this._itemDescriptions == null ? 0 : this._itemDescriptions.length);
             if (this._itemDescriptions != null)
             {
-                foreach (var item0 in this._itemDescriptions)
+                foreach (var itemDescription in this._itemDescriptions)
                 {
-                    if (writeNullableObject(item0, output))
+                    if (writeNullableObject(itemDescription, output))
                     {
                         // The identifier is taken from the runtime type of the entry, not the
                         // declared element type, so a subclass is written as itself.
-                        short identifier0 = serializationFactory.getClassIdentifier(item0);
-                        output.writeShort(identifier0);
+                        short classId = serializationFactory.getClassIdentifier(itemDescription);
+                        output.writeShort(classId);
                         // A component writes its header between the identifier and its fields;
                         // readExternal expects this same order.
-                        if (serializationFactory.isComponent(identifier0))
+                        if (serializationFactory.isComponent(classId))
                         {
-                            ((com.alvoria.anno.component.ComponentVO) item0).writeComponentHeader(output);
+                            itemDescription.writeComponentHeader(output);
                         }
-                        item0.writeExternal(output);
+                        itemDescription.writeExternal(output);
                     }
                 }
             }
@@ -103,34 +103,34 @@ namespace com.alvoria.anno.mail
         {
             // A negative or corrupt count is not checked here, and the vector is sized from it
             // before any entry is read.
-            int length0 = input.readInt();
-            _itemDescriptions = new Vector<com.alvoria.anno.item.ItemDescriptionVO>(length0);
-            for (int i0 = 0; i0 < length0; i0++)
+            int length = input.readInt();
+            _itemDescriptions = new Vector<com.alvoria.anno.item.ItemDescriptionVO>(length);
+            for (int i = 0; i < length; i++)
             {
-                com.alvoria.anno.item.ItemDescriptionVO item0 = null;
+                com.alvoria.anno.item.ItemDescriptionVO itemDescription = null;
                 // Each entry carries its own null marker first; only a non-null entry is followed
                 // by a type identifier and a body, mirroring writeExternal.
                 if (readNullableObject(input))
                 {
                     // The identifier chooses the concrete class, so any subtype of
                     // ItemDescriptionVO known to the factory can be read back into this list.
-                    short typeIdentifier0 = input.readShort();
+                    short classId = input.readShort();
                     // Component types are read with their component header before readExternal
                     // fills in the fields; other types are only instantiated, so the header check
                     // must match the one made on write.
-                    if (serializationFactory.isComponent(typeIdentifier0))
+                    if (serializationFactory.isComponent(classId))
                     {
-                        item0 = (com.alvoria.anno.item.ItemDescriptionVO) serializationFactory.readComponent(input, typeIdentifier0);
+                        itemDescription = (com.alvoria.anno.item.ItemDescriptionVO) serializationFactory.readComponent(input, classId);
                     }
                     else
                     {
-                        item0 = (com.alvoria.anno.item.ItemDescriptionVO) serializationFactory.instantiate(typeIdentifier0);
+                        itemDescription = (com.alvoria.anno.item.ItemDescriptionVO) serializationFactory.instantiate(classId);
                     }
-                    ((FluorineFx.AMF3.IExternalizable) item0).readExternal(input);
+                    ((FluorineFx.AMF3.IExternalizable) itemDescription).readExternal(input);
                 }
                 // A null entry stays null, so the count written by writeExternal always matches
                 // the length read back, null slots included.
-                this._itemDescriptions[i0] = item0;
+                this._itemDescriptions[i] = itemDescription;
             }
         }
         
@@ -224,20 +224,20 @@ namespace com.alvoria.anno.mail
             // If the list is unset, the copy keeps the list it was created with rather than null.
             if (this._itemDescriptions != null)
             {
-                int length0 = this._itemDescriptions.length;
-                Vector<com.alvoria.anno.item.ItemDescriptionVO> duplicateArray0 = new Vector<com.alvoria.anno.item.ItemDescriptionVO>(length0);
-                for (int i0 = 0; i0 < length0; i0++)
+                int length = this._itemDescriptions.length;
+                Vector<com.alvoria.anno.item.ItemDescriptionVO> duplicateArray = new Vector<com.alvoria.anno.item.ItemDescriptionVO>(length);
+                for (int i = 0; i < length; i++)
                 {
                     // Each non-null entry is duplicated on its own, so the copy shares no item
                     // objects with the source; null entries stay null.
-                    com.alvoria.anno.item.ItemDescriptionVO duplicateValue0 = this._itemDescriptions[i0];
-                    if (duplicateValue0 != null)
+                    com.alvoria.anno.item.ItemDescriptionVO duplicateValue = this._itemDescriptions[i];
+                    if (duplicateValue != null)
                     {
-                        duplicateValue0 = (com.alvoria.anno.item.ItemDescriptionVO) duplicateValue0.duplicate();
+                        duplicateValue = (com.alvoria.anno.item.ItemDescriptionVO) duplicateValue.duplicate();
                     }
-                    duplicateArray0[i0] = duplicateValue0;
+                    duplicateArray[i] = duplicateValue;
                 }
-                duplicate._itemDescriptions = duplicateArray0;
+                duplicate._itemDescriptions = duplicateArray;
             }
         }
         
@@ -411,11 +411,11 @@ namespace com.alvoria.anno.mail
             output.writeInt(this._receiverIds == null ? 0 : this._receiverIds.length);
             if (this._receiverIds != null)
             {
-                foreach (var item0 in this._receiverIds)
+                foreach (var receiverId in this._receiverIds)
                 {
                     // Ints cannot be null, so unlike the other lists no null marker is written per
                     // entry; two receivers take a four-byte count plus eight bytes.
-                    output.writeInt(item0);
+                    output.writeInt(receiverId);
                 }
             }
             output.writeUTF(_subject);
@@ -426,13 +426,13 @@ namespace com.alvoria.anno.mail
             // writeUTF and readUTF carry a 16-bit length prefix, so a body or subject whose
             // encoded form exceeds 65535 bytes cannot round-trip.
             _body = input.readUTF();
-            int length0 = input.readInt();
-            _receiverIds = new Vector<int>(length0);
-            for (int i0 = 0; i0 < length0; i0++)
+            int length = input.readInt();
+            _receiverIds = new Vector<int>(length);
+            for (int i = 0; i < length; i++)
             {
-                int item0 = 0;
-                item0 = input.readInt();
-                this._receiverIds[i0] = item0;
+                int receiverId = 0;
+                receiverId = input.readInt();
+                this._receiverIds[i] = receiverId;
             }
             _subject = input.readUTF();
         }
@@ -545,16 +545,16 @@ namespace com.alvoria.anno.mail
             duplicate._body = this._body;
             if (this._receiverIds != null)
             {
-                int length0 = this._receiverIds.length;
+                int length = this._receiverIds.length;
                 // The ids are copied into a new vector, so changing the copy's list leaves the
                 // source unchanged.
-                Vector<int> duplicateArray0 = new Vector<int>(length0);
-                for (int i0 = 0; i0 < length0; i0++)
+                Vector<int> duplicateArray = new Vector<int>(length);
+                for (int i = 0; i < length; i++)
                 {
-                    int duplicateValue0 = this._receiverIds[i0];
-                    duplicateArray0[i0] = duplicateValue0;
+                    int duplicateValue = this._receiverIds[i];
+                    duplicateArray[i] = duplicateValue;
                 }
-                duplicate._receiverIds = duplicateArray0;
+                duplicate._receiverIds = duplicateArray;
             }
             duplicate._subject = this._subject;
         }
@@ -726,13 +726,13 @@ namespace com.alvoria.anno.mail
             output.writeInt(this._receiverList == null ? 0 : this._receiverList.length);
             if (this._receiverList != null)
             {
-                foreach (var item0 in this._receiverList)
+                foreach (var receiver in this._receiverList)
                 {
                     // Each name is preceded by a null marker, so a null name is written as the
                     // marker alone and read back as null.
-                    if (writeNullableObject(item0, output))
+                    if (writeNullableObject(receiver, output))
                     {
-                        output.writeUTF(item0);
+                        output.writeUTF(receiver);
                     }
                 }
             }
@@ -742,16 +742,16 @@ namespace com.alvoria.anno.mail
         public virtual void readExternal(FluorineFx.AMF3.IDataInput input)
         {
             _body = input.readUTF();
-            int length0 = input.readInt();
-            _receiverList = new Vector<String>(length0);
-            for (int i0 = 0; i0 < length0; i0++)
+            int length = input.readInt();
+            _receiverList = new Vector<String>(length);
+            for (int i = 0; i < length; i++)
             {
-                String item0 = null;
+                String receiver = null;
                 if (readNullableObject(input))
                 {
-                    item0 = input.readUTF();
+                    receiver = input.readUTF();
                 }
-                this._receiverList[i0] = item0;
+                this._receiverList[i] = receiver;
             }
             _subject = input.readUTF();
         }
@@ -863,16 +863,16 @@ namespace com.alvoria.anno.mail
             duplicate._body = this._body;
             if (this._receiverList != null)
             {
-                int length0 = this._receiverList.length;
-                Vector<String> duplicateArray0 = new Vector<String>(length0);
-                for (int i0 = 0; i0 < length0; i0++)
+                int length = this._receiverList.length;
+                Vector<String> duplicateArray = new Vector<String>(length);
+                for (int i = 0; i < length; i++)
                 {
                     // Names are strings and are shared between source and copy; only the vector
                     // itself is new.
-                    String duplicateValue0 = this._receiverList[i0];
-                    duplicateArray0[i0] = duplicateValue0;
+                    String duplicateValue = this._receiverList[i];
+                    duplicateArray[i] = duplicateValue;
                 }
-                duplicate._receiverList = duplicateArray0;
+                duplicate._receiverList = duplicateArray;
             }
             duplicate._subject = this._subject;
         }

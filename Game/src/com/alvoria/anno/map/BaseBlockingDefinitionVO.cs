@@ -78,15 +78,15 @@ namespace com.alvoria.anno.map {
 
             output.writeInt(_blocks == null ? 0 : _blocks.length);
             if (_blocks != null) {
-                foreach (var item0 in _blocks) {
+                foreach (var block in _blocks) {
 
-                    if (writeNullableObject(item0, output)) {
-                        short __identifier = serializationFactory.getClassIdentifier(item0);
+                    if (writeNullableObject(block, output)) {
+                        short __identifier = serializationFactory.getClassIdentifier(block);
                         output.writeShort(__identifier);
                         if (serializationFactory.isComponent(__identifier)) {
-                            ((com.alvoria.anno.component.ComponentVO)(object) item0).writeComponentHeader(output);
+                            ((com.alvoria.anno.component.ComponentVO)(object) block).writeComponentHeader(output);
                         }
-                        item0.writeExternal(output);
+                        block.writeExternal(output);
                     }
                 }
             }
@@ -98,17 +98,17 @@ namespace com.alvoria.anno.map {
             int _length_blocks = input.readInt();
             _blocks = new flash.Vector<BlockVO>(_length_blocks);
             for (int i = 0; i < _length_blocks; ++i) {
-                BlockVO value0 = null;
+                BlockVO block = null;
                 if (readNullableObject(input)) {
                     short __identifier = input.readShort();
                     if (serializationFactory.isComponent(__identifier)) {
-                        value0 = (BlockVO) serializationFactory.readComponent(input, __identifier);
+                        block = (BlockVO) serializationFactory.readComponent(input, __identifier);
                     } else {
-                        value0 = (BlockVO) serializationFactory.instantiate(__identifier);
+                        block = (BlockVO) serializationFactory.instantiate(__identifier);
                     }
-                    ((IExternalizable) value0).readExternal(input);
+                    ((IExternalizable) block).readExternal(input);
                 }
-                _blocks[i] = value0;
+                _blocks[i] = block;
             }
 
             _name = input.readUTF();

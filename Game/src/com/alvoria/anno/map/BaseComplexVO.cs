@@ -377,53 +377,53 @@ namespace com.alvoria.anno.map {
 
             output.writeInt(_activeAnimFrame == null ? 0 : _activeAnimFrame.length);
             if (_activeAnimFrame != null) {
-                foreach (var item0 in _activeAnimFrame) {
+                foreach (var item in _activeAnimFrame) {
 
-                    output.writeByte((byte)item0);
+                    output.writeByte((byte)item);
                 }
             }
 
             output.writeInt(_activePartList == null ? 0 : _activePartList.length);
             if (_activePartList != null) {
-                foreach (var item1 in _activePartList) {
+                foreach (var item in _activePartList) {
 
-                    if (writeNullableObject(item1, output)) {
-                        output.writeUTF(item1);
+                    if (writeNullableObject(item, output)) {
+                        output.writeUTF(item);
                     }
                 }
             }
 
             output.writeInt(_activeTriggerValues == null ? 0 : _activeTriggerValues.length);
             if (_activeTriggerValues != null) {
-                foreach (var item2 in _activeTriggerValues) {
+                foreach (var item in _activeTriggerValues) {
 
-                    if (writeNullableObject(item2, output)) {
-                        output.writeUTF(item2);
+                    if (writeNullableObject(item, output)) {
+                        output.writeUTF(item);
                     }
                 }
             }
 
             output.writeInt(_activeXCoords == null ? 0 : _activeXCoords.length);
             if (_activeXCoords != null) {
-                foreach (var item3 in _activeXCoords) {
+                foreach (var item in _activeXCoords) {
 
-                    output.writeShort((short)item3);
+                    output.writeShort((short)item);
                 }
             }
 
             output.writeInt(_activeYCoords == null ? 0 : _activeYCoords.length);
             if (_activeYCoords != null) {
-                foreach (var item4 in _activeYCoords) {
+                foreach (var item in _activeYCoords) {
 
-                    output.writeShort((short)item4);
+                    output.writeShort((short)item);
                 }
             }
 
             output.writeInt(_activeZDepth == null ? 0 : _activeZDepth.length);
             if (_activeZDepth != null) {
-                foreach (var item5 in _activeZDepth) {
+                foreach (var item in _activeZDepth) {
 
-                    output.writeByte((byte)item5);
+                    output.writeByte((byte)item);
                 }
             }
 
@@ -433,35 +433,35 @@ namespace com.alvoria.anno.map {
 
             output.writeInt(_staticPartList == null ? 0 : _staticPartList.length);
             if (_staticPartList != null) {
-                foreach (var item6 in _staticPartList) {
+                foreach (var item in _staticPartList) {
 
-                    if (writeNullableObject(item6, output)) {
-                        output.writeUTF(item6);
+                    if (writeNullableObject(item, output)) {
+                        output.writeUTF(item);
                     }
                 }
             }
 
             output.writeInt(_staticXCoords == null ? 0 : _staticXCoords.length);
             if (_staticXCoords != null) {
-                foreach (var item7 in _staticXCoords) {
+                foreach (var item in _staticXCoords) {
 
-                    output.writeShort((short)item7);
+                    output.writeShort((short)item);
                 }
             }
 
             output.writeInt(_staticYCoords == null ? 0 : _staticYCoords.length);
             if (_staticYCoords != null) {
-                foreach (var item8 in _staticYCoords) {
+                foreach (var item in _staticYCoords) {
 
-                    output.writeShort((short)item8);
+                    output.writeShort((short)item);
                 }
             }
 
             output.writeInt(_staticZDepth == null ? 0 : _staticZDepth.length);
             if (_staticZDepth != null) {
-                foreach (var item9 in _staticZDepth) {
+                foreach (var item in _staticZDepth) {
 
-                    output.writeByte((byte)item9);
+                    output.writeByte((byte)item);
                 }
             }
         }
@@ -470,53 +470,53 @@ namespace com.alvoria.anno.map {
             int _length_activeAnimFrame = input.readInt();
             _activeAnimFrame = new flash.Vector<int>(_length_activeAnimFrame);
             for (int i = 0; i < _length_activeAnimFrame; ++i) {
-                int value0 = default(int);
-                value0 = (sbyte)(input.readByte() & 0xff);
-                _activeAnimFrame[i] = value0;
+                int value = default(int);
+                value = (sbyte)(input.readByte() & 0xff);
+                _activeAnimFrame[i] = value;
             }
 
             int _length_activePartList = input.readInt();
             _activePartList = new flash.Vector<string>(_length_activePartList);
             for (int i = 0; i < _length_activePartList; ++i) {
-                string value1 = null;
+                string value = null;
                 if (readNullableObject(input)) {
-                    value1 = input.readUTF();
+                    value = input.readUTF();
                 }
-                _activePartList[i] = value1;
+                _activePartList[i] = value;
             }
 
             int _length_activeTriggerValues = input.readInt();
             _activeTriggerValues = new flash.Vector<string>(_length_activeTriggerValues);
             for (int i = 0; i < _length_activeTriggerValues; ++i) {
-                string value2 = null;
+                string value = null;
                 if (readNullableObject(input)) {
-                    value2 = input.readUTF();
+                    value = input.readUTF();
                 }
-                _activeTriggerValues[i] = value2;
+                _activeTriggerValues[i] = value;
             }
 
             int _length_activeXCoords = input.readInt();
             _activeXCoords = new flash.Vector<int>(_length_activeXCoords);
             for (int i = 0; i < _length_activeXCoords; ++i) {
-                int value3 = default(int);
-                value3 = input.readShort();
-                _activeXCoords[i] = value3;
+                int value = default(int);
+                value = input.readShort();
+                _activeXCoords[i] = value;
             }
 
             int _length_activeYCoords = input.readInt();
             _activeYCoords = new flash.Vector<int>(_length_activeYCoords);
             for (int i = 0; i < _length_activeYCoords; ++i) {
-                int value4 = default(int);
-                value4 = input.readShort();
-                _activeYCoords[i] = value4;
+                int value = default(int);
+                value = input.readShort();
+                _activeYCoords[i] = value;
             }
 
             int _length_activeZDepth = input.readInt();
             _activeZDepth = new flash.Vector<int>(_length_activeZDepth);
             for (int i = 0; i < _length_activeZDepth; ++i) {
-                int value5 = default(int);
-                value5 = (sbyte)(input.readByte() & 0xff);
-                _activeZDepth[i] = value5;
+                int value = default(int);
+                value = (sbyte)(input.readByte() & 0xff);
+                _activeZDepth[i] = value;
             }
 
             _name = input.readUTF();
@@ -526,35 +526,35 @@ namespace com.alvoria.anno.map {
             int _length_staticPartList = input.readInt();
             _staticPartList = new flash.Vector<string>(_length_staticPartList);
             for (int i = 0; i < _length_staticPartList; ++i) {
-                string value6 = null;
+                string value = null;
                 if (readNullableObject(input)) {
-                    value6 = input.readUTF();
+                    value = input.readUTF();
                 }
-                _staticPartList[i] = value6;
+                _staticPartList[i] = value;
             }
 
             int _length_staticXCoords = input.readInt();
             _staticXCoords = new flash.Vector<int>(_length_staticXCoords);
             for (int i = 0; i < _length_staticXCoords; ++i) {
-                int value7 = default(int);
-                value7 = input.readShort();
-                _staticXCoords[i] = value7;
+                int value = default(int);
+                value = input.readShort();
+                _staticXCoords[i] = value;
             }
 
             int _length_staticYCoords = input.readInt();
             _staticYCoords = new flash.Vector<int>(_length_staticYCoords);
             for (int i = 0; i < _length_staticYCoords; ++i) {
-                int value8 = default(int);
-                value8 = input.readShort();
-                _staticYCoords[i] = value8;
+                int value = default(int);
+                value = input.readShort();
+                _staticYCoords[i] = value;
             }
 
             int _length_staticZDepth = input.readInt();
             _staticZDepth = new flash.Vector<int>(_length_staticZDepth);
             for (int i = 0; i < _length_staticZDepth; ++i) {
-                int value9 = default(int);
-                value9 = (sbyte)(input.readByte() & 0xff);
-                _staticZDepth[i] = value9;
+                int value = default(int);
+                value = (sbyte)(input.readByte() & 0xff);
+                _staticZDepth[i] = value;
             }
         }
 

@@ -372,10 +372,8 @@ namespace com.alvoria.anno.map {
 		/// </summary>
 		virtual public void readExternal(FluorineFx.AMF3.IDataInput input) {
 			_baseExplorationTime = input.readInt();
-			double _centerXTemp1 = (double)input.readDouble();
-			_centerX = _centerXTemp1;
-			double _centerYTemp2 = (double)input.readDouble();
-			_centerY = _centerYTemp2;
+			_centerX = input.readDouble();
+			_centerY = input.readDouble();
 			
 			// The type id picks how the object is created: readComponent for components, otherwise
 			// a plain instance. In both cases readExternal then reads the body.
@@ -386,8 +384,7 @@ namespace com.alvoria.anno.map {
 				_explorationCost = (com.alvoria.anno.cost.CostContainerVO) SerializationFactory.INSTANCE.instantiate(_explorationCostTypeId);
 			}
 			((FluorineFx.AMF3.IExternalizable)_explorationCost).readExternal(input);
-			double _fieldCountTemp3 = (double)input.readDouble();
-			_fieldCount = _fieldCountTemp3;
+			_fieldCount = input.readDouble();
 			_id = input.readInt();
 			_instantBuyCost = input.readInt();
 			

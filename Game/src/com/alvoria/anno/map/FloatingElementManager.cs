@@ -24,14 +24,14 @@ namespace com.alvoria.anno.map
 			FloatingCostsElementItem itemVO = new FloatingCostsElementItem();
 			itemVO.gridPos = _gridPos;
 			flash.Vector<CostEntryVO> costList = new flash.Vector<CostEntryVO>();
-			CostEntryVO tmpCEV = new CostEntryVO();
+			CostEntryVO costEntry = new CostEntryVO();
 			// One free-text entry with amount 1 carries the text and icon.
-			tmpCEV.amount = 1;
-			tmpCEV.freeText = _text;
-			tmpCEV.type = CostType.FREE;
-			tmpCEV.freeIconName = _icon.bitmapName;
-			tmpCEV.freeIconName = "peasant_round_background";
-			costList.push(tmpCEV);
+			costEntry.amount = 1;
+			costEntry.freeText = _text;
+			costEntry.type = CostType.FREE;
+			costEntry.freeIconName = _icon.bitmapName;
+			costEntry.freeIconName = "peasant_round_background";
+			costList.push(costEntry);
 			itemVO.costList = costList.getInternalList();
 			itemVO.color = _textColor;
 			ApplicationFacade.sendNotification("ADD_FLOATING_ICONS", itemVO, null);

@@ -84,15 +84,15 @@ namespace com.alvoria.anno.monument
 			output.writeInt(null == _slots ? 0 : _slots.length);
 
 			if (null != _slots)
-				foreach (var _slots_element1 in _slots) {
-					if (writeNullableObject(_slots_element1, output)) {
-						var _slots_element1ClassId = serializationFactory.getClassIdentifier(_slots_element1);
-						output.writeShort(_slots_element1ClassId);
+				foreach (var _slots_element in _slots) {
+					if (writeNullableObject(_slots_element, output)) {
+						var _slots_elementClassId = serializationFactory.getClassIdentifier(_slots_element);
+						output.writeShort(_slots_elementClassId);
 
-						if (serializationFactory.isComponent(_slots_element1ClassId))
-							((ComponentVO) (object) _slots_element1).writeComponentHeader(output);
+						if (serializationFactory.isComponent(_slots_elementClassId))
+							((ComponentVO) (object) _slots_element).writeComponentHeader(output);
 
-						_slots_element1.writeExternal(output);
+						_slots_element.writeExternal(output);
 					}
 				}
 		}
@@ -100,34 +100,34 @@ namespace com.alvoria.anno.monument
 		public virtual void readExternal(IDataInput input)
 		{
 			// property slots = ARRAY
-			var _slots_count1 = input.readInt();
-			if (_slots_count1 < 0)
-				throw new ArgumentException("slots count cannot be negative: " + _slots_count1);
+			var _slots_count = input.readInt();
+			if (_slots_count < 0)
+				throw new ArgumentException("slots count cannot be negative: " + _slots_count);
 
 			var _slots_read = new List<CollectionSlotDefinitionVO>();
 
-			for (var _slots_i1 = 0; _slots_i1 < _slots_count1; _slots_i1++) {
-				CollectionSlotDefinitionVO _slots_element1 = null;
+			for (var _slots_i = 0; _slots_i < _slots_count; _slots_i++) {
+				CollectionSlotDefinitionVO _slots_element = null;
 				if (readNullableObject(input)) {
-					var _slots_element1ClassId = input.readShort();
+					var _slots_elementClassId = input.readShort();
 
-					if (serializationFactory.isComponent(_slots_element1ClassId))
-						_slots_element1 =
-							(CollectionSlotDefinitionVO) serializationFactory.readComponent(input, _slots_element1ClassId);
+					if (serializationFactory.isComponent(_slots_elementClassId))
+						_slots_element =
+							(CollectionSlotDefinitionVO) serializationFactory.readComponent(input, _slots_elementClassId);
 					else
-						_slots_element1 =
-							(CollectionSlotDefinitionVO) serializationFactory.instantiate(_slots_element1ClassId);
+						_slots_element =
+							(CollectionSlotDefinitionVO) serializationFactory.instantiate(_slots_elementClassId);
 
-					((IExternalizable) _slots_element1).readExternal(input);
+					((IExternalizable) _slots_element).readExternal(input);
 				}
 
-				_slots_read.Add(_slots_element1);
+				_slots_read.Add(_slots_element);
 			}
 
 			_slots = new flash.Vector<CollectionSlotDefinitionVO>(_slots_read.Count);
 
-			for (var _slots_i1 = 0; _slots_i1 < _slots_read.Count; _slots_i1++)
-				_slots[_slots_i1] = _slots_read[_slots_i1];
+			for (var _slots_i = 0; _slots_i < _slots_read.Count; _slots_i++)
+				_slots[_slots_i] = _slots_read[_slots_i];
 		}
 
 		#endregion
@@ -241,13 +241,13 @@ namespace com.alvoria.anno.monument
 
 				var _slots_values = new flash.Vector<CollectionSlotDefinitionVO>(_slots_length);
 
-				for (var _slots_i1 = 0; _slots_i1 < _slots_length; _slots_i1++) {
-					var _slots_value = _slots[_slots_i1];
+				for (var _slots_i = 0; _slots_i < _slots_length; _slots_i++) {
+					var _slots_value = _slots[_slots_i];
 
 					if (_slots_value != null)
 						_slots_value = (CollectionSlotDefinitionVO) _slots_value.duplicate();
 
-					_slots_values[_slots_i1] = _slots_value;
+					_slots_values[_slots_i] = _slots_value;
 				}
 
 				duplicate._slots = _slots_values;

@@ -188,10 +188,8 @@ namespace com.alvoria.anno.monument {
             _goodDefinition.readExternal(input);
             // Fields are assigned directly rather than through the setters, so reading never sets
             // the dirty flag.
-            int phaseIndex = input.readInt();
-            _phaseIndex = phaseIndex;
-            double quantity = input.readDouble();
-            _quantity = quantity;
+            _phaseIndex = input.readInt();
+            _quantity = input.readDouble();
         }
         
         

@@ -127,10 +127,8 @@ namespace com.alvoria.anno.monument {
             }
             _definition.readExternal(input);
             // Assigns fields directly, so deserializing does not set the dirty flag.
-            int phaseIndex = input.readInt();
-            _phaseIndex = phaseIndex;
-            int quantity = input.readInt();
-            _quantity = quantity;
+            _phaseIndex = input.readInt();
+            _quantity = input.readInt();
         }
         
         

@@ -135,8 +135,7 @@ namespace com.alvoria.anno.monument {
 
         public override void readExternal(IDataInput input) {
             base.readExternal(input);
-            int activeItemEntityId = input.readInt();
-            _activeItemEntityId = activeItemEntityId;
+            _activeItemEntityId = input.readInt();
             // Component ids use readComponent, which consumes the header. Other ids get a new
             // instance, then the fields are read.
             short definitionFieldId = input.readShort();
@@ -148,10 +147,8 @@ namespace com.alvoria.anno.monument {
             }
             _definition.readExternal(input);
             // Direct field writes, so reading never marks the slot dirty.
-            int helperId = input.readInt();
-            _helperId = helperId;
-            bool unlocked = input.readBoolean();
-            _unlocked = unlocked;
+            _helperId = input.readInt();
+            _unlocked = input.readBoolean();
         }
         
         

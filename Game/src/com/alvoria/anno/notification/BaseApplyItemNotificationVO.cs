@@ -102,7 +102,7 @@ namespace com.alvoria.anno.notification
             short exampleItemVOClassId = serializationFactory.getClassIdentifier(_exampleItemVO);
             output.writeShort(exampleItemVOClassId);
             if (serializationFactory.isComponent(exampleItemVOClassId))
-                ((com.alvoria.anno.component.ComponentVO) _exampleItemVO).writeComponentHeader(output);
+                _exampleItemVO.writeComponentHeader(output);
             _exampleItemVO.writeExternal(output);
             
             output.writeInt(_itemId);

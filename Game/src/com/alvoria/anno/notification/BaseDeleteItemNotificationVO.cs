@@ -93,7 +93,7 @@ public abstract class BaseDeleteItemNotificationVO : FluorineFx.AMF3.IExternaliz
         // reads on the other side.
         if (serializationFactory.isComponent(_exampleItemVOIdentifier))
         {
-            ((com.alvoria.anno.component.ComponentVO) _exampleItemVO).writeComponentHeader(output);
+            _exampleItemVO.writeComponentHeader(output);
         }
         _exampleItemVO.writeExternal(output);
         output.writeInt(_itemId);

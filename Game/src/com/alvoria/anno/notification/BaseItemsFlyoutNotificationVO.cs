@@ -197,7 +197,7 @@ public abstract class BaseItemsFlyoutNotificationVO : FluorineFx.AMF3.IExternali
                 output.writeShort(elementIdentifier);
                 if (serializationFactory.isComponent(elementIdentifier))
                 {
-                    ((com.alvoria.anno.component.ComponentVO) element).writeComponentHeader(output);
+                    element.writeComponentHeader(output);
                 }
                 element.writeExternal(output);
             }
@@ -214,7 +214,7 @@ public abstract class BaseItemsFlyoutNotificationVO : FluorineFx.AMF3.IExternali
                 output.writeShort(elementIdentifier);
                 if (serializationFactory.isComponent(elementIdentifier))
                 {
-                    ((com.alvoria.anno.component.ComponentVO) element).writeComponentHeader(output);
+                    element.writeComponentHeader(output);
                 }
                 element.writeExternal(output);
             }

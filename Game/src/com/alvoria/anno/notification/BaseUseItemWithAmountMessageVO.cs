@@ -131,7 +131,7 @@ namespace com.alvoria.anno.notification
 			// on the read side.
 			if (serializationFactory.isComponent(_exampleItemVOClassIdentifier))
 			{
-				((ComponentVO)(object)_exampleItemVO).writeComponentHeader(output);
+				_exampleItemVO.writeComponentHeader(output);
 			}
 			_exampleItemVO.writeExternal(output);
 			output.writeInt(_itemId);
@@ -143,8 +143,7 @@ namespace com.alvoria.anno.notification
 		/// </summary>
 		public virtual void readExternal(IDataInput input)
 		{
-			double _amountValue = input.readDouble();
-			_amount = _amountValue;
+			_amount = input.readDouble();
 			short _exampleItemVOClassIdentifier = input.readShort();
 			// Component classes are built from the header, others are instantiated empty and then
 			// filled by readExternal.

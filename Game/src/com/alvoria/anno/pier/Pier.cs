@@ -55,20 +55,20 @@ namespace com.alvoria.anno.pier
 				Calculations.convertStreetGridToPixelPos(grid, ref pixel);
 				
 				FreeLandscape land;
-				int i2;
+				int variant;
 				if((curGrid == 0))
 				{
 					// Start-piece variant 1..5 comes from entityNr. Example: entityNr 7 gives 1 +
 					// 7 % 5 = 3, which selects "h_pier_start_extension_03".
-					i2 = ((int)((1 + (mPierVO.entityNr % 5))));
-					land = @global.ui.mIsoDataMap.mFreeGridLandscape.setLandscapeAtFreePosition("h_pier_start_extension_0" + i2, ((int)((pixel.x + offsetX))), ((int)((pixel.y + offsetY))), 1);
+					variant = 1 + (mPierVO.entityNr % 5);
+					land = @global.ui.mIsoDataMap.mFreeGridLandscape.setLandscapeAtFreePosition("h_pier_start_extension_0" + variant, ((int)((pixel.x + offsetX))), ((int)((pixel.y + offsetY))), 1);
 				}
 				else
 				{
 					// Extension variant 1..6 shifts with position. Example: entityNr 7 at curGrid
 					// 1 gives 1 + 8 % 6 = 3.
-					i2 = ((int)((1 + ((curGrid + mPierVO.entityNr) % 6))));
-					land = @global.ui.mIsoDataMap.mFreeGridLandscape.setLandscapeAtFreePosition("h_pier_extension_0" + i2, ((int)((pixel.x + offsetX))), ((int)((pixel.y + offsetY))), 1);
+					variant = 1 + ((curGrid + mPierVO.entityNr) % 6);
+					land = @global.ui.mIsoDataMap.mFreeGridLandscape.setLandscapeAtFreePosition("h_pier_extension_0" + variant, ((int)((pixel.x + offsetX))), ((int)((pixel.y + offsetY))), 1);
 				}
 				
 				
@@ -76,7 +76,7 @@ namespace com.alvoria.anno.pier
 
 				
 				// Each piece advances six street-grid steps, so consecutive pieces do not overlap.
-				for(int i3 = 0; i3 < 2 * 3; i3++)
+				for(int step = 0; step < 2 * 3; step++)
 				{
 					grid = Calculations.moveStreetGridToDir8(grid, streetToFreeGridDir);
 				}
@@ -96,8 +96,8 @@ namespace com.alvoria.anno.pier
 				
 				if (Calculations.isGridInsideMap(grid))
 				{
-					FreeLandscape land2 = @global.ui.mIsoDataMap.mFreeGridLandscape.setLandscapeAtFreePosition(landName, x, y, pixelToGridDir);
-					mLandscapeObjects.push(land2);
+					FreeLandscape endPiece = @global.ui.mIsoDataMap.mFreeGridLandscape.setLandscapeAtFreePosition(landName, x, y, pixelToGridDir);
+					mLandscapeObjects.push(endPiece);
 				}
 				else
 				{

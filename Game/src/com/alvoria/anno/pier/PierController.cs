@@ -28,8 +28,8 @@ namespace com.alvoria.anno.pier
 		    mPierVector = new Vector<com.alvoria.anno.pier.Pier>() { };
 
 		    componentVectorVO = @global.ui.mComponentController.getComponentDataList(com.alvoria.anno.components.ComponentTypes.PIER);
-		    List<com.alvoria.anno.component.ComponentVO>.Enumerator tempForEachVar2 = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(componentVectorVO);
-		    while (GetValueFromEnumerator(ref tempForEachVar2, ref componentVO))
+		    List<com.alvoria.anno.component.ComponentVO>.Enumerator pierEnumerator = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(componentVectorVO);
+		    while (GetValueFromEnumerator(ref pierEnumerator, ref componentVO))
 		    {
 			    pier = new com.alvoria.anno.pier.Pier() { };
 			    // The component list is typed as ComponentVO, so each entry is cast to PierVO
@@ -46,8 +46,8 @@ namespace com.alvoria.anno.pier
 	    public static void updatePier(com.alvoria.anno.ship.PierVO _pierVO)
 	    {
 		    com.alvoria.anno.pier.Pier pier = null;
-		    List<com.alvoria.anno.pier.Pier>.Enumerator tempForEachVar3 = GetForEachEnumerator<com.alvoria.anno.pier.Pier>(mPierVector);
-		    while (GetValueFromEnumerator(ref tempForEachVar3, ref pier))
+		    List<com.alvoria.anno.pier.Pier>.Enumerator pierEnumerator = GetForEachEnumerator<com.alvoria.anno.pier.Pier>(mPierVector);
+		    while (GetValueFromEnumerator(ref pierEnumerator, ref pier))
 		    {
 			    if (pier.mPierVO.entityNr == _pierVO.entityNr)
 			    {
@@ -97,8 +97,8 @@ namespace com.alvoria.anno.pier
 		    com.alvoria.anno.ship.ShipSlotVO shipSlotVO = null;
 
 		    componentVectorVO = @global.ui.mComponentController.getChildren(com.alvoria.anno.components.ComponentTypes.SHIP_SLOT, _entityId);
-		    List<com.alvoria.anno.component.ComponentVO>.Enumerator tempForEachVar4 = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(componentVectorVO);
-		    while (GetValueFromEnumerator(ref tempForEachVar4, ref componentVO))
+		    List<com.alvoria.anno.component.ComponentVO>.Enumerator slotEnumerator = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(componentVectorVO);
+		    while (GetValueFromEnumerator(ref slotEnumerator, ref componentVO))
 		    {
 			    shipSlotVO = componentVO as com.alvoria.anno.ship.ShipSlotVO;
 			    if (shipSlotVO.pierIndex == _index)
@@ -116,17 +116,17 @@ namespace com.alvoria.anno.pier
 	    public static com.alvoria.anno.enums.ErrorCodes canBeErased(com.alvoria.anno.building.BuildingVO _building)
 	    {
 		    com.alvoria.anno.island.IslandOverviewVO islandOverviewVO = null;
-		    Vector<com.alvoria.anno.component.ComponentVO> componentVectorVO2 = null;
+		    Vector<com.alvoria.anno.component.ComponentVO> pierComponents = null;
 		    com.alvoria.anno.component.ComponentVO componentVO = null;
 		    com.alvoria.anno.ship.PierVO pierVO = null;
 		    int j = 0;
 		    com.alvoria.anno.ship.ShipSlotVO loadingSlot = null;
-		    Vector<com.alvoria.anno.component.ComponentVO> componentVectorVO3 = null;
+		    Vector<com.alvoria.anno.component.ComponentVO> shipComponents = null;
 		    com.alvoria.anno.ship.ShipVO shipVO = null;
 		    com.alvoria.anno.component.ComponentVO component = null;
 		    com.alvoria.anno.trade.TradeContainerVO container = null;
-		    Vector<com.alvoria.anno.component.ComponentVO> componentVectorVO4 = null;
-		    com.alvoria.anno.component.ComponentVO componentVO5 = null;
+		    Vector<com.alvoria.anno.component.ComponentVO> tradeExecutionComponents = null;
+		    com.alvoria.anno.component.ComponentVO tradeExecutionComponent = null;
 		    com.alvoria.anno.trade.TradeExecutionDataVO tradeExecutionDataVO = null;
 
 		    // Check only for last transfer hub
@@ -141,9 +141,9 @@ namespace com.alvoria.anno.pier
 			    }
 		    }
 
-		    componentVectorVO2 = @global.ui.mComponentController.getComponentDataList(com.alvoria.anno.components.ComponentTypes.PIER);
-		    List<com.alvoria.anno.component.ComponentVO>.Enumerator tempForEachVar5 = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(componentVectorVO2);
-		    while (GetValueFromEnumerator(ref tempForEachVar5, ref componentVO))
+		    pierComponents = @global.ui.mComponentController.getComponentDataList(com.alvoria.anno.components.ComponentTypes.PIER);
+		    List<com.alvoria.anno.component.ComponentVO>.Enumerator pierEnumerator = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(pierComponents);
+		    while (GetValueFromEnumerator(ref pierEnumerator, ref componentVO))
 		    {
 			    pierVO = componentVO as com.alvoria.anno.ship.PierVO;
 			    // The position j of the building in buildingsEntityList is also the pierIndex of
@@ -158,9 +158,9 @@ namespace com.alvoria.anno.pier
 				    loadingSlot = getShipSlotForPier(pierVO.entityNr, j);
 
 				    // Check no ship on that pier
-				    componentVectorVO3 = @global.ui.mComponentController_Zone.getComponentDataList(com.alvoria.anno.components.ComponentTypes.SHIP);
-				    List<com.alvoria.anno.component.ComponentVO>.Enumerator tempForEachVar6 = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(componentVectorVO3);
-				    while (GetValueFromEnumerator(ref tempForEachVar6, ref shipVO))
+				    shipComponents = @global.ui.mComponentController_Zone.getComponentDataList(com.alvoria.anno.components.ComponentTypes.SHIP);
+				    List<com.alvoria.anno.component.ComponentVO>.Enumerator shipEnumerator = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(shipComponents);
+				    while (GetValueFromEnumerator(ref shipEnumerator, ref shipVO))
 				    {
 					    if (shipVO.islandId != @global.ui.mVisibleIslandId)
 					    {
@@ -199,11 +199,11 @@ namespace com.alvoria.anno.pier
 							    return com.alvoria.anno.enums.ErrorCodes.PIER_BLOCKED_BY_GOODS;
 						    }
 
-						    componentVectorVO4 = @global.ui.mComponentController_Zone.getComponentDataList(com.alvoria.anno.components.ComponentTypes.TRADE_EXECUTION_DATA);
-						    List<com.alvoria.anno.component.ComponentVO>.Enumerator tempForEachVar7 = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(componentVectorVO4);
-						    while (GetValueFromEnumerator(ref tempForEachVar7, ref componentVO5))
+						    tradeExecutionComponents = @global.ui.mComponentController_Zone.getComponentDataList(com.alvoria.anno.components.ComponentTypes.TRADE_EXECUTION_DATA);
+						    List<com.alvoria.anno.component.ComponentVO>.Enumerator tradeExecutionEnumerator = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(tradeExecutionComponents);
+						    while (GetValueFromEnumerator(ref tradeExecutionEnumerator, ref tradeExecutionComponent))
 						    {
-							    tradeExecutionDataVO = componentVO5 as com.alvoria.anno.trade.TradeExecutionDataVO;
+							    tradeExecutionDataVO = tradeExecutionComponent as com.alvoria.anno.trade.TradeExecutionDataVO;
 							    // Both container id and island id must match, because entity
 							    // numbers are compared together with the visible island.
 							    if (tradeExecutionDataVO.tradeContainerEntityId == component.entityNr && tradeExecutionDataVO.tradeContainerIslandId == @global.ui.mVisibleIslandId)

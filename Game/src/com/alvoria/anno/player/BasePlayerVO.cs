@@ -19,8 +19,7 @@ namespace com.alvoria.anno.player {
 	    public const int ALL_USER = -2;
 
 	    /// <summary>
-	    /// Kept as a "not set" value. Note that the player id starts at -1, which is the same
-	    /// number, but it is written as a literal rather than with this constant.
+	    /// Kept as a "not set" value; the player id starts at it.
 	    /// </summary>
 	    public const int NOT_SET = -1;
 	
@@ -62,7 +61,7 @@ namespace com.alvoria.anno.player {
         /// </summary>
         private int _nextIslandId = 1;
 
-        private int _playerID = -1;
+        private int _playerID = NOT_SET;
 
         private int _refundQuotaForBuildings = 0;
 
@@ -639,18 +638,15 @@ namespace com.alvoria.anno.player {
             _cheatCount = input.readInt();
             _cheatFlags = input.readInt();
             _cheatsExecuted = input.readInt();
-            System.Double tmp_0 = input.readDouble();
-            _coins = tmp_0;
-            System.Double tmp_1 = input.readDouble();
-            _coinsStorageByBuildings = tmp_1;
+            _coins = input.readDouble();
+            _coinsStorageByBuildings = input.readDouble();
             _currentShipPoints = input.readInt();
             _hardCurrency = input.readInt();
             _intermediateLevel = input.readInt();
             _internalAccount = input.readBoolean();
             _islandSlots = input.readInt();
             _level = input.readInt();
-            System.Double tmp_2 = input.readDouble();
-            _maxCoins = tmp_2;
+            _maxCoins = input.readDouble();
             // The length comes from the stream and is used as is. For example, a length of 3
             // followed by 7, 9, 12 gives the list [7, 9, 12], and a length of 0 gives an empty
             // list.

@@ -33,7 +33,7 @@ namespace com.alvoria.anno.production
 		
 		private Vector<double> _inputStorageCapacityList = new Vector<double>();
 		
-		private int _inputType = -1;
+		private int _inputType = NOT_SET;
 		
 		private string _name;
 		
@@ -54,13 +54,13 @@ namespace com.alvoria.anno.production
 		public const int INPUTTYP_NONE = 0;
 		
 		/// <summary>
-		/// -1 marks capacity, time and collectability as not yet set.
+		/// NOT_SET marks capacity, time and collectability as not yet set.
 		/// </summary>
-		private double _outputStorageCapacity = -1d;
+		private double _outputStorageCapacity = NOT_SET;
 		
-		private int _productionTime = -1;
+		private int _productionTime = NOT_SET;
 		
-		private int _userCollectable = -1;
+		private int _userCollectable = NOT_SET;
 		
 		public const int NOT_SET = -1;
 		
@@ -548,8 +548,7 @@ namespace com.alvoria.anno.production
 			for (int i = 0; i < inputStorageCapacityListLength; i++)
 			{
 				double value = default(double);
-				double udTemp = input.readDouble();
-				value = udTemp;
+				value = input.readDouble();
 				inputStorageCapacityListEntries.Add(value);
 			}
 			_inputStorageCapacityList = new Vector<double>(inputStorageCapacityListEntries.Count - 0);
@@ -575,8 +574,7 @@ namespace com.alvoria.anno.production
 			}
 			((FluorineFx.AMF3.IExternalizable)_outputGood).readExternal(input);
 			
-			double udTemp2 = input.readDouble();
-			_outputStorageCapacity = udTemp2;
+			_outputStorageCapacity = input.readDouble();
 			
 			_productionTime = input.readInt();
 			

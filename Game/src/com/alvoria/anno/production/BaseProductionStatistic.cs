@@ -60,10 +60,8 @@ namespace com.alvoria.anno.production {
 		}
 
 		public virtual void readExternal(FluorineFx.AMF3.IDataInput input) {
-			double _producedAmount_local = input.readDouble();
-			_producedAmount = _producedAmount_local;
-			double _serverTick_local = input.readDouble();
-			_serverTick = _serverTick_local;
+			_producedAmount = input.readDouble();
+			_serverTick = input.readDouble();
 		}
 
 		public virtual string toString() {

@@ -294,8 +294,7 @@ namespace com.alvoria.anno.production
 			for (int _inputStorageListIndex = 0; _inputStorageListIndex < _inputStorageListLength; ++_inputStorageListIndex)
 			{
 				double _inputStorageListItem = 0;
-				double _inputStorageListElement = input.readDouble();
-				_inputStorageListItem = _inputStorageListElement;
+				_inputStorageListItem = input.readDouble();
 				_inputStorageListValues.Add(_inputStorageListItem);
 			}
 			_inputStorageList = new Vector<double>(_inputStorageListValues.Count);
@@ -303,12 +302,9 @@ namespace com.alvoria.anno.production
 			{
 				_inputStorageList[_inputStorageListIndex] = _inputStorageListValues[_inputStorageListIndex];
 			}
-			double _outputStorage = input.readDouble();
-			this._outputStorage = _outputStorage;
-			double _productionEndTime = input.readDouble();
-			this._productionEndTime = _productionEndTime;
-			double _productionStartTime = input.readDouble();
-			this._productionStartTime = _productionStartTime;
+			this._outputStorage = input.readDouble();
+			this._productionEndTime = input.readDouble();
+			this._productionStartTime = input.readDouble();
 			_requiredFarmFieldAmount = input.readInt();
 			// An ordinal with no matching state fails here, after all other fields have already
 			// been overwritten.

@@ -81,14 +81,13 @@ namespace com.alvoria.anno.production
 		
 		private static Vector<ProductionState> makeEnumValues()
 		{
-			Vector<ProductionState> aux0;
-			Vector<ProductionState> aux1;
-			(aux1 = (aux0 = new Vector<ProductionState>(5)))[0] = UNUSED;
-			aux1[1] = ACTIVE;
-			aux1[2] = WAITING;
-			aux1[3] = STOPPED_ACTIVE;
-			aux1[4] = STOPPED_WAITING;
-			return aux0;
+			Vector<ProductionState> result = new Vector<ProductionState>(5);
+			result[0] = UNUSED;
+			result[1] = ACTIVE;
+			result[2] = WAITING;
+			result[3] = STOPPED_ACTIVE;
+			result[4] = STOPPED_WAITING;
+			return result;
 		}
 		/// <summary>
 		/// Built after the static fields above because static initializers run in textual order;

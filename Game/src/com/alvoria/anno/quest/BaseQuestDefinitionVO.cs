@@ -678,7 +678,7 @@ namespace com.alvoria.anno.quest
 						output.writeShort(_elemClassIdentifier);
 						if(serializationFactory.isComponent(_elemClassIdentifier))
 						{
-							((ComponentVO)(object)elem).writeComponentHeader(output);
+							elem.writeComponentHeader(output);
 						}
 						elem.writeExternal(output);
 					}
@@ -1088,14 +1088,14 @@ namespace com.alvoria.anno.quest
 			{
 				int origLength = _penaltyRewards.length;
 				Vector<ItemDescriptionVO> duplicatePenaltyRewards = new Vector<ItemDescriptionVO>(origLength);
-				for(int penaltyRewardsCnt1 = 0; penaltyRewardsCnt1 < origLength; penaltyRewardsCnt1 ++)
+				for(int penaltyRewardsIndex = 0; penaltyRewardsIndex < origLength; penaltyRewardsIndex ++)
 				{
-					ItemDescriptionVO penaltyRewardsElem = _penaltyRewards[penaltyRewardsCnt1];
+					ItemDescriptionVO penaltyRewardsElem = _penaltyRewards[penaltyRewardsIndex];
 					if(penaltyRewardsElem != null)
 					{
 					penaltyRewardsElem = (ItemDescriptionVO)penaltyRewardsElem.duplicate();
 					}
-					duplicatePenaltyRewards[penaltyRewardsCnt1] = penaltyRewardsElem;
+					duplicatePenaltyRewards[penaltyRewardsIndex] = penaltyRewardsElem;
 				}
 				duplicate._penaltyRewards = duplicatePenaltyRewards;
 			}
@@ -1106,14 +1106,14 @@ namespace com.alvoria.anno.quest
 			{
 				int origLength = _triggerDefs.length;
 				Vector<TriggerDefinitionVO> duplicateTriggerDefs = new Vector<TriggerDefinitionVO>(origLength);
-				for(int triggerDefsCnt1 = 0; triggerDefsCnt1 < origLength; triggerDefsCnt1 ++)
+				for(int triggerDefsIndex = 0; triggerDefsIndex < origLength; triggerDefsIndex ++)
 				{
-					TriggerDefinitionVO triggerDefsElem = _triggerDefs[triggerDefsCnt1];
+					TriggerDefinitionVO triggerDefsElem = _triggerDefs[triggerDefsIndex];
 					if(triggerDefsElem != null)
 					{
 					triggerDefsElem = (TriggerDefinitionVO)triggerDefsElem.duplicate();
 					}
-					duplicateTriggerDefs[triggerDefsCnt1] = triggerDefsElem;
+					duplicateTriggerDefs[triggerDefsIndex] = triggerDefsElem;
 				}
 				duplicate._triggerDefs = duplicateTriggerDefs;
 			}

@@ -227,8 +227,7 @@ namespace com.alvoria.anno.quest
             _mode = State.byOrdinal(input.readInt());
             _questIndex = input.readInt();
             _solution = Solution.byOrdinal(input.readInt());
-            double startTime_ = input.readDouble();
-            _startTime = startTime_;
+            _startTime = input.readDouble();
             _userFlags = input.readInt();
         }
 

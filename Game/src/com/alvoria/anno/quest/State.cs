@@ -86,16 +86,15 @@ namespace com.alvoria.anno.quest
 		
 		private static Vector<State> makeEnumValues()
 		{
-			Vector<State> aux0;
-			Vector<State> aux1;
-			(aux1 = (aux0 = new Vector<State>(7)))[0] = INACTIVE;
-			aux1[1] = WAIT_FOR_USER_ACCEPT;
-			aux1[2] = SHOW_DESCRIPTION;
-			aux1[3] = RUNNING;
-			aux1[4] = SHOW_REWARDS_WINDOW;
-			aux1[5] = QUEST_DONE;
-			aux1[6] = ABORT;
-			return aux0;
+			Vector<State> result = new Vector<State>(7);
+			result[0] = INACTIVE;
+			result[1] = WAIT_FOR_USER_ACCEPT;
+			result[2] = SHOW_DESCRIPTION;
+			result[3] = RUNNING;
+			result[4] = SHOW_REWARDS_WINDOW;
+			result[5] = QUEST_DONE;
+			result[6] = ABORT;
+			return result;
 		}
 		/// <summary>
 		/// Must stay below the state fields, since static initializers run in order and earlier

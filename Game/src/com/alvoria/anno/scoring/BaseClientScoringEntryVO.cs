@@ -223,8 +223,7 @@ namespace com.alvoria.anno.scoring
     		// This must stay after both nullable objects, matching the write order.
     		_rank = input.readInt();
 
-    		double _valueVar = input.readDouble();
-			_value = _valueVar;
+    		_value = input.readDouble();
 
     	}
 

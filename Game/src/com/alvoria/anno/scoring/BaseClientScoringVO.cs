@@ -341,13 +341,11 @@ namespace com.alvoria.anno.scoring
     		// scoringTable, totalEntryCount, matching writeExternal exactly.
     		_filter = ScoringViewFilterType.byOrdinal(input.readInt());
 
-    		double _gametimeVar = input.readDouble();
-			_gametime = _gametimeVar;
+    		_gametime = input.readDouble();
 
     		_myRank = input.readInt();
 
-    		double _nextRefreshVar = input.readDouble();
-			_nextRefresh = _nextRefreshVar;
+    		_nextRefresh = input.readDouble();
 
     		_scoringTable = ScoringTable.byOrdinal(input.readInt());
 

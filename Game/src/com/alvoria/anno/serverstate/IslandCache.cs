@@ -35,8 +35,8 @@ namespace com.alvoria.anno.serverstate
             Vector<string> list = null;
             string entry = null;
             list = new Vector<string>() { };
-            KeysEnumerator<string> tempForInVar0 = GetForInEnumerator(mIslandCache);
-            while (GetValueFromEnumerator(ref tempForInVar0, ref entry))
+            KeysEnumerator<string> keyEnumerator = GetForInEnumerator(mIslandCache);
+            while (GetValueFromEnumerator(ref keyEnumerator, ref entry))
             {
                 list.push(entry);
             }

@@ -317,21 +317,21 @@ namespace com.alvoria.anno.serverstate
         /// </summary>
         private static Vector<ZoneStatusType> makeEnumValues()
         {
-            Vector<ZoneStatusType> _tmp0_ = new Vector<ZoneStatusType>(13);
-            _tmp0_[0] = ZoneStatusType.NONE;
-            _tmp0_[1] = ZoneStatusType.CRITICAL_CRASH;
-            _tmp0_[2] = ZoneStatusType.CRASH;
-            _tmp0_[3] = ZoneStatusType.BANNED;
-            _tmp0_[4] = ZoneStatusType.ZONE_RESET;
-            _tmp0_[5] = ZoneStatusType.CHEAT;
-            _tmp0_[6] = ZoneStatusType.KICKED;
-            _tmp0_[7] = ZoneStatusType.WAS_BANNED;
-            _tmp0_[8] = ZoneStatusType.WAS_CRASHED;
-            _tmp0_[9] = ZoneStatusType.WAS_CRITICAL_CRASHED;
-            _tmp0_[10] = ZoneStatusType.WAS_CHEAT;
-            _tmp0_[11] = ZoneStatusType.WAS_ZONE_RESET;
-            _tmp0_[12] = ZoneStatusType.LOG;
-            return _tmp0_;
+            Vector<ZoneStatusType> result = new Vector<ZoneStatusType>(13);
+            result[0] = ZoneStatusType.NONE;
+            result[1] = ZoneStatusType.CRITICAL_CRASH;
+            result[2] = ZoneStatusType.CRASH;
+            result[3] = ZoneStatusType.BANNED;
+            result[4] = ZoneStatusType.ZONE_RESET;
+            result[5] = ZoneStatusType.CHEAT;
+            result[6] = ZoneStatusType.KICKED;
+            result[7] = ZoneStatusType.WAS_BANNED;
+            result[8] = ZoneStatusType.WAS_CRASHED;
+            result[9] = ZoneStatusType.WAS_CRITICAL_CRASHED;
+            result[10] = ZoneStatusType.WAS_CHEAT;
+            result[11] = ZoneStatusType.WAS_ZONE_RESET;
+            result[12] = ZoneStatusType.LOG;
+            return result;
         }
 
         /// <summary>

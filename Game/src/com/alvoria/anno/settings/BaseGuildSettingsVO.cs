@@ -364,9 +364,9 @@ namespace com.alvoria.anno.settings
 					// Each element gets a presence marker first; a null entry writes only that
 					// marker and keeps its position in the list.
 					if (writeNullableObject(slotCostInfo, output)) {
-						short classId2 = serializationFactory.getClassIdentifier(slotCostInfo);
-						output.writeShort(classId2);
-						if (serializationFactory.isComponent(classId2)) {
+						short slotCostInfoClassId = serializationFactory.getClassIdentifier(slotCostInfo);
+						output.writeShort(slotCostInfoClassId);
+						if (serializationFactory.isComponent(slotCostInfoClassId)) {
 							((ComponentVO)(object) slotCostInfo).writeComponentHeader(output);
 						}
 						slotCostInfo.writeExternal(output);

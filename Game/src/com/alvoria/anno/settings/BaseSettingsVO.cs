@@ -316,8 +316,8 @@ namespace com.alvoria.anno.settings{
         }
         // from IExternalizable
         public virtual void readExternal( IDataInput input ){
-            _disablePendigIslandExpirationCost = (int)input.readInt();
-            _foreignZoneBuffMultiplier = (int)input.readInt();
+            _disablePendigIslandExpirationCost = input.readInt();
+            _foreignZoneBuffMultiplier = input.readInt();
             // The value read back has float precision only, so after a round trip it can differ
             // from the original double.
             _globalTimeScale = input.readFloat();
@@ -335,11 +335,11 @@ namespace com.alvoria.anno.settings{
                 }
                 ((IExternalizable)_guildSettings).readExternal( input );
             }
-            _neededInfluenceCoverage = (int)input.readInt();
+            _neededInfluenceCoverage = input.readInt();
             {
                 // A negative count from a damaged stream would fail when the vector is allocated;
                 // a count of zero gives an empty list, not null.
-                int count = (int)input.readInt();
+                int count = input.readInt();
                 _sectorUnlockingAchievements = new flash.Vector<string>( count );
                 for ( int i = 0; i < count; i++ ){
                     string _element = null;
@@ -363,7 +363,7 @@ namespace com.alvoria.anno.settings{
                 ((IExternalizable)_shopContent).readExternal( input );
             }
             {
-                int count = (int)input.readInt();
+                int count = input.readInt();
                 _supportedLanguages = new flash.Vector<string>( count );
                 for ( int i = 0; i < count; i++ ){
                     string _element = null;
@@ -374,7 +374,7 @@ namespace com.alvoria.anno.settings{
                     _supportedLanguages[ i ] = _element;
                 }
             }
-            _tradeDuration = (double)input.readDouble();
+            _tradeDuration = input.readDouble();
             {
                 short __persistId = input.readShort();
                 if ( serializationFactory.isComponent( __persistId ) )
@@ -387,7 +387,7 @@ namespace com.alvoria.anno.settings{
                 }
                 ((IExternalizable)_wallyBaseDefinition).readExternal( input );
             }
-            _warehouseCapacity = (double)input.readDouble();
+            _warehouseCapacity = input.readDouble();
         }
         public virtual string toString(){
             return "SettingsVO [disablePendigIslandExpirationCost=" + _disablePendigIslandExpirationCost + ", foreignZoneBuffMultiplier=" + _foreignZoneBuffMultiplier + ", globalTimeScale=" + _globalTimeScale + ", guildSettings=" + _guildSettings + ", neededInfluenceCoverage=" + _neededInfluenceCoverage + ", sectorUnlockingAchievements=" + _sectorUnlockingAchievements + ", shopContent=" + _shopContent + ", supportedLanguages=" + _supportedLanguages + ", tradeDuration=" + _tradeDuration + ", wallyBaseDefinition=" + _wallyBaseDefinition + ", warehouseCapacity=" + _warehouseCapacity + "]";

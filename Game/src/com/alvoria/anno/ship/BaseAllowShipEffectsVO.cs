@@ -104,7 +104,7 @@ namespace com.alvoria.anno.ship{
         // from IExternalizable
         public virtual void readExternal( IDataInput input ){
             {
-                int count = (int)input.readInt();
+                int count = input.readInt();
                 _effectName = new flash.Vector<string>( count );
                 for ( int i = 0; i < count; i++ ){
                     string _element = null;
@@ -116,7 +116,7 @@ namespace com.alvoria.anno.ship{
                 }
             }
             // TaskType.byOrdinal resolves the ordinal read from the stream.
-            _taskType = TaskType.byOrdinal((int)input.readInt());
+            _taskType = TaskType.byOrdinal(input.readInt());
         }
         public virtual string toString(){
             return "AllowShipEffectsVO [effectName=" + _effectName + ", taskType=" + _taskType + "]";

@@ -469,7 +469,7 @@ namespace com.alvoria.anno.ship {
             // The layer object is prefixed by its class identifier so the reader can build the
             // right type, with a component header only when the factory marks that identifier as a
             // component.
-            short _layerInfosClassIdentifier = (serializationFactory.getClassIdentifier(_layerInfos));
+            short _layerInfosClassIdentifier = serializationFactory.getClassIdentifier(_layerInfos);
             output.writeShort(_layerInfosClassIdentifier);
             if (serializationFactory.isComponent(_layerInfosClassIdentifier)) {
                 ((ComponentVO) (object) _layerInfos).writeComponentHeader(output);
@@ -496,8 +496,7 @@ namespace com.alvoria.anno.ship {
         /// fields, skipping the setters and their null checks.
         /// </summary>
         public virtual void readExternal(IDataInput input) {
-            double _capacity = input.readDouble();
-            this._capacity = _capacity;
+            this._capacity = input.readDouble();
             // The byte is masked to 0..255 and then cast to sbyte, so values 128..255 come back
             // negative; a written 200 reads as -56.
             _capacityIndex = (sbyte) ((int) input.readByte() & 255);
@@ -517,7 +516,7 @@ namespace com.alvoria.anno.ship {
             }
             _layerInfos.readExternal(input);
             _name = input.readUTF();
-            _points = (short) input.readShort();
+            _points = input.readShort();
             _sailFilter = (sbyte) ((int) input.readByte() & 255);
             _sailIndex = (sbyte) ((int) input.readByte() & 255);
             _size = ShipSize.byOrdinal(input.readInt());
@@ -525,8 +524,7 @@ namespace com.alvoria.anno.ship {
             _speed = input.readInt();
             _taskIndex = (sbyte) ((int) input.readByte() & 255);
             _taskType = TaskType.byOrdinal(input.readInt());
-            double _upkeep = input.readDouble();
-            this._upkeep = _upkeep;
+            this._upkeep = input.readDouble();
         }
 
         public virtual String toString() {

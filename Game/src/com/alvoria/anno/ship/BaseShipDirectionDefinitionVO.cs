@@ -99,7 +99,7 @@ namespace com.alvoria.anno.ship {
             if (_layer != null) {
                 foreach (ShipLayerEntryDefinitionVO _currentVectorInLayer in _layer) {
                     if (writeNullableObject(_currentVectorInLayer, output)) {
-                        short _currentVectorInLayerClassIdentifier = (serializationFactory.getClassIdentifier(_currentVectorInLayer));
+                        short _currentVectorInLayerClassIdentifier = serializationFactory.getClassIdentifier(_currentVectorInLayer);
                         output.writeShort(_currentVectorInLayerClassIdentifier);
                         if (serializationFactory.isComponent(_currentVectorInLayerClassIdentifier)) {
                             ((ComponentVO) (object) _currentVectorInLayer).writeComponentHeader(output);
@@ -123,7 +123,7 @@ namespace com.alvoria.anno.ship {
             for (int i = 0;(i < _layerVectorCount);(i)++) {
                 ShipLayerEntryDefinitionVO _currentVectorInLayer = null;
                 if (readNullableObject(input)) {
-                    short _currentVectorInLayerClassIdentifier = ((short) input.readShort());
+                    short _currentVectorInLayerClassIdentifier = input.readShort();
                     if (serializationFactory.isComponent(_currentVectorInLayerClassIdentifier)) {
                         _currentVectorInLayer = (ShipLayerEntryDefinitionVO) serializationFactory.readComponent(input, _currentVectorInLayerClassIdentifier);
                     } else {

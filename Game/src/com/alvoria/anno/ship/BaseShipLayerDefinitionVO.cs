@@ -63,7 +63,7 @@ namespace com.alvoria.anno.ship {
             if (_list != null) {
                 foreach (ShipDirectionDefinitionVO _currentVectorInList in _list) {
                     if (writeNullableObject(_currentVectorInList, output)) {
-                        short _currentVectorInListClassIdentifier = (serializationFactory.getClassIdentifier(_currentVectorInList));
+                        short _currentVectorInListClassIdentifier = serializationFactory.getClassIdentifier(_currentVectorInList);
                         output.writeShort(_currentVectorInListClassIdentifier);
                         if (serializationFactory.isComponent(_currentVectorInListClassIdentifier)) {
                             ((ComponentVO) (object) _currentVectorInList).writeComponentHeader(output);
@@ -84,7 +84,7 @@ namespace com.alvoria.anno.ship {
             for (int i = 0;(i < _listVectorCount);(i)++) {
                 ShipDirectionDefinitionVO _currentVectorInList = null;
                 if (readNullableObject(input)) {
-                    short _currentVectorInListClassIdentifier = ((short) input.readShort());
+                    short _currentVectorInListClassIdentifier = input.readShort();
                     if (serializationFactory.isComponent(_currentVectorInListClassIdentifier)) {
                         _currentVectorInList = (ShipDirectionDefinitionVO) serializationFactory.readComponent(input, _currentVectorInListClassIdentifier);
                     } else {

@@ -60,8 +60,7 @@ namespace com.alvoria.anno.ship
 
 		public virtual void readExternal(IDataInput input)
 		{
-			double _amount = input.readDouble();
-			this._amount = _amount;
+			this._amount = input.readDouble();
 			_goodId = input.readInt();
 		}
 

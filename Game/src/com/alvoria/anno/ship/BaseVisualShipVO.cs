@@ -299,8 +299,7 @@ namespace com.alvoria.anno.ship
 
 		public virtual void readExternal(IDataInput input)
 		{
-			double _capacity = input.readDouble();
-			this._capacity = _capacity;
+			this._capacity = input.readDouble();
 			// The & 255 masks to 0..255, but the sbyte cast turns 128..255 into negative numbers
 			// before the value is widened to int.
 			sbyte _capacityIndex = (sbyte)(input.readByte() & 255);

@@ -305,18 +305,18 @@ namespace com.alvoria.anno.shop
 			// empty vector.
 			if (this._subCategories != null)
 			{	
-				int count4 = this._subCategories.length;
-				flash.Vector<ShopCategoryDefinitionVO> temp4 = new flash.Vector<ShopCategoryDefinitionVO>(count4);
+				int count = this._subCategories.length;
+				flash.Vector<ShopCategoryDefinitionVO> subCategoriesCopy = new flash.Vector<ShopCategoryDefinitionVO>(count);
 
-				for (int i = 0; i < count4; i++)
+				for (int i = 0; i < count; i++)
 				{
 					ShopCategoryDefinitionVO value = this._subCategories[i];
 					// Null children are kept as null in the same slot.
 					if (value != null)
 						value = (ShopCategoryDefinitionVO) value.duplicate();
-					temp4[i] = value;
+					subCategoriesCopy[i] = value;
 				}
-				duplicate._subCategories = temp4;
+				duplicate._subCategories = subCategoriesCopy;
 			}
 		}
 		

@@ -471,9 +471,9 @@ namespace com.alvoria.anno.shop
 			}
 			output.writeBoolean(_cheatOnly);
 	
-			short value_identifier1 = serializationFactory.getClassIdentifier(_costs);
-			output.writeShort(value_identifier1);
-			if(serializationFactory.isComponent(value_identifier1))
+			short costsClassId = serializationFactory.getClassIdentifier(_costs);
+			output.writeShort(costsClassId);
+			if(serializationFactory.isComponent(costsClassId))
 			{
 				((ComponentVO) (object) _costs).writeComponentHeader(output);
 			}
@@ -493,11 +493,11 @@ namespace com.alvoria.anno.shop
 				output.writeUTF((String) _intermediateLevel);
 			}
 
-			short value_identifier2 = serializationFactory.getClassIdentifier(_itemDescriptions);
-			output.writeShort(value_identifier2);
-			if(serializationFactory.isComponent(value_identifier2))
+			short itemDescriptionsClassId = serializationFactory.getClassIdentifier(_itemDescriptions);
+			output.writeShort(itemDescriptionsClassId);
+			if(serializationFactory.isComponent(itemDescriptionsClassId))
 			{
-				((ComponentVO) (object) _itemDescriptions).writeComponentHeader(output);
+				_itemDescriptions.writeComponentHeader(output);
 			}
 
 			_itemDescriptions.writeExternal(output);
@@ -512,9 +512,9 @@ namespace com.alvoria.anno.shop
 
 			if(writeNullableObject(_showCase, output))
 			{
-				short value_identifier3 = serializationFactory.getClassIdentifier(_showCase);
-				output.writeShort(value_identifier3);
-				if(serializationFactory.isComponent(value_identifier3))
+				short showCaseClassId = serializationFactory.getClassIdentifier(_showCase);
+				output.writeShort(showCaseClassId);
+				if(serializationFactory.isComponent(showCaseClassId))
 				{
 					((ComponentVO) (object) _showCase).writeComponentHeader(output);
 				}

@@ -158,8 +158,7 @@ namespace com.alvoria.anno.shop {
 			_format = com.alvoria.anno.shop.ShowCaseValueFormat.byOrdinal(input.readInt());
 			// byOrdinal throws ArgumentException for an unknown ordinal before the value is read,
 			// so the rest of the stream is left unread.
-			Double valueofValue = input.readDouble();
-			_value = valueofValue;
+			_value = input.readDouble();
 			
 			// Read references
 			// Start read custom data

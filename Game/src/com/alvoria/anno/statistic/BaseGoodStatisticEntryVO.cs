@@ -148,8 +148,7 @@ namespace com.alvoria.anno.statistic {
 			Double valueofConsumed = input.readDouble();
 			// Assignment bypasses the setter. Reading needs no change checks.
 			_consumed = valueofConsumed;
-			Double valueofProduced = input.readDouble();
-			_produced = valueofProduced;
+			_produced = input.readDouble();
 			
 			// Read references
 			

@@ -221,8 +221,7 @@ namespace com.alvoria.anno.statistic {
 			Double valueofEndTime = input.readDouble();
 			// Fields are assigned directly, so reading raises no dirty flag.
 			_endTime = valueofEndTime;
-			Double valueofStartTime = input.readDouble();
-			_startTime = valueofStartTime;
+			_startTime = input.readDouble();
 			
 			
 			// Read references with owners

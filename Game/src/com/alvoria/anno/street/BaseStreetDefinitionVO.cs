@@ -150,7 +150,7 @@ namespace com.alvoria.anno.street
 			if(_unlockLevel == null) throw new ArgumentException("unlockLevel cannot be null");
 			// The class id goes first so the reader can build the right cost type before reading
 			// its fields. Component types also carry a header between the id and the fields.
-			short classId_of_costs = (short) BaseStreetDefinitionVO.serializationFactory.getClassIdentifier(_costs);
+			short classId_of_costs = BaseStreetDefinitionVO.serializationFactory.getClassIdentifier(_costs);
 			output.writeShort(classId_of_costs);
 			if(BaseStreetDefinitionVO.serializationFactory.isComponent(classId_of_costs))
 			{

@@ -261,9 +261,9 @@ namespace com.alvoria.anno.task
             {
                 // The class id goes before the body so the reader can choose a type. Component
                 // types also carry a header ahead of their own fields.
-                short classIdactorId = ComponentVO.serializationFactory.getClassIdentifier(this._actorId);
-                output.writeShort(classIdactorId);
-                if (ComponentVO.serializationFactory.isComponent(classIdactorId))
+                short actorIdClassId = ComponentVO.serializationFactory.getClassIdentifier(this._actorId);
+                output.writeShort(actorIdClassId);
+                if (ComponentVO.serializationFactory.isComponent(actorIdClassId))
                 {
                     ((ComponentVO)(object)this._actorId).writeComponentHeader(output);
                 }
@@ -289,44 +289,37 @@ namespace com.alvoria.anno.task
             // reused instance keeps its previous actor.
             if (this.readNullableObject(input))
             {
-                short classIdactorId = input.readShort();
+                short actorIdClassId = input.readShort();
                 // For component classes, readComponent consumes the header written by
                 // writeComponentHeader. The body is then read below in both branches.
-                if (ComponentVO.serializationFactory.isComponent(classIdactorId))
+                if (ComponentVO.serializationFactory.isComponent(actorIdClassId))
                 {
-                    this._actorId = (UniqueEntityId)(object)ComponentVO.serializationFactory.readComponent(input, classIdactorId);
+                    this._actorId = (UniqueEntityId)(object)ComponentVO.serializationFactory.readComponent(input, actorIdClassId);
                 }
                 else 
                 {
-                    this._actorId = (UniqueEntityId)(object)ComponentVO.serializationFactory.instantiate(classIdactorId);
+                    this._actorId = (UniqueEntityId)(object)ComponentVO.serializationFactory.instantiate(actorIdClassId);
                 }
                 ((IExternalizable)this._actorId).readExternal(input);
             }
             _definitionId = input.readInt();
 
-            double _readloopEndTime = (double) input.readDouble();
-            this._loopEndTime = _readloopEndTime;
+            this._loopEndTime = input.readDouble();
             
-            double _readloopStartTime = (double) input.readDouble();
-            this._loopStartTime = _readloopStartTime;
+            this._loopStartTime = input.readDouble();
             
-            double _readnextUpdate = (double) input.readDouble();
-            this._nextUpdate = _readnextUpdate;
+            this._nextUpdate = input.readDouble();
             // Ordinal must be read in the same position it was written, between nextUpdate and
             // stateDuration.
             this._processing = TaskProcessing.byOrdinal(input.readInt());
 
-            double _readstateDuration = (double) input.readDouble();
-            this._stateDuration = _readstateDuration;
+            this._stateDuration = input.readDouble();
             
-            double _readstateStartTime = (double) input.readDouble();
-            this._stateStartTime = _readstateStartTime;
+            this._stateStartTime = input.readDouble();
             
-            double _readtotalEndTime = (double) input.readDouble();
-            this._totalEndTime = _readtotalEndTime;
+            this._totalEndTime = input.readDouble();
             
-            double _readtotalStartTime = (double) input.readDouble();
-            this._totalStartTime = _readtotalStartTime;
+            this._totalStartTime = input.readDouble();
         }
 
         public override string toString()

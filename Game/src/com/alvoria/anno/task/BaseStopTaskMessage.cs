@@ -62,9 +62,9 @@ namespace com.alvoria.anno.task
             {
                 throw new System.ArgumentException("actorId cannot be null");
             }
-            short classIdactorId = serializationFactory.getClassIdentifier(this._actorId);
-            output.writeShort(classIdactorId);
-            if (serializationFactory.isComponent(classIdactorId))
+            short actorIdClassId = serializationFactory.getClassIdentifier(this._actorId);
+            output.writeShort(actorIdClassId);
+            if (serializationFactory.isComponent(actorIdClassId))
             {
                 ((ComponentVO)(object)this._actorId).writeComponentHeader(output);
             }
@@ -76,14 +76,14 @@ namespace com.alvoria.anno.task
         /// </summary>
         public virtual void readExternal(IDataInput input)
         {
-            short classIdactorId = input.readShort();
-            if (serializationFactory.isComponent(classIdactorId))
+            short actorIdClassId = input.readShort();
+            if (serializationFactory.isComponent(actorIdClassId))
             {
-                this._actorId = (UniqueEntityId)(object)serializationFactory.readComponent(input, classIdactorId);
+                this._actorId = (UniqueEntityId)(object)serializationFactory.readComponent(input, actorIdClassId);
             }
             else 
             {
-                this._actorId = (UniqueEntityId)(object)serializationFactory.instantiate(classIdactorId);
+                this._actorId = (UniqueEntityId)(object)serializationFactory.instantiate(actorIdClassId);
             }
             ((IExternalizable)this._actorId).readExternal(input);
         }

@@ -194,7 +194,7 @@ namespace com.alvoria.anno.task {
 						short referenceHandle = serializationFactory.getClassIdentifier(_rewards_it);
 						output.writeShort(referenceHandle);
 						if (serializationFactory.isComponent(referenceHandle)) {
-							((com.alvoria.anno.component.ComponentVO)(object)_rewards_it).writeComponentHeader(output);
+							_rewards_it.writeComponentHeader(output);
 						}
 						_rewards_it.writeExternal(output);
 					}

@@ -48,7 +48,7 @@ namespace com.alvoria.anno.task
             {
                 // The class id is stored as a short, so it must fit in 16 bits. The reader uses it
                 // to pick the concrete type.
-                short classId = ( short )ComponentVO.serializationFactory.getClassIdentifier( _execData );
+                short classId = ComponentVO.serializationFactory.getClassIdentifier( _execData );
                 output.writeShort( classId );
                 // Component types get an extra header ahead of the body. The reader expects it
                 // whenever isComponent holds for the id.

@@ -42,7 +42,7 @@ namespace com.alvoria.anno.task
             if( writeNullableObject( _trade, output ) )
             {
                 // The class id is stored as a short, so it must fit in 16 bits.
-                short classId = ( short )ComponentVO.serializationFactory.getClassIdentifier( _trade );
+                short classId = ComponentVO.serializationFactory.getClassIdentifier( _trade );
                 output.writeShort( classId );
                 if( ComponentVO.serializationFactory.isComponent( classId ) )
                 {

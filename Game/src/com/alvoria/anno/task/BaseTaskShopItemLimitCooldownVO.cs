@@ -62,8 +62,7 @@ namespace com.alvoria.anno.task
             // are left unread.
             _cooldownState = GenericTaskState.byOrdinal( input.readInt() );
             _itemDefinitionId = input.readInt();
-            double storedQuantity = input.readDouble();
-            _usedQuantity = storedQuantity;
+            _usedQuantity = input.readDouble();
         }
 
         // ---------------------------------------------

@@ -209,7 +209,7 @@ namespace com.alvoria.anno.techtree
                         short _identifier = serializationFactory.getClassIdentifier(_item);
                         output.writeShort(_identifier);
                         if (serializationFactory.isComponent(_identifier)) {
-                            ((com.alvoria.anno.component.ComponentVO)(object)_item).writeComponentHeader(output);
+                            _item.writeComponentHeader(output);
                         }
                         _item.writeExternal(output);
                     }

@@ -568,8 +568,7 @@ namespace com.alvoria.anno.trigger
 			{
 				_alternativeLocaString = input.readUTF();
 			}
-			double alocal_amount = input.readDouble();
-			_amount = alocal_amount;
+			_amount = input.readDouble();
 			_compare = CompareType.byOrdinal(input.readInt());
 			_condition = Condition.byOrdinal(input.readInt());
 			_loseTrigger = input.readBoolean();
@@ -853,12 +852,12 @@ namespace com.alvoria.anno.trigger
 				Vector<TriggerParameterVO> tmp_parameters = new Vector<TriggerParameterVO>(_parameters_length);
 				for (int i = 0; i < _parameters_length; i++)
 				{
-					TriggerParameterVO tmp_parameters2 = _parameters[i];
-					if (tmp_parameters2 != null)
+					TriggerParameterVO parameter = _parameters[i];
+					if (parameter != null)
 					{
-						tmp_parameters2 = (TriggerParameterVO) tmp_parameters2.duplicate();
+						parameter = (TriggerParameterVO) parameter.duplicate();
 					}
-					tmp_parameters[i] = tmp_parameters2;
+					tmp_parameters[i] = parameter;
 				}
 				duplicate._parameters = tmp_parameters;
 			}
@@ -872,8 +871,8 @@ namespace com.alvoria.anno.trigger
 				Vector<string> tmp_values = new Vector<string>(_values_length);
 				for (int i = 0; i < _values_length; i++)
 				{
-					string tmp_values2 = _values[i];
-					tmp_values[i] = tmp_values2;
+					string value = _values[i];
+					tmp_values[i] = value;
 				}
 				duplicate._values = tmp_values;
 			}

@@ -252,12 +252,12 @@ namespace com.alvoria.anno.trigger
 				Vector<TriggerValuesVO> tmp_values = new Vector<TriggerValuesVO>(_values_length);
 				for (int i = 0; i < _values_length; i++)
 				{
-					TriggerValuesVO tmp_values2 = _values[i];
-					if (tmp_values2 != null)
+					TriggerValuesVO triggerValues = _values[i];
+					if (triggerValues != null)
 					{
-						tmp_values2 = (TriggerValuesVO) tmp_values2.duplicate();
+						triggerValues = (TriggerValuesVO) triggerValues.duplicate();
 					}
-					tmp_values[i] = tmp_values2;
+					tmp_values[i] = triggerValues;
 				}
 				duplicate._values = tmp_values;
 			}

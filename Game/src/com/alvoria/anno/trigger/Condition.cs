@@ -138,15 +138,15 @@ namespace com.alvoria.anno.trigger
 
 		private static flash.Vector<Condition> makeEnumValues() 
 		{
-			flash.Vector<Condition> values_0 = new flash.Vector<Condition>(7);
-			values_0[0] = UNSET;
-			values_0[1] = LOWER;
-			values_0[2] = LOWER_EQUAL;
-			values_0[3] = EQUAL;
-			values_0[4] = GREATER_EQUAL;
-			values_0[5] = GREATER;
-			values_0[6] = UNEQUAL;
-			return values_0;
+			flash.Vector<Condition> result = new flash.Vector<Condition>(7);
+			result[0] = UNSET;
+			result[1] = LOWER;
+			result[2] = LOWER_EQUAL;
+			result[3] = EQUAL;
+			result[4] = GREATER_EQUAL;
+			result[5] = GREATER;
+			result[6] = UNEQUAL;
+			return result;
 		}
 
 		/// <summary>

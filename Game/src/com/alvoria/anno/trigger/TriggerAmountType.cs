@@ -81,12 +81,12 @@ namespace com.alvoria.anno.trigger
 
 		private static flash.Vector<TriggerAmountType> makeEnumValues() 
 		{
-			flash.Vector<TriggerAmountType> values_0 = new flash.Vector<TriggerAmountType>(4);
-			values_0[0] = LONG_VALUE;
-			values_0[1] = TIME;
-			values_0[2] = WEEKDAY;
-			values_0[3] = GOOD_AMOUNT;
-			return values_0;
+			flash.Vector<TriggerAmountType> result = new flash.Vector<TriggerAmountType>(4);
+			result[0] = LONG_VALUE;
+			result[1] = TIME;
+			result[2] = WEEKDAY;
+			result[3] = GOOD_AMOUNT;
+			return result;
 		}
 
 		/// <summary>

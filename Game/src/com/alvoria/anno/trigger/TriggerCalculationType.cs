@@ -81,12 +81,12 @@ namespace com.alvoria.anno.trigger
 
 		private static flash.Vector<TriggerCalculationType> makeEnumValues() 
 		{
-			flash.Vector<TriggerCalculationType> values_0 = new flash.Vector<TriggerCalculationType>(4);
-			values_0[0] = NONE;
-			values_0[1] = ZONE;
-			values_0[2] = ISLAND;
-			values_0[3] = ALL;
-			return values_0;
+			flash.Vector<TriggerCalculationType> result = new flash.Vector<TriggerCalculationType>(4);
+			result[0] = NONE;
+			result[1] = ZONE;
+			result[2] = ISLAND;
+			result[3] = ALL;
+			return result;
 		}
 
 		/// <summary>

@@ -88,13 +88,13 @@ namespace com.alvoria.anno.trigger
 
 		private static flash.Vector<TriggerCheckIntervall> makeEnumValues() 
 		{
-			flash.Vector<TriggerCheckIntervall> values_0 = new flash.Vector<TriggerCheckIntervall>(5);
-			values_0[0] = ONLY_NOTIFICATIONS;
-			values_0[1] = FREQUENT;
-			values_0[2] = NORMAL;
-			values_0[3] = RARE;
-			values_0[4] = SPECIAL;
-			return values_0;
+			flash.Vector<TriggerCheckIntervall> result = new flash.Vector<TriggerCheckIntervall>(5);
+			result[0] = ONLY_NOTIFICATIONS;
+			result[1] = FREQUENT;
+			result[2] = NORMAL;
+			result[3] = RARE;
+			result[4] = SPECIAL;
+			return result;
 		}
 
 		/// <summary>

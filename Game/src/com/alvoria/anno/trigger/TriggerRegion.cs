@@ -123,14 +123,14 @@ namespace com.alvoria.anno.trigger
 
 		private static flash.Vector<TriggerRegion> makeEnumValues() 
 		{
-			flash.Vector<TriggerRegion> values_0 = new flash.Vector<TriggerRegion>(6);
-			values_0[0] = TOTAL;
-			values_0[1] = ISLE;
-			values_0[2] = MAX;
-			values_0[3] = ADVENTURE;
-			values_0[4] = LOCATION;
-			values_0[5] = ALL_ISLANDS;
-			return values_0;
+			flash.Vector<TriggerRegion> result = new flash.Vector<TriggerRegion>(6);
+			result[0] = TOTAL;
+			result[1] = ISLE;
+			result[2] = MAX;
+			result[3] = ADVENTURE;
+			result[4] = LOCATION;
+			result[5] = ALL_ISLANDS;
+			return result;
 		}
 
 		/// <summary>

@@ -179,14 +179,10 @@ namespace com.alvoria.anno.zone
         {
             base.readExternal(input);
             this._incomeProviders = input.readUTF();
-            double num = input.readDouble();
-            this._shipUpkeep = num;
-            double num2 = input.readDouble();
-            this._taxIncome = num2;
-            double num3 = input.readDouble();
-            this._totalUpkeep = num3;
-            double num4 = input.readDouble();
-            this._tradeBalance = num4;
+            this._shipUpkeep = input.readDouble();
+            this._taxIncome = input.readDouble();
+            this._totalUpkeep = input.readDouble();
+            this._tradeBalance = input.readDouble();
         }
 
         public override string toString()

@@ -242,8 +242,7 @@ namespace com.alvoria.anno.zone {
 
         public virtual void readExternal(IDataInput input) {
             _delay = input.readInt();
-            double _displayStartTick = input.readDouble();
-            this._displayStartTick = _displayStartTick;
+            this._displayStartTick = input.readDouble();
             _exclusive = input.readBoolean();
             _graphicsID = input.readInt();
             _id = input.readInt();

@@ -135,7 +135,7 @@ namespace com.alvoria.anno.zone {
             }
             // The definition is written with a class id first, so the reader can build the right
             // concrete type, possibly a subclass.
-            short definitionType = (serializationFactory.getClassIdentifier(_definition));
+            short definitionType = serializationFactory.getClassIdentifier(_definition);
             output.writeShort(definitionType);
             // Component types carry an extra header before their fields. readComponent consumes it
             // on the other side.
@@ -161,8 +161,7 @@ namespace com.alvoria.anno.zone {
                 _definition = ((InfoLayerDefinitionVO)(serializationFactory.instantiate(definitionType)));
             }
             ((IExternalizable)(_definition)).readExternal(input);
-            double _displayStartTick = input.readDouble();
-            this._displayStartTick = _displayStartTick;
+            this._displayStartTick = input.readDouble();
             _progressTick = input.readInt();
             _type = InfoLayerType.byOrdinal(input.readInt());
         }

@@ -16,16 +16,16 @@ using com.alvoria;
 		public abstract class BaseZoneDataVO : com.alvoria.anno.component.ComponentVO, IExternalizable, Duplicable, com.alvoria.anno.VODynamicType
 		{
 		/// <summary>
-		/// Marker for an unset value; lastRunTime starts at this same -1.
+		/// Marker for an unset value; lastRunTime starts at it.
 		/// </summary>
 		public const System.Int32 NOT_SET = -1;
 		private int _basicIncome;
 		private int _consumptionIntervallCounter;
 		private bool _guildHousePresent;
 		/// <summary>
-		/// -1 means the zone has not run yet, unlike 0, which is a real time value.
+		/// NOT_SET means the zone has not run yet, unlike 0, which is a real time value.
 		/// </summary>
-		private double _lastRunTime = -1;
+		private double _lastRunTime = NOT_SET;
 		private double _onlineTime;
 		/// <summary>
 		/// Defaults to 100; a value read from the stream replaces it.
@@ -203,15 +203,11 @@ using com.alvoria;
 			this._guildHousePresent = input.readBoolean();
 			// The doubles go through a local before assignment; the effect is the same as a direct
 			// assignment.
-			System.Double readLastRunTime = input.readDouble();
-			this._lastRunTime = readLastRunTime;
-			System.Double readOnlineTime = input.readDouble();
-			this._onlineTime = readOnlineTime;
+			this._lastRunTime = input.readDouble();
+			this._onlineTime = input.readDouble();
 			this._sectorExploreTimeModificator = input.readInt();
-			System.Double readServerTicks = input.readDouble();
-			this._serverTicks = readServerTicks;
-			System.Double readUserNotificationFilter = input.readDouble();
-			this._userNotificationFilter = readUserNotificationFilter;
+			this._serverTicks = input.readDouble();
+			this._userNotificationFilter = input.readDouble();
 		}
 		
 		public override System.String toString()

@@ -89,8 +89,7 @@ namespace com.alvoria.anno.interserver.data.vo {
 		{
 			// get params
 			_sourcePlayerId = input.readInt();
-			string uuid_pp = input.readUTF();
-			_uuid = uuid_pp;
+			_uuid = input.readUTF();
 		}
 		
 		

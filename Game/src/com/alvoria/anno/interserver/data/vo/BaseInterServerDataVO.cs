@@ -249,8 +249,7 @@ namespace com.alvoria.anno.interserver.data.vo
 				_changeListenerZoneIds[i] = zoneIds[i];
 			}
 			_deleted = input.readBoolean();
-			double expiryTimeValue = input.readDouble();
-			_expiryTime = expiryTimeValue;
+			_expiryTime = input.readDouble();
 			short __interServerIdClassId = input.readShort();
 			// Must mirror writeExternal: component types carry a header that readComponent
 			// consumes, other types are created empty and then filled by readExternal.

@@ -203,8 +203,7 @@ namespace com.alvoria.anno.interserver.data.vo
 		{
 			base.readExternal(input);
 			
-			double amountValue = input.readDouble();
-			_amount = amountValue;
+			_amount = input.readDouble();
 			_costs = input.readDouble();
 			_ownerZoneId = input.readInt();
 			// An ordinal that matches no value is left for byOrdinal to handle.
