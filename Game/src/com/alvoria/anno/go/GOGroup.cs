@@ -184,15 +184,15 @@ namespace com.alvoria.anno.go
         /// </summary>
         private void addStreetSpriteLibContainerToList(Dictionary _GoListDictionary, string _directoryName, CustomXML _xml, int id, string resourceName, Vector<GOSpriteLibContainer> _goList, EventWithDataFunction _completeFunction, CustomXmlSpriteLibContainerFunction _objectCallBack, bool _deltaCompression, bool _stream)
         {
-            string str = StringUtil.camelCaseToLowerCase(resourceName) + "_";
+            string fileNamePrefix = StringUtil.camelCaseToLowerCase(resourceName) + "_";
             List<string>.Enumerator enumerator = GetForEachEnumerator<string>(this.mStreetDirections);
-            string str2 = null;
-            while (GetValueFromEnumerator(ref enumerator, ref str2))
+            string direction = null;
+            while (GetValueFromEnumerator(ref enumerator, ref direction))
             {
                 GOSpriteLibContainer container = null;
-                container = new GOSpriteLibContainer(this, _directoryName + str + str2, _completeFunction, _deltaCompression, _stream);
+                container = new GOSpriteLibContainer(this, _directoryName + fileNamePrefix + direction, _completeFunction, _deltaCompression, _stream);
                 container.mId = id;
-                container.mGfxResourceListName_string = resourceName + "_" + str2;
+                container.mGfxResourceListName_string = resourceName + "_" + direction;
                 container.mMetaName_string = container.mGfxResourceListName_string;
                 container.mGfxResourceListNr = _goList.Length;
                 if (_objectCallBack != null)
@@ -213,15 +213,15 @@ namespace com.alvoria.anno.go
         /// </summary>
         private void addStreetTransitionsSpriteLibContainerToList(Dictionary _GoListDictionary, string _directoryName, string _resourceName, CustomXML _xml, int _id, Vector<GOSpriteLibContainer> _goList, EventWithDataFunction _completeFunction, CustomXmlSpriteLibContainerFunction _objectCallBack, bool _deltaCompression, bool _stream)
         {
-            string str = StringUtil.camelCaseToLowerCase(_resourceName) + "_";
+            string fileNamePrefix = StringUtil.camelCaseToLowerCase(_resourceName) + "_";
             List<string>.Enumerator enumerator = GetForEachEnumerator<string>(this.mStreetTransitions);
-            string str2 = null;
-            while (GetValueFromEnumerator(ref enumerator, ref str2))
+            string transition = null;
+            while (GetValueFromEnumerator(ref enumerator, ref transition))
             {
                 GOSpriteLibContainer container = null;
-                container = new GOSpriteLibContainer(this, _directoryName + str + str2, _completeFunction, _deltaCompression, _stream);
+                container = new GOSpriteLibContainer(this, _directoryName + fileNamePrefix + transition, _completeFunction, _deltaCompression, _stream);
                 container.mId = _id;
-                container.mGfxResourceListName_string = _resourceName + "_" + str2;
+                container.mGfxResourceListName_string = _resourceName + "_" + transition;
                 container.mMetaName_string = container.mGfxResourceListName_string;
                 container.mGfxResourceListNr = _goList.Length;
                 if (_objectCallBack != null)
@@ -318,70 +318,70 @@ namespace com.alvoria.anno.go
                     // cannot go on without both lists.
                     if (!rootXML.HasSubNode("StreetDirections"))
                     {
-                        string text = "gfx_settings.xml -> Error in XML: Section <StreetDirections> is missing!";
-                        ErrorMessages.showErrorMessage(text);
-                        throw new Error(text, 0);
+                        string errorMessage = "gfx_settings.xml -> Error in XML: Section <StreetDirections> is missing!";
+                        ErrorMessages.showErrorMessage(errorMessage);
+                        throw new Error(errorMessage, 0);
                     }
                     this.mStreetDirections = new Vector<string>();
-                    Vector<CustomXML> list4 = rootXML.moveToSubNode("StreetDirections").createChildrenArray();
-                    enumerator = GetForEachEnumerator<CustomXML>(list4);
-                    CustomXML current = null;
-                    while (GetValueFromEnumerator(ref enumerator, ref current))
+                    Vector<CustomXML> directionNodes = rootXML.moveToSubNode("StreetDirections").createChildrenArray();
+                    enumerator = GetForEachEnumerator<CustomXML>(directionNodes);
+                    CustomXML directionXml = null;
+                    while (GetValueFromEnumerator(ref enumerator, ref directionXml))
                     {
-                        this.mStreetDirections.push(current.getAttributeString("name"));
+                        this.mStreetDirections.push(directionXml.getAttributeString("name"));
                     }
                     if (!rootXML.HasSubNode("StreetTransitions"))
                     {
-                        string text2 = "gfx_settings.xml -> Error in XML: Section <StreetTransitions> is missing!";
-                        ErrorMessages.showErrorMessage(text2);
-                        throw new Error(text2, 0);
+                        string errorMessage = "gfx_settings.xml -> Error in XML: Section <StreetTransitions> is missing!";
+                        ErrorMessages.showErrorMessage(errorMessage);
+                        throw new Error(errorMessage, 0);
                     }
                     this.mStreetTransitions = new Vector<string>();
-                    Vector<CustomXML> list5 = rootXML.moveToSubNode("StreetTransitions").createChildrenArray();
-                    enumerator = GetForEachEnumerator<CustomXML>(list5);
-                    CustomXML current2 = null;
-                    while (GetValueFromEnumerator(ref enumerator, ref current2))
+                    Vector<CustomXML> transitionNodes = rootXML.moveToSubNode("StreetTransitions").createChildrenArray();
+                    enumerator = GetForEachEnumerator<CustomXML>(transitionNodes);
+                    CustomXML transitionXml = null;
+                    while (GetValueFromEnumerator(ref enumerator, ref transitionXml))
                     {
-                        this.mStreetTransitions.push(current2.getAttributeString("name"));
+                        this.mStreetTransitions.push(transitionXml.getAttributeString("name"));
                     }
                 }
                 // An empty direction list skips all street containers.
                 if ((this.mStreetDirections != null) && (this.mStreetDirections.Length > 0))
                 {
                     Vector<Vector<string>> vector = new Vector<Vector<string>>();
-                    CustomXML current3 = null;
+                    CustomXML streetXml = null;
                     if (list != null)
                     {
-                        List<CustomXML>.Enumerator enumerator3 = GetForEachEnumerator<CustomXML>(list);
-                        while (GetValueFromEnumerator(ref enumerator3, ref current3))
+                        List<CustomXML>.Enumerator streetXmlEnumerator = GetForEachEnumerator<CustomXML>(list);
+                        while (GetValueFromEnumerator(ref streetXmlEnumerator, ref streetXml))
                         {
                             // Street ids are 1-based and become 0-based level indices. A new level
                             // list is created when the index is not yet covered. For example, id 1
                             // gives level 0.
-                            int index = current3.getAttributeInt("id") - 1;
-                            string str4 = current3.getAttributeString("name");
+                            int index = streetXml.getAttributeInt("id") - 1;
+                            string streetName = streetXml.getAttributeString("name");
                             if (index >= vector.Length)
                             {
                                 vector[index] = new Vector<string>();
                             }
-                            vector[index].push(str4);
-                            this.addStreetSpriteLibContainerToList(this.mGOListDictionary, directoryName, current3, index, str4, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream);
+                            vector[index].push(streetName);
+                            this.addStreetSpriteLibContainerToList(this.mGOListDictionary, directoryName, streetXml, index, streetName, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream);
                         }
                     }
                     else
                     {
-                        ValuesEnumerator<object> enumerator4 = GetForEachEnumerator(GameSettingsVO.map_StreetLevel_StreetDefinition);
+                        ValuesEnumerator<object> streetDefinitionEnumerator = GetForEachEnumerator(GameSettingsVO.map_StreetLevel_StreetDefinition);
                         StreetDefinitionVO tvo = null;
-                        while (GetValueFromEnumerator(ref enumerator4, ref tvo))
+                        while (GetValueFromEnumerator(ref streetDefinitionEnumerator, ref tvo))
                         {
-                            int num4 = tvo.id - 1;
+                            int index = tvo.id - 1;
                             string name = tvo.name;
-                            if (num4 >= vector.Length)
+                            if (index >= vector.Length)
                             {
-                                vector[num4] = new Vector<string>();
+                                vector[index] = new Vector<string>();
                             }
-                            vector[num4].push(name);
-                            this.addStreetSpriteLibContainerToList(this.mGOListDictionary, directoryName, null, num4, name, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream);
+                            vector[index].push(name);
+                            this.addStreetSpriteLibContainerToList(this.mGOListDictionary, directoryName, null, index, name, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream);
                         }
                     }
                     // For each pair of neighbouring levels, every name at level i is joined with
@@ -390,20 +390,20 @@ namespace com.alvoria.anno.go
                     // level adds no transitions.
                     for (int i = 0; i < vector.Length; i++)
                     {
-                        List<string>.Enumerator enumerator5 = GetForEachEnumerator<string>(vector[i]);
-                        string str8 = null;
-                        while (GetValueFromEnumerator(ref enumerator5, ref str8))
+                        List<string>.Enumerator lowerNameEnumerator = GetForEachEnumerator<string>(vector[i]);
+                        string lowerLevelName = null;
+                        while (GetValueFromEnumerator(ref lowerNameEnumerator, ref lowerLevelName))
                         {
                             if (vector.Length > (i + 1))
                             {
-                                List<string>.Enumerator enumerator6 = GetForEachEnumerator<string>(vector[i + 1]);
-                                string str9 = null;
-                                while (GetValueFromEnumerator(ref enumerator6, ref str9))
+                                List<string>.Enumerator upperNameEnumerator = GetForEachEnumerator<string>(vector[i + 1]);
+                                string upperLevelName = null;
+                                while (GetValueFromEnumerator(ref upperNameEnumerator, ref upperLevelName))
                                 {
-                                    // current3 is whatever node the XML loop last visited. In the
+                                    // streetXml is whatever node the XML loop last visited. In the
                                     // settings branch it stays null, so the callback receives null
                                     // there.
-                                    this.addStreetTransitionsSpriteLibContainerToList(this.mGOListDictionary, directoryName, str8 + "_" + str9, current3, i, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream);
+                                    this.addStreetTransitionsSpriteLibContainerToList(this.mGOListDictionary, directoryName, lowerLevelName + "_" + upperLevelName, streetXml, i, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream);
                                 }
                             }
                         }
@@ -414,21 +414,21 @@ namespace com.alvoria.anno.go
             {
                 if (list != null)
                 {
-                    List<CustomXML>.Enumerator enumerator7 = GetForEachEnumerator<CustomXML>(list);
+                    List<CustomXML>.Enumerator buildingXmlEnumerator = GetForEachEnumerator<CustomXML>(list);
                     CustomXML buildingXml = null;
-                    while (GetValueFromEnumerator(ref enumerator7, ref buildingXml))
+                    while (GetValueFromEnumerator(ref buildingXmlEnumerator, ref buildingXml))
                     {
                         int buildingId = buildingXml.getAttributeInt("id");
                         string buildingName = buildingXml.getAttributeString("name");
                         string uiPanel = buildingXml.getAttributeString("ui");
                         string fileName = buildingXml.getAttributeString("filename");
                         string workAnimFileName = buildingXml.getAttributeString("workanimfilename");
-                        string text9 = buildingXml.getAttributeString("type");
+                        string typeName = buildingXml.getAttributeString("type");
                         BuildingType buildingType = BuildingType.None;
                         // An empty type keeps BuildingType.None.
-                        if (text9.Length > 0)
+                        if (typeName.Length > 0)
                         {
-                            buildingType = BuildingType.byName(text9);
+                            buildingType = BuildingType.byName(typeName);
                         }
                         string variation = buildingXml.getAttributeString("variation");
                         string buildingAnimGOSetName = buildingXml.getAttributeString("buildingAnimGoSetName");
@@ -446,13 +446,13 @@ namespace com.alvoria.anno.go
                 }
                 else
                 {
-                    List<BuildingDefinitionVO>.Enumerator enumerator8 = GetForEachEnumerator<BuildingDefinitionVO>(GameSettingsVO.mBuildingDefinitions);
-                    BuildingDefinitionVO current8 = null;
-                    while (GetValueFromEnumerator(ref enumerator8, ref current8))
+                    List<BuildingDefinitionVO>.Enumerator buildingDefinitionEnumerator = GetForEachEnumerator<BuildingDefinitionVO>(GameSettingsVO.mBuildingDefinitions);
+                    BuildingDefinitionVO buildingDefinition = null;
+                    while (GetValueFromEnumerator(ref buildingDefinitionEnumerator, ref buildingDefinition))
                     {
-                        if (current8 != null)
+                        if (buildingDefinition != null)
                         {
-                            this.createGOBuilding(directoryName, current8.buildingAnimGoSetName, current8.animationSpeed, current8.oversize, current8.tag, null, _completeFunction, _objectCallBack, _deltaCompression, _stream, current8.id, current8.name, current8.panel, current8.filename, current8.workanimFilename, current8.type, current8.variation);
+                            this.createGOBuilding(directoryName, buildingDefinition.buildingAnimGoSetName, buildingDefinition.animationSpeed, buildingDefinition.oversize, buildingDefinition.tag, null, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingDefinition.id, buildingDefinition.name, buildingDefinition.panel, buildingDefinition.filename, buildingDefinition.workanimFilename, buildingDefinition.type, buildingDefinition.variation);
                         }
                     }
                 }
@@ -461,21 +461,21 @@ namespace com.alvoria.anno.go
             {
                 if (list != null)
                 {
-                    List<CustomXML>.Enumerator enumerator9 = GetForEachEnumerator<CustomXML>(list);
-                    CustomXML current9 = null;
-                    while (GetValueFromEnumerator(ref enumerator9, ref current9))
+                    List<CustomXML>.Enumerator landscapeXmlEnumerator = GetForEachEnumerator<CustomXML>(list);
+                    CustomXML landscapeXml = null;
+                    while (GetValueFromEnumerator(ref landscapeXmlEnumerator, ref landscapeXml))
                     {
                         GOSpriteLibContainer container;
-                        string str15 = current9.getAttributeString("filename");
-                        container = new GOSpriteLibContainer(this, directoryName + str15, _completeFunction, _deltaCompression, _stream);
+                        string attributeValue = landscapeXml.getAttributeString("filename");
+                        container = new GOSpriteLibContainer(this, directoryName + attributeValue, _completeFunction, _deltaCompression, _stream);
                         // Landscape entries use their name as both the meta name and the
                         // dictionary key. They get no id and add no meta list.
-                        container.mMetaName_string = container.mGfxResourceListName_string = current9.getAttributeString("name");
-                        container.mAnimationSpeed = current9.GetAttributeFloatingPoint("animationSpeed");
-                        str15 = current9.getAttributeString("tag");
-                        if (str15 != string.Empty)
+                        container.mMetaName_string = container.mGfxResourceListName_string = landscapeXml.getAttributeString("name");
+                        container.mAnimationSpeed = landscapeXml.GetAttributeFloatingPoint("animationSpeed");
+                        attributeValue = landscapeXml.getAttributeString("tag");
+                        if (attributeValue != string.Empty)
                         {
-                            container.mTag = TagBits.getBitsFromCommaSeparatedStringList(str15);
+                            container.mTag = TagBits.getBitsFromCommaSeparatedStringList(attributeValue);
                         }
                         container.mGfxResourceListNr = this.mGOList_vector.Length;
                         this.mGOList_vector.push(container);
@@ -484,73 +484,73 @@ namespace com.alvoria.anno.go
                 }
                 else
                 {
-                    List<LandscapeDefinitionVO>.Enumerator enumerator10 = GetForEachEnumerator<LandscapeDefinitionVO>(GameSettingsVO.map_LandscapeDefinitions);
-                    LandscapeDefinitionVO current10 = null;
-                    while (GetValueFromEnumerator(ref enumerator10, ref current10))
+                    List<LandscapeDefinitionVO>.Enumerator landscapeDefinitionEnumerator = GetForEachEnumerator<LandscapeDefinitionVO>(GameSettingsVO.map_LandscapeDefinitions);
+                    LandscapeDefinitionVO landscapeDefinition = null;
+                    while (GetValueFromEnumerator(ref landscapeDefinitionEnumerator, ref landscapeDefinition))
                     {
-                        GOSpriteLibContainer container2;
-                        string filename = current10.filename;
-                        container2 = new GOSpriteLibContainer(this, directoryName + filename, _completeFunction, _deltaCompression, _stream);
-                        container2.mMetaName_string = container2.mGfxResourceListName_string = current10.name;
-                        container2.mAnimationSpeed = current10.animationSpeed;
-                        container2.mTag = current10.tag;
-                        container2.mGfxResourceListNr = this.mGOList_vector.Length;
-                        this.mGOList_vector.push(container2);
-                        this.mGOListDictionary[container2.mGfxResourceListName_string] = container2;
+                        GOSpriteLibContainer container;
+                        string filename = landscapeDefinition.filename;
+                        container = new GOSpriteLibContainer(this, directoryName + filename, _completeFunction, _deltaCompression, _stream);
+                        container.mMetaName_string = container.mGfxResourceListName_string = landscapeDefinition.name;
+                        container.mAnimationSpeed = landscapeDefinition.animationSpeed;
+                        container.mTag = landscapeDefinition.tag;
+                        container.mGfxResourceListNr = this.mGOList_vector.Length;
+                        this.mGOList_vector.push(container);
+                        this.mGOListDictionary[container.mGfxResourceListName_string] = container;
                     }
                 }
             }
             else
             {
                 // Generic sections build one container per child from its "filename" attribute.
-                List<CustomXML>.Enumerator enumerator11 = GetForEachEnumerator<CustomXML>(list);
-                CustomXML current11 = null;
-                while (GetValueFromEnumerator(ref enumerator11, ref current11))
+                List<CustomXML>.Enumerator childXmlEnumerator = GetForEachEnumerator<CustomXML>(list);
+                CustomXML childXml = null;
+                while (GetValueFromEnumerator(ref childXmlEnumerator, ref childXml))
                 {
-                    int num12 = current11.getAttributeInt("id");
-                    this.autoAddSpriteLibContainerToList(this.mGOListDictionary, "filename", directoryName, current11, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, num12, mSection);
+                    int id = childXml.getAttributeInt("id");
+                    this.autoAddSpriteLibContainerToList(this.mGOListDictionary, "filename", directoryName, childXml, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, id, mSection);
                 }
             }
             // Dispatch events are only switched on after every container of both lists exists.
             // Null entries, such as the work-anim placeholders, are skipped.
-            List<GOSpriteLibContainer>.Enumerator enumerator12 = GetForEachEnumerator<GOSpriteLibContainer>(this.mGOList_vector);
-            GOSpriteLibContainer current12 = null;
-            while (GetValueFromEnumerator(ref enumerator12, ref current12))
+            List<GOSpriteLibContainer>.Enumerator goEnumerator = GetForEachEnumerator<GOSpriteLibContainer>(this.mGOList_vector);
+            GOSpriteLibContainer goContainer = null;
+            while (GetValueFromEnumerator(ref goEnumerator, ref goContainer))
             {
-                if (current12 != null)
+                if (goContainer != null)
                 {
-                    current12.ActivateDispatcherEvent();
+                    goContainer.ActivateDispatcherEvent();
                 }
             }
-            List<GOSpriteLibContainer>.Enumerator enumerator13 = GetForEachEnumerator<GOSpriteLibContainer>(this.mGOWorkAnimList_vector);
-            GOSpriteLibContainer current13 = null;
-            while (GetValueFromEnumerator(ref enumerator13, ref current13))
+            List<GOSpriteLibContainer>.Enumerator workAnimEnumerator = GetForEachEnumerator<GOSpriteLibContainer>(this.mGOWorkAnimList_vector);
+            GOSpriteLibContainer workAnimContainer = null;
+            while (GetValueFromEnumerator(ref workAnimEnumerator, ref workAnimContainer))
             {
-                if (current13 != null)
+                if (workAnimContainer != null)
                 {
-                    current13.ActivateDispatcherEvent();
+                    workAnimContainer.ActivateDispatcherEvent();
                 }
             }
             // This step runs only for lists registered through setGameXML and never for streets.
             // It reads the per-container XML once, then drops it.
             if ((this.mGameListName != null) && (mSection != 1))
             {
-                List<GOSpriteLibContainer>.Enumerator enumerator14 = GetForEachEnumerator<GOSpriteLibContainer>(this.mGOList_vector);
-                GOSpriteLibContainer current14 = null;
-                while (GetValueFromEnumerator(ref enumerator14, ref current14))
+                List<GOSpriteLibContainer>.Enumerator xmlContainerEnumerator = GetForEachEnumerator<GOSpriteLibContainer>(this.mGOList_vector);
+                GOSpriteLibContainer xmlContainer = null;
+                while (GetValueFromEnumerator(ref xmlContainerEnumerator, ref xmlContainer))
                 {
-                    if (current14 != null)
+                    if (xmlContainer != null)
                     {
-                        CustomXML mXML = current14.mXML;
+                        CustomXML mXML = xmlContainer.mXML;
                         if (mXML != null)
                         {
                             // noGui 0 gives mShowInGui 1, and noGui 1 gives 0.
-                            current14.mShowInGui = 1 - mXML.getAttributeInt("noGui");
+                            xmlContainer.mShowInGui = 1 - mXML.getAttributeInt("noGui");
                             if (mSection == 2)
                             {
-                                current14.mBuildingTyp = BuildingType.byName(mXML.getAttributeString("type")).ordinal;
+                                xmlContainer.mBuildingTyp = BuildingType.byName(mXML.getAttributeString("type")).ordinal;
                             }
-                            current14.mXML = null;
+                            xmlContainer.mXML = null;
                         }
                     }
                 }
@@ -568,24 +568,24 @@ namespace com.alvoria.anno.go
         /// </summary>
         public virtual bool isBuildingRotatable(string _metaName)
         {
-            int num = 0;
+            int variationNr = 0;
             Vector<GOSpriteLibContainer> vector = null;
-            Vector<GOSpriteLibContainer> vector2 = null;
+            Vector<GOSpriteLibContainer> metaNameList = null;
             GOSpriteLibContainer container = null;
-            vector2 = this.getMetaNameList(_metaName);
-            num = vector2[0].mVariation;
+            metaNameList = this.getMetaNameList(_metaName);
+            variationNr = metaNameList[0].mVariation;
             if (this.mLastVariationNr[_metaName] != null)
             {
-                num = flash.Object.@int(this.mLastVariationNr[_metaName]);
+                variationNr = flash.Object.@int(this.mLastVariationNr[_metaName]);
             }
             string text = string.Empty;
             vector = new Vector<GOSpriteLibContainer>();
-            List<GOSpriteLibContainer>.Enumerator enumerator = GetForEachEnumerator<GOSpriteLibContainer>(vector2);
+            List<GOSpriteLibContainer>.Enumerator enumerator = GetForEachEnumerator<GOSpriteLibContainer>(metaNameList);
             while (GetValueFromEnumerator(ref enumerator, ref container))
             {
                 // Only a change from the previous name is checked, so repeated names count once
                 // only when they are adjacent.
-                if ((container.mVariation == num) && (container.mGfxResourceListName_string != text))
+                if ((container.mVariation == variationNr) && (container.mGfxResourceListName_string != text))
                 {
                     vector.push(container);
                     text = container.mGfxResourceListName_string;
@@ -654,18 +654,18 @@ namespace com.alvoria.anno.go
             GOSpriteLibContainer container = null;
             while (GetValueFromEnumerator(ref enumerator, ref container))
             {
-                bool flag = false;
-                List<GOSpriteLibContainer>.Enumerator enumerator2 = GetForEachEnumerator<GOSpriteLibContainer>(result);
-                GOSpriteLibContainer container2 = null;
-                while (GetValueFromEnumerator(ref enumerator2, ref container2))
+                bool isKnownVariation = false;
+                List<GOSpriteLibContainer>.Enumerator variationEnumerator = GetForEachEnumerator<GOSpriteLibContainer>(result);
+                GOSpriteLibContainer variationContainer = null;
+                while (GetValueFromEnumerator(ref variationEnumerator, ref variationContainer))
                 {
-                    if (container2.mVariation == container.mVariation)
+                    if (variationContainer.mVariation == container.mVariation)
                     {
-                        flag = true;
+                        isKnownVariation = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!isKnownVariation)
                 {
                     result.push(container);
                 }
@@ -687,32 +687,32 @@ namespace com.alvoria.anno.go
             autoMerge = buildingType.ordinal;
             int mVariation = 0;
             int mAutoMerge = 0;
-            Vector<GOSpriteLibContainer> item = new Vector<GOSpriteLibContainer>();
-            Vector<GOSpriteLibContainer> vector2 = new Vector<GOSpriteLibContainer>();
+            Vector<GOSpriteLibContainer> metaList = new Vector<GOSpriteLibContainer>();
+            Vector<GOSpriteLibContainer> workAnimList = new Vector<GOSpriteLibContainer>();
             if ((variation != null) && (variation != string.Empty))
             {
                 flash.Array array = flash.String.split(variation, ",");
                 List<object>.Enumerator enumerator = GetForEachEnumerator(array);
-                string str3 = null;
-                while (GetValueFromEnumerator(ref enumerator, ref str3))
+                string entry = null;
+                while (GetValueFromEnumerator(ref enumerator, ref entry))
                 {
-                    string str6;
-                    flash.Array array2 = flash.String.split(str3, "|");
-                    if (array2.Length > 1)
+                    string variationNumber;
+                    flash.Array parts = flash.String.split(entry, "|");
+                    if (parts.Length > 1)
                     {
-                        str6 = flash.Object.@string(array2[0]);
-                        mVariation = Misc.ParseInt(str6);
-                        int num5 = 1;
-                        while (num5 < array2.Length)
+                        variationNumber = flash.Object.@string(parts[0]);
+                        mVariation = Misc.ParseInt(variationNumber);
+                        int mergeIndex = 1;
+                        while (mergeIndex < parts.Length)
                         {
                             // Each merge code after the variation number gets its own container
                             // and suffix.
-                            string str4 = "_" + str6 + "_" + array2[num5];
-                            mAutoMerge = parseAutoMerge(flash.Object.@string(array2[num5]));
-                            item.push(this.addBuildingSpriteLibContainerToList(this.mGOListDictionary, buildingName, _buildingAnimGOSetName, _animationSpeed, _oversize, _tag, buildingName + str4, fileName + str4, str4, directory_string, buildingXml, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingId, mVariation, mAutoMerge, autoMerge));
+                            string suffix = "_" + variationNumber + "_" + parts[mergeIndex];
+                            mAutoMerge = parseAutoMerge(flash.Object.@string(parts[mergeIndex]));
+                            metaList.push(this.addBuildingSpriteLibContainerToList(this.mGOListDictionary, buildingName, _buildingAnimGOSetName, _animationSpeed, _oversize, _tag, buildingName + suffix, fileName + suffix, suffix, directory_string, buildingXml, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingId, mVariation, mAutoMerge, autoMerge));
                             if ((workAnimFileName != null) && (workAnimFileName != string.Empty))
                             {
-                                vector2.push(this.addBuildingSpriteLibContainerToList(this.mGOWorkAnimListDictionary, buildingName, _buildingAnimGOSetName, _animationSpeed, _oversize, _tag, buildingName + str4, workAnimFileName + str4, str4, directory_string, buildingXml, this.mGOWorkAnimList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingId, mVariation, mAutoMerge, autoMerge));
+                                workAnimList.push(this.addBuildingSpriteLibContainerToList(this.mGOWorkAnimListDictionary, buildingName, _buildingAnimGOSetName, _animationSpeed, _oversize, _tag, buildingName + suffix, workAnimFileName + suffix, suffix, directory_string, buildingXml, this.mGOWorkAnimList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingId, mVariation, mAutoMerge, autoMerge));
                             }
                             else
                             {
@@ -720,25 +720,25 @@ namespace com.alvoria.anno.go
                                 // work-anim vector index-aligned with the main vector for every
                                 // building container made here.
                                 this.mGOWorkAnimList_vector.push(null);
-                                vector2.push(null);
+                                workAnimList.push(null);
                             }
-                            num5++;
+                            mergeIndex++;
                         }
                     }
                     else
                     {
-                        string str2 = "_" + str3;
-                        mVariation = Misc.ParseInt(str3);
+                        string suffix = "_" + entry;
+                        mVariation = Misc.ParseInt(entry);
                         mAutoMerge = 0;
-                        item.push(this.addBuildingSpriteLibContainerToList(this.mGOListDictionary, buildingName, _buildingAnimGOSetName, _animationSpeed, _oversize, _tag, buildingName + str2, fileName + str2, str2, directory_string, buildingXml, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingId, mVariation, mAutoMerge, autoMerge));
+                        metaList.push(this.addBuildingSpriteLibContainerToList(this.mGOListDictionary, buildingName, _buildingAnimGOSetName, _animationSpeed, _oversize, _tag, buildingName + suffix, fileName + suffix, suffix, directory_string, buildingXml, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingId, mVariation, mAutoMerge, autoMerge));
                         if ((workAnimFileName != null) && (workAnimFileName != string.Empty))
                         {
-                            vector2.push(this.addBuildingSpriteLibContainerToList(this.mGOWorkAnimListDictionary, buildingName, _buildingAnimGOSetName, _animationSpeed, _oversize, _tag, buildingName + str2, workAnimFileName + str2, str2, directory_string, buildingXml, this.mGOWorkAnimList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingId, mVariation, mAutoMerge, autoMerge));
+                            workAnimList.push(this.addBuildingSpriteLibContainerToList(this.mGOWorkAnimListDictionary, buildingName, _buildingAnimGOSetName, _animationSpeed, _oversize, _tag, buildingName + suffix, workAnimFileName + suffix, suffix, directory_string, buildingXml, this.mGOWorkAnimList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingId, mVariation, mAutoMerge, autoMerge));
                         }
                         else
                         {
                             this.mGOWorkAnimList_vector.push(null);
-                            vector2.push(null);
+                            workAnimList.push(null);
                         }
                     }
                 }
@@ -747,21 +747,21 @@ namespace com.alvoria.anno.go
             {
                 mVariation = 0;
                 mAutoMerge = 0;
-                item.push(this.addBuildingSpriteLibContainerToList(this.mGOListDictionary, buildingName, _buildingAnimGOSetName, _animationSpeed, _oversize, _tag, buildingName, fileName, string.Empty, directory_string, buildingXml, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingId, mVariation, mAutoMerge, autoMerge));
+                metaList.push(this.addBuildingSpriteLibContainerToList(this.mGOListDictionary, buildingName, _buildingAnimGOSetName, _animationSpeed, _oversize, _tag, buildingName, fileName, string.Empty, directory_string, buildingXml, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingId, mVariation, mAutoMerge, autoMerge));
                 if ((workAnimFileName != null) && (workAnimFileName != string.Empty))
                 {
-                    vector2.push(this.addBuildingSpriteLibContainerToList(this.mGOWorkAnimListDictionary, buildingName, _buildingAnimGOSetName, _animationSpeed, _oversize, _tag, buildingName, workAnimFileName, string.Empty, directory_string, buildingXml, this.mGOWorkAnimList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingId, mVariation, mAutoMerge, autoMerge));
+                    workAnimList.push(this.addBuildingSpriteLibContainerToList(this.mGOWorkAnimListDictionary, buildingName, _buildingAnimGOSetName, _animationSpeed, _oversize, _tag, buildingName, workAnimFileName, string.Empty, directory_string, buildingXml, this.mGOWorkAnimList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingId, mVariation, mAutoMerge, autoMerge));
                 }
                 else
                 {
                     this.mGOWorkAnimList_vector.push(null);
-                    vector2.push(null);
+                    workAnimList.push(null);
                 }
             }
             // One entry per building name. A second building with the same name replaces the first
             // one's lists.
-            this.mMetaGOListDictionary[buildingName] = item;
-            this.mMetaGOWorkAnimListDictionary[buildingName] = vector2;
+            this.mMetaGOListDictionary[buildingName] = metaList;
+            this.mMetaGOWorkAnimListDictionary[buildingName] = workAnimList;
         }
 
         public virtual string getNameFromNrGOList(int _nr)
@@ -820,12 +820,12 @@ namespace com.alvoria.anno.go
                     mVariation = vector[0].mVariation;
                 }
                 List<GOSpriteLibContainer>.Enumerator enumerator = GetForEachEnumerator<GOSpriteLibContainer>(vector);
-                GOSpriteLibContainer container2 = null;
-                while (GetValueFromEnumerator(ref enumerator, ref container2))
+                GOSpriteLibContainer variationContainer = null;
+                while (GetValueFromEnumerator(ref enumerator, ref variationContainer))
                 {
-                    if (container2.mVariation == mVariation)
+                    if (variationContainer.mVariation == mVariation)
                     {
-                        gfxResourceListName_string = container2.mGfxResourceListName_string;
+                        gfxResourceListName_string = variationContainer.mGfxResourceListName_string;
                     }
                 }
                 // A new random variation is stored for the next call. The name returned by this
@@ -837,10 +837,10 @@ namespace com.alvoria.anno.go
                 }
             }
             Vector<GOSpriteLibContainer> list = new Vector<GOSpriteLibContainer>();
-            Vector<GOSpriteLibContainer> vector3 = this.getMetaNameList(_metaName);
-            List<GOSpriteLibContainer>.Enumerator enumerator2 = GetForEachEnumerator<GOSpriteLibContainer>(vector3);
+            Vector<GOSpriteLibContainer> metaNameList = this.getMetaNameList(_metaName);
+            List<GOSpriteLibContainer>.Enumerator containerEnumerator = GetForEachEnumerator<GOSpriteLibContainer>(metaNameList);
             GOSpriteLibContainer container = null;
-            while (GetValueFromEnumerator(ref enumerator2, ref container))
+            while (GetValueFromEnumerator(ref containerEnumerator, ref container))
             {
                 if (container.mVariation == mVariation)
                 {
@@ -853,27 +853,27 @@ namespace com.alvoria.anno.go
             {
                 return gfxResourceListName_string;
             }
-            int num2 = 0;
+            int rotationNr = 0;
             if (this.mLastRotationNr[_metaName] != null)
             {
-                num2 = flash.Object.@int(this.mLastRotationNr[_metaName]);
+                rotationNr = flash.Object.@int(this.mLastRotationNr[_metaName]);
             }
             // The rotation advances before the lookup and wraps to 0. For example, with 4
             // rotations, a stored 3 becomes 0.
             if (_increaseRotateBefore)
             {
-                num2++;
-                if (num2 >= list.Length)
+                rotationNr++;
+                if (rotationNr >= list.Length)
                 {
-                    num2 = 0;
+                    rotationNr = 0;
                 }
-                this.mLastRotationNr[_metaName] = num2;
+                this.mLastRotationNr[_metaName] = rotationNr;
             }
-            if (num2 >= list.Length)
+            if (rotationNr >= list.Length)
             {
-                num2 = 0;
+                rotationNr = 0;
             }
-            return list[num2].mGfxResourceListName_string;
+            return list[rotationNr].mGfxResourceListName_string;
         }
 
         /// <summary>
