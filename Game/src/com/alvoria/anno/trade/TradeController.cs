@@ -30,14 +30,12 @@ namespace com.alvoria.anno.trade
 		public static void updateTradeList(TradeListVO _data)
 		{
 			TradeController.mTradeList = _data;
-			bool flag = _data != null;
-			if (flag)
+			if (_data != null)
 			{
 				// Only a non-null list is passed to the proxy; a null update leaves the proxy's
 				// previous trades in place.
 				TradeProxy.getInstance().updateTradeList(_data.trades);
-				bool flag2 = TradeController.mLogTrades;
-				if (flag2)
+				if (TradeController.mLogTrades)
 				{
 					TradeController.dumpTradelist2Console(string.Empty, TradeController.mTradeList.trades);
 				}
@@ -51,8 +49,7 @@ namespace com.alvoria.anno.trade
 		public static void updateOwnTradeList(TradeListOwnVO _data)
 		{
 			TradeController.mOwnTradeList = _data;
-			bool flag = TradeController.mLogTrades;
-			if (flag)
+			if (TradeController.mLogTrades)
 			{
 				TradeController.dumpTradelist2Console("(OWN) - ", TradeController.mOwnTradeList.trades);
 			}
@@ -71,8 +68,7 @@ namespace com.alvoria.anno.trade
 		{
 			int length = 0;
 			// A null or empty list produces no output.
-			bool flag = _tradeList == null || _tradeList.Length == 0;
-			if (!flag)
+			if (!(_tradeList == null || _tradeList.Length == 0))
 			{
 				length = _tradeList.Length;
 				for (int i = 0; i < length; i++)
@@ -103,19 +99,16 @@ namespace com.alvoria.anno.trade
 		public static ErrorCodes createTrade(TradeRole _type, int _tradeId, double _tradeAmount, double _costs, int _shipEntityNr, int _islandId, int _warehouseEntityId)
 		{
 			CreateTradeMessageVO createTradeMessageVO = new CreateTradeMessageVO();
-			bool flag = _type == TradeRole.REQUEST;
-			if (flag)
+			if (_type == TradeRole.REQUEST)
 			{
-				bool flag2 = _shipEntityNr == -1;
-				if (flag2)
+				if (_shipEntityNr == -1)
 				{
 					return ErrorCodes.TRADE_SHIP_MISSING;
 				}
 				createTradeMessageVO.shipEntityId = _shipEntityNr;
 			}
 			ComponentVO componentDataForEntityNr = global.ui.mComponentController.getComponentDataForEntityNr(_warehouseEntityId);
-			bool flag3 = componentDataForEntityNr == null;
-			if (flag3)
+			if (componentDataForEntityNr == null)
 			{
 				return ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
 			}
@@ -124,8 +117,7 @@ namespace com.alvoria.anno.trade
 			TradeContainerVO tradeContainerVO = componentDataForEntityNr as TradeContainerVO;
 			// The warehouse must have no trade role yet; a container already used by a trade is
 			// rejected.
-			bool flag4 = tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE;
-			if (flag4)
+			if (tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE)
 			{
 				return ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
 			}
@@ -145,9 +137,8 @@ namespace com.alvoria.anno.trade
 		/// </summary>
 		public static InterServerTradeVO getTradeByIdex(int _index)
 		{
-			bool flag = TradeController.mTradeList == null || TradeController.mTradeList.trades == null || _index < 0 || _index >= TradeController.mTradeList.trades.Length;
 			InterServerTradeVO result;
-			if (flag)
+			if (TradeController.mTradeList == null || TradeController.mTradeList.trades == null || _index < 0 || _index >= TradeController.mTradeList.trades.Length)
 			{
 				result = null;
 			}
@@ -160,9 +151,8 @@ namespace com.alvoria.anno.trade
 		
 		public static InterServerTradeVO getOwnTradeByIdex(int _index)
 		{
-			bool flag = TradeController.mOwnTradeList == null || TradeController.mOwnTradeList.trades == null || _index < 0 || _index >= TradeController.mOwnTradeList.trades.Length;
 			InterServerTradeVO result;
-			if (flag)
+			if (TradeController.mOwnTradeList == null || TradeController.mOwnTradeList.trades == null || _index < 0 || _index >= TradeController.mOwnTradeList.trades.Length)
 			{
 				result = null;
 			}
@@ -180,8 +170,7 @@ namespace com.alvoria.anno.trade
 		{
 			ComponentVO componentDataForEntityNr = global.ui.mComponentController.getComponentDataForEntityNr(_slotId);
 			TradeContainerVO tradeContainerVO = componentDataForEntityNr as TradeContainerVO;
-			bool flag = tradeContainerVO == null || tradeContainerVO.tradeId == null;
-			if (!flag)
+			if (!(tradeContainerVO == null || tradeContainerVO.tradeId == null))
 			{
 				TradeController.deleteOwnTrade(tradeContainerVO.tradeId);
 			}
@@ -190,7 +179,7 @@ namespace com.alvoria.anno.trade
 		public static ErrorCodes deleteOwnTrade(VODynamicType _interServerId)
 		{
 			DeleteTradeMessageVO deleteTradeMessageVO = new DeleteTradeMessageVO();
-			deleteTradeMessageVO.interserverId = ((object)_interServerId as InterServerDataID);
+			deleteTradeMessageVO.interserverId = (_interServerId as InterServerDataID);
 			global.ui.mClientMessages.sendMessage(COMMAND.DELETE_TRADE, deleteTradeMessageVO);
 			return ErrorCodes.NO_ERROR;
 		}
@@ -202,17 +191,15 @@ namespace com.alvoria.anno.trade
 		public static ErrorCodes flushTradeContainer(int _islandId, int _containerEntityId)
 		{
 			FlushTradeContainerVO flushTradeContainerVO = new FlushTradeContainerVO();
-			bool flag = _islandId != global.ui.mVisibleIslandId;
 			ErrorCodes result;
-			if (flag)
+			if (_islandId != global.ui.mVisibleIslandId)
 			{
 				result = ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
 			}
 			else
 			{
 				TradeContainerVO tradeContainerVO = global.ui.mComponentController.getComponentDataForEntityNr(_containerEntityId) as TradeContainerVO;
-				bool flag2 = tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE;
-				if (flag2)
+				if (tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE)
 				{
 					GameMediator.showAdvisor("AdvisorTradeStillActiveTitle", "AdvisorTradeStillActiveText", 4u, null, string.Empty, string.Empty);
 					result = ErrorCodes.TRADE_CONTAINER_IS_BLOCKED_BY_TRADE;
@@ -235,17 +222,15 @@ namespace com.alvoria.anno.trade
 		public static ErrorCodes acceptNPCTrade(int _aiTraderEntityId, int _tradeAmount, int _shipEntityId, int _warehouseEntityId)
 		{
 			ComponentVO componentDataForEntityNr = global.ui.mComponentController_Zone.getComponentDataForEntityNr(_aiTraderEntityId);
-			bool flag = componentDataForEntityNr == null;
 			ErrorCodes result;
-			if (flag)
+			if (componentDataForEntityNr == null)
 			{
 				result = ErrorCodes.TRADE_NOT_FOUND;
 			}
 			else
 			{
 				AITradeVO aITradeVO = componentDataForEntityNr as AITradeVO;
-				bool flag2 = aITradeVO == null;
-				if (flag2)
+				if (aITradeVO == null)
 				{
 					result = ErrorCodes.TRADE_NOT_FOUND;
 				}
@@ -253,24 +238,21 @@ namespace com.alvoria.anno.trade
 				{
 					// Asking for more than the trader holds is rejected before the warehouse is
 					// checked.
-					bool flag3 = (double)_tradeAmount > aITradeVO.amount;
-					if (flag3)
+					if (_tradeAmount > aITradeVO.amount)
 					{
 						result = ErrorCodes.TRADE_TO_LESS_GOODS;
 					}
 					else
 					{
 						ComponentVO componentDataForEntityNr2 = global.ui.mComponentController.getComponentDataForEntityNr(_warehouseEntityId);
-						bool flag4 = componentDataForEntityNr2 == null;
-						if (flag4)
+						if (componentDataForEntityNr2 == null)
 						{
 							result = ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
 						}
 						else
 						{
 							TradeContainerVO tradeContainerVO = componentDataForEntityNr2 as TradeContainerVO;
-							bool flag5 = tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE;
-							if (flag5)
+							if (tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE)
 							{
 								result = ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
 							}
@@ -279,8 +261,7 @@ namespace com.alvoria.anno.trade
 								// An amount below 1 means take everything: zero or a negative
 								// value becomes the full amount the trader offers, converted to
 								// int.
-								bool flag6 = _tradeAmount < 1;
-								if (flag6)
+								if (_tradeAmount < 1)
 								{
 									_tradeAmount = global::flash.Object.@int(aITradeVO.amount);
 								}
@@ -310,15 +291,13 @@ namespace com.alvoria.anno.trade
 			TradeInfoVO tradeInfoVO = null;
 			foreach (TradeInfoVO current in TradeController.mTradeList.trades)
 			{
-				bool flag = global::flash.Object.AreEqual((object)current.interServerId, (object)_interServerId);
-				if (flag)
+				if (global::flash.Object.AreEqual(current.interServerId, _interServerId))
 				{
 					tradeInfoVO = current;
 					break;
 				}
 			}
-			bool flag2 = tradeInfoVO != null;
-			if (flag2)
+			if (tradeInfoVO != null)
 			{
 				result = tradeInfoVO;
 			}
@@ -331,76 +310,68 @@ namespace com.alvoria.anno.trade
 		/// </summary>
 		public static ErrorCodes acceptTrade(VODynamicType _interServerId, int _tradeAmount, int _shipEntityNr, int _warehouseEntityId)
 		{
-			TradeInfoVO result = null;
-			bool flag = TradeController.mTradeList == null || TradeController.mTradeList.trades == null;
-			ErrorCodes result2;
-			if (flag)
+			TradeInfoVO tradeInfoVO = null;
+			ErrorCodes result;
+			if (TradeController.mTradeList == null || TradeController.mTradeList.trades == null)
 			{
-				result2 = ErrorCodes.TRADE_NOT_FOUND;
+				result = ErrorCodes.TRADE_NOT_FOUND;
 			}
 			else
 			{
-				result = TradeController.getInterServerTradeVO(_interServerId);
-				bool flag2 = result == null;
-				if (flag2)
+				tradeInfoVO = TradeController.getInterServerTradeVO(_interServerId);
+				if (tradeInfoVO == null)
 				{
-					result2 = ErrorCodes.TRADE_NOT_FOUND;
+					result = ErrorCodes.TRADE_NOT_FOUND;
 				}
 				else
 				{
-					bool flag3 = (double)_tradeAmount > result.amount;
-					if (flag3)
+					if (_tradeAmount > tradeInfoVO.amount)
 					{
-						result2 = ErrorCodes.TRADE_TO_LESS_GOODS;
+						result = ErrorCodes.TRADE_TO_LESS_GOODS;
 					}
 					else
 					{
 						ComponentVO componentDataForEntityNr = global.ui.mComponentController.getComponentDataForEntityNr(_warehouseEntityId);
-						bool flag4 = componentDataForEntityNr == null;
-						if (flag4)
+						if (componentDataForEntityNr == null)
 						{
-							result2 = ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
+							result = ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
 						}
 						else
 						{
 							TradeContainerVO tradeContainerVO = componentDataForEntityNr as TradeContainerVO;
-							bool flag5 = tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE;
-							if (flag5)
+							if (tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE)
 							{
-								result2 = ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
+								result = ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
 							}
 							else
 							{
 								// An amount below 1 means accept the trade's whole remaining
 								// amount.
-								bool flag6 = _tradeAmount < 1;
-								if (flag6)
+								if (_tradeAmount < 1)
 								{
-									_tradeAmount = global::flash.Object.@int(result.amount);
+									_tradeAmount = global::flash.Object.@int(tradeInfoVO.amount);
 								}
 								AcceptTradeMessageVO acceptTradeMessageVO = new AcceptTradeMessageVO();
-								bool flag7 = result.type == TradeRole.OFFER;
-								if (flag7)
+								if (tradeInfoVO.type == TradeRole.OFFER)
 								{
-									bool flag8 = _shipEntityNr == -1;
-									if (flag8)
+									if (_shipEntityNr == -1)
 									{
 										return ErrorCodes.TRADE_SHIP_MISSING;
 									}
 									acceptTradeMessageVO.shipEntityId = _shipEntityNr;
 								}
-								acceptTradeMessageVO.interserverId = result.interServerId;
+								acceptTradeMessageVO.interserverId = tradeInfoVO.interServerId;
 								acceptTradeMessageVO.amount = _tradeAmount;
 								acceptTradeMessageVO.warehouseEntityId = _warehouseEntityId;
 								acceptTradeMessageVO.islandId = global.ui.mVisibleIslandId;
 								global.ui.mClientMessages.sendMessage(COMMAND.ACCEPT_TRADE, acceptTradeMessageVO);
-								result2 = ErrorCodes.NO_ERROR;
+								result = ErrorCodes.NO_ERROR;
 							}
 						}
 					}
 				}
 			}
-			return result2;
+			return result;
 		}
 		
 		/// <summary>
@@ -430,14 +401,11 @@ namespace com.alvoria.anno.trade
 			foreach (ComponentVO current in componentDataList)
 			{
 				TradeExecutionDataVO tradeExecutionDataVO = current as TradeExecutionDataVO;
-				bool flag = tradeExecutionDataVO == null;
-				if (!flag)
+				if (tradeExecutionDataVO != null)
 				{
-					bool flag2 = tradeExecutionDataVO.tradeContainerEntityId != _containerEntityId;
-					if (!flag2)
+					if (tradeExecutionDataVO.tradeContainerEntityId == _containerEntityId)
 					{
-						bool flag3 = tradeExecutionDataVO.tradeContainerIslandId != global.ui.mVisibleIslandId;
-						if (!flag3)
+						if (tradeExecutionDataVO.tradeContainerIslandId == global.ui.mVisibleIslandId)
 						{
 							return tradeExecutionDataVO;
 						}
