@@ -287,9 +287,7 @@ namespace com.alvoria.anno.trade {
 		/// </summary>
 		public virtual void readExternal(global::FluorineFx.AMF3.IDataInput input)  {
 
-			global::System.Double _local_amount;
-			_local_amount = input.readDouble();
-			_amount = _local_amount;
+			_amount = input.readDouble();
 			_goodId = input.readInt();
 			_id = input.readInt();
 			_label = input.readUTF();

@@ -115,9 +115,7 @@ namespace com.alvoria.anno.trade {
 		public override void readExternal(global::FluorineFx.AMF3.IDataInput input)  {
 			base.readExternal(input);
 
-			global::System.Double _local_amount;
-			_local_amount = input.readDouble();
-			_amount = _local_amount;
+			_amount = input.readDouble();
 			_costs = input.readDouble();
 			_definitionId = input.readInt();
 			_traderId = input.readUTF();

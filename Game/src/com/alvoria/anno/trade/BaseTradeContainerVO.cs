@@ -31,8 +31,6 @@ namespace com.alvoria.anno.trade {
 		/// writing back the same value leaves the object clean.
 		/// </summary>
 		public TradeContainerVO setAmount( double _amount ) {
-			bool isNotFirstCallIssue = false;
-			
 			if ( this._amount != _amount ) {
 				this._amount = _amount;
 				
@@ -47,8 +45,6 @@ namespace com.alvoria.anno.trade {
 			set { setAmount( value ); }
 		}
 		public TradeContainerVO setCoins( double _coins ) {
-			bool isNotFirstCallIssue = false;
-			
 			if ( this._coins != _coins ) {
 				this._coins = _coins;
 				
@@ -63,8 +59,6 @@ namespace com.alvoria.anno.trade {
 			set { setCoins( value ); }
 		}
 		public TradeContainerVO setCosts( double _costs ) {
-			bool isNotFirstCallIssue = false;
-			
 			// Costs compare by bit pattern, so NaN equals NaN and 0.0 differs from -0.0; the other
 			// doubles use ==, where NaN never matches and each NaN write marks the object dirty
 			// again.
@@ -82,8 +76,6 @@ namespace com.alvoria.anno.trade {
 			set { setCosts( value ); }
 		}
 		public TradeContainerVO setGoodId( int _goodId ) {
-			bool isNotFirstCallIssue = false;
-			
 			if ( this._goodId != _goodId ) {
 				this._goodId = _goodId;
 				
@@ -104,7 +96,7 @@ namespace com.alvoria.anno.trade {
 				throw new ArgumentException( "role cannot be null" );
 			}
 
-			bool isNotFirstCallIssue = false;
+			bool isForcedChange = false;
 			
 			if ( this._role == null ) {
 				if ( _role != null ) {
@@ -112,7 +104,7 @@ namespace com.alvoria.anno.trade {
 					
 				setDirtyFlagFor_MODIFIED();
 				}	
-			} else if ( isNotFirstCallIssue || ! this._role.Equals( _role ) ) {
+			} else if ( isForcedChange || ! this._role.Equals( _role ) ) {
 					this._role = _role;
 					
 				setDirtyFlagFor_MODIFIED();
@@ -126,8 +118,6 @@ namespace com.alvoria.anno.trade {
 			set { setRole( value ); }
 		}
 		public TradeContainerVO setTimeOut( double _timeOut ) {
-			bool isNotFirstCallIssue = false;
-			
 			if ( this._timeOut != _timeOut ) {
 				this._timeOut = _timeOut;
 				
@@ -142,11 +132,11 @@ namespace com.alvoria.anno.trade {
 			set { setTimeOut( value ); }
 		}
 		public TradeContainerVO setTradeId( InterServerDataID _tradeId ) {
-			bool isNotFirstCallIssue = false;
+			bool isForcedChange = false;
 			
 			// A null or freshly duplicated trade id not already held always counts as a change,
 			// even when it equals the current one by value.
-			isNotFirstCallIssue = _tradeId == null || _tradeId.isDuplicated() && ! ReferenceEquals(_tradeId, this._tradeId);
+			isForcedChange = _tradeId == null || _tradeId.isDuplicated() && ! ReferenceEquals(_tradeId, this._tradeId);
 
 			if ( this._tradeId == null ) {
 				if ( _tradeId != null ) {
@@ -154,7 +144,7 @@ namespace com.alvoria.anno.trade {
 					
 				setDirtyFlagFor_MODIFIED();
 				}	
-			} else if ( isNotFirstCallIssue || ! this._tradeId.Equals( _tradeId ) ) {
+			} else if ( isForcedChange || ! this._tradeId.Equals( _tradeId ) ) {
 					this._tradeId = _tradeId;
 					
 				setDirtyFlagFor_MODIFIED();

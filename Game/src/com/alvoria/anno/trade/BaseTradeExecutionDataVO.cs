@@ -34,8 +34,6 @@ namespace com.alvoria.anno.trade {
 		/// Each setter raises the modified flag only when the value actually changes.
 		/// </summary>
 		public TradeExecutionDataVO setAmount( double _amount ) {
-			bool isNotFirstCallIssue = false;
-			
 			if ( this._amount != _amount ) {
 				this._amount = _amount;
 				
@@ -57,11 +55,11 @@ namespace com.alvoria.anno.trade {
 				throw new ArgumentException( "coinsPlayer cannot be null" );
 			}
 
-			bool isNotFirstCallIssue = false;
+			bool isForcedChange = false;
 			
 			// A duplicated player not already held counts as changed even if it equals the current
 			// one, so the new instance is taken and the object is marked modified.
-			isNotFirstCallIssue = _coinsPlayer.isDuplicated() && ! ReferenceEquals(_coinsPlayer, this._coinsPlayer);
+			isForcedChange = _coinsPlayer.isDuplicated() && ! ReferenceEquals(_coinsPlayer, this._coinsPlayer);
 
 			if ( this._coinsPlayer == null ) {
 				if ( _coinsPlayer != null ) {
@@ -69,7 +67,7 @@ namespace com.alvoria.anno.trade {
 					
 				setDirtyFlagFor_MODIFIED();
 				}	
-			} else if ( isNotFirstCallIssue || ! this._coinsPlayer.Equals( _coinsPlayer ) ) {
+			} else if ( isForcedChange || ! this._coinsPlayer.Equals( _coinsPlayer ) ) {
 					this._coinsPlayer = _coinsPlayer;
 					
 				setDirtyFlagFor_MODIFIED();
@@ -83,8 +81,6 @@ namespace com.alvoria.anno.trade {
 			set { setCoinsPlayer( value ); }
 		}
 		public TradeExecutionDataVO setCosts( double _costs ) {
-			bool isNotFirstCallIssue = false;
-			
 			// Costs compare by bit pattern, so NaN matches NaN and 0.0 differs from -0.0; amount
 			// uses ==, where a NaN write always counts as a change.
 			if ( BitConverter.DoubleToInt64Bits(this._costs) != BitConverter.DoubleToInt64Bits(_costs) ) {
@@ -105,9 +101,9 @@ namespace com.alvoria.anno.trade {
 				throw new ArgumentException( "goodsPlayer cannot be null" );
 			}
 
-			bool isNotFirstCallIssue = false;
+			bool isForcedChange = false;
 			
-			isNotFirstCallIssue = _goodsPlayer.isDuplicated() && ! ReferenceEquals(_goodsPlayer, this._goodsPlayer);
+			isForcedChange = _goodsPlayer.isDuplicated() && ! ReferenceEquals(_goodsPlayer, this._goodsPlayer);
 
 			if ( this._goodsPlayer == null ) {
 				if ( _goodsPlayer != null ) {
@@ -115,7 +111,7 @@ namespace com.alvoria.anno.trade {
 					
 				setDirtyFlagFor_MODIFIED();
 				}	
-			} else if ( isNotFirstCallIssue || ! this._goodsPlayer.Equals( _goodsPlayer ) ) {
+			} else if ( isForcedChange || ! this._goodsPlayer.Equals( _goodsPlayer ) ) {
 					this._goodsPlayer = _goodsPlayer;
 					
 				setDirtyFlagFor_MODIFIED();
@@ -129,8 +125,6 @@ namespace com.alvoria.anno.trade {
 			set { setGoodsPlayer( value ); }
 		}
 		public TradeExecutionDataVO setShipEntityId( int _shipEntityId ) {
-			bool isNotFirstCallIssue = false;
-			
 			if ( this._shipEntityId != _shipEntityId ) {
 				this._shipEntityId = _shipEntityId;
 				
@@ -145,8 +139,6 @@ namespace com.alvoria.anno.trade {
 			set { setShipEntityId( value ); }
 		}
 		public TradeExecutionDataVO setTradeContainerEntityId( int _tradeContainerEntityId ) {
-			bool isNotFirstCallIssue = false;
-			
 			if ( this._tradeContainerEntityId != _tradeContainerEntityId ) {
 				this._tradeContainerEntityId = _tradeContainerEntityId;
 				
@@ -161,8 +153,6 @@ namespace com.alvoria.anno.trade {
 			set { setTradeContainerEntityId( value ); }
 		}
 		public TradeExecutionDataVO setTradeContainerIslandId( int _tradeContainerIslandId ) {
-			bool isNotFirstCallIssue = false;
-			
 			if ( this._tradeContainerIslandId != _tradeContainerIslandId ) {
 				this._tradeContainerIslandId = _tradeContainerIslandId;
 				

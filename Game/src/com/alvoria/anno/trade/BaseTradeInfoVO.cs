@@ -38,8 +38,6 @@ namespace com.alvoria.anno.trade {
 		/// Setters here only store changed values; no modified flag exists to raise.
 		/// </summary>
 		public TradeInfoVO setAmount( double _amount ) {
-			bool isNotFirstCallIssue = false;
-			
 			if ( this._amount != _amount ) {
 				this._amount = _amount;
 				
@@ -54,8 +52,6 @@ namespace com.alvoria.anno.trade {
 			set { setAmount( value ); }
 		}
 		public TradeInfoVO setCosts( double _costs ) {
-			bool isNotFirstCallIssue = false;
-			
 			// Costs compare by bit pattern, so NaN matches NaN and 0.0 differs from -0.0.
 			if ( BitConverter.DoubleToInt64Bits(this._costs) != BitConverter.DoubleToInt64Bits(_costs) ) {
 				this._costs = _costs;
@@ -79,11 +75,11 @@ namespace com.alvoria.anno.trade {
 				throw new ArgumentException( "interServerId cannot be null" );
 			}
 
-			bool isNotFirstCallIssue = false;
+			bool isForcedChange = false;
 			
 			// A duplicated id not already held is always taken, even when it equals the current
 			// one by value.
-			isNotFirstCallIssue = _interServerId.isDuplicated() && ! ReferenceEquals(_interServerId, this._interServerId);
+			isForcedChange = _interServerId.isDuplicated() && ! ReferenceEquals(_interServerId, this._interServerId);
 
 			if ( this._interServerId == null ) {
 				if ( _interServerId != null ) {
@@ -91,7 +87,7 @@ namespace com.alvoria.anno.trade {
 					
 				
 				}	
-			} else if ( isNotFirstCallIssue || ! this._interServerId.Equals( _interServerId ) ) {
+			} else if ( isForcedChange || ! this._interServerId.Equals( _interServerId ) ) {
 					this._interServerId = _interServerId;
 					
 				
@@ -113,9 +109,9 @@ namespace com.alvoria.anno.trade {
 				throw new ArgumentException( "owner cannot be null" );
 			}
 
-			bool isNotFirstCallIssue = false;
+			bool isForcedChange = false;
 			
-			isNotFirstCallIssue = _owner.isDuplicated() && ! ReferenceEquals(_owner, this._owner);
+			isForcedChange = _owner.isDuplicated() && ! ReferenceEquals(_owner, this._owner);
 
 			if ( this._owner == null ) {
 				if ( _owner != null ) {
@@ -123,7 +119,7 @@ namespace com.alvoria.anno.trade {
 					
 				
 				}	
-			} else if ( isNotFirstCallIssue || ! this._owner.Equals( _owner ) ) {
+			} else if ( isForcedChange || ! this._owner.Equals( _owner ) ) {
 					this._owner = _owner;
 					
 				
@@ -137,8 +133,6 @@ namespace com.alvoria.anno.trade {
 			set { setOwner( value ); }
 		}
 		public TradeInfoVO setTimeOut( double _timeOut ) {
-			bool isNotFirstCallIssue = false;
-			
 			if ( this._timeOut != _timeOut ) {
 				this._timeOut = _timeOut;
 				
@@ -153,8 +147,6 @@ namespace com.alvoria.anno.trade {
 			set { setTimeOut( value ); }
 		}
 		public TradeInfoVO setTradeId( int _tradeId ) {
-			bool isNotFirstCallIssue = false;
-			
 			if ( this._tradeId != _tradeId ) {
 				this._tradeId = _tradeId;
 				
@@ -177,7 +169,7 @@ namespace com.alvoria.anno.trade {
 				throw new ArgumentException( "type cannot be null" );
 			}
 
-			bool isNotFirstCallIssue = false;
+			bool isForcedChange = false;
 			
 			if ( this._type == null ) {
 				if ( _type != null ) {
@@ -185,7 +177,7 @@ namespace com.alvoria.anno.trade {
 					
 				
 				}	
-			} else if ( isNotFirstCallIssue || ! this._type.Equals( _type ) ) {
+			} else if ( isForcedChange || ! this._type.Equals( _type ) ) {
 					this._type = _type;
 					
 				
