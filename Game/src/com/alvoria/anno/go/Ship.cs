@@ -191,14 +191,12 @@ namespace com.alvoria.anno.go
 		public virtual void setTypeVariationWithoutcheck(com.alvoria.anno.ship.ShipLayerType _type, int _var)
 		{
 			ShipLayerDefinitionVO layerDef_shipdef = null;
-			ShipDirectionDefinitionVO dirInfo = null;
 			int layers = 0;
 			int which = 0;
 			ShipLayerEntryDefinitionVO info = null;
 			GO layer = null;
 			layerDef_shipdef = this.mShipDefinition.layerInfos;
-			foreach (ShipDirectionDefinitionVO dirInfo_loopVar in layerDef_shipdef.list) {
-				dirInfo = dirInfo_loopVar;
+			foreach (ShipDirectionDefinitionVO dirInfo in layerDef_shipdef.list) {
 				layers = dirInfo.layer.Length;
 				for (which = 0; which < layers; which++) {
 					info = dirInfo.layer[which];
@@ -237,9 +235,7 @@ namespace com.alvoria.anno.go
 		{
 			int i = 0;
 			ShipLayerDefinitionVO layerDef_shipdef = null;
-			ShipDirectionDefinitionVO dirInfo = null;
 			flash.Vector<GO> goVector = null;
-			ShipLayerEntryDefinitionVO shipLayerEntry = null;
 			int shipAnimIndex = 0;
 			GO shipAnim = null;
 			i = 0;
@@ -248,11 +244,9 @@ namespace com.alvoria.anno.go
 			this.mEntityNummer = _shipVO.entityNr;
 			this.mShipVO = _shipVO;
 			this.mInfoLayerGO.copyFromVO(_shipVO, false);
-			foreach (ShipDirectionDefinitionVO dirInfo_loopVar in layerDef_shipdef.list) {
-				dirInfo = dirInfo_loopVar;
+			foreach (ShipDirectionDefinitionVO dirInfo in layerDef_shipdef.list) {
 				goVector = new flash.Vector<GO>();
-				foreach (ShipLayerEntryDefinitionVO shipLayerEntry_loopVar in dirInfo.layer) {
-					shipLayerEntry = shipLayerEntry_loopVar;
+				foreach (ShipLayerEntryDefinitionVO shipLayerEntry in dirInfo.layer) {
 					shipAnimIndex = @global.shipGroup.getNrFromName(shipLayerEntry.file);
 					// Entries whose file name is not in the ship group are skipped. After a skip,
 					// later vector positions shift against the definition's layer indices, and
@@ -302,10 +296,8 @@ namespace com.alvoria.anno.go
 		public virtual bool setDirection(IslandDirection _dir)
 		{
 			ShipLayerDefinitionVO layerDef_shipdef = null;
-			ShipDirectionDefinitionVO dirInfo = null;
 			layerDef_shipdef = this.mShipDefinition.layerInfos;
-			foreach (ShipDirectionDefinitionVO dirInfo_loopVar in layerDef_shipdef.list) {
-				dirInfo = dirInfo_loopVar;
+			foreach (ShipDirectionDefinitionVO dirInfo in layerDef_shipdef.list) {
 				if (AreEqual(dirInfo.direction, _dir)) {
 					this.mDirInfo = dirInfo;
 					return true;

@@ -54,16 +54,15 @@ namespace com.alvoria.anno.leaderboard
 		}
 		
 		
-		public static void  enableLogging(bool _logTrades)
+		public static void  enableLogging(bool _enabled)
 		{
-			mLoggingEnabled = _logTrades;
+			mLoggingEnabled = _enabled;
 		}
 		
 		// handler
 		public static void  update(global::com.alvoria.anno.scoring.ClientScoringVO _scoring)
 		{
 			ScoringDefinitionVO scoringDefinition = null;
-			ClientScoringEntryVO entry = null;
 			string log = null;
 			
 			ApplicationFacade.sendNotification("leaderboardReceived", _scoring);
@@ -76,16 +75,14 @@ namespace com.alvoria.anno.leaderboard
 				
 				if (global::flash.Object.AreEqual(scoringDefinition.idType, ScoringIdType.GUILDID) == true)
 				{
-					foreach (ClientScoringEntryVO enumerator_entry in _scoring.entries)
+					foreach (ClientScoringEntryVO entry in _scoring.entries)
 					{
-						entry = enumerator_entry;
 					}
 				}
 				else
 				{
-					foreach (ClientScoringEntryVO enumerator_entry2 in _scoring.entries)
+					foreach (ClientScoringEntryVO entry in _scoring.entries)
 					{
-						entry = enumerator_entry2;
 						log = ((entry.playerInfo.guildId > 0) ? (entry.playerInfo.guildName + "(" + entry.playerInfo.guildTag + ")") : "[]");
 					}
 				}

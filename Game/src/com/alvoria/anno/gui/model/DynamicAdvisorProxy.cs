@@ -56,9 +56,9 @@ namespace com.alvoria.anno.gui.model
 		/// </summary>
 		public virtual void checkAdvisor()
 		{
-			bool flag = false;
-			flag = AdvisorManager.isAdvisorEnabled() == 1;
-			if (!flag)
+			bool isAdvisorEnabled = false;
+			isAdvisorEnabled = AdvisorManager.isAdvisorEnabled() == 1;
+			if (!isAdvisorEnabled)
 			{
 				this.clearAdvisorCloseList();
 				AdvisorManager.unMarkAllPositionsOnMap();
@@ -215,20 +215,20 @@ namespace com.alvoria.anno.gui.model
 		/// </summary>
 		private bool addAdvisorToClosedListIfNotAlreadyAdded(DynamicAdvisorGVO dynamicAdvisorGVO)
 		{
-			bool flag = false;
-			flag = this.wasAdvisorClosedByClosedButton(dynamicAdvisorGVO.advisorDefinition);
-			if (!flag)
+			bool wasClosed = false;
+			wasClosed = this.wasAdvisorClosedByClosedButton(dynamicAdvisorGVO.advisorDefinition);
+			if (!wasClosed)
 			{
 				mClosedAdvisors.push(dynamicAdvisorGVO.advisorDefinition);
 			}
-			return flag;
+			return wasClosed;
 		}
 
 		public virtual bool wasAdvisorClosedByClosedButton(AdvisorDefinition _advisorDefinition)
 		{
-			bool flag = false;
+			bool wasClosed = false;
 			AdvisorDefinition closeAdvisor = null;
-			flag = false;
+			wasClosed = false;
 			List<AdvisorDefinition>.Enumerator enumerator = flash.Object.GetForEachEnumerator<AdvisorDefinition>(this.mClosedAdvisors);
 			while (flash.Object.GetValueFromEnumerator(ref enumerator, ref closeAdvisor))
 			{
@@ -236,11 +236,11 @@ namespace com.alvoria.anno.gui.model
 				// not count as closed.
 				if (closeAdvisor == _advisorDefinition)
 				{
-					flag = true;
+					wasClosed = true;
 					break;
 				}
 			}
-			return flag;
+			return wasClosed;
 		}
 
 		public virtual void okButtonPressed(DynamicAdvisorGVO _dynamicAdvisorGVO)

@@ -209,16 +209,13 @@ namespace com.alvoria.anno.gui.model {
 		/// holding old GuildGVO objects go stale.
 		/// </summary>
 		public virtual void updateGuildList(GuildOverviewVO guildOverviewVO) {
-			GuildOverviewEntryVO guildOverviewEntryVO;
 			GuildGVO guildGVO;
 			int nextRank = 1;
 			flash.Array eachItem;
-			GuildGVO guildGVO2;
 
 			guilds.removeAll();
 
-			foreach (GuildOverviewEntryVO guildOverviewEntryVO2 in guildOverviewVO.guildOverviewEntries) {
-				guildOverviewEntryVO = guildOverviewEntryVO2;
+			foreach (GuildOverviewEntryVO guildOverviewEntryVO in guildOverviewVO.guildOverviewEntries) {
 				guildGVO = new GuildGVO();
 				guildGVO.id = flash.Object.@int(guildOverviewEntryVO.id);
 				guildGVO.name = guildOverviewEntryVO.name;
@@ -236,8 +233,7 @@ namespace com.alvoria.anno.gui.model {
 			nextRank = 1;
 			eachItem = guilds.toArray();
 			foreach (GuildGVO eachGuild in eachItem) {
-				guildGVO2 = eachGuild;
-				guildGVO2.rank = nextRank++;
+				eachGuild.rank = nextRank++;
 			}
 
 			guildListRequested = false;

@@ -34,7 +34,6 @@ namespace com.alvoria.anno.gui.model {
 		}
 		
 		public virtual void sendMail(string subject, string body, string recipients) {
-			string recString;
 			NewMailMessageVO querryVO;
 			querryVO = new NewMailMessageVO();
 			querryVO.subject = subject;
@@ -46,8 +45,7 @@ namespace com.alvoria.anno.gui.model {
 			
 			// No entries are filtered, so a trailing or doubled ";" adds an empty name to the
 			// receiver list, and an empty recipients string gives a list with one empty entry.
-			foreach (string recString_loopVariable in flash.String.split(recipients, ";")) {
-				recString = recString_loopVariable;
+			foreach (string recString in flash.String.split(recipients, ";")) {
 				querryVO.receiverList.push(recString);
 			}
 			
@@ -331,7 +329,6 @@ namespace com.alvoria.anno.gui.model {
 			flash.Array parts;
 			ArrayCollection attachments;
 			AttachmentsVO attachmentsVO;
-			com.alvoria.anno.item.ItemDescriptionVO itemdescriptionVO;
 			mailVO = new MailGVO();
 			mailVO.entityId = mail.entityNr;
 			mailVO.senderId = mail.senderID;
@@ -356,8 +353,7 @@ namespace com.alvoria.anno.gui.model {
 			attachments = new ArrayCollection(null);
 			attachmentsVO = mail.attachmentsVO;
 			if ((attachmentsVO != null)) {
-				foreach (com.alvoria.anno.item.ItemDescriptionVO itemdescriptionVO_loopVariable in mail.attachmentsVO.itemDescriptions) {
-					itemdescriptionVO = itemdescriptionVO_loopVariable;
+				foreach (com.alvoria.anno.item.ItemDescriptionVO itemdescriptionVO in mail.attachmentsVO.itemDescriptions) {
 					attachments.addItem(ZoneProxy.createItemGVOFromItemDescription(itemdescriptionVO));
 				}
 			}

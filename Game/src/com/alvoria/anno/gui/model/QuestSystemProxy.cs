@@ -216,11 +216,9 @@ namespace com.alvoria.anno.gui.model
         /// </summary>
         public virtual void updateQuestList(Vector<ComponentVO> questVector)
         {
-            ComponentVO comVO = null;
 
-            foreach (ComponentVO enumerator_comVO in questVector)
+            foreach (ComponentVO comVO in questVector)
             {
-                comVO = enumerator_comVO;
                 // RunningQuestVO is tested first, so a type that is both a quest and an
                 // achievement is handled as a quest; entries of any other type are ignored.
                 if ((comVO as RunningQuestVO) != null)
@@ -367,14 +365,12 @@ namespace com.alvoria.anno.gui.model
             quest.acceptMode = runningQuest.definition.acceptState;
             quest.questName = runningQuest.definition.name;
 
-            RunningItemDescriptionVO itemDescription = null;
             Vector<ComponentVO> itemDescriptionVector = @global.ui.mComponentController_Zone.getChildren(ComponentTypes.ITEM_DESCRIPTION, runningQuest.entityNr);
 
             if (itemDescriptionVector != null)
             {
-                foreach (RunningItemDescriptionVO enumerator_itemDescription in itemDescriptionVector)
+                foreach (RunningItemDescriptionVO itemDescription in itemDescriptionVector)
                 {
-                    itemDescription = enumerator_itemDescription;
                     if (itemDescription.content.StartsWith("Loottable"))
                     {
                         // Result has the form "AddGood:<name>:1", so later parsing by colon sees
@@ -593,16 +589,14 @@ namespace com.alvoria.anno.gui.model
             GeneralInterface ui = null;
 
             Vector<ComponentVO> questVector = null;
-            ComponentVO comVO = null;
 
             RunningQuestVO foundQuest = null;
 
             ui = @global.ui;
             questVector = ui.mComponentController_Zone.getComponentDataList(ComponentTypes.QUEST);
 
-            foreach (ComponentVO enumerator_comVO in questVector)
+            foreach (ComponentVO comVO in questVector)
             {
-                comVO = enumerator_comVO;
                 // Assumes every QUEST component is a RunningQuestVO; any other type would become
                 // null and fail on the next line.
                 foundQuest = comVO as RunningQuestVO;
@@ -808,13 +802,10 @@ namespace com.alvoria.anno.gui.model
             RunningQuestVO parentQuest = null;
             int chapter = 0;
             Vector<ComponentVO> triggerVector = null;
-            ComponentVO triggerComponent = null;
             RunningTriggerVO runningTrigger = null;
             QuestConditionVO condition = null;
             Vector<ComponentVO> rewardVector = null;
-            RunningItemDescriptionVO itemDescription = null;
             RewardEntryVO reward = null;
-            ItemDescriptionVO itemDescriptionVO = null;
             ItemDefinitionVO itemDefinition = null;
 
             bool showSpecialRewardScreen = false;
@@ -950,9 +941,8 @@ namespace com.alvoria.anno.gui.model
                 condition = new QuestConditionVO(quest);
             }
 
-            foreach (RunningTriggerVO enumerator_triggerComponent in triggerVector)
+            foreach (RunningTriggerVO triggerComponent in triggerVector)
             {
-                triggerComponent = enumerator_triggerComponent;
                 runningTrigger = triggerComponent as RunningTriggerVO;
 
                 // Conditions are looked up by trigger index, so the conditions list must hold at
@@ -996,10 +986,8 @@ namespace com.alvoria.anno.gui.model
             quest.penalty.removeAll();
             rewardVector = @global.ui.mComponentController_Zone.getChildren(ComponentTypes.ITEM_DESCRIPTION, questVO.entityNr);
 
-            foreach (RunningItemDescriptionVO enumerator_itemDescription in rewardVector)
+            foreach (RunningItemDescriptionVO itemDescription in rewardVector)
             {
-                itemDescription = enumerator_itemDescription;
-
                 reward = createRewardDescription(itemDescription);
                 if (reward != null)
                 {
@@ -1016,9 +1004,8 @@ namespace com.alvoria.anno.gui.model
                 response(QuestResponseType.ACCEPT, quest.id);
             }
 
-            foreach (ItemDescriptionVO enumerator_itemDescriptionVO in questVO.mDefinition.penaltyRewards)
+            foreach (ItemDescriptionVO itemDescriptionVO in questVO.mDefinition.penaltyRewards)
             {
-                itemDescriptionVO = enumerator_itemDescriptionVO;
                 itemDefinition = itemDescriptionVO.data.getItemDefinition();
 
                 if (itemDefinition != null && itemDefinition.actions.Length > 0)
@@ -1049,9 +1036,8 @@ namespace com.alvoria.anno.gui.model
                         if (ownerId == 0 || ownerId == playerID)
                         {
                             advisorId = null;
-                            foreach (RunningTriggerVO enumerator_triggerComponent in triggerVector)
+                            foreach (RunningTriggerVO triggerComponent in triggerVector)
                             {
-                                triggerComponent = enumerator_triggerComponent;
                                 runningTrigger = triggerComponent as RunningTriggerVO;
 
                                 condition = quest.conditions.getItemAt(runningTrigger.index) as QuestConditionVO;
@@ -1205,12 +1191,10 @@ namespace com.alvoria.anno.gui.model
 
             QuestConditionVO condition = null;
             Vector<ComponentVO> triggerVector;
-            ComponentVO trigger = null;
             RunningAchievementTriggerVO runningTrigger = null;
             int i = 0;
 
             Vector<ComponentVO> rewardVector;
-            ItemDescriptionVO item = null;
             RewardEntryVO reward =  null;
 
             definition = GameSettingsVO.getAchievementDefinition(achievementName); // might be null
@@ -1248,9 +1232,8 @@ namespace com.alvoria.anno.gui.model
             if (definition != null)
             {
                 triggerVector = @global.ui.mComponentController_Zone.getChildren(ComponentTypes.RUNNING_ACHIEVEMENT_TRIGGER, id);
-                foreach (RunningAchievementTriggerVO enumerator_trigger in triggerVector)
+                foreach (RunningAchievementTriggerVO trigger in triggerVector)
                 {
-                    trigger = enumerator_trigger;
                     runningTrigger = trigger as RunningAchievementTriggerVO;
 
                     condition = new QuestConditionVO(quest);
@@ -1282,9 +1265,8 @@ namespace com.alvoria.anno.gui.model
             quest.reward.removeAll();
             quest.rewardItems.removeAll();
 
-            foreach (ItemDescriptionVO enumerator_item in rewardVector)
+            foreach (ItemDescriptionVO item in rewardVector)
             {
-                item = enumerator_item;
                 reward = createRewardDescription(item);
 
                 if (reward != null)
@@ -1512,11 +1494,9 @@ namespace com.alvoria.anno.gui.model
         /// </summary>
         public virtual QuestGVO findQuest(int id)
         {
-            QuestGVO quest = null;
 
-            foreach (QuestGVO enumerator_quest in questList.source)
+            foreach (QuestGVO quest in questList.source)
             {
-                quest = enumerator_quest;
                 if (quest.id == id)
                 {
                     return quest;
@@ -1527,11 +1507,9 @@ namespace com.alvoria.anno.gui.model
 
         public virtual QuestCategoryGVO findCategory(Array categories, string categoryName)
         {
-            QuestCategoryGVO category = null;
 
-            foreach (QuestCategoryGVO enumerator_category in categories)
+            foreach (QuestCategoryGVO category in categories)
             {
-                category = enumerator_category;
                 if (category.name == categoryName)
                 {
                     return category;
@@ -1542,11 +1520,9 @@ namespace com.alvoria.anno.gui.model
 
         private QuestConditionVO findCondition(QuestGVO quest, int id)
         {
-            QuestConditionVO condition = null;
 
-            foreach (QuestConditionVO enumerator_condition in quest.conditions.source)
+            foreach (QuestConditionVO condition in quest.conditions.source)
             {
-                condition = enumerator_condition;
                 if (condition.id == id)
                 {
                     return condition;
@@ -1824,9 +1800,7 @@ namespace com.alvoria.anno.gui.model
             Vector<ComponentVO> behaviorDatalist = null;
             int entityNrBehavior = 0;
 
-            LocationBehaviorVO localBehavior = null;
             Vector<ComponentVO> allQuests = null;
-            RunningQuestVO runningQst = null;
 
             // make sure it is a quest ship
             if (_ship.mShipVO == null || !_ship.mShipVO.hasFlag(ShipFlags.QUEST_SHIP))
@@ -1838,9 +1812,8 @@ namespace com.alvoria.anno.gui.model
             entityNrBehavior = -1;
 
             // find matching behavior
-            foreach (LocationBehaviorVO enumerator_localBehavior in behaviorDatalist)
+            foreach (LocationBehaviorVO localBehavior in behaviorDatalist)
             {
-                localBehavior = enumerator_localBehavior;
                 // Quest ships are matched only on behaviours with an island id below 1.
                 if (localBehavior.locationIslandId < 1 && localBehavior.locationEntityId == _ship.mEntityNummer)
                 {
@@ -1858,9 +1831,8 @@ namespace com.alvoria.anno.gui.model
 
             // find the parent quest and give back entity nr.
 
-            foreach (RunningQuestVO enumerator_qst in allQuests)
+            foreach (RunningQuestVO runningQst in allQuests)
             {
-                runningQst = enumerator_qst;
                 if (runningQst.parentEntityNr == entityNrBehavior)
                     return runningQst.entityNr;
             }

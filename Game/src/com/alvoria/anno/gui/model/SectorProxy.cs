@@ -60,12 +60,10 @@ namespace com.alvoria.anno.gui.model
 
 		public virtual SectorGVO findBySectorId(int id)
 		{
-			SectorGVO _sector = null;
 			// A linear scan by id; before initWithSectorList has run, _sectors is null and this
 			// throws.
-			foreach (SectorGVO _sector_loopVariable in _sectors.toArray())
+			foreach (SectorGVO _sector in _sectors.toArray())
 			{
-				_sector = _sector_loopVariable;
 				if (_sector.id == id)
 				{
 					return _sector;
@@ -96,23 +94,19 @@ namespace com.alvoria.anno.gui.model
 
 		public virtual void initWithSectorList(flash.Vector<ComponentVO> sectorList)
 		{
-			SectorGVO _sector = null;
-			ComponentVO _sectorVO = null;
 			if (flash.Object.AreNotEqual(_sectors, null))
 			{
 				// Running exploration timers of the old list are removed before it is replaced, so
 				// none keep running for discarded sectors.
-				foreach (SectorGVO _sector_loopVariable in _sectors.toArray())
+				foreach (SectorGVO _sector in _sectors.toArray())
 				{
-					_sector = _sector_loopVariable;
 					_sector.removeExplorationTimer();
 				}
 				_sectors = null;
 			}
 			_sectors = new ArrayList(null);
-			foreach (ComponentVO _sectorVO_loopVariable in sectorList)
+			foreach (ComponentVO _sectorVO in sectorList)
 			{
-				_sectorVO = _sectorVO_loopVariable;
 				_sectors.addItem((_sectorVO as SectorVO).convertFromVO(new flash.StringFromQuestDefinitionTriggerVOFunction(vo.QuestConditionVO.getConditionAmountForType)));
 			}
 			// The player's data and goods came before the island's sectors.
@@ -123,7 +117,6 @@ namespace com.alvoria.anno.gui.model
 		public virtual void updateSectorExplorationTimes()
 		{
 			ZoneDataVO _zoneData = null;
-			SectorGVO _sectorGVO = null;
 			if (flash.Object.AreEqual(_sectors, null))
 			{
 				return;
@@ -133,9 +126,8 @@ namespace com.alvoria.anno.gui.model
 			{
 				return;
 			}
-			foreach (SectorGVO _sectorGVO_loopVariable in _sectors.toArray())
+			foreach (SectorGVO _sectorGVO in _sectors.toArray())
 			{
-				_sectorGVO = _sectorGVO_loopVariable;
 				// The zone modifier is a percentage and the result is truncated, for example a
 				// base time of 300 at modifier 75 gives 225.
 				_sectorGVO.explorationTime = (int)((_sectorGVO.baseExplorationTime * _zoneData.sectorExploreTimeModificator) / 100);
@@ -152,28 +144,24 @@ namespace com.alvoria.anno.gui.model
 
 		public virtual void updatePlayerVO(PlayerVO playerVO)
 		{
-			SectorGVO _sector = null;
 			if (flash.Object.AreEqual(playerVO, null) || flash.Object.AreEqual(_sectors, null))
 			{
 				return;
 			}
-			foreach (SectorGVO _sector_loopVariable in _sectors.toArray())
+			foreach (SectorGVO _sector in _sectors.toArray())
 			{
-				_sector = _sector_loopVariable;
 				_sector.playerVO = playerVO;
 			}
 		}
 
 		public virtual void updateGoodsContainer(GoodsContainerVO goodsContainerVO)
 		{
-			SectorGVO _sector = null;
 			if (flash.Object.AreEqual(goodsContainerVO, null) || flash.Object.AreEqual(_sectors, null))
 			{
 				return;
 			}
-			foreach (SectorGVO _sector_loopVariable in _sectors.toArray())
+			foreach (SectorGVO _sector in _sectors.toArray())
 			{
-				_sector = _sector_loopVariable;
 				_sector.goodsContainerVO = goodsContainerVO;
 				// Resources are checked again for each sector once its goods container is
 				// replaced.

@@ -44,14 +44,12 @@ namespace com.alvoria.anno.gui.model
 		{
 			flash.Vector<LeafVO> _treeLeaves = null;
 			flash.Vector<ComponentVO> _leafes = null;
-			LeafVO _leaf = null;
 			_treeLeaves = new flash.Vector<LeafVO>();
 			// Leaves are read fresh from the zone components on every call, so each lookup
 			// rebuilds the list.
 			_leafes = ui.mComponentController_Zone.getComponentDataList(ComponentTypes.LEAF);
-			foreach (LeafVO _leaf_loopVariable in _leafes)
+			foreach (LeafVO _leaf in _leafes)
 			{
-				_leaf = _leaf_loopVariable;
 				if (_leaf.definition.treeId == treeId)
 				{
 					_treeLeaves[_treeLeaves.Length] = _leaf;
@@ -63,11 +61,9 @@ namespace com.alvoria.anno.gui.model
 		public virtual LeafVO getTreeLeaf(int treeId, int leafId)
 		{
 			flash.Vector<LeafVO> _leaves = null;
-			LeafVO _leaf = null;
 			_leaves = getTreeLeaves(treeId);
-			foreach (LeafVO _leaf_loopVariable in _leaves)
+			foreach (LeafVO _leaf in _leaves)
 			{
-				_leaf = _leaf_loopVariable;
 				if (_leaf.definition.id == leafId)
 				{
 					return _leaf;
@@ -78,10 +74,8 @@ namespace com.alvoria.anno.gui.model
 
 		public virtual TechTreeGVO getTechTree(int treeId)
 		{
-			TechTreeGVO _tree = null;
-			foreach (TechTreeGVO _tree_loopVariable in mTechTrees.toArray())
+			foreach (TechTreeGVO _tree in mTechTrees.toArray())
 			{
-				_tree = _tree_loopVariable;
 				if (_tree.id == treeId)
 				{
 					return _tree;
@@ -93,13 +87,11 @@ namespace com.alvoria.anno.gui.model
 		public virtual TechItemGVO getTechTreeItem(int treeId, int itemId)
 		{
 			TechTreeGVO _tree = null;
-			TechItemGVO _item = null;
 			_tree = getTechTree(treeId);
 			if (flash.Object.AreNotEqual(_tree, null))
 			{
-				foreach (TechItemGVO _item_loopVariable in _tree.items.toArray())
+				foreach (TechItemGVO _item in _tree.items.toArray())
 				{
-					_item = _item_loopVariable;
 					if (_item.id == itemId)
 					{
 						return _item;
@@ -118,12 +110,10 @@ namespace com.alvoria.anno.gui.model
 		{
 			int minLevel = 0;
 			ChargeDefinitionVO minCharge = null;
-			ChargeDefinitionVO charge = null;
 			minLevel = int.MaxValue;
 			minCharge = null;
-			foreach (ChargeDefinitionVO _charge_loopVariable in leaf.definition.charges)
+			foreach (ChargeDefinitionVO charge in leaf.definition.charges)
 			{
-				charge = _charge_loopVariable;
 				// The test compares the leaf level with the running minimum, not with the charge
 				// level, so on the first pass it returns the first charge when the leaf level is
 				// below int.MaxValue, and null when there are no charges.
@@ -141,12 +131,10 @@ namespace com.alvoria.anno.gui.model
 		{
 			int minLevel = 0;
 			ChargeDefinitionVO minCharge = null;
-			ChargeDefinitionVO charge = null;
 			minLevel = int.MaxValue;
 			minCharge = null;
-			foreach (ChargeDefinitionVO _charge_loopVariable in leaf.definition.charges)
+			foreach (ChargeDefinitionVO charge in leaf.definition.charges)
 			{
-				charge = _charge_loopVariable;
 				// Picks the charge with the lowest level above the current one; null when the leaf
 				// has reached or passed every charge level.
 				if (charge.level > leaf.chargeLevel && charge.level < minLevel)
@@ -219,11 +207,9 @@ namespace com.alvoria.anno.gui.model
 		public virtual void initLeaves()
 		{
 			flash.Vector<ComponentVO> _leafes = null;
-			LeafVO _leaf = null;
 			_leafes = ui.mComponentController_Zone.getComponentDataList(ComponentTypes.LEAF);
-			foreach (LeafVO _leaf_loopVariable in _leafes)
+			foreach (LeafVO _leaf in _leafes)
 			{
-				_leaf = _leaf_loopVariable;
 				initLeaf(_leaf);
 			}
 			// All items must exist first so updateLeaf can link dependencies to items already in
@@ -257,13 +243,11 @@ namespace com.alvoria.anno.gui.model
 		public virtual void updateLeavesUnlockableState()
 		{
 			flash.Vector<ComponentVO> _leafes = null;
-			LeafVO _leaf = null;
 			int _treeId = 0;
 			TechItemGVO _item = null;
 			_leafes = ui.mComponentController_Zone.getComponentDataList(ComponentTypes.LEAF);
-			foreach (LeafVO _leaf_loopVariable in _leafes)
+			foreach (LeafVO _leaf in _leafes)
 			{
-				_leaf = _leaf_loopVariable;
 				_treeId = _leaf.definition.treeId;
 				_item = getTechTreeItem(_treeId, _leaf.entityNr);
 				// An item not yet created by initLeaf makes this throw.
@@ -275,11 +259,9 @@ namespace com.alvoria.anno.gui.model
 		public virtual void updateLeaves()
 		{
 			flash.Vector<ComponentVO> _leafes = null;
-			LeafVO _leaf = null;
 			_leafes = ui.mComponentController_Zone.getComponentDataList(ComponentTypes.LEAF);
-			foreach (LeafVO _leaf_loopVariable in _leafes)
+			foreach (LeafVO _leaf in _leafes)
 			{
-				_leaf = _leaf_loopVariable;
 				updateLeaf(_leaf, false);
 			}
 		}

@@ -273,11 +273,9 @@ namespace com.alvoria.anno.gui.model {
         /// trades the given good are added.
         /// </summary>
         virtual public void updateNPCTradeList(Vector<ComponentVO> vec, int goodId) {
-            ComponentVO comp = null;
             AITradeVO npcVO = null;
 
-            foreach (ComponentVO comp_loopVar in vec) {
-                comp = comp_loopVar;
+            foreach (ComponentVO comp in vec) {
                 npcVO = comp as AITradeVO;
                 if (GameSettingsVO.getAITradeDefinition(npcVO.traderId, npcVO.definitionId).goodId == goodId) {
                     updateNPCTradeGVO(npcVO);
@@ -300,13 +298,11 @@ namespace com.alvoria.anno.gui.model {
         /// Rebuilds the slot list from scratch, so slots missing from the new data disappear.
         /// </summary>
         virtual public void updateHarbourSlotList(Vector<ComponentVO> vec) {
-            ComponentVO component = null;
             TradeContainerVO tradeContainer = null;
 
             tradeSlots.removeAll();
 
-            foreach (ComponentVO component_loopVar in vec) {
-                component = component_loopVar;
+            foreach (ComponentVO component in vec) {
                 tradeContainer = component as TradeContainerVO;
                 updateHarbourSlotGVO(tradeContainer);
             }

@@ -95,15 +95,12 @@ namespace com.alvoria.anno.gui.model
         {
             BuildingDefinitionVO buildingDefinitionVO;
             StreetDefinitionVO streetDefinitionVO;
-            BuildingGVO building;
             AchievementVO achievement;
 
             var values = @global.buildingsByName.Values;
 
-            foreach (BuildingGVO building2 in values)
+            foreach (BuildingGVO building in values)
             {
-                building = building2;
-
                 buildingDefinitionVO = GameSettingsVO.getBuildingDefinitionVO(building.name);
                 if (buildingDefinitionVO == null)
                 {
@@ -517,7 +514,6 @@ namespace com.alvoria.anno.gui.model
         {
             IslandOverviewVO islandOverviewVO = null;
             Object populationPerCivLevel = null;
-            PopulationDefinitionVO populationDefinitionVO = null;
             PopulationGVO populationGVO = null;
             PopulationVO populationVO = null;
 
@@ -525,9 +521,8 @@ namespace com.alvoria.anno.gui.model
             if (!ReferenceEquals(islandOverviewVO, null))
             {
                 populationPerCivLevel = new Object();
-                foreach (PopulationDefinitionVO populationDefinitionVO2 in GameSettingsVO.getPopulationDefinitions().Values)
+                foreach (PopulationDefinitionVO populationDefinitionVO in GameSettingsVO.getPopulationDefinitions().Values)
                 {
-                    populationDefinitionVO = populationDefinitionVO2;
                     populationGVO = new PopulationGVO();
                     // Objects are keyed by civ level. The upgrade figures are filled only where a
                     // population component exists.
@@ -594,7 +589,6 @@ namespace com.alvoria.anno.gui.model
             int maxCivLevel = 0;
             Vector<int> results = null;
             Vector<ComponentVO> populationList = null;
-            ComponentVO component = null;
             PopulationVO population = null;
 
             maxCivLevel = GameSettingsVO.getMaxCivLevel();
@@ -603,9 +597,8 @@ namespace com.alvoria.anno.gui.model
             results = new Vector<int>(maxCivLevel, true);
             populationList = @global.ui.mComponentController.getComponentDataList(ComponentTypes.POPULATION);
 
-            foreach(var component2 in populationList)
+            foreach(ComponentVO component in populationList)
             {
-                component = component2;
                 population = component as PopulationVO;
                 results[population.civLevel - 1] = population.residencesByUpgradeable[Upgradeable.CAN_BE_UPGRADED.ordinal];
             }
@@ -617,7 +610,6 @@ namespace com.alvoria.anno.gui.model
             ComponentController componentController = null;
             AssociativeArray componentData = null;
             int maxCivLevel = 0;
-            ComponentVO component = null;
             PopulationVO populationVO = null;
             Vector<int> result = null;
             int civLevel = 0;
@@ -626,9 +618,8 @@ namespace com.alvoria.anno.gui.model
             componentData = new AssociativeArray();
             maxCivLevel = 1;
 
-            foreach(var component2 in componentController.getComponentDataList(ComponentTypes.POPULATION))
+            foreach(ComponentVO component in componentController.getComponentDataList(ComponentTypes.POPULATION))
             {
-                component = component2;
                 populationVO = component as PopulationVO;
                 maxCivLevel = System.Math.Max(populationVO.civLevel, maxCivLevel);
                 componentData[(long)populationVO.civLevel] = populationVO.getFreeAscensionRights();
@@ -657,7 +648,6 @@ namespace com.alvoria.anno.gui.model
             Vector<int> availableRights = null;
             Vector<int> stacksize = null;
             int i = 0;
-            ComponentVO component = null;
             PopulationVO population = null;
             Vector<ComponentVO> populationList = null;
             InhabitantVO inhabitant = null;
@@ -672,9 +662,8 @@ namespace com.alvoria.anno.gui.model
             stacksize = new Vector<int>(maxCivLevel, true);
 
             var entities = componentController.getComponentDataList(ComponentTypes.POPULATION);
-            foreach(var entity in entities)
+            foreach(ComponentVO component in entities)
             {
-                component = entity;
                 population = component as PopulationVO;
                 // A stack size of -1 marks a level with ascension disabled. Its result is reported
                 // as -1.
@@ -683,9 +672,9 @@ namespace com.alvoria.anno.gui.model
 
             populationList = componentController.getComponentDataList(ComponentTypes.INHABITANT);
 
-            foreach (var inhabitant2 in populationList)
+            foreach (var obj in populationList)
             {
-                inhabitant = inhabitant2 as InhabitantVO;
+                inhabitant = obj as InhabitantVO;
                 results[inhabitant.getPopulationDefinitionVO().civLevel - 1]++;
             }
 
@@ -840,12 +829,8 @@ namespace com.alvoria.anno.gui.model
         }
         public virtual void updateAffordability(GoodsContainerVO goodContainer)
         {
-            BuildingGVO building = null;
-
-            foreach (BuildingGVO building2 in @global.buildingsByName.Values)
+            foreach (BuildingGVO building in @global.buildingsByName.Values)
             {
-                building = building2;
-
                 building.isAffordable = CostUtil.updateAffordabillity(building.buildCosts, goodContainer, @global.ui.mPlayerVO);
             }
         }
@@ -857,16 +842,13 @@ namespace com.alvoria.anno.gui.model
         {
             int freeIslandSlots = 0;
             Vector<ComponentVO> islandSlots = null;
-            ComponentVO comp = null;
             IslandSlotVO islandSlot = null;
 
             freeIslandSlots = 0;
             islandSlots = @global.ui.mComponentController_Zone.getComponentDataList(islandType);
 
-            foreach(var comp2 in islandSlots)
+            foreach(ComponentVO comp in islandSlots)
             {
-                comp = comp2;
-
                 islandSlot = comp as IslandSlotVO;
 
                 // Only unlocked slots are counted.
@@ -989,10 +971,8 @@ namespace com.alvoria.anno.gui.model
 
             islandGVO.modifiedFertilitiesList.removeAll();
 
-            foreach (FertilityType fertility2 in islandOverviewVO.getAvailableModifiedFertilities())
+            foreach (FertilityType fertility in islandOverviewVO.getAvailableModifiedFertilities())
             {
-                var fertility = fertility2;
-
                 // Fertilities the island already has naturally are left out of the modified list,
                 // so each fertility name appears in at most one of the two lists.
                 if (islandGVO.fertilitiesList.getItemIndex(fertility.name) == -1)
@@ -1018,10 +998,8 @@ namespace com.alvoria.anno.gui.model
 
             mActualIsland.modifiedFertilitiesList.removeAll();
 
-            foreach (FertilityType fertility2 in islandDataVO.getAvailableModifiedFertilities())
+            foreach (FertilityType fertility in islandDataVO.getAvailableModifiedFertilities())
             {
-                var fertility = fertility2;
-
                 if (mActualIsland.fertilitiesList.getItemIndex(fertility.name) == -1)
                 {
                     mActualIsland.modifiedFertilitiesList.addItem(fertility.name);
@@ -1234,10 +1212,8 @@ namespace com.alvoria.anno.gui.model
 
                         var modifiedFertilityTypes = islandOverviewVO.getAvailableModifiedFertilities();
 
-                        foreach (FertilityType fertility2 in modifiedFertilityTypes)
+                        foreach (FertilityType fertility in modifiedFertilityTypes)
                         {
-                            var fertility = fertility2;
-
                             if (islandGVO.fertilitiesList.getItemIndex(fertility.name) == -1)
                             {
                                 islandGVO.modifiedFertilitiesList.addItem(fertility.name);
@@ -1249,13 +1225,13 @@ namespace com.alvoria.anno.gui.model
                 // If index 4 already holds a non-free entry from an earlier adventure slot, that
                 // entry is first moved to index 1. The new entry is then put at index 4. The list
                 // keeps its length because each step removes one item and inserts one.
-                AdventureGVO tmp = unsortedList.getItemAt(islandGVO.position) as AdventureGVO;
+                AdventureGVO previousEntry = unsortedList.getItemAt(islandGVO.position) as AdventureGVO;
 
-                if (tmp.type != IslandGVO.TYPE_FREE_SLOT)
+                if (previousEntry.type != IslandGVO.TYPE_FREE_SLOT)
                 {
-                    tmp.position = 1;
-                    unsortedList.removeItemAt(tmp.position);
-                    unsortedList.addItemAt(tmp, tmp.position);
+                    previousEntry.position = 1;
+                    unsortedList.removeItemAt(previousEntry.position);
+                    unsortedList.addItemAt(previousEntry, previousEntry.position);
                 }
 
                 // Remove-then-insert at the same index replaces the placeholder without changing
@@ -1323,10 +1299,8 @@ namespace com.alvoria.anno.gui.model
 
                         islandGVO.modifiedFertilitiesList.removeAll();
 
-                        foreach (FertilityType fertility2 in FertilityType.values())
+                        foreach (FertilityType fertility in FertilityType.values())
                         {
-                            var fertility = fertility2;
-
                             // A modified fertility is listed only if the island does not already
                             // have it naturally. The two lists therefore never share a name.
                             if ((slotInfo.island.modifiedFertilityBitmap & 1 << fertility.ordinal) != 0 && islandGVO.fertilitiesList.getItemIndex(fertility.name) == -1)
@@ -1525,7 +1499,6 @@ namespace com.alvoria.anno.gui.model
             TradeRouteIslandVO targetIsland = null;
             TradeRouteEntryVO routeEntry = null;
             MarketHouseItemGVO entry = null;
-            ComponentVO report = null;
             Vector<ComponentVO> startIslandReports = null;
             Vector<ComponentVO> targetIslandReports = null;
 
@@ -1554,10 +1527,8 @@ namespace com.alvoria.anno.gui.model
 
             startIslandReports = @global.ui.mComponentController_Zone.getChildren(ComponentTypes.TRANSFER_ROUTE_ENTRY, routeVO.tradeRouteIslandIds[0]);
 
-            foreach (var report2 in startIslandReports)
+            foreach (var report in startIslandReports)
             {
-                report = report2;
-
                 routeEntry = report as TradeRouteEntryVO;
 
                 // Only entries that move goods onto the ship are listed. On the start side they
@@ -1576,10 +1547,8 @@ namespace com.alvoria.anno.gui.model
 
             targetIslandReports = @global.ui.mComponentController_Zone.getChildren(ComponentTypes.TRANSFER_ROUTE_ENTRY, routeVO.tradeRouteIslandIds[1]);
 
-            foreach (var report2 in targetIslandReports)
+            foreach (var report in targetIslandReports)
             {
-                report = report2;
-
                 routeEntry = report as TradeRouteEntryVO;
 
                 if (routeEntry.tradeType == TradeRouteLoadingType.MOVE_GOODS_TO_SHIP)
@@ -1596,17 +1565,14 @@ namespace com.alvoria.anno.gui.model
         }
         public virtual void updateRouteList()
         {
-            ComponentVO comp = null;
             TradeRouteVO tradeRouteVO = null;
             RouteGVO route = null;
 
             mRouteList.removeAll();
 
             // getting the actual data
-            foreach (var comp2 in @global.ui.mComponentController_Zone.getComponentDataList(ComponentTypes.TRANSFER_ROUTE))
+            foreach (ComponentVO comp in @global.ui.mComponentController_Zone.getComponentDataList(ComponentTypes.TRANSFER_ROUTE))
             {
-                comp = comp2;
-
                 tradeRouteVO = comp as TradeRouteVO;
 
                 // Routes that are being stopped are left out of the interface list entirely.
@@ -1673,9 +1639,9 @@ namespace com.alvoria.anno.gui.model
             // order.
             islandGVO.resourcesList.removeAll();
 
-            foreach(var depositType2 in depositCounters.Keys)
+            foreach(var key in depositCounters.Keys)
             {
-                depositType = depositType2 as string;
+                depositType = key as string;
 
                 amount = (int)depositCounters[depositType];
 
@@ -1707,9 +1673,7 @@ namespace com.alvoria.anno.gui.model
             int i = 0;
             HarbourSlotGVO tradeSlot = null;
             Vector<ComponentVO> components = null;
-            ComponentVO obj = null;
             ShipVO ship = null;
-            ComponentVO comp = null;
             BuildingDefinitionVO buildingDefinitionVO = null;
             Vector<ComponentVO> monuments = null;
             BuildingVO monument = null;
@@ -1740,17 +1704,14 @@ namespace com.alvoria.anno.gui.model
                 if (okStatus)
                 {
                     components = @global.ui.mComponentController_Zone.getComponentDataList(ComponentTypes.SHIP);
-                    foreach (var obj2 in components)
+                    foreach (var obj in components)
                     {
-                        obj = obj2;
                         ship = obj as ShipVO;
                         if (!ReferenceEquals(ship.getTaskDefinition(TaskCategory.TRADE), null) && ship.state == ShipState.WAITING_AT_HOME_PORT)
                         {
                             var buildingsData = @global.ui.mComponentController.getComponentDataList(ComponentTypes.BUILDING);
-                            foreach (var comp2 in buildingsData)
+                            foreach (var comp in buildingsData)
                             {
-                                comp = comp2;
-
                                 if ((comp as BuildingVO).buildingDefinition.id == 600)
                                 {
                                     @global.ui.SelectBuilding(BuildingController.getBuildingFromComponent(comp as BuildingVO));
@@ -1796,9 +1757,9 @@ namespace com.alvoria.anno.gui.model
             if ((buildingDefinitionVO.tag & TagBits.singleton.mBit) > 0)
             {
                 monuments = @global.ui.mComponentController.getComponentDataList(ComponentTypes.BUILDING);
-                foreach (var comp2 in monuments)
+                foreach (var obj in monuments)
                 {
-                    monument = comp2 as BuildingVO;
+                    monument = obj as BuildingVO;
 
                     if (monument.buildingDefinitionID == buildingDefinitionVO.id)
                     {
@@ -1822,16 +1783,13 @@ namespace com.alvoria.anno.gui.model
             Vector<com.alvoria.anno.go.Building> buildings = null;
             int test = 0;
             Vector<com.alvoria.anno.go.Building> providerList = null;
-            com.alvoria.anno.go.Building building = null;
 
             buildings = @global.ui.mIsoDataMap.getBuildings_vector();
             test = 1 << _fertilityType.ordinal;
             providerList = new Vector<com.alvoria.anno.go.Building>();
 
-            foreach(var building2 in buildings)
+            foreach(com.alvoria.anno.go.Building building in buildings)
             {
-                building = building2;
-
                 if (building.mBuildingVO == null)
                 {
                     continue;
@@ -1853,7 +1811,6 @@ namespace com.alvoria.anno.gui.model
             Vector<com.alvoria.anno.go.Building> monuments = null;
             bool result = false;
             int test = 0;
-            com.alvoria.anno.go.Building monument = null;
             int areaRadius = 0;
 
             // A natural island fertility allows any position. Otherwise the mouse grid must fall
@@ -1867,10 +1824,8 @@ namespace com.alvoria.anno.gui.model
             result = false;
             test = 1 << _building.mBuildingDefinition.fertilityType.ordinal;
 
-            foreach(var monument2 in monuments)
+            foreach(com.alvoria.anno.go.Building monument in monuments)
             {
-                monument = monument2;
-
                 if (monument.mBuildingVO == null)
                 {
                     continue;
@@ -2032,7 +1987,6 @@ namespace com.alvoria.anno.gui.model
             double genericCurrencyAmount = 0;
             Vector<ComponentVO> itemList = null;
             int count = 0;
-            ComponentVO obj = null;
             ItemVO item = null;
 
             if (ReferenceEquals(goodsContainerVO, null))
@@ -2082,10 +2036,8 @@ namespace com.alvoria.anno.gui.model
                 itemList = @global.ui.mComponentController_Zone.getComponentDataList(ComponentTypes.ITEM);
                 count = 0;
 
-                foreach(var obj2 in itemList)
+                foreach(var obj in itemList)
                 {
-                    obj = obj2;
-
                     item = obj as ItemVO;
 
                     // Items that are children of another entity (parentEntityNr is not -1) are
@@ -2132,7 +2084,6 @@ namespace com.alvoria.anno.gui.model
             double genericCurrencyAmount = 0;
             Vector<ComponentVO> itemList = null;
             int count = 0;
-            ComponentVO obj = null;
             ItemVO item = null;
 
             if (ReferenceEquals(goodsContainerVO, null))
@@ -2170,10 +2121,8 @@ namespace com.alvoria.anno.gui.model
                 itemList = @global.ui.mComponentController_Zone.getComponentDataList(ComponentTypes.ITEM);
                 count = 0;
 
-                foreach (var obj2 in itemList)
+                foreach (var obj in itemList)
                 {
-                    obj = obj2;
-
                     item = obj as ItemVO;
 
                     // Here the loop counts every loose matching item, with no early exit. The
@@ -2395,7 +2344,6 @@ namespace com.alvoria.anno.gui.model
         public virtual ArrayCollection getInventory()
         {
             Vector<ComponentVO> allItems = null;
-            ComponentVO comp = null;
             ItemVO itemVO = null;
             
             // The inventory is built once and cached. Later changes arrive through updateItem, not
@@ -2405,10 +2353,8 @@ namespace com.alvoria.anno.gui.model
                 allItems = @global.ui.mComponentController_Zone.getComponentDataList(ComponentTypes.ITEM);
                 inventory = new ArrayCollection();
 
-                foreach(var comp2 in allItems)
+                foreach(ComponentVO comp in allItems)
                 {
-                    comp = comp2;
-
                     itemVO = comp as ItemVO;
 
                     // Items not visible in the inventory are never added, so the cached collection
@@ -2533,9 +2479,9 @@ namespace com.alvoria.anno.gui.model
             message.firstIslandId = routeGVO.startIsland.id;
             message.secondIslandId = routeGVO.targetIsland.id;
 
-            foreach(var item3 in routeGVO.sendGoods.source)
+            foreach(var obj in routeGVO.sendGoods.source)
             {
-                item = item3 as MarketHouseItemGVO;
+                item = obj as MarketHouseItemGVO;
 
                 entry = new TransportGoodEntryVO();
                 entry.goodId = item.id;
@@ -2543,9 +2489,9 @@ namespace com.alvoria.anno.gui.model
                 message.firstIslandGoods.push(entry);
             }
 
-            foreach (var item3 in routeGVO.returnGoods.source)
+            foreach (var obj in routeGVO.returnGoods.source)
             {
-                item = item3 as MarketHouseItemGVO;
+                item = obj as MarketHouseItemGVO;
 
                 entry = new TransportGoodEntryVO();
                 entry.goodId = item.id;
@@ -2830,14 +2776,11 @@ namespace com.alvoria.anno.gui.model
         public virtual void dropAllShipItems(int shipId)
         {
             Vector<ComponentVO> childs = null;
-            ComponentVO item = null;
 
             childs = @global.ui.mComponentController_Zone.getChildren(ComponentTypes.ITEM, shipId);
 
-            foreach(var item2 in childs)
+            foreach(var item in childs)
             {
-                item = item2;
-
                 removeItemFromShip(item.entityNr, @global.ui.mPlayerVO.playerID, -1, shipId);
             }
         }
@@ -2916,7 +2859,6 @@ namespace com.alvoria.anno.gui.model
         {
             ComponentVO comp = null;
             Vector<ComponentVO> tasks = null;
-            ComponentVO obj = null;
             TaskShipClaimVO claimTask = null;
 
             comp = @global.ui.mComponentController_Zone.getComponentDataForEntityNr(_pendingEntityId);
@@ -2930,10 +2872,8 @@ namespace com.alvoria.anno.gui.model
 
             tasks = @global.ui.mComponentController_Zone.getComponentDataList(ComponentTypes.TASK);
             
-            foreach (var obj2 in tasks)
+            foreach (var obj in tasks)
             {
-                obj = obj2;
-
                 claimTask = obj as TaskShipClaimVO;
 
                 if (ReferenceEquals(claimTask, null))
@@ -3001,7 +2941,6 @@ namespace com.alvoria.anno.gui.model
         {
             bool islandFound = false;
             Vector<ComponentVO> islands = null;
-            ComponentVO comp = null;
             IslandOverviewVO island = null;
             bool switchToIslandInProgress = false;
             ComponentVO entityDataVO = null;
@@ -3022,10 +2961,8 @@ namespace com.alvoria.anno.gui.model
             {
                 islandFound = false;
                 islands = @global.ui.mComponentController_Zone.getComponentDataList(ComponentTypes.ISLAND_OVERVIEW);
-                foreach (var comp2 in islands)
+                foreach (ComponentVO comp in islands)
                 {
-                    comp = comp2;
-
                     island = comp as IslandOverviewVO;
                     
                     if (island.islandID == _islandId)
@@ -3187,9 +3124,9 @@ namespace com.alvoria.anno.gui.model
             {
                 split = flash.String.split(_userNote.@params, "|");
 
-                foreach (var str2 in split)
+                foreach (var part in split)
                 {
-                    str = str2 as string;
+                    str = part as string;
 
                     str = this.getTranslatedText(str, parameter);
                     parameter.push(str);
@@ -3422,15 +3359,12 @@ namespace com.alvoria.anno.gui.model
         public virtual ItemVO getBuildingBuffItem(com.alvoria.anno.go.Building building)
         {
             Vector<ComponentVO> buildingChildren = null;
-            ComponentVO comp = null;
             ItemVO item = null;
 
             buildingChildren = @global.ui.mComponentController.getChildren(ComponentTypes.ITEM, building.mEntityNr);
 
-            foreach (ComponentVO comp2 in buildingChildren)
+            foreach (ComponentVO comp in buildingChildren)
             {
-                comp = comp2;
-
                 item = comp as ItemVO;
 
                 if (ReferenceEquals(item.data.getItemDefinition().tab, ItemTab.BUFF))
@@ -3483,20 +3417,17 @@ namespace com.alvoria.anno.gui.model
         {
             Vector<PopulationVO> definitionMappings = null;
             Vector<ComponentVO> populationsVO = null;
-            ComponentVO obj = null;
-            PopulationVO tmp = null;
+            PopulationVO populationVO = null;
             
 
             // The vector is indexed directly by civ level, so index 0 is unused.
             definitionMappings = new Vector<PopulationVO>(GameSettingsVO.mMaxCivlevel + 1);
             populationsVO = @global.ui.mComponentController.getComponentDataList(ComponentTypes.POPULATION);
 
-            foreach (var obj2 in populationsVO)
+            foreach (var obj in populationsVO)
             {
-                obj = obj2;
-
-                tmp = obj as PopulationVO;
-                definitionMappings[tmp.civLevel] = tmp;
+                populationVO = obj as PopulationVO;
+                definitionMappings[populationVO.civLevel] = populationVO;
             }
 
             return definitionMappings;
@@ -3516,15 +3447,12 @@ namespace com.alvoria.anno.gui.model
         {
             int common = 0;
             Dictionary selectedBuildings = null;
-            com.alvoria.anno.go.Building building = null;
 
             common = 0;
             selectedBuildings = @global.ui.mBuildingController.getMultiSelectCtrlBuildingsList();
 
-            foreach (com.alvoria.anno.go.Building building2 in selectedBuildings.Values)
+            foreach (com.alvoria.anno.go.Building building in selectedBuildings.Values)
             {
-                building = building2;
-
                 common += building.mUpkeep;
             }
 
@@ -3562,15 +3490,12 @@ namespace com.alvoria.anno.gui.model
         {
             int common = 0;
             Dictionary selectedBuildings = null;
-            com.alvoria.anno.go.Building building = null;
 
             common = 0;
             selectedBuildings = @global.ui.mBuildingController.getMultiSelectCtrlBuildingsList();
 
-            foreach (com.alvoria.anno.go.Building building2 in selectedBuildings.Values)
+            foreach (com.alvoria.anno.go.Building building in selectedBuildings.Values)
             {
-                building = building2;
-
                 // Running buildings count half their upkeep. For example, 80 counts as 40. Paused
                 // or alerting buildings count in full.
                 if (!building.isInPausedState() && !building.isInAlertState())
@@ -3591,16 +3516,13 @@ namespace com.alvoria.anno.gui.model
             int eff = 0;
             int count = 0;
             Dictionary selectedBuildings = null;
-            com.alvoria.anno.go.Building building = null;
 
             eff = 0;
             count = 0;
             selectedBuildings = @global.ui.mBuildingController.getMultiSelectCtrlBuildingsList();
 
-            foreach (com.alvoria.anno.go.Building building2 in selectedBuildings.Values)
+            foreach (com.alvoria.anno.go.Building building in selectedBuildings.Values)
             {
-                building = building2;
-
                 // If any selected building has no production, -1 is returned at once.
                 if (ReferenceEquals(building.getProductionVO(), null))
                 {
@@ -3625,20 +3547,17 @@ namespace com.alvoria.anno.gui.model
         {
             IntermediateDefinitionVO intermediateDefinition = null;
             Vector<IntermediateDefinitionVO> intermediateDefinitions = null;
-            IntermediateDefinitionVO tmp = null;
 
             intermediateDefinition = null;
             intermediateDefinitions = GameSettingsVO.getIntermediateDefinitions();
 
-            foreach (var item in intermediateDefinitions)
+            foreach (var definition in intermediateDefinitions)
             {
-                tmp = item;
-
                 // The highest intermediate level whose achievement has been earned is kept. Null
                 // means none has been earned.
-                if ((ReferenceEquals(intermediateDefinition, null) || intermediateDefinition.intermediateLevelIndex < tmp.intermediateLevelIndex) && !ReferenceEquals(null, getAchievement(tmp.name)))
+                if ((ReferenceEquals(intermediateDefinition, null) || intermediateDefinition.intermediateLevelIndex < definition.intermediateLevelIndex) && !ReferenceEquals(null, getAchievement(definition.name)))
                 {
-                    intermediateDefinition = tmp;
+                    intermediateDefinition = definition;
                 }
             }
 
@@ -3725,16 +3644,13 @@ namespace com.alvoria.anno.gui.model
         public static int getNumberOfEventBuffsAppliedByFriends()
         {
             int count = 0;
-            com.alvoria.anno.go.Building i = null;
             InfoLayerVO infoLayerVO;
 
             count = 0;
 
             foreach (com.alvoria.anno.go.Building building in @global.ui.mIsoDataMap.getBuildings_vector())
             {
-                i = building;
-
-                infoLayerVO = i.mInfoLayerGO.getInfoLayer(InfoLayerType.EventInfoLayer);
+                infoLayerVO = building.mInfoLayerGO.getInfoLayer(InfoLayerType.EventInfoLayer);
 
                 if (!ReferenceEquals(infoLayerVO, null))
                 {
@@ -3773,16 +3689,13 @@ namespace com.alvoria.anno.gui.model
         {
             int resultMax = 0;
             Vector<ComponentVO> populations = null;
-            ComponentVO comp = null;
             PopulationVO population = null;
 
             resultMax = 1;
             populations = @global.ui.mComponentController.getComponentDataList(ComponentTypes.POPULATION);
 
-            foreach (var comp2 in populations)
+            foreach (ComponentVO comp in populations)
             {
-                comp = comp2;
-
                 population = comp as PopulationVO;
 
                 if (!population.ascensionEnabled)
@@ -3803,7 +3716,6 @@ namespace com.alvoria.anno.gui.model
         public static IslandOverviewVO getIslandOverview()
         {
             IslandOverviewVO islandOverview = null;
-            ComponentVO comp = null;
 
             // An overview is only given for the player's own zone.
             if (@global.ui.mVisibleZoneId != @global.ui.mPlayerVO.playerID)
@@ -3813,9 +3725,7 @@ namespace com.alvoria.anno.gui.model
 
             foreach (var component in @global.ui.mComponentController_Zone.getComponentDataList(ComponentTypes.ISLAND_OVERVIEW))
             {
-                comp = component;
-
-                islandOverview = comp as IslandOverviewVO;
+                islandOverview = component as IslandOverviewVO;
 
                 if (islandOverview.islandID == @global.ui.mVisibleIslandId)
                 {
