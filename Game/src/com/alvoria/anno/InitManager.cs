@@ -267,19 +267,19 @@ namespace com.alvoria.anno {
 
             @global.autoScrollToBuildingAtZoneStartList = new Vector<string>();
             string _name;
-            foreach (CustomXML iter3 in nodes) {
-                _name = iter3.getAttributeString("name");
+            foreach (CustomXML autoScrollNode in nodes) {
+                _name = autoScrollNode.getAttributeString("name");
                 @global.autoScrollToBuildingAtZoneStartList.push(_name);
             }
 
             CustomXML additionalSortingOffsetRoot = root.moveToSubNode("AdditionalBuildingParameters");
             Vector<CustomXML> nodesList = additionalSortingOffsetRoot.createChildrenArray();
 
-            foreach (CustomXML iter5 in nodesList) {
+            foreach (CustomXML buildingNode in nodesList) {
                 AdditionalBuildingParameters abp = new AdditionalBuildingParameters();
 
-                _name = iter5.getAttributeString("name");
-                string sortingOffsetText = iter5.getAttributeString("sortOffset");
+                _name = buildingNode.getAttributeString("name");
+                string sortingOffsetText = buildingNode.getAttributeString("sortOffset");
                 // sortOffset is "Direction,Amount", for example "West,5", which gives direction 6
                 // and amount 5. It needs both parts.
                 if (sortingOffsetText != string.Empty)
@@ -296,12 +296,12 @@ namespace com.alvoria.anno {
                     abp.direction = direction;
                     abp.sortOffsetAmount = sortOffsetAmount;
                 }
-                string deleteAlertBoxTitle = iter5.getAttributeString("deleteAlertBoxTitle");
+                string deleteAlertBoxTitle = buildingNode.getAttributeString("deleteAlertBoxTitle");
                 if (deleteAlertBoxTitle != string.Empty)
                 {
                     abp.deleteAlertBoxTitle = deleteAlertBoxTitle;
                 }
-                string deleteAlertBoxMessage = iter5.getAttributeString("deleteAlertBoxMessage");
+                string deleteAlertBoxMessage = buildingNode.getAttributeString("deleteAlertBoxMessage");
                 if (deleteAlertBoxMessage != string.Empty)
                 {
                     abp.deleteAlertBoxMessage = deleteAlertBoxMessage;
@@ -314,10 +314,10 @@ namespace com.alvoria.anno {
             CustomXML additionalIslandParametersRoot = root.moveToSubNode("AdditionalIslandParameters");
             Vector<CustomXML> list = additionalIslandParametersRoot.createChildrenArray();
             
-            foreach (CustomXML iter in list) {
+            foreach (CustomXML islandNode in list) {
                 AdditionalIslandParameters aip = new AdditionalIslandParameters();
-                _name = iter.getAttributeString("name");
-                string filter =  iter.getAttributeString("filter");
+                _name = islandNode.getAttributeString("name");
+                string filter =  islandNode.getAttributeString("filter");
                 if(filter != string.Empty){
                 	aip.filter = filter;
                 }
@@ -547,15 +547,15 @@ namespace com.alvoria.anno {
 
         public static void convertStringListToVector(string _stringList, Vector<string>  _strlist_vector) {
             Array array = null;
-            string worldName = null;
+            string entry = null;
 
             // The target vector is cleared first. An empty input gives one empty entry.
             _strlist_vector.Length = 0;
 
             array = flash.String.split(_stringList, ",");
-            List<object>.Enumerator enumerator_won0 = flash.Object.GetForEachEnumerator(array);
-            while (flash.Object.GetValueFromEnumerator(ref enumerator_won0, ref worldName)) {
-                _strlist_vector.push(worldName);
+            List<object>.Enumerator enumerator = flash.Object.GetForEachEnumerator(array);
+            while (flash.Object.GetValueFromEnumerator(ref enumerator, ref entry)) {
+                _strlist_vector.push(entry);
             }
         }
 

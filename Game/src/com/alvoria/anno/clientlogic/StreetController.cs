@@ -326,21 +326,21 @@ namespace com.alvoria.anno.clientlogic {
             }
         }
         /// <summary>
-        /// Maps the relative pixel offset of _p2 from _p1 to a connection direction. Equal
+        /// Maps the relative pixel offset of _to from _from to a connection direction. Equal
         /// coordinates fall into the else branches, so identical points return EAST.
         /// </summary>
-        public static global::System.Int32 getStreetDirection(ref com.alvoria.anno.nlib.PosInt _p1, ref com.alvoria.anno.nlib.PosInt _p2)
+        public static global::System.Int32 getStreetDirection(ref com.alvoria.anno.nlib.PosInt _from, ref com.alvoria.anno.nlib.PosInt _to)
         {
-            if (_p2.x > _p1.x)
+            if (_to.x > _from.x)
             {
-                if (_p2.y > _p1.y)
+                if (_to.y > _from.y)
                     return (int)STREET_CONNECTIONS.WEST; // WEST!
                 else
                     return (int)STREET_CONNECTIONS.NORTH; // NORD!
             }
             else
             {
-                if (_p2.y > _p1.y)
+                if (_to.y > _from.y)
                     return (int)STREET_CONNECTIONS.SOUTH; // SUED!
                 else
                     return (int)STREET_CONNECTIONS.EAST; // OST!
@@ -462,15 +462,15 @@ namespace com.alvoria.anno.clientlogic {
         /// </summary>
         public virtual void mouseDownOnMap()
         {
-            com.alvoria.anno.go.Building temp_tmpTestRect = null;
+            com.alvoria.anno.go.Building temp_building = null;
 
             if (mGeneralInterface.mCurrentCursor.getEditMode() == EditMode.ANNO_SET_ERASEMODE &&
                 mGeneralInterface.mIsoDataMap.IsPositionInsideMapPixelPos(mGeneralInterface.mCurrentCursor.getCursorXPixelPos(), mGeneralInterface.mCurrentCursor.getCursorYPixelPos()))
             {
-                temp_tmpTestRect = mGeneralInterface.mIsoDataMap.searchForBuildingAtPosition(
+                temp_building = mGeneralInterface.mIsoDataMap.searchForBuildingAtPosition(
                                             mGeneralInterface.mCurrentCursor.getCursorXPixelPosNotSnapped(),
                                             mGeneralInterface.mCurrentCursor.getCursorYPixelPosNotSnapped());
-                if (temp_tmpTestRect == null && (mGeneralInterface.mIsoDataMap.getIsoElementFromGridPosition(mGeneralInterface.mCurrentCursor.getGridPosition())).mStreet != null)
+                if (temp_building == null && (mGeneralInterface.mIsoDataMap.getIsoElementFromGridPosition(mGeneralInterface.mCurrentCursor.getGridPosition())).mStreet != null)
                 {
                     this.oldCursorGridIdx = -1;
                     this.mEraseRectStart = mGeneralInterface.mCurrentCursor.getGridPosition();

@@ -22,9 +22,9 @@ namespace com.alvoria.anno.cost {
 			int rubies = 0;
 			rubies = 0;
 			{
-				global::System.Collections.Generic.List<CostEntryVO>.Enumerator enum_1 = flash.Object.GetForEachEnumerator(_costContainer.getList());
+				global::System.Collections.Generic.List<CostEntryVO>.Enumerator costEntryEnumerator = flash.Object.GetForEachEnumerator(_costContainer.getList());
 				CostEntryVO costEntryVO = null;
-				while (flash.Object.GetValueFromEnumerator(ref enum_1, ref costEntryVO)) {
+				while (flash.Object.GetValueFromEnumerator(ref costEntryEnumerator, ref costEntryVO)) {
 					rubies += convertCostEntryVO(costEntryVO);
 				}
 			}

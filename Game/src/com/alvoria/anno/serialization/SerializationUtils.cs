@@ -97,20 +97,20 @@ namespace com.alvoria.anno.serialization {
         /// Two nulls are equal, and exactly one null is unequal. Elements are compared with Equals,
         /// and null equals only null.
         /// </summary>
-        public static bool ArrayElementEquals<T>(Vector<T> array1, Vector<T> array2) {
-			if (array1 == null && array2 == null) {
+        public static bool ArrayElementEquals<T>(Vector<T> first, Vector<T> second) {
+			if (first == null && second == null) {
 				return true;
 			}
-			if (array1 == null && array2 != null || array1 != null && array2 == null) {
+			if (first == null && second != null || first != null && second == null) {
 				return false;
 			}
 			
-			int length = array1.length;
-			if (length != array2.length) {
+			int length = first.length;
+			if (length != second.length) {
 				return false;
 			}
 			for (int i = 0; i < length; i++) {
-				if (!((array1[i] != null) ? array1[i].Equals((array2[i])) : array2[i] == null)) {
+				if (!((first[i] != null) ? first[i].Equals((second[i])) : second[i] == null)) {
 					return false;
 				}
 			}
@@ -119,13 +119,13 @@ namespace com.alvoria.anno.serialization {
 		/// <summary>
 		/// Same as ArrayElementEquals but with no null checks, so a null list throws.
 		/// </summary>
-		public static bool ListElementEquals<T>(this Vector<T> list1, Vector<T> list2) {
-			int length = list1.length;
-			if (length != list2.length) {
+		public static bool ListElementEquals<T>(this Vector<T> list, Vector<T> other) {
+			int length = list.length;
+			if (length != other.length) {
 				return false;
 			}
 			for (int i = 0; i < length; i++) {
-				if (!((list1[i] != null) ? list1[i].Equals((list2[i])) : list2[i] == null)) {
+				if (!((list[i] != null) ? list[i].Equals((other[i])) : other[i] == null)) {
 					return false;
 				}
 			}

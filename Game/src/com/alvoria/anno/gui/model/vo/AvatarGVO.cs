@@ -36,8 +36,8 @@ this.title = part.displayName;
 {
 // Layers are cloned so that moving or tinting the avatar changes the shown layer and never the
 // part's own template layer.
-var __go_0 = flash.Object.GetForEachEnumerator(part.layers);
-while(flash.Object.GetValueFromEnumerator(ref __go_0, ref layer)){
+var layerEnumerator = flash.Object.GetForEachEnumerator(part.layers);
+while(flash.Object.GetValueFromEnumerator(ref layerEnumerator, ref layer)){
 layer = layer.clone();
 // Layers are keyed by orderId, so a new layer replaces any layer at the same order slot, even one
 // that came from another category.
@@ -69,10 +69,10 @@ if(!flash.Object.@bool(hair)) {
 return ;
 }
 {
-var __go_1 = flash.Object.GetForEachEnumerator(hair.layers);
+var hairLayerEnumerator = flash.Object.GetForEachEnumerator(hair.layers);
 // Expects every hair layer to have a matching entry in the layer map, which applyPart has just
 // added.
-while(flash.Object.GetValueFromEnumerator(ref __go_1, ref hairLayer)){
+while(flash.Object.GetValueFromEnumerator(ref hairLayerEnumerator, ref hairLayer)){
 (this._map_layerId_layer[hairLayer.orderId] as global::com.alvoria.anno.gui.model.vo.AvatarLayerGVO).alternateHair = hatAvailable;
 }
 }
@@ -167,8 +167,8 @@ return ;
 }
 part.hue = hueValue;
 {
-var __go_3 = flash.Object.GetForEachEnumerator(part.layers);
-while(flash.Object.GetValueFromEnumerator(ref __go_3, ref partLayer)){
+var partLayerEnumerator = flash.Object.GetForEachEnumerator(part.layers);
+while(flash.Object.GetValueFromEnumerator(ref partLayerEnumerator, ref partLayer)){
 globLayer = this._map_layerId_layer[partLayer.orderId] as global::com.alvoria.anno.gui.model.vo.AvatarLayerGVO;
 if(flash.Object.@bool(globLayer)) {
 globLayer.hue = hueValue;
@@ -185,8 +185,8 @@ private void updateLayers(mx.collections.ArrayCollection layers,int x,int y) {
 global::com.alvoria.anno.gui.model.vo.AvatarLayerGVO partLayer = null;
 global::com.alvoria.anno.gui.model.vo.AvatarLayerGVO globLayer = null;
 {
-var __go_4 = flash.Object.GetForEachEnumerator(layers);
-while(flash.Object.GetValueFromEnumerator(ref __go_4, ref partLayer)){
+var partLayerEnumerator = flash.Object.GetForEachEnumerator(layers);
+while(flash.Object.GetValueFromEnumerator(ref partLayerEnumerator, ref partLayer)){
 globLayer = this._map_layerId_layer[partLayer.orderId] as global::com.alvoria.anno.gui.model.vo.AvatarLayerGVO;
 // EvaluateSwitch returns 0 or 1 for a match in that argument order, and 2 otherwise.
 switch(flash.Object.EvaluateSwitch<int>(partLayer.orderId,global::com.alvoria.anno.gameobjects.GameSettingsVO.getAvatarCategoryLayerId("Eyes_right"),global::com.alvoria.anno.gameobjects.GameSettingsVO.getAvatarCategoryLayerId("Eyebrows_right")))

@@ -23,8 +23,8 @@ public virtual void refreshSucceededQuestCounts() {
 global::com.alvoria.anno.gui.model.vo.QuestGVO tempQuestGvo = null;
 this.playerSucceededQuestCount = 0;
 {
-var __go_5 = flash.Object.GetForEachEnumerator(this.quests.source);
-while(flash.Object.GetValueFromEnumerator(ref __go_5, ref tempQuestGvo)){
+var questEnumerator = flash.Object.GetForEachEnumerator(this.quests.source);
+while(flash.Object.GetValueFromEnumerator(ref questEnumerator, ref tempQuestGvo)){
 if(flash.Object.AreNotEqual(tempQuestGvo,null) && tempQuestGvo.visible && flash.Object.AreEqual(tempQuestGvo.solution,global::com.alvoria.anno.quest.Solution.WON) && tempQuestGvo.isAchievement == this.isAchievementsCategory && tempQuestGvo.category == this.name) {
 this.playerSucceededQuestCount++;
 }
