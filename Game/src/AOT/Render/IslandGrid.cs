@@ -360,9 +360,9 @@ namespace AOT.Render
         {
             // This dereferences each entry, so the list must hold no null elements, unlike the
             // null check in removeOldSpritesForDirtyGridindices.
-            foreach (IsoElement current in isoDataMap.mIsoMap_list)
+            foreach (IsoElement isoElement in isoDataMap.mIsoMap_list)
             {
-                current.dirty = false;
+                isoElement.dirty = false;
             }
         }
 
@@ -388,10 +388,10 @@ namespace AOT.Render
                 if (isoElement.mFreeObjectContainer != null && isoElement.mFreeObjectContainer.mHidden == 0)
                 {
                     flash.Vector<FreeLandscape> goVector = isoElement.mFreeObjectContainer.getGOVector();
-                    var count2 = goVector.length;
-                    for (var numIndex = 0; numIndex < count2; numIndex++)
+                    var goCount = goVector.length;
+                    for (var goIndex = 0; goIndex < goCount; goIndex++)
                     {
-                        mGoSpritesLoader.addGo(goVector[numIndex], goVector[numIndex].GetHashCode(), 0, 0, BUILDINGS_RENDER_LAYER, 0, gridIndex, (uint) numIndex, false);
+                        mGoSpritesLoader.addGo(goVector[goIndex], goVector[goIndex].GetHashCode(), 0, 0, BUILDINGS_RENDER_LAYER, 0, gridIndex, (uint) goIndex, false);
                     }
                 }
                 if (isoElement.mBuilding != null)
@@ -413,15 +413,15 @@ namespace AOT.Render
             var isoMap_list = isoDataMap.mIsoMap_list;
             // These starting values lie outside the 7-bit x range, so the first street found
             // always replaces them.
-            int posXMin = 128;
-            int posYMin = 256;
+            int posXMin = com.alvoria.anno.Calculations.COLUMNS;
+            int posYMin = com.alvoria.anno.Calculations.ROWS;
             int posXMax = 0;
             int posYMax = 0;
             int i;
 
-            for (int num = 0; num < isoMap_list.Length; ++num)
+            for (int gridIndex = 0; gridIndex < isoMap_list.Length; ++gridIndex)
             {
-                IsoElement isoElement = isoMap_list[num];
+                IsoElement isoElement = isoMap_list[gridIndex];
 
                 if (!isoDataMap.newIsland && !isoElement.dirty)
                 {
@@ -431,8 +431,8 @@ namespace AOT.Render
                 if (isoElement.mStreet != null)
                 {
                     // Calc minimum, maximum position
-                    i = num & 127;
-                    int j = num >> 7;
+                    i = gridIndex & 127;
+                    int j = gridIndex >> 7;
                     if (i < posXMin)
                     {
                         posXMin = i;
@@ -468,8 +468,8 @@ namespace AOT.Render
                 {
                     // Reached only when at least one street was dirty. Otherwise the loop ranges
                     // are empty.
-                    int num = (j << 7) + i;
-                    IsoElement isoElement = isoMap_list[num];
+                    int gridIndex = (j << 7) + i;
+                    IsoElement isoElement = isoMap_list[gridIndex];
 
                     if (!isoDataMap.newIsland && !isoElement.dirty)
                     {
@@ -478,7 +478,7 @@ namespace AOT.Render
 
                     if (isoElement.mStreet != null)
                     {
-                        mGoSpritesLoader.addGo(isoElement.mStreet, isoElement.mStreet.GetHashCode(), 0, 0, STREETS_RENDER_LAYER, 0, num, 0, true);
+                        mGoSpritesLoader.addGo(isoElement.mStreet, isoElement.mStreet.GetHashCode(), 0, 0, STREETS_RENDER_LAYER, 0, gridIndex, 0, true);
                     }
 
                 }
@@ -497,9 +497,9 @@ namespace AOT.Render
             {
                 // Overlays are re-added for every dirty street (or all streets on a new island),
                 // with sub IDs 1 to 4 so they stay apart from the street sprite itself (ID 0).
-                for (int num = 0; num < isoMap_list.Length; ++num)
+                for (int gridIndex = 0; gridIndex < isoMap_list.Length; ++gridIndex)
                 {
-                    IsoElement isoElement = isoMap_list[num];
+                    IsoElement isoElement = isoMap_list[gridIndex];
 
                     if (!isoDataMap.newIsland && !isoElement.dirty)
                     {
@@ -508,16 +508,16 @@ namespace AOT.Render
 
                     if (isoElement.mStreet != null)
                     {
-                        int byte0 = isoElement.mStreet.getOverlay();
+                        int overlayBits = isoElement.mStreet.getOverlay();
                         for (int j = 0; j < 4; j++)
                         {
                             // Each of the low 4 overlay bits selects overlay j, e.g. a value of 5
                             // adds overlays 0 and 2.
-                            if ((byte0 & 1 << j) != 0)
+                            if ((overlayBits & 1 << j) != 0)
                             {
                                 mGoSpritesLoader.addGo(isoDataMapStreetOverlays[j], isoDataMapStreetOverlays[j].GetHashCode(),
                                                        isoElement.mPosX - isoDataMapStreetOverlays[j].mX, isoElement.mPosY - isoDataMapStreetOverlays[j].mY,
-                                                       STREETS_RENDER_LAYER, 0, num, (uint)(j + 1), true);
+                                                       STREETS_RENDER_LAYER, 0, gridIndex, (uint)(j + 1), true);
                             }
                         }
                     }
@@ -532,18 +532,18 @@ namespace AOT.Render
         /// </summary>
         private void addFogElements(IsoDataMap isoDataMap)
         {
-            var iso_map_list = isoDataMap.mIsoMap_list;
+            var isoMap_list = isoDataMap.mIsoMap_list;
 
             // 14 rows á 18 columns
-            for (int index1 = 0; index1 < 14; ++index1)
+            for (int row = 0; row < 14; ++row)
             {
                 // Odd rows use frames 2 and 3, even rows frames 0 and 1, alternating by column,
                 // e.g. row 1, column 4 gives frame 2.
-                int index2 = (index1 & 1) << 1;
-                for (int index3 = 0; index3 < 18; ++index3)
+                int frameOffset = (row & 1) << 1;
+                for (int column = 0; column < 18; ++column)
                 {
-                    int indexInIsoMap = ((index1 * 18) << 7) + (index3 * 7);
-                    IsoElement isoElement = iso_map_list[indexInIsoMap];
+                    int indexInIsoMap = ((row * 18) << 7) + (column * 7);
+                    IsoElement isoElement = isoMap_list[indexInIsoMap];
 
                     if (!isoDataMap.newIsland && !isoElement.dirty)
                     {
@@ -553,7 +553,7 @@ namespace AOT.Render
                     if (isoElement.mFogBorder > 8)
                     {
                         createDrawElementVariation(sFogAsset, isoElement.mSectorId, isoElement.mPosX, isoElement.mPosY,
-                                                   0, (index3 & 1) + index2,
+                                                   0, (column & 1) + frameOffset,
                                                    FOG_OF_WAR_RENDER_LAYER, 0, indexInIsoMap, (uint)isoElement.mSectorId, 0, mFogSpriteName);
                     }
                 }
@@ -565,13 +565,13 @@ namespace AOT.Render
 
             // The sample indices go up to (250 << 7) + 123, so the iso map list must hold at least
             // that many cells.
-            for (int index1 = 0; index1 < 51; ++index1)
+            for (int row = 0; row < 51; ++row)
             {
-                for (int index2 = 0; index2 < 42; ++index2)
+                for (int column = 0; column < 42; ++column)
                 {
-                    int streetGridIndex = ((index1 * 5) << 7) + (index2 * 3);
+                    int streetGridIndex = ((row * 5) << 7) + (column * 3);
 
-                    IsoElement isoElement = iso_map_list[streetGridIndex];
+                    IsoElement isoElement = isoMap_list[streetGridIndex];
 
                     if (!isoDataMap.newIsland && !isoElement.dirty)
                     {
@@ -597,14 +597,14 @@ namespace AOT.Render
             IsoElement[] isoMap_list = isoDataMap.mIsoMap_list;
             var list = isoDataMap.mBackgroundDataMap.mMap_list.getInternalList();
 
-            for (int gridIndex = 0; gridIndex < list.Count; gridIndex++)
+            for (int backgroundIndex = 0; backgroundIndex < list.Count; backgroundIndex++)
             {
-                GO elementAt = list[gridIndex];
-                if (elementAt != null)
+                GO background = list[backgroundIndex];
+                if (background != null)
                 {
-                    setBackgroundPositionByIndex(elementAt, gridIndex);
+                    setBackgroundPositionByIndex(background, backgroundIndex);
 
-                    int streetGridIndex = com.alvoria.anno.Calculations.ConvertPixelPosToStreetGridPosBorderClamp(elementAt.mX, elementAt.mY);
+                    int streetGridIndex = com.alvoria.anno.Calculations.ConvertPixelPosToStreetGridPosBorderClamp(background.mX, background.mY);
 
                     IsoElement isoElement = null;
 
@@ -623,7 +623,7 @@ namespace AOT.Render
                     // Reduces to "new island, or cell is dirty".
                     if ((null == isoElement && isoDataMap.newIsland) || (isoDataMap.newIsland || (isoElement != null && isoElement.dirty)))
                     {
-                        mGoSpritesLoader.addGo(elementAt, elementAt.GetHashCode(), 0, 0, layer, 0, streetGridIndex, (uint)gridIndex, false);
+                        mGoSpritesLoader.addGo(background, background.GetHashCode(), 0, 0, layer, 0, streetGridIndex, (uint)backgroundIndex, false);
                     }
                 }
             }
@@ -635,11 +635,11 @@ namespace AOT.Render
             {
                 IsoElement[] isoMap_list = isoDataMap.mIsoMap_list;
                 var list = freeObjects.mFreeLandscape_vector.getInternalList();
-                var count2 = list.Count;
+                var freeCount = list.Count;
 
-                for (int num = 0; num < count2; num++)
+                for (int freeIndex = 0; freeIndex < freeCount; freeIndex++)
                 {
-                    FreeLandscape element = list[num];
+                    FreeLandscape element = list[freeIndex];
 
                     int streetGridIndex = com.alvoria.anno.Calculations.ConvertPixelPosToStreetGridPosBorderClamp(element.mX, element.mY);
 
@@ -656,7 +656,7 @@ namespace AOT.Render
 
                     if ((null == isoElement && isoDataMap.newIsland) || (isoDataMap.newIsland || (isoElement != null && isoElement.dirty)))
                     {
-                        mGoSpritesLoader.addGo(element, element.GetHashCode(), 0, 0, layer, element.mZDepth, streetGridIndex, (uint)num, false);
+                        mGoSpritesLoader.addGo(element, element.GetHashCode(), 0, 0, layer, element.mZDepth, streetGridIndex, (uint)freeIndex, false);
                     }
                 }
             }
