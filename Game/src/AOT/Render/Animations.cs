@@ -126,14 +126,14 @@ namespace AOT.Render
                     // A negative startIdx disables all matching animations; a negative endIdx
                     // leaves the range open above. With start 2 and end 4, subIds 2 to 4 run and
                     // the rest stop.
-                    bool val = startIdx >= 0 && subId >= startIdx;
-                    if (val && endIdx >= 0)
+                    bool enabled = startIdx >= 0 && subId >= startIdx;
+                    if (enabled && endIdx >= 0)
                     {
-                        val = subId <= endIdx;
+                        enabled = subId <= endIdx;
                     }
                     // Speed doubles as the enabled flag: draw code only renders animations with
                     // speed above zero.
-                    tile.mAnimations.array[k].spriteAnimation.animationSpeed = val ? 10.0f : 0.0f;
+                    tile.mAnimations.array[k].spriteAnimation.animationSpeed = enabled ? 10.0f : 0.0f;
                 }
             }
         }

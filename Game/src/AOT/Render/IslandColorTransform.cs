@@ -225,7 +225,7 @@ namespace AOT.Render
             HighlightEntry entry = new HighlightEntry();
             entry.dirty = true;
             entry.colorTransformIndex = colorTransformIndex;
-            entry.drawElement.initialize(refId, 5, 0, gridIdx, spriteId, subspriteId, false);
+            entry.drawElement.initialize(refId, IslandGrid.BUILDINGS_RENDER_LAYER, 0, gridIdx, spriteId, subspriteId, false);
             mHighLights[mCurrentHilightEntries].pushRef(ref entry);
         }
 
@@ -262,7 +262,7 @@ namespace AOT.Render
             {
                 int refId = building.GetHashCode();
                 // Buildings use sprite id 100 in their entry, including the special highlight.
-                addGoToHilight(refId, colorTransformIndex, gridIdx, 100, 0);
+                addGoToHilight(refId, colorTransformIndex, gridIdx, IslandGrid.BuildingSpriteID, 0);
             }
         }  
 
@@ -327,7 +327,7 @@ namespace AOT.Render
             // The entry is pushed clean with this index, unlike the dirty entries from a full
             // rebuild.
             entry.colorTransformIndex = colIdx;  // The next to last value in the list is special. It is used to change the selected building's look.
-            entry.drawElement.initialize(refId, 5, 0, building.getBuildingGrid(), 100, 0, false);
+            entry.drawElement.initialize(refId, IslandGrid.BUILDINGS_RENDER_LAYER, 0, building.getBuildingGrid(), IslandGrid.BuildingSpriteID, 0, false);
             mHighLights[mCurrentHilightEntries].pushRef(ref entry);
 
             // update in place

@@ -198,7 +198,7 @@ namespace AOT.Render
 			if (mGoSprites != null)
 			{
 				Material material = landscape.renderPlacement;
-				mGoSprites.draw(mRenderBatcher, material, ref mTint, scale, offsetX + (float)mClientGoOffsetX, offsetY + (float)mClientGoOffsetY);
+				mGoSprites.draw(mRenderBatcher, material, ref mTint, scale, offsetX + mClientGoOffsetX, offsetY + mClientGoOffsetY);
 			}
 			
 			// Runs even when nothing was drawn, so the batcher is ended every frame.
@@ -230,7 +230,7 @@ namespace AOT.Render
 			bool blocked = true;
 			
 			// Indices outside 0..32767 count as blocked without reading the map.
-			if (gridIndex >= 0 && gridIndex < 32768)
+			if (gridIndex >= 0 && gridIndex < com.alvoria.anno.Calculations.GRID_SIZE)
 			{
 				IsoElement isoElement = mIslandRender.getIsoDataMap().mIsoMap_list[gridIndex];
 				blocked = isoElement.isBlocked() || isoElement.mFogBorder != 0 || !isoElement.isDiscovered();

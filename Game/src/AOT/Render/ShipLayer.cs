@@ -105,8 +105,8 @@ namespace AOT.Render
 			{
 				WallyController.renderPrepare((int)@global.ui.getGfxDeltaTicks());
 				List<Wally> list = WallyController.sWallies.getInternalList();
-				int i = list.Count;
-				for (int j = 0; j < i; j++)
+				int wallyCount = list.Count;
+				for (int j = 0; j < wallyCount; j++)
 				{
 					Wally wally = list[j];
 					if (wally != null)
@@ -131,19 +131,19 @@ namespace AOT.Render
 							if (wally.mAnimation != null)
 							{
 								int colorTransformIndex = mColorTransform.getColorTransformIndexWally();
-								List<GOSetItem> list2 = wally.mAnimation.gOSet.mGOSetItem_vector.getInternalList();
-								int count = list2.Count;
+								List<GOSetItem> goSetItems = wally.mAnimation.gOSet.mGOSetItem_vector.getInternalList();
+								int count = goSetItems.Count;
 								for (int k = 0; k < count; k++)
 								{
-									updateAnimationSprite(list2[k], wally.mAnimation.pixelPos.x, wally.mAnimation.pixelPos.y, wally.mAnimation.gridPos, 1.0f, colorTransformIndex, false, ref scaledScreen);
+									updateAnimationSprite(goSetItems[k], wally.mAnimation.pixelPos.x, wally.mAnimation.pixelPos.y, wally.mAnimation.gridPos, 1.0f, colorTransformIndex, false, ref scaledScreen);
 								}
 							}
 						}
 						else if (wally.mReference.definition.type == WallyType.BUILDING && wally.mBuilding != null)
 						{
-							int colorTransformIndex2 = mColorTransform.getColorTransformIndexWally();
+							int colorTransformIndex = mColorTransform.getColorTransformIndexWally();
 							int hashCode = wally.mBuilding.GetHashCode();
-							updateAnimationSprite(wally.mBuilding, hashCode, 0, 0, 1.0f, colorTransformIndex2, false, ref scaledScreen);
+							updateAnimationSprite(wally.mBuilding, hashCode, 0, 0, 1.0f, colorTransformIndex, false, ref scaledScreen);
 						}
 					}
 				}
@@ -169,11 +169,11 @@ namespace AOT.Render
 				}
 				// The root building is detached while renderShips runs and put back afterwards. It
 				// is returned so it is drawn here as the lighthouse, not inside the ship pass.
-				Building mRootBuilding = shipController.mRootBuilding;
+				Building rootBuilding = shipController.mRootBuilding;
 				shipController.mRootBuilding = null;
 				shipController.renderShips(0, 0, 0);
-				shipController.mRootBuilding = mRootBuilding;
-				lightHouse = mRootBuilding;
+				shipController.mRootBuilding = rootBuilding;
+				lightHouse = rootBuilding;
 			}
 			return lightHouse;
 		}
@@ -189,9 +189,9 @@ namespace AOT.Render
 		
 		private void updateShipSprites(Ship ship, ref Rect scaledScreen)
 		{
-			Vector<GO> mGoList_vector = (Vector<GO>)ship.mGoMap[ship.mDirInfo.direction];
-			List<GO> list = mGoList_vector.getInternalList();
-			int num = 0;
+			Vector<GO> goVector = (Vector<GO>)ship.mGoMap[ship.mDirInfo.direction];
+			List<GO> list = goVector.getInternalList();
+			int drawnCount = 0;
 			for (int i = 0; i < list.Count; i++)
 			{
 				GO go = list[i];
@@ -204,9 +204,9 @@ namespace AOT.Render
 						// Unique key per ship layer: entity number in the bits from 10 up, layer
 						// index in bits 5 to 9, and a running count below that. It stays unique
 						// only while there are fewer than 32 layers and 32 drawn entries per ship.
-						int hash = (ship.mEntityNummer << 10) + (i << 5) + num++;
+						int hash = (ship.mEntityNummer << 10) + (i << 5) + drawnCount++;
 						// lastAlpha is a percentage, e.g. 50 becomes 0.5.
-						updateAnimationSprite(go, hash, ship.mPositionX + shipLayerEntryDefinitionVO.deltaX, ship.mPositionY + shipLayerEntryDefinitionVO.deltaY, (float)ship.lastAlpha * 0.01f, colorTransformIndex, false, ref scaledScreen);
+						updateAnimationSprite(go, hash, ship.mPositionX + shipLayerEntryDefinitionVO.deltaX, ship.mPositionY + shipLayerEntryDefinitionVO.deltaY, ship.lastAlpha * 0.01f, colorTransformIndex, false, ref scaledScreen);
 					}
 				}
 				// Advanced for skipped layers too, so each layer keeps a fixed slot from frame to
@@ -222,19 +222,19 @@ namespace AOT.Render
 			// equal depth from swapping back and forth.
 			for (int i = 0; i < 10; i++)
 			{
-				bool flag = true;
+				bool sorted = true;
 				for (int j = 0; j < mAnimations.Length - 1; j++)
 				{
 					DynamicAnimationLayer.DrawAnimation drawAnimation = mAnimations.array[j];
-					DynamicAnimationLayer.DrawAnimation drawAnimation2 = mAnimations.array[j + 1];
-					if (drawAnimation.spriteAnimation.y > drawAnimation2.spriteAnimation.y + 10f) 
+					DynamicAnimationLayer.DrawAnimation nextDrawAnimation = mAnimations.array[j + 1];
+					if (drawAnimation.spriteAnimation.y > nextDrawAnimation.spriteAnimation.y + 10f) 
 					{
-						flag = false;
-						mAnimations.array[j] = drawAnimation2;
+						sorted = false;
+						mAnimations.array[j] = nextDrawAnimation;
 						mAnimations.array[j + 1] = drawAnimation;
 					}
 				}
-				if (flag)
+				if (sorted)
 				{
 					break;
 				}
@@ -250,9 +250,7 @@ namespace AOT.Render
 		
 		private void drawSprite(ref Sprite sprite, ref Color col, float scale, float x, float y, float alpha)
 		{
-			float x2 = sprite.x + x;
-			float y2 = sprite.y + y;
-			sprite.sprite_.draw(mRenderBatcher, mMaterial, ref col, scale, x2, y2, 0f, 0f, sprite.width, sprite.height, alpha);
+			sprite.sprite_.draw(mRenderBatcher, mMaterial, ref col, scale, sprite.x + x, sprite.y + y, 0f, 0f, sprite.width, sprite.height, alpha);
 		}
 		
 		private static ShipController shipController
