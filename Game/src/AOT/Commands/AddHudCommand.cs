@@ -12,11 +12,11 @@ namespace AOT.Commands
         {
 			// The notification body must be a GUILoader; a body of another type throws on the
 			// cast.
-			GUILoader mGuiLoader = (GUILoader)n.body;
+			GUILoader guiLoader = (GUILoader)n.body;
 
-			if (mGuiLoader == null) return;
+			if (guiLoader == null) return;
 
-			mGuiLoader.instantiateGUI();
+			guiLoader.instantiateGUI();
         }
     }
 }

@@ -31,10 +31,10 @@ namespace AOT.Mediators
 		protected override void showAlert( object data )
 		{
 			// Null or data of another type is ignored and nothing is shown.
-			AlertScreenOkCancelData tempData = data as AlertScreenOkCancelData;
+			AlertScreenOkCancelData alertData = data as AlertScreenOkCancelData;
 			
-			if ( tempData != null ) {
-				view.setupAlert( tempData.title, tempData.message, tempData.buttonOkText, tempData.buttonCancelText, tempData.clickHandlerOk, tempData.clickHandlerCancel, tempData.showGooglePlayLogo );
+			if ( alertData != null ) {
+				view.setupAlert( alertData.title, alertData.message, alertData.buttonOkText, alertData.buttonCancelText, alertData.clickHandlerOk, alertData.clickHandlerCancel, alertData.showGooglePlayLogo );
 				view.show();
 			}
 		}

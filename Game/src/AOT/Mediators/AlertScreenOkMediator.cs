@@ -63,11 +63,11 @@ namespace AOT.Mediators
 
 		protected override void showAlert( object data )
 		{
-			AlertScreenOkData tempData = data as AlertScreenOkData;
+			AlertScreenOkData alertData = data as AlertScreenOkData;
 			
-			if ( tempData != null ) {
-				Log.xwarn( "GUI", "AlertScreenOkMediator.showAlert({0}, {1})", tempData.title,tempData.message );
-				view.setupAlert( tempData.title, tempData.message, tempData.buttonText, tempData.clickHandlerOk );
+			if ( alertData != null ) {
+				Log.xwarn( "GUI", "AlertScreenOkMediator.showAlert({0}, {1})", alertData.title,alertData.message );
+				view.setupAlert( alertData.title, alertData.message, alertData.buttonText, alertData.clickHandlerOk );
 				view.show();
 			}
 		}

@@ -76,8 +76,7 @@ namespace AOT.Mediators
 			// The view is initialized on every notification, before any branch can touch it.
 			this.view.initialize();
 			base.handleNotification(n);
-			string name = n.name;
-			switch (name)
+			switch (n.name)
 			{
 			case "BuildingSelected":
 			{
@@ -89,20 +88,20 @@ namespace AOT.Mediators
 					Building building = detailParams.data as Building;
 					if (building != null)
 					{
-						bool flag = false;
+						bool collectedGoods = false;
 						// Clicking a building whose goods are user-collectable and which shows a
 						// collect-goods info layer sends the collect command, and the detail
 						// window still opens afterwards.
 						if (building.getProductionVO() != null && building.getProductionVO().productionDefinitionVO.userCollectable != -1 && building.mInfoLayerGO.hasInfoLayer(InfoLayerType.CollectGoods))
 						{
-							flag = true;
+							collectedGoods = true;
 							IntegerVO integerVO = new IntegerVO();
 							integerVO.value = building.mEntityNr;
 							com.alvoria.anno.@global.ui.mClientMessages.sendMessage(COMMAND.COLLECT_GOODS_FROM_OUTPUTSLOT, integerVO);
 						}
 						// When goods were not collected above and the click collected item
 						// production instead, the detail window is not opened for this click.
-						if (!flag && DetailItemProducerView.manuallyCollectProductionByClickingOnBuilding(building))
+						if (!collectedGoods && DetailItemProducerView.manuallyCollectProductionByClickingOnBuilding(building))
 						{
 							break;
 						}

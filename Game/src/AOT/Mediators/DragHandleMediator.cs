@@ -27,8 +27,7 @@ namespace AOT.Mediators
 		public override void handleNotification(INotification n)
 		{
 			base.handleNotification(n);
-			string name = n.name;
-			if (name == "ItemApplied")
+			if (n.name == "ItemApplied")
 			{
 				this.onItemApplied();
 			}

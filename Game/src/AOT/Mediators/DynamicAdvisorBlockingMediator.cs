@@ -25,8 +25,7 @@ namespace AOT.Mediators
 		}
 		public override void handleNotification(INotification n)
 		{
-			string name = n.name;
-			if (name == "STARTUP_FINISHED")
+			if (n.name == "STARTUP_FINISHED")
 			{
 				E.startCoroutine(this.disableDynamicAdvisorBlocking());
 			}

@@ -90,11 +90,11 @@ namespace AOT.Mediators
 				DynamicAdvisorMediator.AdvisorInfo advisorInfo = this.search(id);
 				if (advisorInfo == null)
 				{
-					foreach (DynamicAdvisorGVO current in DynamicAdvisorMediator.dynamicAdvisorProxy.advisors.getInternalList())
+					foreach (DynamicAdvisorGVO gvo in DynamicAdvisorMediator.dynamicAdvisorProxy.advisors.getInternalList())
 					{
-						if (current.hasAdvisorID(id))
+						if (gvo.hasAdvisorID(id))
 						{
-							return this.add(current);
+							return this.add(gvo);
 						}
 					}
 				}
@@ -120,10 +120,10 @@ namespace AOT.Mediators
 				// exists in cache or proxy.
 				if (E.hasChars(this.mActualID))
 				{
-					DynamicAdvisorMediator.AdvisorInfo orAddFromProxy = this.getOrAddFromProxy(this.mActualID);
-					if (orAddFromProxy != null)
+					DynamicAdvisorMediator.AdvisorInfo advisorInfo = this.getOrAddFromProxy(this.mActualID);
+					if (advisorInfo != null)
 					{
-						return orAddFromProxy.id;
+						return advisorInfo.id;
 					}
 				}
 				return string.Empty;
@@ -358,16 +358,16 @@ namespace AOT.Mediators
 			{
 				return;
 			}
-			string text = quest.definition.advisorID;
-			DynamicAdvisorMediator.log("removeAdvisor", text, quest);
+			string advisorId = quest.definition.advisorID;
+			DynamicAdvisorMediator.log("removeAdvisor", advisorId, quest);
 			// The panel closes and map markers are cleared only when the removed quest's advisor
 			// is the one on screen.
-			if (text == this.actualAdvisorID && this.mHasAdvisorForQuest)
+			if (advisorId == this.actualAdvisorID && this.mHasAdvisorForQuest)
 			{
 				this.closeAdvisorForQuest();
 				AdvisorManager.unMarkAllPositionsOnMap();
 			}
-			this.mAdvisors.remove(text);
+			this.mAdvisors.remove(advisorId);
 		}
 		private void closeAdvisorForQuest()
 		{

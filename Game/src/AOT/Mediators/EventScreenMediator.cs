@@ -43,8 +43,7 @@ namespace AOT.Mediators
 		public override void handleNotification(INotification n)
 		{
 			base.handleNotification(n);
-			string name = n.name;
-			if (name == "GlobalPlayerDataInitialized")
+			if (n.name == "GlobalPlayerDataInitialized")
 			{
 				// -1 so the first getNextEventConfigEntry call starts at index 0.
 				this.mProcessedEventIdx = -1;
@@ -91,7 +90,7 @@ namespace AOT.Mediators
 					if (daysForEndMessage >= 0)
 					{
 						double totalDays = (utcNow - endDate).TotalDays;
-						if (totalDays > (double)daysForEndMessage)
+						if (totalDays > daysForEndMessage)
 						{
 							result = false;
 						}
@@ -109,16 +108,16 @@ namespace AOT.Mediators
 				}
 				if (result)
 				{
-					DateTime lastEventScreenShowDateUtc2 = this.saveSystemProxy.playerData.lastEventScreenShowDateUtc;
-					if (lastEventScreenShowDateUtc2 != default(DateTime))
+					DateTime lastEventScreenShowDateUtc = this.saveSystemProxy.playerData.lastEventScreenShowDateUtc;
+					if (lastEventScreenShowDateUtc != default(DateTime))
 					{
-						TimeSpan timeSpan = lastEventScreenShowDateUtc2 - utcNow;
+						TimeSpan timeSpan = lastEventScreenShowDateUtc - utcNow;
 						// Shown at most once per calendar day: the day of year must differ from
 						// the last show. The first check only passes when the stored date lies
 						// over a day in the future.
-						result = (timeSpan.TotalDays > 1.0 || utcNow.DayOfYear != lastEventScreenShowDateUtc2.DayOfYear);
+						result = (timeSpan.TotalDays > 1.0 || utcNow.DayOfYear != lastEventScreenShowDateUtc.DayOfYear);
 						// Once the last show is after the event end, the event is not shown again.
-						result = (result && (endDate - lastEventScreenShowDateUtc2).TotalDays >= 0.0);
+						result = (result && (endDate - lastEventScreenShowDateUtc).TotalDays >= 0.0);
 					}
 				}
 				if (result)

@@ -305,12 +305,12 @@ namespace AOT.Mediators
 		/// </summary>
 		static bool updateIdentfier( string identifier, int state )
         {
-            UiResources ui_resource;
+            UiResources uiResource;
             bool updated = false;
 
-            if ( UiResourcesExtensions.parseUiResource( identifier, out ui_resource ) )
+            if ( UiResourcesExtensions.parseUiResource( identifier, out uiResource ) )
             {
-                updated = UiStateProxy.setState( ui_resource, state );
+                updated = UiStateProxy.setState( uiResource, state );
             }
 
 			return updated;

@@ -322,7 +322,7 @@ namespace AOT.Mediators
 
         private static bool hasUiHighlightAnimationComponent(InventoryItemView view)
         {
-            return ((Component)view).GetComponentsInChildren(typeof(UiHighlightAnimation), true).firstOrDefault() != null;
+            return view.GetComponentsInChildren(typeof(UiHighlightAnimation), true).firstOrDefault() != null;
         }
 
         public void onApplyItem(InventoryItemView view, ItemGVO item)

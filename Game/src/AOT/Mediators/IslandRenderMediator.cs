@@ -212,7 +212,7 @@ namespace AOT.Mediators
         public void centerShip(com.alvoria.anno.go.Ship ship)
         {
             IslandRender render = islandRender;
-            render.gameInputState.center((float)ship.mPositionX, (float)ship.mPositionY);
+            render.gameInputState.center(ship.mPositionX, ship.mPositionY);
         }
 
         /// <summary>

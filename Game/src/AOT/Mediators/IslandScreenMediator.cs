@@ -76,7 +76,7 @@ namespace AOT.Mediators
 		{
 			// The callbacks are stored once, so every advisor and alert call receives the same
 			// delegate instance instead of a new one per call.
-			onBuyButtonPressedAndConfirmedAction = onBuyButtonPressesAndConfirmed;
+			onBuyButtonPressedAndConfirmedAction = onBuyButtonPressedAndConfirmed;
 			onBuyPendingButtonPressedAndConfirmedAction = onBuyPendingButtonPressedAndConfirmed;
 			onExplorationConfirmedAction = onExplorationConfirmed;
 		}
@@ -177,9 +177,7 @@ namespace AOT.Mediators
 		{
 			base.handleNotification(n);
 			
-			var type = n.name;
-
-			switch (type)
+			switch (n.name)
 			{
 				case NotificationIds.IslandListChanged:
 				case NotificationIds.IslandSwitched:
@@ -468,10 +466,8 @@ namespace AOT.Mediators
 		/// <summary>
 		/// The slot is bought by position, not by id, for both purchase and unlock.
 		/// </summary>
-		private void onBuyButtonPressesAndConfirmed(uint result)
+		private void onBuyButtonPressedAndConfirmed(uint buttonPressed)
 		{
-			var buttonPressed = result;
-
 			if (buttonPressed == (uint)AdvisorScreenMediator.Button.YES && mIslandSelection != null)
 			{
 				mZoneProxy.buyIslandSlot(mIslandSelection.position);
@@ -488,10 +484,8 @@ namespace AOT.Mediators
 			GameMediator.showAdvisor(LocaIds.AdvisorBuyPendingIslandTitle, LocaIds.AdvisorBuyPendingIslandText, (uint)AdvisorScreenMediator.Button.YES | (uint)AdvisorScreenMediator.Button.NO, onBuyPendingButtonPressedAndConfirmedAction, string.Empty, string.Empty);
 		}
 		
-		private void onBuyPendingButtonPressedAndConfirmed(uint result)
+		private void onBuyPendingButtonPressedAndConfirmed(uint buttonPressed)
 		{
-			var buttonPressed = result;
-			
 			// Only pending islands with a non-negative id are sent to the server.
 			if (buttonPressed == (uint)AdvisorScreenMediator.Button.YES && mIslandSelection != null && mIslandSelection.id >= 0)
 			{

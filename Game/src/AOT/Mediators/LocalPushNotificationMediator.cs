@@ -316,8 +316,7 @@ namespace AOT.Mediators
         /// </summary>
         public double timeLeftNow()
         {
-            var timeLeft = taskTime + startTime - ui.getGameTimeFloat();
-            return timeLeft;
+            return taskTime + startTime - ui.getGameTimeFloat();
         }
     }
 

@@ -207,13 +207,13 @@ namespace AOT.Mediators {
                   continue;
                 }
 
-                var realBuilding_ = BuildingController.getBuildingFromEntityId(building.entityNr);
-                if (realBuilding_ != null) {
+                var realBuilding = BuildingController.getBuildingFromEntityId(building.entityNr);
+                if (realBuilding != null) {
                     global::Views.TRADING_WINDOW_ISLAND.requestHide();
-                    realBuilding_.center();
+                    realBuilding.center();
 
                     var launchData = new ShipBuilderLaunchData() {
-                        building = realBuilding_,
+                        building = realBuilding,
                         shipType = shipType
                     };
 

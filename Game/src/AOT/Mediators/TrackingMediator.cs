@@ -292,8 +292,7 @@ namespace AOT.Mediators {
 		private static PlayerVO player {
 			get {
 				GeneralInterface ui = com.alvoria.anno.@global.ui;
-				PlayerVO player = ui != null ? ui.mPlayerVO : null;
-				return player;
+				return ui != null ? ui.mPlayerVO : null;
 			}
 		}
 		//global play time is a global counter since creation of an account
