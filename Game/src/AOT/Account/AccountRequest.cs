@@ -145,8 +145,7 @@ namespace AOT.Account
 
             // Only e-mail, password and token are restored; the other fields stay unset and the
             // flags stay false.
-            var result = new AccountRequest { eMail = eMail, uPlayPassword = password, gisToken = gisToken };
-            return result;
+            return new AccountRequest { eMail = eMail, uPlayPassword = password, gisToken = gisToken };
         }
 
         /// <summary>

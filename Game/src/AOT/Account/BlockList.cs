@@ -112,8 +112,7 @@ namespace AOT.Account
             // host/request_blocklist/?token=T.
             var slashOrNothing = mas.EndsWith("/") ? string.Empty : "/";
             // The token goes into the query string as given, with no escaping applied.
-            var result         = string.Format("{0}{1}{2}/?token={3}", mas, slashOrNothing, page, token);
-            return result;
+            return string.Format("{0}{1}{2}/?token={3}", mas, slashOrNothing, page, token);
         }
 
         private HttpRequest makeXmlRequest(HttpVerb verb, string mas, string page, string token)
@@ -128,8 +127,7 @@ namespace AOT.Account
         public string serializeToXmlString()
         {
             var buffer = serializeToXmlBuffer();
-            var result = E.utf8Encoding.GetString(buffer.items, 0, buffer.count);
-            return result;
+            return E.utf8Encoding.GetString(buffer.items, 0, buffer.count);
         }
 
         public Buffer<byte> serializeToXmlBuffer()

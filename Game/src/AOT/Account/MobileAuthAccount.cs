@@ -185,8 +185,7 @@ namespace AOT.Account
                 return makeErrorConnectionParameters(MAS_NOT_REACHABLE);
             }
 
-            var cp = processAOTokenResponse(response);
-            return cp;
+            return processAOTokenResponse(response);
         }
 
         //---------------------------------------------------------------------

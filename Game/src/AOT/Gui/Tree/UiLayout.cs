@@ -193,8 +193,8 @@ namespace AOT.Gui.Tree {
 
         readonly System.Collections.Generic.List<UiLayout> mCachedLayouts = new System.Collections.Generic.List<UiLayout>();
         readonly System.Collections.Generic.List<UiLayoutGroup> mCachedLayoutGroups = new System.Collections.Generic.List<UiLayoutGroup>();
-        readonly System.Collections.Generic.List<int> mCachedViews1 = new System.Collections.Generic.List<int>();
-        readonly System.Collections.Generic.List<int> mCachedViews2 = new System.Collections.Generic.List<int>();
+        readonly System.Collections.Generic.List<int> mCachedShownViews = new System.Collections.Generic.List<int>();
+        readonly System.Collections.Generic.List<int> mCachedPreservedViews = new System.Collections.Generic.List<int>();
 
         private UiLayoutController(UiLayoutTree layoutTree, System.Collections.Generic.HashSet<int> allViews, System.Collections.Generic.Dictionary<int, string> viewNames) {
             if (layoutTree == null) {
@@ -293,9 +293,7 @@ namespace AOT.Gui.Tree {
 
             this.reset();
 
-            Response response = this.processShowRequest(view, data);
-
-            return response;
+            return this.processShowRequest(view, data);
         }
 
         public Response processShowRequest(int view, object data = null) {
@@ -453,8 +451,8 @@ namespace AOT.Gui.Tree {
             // The two cached lists are reused on each call, so the returned response must not keep
             // them. Views in groups that are not auto-active stay untouched: they are neither
             // shown nor hidden.
-            List<int> shownViews = extractViews(this.tree.getAutoActiveGroups(layout, this.mCachedLayoutGroups), this.mCachedViews1);
-            List<int> preservedViews = extractViews(this.tree.getNonAutoActiveGroups(layout, this.mCachedLayoutGroups), this.mCachedViews2);
+            List<int> shownViews = extractViews(this.tree.getAutoActiveGroups(layout, this.mCachedLayoutGroups), this.mCachedShownViews);
+            List<int> preservedViews = extractViews(this.tree.getNonAutoActiveGroups(layout, this.mCachedLayoutGroups), this.mCachedPreservedViews);
             List<int> hiddenViews = this.computeHiddenViews(shownViews, preservedViews);
 
             foreach (int shownView in shownViews) {
@@ -565,7 +563,7 @@ namespace AOT.Gui.Tree {
             if (this.mViewNames.TryGetValue(view, out name)) {
                 return name;
             } else {
-                return (object)view;
+                return view;
             }
         }
 
