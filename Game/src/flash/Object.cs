@@ -462,14 +462,14 @@ namespace flash {
 			if (p == null && q == null) { return true; }
 			if (p == null || q == null) { return false; }
 
-			NumberHelper p_c = new NumberHelper(p);
-			NumberHelper q_c = new NumberHelper(q);
+			NumberHelper pNumber = new NumberHelper(p);
+			NumberHelper qNumber = new NumberHelper(q);
 			// NaN is never equal to anything
-			if (p_c.isNaN() || q_c.isNaN()) { return false; }
+			if (pNumber.isNaN() || qNumber.isNaN()) { return false; }
 			if(p == q) { return true; }
 			// NumberHelper compares the numeric payloads of both sides. The final Equals call
 			// covers strings and other reference types.
-			if(NumberHelper.equals(ref p_c,ref q_c)) { return true; }
+			if(NumberHelper.equals(ref pNumber,ref qNumber)) { return true; }
 			return p.Equals(q);
 		}
 
@@ -479,19 +479,19 @@ namespace flash {
 			// check, a single null makes the values unequal.
 			if (isNullOrUndefined(p) && isNullOrUndefined(q)) { return true; }
 			if (p == null || q == null) { return false; }
-			NumberHelper p_c = new NumberHelper(p);
-			NumberHelper q_c = new NumberHelper(q);
+			NumberHelper pNumber = new NumberHelper(p);
+			NumberHelper qNumber = new NumberHelper(q);
 			// NaN is never equal to anything
-			if (p_c.isNaN() || q_c.isNaN()) { return false; }
-			if(p == q || NumberHelper.equals(ref p_c,ref q_c)) { return true; }
+			if (pNumber.isNaN() || qNumber.isNaN()) { return false; }
+			if(p == q || NumberHelper.equals(ref pNumber,ref qNumber)) { return true; }
 			// When either side is a number or a boolean, the other side is converted with Number.
 			// For example, "1" == 1 and true == "1" are both true, and "" == 0 is true because an
 			// empty string converts to 0.
-			if (p_c.isNumberOrBoolean()) {
-				return p_c.number == Number(q);
+			if (pNumber.isNumberOrBoolean()) {
+				return pNumber.number == Number(q);
 			}
-			if (q_c.isNumberOrBoolean()) {
-				return q_c.number == Number(p);
+			if (qNumber.isNumberOrBoolean()) {
+				return qNumber.number == Number(p);
 			}
 			return p.Equals(q);
 		}
@@ -601,21 +601,21 @@ namespace flash {
 				case '+': trimmed = trimmed.Remove(0,1); break;
 				}
 			}
-			int radix2 = radix;
+			int effectiveRadix = radix;
 			bool skipHex = true;
 			// A radix outside 2 to 36 returns 0. A radix of 0 means decimal with "0x" detection.
 			// An explicit 16 also accepts an "0x" prefix, and any other explicit radix does not.
-			if(0 != radix2) {
-				if(2 > radix2 || 36 < radix2) { return 0; }
-				if(16 != radix2) { skipHex = false; }
-			} else { radix2 = 10; }
+			if(0 != effectiveRadix) {
+				if(2 > effectiveRadix || 36 < effectiveRadix) { return 0; }
+				if(16 != effectiveRadix) { skipHex = false; }
+			} else { effectiveRadix = 10; }
 			if (skipHex && (2 <= trimmed.Length) && ('0' == trimmed[0])) {
 				switch(trimmed[1]) {
 				case 'x':
-				case 'X': trimmed = trimmed.Remove(0,2); radix2 = 16; break;
+				case 'X': trimmed = trimmed.Remove(0,2); effectiveRadix = 16; break;
 				}
 			}
-			int limiter = findFirstNonRadixDigit(trimmed,radix2);
+			int limiter = findFirstNonRadixDigit(trimmed,effectiveRadix);
 			string subject = trimmed;
 			if (0 <= limiter) { subject = trimmed.Remove(limiter); }
 			// Text with no leading digits for the radix, such as "" or "xyz", returns 0.
@@ -623,8 +623,7 @@ namespace flash {
 				return 0;
 			}
 			try {
-				int integer = Convert.ToInt32(subject, radix2);
-				return sign * integer;
+				return sign * Convert.ToInt32(subject, effectiveRadix);
 			}
 			catch(Exception) {
 				return 0;
@@ -669,10 +668,10 @@ namespace flash {
 			string indicator = string.Empty;
 			for (int i = 0; i < list.Count; ++i) {
 				sb.Append(indicator);
-				object valObj = list[i];
+				object element = list[i];
 				// Null and undefined elements become empty text but still get their separator. For
 				// example, [1, null, 2] joined with "," gives "1,,2".
-				if (!isNullOrUndefined(valObj)) { sb.Append(String(valObj)); }
+				if (!isNullOrUndefined(element)) { sb.Append(String(element)); }
 				indicator = sep;
 			}
 			return sb.ToString();
@@ -728,7 +727,7 @@ namespace flash {
 		public static bool GetValueFromEnumerator(ref KeysEnumerator<string> en, ref string target) {
 			bool ret = en.MoveNext();
 			if (ret) {
-				target = (string)en.Current;
+				target = en.Current;
 			}
 			return ret;
 		}
@@ -743,7 +742,7 @@ namespace flash {
 		public static bool GetValueFromEnumerator(ref KeysEnumerator<object> en, ref object target) {
 			bool ret = en.MoveNext();
 			if (ret) {
-				target = (object)en.Current;
+				target = en.Current;
 			}
 			return ret;
 		}
@@ -1974,7 +1973,7 @@ namespace flash {
 
 			public int Undefined() { return 0; }
 			public int Null() { return 0; }
-			public int Int(int i) { return (int)i; }
+			public int Int(int i) { return i; }
 			public int Uint(uint u) { return (int)u; }
 			/// <summary>
 			/// Doubles in int range are truncated toward zero, so 3.7 gives 3 and -3.7 gives -3.
@@ -2007,7 +2006,7 @@ namespace flash {
 				double n;
 				// Text that cannot be parsed gives 0. Text that parses is then treated exactly as
 				// a double would be.
-				return tryParseNumber(s,out n) ? Number(n) : (uint)0;
+				return tryParseNumber(s,out n) ? Number(n) : 0;
 			}
 			public uint Object(object obj) { return 0; }
 		}
