@@ -14,9 +14,9 @@ namespace RalroTix
             F.ignore(enforceCodeGeneration);
         }
         static new void enforceCodeGeneration() {
-            var se = new ClassComparer<T>();
+            var comparer = new ClassComparer<T>();
             T d = null;
-            se.Compare(d,d);
+            comparer.Compare(d,d);
         }
         public int Compare(T x, T y) {
             // Nulls sort before all non-null values; two nulls compare equal.

@@ -16,10 +16,10 @@ namespace RalroTix
             F.ignore(enforceCodeGeneration);
         }
         static void enforceCodeGeneration() {
-            var se = new ClassEquality<T>();
+            var equality = new ClassEquality<T>();
             T d = null;
-            se.Equals(d,d);
-            se.GetHashCode(d);
+            equality.Equals(d,d);
+            equality.GetHashCode(d);
         }
         public bool Equals(T x, T y) {
             // Same reference or both null is equal; exactly one null is unequal.

@@ -12,9 +12,9 @@ namespace RalroTix
             F.ignore(enforceCodeGeneration);
         }
         static new void enforceCodeGeneration() {
-            var se = new DefaultClassComparer<T>();
+            var comparer = new DefaultClassComparer<T>();
             T c = null;
-            se.Compare(c,c);
+            comparer.Compare(c,c);
         }
         public int Compare(T x, T y) {
             // Nulls first, strings by length then ordinal, else IComparable; throws otherwise.

@@ -16,10 +16,10 @@ namespace RalroTix
             F.ignore(enforceCodeGeneration);
         }
         static void enforceCodeGeneration() {
-            var se = new DefaultClassEquality<T>();
+            var equality = new DefaultClassEquality<T>();
             T c = null;
-            se.Equals(c,c);
-            se.GetHashCode(c);
+            equality.Equals(c,c);
+            equality.GetHashCode(c);
         }
         // virtual call
         public bool Equals(T x, T y) {

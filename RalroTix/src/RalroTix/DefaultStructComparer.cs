@@ -12,9 +12,9 @@ namespace RalroTix
             F.ignore(enforceCodeGeneration);
         }
         static new void enforceCodeGeneration() {
-            var se = new DefaultStructComparer<T>();
+            var comparer = new DefaultStructComparer<T>();
             T d = default(T);
-            se.Compare(d,d);
+            comparer.Compare(d,d);
         }
         public int Compare(T x, T y) {
             // Boxes both values; throws ArgumentException when T is not IComparable.

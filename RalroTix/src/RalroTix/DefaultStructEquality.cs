@@ -15,10 +15,10 @@ namespace RalroTix
             F.ignore(enforceCodeGeneration);
         }
         static void enforceCodeGeneration() {
-            var se = new DefaultStructEquality<T>();
+            var equality = new DefaultStructEquality<T>();
             T d = default(T);
-            se.Equals(d,d);
-            se.GetHashCode(d);
+            equality.Equals(d,d);
+            equality.GetHashCode(d);
         }
         public bool Equals(T x, T y) {
             // Goes through object.Equals, so y is boxed on every call.

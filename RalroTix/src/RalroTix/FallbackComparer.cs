@@ -12,11 +12,11 @@ namespace RalroTix {
             F.ignore(enforceCodeGeneration);
         }
         static void enforceCodeGeneration() {
-            var fc = new FallbackComparer<T>();
+            var comparer = new FallbackComparer<T>();
             T d = default(T);
-            fc.Equals(d,d);
-            fc.GetHashCode(d);
-            fc.Compare(d,d);
+            comparer.Equals(d,d);
+            comparer.GetHashCode(d);
+            comparer.Compare(d,d);
         }
         public bool Equals(T x, T y) {
             // Boxes value types; equality follows the object's own Equals.

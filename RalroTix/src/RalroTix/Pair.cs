@@ -45,16 +45,16 @@ namespace RalroTix {
 
 		#region Public
 
-		/// Compares with the parameter, maintaining the comparison order. That is, _a is compared
-		/// to the _a parameter and so on. The order is _a, _b.
+		/// Compares with the parameter, maintaining the comparison order. That is, a is compared
+		/// to the parameter's a and so on. The order is a, b.
 		/// <param name="obj">The parameter to compare to.</param>
 		/// <returns>True if they are equals, false otherwise.</returns>
 		public override bool Equals( object obj ) {
 			return E.hasType( obj, typeof(Pair<A,B>) ) && Equals ( (Pair<A,B>)obj );
 		}
 		
-		/// Compares with the parameter, maintaining the comparison order. That is, _a is compared
-		/// to the _a parameter and so on. The order is _a, _b.
+		/// Compares with the parameter, maintaining the comparison order. That is, a is compared
+		/// to the parameter's a and so on. The order is a, b.
 		/// <param name="p">The parameter to compare to.</param>
 		/// <returns>True if they are equals, false otherwise.</returns>
 		public bool Equals( Pair<A,B> p ) {
@@ -63,8 +63,8 @@ namespace RalroTix {
 		}
 
 		
-		/// Compares with the parameter, maintaining the comparison order. That is, _a is compared
-		/// to the _a parameter and so on. The order is _b, _a.
+		/// Compares with the parameter, maintaining the comparison order. That is, a is compared
+		/// to the parameter's a and so on. The order is b, a.
 		/// <param name="obj">The parameter to compare to.</param>
 		/// <returns></returns>
 		public int CompareTo( object obj ) {
@@ -72,8 +72,8 @@ namespace RalroTix {
 			return CompareTo( (Pair<A,B>)obj );
 		}
 
-		/// Compares with the parameter, maintaining the comparison order. That is, _a is compared
-		/// to the _a parameter and so on. The order is _b, _a.
+		/// Compares with the parameter, maintaining the comparison order. That is, a is compared
+		/// to the parameter's a and so on. The order is b, a.
 		/// <param name="p">The parameter to compare to.</param>
 		/// <returns></returns>
 		public int CompareTo( Pair<A,B> p ) {

@@ -16,9 +16,9 @@ namespace RalroTix
             F.ignore(enforceCodeGeneration);
         }
         static new void enforceCodeGeneration() {
-            var se = new PairOfStructsComparer<A,B>();
+            var comparer = new PairOfStructsComparer<A,B>();
             var d = default(Pair<A,B>);
-            se.Compare(d,d);
+            comparer.Compare(d,d);
         }
         public int Compare(Pair<A,B> x, Pair<A,B> y) {
             // Orders by b first and only uses a to break ties, so (5,1) sorts before (0,2).

@@ -17,10 +17,10 @@ namespace RalroTix
             F.ignore(enforceCodeGeneration);
         }
         static void enforceCodeGeneration() {
-            var se = new PairOfStructsEquality<A,B>();
+            var equality = new PairOfStructsEquality<A,B>();
             var d = default(Pair<A,B>);
-            se.Equals(d,d);
-            se.GetHashCode(d);
+            equality.Equals(d,d);
+            equality.GetHashCode(d);
         }
         public bool Equals(Pair<A,B> x, Pair<A,B> y) {
             // Both components must be equal; a is checked first and short-circuits.

@@ -14,9 +14,9 @@ namespace RalroTix
             F.ignore(enforceCodeGeneration);
         }
         static void enforceCodeGeneration() {
-            var re = new ReferenceEquality<T>();
+            var equality = new ReferenceEquality<T>();
             T c = null;
-            re.Equals(c,c);
+            equality.Equals(c,c);
         }
         public bool Equals(T x, T y) {
             // Identity only; overridden Equals and operators on T are not used since T is only

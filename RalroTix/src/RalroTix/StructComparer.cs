@@ -14,9 +14,9 @@ namespace RalroTix
             F.ignore(enforceCodeGeneration);
         }
         static new void enforceCodeGeneration() {
-            var se = new StructComparer<T>();
+            var comparer = new StructComparer<T>();
             var d = default(T);
-            se.Compare(d,d);
+            comparer.Compare(d,d);
         }
         public int Compare(T x, T y) {
             // Orders purely by T's own CompareTo.

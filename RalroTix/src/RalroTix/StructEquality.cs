@@ -16,10 +16,10 @@ namespace RalroTix
             F.ignore(enforceCodeGeneration);
         }
         static void enforceCodeGeneration() {
-            var se = new StructEquality<T>();
+            var equality = new StructEquality<T>();
             T d = default(T);
-            se.Equals(d,d);
-            se.GetHashCode(d);
+            equality.Equals(d,d);
+            equality.GetHashCode(d);
         }
         public bool Equals(T x, T y) {
             // Calls IEquatable<T>.Equals directly, avoiding boxing.

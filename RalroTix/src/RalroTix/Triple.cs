@@ -41,9 +41,9 @@ namespace RalroTix
 
         public bool Equals(Triple<A, B, C> t)
         {
-            return Comparers.isEqualTo((object)a, (object)t.a)
-                && Comparers.isEqualTo((object)b, (object)t.b)
-                && Comparers.isEqualTo((object)c, (object)t.c);
+            return Comparers.isEqualTo(a, t.a)
+                && Comparers.isEqualTo(b, t.b)
+                && Comparers.isEqualTo(c, t.c);
         }
 
         public override bool Equals(object obj)
@@ -61,24 +61,24 @@ namespace RalroTix
 
         public int CompareTo(Triple<A, B, C> t)
         {
-            var s = Comparers.compareWith((object)c, (object)t.c);
-            if (s != 0)
+            var cmpC = Comparers.compareWith(c, t.c);
+            if (cmpC != 0)
             {
-                return s;
+                return cmpC;
             }
 
-            var m = Comparers.compareWith((object)b, (object)t.b);
-            if (m != 0)
+            var cmpB = Comparers.compareWith(b, t.b);
+            if (cmpB != 0)
             {
-                return m;
+                return cmpB;
             }
 
-            return Comparers.compareWith((object)a, (object)t.a);
+            return Comparers.compareWith(a, t.a);
         }
 
         public override int GetHashCode()
         {
-            return M.hash(Comparers.hash((object)a), Comparers.hash((object)b), Comparers.hash((object)c));
+            return M.hash(Comparers.hash(a), Comparers.hash(b), Comparers.hash(c));
         }
 
         public override string ToString()
