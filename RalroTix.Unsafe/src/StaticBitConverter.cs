@@ -78,7 +78,7 @@ namespace RalroTix
 		{
 			fixed (byte* ptr = BUFFER4)
 			{
-				*(int*)ptr = *(int*)(void*)(&value);
+				*(int*)ptr = *(int*)&value;
 			}
 			return BUFFER4;
 		}
@@ -86,17 +86,17 @@ namespace RalroTix
 		{
 			fixed (byte* ptr = BUFFER8)
 			{
-				*(long*)ptr = *(long*)(void*)(&value);
+				*(long*)ptr = *(long*)&value;
 			}
 			return BUFFER8;
 		}
 		public static long DoubleToInt64Bits(double value)
 		{
-			return *(long*)(void*)(&value);
+			return *(long*)&value;
 		}
 		public static double Int64BitsToDouble(long value)
 		{
-			return *(double*)(void*)(&value);
+			return *(double*)&value;
 		}
 	}
 }
