@@ -108,18 +108,18 @@ public class Platform : MonoBehaviour {
 	/// returns 0 if the file is missing or neither line is present.
 	/// </summary>
 	public static int getUsedMemoryNative() {
-		const string activeAnon1 = "Active(anon):";
-		const string activeAnon2 = "Active:";
+		const string activeAnonLineStart = "Active(anon):";
+		const string activeLineStart = "Active:";
 
 		int low_result_fallback = 0;
 	
 		try {
 			string[] memInfo = File.ReadAllLines( "/proc/meminfo" );
 			for ( int i = 0; i < memInfo.Length; ++i ) {
-				if ( memInfo[i].StartsWith( activeAnon1 ) ) {
-					return getMemInfo( memInfo[i], activeAnon1 );
-				} else if ( memInfo[i].StartsWith( activeAnon2 ) ) {
-					low_result_fallback = getMemInfo( memInfo[i], activeAnon2 );
+				if ( memInfo[i].StartsWith( activeAnonLineStart ) ) {
+					return getMemInfo( memInfo[i], activeAnonLineStart );
+				} else if ( memInfo[i].StartsWith( activeLineStart ) ) {
+					low_result_fallback = getMemInfo( memInfo[i], activeLineStart );
 				}
 			}
 		} catch ( Exception ) {
@@ -135,8 +135,7 @@ public class Platform : MonoBehaviour {
 		string[] numberUnit = line.Split( ' ' );
 		if ( numberUnit.Length >= 1 ) {
 			int value;
-			bool success = int.TryParse( numberUnit[0], out value );
-			if ( success ) {
+			if ( int.TryParse( numberUnit[0], out value ) ) {
 				// Converts kB to bytes. For example, 2048 kB becomes 2097152. Values over about 2
 				// GB overflow int.
 				return value * 1024;

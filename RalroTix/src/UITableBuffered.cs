@@ -89,8 +89,7 @@ public class UITableBuffered : UITable
 		{
 			if ( mChildNode == null )
 			{
-				GameObject childNode = new GameObject( CHILD_NODE_NAME );
-				this.mChildNode = childNode.transform;
+				this.mChildNode = new GameObject( CHILD_NODE_NAME ).transform;
 				this.mChildNode.parent = this.cachedTransform;
 				this.mChildNode.localPosition = Vector3.zero;
 				this.mChildNode.localRotation = Quaternion.identity;

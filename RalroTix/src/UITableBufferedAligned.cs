@@ -62,18 +62,18 @@ public class UITableBufferedAligned : UITableBuffered
 		}
 
 		// Move the bounds
-		Vector3 v2 = tableBounds.center;
+		Vector3 boundsCenter = tableBounds.center;
 		switch ( pivotPosition )
 		{
 			case PivotPosition.Center:
-				v2.x -= width * 0.5f;
+				boundsCenter.x -= width * 0.5f;
 				break;
 			case PivotPosition.Right:
-				v2.x -= width;
+				boundsCenter.x -= width;
 				break;
 		}
 
-		tableBounds.center = v2;
+		tableBounds.center = boundsCenter;
 	}
 
 	protected override void RepositionVariableSize( List<UITableBufferedEntry> children )

@@ -25,13 +25,13 @@ public class UIViewport : MonoBehaviour
 	{
 		if (topLeft != null && bottomRight != null)
 		{
-			Vector3 v0 = sourceCamera.WorldToScreenPoint(topLeft.position);
-			Vector3 v1 = sourceCamera.WorldToScreenPoint(bottomRight.position);
+			Vector3 screenTopLeft = sourceCamera.WorldToScreenPoint(topLeft.position);
+			Vector3 screenBottomRight = sourceCamera.WorldToScreenPoint(bottomRight.position);
 			// Screen y grows upward, so bottomRight gives the bottom edge. Points at (100,500) and
 			// (300,200) on a 1000x1000 screen give the rect (0.1, 0.2, 0.2, 0.3).
-			Rect rect = new Rect(v0.x / Screen.width, v1.y / Screen.height,
-				(v1.x - v0.x) / Screen.width,
-				(v0.y - v1.y) / Screen.height);
+			Rect rect = new Rect(screenTopLeft.x / Screen.width, screenBottomRight.y / Screen.height,
+				(screenBottomRight.x - screenTopLeft.x) / Screen.width,
+				(screenTopLeft.y - screenBottomRight.y) / Screen.height);
 
 			// With fullSize 1 and a rect height of 0.3, the size is 0.3.
 			float size = fullSize * rect.height;

@@ -15,17 +15,17 @@ namespace RalroTix {
             // value.
             CRC_TABLE = new uint[256];
             for (int i = 0; i < 256; ++i) {
-                uint temp = (uint)i;
+                uint entry = (uint)i;
                 for (int j = 0; j < 8; ++j) {
-                    if ((temp & 1) != 0) {
+                    if ((entry & 1) != 0) {
                         // Shift right and fold in the polynomial whenever the low bit falls out.
-                        temp = (uint)((temp >> 1) ^ 0xedb88320);
+                        entry = (entry >> 1) ^ 0xedb88320;
                     }
                     else {
-                        temp >>= 1;
+                        entry >>= 1;
                     }
                 }
-                CRC_TABLE[i] = temp;
+                CRC_TABLE[i] = entry;
             }
         }
         //================================================================
@@ -49,10 +49,10 @@ namespace RalroTix {
             // Processes exactly length bytes from offset; no bounds check beyond what array
             // indexing throws.
             while (--length >= 0) {
-                int inti = (int)crc32 ^ buffer[offset];
+                int tableIndex = (int)crc32 ^ buffer[offset];
                 // Low byte of the running value mixed with the next input byte selects the table
                 // entry.
-                crc32 = CRC_TABLE[(inti & 0xFF)] ^ (crc32 >> 8);
+                crc32 = CRC_TABLE[(tableIndex & 0xFF)] ^ (crc32 >> 8);
                 offset++;
             }
 

@@ -7,8 +7,7 @@ namespace RalroTix {
 	public static class GameObjectSwapperExtension {
 		public static void releaseObject(this IGameObjectSwapper swapper, string name) {
 			if (!string.IsNullOrEmpty(name)) {
-				ResourceDatabase db = ResourceBehaviour.resourceDatabase;
-				db.releaseObject(name);
+				ResourceBehaviour.resourceDatabase.releaseObject(name);
 			}
 		}
 		

@@ -113,8 +113,7 @@ namespace RalroTix {
 
 			MethodInfo method = type.GetMethod( methodName, ALL_BINDING_FLAGS, null, types, null );
 			
-			object result = method.Invoke( mTarget, args );
-			return result ?? "<VOID>";
+			return method.Invoke( mTarget, args ) ?? "<VOID>";
 		}
 		
 		private static object convert( object value, Type type ) {

@@ -53,11 +53,11 @@ namespace RalroTix.Error
                 dateTime = DateTime.Now + new TimeSpan(1, 0, 0);
             }
 
-            LocaManager l = LocaManager.instance;
+            LocaManager loca = LocaManager.instance;
             // The date and time formats come from localization, so the text follows the player's
             // locale.
-            string dateFormatString = l.getText("FOR", "Date");
-            string timeFormatString = l.getText("FOR", "Time");
+            string dateFormatString = loca.getText("FOR", "Date");
+            string timeFormatString = loca.getText("FOR", "Time");
             return dateTime.ToString(dateFormatString) + " " + dateTime.ToString(timeFormatString);
         }
 

@@ -133,8 +133,7 @@ namespace mx.collections
         /// </summary>
         static void outOfBounds(int index, string funcName)
         {
-            string msg = string.Format("ArrayList.{0}({1}) - OUT OF BOUNDS", funcName, index);
-            throw new RangeError(msg);
+            throw new RangeError(string.Format("ArrayList.{0}({1}) - OUT OF BOUNDS", funcName, index));
         }
     }
 }

@@ -136,8 +136,7 @@ namespace mx.collections
         }
         static void outOfBounds(int index, string funcName)
         {
-            string msg = string.Format("ListCollectionView.{0}({1}) - OUT OF BOUNDS", funcName, index);
-            throw new RangeError(msg);
+            throw new RangeError(string.Format("ListCollectionView.{0}({1}) - OUT OF BOUNDS", funcName, index));
         }
         private IList mList;
         public Event refreshed;

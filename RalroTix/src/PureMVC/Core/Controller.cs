@@ -111,17 +111,17 @@ namespace PureMVC.Core {
 		/// the <c>Controller</c> instance for the given key
 		/// </returns>
 		public static IController getInstance(string key) {
-			IController unused_ret;
+			IController controller;
 			lock (INSTANCES) {
-				if (INSTANCES.TryGetValue(key, out unused_ret)) {
-					return unused_ret;
+				if (INSTANCES.TryGetValue(key, out controller)) {
+					return controller;
 				}
 				// The constructor adds itself to INSTANCES under the lock this thread already
 				// holds. C# locks are re-entrant, so this does not deadlock.
-				unused_ret = new Controller(key);
-				INSTANCES[key] = unused_ret;
+				controller = new Controller(key);
+				INSTANCES[key] = controller;
 			}
-			return unused_ret;
+			return controller;
 		}
 
 		/// <summary>

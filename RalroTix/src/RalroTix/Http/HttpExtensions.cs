@@ -63,8 +63,7 @@ namespace RalroTix.Http {
 
         public static string readTrimmedLine( this Stream input )
         {
-            var line = LineReader.makeTrimmedString( input, makeByteBuffer(), HttpUtil.EOL[1]  ) ;
-			return line ;
+            return LineReader.makeTrimmedString( input, makeByteBuffer(), HttpUtil.EOL[1]  ) ;
         }
 
 		// Gathers (and possibly copies) chunks into a single byte array.

@@ -130,8 +130,7 @@ namespace RalroTix.Http {
 		}
 
 		private void writeBytesToOutput() {
-			Buffer<byte> buffer = sByteStream.toBuffer();
-			E.writeBuffer(mOutputStream, buffer).Flush();
+			E.writeBuffer(mOutputStream, sByteStream.toBuffer()).Flush();
 		}
 
 		private bool increaseByteStreamSize() {

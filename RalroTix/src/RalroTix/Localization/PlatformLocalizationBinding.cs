@@ -15,8 +15,7 @@ internal static class PlatformLocalizationBinding
         // Queries the JVM default locale through JNI on every call; nothing is cached, so a device
         // language change shows on the next call.
         AndroidJavaObject currLocale = new AndroidJavaClass("java/util/Locale").CallStatic<AndroidJavaObject>("getDefault");
-        string lang = currLocale.Call<string>("getLanguage");
-        return lang;
+        return currLocale.Call<string>("getLanguage");
     }
 }
 }

@@ -59,8 +59,7 @@ You can use the static boolean: Internet.available if you just want to use the f
 					// value.
 					if ( sActive )
 					{
-						var req = HttpVerbs.makeRequest( HttpVerb.GET, url );
-						req.scream( HEARTBEAT_TIMEOUT_MS );
+						HttpVerbs.makeRequest( HttpVerb.GET, url ).scream( HEARTBEAT_TIMEOUT_MS );
 						Internet.available = true;
 					}
 				}

@@ -184,8 +184,7 @@ namespace RalroTix.OnlineStorage {
 			if ( mData == null )
 				return null;
 
-			var allKeys = new List<object>( mData.Keys.cast<object>().toList() );
-			return allKeys;
+			return new List<object>( mData.Keys.cast<object>().toList() );
 		}
 
 		public void removeAll () {

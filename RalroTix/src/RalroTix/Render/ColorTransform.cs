@@ -280,21 +280,21 @@ namespace RalroTix.Render
         {
             bool needsUpdate = false;
 
-            int num = (COLOR_TRANSFORM_TEX_WIDTH - 2);
+            int maxColoredSprites = (COLOR_TRANSFORM_TEX_WIDTH - 2);
 
             int numSprites = tile.numSpritesRelevant();
-            if (numSprites > num) // 0 is used as total transparent and 1 is reserved for top layer
-                numSprites = num; // any further sprites are not colored (but can still be clicked)
+            if (numSprites > maxColoredSprites) // 0 is used as total transparent and 1 is reserved for top layer
+                numSprites = maxColoredSprites; // any further sprites are not colored (but can still be clicked)
 
             for (int i = tile.getStartIndex(), j = 2; j < numSprites + 2 && i < tile.getEndIndex(); i = tile.getNextIndex(i), ++j)
             {
                 int refId = tile.getRefID(i);
                 int entry = searchRef(refId);
-                var tf = 0;
+                var colorTransformIndex = 0;
                 if (entry >= 0)
-                    tf = mHighLights[mCurrentHilightEntries].array[entry].colorTransformIndex;
+                    colorTransformIndex = mHighLights[mCurrentHilightEntries].array[entry].colorTransformIndex;
 
-                setTransformTexturePixel(j, tile.id, tf);
+                setTransformTexturePixel(j, tile.id, colorTransformIndex);
                 needsUpdate = true;
             }
 

@@ -21,19 +21,19 @@ namespace RalroTix.Render
         public static ulong getSortKey(int layer_, int zIndex_, int gridIdx_, uint id_, byte subId_)
         {
             // 8 bits - layer index
-            ulong hl = Convert.ToByte(128 + layer_);
-            hl <<= 8;
+            ulong key = Convert.ToByte(128 + layer_);
+            key <<= 8;
             // 8 bits - relative z index (used to move defined sprites on a layer)
-            hl |= Convert.ToByte(128 + zIndex_);
-            hl <<= 16;
+            key |= Convert.ToByte(128 + zIndex_);
+            key <<= 16;
             // 16 bits - grid index (for grid based layers)
             if (layer_ > 2)
-                hl |= Convert.ToUInt16(gridIdx_ & 0xFFFF);
-            hl <<= 32;
+                key |= Convert.ToUInt16(gridIdx_ & 0xFFFF);
+            key <<= 32;
             // 32 bits (sprite/animation id, then sub id)
-            hl |= Convert.ToUInt32((id_ << 8) + subId_ & 0xFFFFFFFF);
+            key |= Convert.ToUInt32((id_ << 8) + subId_ & 0xFFFFFFFF);
 
-            return hl;
+            return key;
         }
 
         public ulong getSortKey()
@@ -54,11 +54,11 @@ namespace RalroTix.Render
 
         public static int Compare(ref DrawElement x, ref DrawElement y)
         {
-            ulong hl0 = x.getSortKey();
-            ulong hl1 = y.getSortKey();
-            if (hl0 == hl1)
+            ulong xKey = x.getSortKey();
+            ulong yKey = y.getSortKey();
+            if (xKey == yKey)
                 return 0;
-            else if (hl0 < hl1)
+            else if (xKey < yKey)
                 return -1;
             else
                 return 1;

@@ -40,8 +40,7 @@ namespace RalroTix.Render
         {
             var diff = currentTime.mFrameNumber - mFrameNumber;
             var ratio = diff / timeFrame;
-            var clampedRatio = M.clamp(ratio, 0f, 1f);
-            return clampedRatio;
+            return M.clamp(ratio, 0f, 1f);
         }
     }
 }

@@ -14,8 +14,7 @@ namespace RalroTix.Util
             var r = color.r * 255f;
             var g = color.g * 255f;
             var b = color.b * 255f;
-            double color32 = 2130706432 | (int)r << 16 | (int)g << 8 | (int)b;
-            return color32;
+            return 2130706432 | (int)r << 16 | (int)g << 8 | (int)b;
         }
 
         public static Color unpackColor(this double f)
@@ -25,8 +24,7 @@ namespace RalroTix.Util
             var b = (color32 & 0x0000ff)      / 255f;
             var g = ((color32 & 0x00ff00) >> 8)  / 255f;
             var r = ((color32 & 0xff0000) >> 16) / 255f;
-            var color = new Color(r, g, b, 1f);
-            return color;
+            return new Color(r, g, b, 1f);
         }
     }
 }

@@ -33,8 +33,7 @@ namespace mx.messaging.channels
                 var response = this.sendPingMessage();
                 if (response != null)
                 {
-                    var ack = response.getAckMsg();
-                    return AMFContext.saveDsId(ack);
+                    return AMFContext.saveDsId(response.getAckMsg());
                 }
             }
             catch (Exception ex)
@@ -48,9 +47,7 @@ namespace mx.messaging.channels
         AMFMessage sendPingMessage()
         {
             var msg = makePingMessage();
-            var caller = new AMFCaller(this.uri);
-            var message = caller.send(msg);
-            return message;
+            return new AMFCaller(this.uri).send(msg);
         }
         /// <summary>
         /// The ping always sends DSId "nil". Remoting messages send AMFContext.dsId, which a
