@@ -53,14 +53,14 @@ namespace Game.Tests
 
 				details.demolishVisualizedBuilding();
 				StartedGame.runUntil(() => ui.mIsoDataMap.isAtGridPosition(LevelEnumObjectType.BUILDING, warehouse.gridPos) == null);
-				Assert.DoesNotContain(game.server<GameServer>().world.home.components, c => c.entityNr == warehouse.entityNr);
+				Assert.DoesNotContain(StartedGame.homeComponents(game.server<GameServer>().world), c => c.entityNr == warehouse.entityNr);
 				Assert.False(UiView.GaugeDetail.isShown());
 
 				tapOn(warehouse.gridPos);
 				Assert.Null(ui.mCurrentlySelectededBuilding);
 
 				BuildingVO harbour = buildings.First(b => b.buildingDefinition.name == "b_s_harbourmaster");
-				BuildingVO onServer = game.server<GameServer>().world.home.components.OfType<BuildingVO>().First(b => b.entityNr == harbour.entityNr);
+				BuildingVO onServer = StartedGame.homeComponents(game.server<GameServer>().world).OfType<BuildingVO>().First(b => b.entityNr == harbour.entityNr);
 				double coins = ui.mPlayerVO.coins;
 
 				tapOn(harbour.gridPos);
@@ -147,8 +147,8 @@ namespace Game.Tests
 				int grid = handle.placement.gridIndex;
 				handle.gameObject.SendMessage("onConfirmClick");
 				BuildingVO built = null;
-				StartedGame.runUntil(() => (built = world.home.components.OfType<BuildingVO>().FirstOrDefault(b => b.gridPos == grid)) != null && !UiView.BuildingHandle.isShown());
-				InhabitantVO residents = world.home.components.OfType<InhabitantVO>().Single(r => r.parentEntityNr == built.entityNr);
+				StartedGame.runUntil(() => (built = StartedGame.homeComponents(world).OfType<BuildingVO>().FirstOrDefault(b => b.gridPos == grid)) != null && !UiView.BuildingHandle.isShown());
+				InhabitantVO residents = StartedGame.homeComponents(world).OfType<InhabitantVO>().Single(r => r.parentEntityNr == built.entityNr);
 				counts(5 + residents.inhabitants, 2);
 
 				tapOn(grid);
@@ -157,7 +157,7 @@ namespace Game.Tests
 				StartedGame.runUntil(() => panel.currentInhabitants.text == residents.inhabitants.ToString());
 				Object.FindObjectOfType<DetailView>().demolishVisualizedBuilding();
 				StartedGame.runUntil(() => @global.ui.mIsoDataMap.isAtGridPosition(LevelEnumObjectType.BUILDING, grid) == null);
-				Assert.DoesNotContain(world.home.components, c => c.parentEntityNr == built.entityNr);
+				Assert.DoesNotContain(StartedGame.homeComponents(world), c => c.parentEntityNr == built.entityNr);
 				counts(5, 1);
 				Assert.DoesNotContain(game.log, l => l.Contains("Exception"));
 			}
@@ -187,7 +187,7 @@ namespace Game.Tests
 
 				world.change(request =>
 				{
-					InhabitantVO peasants = world.home.components.OfType<InhabitantVO>().Single(r => r.parentEntityNr == residence.entityNr);
+					InhabitantVO peasants = StartedGame.homeComponents(world).OfType<InhabitantVO>().Single(r => r.parentEntityNr == residence.entityNr);
 					peasants.inhabitants += 5;
 					request.setIslandComponent(peasants);
 				});

@@ -110,7 +110,7 @@ namespace Game.Tests
 			{
 				World world = game.server<GameServer>().world;
 				Func<double, string> coins = amount => E.toThreeRoundedRelevantDigits(amount, amount != 0);
-				double upkeep = world.home.components.OfType<BuildingVO>().Sum(b => b.upkeep);
+				double upkeep = StartedGame.homeComponents(world).OfType<BuildingVO>().Sum(b => b.upkeep);
 				var finances = Object.FindObjectOfType<FinancesScreenView>();
 				Object.FindObjectOfType<FinancesButtonView>().onButtonClick();
 				StartedGame.runUntil(() => UiView.FinancesScreen.isShown());
@@ -133,12 +133,12 @@ namespace Game.Tests
 				UiView.IslandInfoScreen.requestShow();
 				world.change(request =>
 				{
-					InhabitantVO resident = world.home.components.OfType<InhabitantVO>().FirstOrDefault(r => r.parentEntityNr == 16)
+					InhabitantVO resident = StartedGame.homeComponents(world).OfType<InhabitantVO>().FirstOrDefault(r => r.parentEntityNr == 16)
 						?? new InhabitantVO { entityNr = world.newEntityNr(), componentId = ComponentTypes.INHABITANT, parentEntityNr = 16, civLevel = 1 };
 					resident.inhabitants += 5;
 					request.setIslandComponent(resident);
 				});
-				var peasants = world.home.components.OfType<InhabitantVO>().Where(r => r.civLevel == 1).ToList();
+				var peasants = StartedGame.homeComponents(world).OfType<InhabitantVO>().Where(r => r.civLevel == 1).ToList();
 				StartedGame.runUntil(() => info.populationNumber[0].text == peasants.Sum(r => r.inhabitants).ToString());
 				Assert.Equal(peasants.Count.ToString(), info.residenceNumber[0].text);
 			}

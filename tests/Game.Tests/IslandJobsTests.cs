@@ -229,9 +229,9 @@ namespace Game.Tests
 			{
 				World world = game.server<GameServer>().world;
 				BuildingHandle handle = UnityEngine.Object.FindObjectOfType<BuildingHandleView>().handle.GetComponent<BuildingHandle>();
-				int buildings = world.home.components.OfType<BuildingVO>().Count();
+				int buildings = StartedGame.homeComponents(world).OfType<BuildingVO>().Count();
 				int grid = -1;
-				BuildingVO built() => world.home.components.OfType<BuildingVO>().FirstOrDefault(b => b.gridPos == grid);
+				BuildingVO built() => StartedGame.homeComponents(world).OfType<BuildingVO>().FirstOrDefault(b => b.gridPos == grid);
 
 				tapListItem(IslandJobsTests.HOUSE);
 				StartedGame.runUntil(() => handle.buildingMetaName == IslandJobsTests.HOUSE);
@@ -251,7 +251,7 @@ namespace Game.Tests
 				Assert.NotEqual(BuildingPlacementBase.BlockingMode.NOT_BLOCKED, handle.placement.blockingMode);
 				handle.onCancelClick();
 				StartedGame.runUntil(() => !UiView.BuildingHandle.isShown() && !UiView.BuildingList.isShown());
-				Assert.Equal(buildings + 1, world.home.components.OfType<BuildingVO>().Count());
+				Assert.Equal(buildings + 1, StartedGame.homeComponents(world).OfType<BuildingVO>().Count());
 
 				// Continuous building, as the interface achievement StickyBuildingModeEnabled turns it on.
 				UiStateController.setState(UiButton.STICKY_BUILDING_MODE, UiInteractionState.ENABLED);
@@ -263,11 +263,11 @@ namespace Game.Tests
 				Assert.Equal(BuildingPlacementBase.BlockingMode.NOT_BLOCKED, handle.placement.blockingMode);
 				int hut = handle.placement.gridIndex;
 				handle.gameObject.SendMessage("onConfirmClick");
-				StartedGame.runUntil(() => world.home.components.OfType<BuildingVO>().Count() == buildings + 2 && handle.placement.gridIndex != hut);
+				StartedGame.runUntil(() => StartedGame.homeComponents(world).OfType<BuildingVO>().Count() == buildings + 2 && handle.placement.gridIndex != hut);
 				Assert.True(UiView.BuildingHandle.isShown());
 				handle.onCancelClick();
 				StartedGame.runUntil(() => !UiView.BuildingHandle.isShown() && !UiView.BuildingList.isShown());
-				Assert.Equal(buildings + 2, world.home.components.OfType<BuildingVO>().Count());
+				Assert.Equal(buildings + 2, StartedGame.homeComponents(world).OfType<BuildingVO>().Count());
 				UnityEngine.Object.FindObjectOfType<BuildingButtonView>().onButtonClick();
 				StartedGame.runUntil(() => UiView.BuildingList.isShown());
 			}
@@ -299,7 +299,7 @@ namespace Game.Tests
 				Assert.Equal(BuildingPlacementBase.BlockingMode.NOT_BLOCKED, handle.placement.blockingMode);
 
 				handle.gameObject.SendMessage("onConfirmClick");
-				StartedGame.runUntil(() => world.home.components.OfType<BuildingVO>().Any(b => b.gridPos == grid && b.buildingDefinition.name == IslandJobsTests.HOUSE));
+				StartedGame.runUntil(() => StartedGame.homeComponents(world).OfType<BuildingVO>().Any(b => b.gridPos == grid && b.buildingDefinition.name == IslandJobsTests.HOUSE));
 				Assert.DoesNotContain(game.log, line => line.Contains("Exception"));
 			}
 		}
@@ -348,7 +348,7 @@ namespace Game.Tests
 				World world = game.server<GameServer>().world;
 				GeneralInterface ui = @global.ui;
 				Assert.Same(ui.mIsoDataMap, IslandRender.instance.getIsoDataMap());
-				Assert.Equal(world.home.components.OfType<BuildingVO>().Count(), ui.mIsoDataMap.getBuildings_vector().Length);
+				Assert.Equal(StartedGame.homeComponents(world).OfType<BuildingVO>().Count(), ui.mIsoDataMap.getBuildings_vector().Length);
 				IslandInfoButtonView islandButton = UnityEngine.Object.FindObjectOfType<IslandInfoButtonView>();
 				Assert.Equal("Home", islandButton.islandName.text);
 

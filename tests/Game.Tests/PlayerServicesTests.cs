@@ -299,7 +299,7 @@ namespace Game.Tests
 			{
 				World world = game.server<GameServer>().world;
 				PlayerVO player = world.zone.OfType<PlayerVO>().First();
-				GoodsContainerVO goods = world.home.components.OfType<GoodsContainerVO>().First(g => g.parentEntityNr < 1);
+				GoodsContainerVO goods = StartedGame.homeComponents(world).OfType<GoodsContainerVO>().First(g => g.parentEntityNr < 1);
 				Func<GoodsContainerVO, double[]> amounts = container => container.goodsEntries.getInternalList().Where(g => g != null).Select(g => g.amount).ToArray();
 				double[] before = amounts(goods);
 				double coins = player.coins;
@@ -332,7 +332,7 @@ namespace Game.Tests
 				cheats.useLayout(layout[0]);
 				int removed = int.Parse(layout[1].Split(',')[1]);
 				StartedGame.runUntil(() => @global.ui.mIsoDataMap.isAtGridPosition(LevelEnumObjectType.BUILDING, removed) == null);
-				BuildingVO kept = Assert.Single(world.home.components.OfType<BuildingVO>());
+				BuildingVO kept = Assert.Single(StartedGame.homeComponents(world).OfType<BuildingVO>());
 				Assert.Equal(layout[0], kept.buildingDefinitionID + "," + kept.gridPos + "," + kept.variationAndAutoMerge);
 				Assert.DoesNotContain(game.log, line => line.Contains("Exception"));
 			}

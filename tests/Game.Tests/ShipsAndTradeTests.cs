@@ -85,7 +85,7 @@ namespace Game.Tests
 
 				Assert.False(view.expander.isExpanded());
 				Assert.Equal(1000, @global.ui.mPlayerVO.coins);
-				ItemProductionVO production = game.server<GameServer>().world.home.components.OfType<ItemProductionVO>().Single();
+				ItemProductionVO production = StartedGame.homeComponents(game.server<GameServer>().world).OfType<ItemProductionVO>().Single();
 				Assert.Equal(3001, production.parentEntityNr);
 				Assert.Equal(2, production.itemProductionOrderVO.amount);
 			}
@@ -180,14 +180,14 @@ namespace Game.Tests
 				StartedGame.runUntil(() => UiView.ShipConstructionPanel.isShown());
 				builder.advanceState();
 				builder.build();
-				StartedGame.runUntil(() => world.home.components.OfType<ItemProductionVO>().Any(p => p.parentEntityNr == 3002));
+				StartedGame.runUntil(() => StartedGame.homeComponents(world).OfType<ItemProductionVO>().Any(p => p.parentEntityNr == 3002));
 
 				var exploration = UnityEngine.Object.FindObjectOfType<ExplorationView>();
 				ApplicationFacade.sendNotification("SectorSelected", @global.ui.mComponentController.getComponentDataForEntityNr(3021));
 				StartedGame.runUntil(() => exploration.visible && exploration.allowExploring);
 				exploration.onExploreSectorClicked();
 				StartedGame.runUntil(() => @global.ui.getExploreSectorTask(1) != null);
-				Assert.Equal(SectorStatus.DISCOVERY_IN_PROGRESS, world.home.components.OfType<SectorVO>().Single().status);
+				Assert.Equal(SectorStatus.DISCOVERY_IN_PROGRESS, StartedGame.homeComponents(world).OfType<SectorVO>().Single().status);
 			}
 		}
 
@@ -284,7 +284,7 @@ namespace Game.Tests
 				StartedGame.runUntil(() => slot.type == 2);
 
 				Assert.Equal(30, world.zone.OfType<AITradeVO>().Single().amount);
-				TradeContainerVO container = world.home.components.OfType<TradeContainerVO>().Single(c => c.entityNr == slot.id);
+				TradeContainerVO container = StartedGame.homeComponents(world).OfType<TradeContainerVO>().Single(c => c.entityNr == slot.id);
 				Assert.Equal(TradeRole.REQUEST, container.role);
 				Assert.Equal(10, container.amount);
 			}

@@ -55,14 +55,14 @@ namespace Game.Tests
 				open();
 				Assert.True(Assert.Single(builder.shipCosts.itemViews).isAffordable);
 				builder.build();
-				StartedGame.runUntil(() => world.home.components.OfType<ItemProductionVO>().Any(p => p.parentEntityNr == 3002) && @global.ui.mPlayerVO.coins == 500);
+				StartedGame.runUntil(() => StartedGame.homeComponents(world).OfType<ItemProductionVO>().Any(p => p.parentEntityNr == 3002) && @global.ui.mPlayerVO.coins == 500);
 
 				open();
 				Assert.False(Assert.Single(builder.shipCosts.itemViews).isAffordable);
 				builder.build();
 				for (int i = 0; i < 20; i++) PlayerLoop.step();
 				Assert.True(UiView.ShipConstructionPanel.isShown());
-				Assert.Single(world.home.components.OfType<ItemProductionVO>(), p => p.parentEntityNr == 3002);
+				Assert.Single(StartedGame.homeComponents(world).OfType<ItemProductionVO>(), p => p.parentEntityNr == 3002);
 				Assert.Equal(500, @global.ui.mPlayerVO.coins);
 			}
 		}

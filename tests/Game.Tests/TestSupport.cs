@@ -2,11 +2,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using AOT.Mediators;
 using com.alvoria.anno;
+using com.alvoria.anno.component;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.map;
 using RalroTix.Logging;
@@ -186,6 +188,15 @@ namespace Game.Tests
 				System.Threading.Thread.Sleep(1);
 			}
 			Assert.True(condition());
+		}
+
+		/// <summary>
+		/// The components of the server's home island as they stand now, copied under the world's
+		/// lock: the server's handlers change them on threads of their own.
+		/// </summary>
+		public static List<ComponentVO> homeComponents(World world)
+		{
+			lock (world.sync) return world.home.components.ToList();
 		}
 
 		/// <summary>

@@ -25,7 +25,7 @@ namespace Game.Tests
 		{
 			lock (world.sync)
 			{
-				return world.home.components.OfType<GoodsContainerVO>().First(g => g.parentEntityNr < 1).goodsEntries[goodId].amount;
+				return StartedGame.homeComponents(world).OfType<GoodsContainerVO>().First(g => g.parentEntityNr < 1).goodsEntries[goodId].amount;
 			}
 		}
 
