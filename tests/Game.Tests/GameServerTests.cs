@@ -46,7 +46,7 @@ namespace Game.Tests
 			{
 				// The server hands the player rubies on its own: the long poll brings them to the HUD.
 				World world = game.server<GameServer>().world;
-				PlayerVO player = (PlayerVO)world.zone.Find(c => c is PlayerVO);
+				PlayerVO player = (PlayerVO)StartedGame.zoneComponents(world).Find(c => c is PlayerVO);
 				world.change(request => { player.hardCurrency += 10; request.setZoneComponent(player); });
 				RubyView rubies = UnityEngine.Object.FindObjectOfType<RubyView>();
 				StartedGame.runUntil(() => rubies.uiRubies.text == player.hardCurrency.ToString());
@@ -89,7 +89,7 @@ namespace Game.Tests
 				StartedGame.runUntil(() => @global.ui.mVisibleZoneId == bob.id && Globals.isIslandLoaded);
 				Assert.Equal(world.home.id, @global.ui.mVisibleIslandId);
 
-				PlayerVO player = (PlayerVO)world.zone.Find(c => c is PlayerVO);
+				PlayerVO player = (PlayerVO)StartedGame.zoneComponents(world).Find(c => c is PlayerVO);
 				var resident = new InhabitantVO { entityNr = world.newEntityNr(), componentId = ComponentTypes.INHABITANT, parentEntityNr = 16, civLevel = 1 };
 				world.change(request => { player.hardCurrency += 10; request.setZoneComponent(player); request.setIslandComponent(resident); });
 				RubyView rubies = UnityEngine.Object.FindObjectOfType<RubyView>();
@@ -115,7 +115,7 @@ namespace Game.Tests
 				Object.FindObjectOfType<FinancesButtonView>().onButtonClick();
 				StartedGame.runUntil(() => UiView.FinancesScreen.isShown());
 				Assert.Equal(coins(-upkeep), finances.uiSpendings.text);
-				Assert.Equal(coins(world.zone.OfType<com.alvoria.anno.zone.EconomicStatisticsVO>().Single().taxIncome - upkeep), finances.uiBalance.text);
+				Assert.Equal(coins(StartedGame.zoneComponents(world).OfType<com.alvoria.anno.zone.EconomicStatisticsVO>().Single().taxIncome - upkeep), finances.uiBalance.text);
 
 				// The warehouse, tapped in the build menu's list.
 				BuildingHandle handle = Object.FindObjectOfType<BuildingHandleView>().handle.GetComponent<BuildingHandle>();
@@ -172,7 +172,7 @@ namespace Game.Tests
 				StartedGame.runUntil(() => avatar.avatarNameLabel.text == "Newcomer");
 				Assert.Equal("Newcomer", @global.ui.mPlayerVO.name);
 				Assert.Equal("Newcomer", game.server<GameServer>().world.player.name);
-				Assert.False(game.server<GameServer>().world.zone.OfType<com.alvoria.anno.mobile.MobileDataVO>().Single().guestAccountActive);
+				Assert.False(StartedGame.zoneComponents(game.server<GameServer>().world).OfType<com.alvoria.anno.mobile.MobileDataVO>().Single().guestAccountActive);
 				Views.OPTIONS.requestShow();
 				StartedGame.runUntil(() => Views.OPTIONS.isShown());
 				Assert.False(options.registerEntry.activeSelf);

@@ -322,14 +322,14 @@ namespace Game.Tests
 				BuildingDetailsTests.tapOn(hut.getBuildingGrid());
 				StartedGame.runUntil(() => !hut.mInfoLayerGO.hasInfoLayer(com.alvoria.anno.zone.InfoLayerType.CollectGoods));
 				Assert.Equal(rubies + 3, @global.ui.mPlayerVO.hardCurrency);
-				Assert.Equal(rubies + 3, world.zone.OfType<PlayerVO>().First().hardCurrency);
+				Assert.Equal(rubies + 3, StartedGame.zoneComponents(world).OfType<PlayerVO>().First().hardCurrency);
 				Assert.Equal(0, hut.getProductionVO().outputStorage);
 
 				BuildingDetailsTests.tapOn(hut.getBuildingGrid());
 				@global.ui.mClientMessages.sendMessage(COMMAND.COLLECT_GOODS_FROM_OUTPUTSLOT, collect);
 				StartedGame.runUntil(() => game.log.Any(l => l.Contains("showAlert(COLLECT_GOODS_FROM_OUTPUTSLOT, NOT_ENOUGH_RESOURCES)")));
 				Assert.Equal(rubies + 3, @global.ui.mPlayerVO.hardCurrency);
-				Assert.Equal(rubies + 3, world.zone.OfType<PlayerVO>().First().hardCurrency);
+				Assert.Equal(rubies + 3, StartedGame.zoneComponents(world).OfType<PlayerVO>().First().hardCurrency);
 			}
 		}
 

@@ -75,7 +75,7 @@ namespace Game.Tests
 				row.onDismissed();
 				row.onDismissed();
 				World world = game.server<GameServer>().world;
-				StartedGame.runUntil(() => { lock (world.sync) return !world.zone.Any(c => c.entityNr == 6102); });
+				StartedGame.runUntil(() => !StartedGame.zoneComponents(world).Any(c => c.entityNr == 6102));
 				Assert.Equal("0", button.uiNotificationCount.text);
 				Assert.False(button.notificationCounter.activeSelf);
 
@@ -129,7 +129,7 @@ namespace Game.Tests
 				world.change(request => { request.setZoneComponent(reward); request.setZoneComponent(achievement); });
 				StartedGame.runUntil(() => QuestSystemProxy.getInstance().findQuest(achievement.entityNr) != null);
 				// Rubies come with the second update, so the HUD shows when it is through.
-				PlayerVO player = (PlayerVO)world.zone.Find(c => c is PlayerVO);
+				PlayerVO player = (PlayerVO)StartedGame.zoneComponents(world).Find(c => c is PlayerVO);
 				world.change(request => { player.hardCurrency += 10; request.setZoneComponent(player); request.setZoneComponent(achievement); });
 				StartedGame.runUntil(() => Object.FindObjectOfType<RubyView>().uiRubies.text == player.hardCurrency.ToString());
 				Assert.Equal(1, QuestSystemProxy.getInstance().findQuest(achievement.entityNr).rewardItems.length);
@@ -246,7 +246,7 @@ namespace Game.Tests
 
 				world.change(request =>
 				{
-					var won = (com.alvoria.anno.quest.RunningQuestVO)world.zone.Find(c => c.entityNr == 4002);
+					var won = (com.alvoria.anno.quest.RunningQuestVO)StartedGame.zoneComponents(world).Find(c => c.entityNr == 4002);
 					won.solution = com.alvoria.anno.quest.Solution.WON;
 					won.mode = com.alvoria.anno.quest.State.SHOW_REWARDS_WINDOW;
 					request.setZoneComponent(won);
@@ -258,7 +258,7 @@ namespace Game.Tests
 				screen.acceptQuest();
 				StartedGame.runUntil(() => @global.ui.mPlayerVO.xp == 50);
 				Assert.Equal(5100, @global.ui.mPlayerVO.coins);
-				Assert.Equal(50, world.zone.OfType<PlayerVO>().First().xp);
+				Assert.Equal(50, StartedGame.zoneComponents(world).OfType<PlayerVO>().First().xp);
 
 				PlayerVO player = @global.ui.mPlayerVO;
 				int level = player.level;
@@ -266,7 +266,7 @@ namespace Game.Tests
 					new com.alvoria.anno.cheat.CheatEvent(com.alvoria.anno.cheat.CheatCommands.GIVE_EXP, player.getNextLevelXP() - player.xp));
 				StartedGame.runUntil(() => gauge.label.text == (level + 1).ToString());
 				StartedGame.runUntil(() => UiView.LevelUpPanel.isShown());
-				Assert.Equal(level + 1, world.zone.OfType<PlayerVO>().First().level);
+				Assert.Equal(level + 1, StartedGame.zoneComponents(world).OfType<PlayerVO>().First().level);
 			}
 		}
 
@@ -298,7 +298,7 @@ namespace Game.Tests
 			using (var game = new StartedGame(beforeStart: g => g.server<MobileAuthServer>().killSwitches = (int)AOT.KillSwitch.CHEATS))
 			{
 				World world = game.server<GameServer>().world;
-				PlayerVO player = world.zone.OfType<PlayerVO>().First();
+				PlayerVO player = StartedGame.zoneComponents(world).OfType<PlayerVO>().First();
 				GoodsContainerVO goods = StartedGame.homeComponents(world).OfType<GoodsContainerVO>().First(g => g.parentEntityNr < 1);
 				Func<GoodsContainerVO, double[]> amounts = container => container.goodsEntries.getInternalList().Where(g => g != null).Select(g => g.amount).ToArray();
 				double[] before = amounts(goods);

@@ -28,7 +28,7 @@ namespace Game.Tests
 			World world = game.server<GameServer>().world;
 			lock (world.sync)
 			{
-				return world.zone.Find(c => c.entityNr == entityNr) as T;
+				return StartedGame.zoneComponents(world).Find(c => c.entityNr == entityNr) as T;
 			}
 		}
 

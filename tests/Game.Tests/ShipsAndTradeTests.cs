@@ -232,11 +232,11 @@ namespace Game.Tests
 				naming.alertOkButtonCallback.OnClick();
 
 				StartedGame.runUntil(() => ZoneProxy.getInstance().getRouteList().Length == 1);
-				TradeRouteVO route = Assert.Single(world.zone.OfType<TradeRouteVO>());
+				TradeRouteVO route = Assert.Single(StartedGame.zoneComponents(world).OfType<TradeRouteVO>());
 				Assert.Equal("wood run", route.name);
-				var islands = world.zone.OfType<TradeRouteIslandVO>().Where(i => i.parentEntityNr == route.entityNr).ToList();
+				var islands = StartedGame.zoneComponents(world).OfType<TradeRouteIslandVO>().Where(i => i.parentEntityNr == route.entityNr).ToList();
 				Assert.Equal(new[] { 1, 2 }, islands.Select(i => i.islandId));
-				TradeRouteEntryVO cargo = Assert.Single(world.zone.OfType<TradeRouteEntryVO>());
+				TradeRouteEntryVO cargo = Assert.Single(StartedGame.zoneComponents(world).OfType<TradeRouteEntryVO>());
 				Assert.Equal(islands[0].entityNr, cargo.parentEntityNr);
 				Assert.Equal(44, cargo.goodId);
 				Assert.Equal(2, cargo.amount);
@@ -247,7 +247,7 @@ namespace Game.Tests
 				((RouteWizardMediator)ApplicationFacade.instance.retrieveMediator(RouteWizardMediator.NAME)).onTradeRouteCreated(
 					new RouteGVO { name = "borrowed", ship = carrier, startIsland = new IslandGVO(1, "Home"), targetIsland = new IslandGVO(2, "Second") });
 				for (int i = 0; i < 20; i++) PlayerLoop.step();
-				Assert.Single(world.zone.OfType<TradeRouteVO>());
+				Assert.Single(StartedGame.zoneComponents(world).OfType<TradeRouteVO>());
 				Assert.False(UiView.ItemProducerRoutePlanner.isShown());
 				Assert.DoesNotContain(game.log, line => line.Contains("Exception"));
 			}
@@ -283,7 +283,7 @@ namespace Game.Tests
 				view.onConfirmBuyTrade();
 				StartedGame.runUntil(() => slot.type == 2);
 
-				Assert.Equal(30, world.zone.OfType<AITradeVO>().Single().amount);
+				Assert.Equal(30, StartedGame.zoneComponents(world).OfType<AITradeVO>().Single().amount);
 				TradeContainerVO container = StartedGame.homeComponents(world).OfType<TradeContainerVO>().Single(c => c.entityNr == slot.id);
 				Assert.Equal(TradeRole.REQUEST, container.role);
 				Assert.Equal(10, container.amount);

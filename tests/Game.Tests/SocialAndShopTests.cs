@@ -94,12 +94,12 @@ namespace Game.Tests
 				Assert.Equal("20", shop.rubyLabel.text);
 				Assert.Equal("20", find<RubyView>().uiRubies.text);
 				Assert.Equal(2, ZoneProxy.getInstance().getInventory().length);
-				Assert.Equal(2, world.zone.OfType<ItemVO>().Count());
+				Assert.Equal(2, StartedGame.zoneComponents(world).OfType<ItemVO>().Count());
 				Assert.True(find<PurchasePopupView>().expander.isExpanded());
 
 				anchor.onBuyItem();
 				StartedGame.runUntil(alertShown);
-				Assert.Equal(20, world.zone.OfType<PlayerVO>().Single().hardCurrency);
+				Assert.Equal(20, StartedGame.zoneComponents(world).OfType<PlayerVO>().Single().hardCurrency);
 
 				StartedGame.runUntil(() => ShopProxy.getInstance().getIAPShopItems() != null);
 				find<RubyView>().onRubyClicked();
@@ -130,7 +130,7 @@ namespace Game.Tests
 				anchor.executeTapAction();
 
 				StartedGame.runUntil(() => inventory.getStackedInventory().Count == 0);
-				Assert.Empty(game.server<GameServer>().world.zone.OfType<ItemVO>());
+				Assert.Empty(StartedGame.zoneComponents(game.server<GameServer>().world).OfType<ItemVO>());
 				Assert.Contains(game.log, line => line.Contains("ignored as it is already pending"));
 			}
 		}

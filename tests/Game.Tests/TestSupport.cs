@@ -200,6 +200,14 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The components of the server's player zone as they stand now, copied the same way.
+		/// </summary>
+		public static List<ComponentVO> zoneComponents(World world)
+		{
+			lock (world.sync) return world.zone.ToList();
+		}
+
+		/// <summary>
 		/// The registration form filled in as a player does: e-mail, password, name, both boxes ticked.
 		/// </summary>
 		public static RegisterScreenView fillRegistration(string eMail, string password, string name)

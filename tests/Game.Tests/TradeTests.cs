@@ -76,7 +76,7 @@ namespace Game.Tests
 				StartedGame.runUntil(() => purchase.type == 1);
 				Assert.Equal(tools + 10, goods(world, 41));
 				Assert.Equal(tools + 10, ZoneProxy.getIslandGoodsContainer().goodsEntries[41].amount);
-				Assert.Empty(world.zone.OfType<TradeExecutionDataVO>());
+				Assert.Empty(StartedGame.zoneComponents(world).OfType<TradeExecutionDataVO>());
 			}
 		}
 	}
