@@ -41,9 +41,9 @@ public class DarkenedAreaGridMediator : BaseMediator {
         case "BuildingUnselected":
             grid.dontShow();
             // Street connection points are hidden on unselect but are never shown again here.
-            var p = getStreetConnectionPoints();
-            if (p != null) {
-                p.hide = true;
+            var connectionPoints = getStreetConnectionPoints();
+            if (connectionPoints != null) {
+                connectionPoints.hide = true;
             }
             break;
         }
@@ -57,13 +57,13 @@ public class DarkenedAreaGridMediator : BaseMediator {
     /// Null when no IslandRender instance exists.
     /// </summary>
     Grid getGrid() {
-        var r = IslandRender.instance;
-        return null == r ? null : r.grid;
+        var render = IslandRender.instance;
+        return null == render ? null : render.grid;
     }
 
     InfoLayerStreetConnectionPoints getStreetConnectionPoints() {
-        var r = IslandRender.instance;
-        return null == r ? null : r.streetConnectionPoints;
+        var render = IslandRender.instance;
+        return null == render ? null : render.streetConnectionPoints;
     }
 
     #endregion

@@ -87,7 +87,7 @@ namespace AOT.Mediators
 
         public void updateIslandList(IslandCycleView.CycleDirection direction)
         {
-            List<IslandGVO> islands = (List<IslandGVO>) mIslandList;
+            List<IslandGVO> islands = mIslandList;
 
             switch (direction)
             {
@@ -145,16 +145,16 @@ namespace AOT.Mediators
             }
         }
 
-        private static void shiftIslandBuffer(IList<IslandGVO> islandBuffer, int oldPostion, int newPosition)
+        private static void shiftIslandBuffer(IList<IslandGVO> islandBuffer, int oldPosition, int newPosition)
         {
-            IslandGVO islandVo = islandBuffer[oldPostion];
-            islandBuffer.RemoveAt(oldPostion);
+            IslandGVO islandVo = islandBuffer[oldPosition];
+            islandBuffer.RemoveAt(oldPosition);
             islandBuffer.Insert(newPosition, islandVo);
         }
 
-        private static void dragIslandBuffer(IList<IslandGVO> islandBuffer, int oldPostion, int newPosition)
+        private static void dragIslandBuffer(IList<IslandGVO> islandBuffer, int oldPosition, int newPosition)
         {
-            shiftIslandBuffer(islandBuffer, oldPostion, newPosition);
+            shiftIslandBuffer(islandBuffer, oldPosition, newPosition);
         }
 
         private bool isActualIslandCentered(IList<IslandGVO> islands, int index)

@@ -61,10 +61,10 @@ namespace AOT.Mediators
 
                 case ApplicationFacade.BUILDING_UNHILIGHT:
                     // A null body means clear every building description rather than one.
-                    var buildingVo = n.getBody();
-                    if (buildingVo != null)
+                    var unhighlightedBuilding = n.getBody();
+                    if (unhighlightedBuilding != null)
                     {
-                        view.removeBuildingDescription((com.alvoria.anno.go.Building)buildingVo);
+                        view.removeBuildingDescription((com.alvoria.anno.go.Building)unhighlightedBuilding);
                     }
                     else
                     {
@@ -85,10 +85,10 @@ namespace AOT.Mediators
 
                 case ApplicationFacade.SHIP_UNHILIGHT:
                     // A null body removes all ship descriptions.
-                    var shipVO = n.getBody();
-                    if (shipVO != null)
+                    var unhighlightedShip = n.getBody();
+                    if (unhighlightedShip != null)
                     {
-                        view.removeShipDescription((com.alvoria.anno.go.Ship)shipVO);
+                        view.removeShipDescription((com.alvoria.anno.go.Ship)unhighlightedShip);
                     }
                     else
                     {

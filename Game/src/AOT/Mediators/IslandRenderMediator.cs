@@ -71,17 +71,17 @@ namespace AOT.Mediators
         /// </summary>
         private IEnumerator wait()
         {
-            int seqCounter = 0;
+            int pollCount = 0;
             int waitId = ++mWaitId;
 
-            while (seqCounter < 12)
+            while (pollCount < 12)
             {
                 yield return E.waitForSeconds(0.5f);
                 if (mPlacedBuilding || waitId != mWaitId)
                 {
                     yield break;
                 }
-                seqCounter++;
+                pollCount++;
             }
             logWaitTimeout();
             failed();
@@ -176,9 +176,9 @@ namespace AOT.Mediators
         /// <summary>
         /// Building changes skip garbage collection; island updates use it.
         /// </summary>
-        private static void refreshIsland(bool _useGarbageCollection = true)
+        private static void refreshIsland(bool useGarbageCollection = true)
         {
-            islandRender.updateIsoDataMap(isoDataMap, _useGarbageCollection);
+            islandRender.updateIsoDataMap(isoDataMap, useGarbageCollection);
         }
 
         private static void refreshIslandTiles()
@@ -211,8 +211,7 @@ namespace AOT.Mediators
 
         public void centerShip(com.alvoria.anno.go.Ship ship)
         {
-            IslandRender render = islandRender;
-            render.gameInputState.center(ship.mPositionX, ship.mPositionY);
+            islandRender.gameInputState.center(ship.mPositionX, ship.mPositionY);
         }
 
         /// <summary>

@@ -54,7 +54,7 @@ namespace AOT.Mediators
 		private bool mIslandSwitchRequested;
 		private bool mSwitchInProgress;
 		
-		private ShipListInfoItemView tmpShipListInfoView;
+		private ShipListInfoItemView mShownShipListInfoView;
 
 		public IslandScreenMediator()
 			: base(NAME, new List<string>
@@ -240,31 +240,31 @@ namespace AOT.Mediators
 			// This toggles the popup. Passing the view that is already shown, or null, clears the
 			// selection and collapses an expanded popup. Passing a different view retargets the
 			// popup to that view.
-			tmpShipListInfoView = tmpShipListInfoView != shipListInfoView ? shipListInfoView : null;
+			mShownShipListInfoView = mShownShipListInfoView != shipListInfoView ? shipListInfoView : null;
 
-			if (view.shipInfoExpander.isExpanded() && tmpShipListInfoView == null)
+			if (view.shipInfoExpander.isExpanded() && mShownShipListInfoView == null)
 			{
 				view.shipInfoExpander.collapse();
 				return;
 			}
 
-			if (tmpShipListInfoView == null)
+			if (mShownShipListInfoView == null)
 			{
 				return;
 			}
 
 			// The popup is placed at the item's world x, and at its y plus view.popupOffset, so it
 			// sits above the clicked item.
-			var tmpPos = view.shipInfoPopup.transform.position;
-			tmpPos.x = shipListInfoView.transform.position.x;
-			tmpPos.y = shipListInfoView.transform.position.y + view.popupOffset;
+			var popupPosition = view.shipInfoPopup.transform.position;
+			popupPosition.x = shipListInfoView.transform.position.x;
+			popupPosition.y = shipListInfoView.transform.position.y + view.popupOffset;
 
 			var textToSet = shipListInfoView.infoLabel.text;
 
 			view.shipInfoLabel.setLocalizedResourceText(textToSet);
 			view.shipInfoDesc.setLocalizedResourceDescriptionText(textToSet);
 
-			view.shipInfoPopup.transform.position = tmpPos;
+			view.shipInfoPopup.transform.position = popupPosition;
 			view.shipInfoExpander.expand();
 		}
 
@@ -522,14 +522,14 @@ namespace AOT.Mediators
 			}
 		}
 
-		internal void onStartColonization(IslandGVO mSelectedIsland, ShipGVO shipGVO)
+		internal void onStartColonization(IslandGVO selectedIsland, ShipGVO shipGVO)
 		{
 			var firstFreeUnlockedSlotOrDefault = getFirstFreeUnlockedSlotOrDefault();
 			// Colonization is not attempted when every unlocked slot is already reserved by an
 			// ongoing colonization.
 			if (firstFreeUnlockedSlotOrDefault == null) return;
 
-			var acceptPendingIslandError = mZoneProxy.acceptPendingIslandWithNotificationMessage(shipGVO, mSelectedIsland.id);
+			var acceptPendingIslandError = mZoneProxy.acceptPendingIslandWithNotificationMessage(shipGVO, selectedIsland.id);
             if (ErrorCodes.NO_ERROR != acceptPendingIslandError)
 			{
 			}
@@ -580,11 +580,11 @@ namespace AOT.Mediators
 
 		public ColonizationInfo? getColonizationInfo(IslandGVO islandSlot)
 		{
-			foreach (var coli in mColonizingInfos)
+			foreach (var colonizationInfo in mColonizingInfos)
 			{
-				if (coli.slot.id == islandSlot.id)
+				if (colonizationInfo.slot.id == islandSlot.id)
 				{
-					return coli;
+					return colonizationInfo;
 				}
 			}
 			return null;
@@ -592,11 +592,11 @@ namespace AOT.Mediators
 
 		public ColonizationInfo? getColonizationInfo(ShipGVO ship)
 		{
-			foreach (var coli in mColonizingInfos)
+			foreach (var colonizationInfo in mColonizingInfos)
 			{
-				if (coli.ship.id == ship.id)
+				if (colonizationInfo.ship.id == ship.id)
 				{
-					return coli;
+					return colonizationInfo;
 				}
 			}
 			return null;
@@ -747,7 +747,7 @@ namespace AOT.Mediators
 
 		public void launchShipBuilder(ShipBuilderView.ShipType shipType)
 		{
-			var builder = false;
+			var builderLaunched = false;
 
 			// Shipyards that are producing are skipped and logged. Each idle shipyard with a
 			// resolvable building closes the screen and schedules the builder.
@@ -771,7 +771,7 @@ namespace AOT.Mediators
                         
                         RalroTix.E.startCoroutine(launchShipBuilderDeferred(CROSSFADE_TIME, launchData));
 
-						builder = true;
+						builderLaunched = true;
 					}
 					else
 					{
@@ -784,7 +784,7 @@ namespace AOT.Mediators
 				}
 			}
 
-			if (builder == false)
+			if (builderLaunched == false)
 			{
 				
 			}

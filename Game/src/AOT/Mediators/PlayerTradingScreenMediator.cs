@@ -136,19 +136,19 @@ namespace AOT.Mediators {
             view.onGoodsChanged(goods, goods.maxAmount);
         }
 
-        public void onGoodSelected(MarketHouseItemGVO gVO) {
-            Log.xinfo(Tags.TRADE, "item with id {0} ({1}) selected", gVO.id, gVO.resource);
+        public void onGoodSelected(MarketHouseItemGVO marketItem) {
+            Log.xinfo(Tags.TRADE, "item with id {0} ({1}) selected", marketItem.id, marketItem.resource);
 
             view.currentTradeItem = new TradeItemGVO() {
-                good = { id = gVO.id, resource = gVO.resource }
+                good = { id = marketItem.id, resource = marketItem.resource }
             };
 
             // Buying needs a vendor list from the server. Selling fills in amount, expiry and
             // minimum price locally instead.
             if (view.tradeMode == TradeMode.Buy) {
-                updateVendors(gVO);
+                updateVendors(marketItem);
             } else {
-                view.currentTradeItem.good.amount = gVO.amount;
+                view.currentTradeItem.good.amount = marketItem.amount;
                 view.currentTradeItem.expires
                     = (int)GameSettingsVO.mSettings.tradeDuration * 1000; // milliseconds per second
                 view.currentTradeItem.price = view.currentTradeItem.minPrice;
@@ -158,9 +158,9 @@ namespace AOT.Mediators {
             view.moveForward();
         }
 
-        private void updateVendors(MarketHouseItemGVO gVO) {
+        private void updateVendors(MarketHouseItemGVO marketItem) {
             view.setVendorSearchActive(true);
-            tradeProxy.getTrades(gVO.id);
+            tradeProxy.getTrades(marketItem.id);
             // Clears the list straight away. Results arrive later through tradeListUpdated, which
             // also ends the search indicator.
             view.setVendorList(new mx.collections.ArrayCollection(null));
@@ -188,15 +188,15 @@ namespace AOT.Mediators {
         
         private void filterShipProxyShips() {
             mFilteredShips.Clear();
-            foreach (ShipGVO s in shipProxy.ships.getInternalList()) {
-                if (s != null && s.canTrade && s.anchored) {
-                    mFilteredShips.Add(s);
+            foreach (ShipGVO ship in shipProxy.ships.getInternalList()) {
+                if (ship != null && ship.canTrade && ship.anchored) {
+                    mFilteredShips.Add(ship);
                 }
             }
         }
 
         public void launchShipBuilder(ShipBuilderView.ShipType shipType) {
-            var ok = false;
+            var builderLaunched = false;
             // Shipyards that are already producing are skipped. Each idle one found is centred and
             // gets its own deferred launch.
             foreach (var building in localShipYards) {
@@ -220,7 +220,7 @@ namespace AOT.Mediators {
                     // Delays the ship builder by CROSSFADE_TIME (0.1 s) so it opens after the
                     // island trading window has started hiding.
                     E.startCoroutine(launchShipBuilderDeferred(CROSSFADE_TIME, launchData));
-                    ok = true;
+                    builderLaunched = true;
                 }
             }
         }

@@ -148,11 +148,11 @@ namespace AOT.Mediators
 
 		private bool tryShowingItemInNavalEngineer(ItemInputResourceGVO resource)
 		{
-			ProductionInfo? it = getProductionItemInfoOrDefault(resource);
-			if (it != null) {
-				RalroTix.Gui.UiView.ITEM_PRODUCTION_SCREEN.requestShow(it.Value);
+			ProductionInfo? productionInfo = getProductionItemInfoOrDefault(resource);
+			if (productionInfo != null) {
+				RalroTix.Gui.UiView.ITEM_PRODUCTION_SCREEN.requestShow(productionInfo.Value);
 			}
-			return it != null;
+			return productionInfo != null;
 		}
 
 		private ProductionInfo? getProductionItemInfoOrDefault(ItemInputResourceGVO resource)
@@ -165,7 +165,7 @@ namespace AOT.Mediators
 				// idle is picked, so a busy one is never offered.
 				if (itemProducerItem != null && ItemProducerScreenView.IS_NO_CAPTAIN(itemProducerItem))
 				{
-					Building firstNavalEngineerBuilding = F.firstOrDefault(localNavalEngineerBuildings,bldg => pendingItemProductionMediator.isIdle(bldg.mEntityNr));
+					Building firstNavalEngineerBuilding = F.firstOrDefault(localNavalEngineerBuildings,building => pendingItemProductionMediator.isIdle(building.mEntityNr));
 					if (firstNavalEngineerBuilding != null) {
 						return buildSingleProductionItemInfo(itemProducerItem, firstNavalEngineerBuilding);
 					}
@@ -214,8 +214,8 @@ namespace AOT.Mediators
 			ProductionItemVO productionItemVO = null;
 			// Throws if the naval engineer has no production configuration; the first item with
 			// the given name wins.
-			ProductionConfigurationVO nevalEngineerProductionConfig = (ProductionConfigurationVO) GameSettingsVO.map_BuildingName_ProductionConfigurationVO[NAVAL_ENGINEER_DEFINITION_NAME];
-			foreach (ProductionItemVO productionItem in nevalEngineerProductionConfig.productionItems.getInternalList())
+			ProductionConfigurationVO navalEngineerProductionConfig = (ProductionConfigurationVO) GameSettingsVO.map_BuildingName_ProductionConfigurationVO[NAVAL_ENGINEER_DEFINITION_NAME];
+			foreach (ProductionItemVO productionItem in navalEngineerProductionConfig.productionItems.getInternalList())
 			{
 				if (productionItem.name == name) {
 					productionItemVO = productionItem;
