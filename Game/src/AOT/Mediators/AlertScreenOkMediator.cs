@@ -84,7 +84,7 @@ namespace AOT.Mediators
 		/// </summary>
 		public bool doCancel()
 		{
-			bool res = false ;
+			bool cancelled = false ;
 
 			// OKボタンが有効であれば、Alertを閉じる
 			if( this.view.isOkButtonActive() )	{
@@ -92,12 +92,12 @@ namespace AOT.Mediators
                 // active.
                 view.alertOkButtonCallback.call();
 
-                res = true ;
+                cancelled = true ;
                 
                 UiView.AlertScreenOk.requestHide( null );
             }
 
-			return res ;
+			return cancelled ;
 		}
 	}
 }

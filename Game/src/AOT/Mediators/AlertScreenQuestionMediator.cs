@@ -33,11 +33,11 @@ namespace AOT.Mediators
         /// </summary>
         protected override void showAlert (object data)
         {
-            var newData = data as AlertScreenQuestionData;
+            var alertData = data as AlertScreenQuestionData;
 
-            if (newData != null)
+            if (alertData != null)
             {
-                view.setupAlert (newData.title, newData.message, newData.buttonYesText, newData.buttonNoText, newData.costs,  newData.clickHandlerYes, newData.clickHandlerNo);
+                view.setupAlert (alertData.title, alertData.message, alertData.buttonYesText, alertData.buttonNoText, alertData.costs,  alertData.clickHandlerYes, alertData.clickHandlerNo);
 
                 view.show();
             }

@@ -85,14 +85,12 @@ namespace AOT.Mediators
         
         private static System.Collections.IEnumerator loginAccountAsync (AOT.Account.IAccount account)
         {
-            // Same as while (sConnParams == null): CompareTo returns 0 only when both values are
-            // equal.
-            while( 0 == true.CompareTo(sConnParams == null) )
+            while( sConnParams == null )
             {
                 yield return null;
             }
             
-            if (0 == true.CompareTo(sConnParams.result.ok))
+            if (sConnParams.result.ok)
             {
                 LoadingView.allowLoadingBar = true;
                 // The token is saved only after a successful login.
@@ -110,7 +108,7 @@ namespace AOT.Mediators
             AOT.Account.MobileAuthValidation validation = account.validateToken ();
             // Logs in only when the token checks out; otherwise the validation result is passed
             // on.
-            if (0 == true.CompareTo(validation.isValid ()))
+            if (validation.isValid ())
             {
                 loginAccount (account);
             }

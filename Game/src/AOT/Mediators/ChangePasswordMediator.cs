@@ -26,13 +26,13 @@ namespace AOT.Mediators
         public void changePassword(string oldPassword, string newPassword, Action<bool> finished)
         {
             startChangePassword();
-            var req = AccountRequest.load(saveSystemProxy);
+            var accountRequest = AccountRequest.load(saveSystemProxy);
 
-            var res = default(MobileAuthSimpleValidation);
-            // res is assigned in the background action and read in the completion callback. The
-            // completion must therefore run after the action.
-            URLEnvironment.execAsync(() => { res = new MobileAuthAccount().changePassword(oldPassword, newPassword, req.gisToken); },
-                () => endChangePassword(res.result, newPassword, finished));
+            var validation = default(MobileAuthSimpleValidation);
+            // validation is assigned in the background action and read in the completion callback.
+            // The completion must therefore run after the action.
+            URLEnvironment.execAsync(() => { validation = new MobileAuthAccount().changePassword(oldPassword, newPassword, accountRequest.gisToken); },
+                () => endChangePassword(validation.result, newPassword, finished));
         }
 
         private void startChangePassword()
@@ -58,8 +58,8 @@ namespace AOT.Mediators
                 {
                     errorMsg.msg = LocaManager.instance.getText("USI", "WrongCurrentPwd");
                 }
-                var showInfo = new AlertScreenOkData(errorMsg);
-                UiView.AlertScreen.requestShow(showInfo);
+                var alertData = new AlertScreenOkData(errorMsg);
+                UiView.AlertScreen.requestShow(alertData);
             }
             else
             {

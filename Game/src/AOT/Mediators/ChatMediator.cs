@@ -230,16 +230,16 @@ public class ChatMediator : BaseMediator {
     }
 
     private void establishChatConnection(INotification n) {
-        var obj = n.body as flash.Object;
+        var credentials = n.body as flash.Object;
 
-        if (obj == null) {
+        if (credentials == null) {
             return;
         }
         try {
             ChatChannel.setLanguage(LocaManager.instance.currentLanguage.ToLowerInvariant());
             // A connection made before (a registration's rename) is closed, as a name change does.
             shutdownChat();
-            setupUser(obj.username, obj.serverPW);
+            setupUser(credentials.username, credentials.serverPW);
             tryCreateChatConnection();
         } catch (Exception e) {
             logError("establishChatConnection", e);
@@ -372,9 +372,9 @@ public class ChatMediator : BaseMediator {
     }
 
     private void enqueueRemovedFromRoom(XmppGenericResponse response) {
-        var m = makeRemovedFromRoomMessage(response);
-        if (m != null) {
-            enqueueMessage(m);
+        var message = makeRemovedFromRoomMessage(response);
+        if (message != null) {
+            enqueueMessage(message);
         }
     }
 
@@ -382,19 +382,19 @@ public class ChatMediator : BaseMediator {
         mMessages.Enqueue(msg);
     }
 
-    private XmppMessage makeRemovedFromRoomMessage(XmppGenericResponse r) {
-        var p = r.presence;
-        if (p == null) {
+    private XmppMessage makeRemovedFromRoomMessage(XmppGenericResponse response) {
+        var presence = response.presence;
+        if (presence == null) {
             return null;
         }
-        if (p.type != "unavailable") {
+        if (presence.type != "unavailable") {
             return null;
         }
-        var from = p.from;
+        var from = presence.from;
         if (E.isNullOrEmpty(from)) {
             return null;
         }
-        var mucUser = p.mucUser;
+        var mucUser = presence.mucUser;
         if (mucUser == null) {
             return null;
         }

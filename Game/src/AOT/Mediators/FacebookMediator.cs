@@ -103,8 +103,8 @@ namespace AOT.Mediators
         /// </summary>
         private void openFanpage()
         {
-            bool device = Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
-            Application.OpenURL(device ? APP_ANNO_FANPAGE : WEB_ANNO_FANPAGE);
+            bool onMobileDevice = Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
+            Application.OpenURL(onMobileDevice ? APP_ANNO_FANPAGE : WEB_ANNO_FANPAGE);
         }
 
         /// <summary>

@@ -132,10 +132,10 @@ namespace AOT.Mediators
 		private void endSendFeedback( MobileAuthResult result, MobileAuthGiveFeedbackResponse response )
 		{
 			// Time.unscaledTime is used so game time scaling does not bend the wait.
-			float startDuration = Time.unscaledTime - startSendTime;
+			float elapsedTime = Time.unscaledTime - startSendTime;
 
 			// With a minimum of 2 s and a reply after 0.5 s, the result is shown 1.5 s later.
-			float delay = view.minDelayTimeForResponse - startDuration;
+			float delay = view.minDelayTimeForResponse - elapsedTime;
 			
 			if (delay > 0)
 			{

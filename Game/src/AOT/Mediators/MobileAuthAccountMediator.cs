@@ -110,16 +110,16 @@ namespace AOT.Mediators
                 return;
             }
 
-            var acctResp = new ServerInfoResponse(serverInfo.response.proposed_player_name, MobileAuthResult.createResultOk(), account);
+            var serverInfoResponse = new ServerInfoResponse(serverInfo.response.proposed_player_name, MobileAuthResult.createResultOk(), account);
 
             // Each offered world is passed on together with its server load so the view can show
             // it.
             foreach (MobileAuthServerInfoResponse.GameWorld world in serverInfo.response.game_worlds)
             {
-                acctResp.addWorld(world.id, world.name, world.game_server_load);
+                serverInfoResponse.addWorld(world.id, world.name, world.game_server_load);
             }
 
-            sendNotification(AccountNotes.ACCOUNT_REQUEST_GUEST_REGISTER, acctResp);
+            sendNotification(AccountNotes.ACCOUNT_REQUEST_GUEST_REGISTER, serverInfoResponse);
         }
 
         private void handleCreate(MobileAuthAccount account)
@@ -163,12 +163,12 @@ namespace AOT.Mediators
             // next start.
             if (conParams.result.ok)
             {
-                var mgr = ApplicationFacade.retrieveProxy<SaveSystemProxy>("SaveSystemProxy");
-                mgr.playerData.finishedFirstContact = true;
-                mgr.sensibleData.gisToken = string.Empty;
-                mgr.sensibleData.email = string.Empty;
-                mgr.sensibleData.password = string.Empty;
-                mgr.save();
+                var saveSystemProxy = ApplicationFacade.retrieveProxy<SaveSystemProxy>("SaveSystemProxy");
+                saveSystemProxy.playerData.finishedFirstContact = true;
+                saveSystemProxy.sensibleData.gisToken = string.Empty;
+                saveSystemProxy.sensibleData.email = string.Empty;
+                saveSystemProxy.sensibleData.password = string.Empty;
+                saveSystemProxy.save();
             }
 
             sendLogin(account, conParams);
@@ -178,8 +178,8 @@ namespace AOT.Mediators
         {
             // Registration uses the gis token from the saved data, not the token carried by the
             // incoming request.
-            var acctReq = AccountRequest.load(ApplicationFacade.retrieveProxy<SaveSystemProxy>("SaveSystemProxy"));
-            MobileAuthCreate result = account.registerGuest(acctReq.gisToken);
+            var savedRequest = AccountRequest.load(ApplicationFacade.retrieveProxy<SaveSystemProxy>("SaveSystemProxy"));
+            MobileAuthCreate result = account.registerGuest(savedRequest.gisToken);
 
             //send response
             if (result.result.ok == true)

@@ -25,7 +25,7 @@ namespace AOT.Mediators {
         private const string MSG_TERMS_NOT_ACCEPTED =
             "You must accept the terms and conditions in order to register an account.";
 
-        private const string MSG_DATA_COLLECTION_NOT_ACCPETED =
+        private const string MSG_DATA_COLLECTION_NOT_ACCEPTED =
             "You must accept the collection and use of your data in order to register an account.";
 
         private const string MSG_EMAIL_INVALID = "Please enter a valid e-mail address.";
@@ -154,7 +154,7 @@ namespace AOT.Mediators {
         private string checkDataCollection() {
             return view.isAcceptingDataCollection()
                 ? null
-                : MSG_DATA_COLLECTION_NOT_ACCPETED;
+                : MSG_DATA_COLLECTION_NOT_ACCEPTED;
         }
 
         private void onBackPressed() {
