@@ -55,8 +55,8 @@ namespace AOT.Mediators {
             if (mAchievementIds == null) {
                 // The first report loads the id table and caches it in the callback. Later reports
                 // use the cached table directly.
-                ResourceBehaviour.resourceDatabase.getAsset<AchievementIds>("AchievementIds", l => {
-                    this.loadedAchievments(l, achievement);
+                ResourceBehaviour.resourceDatabase.getAsset<AchievementIds>("AchievementIds", loadedIds => {
+                    this.loadedAchievements(loadedIds, achievement);
                 }, errorCallback, false);
             } else {
                 this.reportProgress(achievement, mAchievementIds);
@@ -77,7 +77,7 @@ namespace AOT.Mediators {
             tryReportProgress(achievementCache, achievement, AchievementType.INTERMEDIATE_LEVEL, ids.intermediateLevelAchievementsDict);
         }
 
-        private void loadedAchievments(AchievementIds ids, AchievementVO achievement) {
+        private void loadedAchievements(AchievementIds ids, AchievementVO achievement) {
             mAchievementIds = ids;
             this.reportProgress((IAnnoAchievement)achievement, ids);
         }
@@ -106,7 +106,7 @@ namespace AOT.Mediators {
             Log.xerror(Tags.RESOURCES, "No Achievement Ids: {0}", msg);
         }
 
-        private void loadedAchievments(AchievementIds ids, IAnnoAchievement achievement) {
+        private void loadedAchievements(AchievementIds ids, IAnnoAchievement achievement) {
             mAchievementIds = ids;
             this.reportProgress(achievement, ids);
         }

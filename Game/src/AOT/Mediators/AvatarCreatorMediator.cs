@@ -67,10 +67,10 @@ namespace AOT.Mediators
             {
                 if (category != null)
                 {
-                    AvatarPartGVO tempPart = getAvatarGVO(category.category, category.partId);
-                    if (tempPart != null)
+                    AvatarPartGVO part = getAvatarGVO(category.category, category.partId);
+                    if (part != null)
                     {
-                        modelAvatar.applyPart(tempPart);
+                        modelAvatar.applyPart(part);
                         modelAvatar.colorizePart(category.category, category.hueShift);
                     }
                 }
@@ -90,15 +90,15 @@ namespace AOT.Mediators
 
             for (int i = 0; i < allCategories.length; i++)
             {
-                var tempCategory = allCategories.getItemAt(i) as AvatarCategoryGVO;
-                if (tempCategory.displayName == category)
+                var avatarCategory = allCategories.getItemAt(i) as AvatarCategoryGVO;
+                if (avatarCategory.displayName == category)
                 {
-                    for (int j = 0; j < tempCategory.items.length; j++)
+                    for (int j = 0; j < avatarCategory.items.length; j++)
                     {
-                        var gvo = tempCategory.items.getItemAt(j) as AvatarPartGVO;
-                        if (gvo.id == partId)
+                        var part = avatarCategory.items.getItemAt(j) as AvatarPartGVO;
+                        if (part.id == partId)
                         {
-                            return gvo;
+                            return part;
                         }
                     }
                 }

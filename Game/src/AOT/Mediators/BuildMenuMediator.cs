@@ -99,7 +99,7 @@ namespace AOT.Mediators
 
         private void checkAchievementFor(string achievementName, string prefix, Enum[] enumValues, string[] enumStrings)
         {
-            var state = -1;
+            var state = HIDDEN;
             string identifier;
             // Hidden is tested first, so a name that fits several postfixes resolves to HIDDEN.
             if (fitsPredicate(achievementName, prefix, "Hidden", out identifier)) {

@@ -44,9 +44,9 @@ namespace AOT.Mediators
 			}
 			public override string ToString()
 			{
-				return string.Format("{0} {1} ok:{2}", this.id, this.name, AdvisorInfo.flag(this.hasOkButton));
+				return string.Format("{0} {1} ok:{2}", this.id, this.name, AdvisorInfo.asDigit(this.hasOkButton));
 			}
-			private static string flag(bool b)
+			private static string asDigit(bool b)
 			{
 				return b ? "1" : "0";
 			}

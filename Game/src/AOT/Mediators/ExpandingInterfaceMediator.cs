@@ -89,15 +89,15 @@ namespace AOT.Mediators
                     break;
 
                 case "AchievementListChanged":
-                    var list = n.body as flash.Vector< ComponentVO >;
-                    if ( list != null )
+                    var achievements = n.body as flash.Vector< ComponentVO >;
+                    if ( achievements != null )
                     {
-                        foreach ( AchievementVO ach in list )
+                        foreach ( AchievementVO listedAchievement in achievements )
                         {
                             // The check is made first so every achievement in the list is applied;
                             // with the flag first, || would skip the rest once one had changed
                             // something.
-                            doNotifications = this.checkAchievement( ach ) || doNotifications;
+                            doNotifications = this.checkAchievement( listedAchievement ) || doNotifications;
                         }
                     }
                     break;
@@ -132,11 +132,11 @@ namespace AOT.Mediators
 
 		bool updateAchievement( string achievementName )
 		{
-			var res = false;
+			var updated = false;
 			if ( achievementName != null )
 			{
-                var chgdResBar = false;
-                var chgdWareHouseChain = false;
+                var changedResourceBar = false;
+                var changedWareHouseChain = false;
 
                 int state;
                 string identifier;
@@ -144,18 +144,18 @@ namespace AOT.Mediators
                 // resource bar and a warehouse chain.
                 if ( ExpandingInterfaceMediator.checkAchievementFor( achievementName, RESOURCEBAR, out identifier, out state ) )
                 {
-                    chgdResBar = ExpandingInterfaceMediator.checkResourceBar( identifier, state );
+                    changedResourceBar = ExpandingInterfaceMediator.checkResourceBar( identifier, state );
                 }
 
                 if ( ExpandingInterfaceMediator.checkAchievementFor( achievementName, WAREHOUSECHAIN, out identifier, out state ) )
                 {
-                    chgdWareHouseChain = this.checkWareHouseChain( identifier, state );
+                    changedWareHouseChain = this.checkWareHouseChain( identifier, state );
                 }
 
-                res = chgdResBar || chgdWareHouseChain;
+                updated = changedResourceBar || changedWareHouseChain;
 			}
 
-            return res;
+            return updated;
 		}
 
         static void doNotifications()
@@ -195,7 +195,7 @@ namespace AOT.Mediators
 
         static bool checkResourceBar( string identifier, int state )
         {
-            var updated = ExpandingInterfaceMediator.updateIdentfier( identifier, state );
+            var updated = ExpandingInterfaceMediator.updateIdentifier( identifier, state );
             // A change to HIDDEN is stored but does not count as an update, so it alone triggers
             // no notifications.
             updated = updated && !( state == ExpandingInterfaceMediator.HIDDEN );
@@ -220,9 +220,9 @@ namespace AOT.Mediators
             {
                 var chain = new List<List<string>>();
                 List<string> page = null;
-                int max = goodsGroupInfo.goods.getInternalList().Count;
+                int goodsCount = goodsGroupInfo.goods.getInternalList().Count;
 
-                for ( var i = 0; i < max; i += 1 )
+                for ( var i = 0; i < goodsCount; i += 1 )
                 {
                     if ( i % MAX_CHAIN_GOODS_SIZE == 0 )
                     {
@@ -289,7 +289,7 @@ namespace AOT.Mediators
                         {
                             // Only a change into ENABLED counts, and once true the flag stays
                             // true, so every name on the page is still updated.
-                            updated = ExpandingInterfaceMediator.updateIdentfier( uiIdentifier, state ) && state == ExpandingInterfaceMediator.ENABLED || updated;
+                            updated = ExpandingInterfaceMediator.updateIdentifier( uiIdentifier, state ) && state == ExpandingInterfaceMediator.ENABLED || updated;
                         }
                         // Only the first matching chain entry is handled.
                         return updated;
@@ -303,7 +303,7 @@ namespace AOT.Mediators
 		/// <summary>
 		/// Identifiers that do not parse as a UiResources value are ignored and report no update.
 		/// </summary>
-		static bool updateIdentfier( string identifier, int state )
+		static bool updateIdentifier( string identifier, int state )
         {
             UiResources uiResource;
             bool updated = false;
@@ -331,8 +331,8 @@ namespace AOT.Mediators
 
             // The first occurrence of the postfix must sit exactly at the end, so a name that
             // contains the postfix earlier as well does not match.
-            var postFixCompare = achievementName.IndexOf ( postfix, System.StringComparison.Ordinal ) == postfixIdx;
-            identifier = postFixCompare ? ExpandingInterfaceMediator.extractIdentifier ( achievementName, prefix, postfixIdx ) : string.Empty;
+            var postfixAtEnd = achievementName.IndexOf ( postfix, System.StringComparison.Ordinal ) == postfixIdx;
+            identifier = postfixAtEnd ? ExpandingInterfaceMediator.extractIdentifier ( achievementName, prefix, postfixIdx ) : string.Empty;
 			// An empty identifier, as with "ResourceBarVisible", counts as no match.
 			return !RalroTix.E.isNullOrEmpty( identifier );
 		}

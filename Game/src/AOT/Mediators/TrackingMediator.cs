@@ -175,7 +175,7 @@ namespace AOT.Mediators {
 					handleRating();
 					break;
 				case "ENTER_TAVERN":
-					handleEnterTravern();
+					handleEnterTavern();
 					break;
 				case "SHOP_PLACE_ORDER":
 					// The order must be prepared before the purchase event is sent, because the
@@ -296,7 +296,7 @@ namespace AOT.Mediators {
 			}
 		}
 		//global play time is a global counter since creation of an account
-		private int setGlobalPlayTime () {
+		private int updateGlobalPlayTime () {
 			// Adds seconds since the last read to the saved total and restarts the timer, so every
 			// read of globalPlayTime changes saved state. Example: saved 3600, 90.4 s elapsed,
 			// saved becomes 3690.
@@ -334,7 +334,7 @@ namespace AOT.Mediators {
 		}
 
 		//send track event for start session and end session
-		public double globalPlayTime { get { return setGlobalPlayTime(); } }
+		public double globalPlayTime { get { return updateGlobalPlayTime(); } }
 		public double sessionDuration { get { return (DateTime.UtcNow - mSessionStartTime).TotalSeconds; } }
 		public double hardCurrency { get { return player != null ? player.hardCurrency : 0; } }
 		public double coins { get { return player != null ? player.coins : 0; } }
@@ -755,7 +755,7 @@ namespace AOT.Mediators {
 			tracking.trackEvent(ev);
 		}
 
-		private void handleEnterTravern(){
+		private void handleEnterTavern(){
 			mSelectedShop = TrackingTypes.SelectedShop.SECONDARY;
 			mStorePrepathTavern = true;
 			handleSecondaryStoreEntry();

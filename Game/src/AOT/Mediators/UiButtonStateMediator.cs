@@ -61,8 +61,8 @@ namespace AOT.Mediators {
         }
 
         private void handleAchievementListChanged (INotification n) {
-            foreach (com.alvoria.anno.achievement.AchievementVO a in (flash.Vector<com.alvoria.anno.component.ComponentVO>)n.body) {
-                checkAchievement(a);
+            foreach (com.alvoria.anno.achievement.AchievementVO achievement in (flash.Vector<com.alvoria.anno.component.ComponentVO>)n.body) {
+                checkAchievement(achievement);
             }
         }
 
