@@ -15,7 +15,7 @@ namespace AOT.Mediators
         /// Static, so it is shared by all instances. Only the first registration runs
         /// base.onRegister, until onRemove clears the flag.
         /// </summary>
-        private static bool sinitialized;
+        private static bool sInitialized;
 
         public BuildingHandleMediator()
             : base(NAME, new List<string>
@@ -34,16 +34,16 @@ namespace AOT.Mediators
 
         public override void onRegister()
         {
-            if (!sinitialized)
+            if (!sInitialized)
             {
                 base.onRegister();
-                sinitialized = true;
+                sInitialized = true;
             }
         }
 
         public override void onRemove()
         {
-            sinitialized = false;
+            sInitialized = false;
             base.onRemove();
         }
 

@@ -25,7 +25,7 @@ namespace AOT.Mediators
         /// <summary>
         /// Shared localization instance used to build the notification text.
         /// </summary>
-        private static readonly LocaManager lm = LocaManager.getInstance();
+        private static readonly LocaManager locaManager = LocaManager.getInstance();
         #endregion
 
         private const string sector_start = "sectorStartTimer";
@@ -139,9 +139,9 @@ namespace AOT.Mediators
         {
             LocalNotificationBinding.cancelAllLocalNotifications();
             List<LocalPushInformation> newPushInformations = new List<LocalPushInformation>();
-            foreach (LocalPushInformation lpi in localPushInformations.where(lpi => lpi.timeLeftNow() > 0))
+            foreach (LocalPushInformation pushInformation in localPushInformations.where(info => info.timeLeftNow() > 0))
             {
-                insertPushInformation(lpi, newPushInformations);
+                insertPushInformation(pushInformation, newPushInformations);
             }
             localPushInformations.Clear();
             localPushInformations = newPushInformations;
@@ -157,9 +157,9 @@ namespace AOT.Mediators
             DeviceData data = saveSystemProxy.deviceData;
 
             data.localPushNotifications.Clear();
-            foreach (string s in localPushInformations.select(notification => E.base64Serialize(notification)))
+            foreach (string serialized in localPushInformations.select(notification => E.base64Serialize(notification)))
             {
-                data.localPushNotifications.Add(s);
+                data.localPushNotifications.Add(serialized);
             }
             saveSystemProxy.saveOnlyDevice();
         }
@@ -172,12 +172,12 @@ namespace AOT.Mediators
         {
             DeviceData data = saveSystemProxy.deviceData;
 
-            foreach (string s in data.localPushNotifications)
+            foreach (string serialized in data.localPushNotifications)
             {
-                if (s.hasChars())
+                if (serialized.hasChars())
                 {
-                    LocalPushInformation l = E.base64Deserialize<LocalPushInformation>(s);
-                    localPushInformations.Add(l);
+                    LocalPushInformation pushInformation = E.base64Deserialize<LocalPushInformation>(serialized);
+                    localPushInformations.Add(pushInformation);
                 }
             }
         }
@@ -196,19 +196,19 @@ namespace AOT.Mediators
         /// Only the first entry matching island and sector is removed; if none matches,
         /// Remove(null) changes nothing and the rest are still rescheduled.
         /// </summary>
-        public void removeSectorStartTimer(ExplorationPushInformation lpn)
+        public void removeSectorStartTimer(ExplorationPushInformation exploration)
         {
-            ExplorationPushInformation removeMe = null;
+            ExplorationPushInformation matching = null;
             foreach (ExplorationPushInformation info in
-                 localPushInformations.where(l => l.notificationType == lpn.notificationType))
+                 localPushInformations.where(l => l.notificationType == exploration.notificationType))
             {
-                if (info.islandId == lpn.islandId && info.sectorId == lpn.sectorId)
+                if (info.islandId == exploration.islandId && info.sectorId == exploration.sectorId)
                 {
-                    removeMe = info;
+                    matching = info;
                     break;
                 }
             }
-            localPushInformations.Remove(removeMe);
+            localPushInformations.Remove(matching);
             removeAndResetNotificationList();
         }
 
@@ -223,18 +223,18 @@ namespace AOT.Mediators
         /// </summary>
         public void removeShipBuildingTimer(ShipConstructionPushInformation info)
         {
-            ShipConstructionPushInformation removeMe = null;
+            ShipConstructionPushInformation matching = null;
             foreach (ShipConstructionPushInformation pushInformation in
                  localPushInformations.where(l => l.notificationType == info.notificationType))
             {
                 if (pushInformation.buildingEntityId == info.buildingEntityId && pushInformation.productionItemId == info.productionItemId)
                 {
-                    removeMe = pushInformation;
+                    matching = pushInformation;
                     break;
                 }
             }
 
-            localPushInformations.Remove(removeMe);
+            localPushInformations.Remove(matching);
             removeAndResetNotificationList();
         }
 
@@ -263,7 +263,7 @@ namespace AOT.Mediators
         private void insertPushInformation(LocalPushInformation info, IList<LocalPushInformation> list)
         {
             list.Add(info);
-            addNotificationToDeviceList((int)info.timeLeftNow(), lm.getText("NOB", info.locaKey));
+            addNotificationToDeviceList((int)info.timeLeftNow(), locaManager.getText("NOB", info.locaKey));
         }
     }
 

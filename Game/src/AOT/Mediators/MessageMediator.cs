@@ -168,9 +168,8 @@ namespace AOT.Mediators
 
             // Types are compared by name, so the check does not rely on the type objects being the
             // same instance.
-            bool filteredMailType = (message.type.name == MailType.MESSAGE.name)
-                                    || (message.type.name == MailType.FRIEND_REQUEST.name);
-            return filteredMailType;
+            return (message.type.name == MailType.MESSAGE.name)
+                   || (message.type.name == MailType.FRIEND_REQUEST.name);
         }
 
         private static void deleteMessage(MailGVO message)
@@ -179,9 +178,9 @@ namespace AOT.Mediators
             com.alvoria.anno.@global.ui.mClientMessages.sendMessage(COMMAND.MAIL_DELETE_MAIL, parameters);
         }
 
-        private void updateBlockList(List<string> list)
+        private void updateBlockList(List<string> blockList)
         {
-            mBlockList = list;
+            mBlockList = blockList;
         }
 
         /// <summary>

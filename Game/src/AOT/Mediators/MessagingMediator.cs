@@ -121,17 +121,17 @@ namespace AOT.Mediators
             // mail in the inbox, and anything else, including null, opens the plain inbox.
             if (data is MailViewGVO)
             {
-                MailViewGVO vo = data as MailViewGVO;
+                MailViewGVO mailView = data as MailViewGVO;
                 // A tab other than INBOX or DIRECT does nothing here, but the view is still shown.
-                switch (vo.mDesiredTab)
+                switch (mailView.mDesiredTab)
                 {
                     case (int)MailTab.INBOX:
                         view.expander.expand();
-                        view.showInbox(messageLists, vo.mMailId);
+                        view.showInbox(messageLists, mailView.mMailId);
                         break;
                     case (int)MailTab.DIRECT:
                         view.expander.expand();
-                        view.showCompose(messageLists, vo.asMailGVO());
+                        view.showCompose(messageLists, mailView.asMailGVO());
                         break;
                 }
             }

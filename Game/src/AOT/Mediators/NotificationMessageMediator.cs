@@ -132,13 +132,13 @@ namespace AOT.Mediators
             {
                 LocaManager loca = LocaManager.getInstance();
 
-                var txt = new PurchasePopupView.GenericMessage
+                var message = new PurchasePopupView.GenericMessage
                           {
                               title = loca.getText("NOB", NotificationMessageMediator.NEW_MAIL_LOCA),
                               text = loca.getText("NOB", NotificationMessageMediator.MESSAGE_FROM_BB_LOCA),
                               icon = NotificationMessageMediator.MESSAGE_FROM_BB_ICON
                           };
-                ApplicationFacade.sendNotification(Notifications.SHOW_NOTIFICATION_MESSAGE, txt);
+                ApplicationFacade.sendNotification(Notifications.SHOW_NOTIFICATION_MESSAGE, message);
             }
             ApplicationFacade.sendNotification(Notifications.NOTIFICATION_ADDED);
         }
@@ -184,10 +184,9 @@ namespace AOT.Mediators
                 return false;
             }
 
-            bool filteredNotificationType = notification.type == 1
-                                            || notification.type == 2
-                                            || notification.type == 3;
-            return filteredNotificationType;
+            return notification.type == 1
+                   || notification.type == 2
+                   || notification.type == 3;
         }
 
         private void queueNotification(NotificationGVO notification)

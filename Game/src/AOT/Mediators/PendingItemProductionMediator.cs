@@ -68,8 +68,8 @@ namespace AOT.Mediators {
         private ProducerState getStateSafe(int buildingId) {
             var state = ProducerState.Idle;
             if (!mProducerStates.TryGetValue(buildingId, out state)) {
-                var prod = ItemProductionProxy.getInstance().getItemProduction(buildingId);
-                mProducerStates[buildingId] = (state = prod == null ? ProducerState.Idle : ProducerState.Producing);
+                var production = ItemProductionProxy.getInstance().getItemProduction(buildingId);
+                mProducerStates[buildingId] = (state = production == null ? ProducerState.Idle : ProducerState.Producing);
             }
             return state;
         }

@@ -72,13 +72,13 @@ namespace AOT.Mediators {
         /// Polls once per frame until the visible zone id equals the player id, then shows the
         /// quest screen once. If that never happens, the coroutine keeps polling.
         /// </summary>
-        private static IEnumerator delayedNotification(QuestDetailView _questDetailView, QuestGVO _questGVO) {
+        private static IEnumerator delayedNotification(QuestDetailView questDetailView, QuestGVO quest) {
             while (true) {                
                 var playerId = ui.mPlayerVO.playerID;
                 var visibleIslandId = ui.mVisibleZoneId;
 
                 if (visibleIslandId == playerId) {
-                    _questDetailView.showQuestScreenWithQuestGVO(_questGVO);
+                    questDetailView.showQuestScreenWithQuestGVO(quest);
                     break;
                 }
 

@@ -85,8 +85,7 @@ namespace AOT.Mediators {
             view.onQuestListChanged(mQuestSystemProxy.getListOfDisplayableQuests());
         }
 
-        private void onQuestChanged(QuestGVO runningQuest) {
-            QuestGVO quest = runningQuest;
+        private void onQuestChanged(QuestGVO quest) {
             // Non-displayable quests are ignored, so POTENTIALLY_VISIBLE_QUEST_UPDATED only goes
             // out for quests the list can show.
             if (!quest.isDisplayableQuest()) {

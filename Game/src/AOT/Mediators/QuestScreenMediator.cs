@@ -139,8 +139,7 @@ namespace AOT.Mediators {
         }
 
         private static QuestListView findQuestListView() {
-            var questListMediatorQuest = ApplicationFacade.instance.retrieveMediator(QuestListMediator.NAME);
-            var questListMediator = questListMediatorQuest as QuestListMediator;
+            var questListMediator = ApplicationFacade.instance.retrieveMediator(QuestListMediator.NAME) as QuestListMediator;
             return questListMediator != null ? (QuestListView)questListMediator.viewComponent : null;
         }
 
@@ -203,12 +202,12 @@ namespace AOT.Mediators {
         }
 
         public bool updateAffordability(QuestGVO quest) {
-            bool enableButton = true;
+            bool affordable = true;
             mx.collections.ArrayList costs = quest.cost;
             // A quest without costs counts as affordable.
             if (costs.length > 0)
-                enableButton = CostUtil.updateAffordabillity(costs, ZoneProxy.getIslandGoodsContainer(), mZoneProxy.getPlayer());
-            return enableButton;
+                affordable = CostUtil.updateAffordabillity(costs, ZoneProxy.getIslandGoodsContainer(), mZoneProxy.getPlayer());
+            return affordable;
         }
     }
 }
