@@ -3,6 +3,7 @@ using F = RalroTix.F;
 using com.alvoria.anno.building;
 using com.alvoria.anno.clientlogic;
 using com.alvoria.anno.deposit;
+using com.alvoria.anno.enums;
 using com.alvoria.anno.go;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
@@ -63,11 +64,11 @@ namespace AOT.Mediators
 			// type matches; Free and Undefined deposits never count.
 			if (buildingDefinitionVO.depositType != null)
 			{
-				for (int fieldY = 0; fieldY < isoDataMap.mIsoMap_list.Length; fieldY++)
+				for (int gridIndex = 0; gridIndex < isoDataMap.mIsoMap_list.Length; gridIndex++)
 				{
-					// 8 is LevelEnumObjectType.DEPOSITS; the tile's index is its grid position.
-					Deposit deposit = isoDataMap.isAtGridPosition(8, fieldY) as Deposit;
-					IsoElement isoElement = isoDataMap.mIsoMap_list[fieldY];
+					// The tile's index is its grid position.
+					Deposit deposit = isoDataMap.isAtGridPosition(LevelEnumObjectType.DEPOSITS, gridIndex) as Deposit;
+					IsoElement isoElement = isoDataMap.mIsoMap_list[gridIndex];
 
 					if (deposit == null) continue;
 					if (isoElement.mFogBorder != 0) continue;
