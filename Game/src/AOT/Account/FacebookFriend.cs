@@ -185,11 +185,10 @@ namespace AOT.Account
                 // Any cast or parse failure in this block lands in the catch and yields null.
                 Dictionary<string, object> dict = (Dictionary<string, object>) Json.Deserialize(json);
 
-                object objFriends;
-                if (dict.TryGetValue("friends", out objFriends))
+                object friends;
+                if (dict.TryGetValue("friends", out friends))
                 {
-                    object objData = ((Dictionary<string, object>)objFriends)["data"];
-                    List<object> listFriends = (List<object>)objData;
+                    List<object> listFriends = (List<object>)((Dictionary<string, object>)friends)["data"];
 
                     // One malformed friend entry makes the whole list fail, not just that entry.
                     var results = F.select(listFriends, obj => new FacebookFriend(obj));
@@ -241,7 +240,7 @@ namespace AOT.Account
         private static int getInt(Dictionary<string, object> dict, string key)
         {
             object val;
-            long retval = (long)0;
+            long retval = 0;
 
             if (dict.TryGetValue(key, out val))
             {

@@ -108,8 +108,8 @@ namespace AOT.Account
         //---------------------------------------------------------------------
         private ConnectionParameters processLoginResponse(HttpResponse response)
         {
-            var cp = ConnectionParameters.createFromXmlStream(response.stream);
-            return AccountHelper.process(cp);
+            var connectionParameters = ConnectionParameters.createFromXmlStream(response.stream);
+            return AccountHelper.process(connectionParameters);
         }
 
         //---------------------------------------------------------------------
@@ -134,10 +134,10 @@ namespace AOT.Account
         private static bool processCreateAccount(HttpResponse response, ref ErrorCode error)
         {
             var ok = true;
-            var ca = XmlReader.readXml<CreateAccount>(response);
+            var createAccount = XmlReader.readXml<CreateAccount>(response);
             // Success needs exactly one created row. A parse failure or any other count is
             // reported as unreachable, not as a rejection.
-            if(ca == null || ca.rows != "1")
+            if(createAccount == null || createAccount.rows != "1")
             {
                 ok = false;
                 error = ErrorCode.MAS_NOT_REACHABLE;
@@ -188,12 +188,12 @@ namespace AOT.Account
         //---------------------------------------------------------------------
         private static Verification processCountAccounts(HttpResponse response)
         {
-            var ca = XmlReader.readXml<CountAccounts>(response);
-            if(ca == null)
+            var countAccounts = XmlReader.readXml<CountAccounts>(response);
+            if(countAccounts == null)
                 return Verification.ERROR;
 
             // A zero count means the value is free. Any positive count means it is taken.
-            if(ca.count == 0)
+            if(countAccounts.count == 0)
                 return Verification.FREE;
 
             return Verification.USED;
@@ -234,11 +234,11 @@ namespace AOT.Account
         {
             get
             {
-                string php = Definitions.instance.annoStaticUrl;
+                string url = Definitions.instance.annoStaticUrl;
                 // The base URL is expected not to end in a slash, or the path gets a double slash.
-                php += "/debug/";
+                url += "/debug/";
 
-                return php;
+                return url;
             }
         }
     }

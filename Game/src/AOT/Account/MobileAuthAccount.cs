@@ -101,7 +101,7 @@ namespace AOT.Account
         //---------------------------------------------------------------------
         public ConnectionParameters login(string token)
         {
-            ConnectionParameters cp;
+            ConnectionParameters connectionParameters;
             try
             {
                 HttpResponse response = sendHttpRequest(GET, LOGIN, makeLoginParameters());
@@ -110,28 +110,28 @@ namespace AOT.Account
                 if(failed(response))
                     throw new Exception();
 
-                cp = processLoginResponse(response);
+                connectionParameters = processLoginResponse(response);
 
                 // When login returns no usable token, the caller's token is used instead and a
                 // world is assumed, so a world token is still requested.
-                if(!cp.hasValidToken() && E.hasChars(token))
+                if(!connectionParameters.hasValidToken() && E.hasChars(token))
                 {
-                    cp.gis_token = token;
-                    cp.hasWorld = true;
+                    connectionParameters.gis_token = token;
+                    connectionParameters.hasWorld = true;
                 }
 
                 // Without a world, the login result is returned as it is, and the caller must
                 // create one.
-                return cp.hasWorld ? requestAOToken(cp.gis_token) : cp;
+                return connectionParameters.hasWorld ? requestAOToken(connectionParameters.gis_token) : connectionParameters;
             }
             catch(Exception)
             {
                 // Every exception, including XML parse failures, is reported as the server being
                 // unreachable.
-                cp = makeErrorConnectionParameters(MAS_NOT_REACHABLE);
+                connectionParameters = makeErrorConnectionParameters(MAS_NOT_REACHABLE);
             }
 
-            return cp;
+            return connectionParameters;
         }
 
         //---------------------------------------------------------------------
@@ -165,15 +165,15 @@ namespace AOT.Account
                 return makeErrorConnectionParameters(MAS_NOT_REACHABLE);
             }
 
-            var cp = processAOTokenResponse(response);
-            cp.gis_token = gisToken;
-            cp.hasWorld = true;
+            var connectionParameters = processAOTokenResponse(response);
+            connectionParameters.gis_token = gisToken;
+            connectionParameters.hasWorld = true;
 
             // The token is stored before the response is checked, so it is kept even when the
             // server returned an error.
             mAccountRequest.gisToken = gisToken;
 
-            return cp;
+            return connectionParameters;
         }
 
         //---------------------------------------------------------------------
@@ -197,15 +197,15 @@ namespace AOT.Account
                 return makeErrorConnectionParameters(MAS_NOT_REACHABLE);
             }
 
-            var cp = processAOTokenResponse(response);
+            var connectionParameters = processAOTokenResponse(response);
 
             // The new guest token replaces any previous credentials. The email and password are
             // cleared so that hasCredentials no longer counts.
-            accountRequest.gisToken = cp.gis_token;
+            accountRequest.gisToken = connectionParameters.gis_token;
             accountRequest.eMail = string.Empty;
             accountRequest.uPlayPassword = string.Empty;
 
-            return cp;
+            return connectionParameters;
         }
 
         //---------------------------------------------------------------------
@@ -315,8 +315,8 @@ namespace AOT.Account
         {
             var loginResponse = XmlReader.readXml<MobileAuthLoginResponse>(response);
 
-            var cp = loginResponse.createConnectionParameters();
-            return AccountHelper.process(cp);
+            var connectionParameters = loginResponse.createConnectionParameters();
+            return AccountHelper.process(connectionParameters);
         }
 
         //---------------------------------------------------------------------
@@ -329,8 +329,8 @@ namespace AOT.Account
                 return makeErrorConnectionParameters(MAS_NOT_REACHABLE);
             }
 
-            var cp = tokenResponse.createConnectionParameters();
-            return AccountHelper.process(cp);
+            var connectionParameters = tokenResponse.createConnectionParameters();
+            return AccountHelper.process(connectionParameters);
         }
 
         //---------------------------------------------------------------------

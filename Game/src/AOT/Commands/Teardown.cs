@@ -137,8 +137,8 @@ namespace AOT.Commands
             }
 
             // Ten extra frames so that work already queued can settle before the reset.
-            int n = 10;
-            for (int i = 0; i < n; i++)
+            int extraFrames = 10;
+            for (int i = 0; i < extraFrames; i++)
             {
                 yield return null;
             }

@@ -256,10 +256,10 @@ namespace AOT.Render
 			// Colour channels are premultiplied by alpha, e.g. (1, 0.5, 0, 0.5) becomes (0.5,
 			// 0.25, 0, 0.5).
 			mTint = color;
-			float tmpAlpha = mTint.a;
-			mTint.r *= tmpAlpha;
-			mTint.g *= tmpAlpha;
-			mTint.b *= tmpAlpha;
+			float alpha = mTint.a;
+			mTint.r *= alpha;
+			mTint.g *= alpha;
+			mTint.b *= alpha;
 		}
 	
 	}
