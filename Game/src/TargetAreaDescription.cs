@@ -190,8 +190,7 @@ public class TargetAreaDescription : MonoBehaviour {
 	/// Only acts on a change of state; rescales the icon when the name appears, since the layout
 	/// changes.
 	/// </summary>
-	private void showName (bool buffHilight) {
-		bool show = buffHilight;
+	private void showName (bool show) {
 		if (show == targetName.activeSelf) {
 			return;
 		}
