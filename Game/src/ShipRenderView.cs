@@ -28,7 +28,7 @@ public class ShipRenderView : MonoBehaviour
     Color mColor = new Color(1, 1, 1, 1);
     Material mMaterial = null;
     GoSprites mGoSprites = null;
-    GO tempGO = null;
+    GO mPartGo = null;
     int mDirection = 0;
     int mLayerDef = 0;
     ShipDefinitionVO mShipDefinition;
@@ -40,7 +40,7 @@ public class ShipRenderView : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
-        tempGO = new GO();
+        mPartGo = new GO();
         mRenderBatcher = new RenderBatcher();
 
         // The sprite list starts with room for 10 parts.
@@ -155,9 +155,9 @@ public class ShipRenderView : MonoBehaviour
     void addShipPart(int index, string name)
     {
         // One GO is reused for every part. This relies on addGo taking what it needs at call time.
-        setGO(tempGO, name);
+        setGO(mPartGo, name);
 
-        mGoSprites.addGo(tempGO, tempGO.GetHashCode(), 0, 0, 0, 0, 0, (uint)index, isVariation : false);
+        mGoSprites.addGo(mPartGo, mPartGo.GetHashCode(), 0, 0, 0, 0, 0, (uint)index, isVariation : false);
     }
 
     /// <summary>
@@ -190,10 +190,10 @@ public class ShipRenderView : MonoBehaviour
 
         // Dividing by the global scale factor keeps the ship the same size across screen scale
         // settings.
-        float f = scale / ScaleFactorIndicator.scaleFactor;
+        float drawScale = scale / ScaleFactorIndicator.scaleFactor;
 
         mGoSprites.update();
-        mGoSprites.draw(mRenderBatcher, mMaterial, ref mColor, f, offsetX, offsetY);
+        mGoSprites.draw(mRenderBatcher, mMaterial, ref mColor, drawScale, offsetX, offsetY);
 
         // Flushes the batched sprites while the pushed matrix is still active, so this must come
         // before PopMatrix.
