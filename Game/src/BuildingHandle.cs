@@ -239,7 +239,7 @@ public class BuildingHandle : MonoBehaviour
 	{
 		// Continuous mode applies only to building placement with a next grid index; -1 means
 		// there is none.
-		get { return (placement as BuildingPlacement) is BuildingPlacement && ((BuildingPlacement)placement).nextgridIndex != -1; }
+		get { return placement is BuildingPlacement && ((BuildingPlacement)placement).nextgridIndex != -1; }
 	}
 
 	private bool isContinuousBuff
@@ -261,8 +261,8 @@ public class BuildingHandle : MonoBehaviour
 		setInitialPosition(mPositionMode, data.location);
 
 		placement = delete
-			? (BuildingPlacementBase)new RoadDeletePlacement(this, IslandRender.instance, slave)
-			: (BuildingPlacementBase)new RoadPlacement(this, IslandRender.instance, slave, hasCosts);
+			? new RoadDeletePlacement(this, IslandRender.instance, slave)
+			: new RoadPlacement(this, IslandRender.instance, slave, hasCosts);
 
 		/// initialize final params
 

@@ -154,8 +154,8 @@ public class CityLevelView : UiViewBehaviour {
 
         // If this building is still locked, the list shows the unlocks of "Peasant2" instead of
         // the next level; a missing key throws.
-        var tempBuilding = buildings["b_w_fishermans_hut"];
-        if (!((BuildingGVO) tempBuilding).isUnlocked) {
+        var fishermansHut = buildings["b_w_fishermans_hut"];
+        if (!((BuildingGVO) fishermansHut).isUnlocked) {
             nextCityLevel = "Peasant2";
         }
 
@@ -167,7 +167,7 @@ public class CityLevelView : UiViewBehaviour {
                 continue;
             }
 
-            mCityLevelList.Add(new CityLevelItem(((BuildingGVO) item.Value).iconIdentifier, buildingGVO.name));
+            mCityLevelList.Add(new CityLevelItem(buildingGVO.iconIdentifier, buildingGVO.name));
         }
 
         nextUnlocks.SetActive(!(mCityLevelList.Count == 0));

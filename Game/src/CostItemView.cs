@@ -265,7 +265,7 @@ public class CostItemView : MonoBehaviour,
         else if (mType == CostType.ITEM.ordinal)
         {
             // Inventory counts are looked up by name, so mName must hold the item name.
-            have = (float)ViewBehaviour.zoneProxy.getInventoryItemCountOf (mName);
+            have = ViewBehaviour.zoneProxy.getInventoryItemCountOf (mName);
         }
         else if (mType == CostType.BUILDINGITEM.ordinal) {
             // Building items show their own unit amount as held and are never affordable; the

@@ -149,7 +149,7 @@ public class DetailHarbourmasterView : BuildingDetailVisualizerBehaviour {
         // game-time difference is multiplied by 1000 to give milliseconds for the label, so 5 left
         // becomes 5000.
         if(slot.timeRemaining > 0 && slot.timeOut - currentTime > 0) {
-            timeSpan = ((double)slot.timeOut - currentTime) * 1000;
+            timeSpan = (slot.timeOut - currentTime) * 1000;
         }
 
         UILabel timeLabel = null;

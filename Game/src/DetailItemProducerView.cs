@@ -492,7 +492,7 @@ public class DetailItemProducerView : BuildingDetailVisualizerBehaviour {
 	private static List<ProductionItemVO> productionItemsFromBuildingName (string buildingName) {
 		ProductionConfigurationVO productionConfig = (ProductionConfigurationVO) GameSettingsVO.map_BuildingName_ProductionConfigurationVO[buildingName];
 		// Throws if the building name has no production configuration.
-		return (List<ProductionItemVO>) productionConfig.productionItems.getInternalList();
+		return productionConfig.productionItems.getInternalList();
 	}
 
   private static string getLocaString (string id) {
@@ -500,9 +500,9 @@ public class DetailItemProducerView : BuildingDetailVisualizerBehaviour {
 	}
 
 	private static ProductionItemVO findProductionItem (int itemToFindId, List<ProductionItemVO> productionItems) {
-		foreach (ProductionItemVO current in productionItems) {
-			if (current.id == itemToFindId) {
-				return current;
+		foreach (ProductionItemVO productionItem in productionItems) {
+			if (productionItem.id == itemToFindId) {
+				return productionItem;
 			}
 		}
 		return null;

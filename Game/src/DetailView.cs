@@ -225,9 +225,9 @@ public class DetailView : UiAnchorViewBehaviour, IUiHighlight
 		}
 	}
 
-	public void moveVisualizedBuilding(GameObject obj)
+	public void moveVisualizedBuilding(GameObject moveButton)
     {
-        lastClickedMoveButton = obj.GetComponent<UIButtonMessage>();
+        lastClickedMoveButton = moveButton.GetComponent<UIButtonMessage>();
         // Disabled until the next building selection so a move cannot be started twice.
         lastClickedMoveButton.enabled = false;
 
@@ -297,7 +297,7 @@ public class DetailView : UiAnchorViewBehaviour, IUiHighlight
         // Building visualizers are looked for first; an item holding neither kind is not
         // registered.
         var visualizer = (IDetailVisualizer)detailItem.GetComponentInChildren<BuildingDetailVisualizerBehaviour>() ??
-            (IDetailVisualizer)detailItem.GetComponentInChildren<ShipDetailVisualizerBehaviour>();
+            detailItem.GetComponentInChildren<ShipDetailVisualizerBehaviour>();
 
         if (visualizer != null)
         {
@@ -348,12 +348,12 @@ public class DetailView : UiAnchorViewBehaviour, IUiHighlight
         tweenAlpha.Reset();
     }
 
-    private void activateAllMeshes(bool flag)
+    private void activateAllMeshes(bool active)
     {
         // Inactive children are included so that meshes hidden earlier can be switched back on.
         var meshRenderers = tweenAlpha.gameObject.GetComponentsInChildren<MeshRenderer>(true);
         for (var i = 0; i < meshRenderers.Length; i++)
-            meshRenderers[i].gameObject.SetActive(flag);
+            meshRenderers[i].gameObject.SetActive(active);
     }
 
     public void toggleNeedDetail(ExpanderCollapser expander)

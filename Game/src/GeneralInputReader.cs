@@ -444,9 +444,9 @@ public class GeneralInputReader : MonoBehaviour {
 	private void onDragEnd(Vector2 delta, Vector2 position) {
 		if (mPickedObject != null || mDragedObject != null) {
 			if (mPickedObject != null) {
-				GameObject newObj = pick(position, currentCamera);
-				notify(newObj, ON_DROP, mPickedObject, currentCamera);
-				notify(mPickedObject, ON_HAS_BEEN_DROPPED, newObj ?? gameObject, currentCamera);
+				GameObject dropTarget = pick(position, currentCamera);
+				notify(dropTarget, ON_DROP, mPickedObject, currentCamera);
+				notify(mPickedObject, ON_HAS_BEEN_DROPPED, dropTarget ?? gameObject, currentCamera);
 				notify(mPickedObject, ON_PRESS, false, currentCamera);
 				mPickedObject = null;
 				UICamera.currentTouch = null;
@@ -488,6 +488,6 @@ public class GeneralInputReader : MonoBehaviour {
 	}
 	
 	public void resetLongPressRecognizerState(float repeatInterval) {	
-		((MonoBehaviour)longPressRecognizer).SendMessage("ResetAndRepeat", repeatInterval);
+		longPressRecognizer.SendMessage("ResetAndRepeat", repeatInterval);
 	}
 }

@@ -38,7 +38,7 @@ public class IslandCycleView : UiAnchorViewBehaviour {
 
 	private IslandCycleItemView middleItem {
 		get {
-			return itemHolder.itemViews[CENTER] as IslandCycleItemView;
+			return itemHolder.itemViews[CENTER];
 		}
 	}
 

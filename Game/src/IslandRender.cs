@@ -415,7 +415,7 @@ public class IslandRender : MonoBehaviour
 
   private IRenderable selectRenderable()
   {
-    return mRenderWaterBackgroundOnly ? (IRenderable) mWater : mLayers;
+    return mRenderWaterBackgroundOnly ? mWater : mLayers;
   }
 
   public void renderWaterBackgroundOnly(bool enable)

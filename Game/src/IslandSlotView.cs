@@ -260,7 +260,7 @@ public class IslandSlotView : MonoBehaviour, IItemView<IslandGVO>
 	public void update(IslandGVO island)
 	{
 		mIsland = island;
-		((Object)itemController.holder).name = island.position.ToString();
+		itemController.holder.name = island.position.ToString();
 		IslandScreenDefines.SlotState slotState = island.slotState;
 		setViewState(island, slotState);
 		setName(LocaManager.instance.getOptionalLocalizedIslandName(island.name));

@@ -169,7 +169,7 @@ public class ItemProducerItemView : UnityEngine.MonoBehaviour, AOT.Views.IItemVi
             amount++;
             // The quantity is capped at 99 after incrementing; the setter has already expanded the
             // row.
-            amount = (int)Math.min(99, (double)amount);
+            amount = (int)Math.min(99, amount);
             updateCosts(amount);
         }
     }
@@ -181,7 +181,7 @@ public class ItemProducerItemView : UnityEngine.MonoBehaviour, AOT.Views.IItemVi
             // Unlike increase, this has no availability check, so a locked item can still be
             // lowered to 0.
             amount--;
-            amount = (int)Math.max(0, (double)amount);
+            amount = (int)Math.max(0, amount);
             updateCosts(amount);
         }
     }
@@ -193,7 +193,7 @@ public class ItemProducerItemView : UnityEngine.MonoBehaviour, AOT.Views.IItemVi
     public void increaseLongPress() {
         interactionWasLongPress = true;
         amount++;
-        amount = (int)Math.min(99, (double)amount);
+        amount = (int)Math.min(99, amount);
         updateCosts(amount);
         E.startCoroutine(resetLongPressNextFrame());
     }
@@ -201,7 +201,7 @@ public class ItemProducerItemView : UnityEngine.MonoBehaviour, AOT.Views.IItemVi
     public void decreaseLongPress() {
         interactionWasLongPress = true;
         amount--;
-        amount = (int)Math.max(0, (double)amount);
+        amount = (int)Math.max(0, amount);
         updateCosts(amount);
         E.startCoroutine(resetLongPressNextFrame());
     }

@@ -92,7 +92,7 @@ public class ProductionChainDescription
 	private static IEnumerable<BuildingGVO> producersOf(string good)
 	{
 		var producers = global.buildingsByResource[good] as flash.Vector<BuildingGVO>;
-		return producers != null ? (IEnumerable<BuildingGVO>)producers.getInternalList() : new BuildingGVO[0];
+		return producers != null ? producers.getInternalList() : new BuildingGVO[0];
 	}
 
 	private class ShapeComparer : IEqualityComparer<ProductionChainDescription>

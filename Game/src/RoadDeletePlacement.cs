@@ -97,7 +97,7 @@ public class RoadDeletePlacement : RoadPlacement
         if (slave != null)
         {
             getRoadBetweenHandles();
-            PlacementLayer highlight = (PlacementLayer)IslandRender.instance.highlight;
+            PlacementLayer highlight = IslandRender.instance.highlight;
             highlight.setStreetDeletePreview(road);
             highlight.setTint(Color.red);
 

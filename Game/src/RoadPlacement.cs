@@ -329,7 +329,7 @@ public class RoadPlacement : BuildingPlacementBase
         }
 
         CostContainerVO costContainerVO = (ApplicationFacade.getInstance().retrieveProxy("GoodsProxy") as GoodsProxy).getBuildCostContainerVO();
-        ((INotifier)ApplicationFacade.instance).sendNotification("BUILDING_COST_DETERMINED", costContainerVO);
+        ApplicationFacade.instance.sendNotification("BUILDING_COST_DETERMINED", costContainerVO);
 
         placementLayer.setStreetPreview(road);
     }

@@ -276,7 +276,7 @@ internal class SharedShipListItemFunctionality
 
 			// Example: travelTime 60 with one harbor leg gives 180 s, and 10 s of loading doubled
 			// gives 20 s, so 200 s becomes 200000 ms.
-			int totalMilliseconds = (int) ( ( baseTravelTime + ( overallLoadingSeconds * 2 ) ) * 1000 );
+			int totalMilliseconds = ( baseTravelTime + ( overallLoadingSeconds * 2 ) ) * 1000;
 			result = totalMilliseconds.asIntDurationFromMs();
 		}
 		return result;

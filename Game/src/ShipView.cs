@@ -194,13 +194,13 @@ public abstract class ShipView : MonoBehaviour, IItemView<ShipInfo>
         // then harbor ships (50).
         var sortableName = this.getSortingPrefix() + name;
         if (this.name == sortableName
-            && ((UnityEngine.Object)this.itemController.holder).name == sortableName)
+            && this.itemController.holder.name == sortableName)
         {
             return false;
         }
 
         this.name = sortableName;
-        ((UnityEngine.Object)this.itemController.holder).name = sortableName;
+        this.itemController.holder.name = sortableName;
         return true;
     }
 

@@ -159,7 +159,7 @@ public class ShopItemView : MonoBehaviour, IItemView<ShopItemGVO> {
             System.Action<GameObject> renewIcon = (renewedIcon) => {
                 clippedMesh.refreshState();
             };
-            mView.shopIcon.setIcon(newIcon, (System.Action<string>) null, renewIcon);
+            mView.shopIcon.setIcon(newIcon, null, renewIcon);
             mView.changeAnimator.reset();
         }
     }

@@ -224,7 +224,7 @@ public class ShopScreenView : UiAnchorViewBehaviour
         if (good != null)
         {
             AnnoNGUIExtensions.setGoodsText(eventCurrencyLabel, good.amount);
-            eventCurrencyIcon.setIcon(com.alvoria.util.StringUtil.camelCaseToLowerCase(mEventCurrency.name), (System.Action<UnityEngine.GameObject>)null, (System.Action<string>)null);
+            eventCurrencyIcon.setIcon(com.alvoria.util.StringUtil.camelCaseToLowerCase(mEventCurrency.name), null, null);
         }
     }
 

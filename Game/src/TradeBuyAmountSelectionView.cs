@@ -129,7 +129,7 @@ public class TradeBuyAmountSelectionView : PureMVCBehaviour
     private void setItemIcon(com.alvoria.anno.gui.model.vo.TradeItemGVO currentTradeItem)
     {
         Prefab prefab = com.alvoria.anno.gui.view.AssetManager.getGoodPrefab(currentTradeItem.good.resource);
-        item.setIcon(prefab, (System.Action<string>)null);
+        item.setIcon(prefab, null);
     }
 
     private void updateCompletionTime(com.alvoria.anno.gui.model.vo.TradeItemGVO currentTradeItem, com.alvoria.anno.gui.view.LocaManager lm)

@@ -80,7 +80,7 @@ public class TradeSellAmountSelectionView : PureMVCBehaviour
         com.alvoria.anno.gui.view.LocaManager lm = com.alvoria.anno.gui.view.LocaManager.getInstance();
         available.text = lm.formatAndScaleAbbreviatedNumber(currentTradeItem.good.amount, 2);
         remaining.text = lm.formatDuration(currentTradeItem.expires, 0);
-        item.setIcon(com.alvoria.anno.gui.view.AssetManager.getGoodPrefab(currentTradeItem.good.resource), (System.Action<string>)null);
+        item.setIcon(com.alvoria.anno.gui.view.AssetManager.getGoodPrefab(currentTradeItem.good.resource), null);
         // A new good starts with nothing offered at the minimum price.
         amount.sliderValue = 0f;
         priceSlider.sliderValue = 0f;
