@@ -210,13 +210,13 @@ public class BuildingListView : UiAnchorViewBehaviour, IUiHighlight
     {
         for (int j = 0; j < resources.count(); j++)
         {
-            var res = resources[j];
+            var resource = resources[j];
             // Resources with no positive state or no buildings are skipped.
-            if (buildMenuProxy.getStateForResource(res) <= 0 || !buildingsByResource.hasOwnProperty(res))
+            if (buildMenuProxy.getStateForResource(resource) <= 0 || !buildingsByResource.hasOwnProperty(resource))
             {
                 continue;
             }
-            var descriptions = (buildingsByResource[res] as flash.Vector<BuildingGVO>).getInternalList();
+            var descriptions = (buildingsByResource[resource] as flash.Vector<BuildingGVO>).getInternalList();
             for (int k = 0; k < descriptions.count(); k++)
             {
                 var description = descriptions[k];
@@ -236,10 +236,10 @@ public class BuildingListView : UiAnchorViewBehaviour, IUiHighlight
 
     private static void setStateForProductionChains(BuildingGVO description)
     {
-        foreach (var res in description.input.getInternalList())
+        foreach (var resource in description.input.getInternalList())
         {
             UiResources uiResource;
-            if (res.parseUiResource(out uiResource))
+            if (resource.parseUiResource(out uiResource))
             {
                 buildMenuProxy.setState(uiResource, 1);
             }

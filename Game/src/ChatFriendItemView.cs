@@ -335,8 +335,8 @@ public class ChatFriendItemView : PureMVCBehaviour, IToggleableItemView, IFriend
         get
         {
             if (mChatScreenView == null) {
-                ChatScreenMediator med = chatScreenMediator;
-                if (med != null) mChatScreenView = med.viewComponent as ChatScreenView;
+                ChatScreenMediator mediator = chatScreenMediator;
+                if (mediator != null) mChatScreenView = mediator.viewComponent as ChatScreenView;
             }
             return mChatScreenView;
         }

@@ -161,8 +161,8 @@ public class ChatLineItemView : PureMVCBehaviour, IItemView<ChatLine>
         get
         {
             if (mChatScreenView == null) {
-                ChatScreenMediator med = chatScreenMediator;
-                if (med != null) mChatScreenView = med.viewComponent as ChatScreenView;
+                ChatScreenMediator mediator = chatScreenMediator;
+                if (mediator != null) mChatScreenView = mediator.viewComponent as ChatScreenView;
             }
             return mChatScreenView;
         }

@@ -1034,12 +1034,12 @@ public class ChatScreenView : UiAnchorViewBehaviour, IItemViewsHolder<ChatFriend
 
     private void moveChatPanelFromBottomToTop()
     {
-        var sprintPosition = getSpringPosition(/*back*/0);
-        var sprintPosition2 = getSpringPosition(/*bottom*/1);
-        if (sprintPosition != null && sprintPosition2 != null)
+        var backSpringPosition = getSpringPosition(/*back*/0);
+        var bottomSpringPosition = getSpringPosition(/*bottom*/1);
+        if (backSpringPosition != null && bottomSpringPosition != null)
         {
-            chatPanelTransform.localPosition = sprintPosition2.target;
-            sprintPosition.enabled = true;
+            chatPanelTransform.localPosition = bottomSpringPosition.target;
+            backSpringPosition.enabled = true;
         }
     }
 

@@ -234,12 +234,12 @@ public class Cheats : PureMVCBehaviour {
 		sendMessage(COMMAND.CHEAT_MESSAGE, ev);
 	}
 
-	private static void sendMessage(COMMAND command, VODynamicType obj) {
+	private static void sendMessage(COMMAND command, VODynamicType message) {
 		// Commands are silently dropped while the UI or its message channel is missing.
 		if (@global.ui == null || @global.ui.mClientMessages == null) {
 			return;
 		}
 
-		@global.ui.mClientMessages.sendMessage(command, obj);
+		@global.ui.mClientMessages.sendMessage(command, message);
 	}
 }

@@ -313,8 +313,8 @@ public class DetailWorkyardView : BuildingDetailVisualizerBehaviour, IUiHighligh
 	private void disableTriggers()
 	{
 		spawnTriggerHolder.disableTrigger();
-		foreach (var tri in inputGoodSpawnerHolders)
-			tri.disableTrigger();
+		foreach (var spawnerHolder in inputGoodSpawnerHolders)
+			spawnerHolder.disableTrigger();
 	}
 
 	private static void setFillAmount(UISpriteBase fillVisualizer, FillVisualizerColorRange[] fillVisualizerColors, double fillAmount)

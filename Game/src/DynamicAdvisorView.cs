@@ -222,9 +222,9 @@ public class DynamicAdvisorView : UiAnchorViewBehaviour
             setPosY(this.mAdvisorPanelTransform, this.panelY + dy);
 			// Fraction of the way through the animation, used to scale the shadow and background
 			// along with the panel.
-			float f = (this.panelY - startY) / (deltaBoundsY - startY);
-			setScaleY (this.shadow, interpolate (f, this.mInitialShadowScaleY, shadowScaleEndY));
-			setScaleY (this.adviseBG, interpolate (f, this.mInitialBgScaleY, bGScaleEndY));
+			float progress = (this.panelY - startY) / (deltaBoundsY - startY);
+			setScaleY (this.shadow, interpolate (progress, this.mInitialShadowScaleY, shadowScaleEndY));
+			setScaleY (this.adviseBG, interpolate (progress, this.mInitialBgScaleY, bGScaleEndY));
             // The clip height grows by twice the step, because the clip range is centred and must
             // grow on both sides.
             setClipRangeW(this.clipW + 2 * dy);

@@ -31,9 +31,9 @@ public class FertilitiesView : ViewBehaviour
 
 	private static void disableAllIcons(IconHolder[] icons)
 	{
-		foreach (IconHolder fertitliy in icons)
+		foreach (IconHolder fertilityIcon in icons)
 		{
-			fertitliy.icon.deactivate();
+			fertilityIcon.icon.deactivate();
 		}
 	}
 }

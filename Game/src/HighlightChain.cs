@@ -146,9 +146,9 @@ public class HighlightChain
         return highlightItem;
     }
 
-    private void activate(bool flag)
+    private void activate(bool isActive)
     {
-        active = flag;
+        active = isActive;
         mArrayIndex = 0;
         mItemIndex = 0;
     }

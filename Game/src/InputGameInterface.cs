@@ -205,12 +205,12 @@ public class InputGameInterface {
 	}
 
 	private static void selectWally(int gridIndex) {
-		WallyReferenceVO wally = WallyController.findWally(gridIndex);
-		if (wally != null) {
-			ApplicationFacade.sendNotification("WALLY_SELECTED", wally);
-            var w = WallyController.findWallyByReference(wally);
-			if (w != null)
-            	WallyController._wallyClicked(w);
+		WallyReferenceVO wallyReference = WallyController.findWally(gridIndex);
+		if (wallyReference != null) {
+			ApplicationFacade.sendNotification("WALLY_SELECTED", wallyReference);
+            var wally = WallyController.findWallyByReference(wallyReference);
+			if (wally != null)
+            	WallyController._wallyClicked(wally);
 		}
 	}
 

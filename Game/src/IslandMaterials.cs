@@ -62,16 +62,16 @@ public class IslandMaterials : MonoBehaviour {
     /// Expects exactly two materials: the first is the icon material and the second the clip
     /// material. Any other count leaves both unchanged.
     /// </summary>
-    private void setIconMaterials(Object obj)
+    private void setIconMaterials(Object loadedObject)
     {
         // A loaded object that is not a GameObject gives null here, and the GetComponent call
         // below then throws.
-        GameObject dummyIconMeshRenderer = obj as GameObject;
-        MeshRenderer mr = dummyIconMeshRenderer.GetComponent<MeshRenderer>();
-        if (mr != null && mr.materials != null && mr.materials.Length == 2)
+        GameObject dummyIcon = loadedObject as GameObject;
+        MeshRenderer meshRenderer = dummyIcon.GetComponent<MeshRenderer>();
+        if (meshRenderer != null && meshRenderer.materials != null && meshRenderer.materials.Length == 2)
         {
-            mIconMaterial = mr.materials[0];
-            mIconClipMaterial = mr.materials[1];
+            mIconMaterial = meshRenderer.materials[0];
+            mIconClipMaterial = meshRenderer.materials[1];
         }
     }
 

@@ -128,16 +128,16 @@ public class IslandScreenPanelFog : ViewBehaviour, RalroTix.Util.IPreRenderable
         // of its cell.
         float prepX = x - (left - step / 2);
 
-        float tempX = prepX / step;
+        float cellPosition = prepX / step;
 
-        if (tempX < 0)
+        if (cellPosition < 0)
         {
-            tempX = 0;
+            cellPosition = 0;
             isOutside = true;
         }
-        else if (tempX >= (numIdx + 1))
+        else if (cellPosition >= (numIdx + 1))
         {
-            tempX = numIdx;
+            cellPosition = numIdx;
             isOutside = true;
         }
         else
@@ -145,7 +145,7 @@ public class IslandScreenPanelFog : ViewBehaviour, RalroTix.Util.IPreRenderable
             isOutside = false;
         }
 
-        return (int)tempX;
+        return (int)cellPosition;
     }
 
     /// <summary>

@@ -453,12 +453,12 @@ public class IslandSlotTableRoutesView : MonoBehaviour
 		}
 
 		// remove grafics for not displayed routes
-		foreach ( var idx in mCurrentRoutes )
+		foreach ( var entry in mCurrentRoutes )
 		{
-			if ( !idx.Value.dirty )
+			if ( !entry.Value.dirty )
 			{
-				idx.Value.removeRouteDisplay();
-				idx.Value.dirty = true;
+				entry.Value.removeRouteDisplay();
+				entry.Value.dirty = true;
 			}
 		}
 	}

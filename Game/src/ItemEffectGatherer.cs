@@ -822,16 +822,16 @@ class ItemEffectGatherer
                 // Deposit lines are numbered from 2 upward. The loop adds lines until the
                 // localized text for the next name starts with '[', so a key that always resolves
                 // would never end it.
-                int ii = 2;
+                int depositNumber = 2;
                 while (String.charAt(lm.getText("ITE", icon.name), 0) != "[")
                 {
                     arrDataList.addItem(icon);
 
                     icon = new ItemGVO(false);//island deposits
-                    icon.name = (parameters[0] as string) + "Deposit" + ii;
+                    icon.name = (parameters[0] as string) + "Deposit" + depositNumber;
                     icon.displayIcon = "IslandDeposit";
                     icon.content = "";
-                    ii++;
+                    depositNumber++;
                 }
             }
             else

@@ -225,9 +225,9 @@ public class LoadingView : UiViewBehaviour
 		{
 			updateAccelerometer();
 			
-			foreach (var l in layerCollection)
+			foreach (var parallaxLayer in layerCollection)
 			{
-				l.update(mAccelerometerVal);
+				parallaxLayer.update(mAccelerometerVal);
 			}
 			
 			if (buttonsWelcome.activeInHierarchy)

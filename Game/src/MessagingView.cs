@@ -555,23 +555,23 @@ public class MessagingView : UiAnchorViewBehaviour
 
         public void itemClicked(MessageAttachmentItemView item)
         {
-            foreach (var v in this.attachment.attachmentHolder.itemViews)
+            foreach (var view in this.attachment.attachmentHolder.itemViews)
             {
-                if (!ReferenceEquals(v, item))
+                if (!ReferenceEquals(view, item))
                 {
-                    v.hidePopup();
+                    view.hidePopup();
                 }
                 else
                 {
                     // Tapping an open popup closes it, and tapping any item closes every other
                     // popup, so at most one stays open.
-                    if (v.expander.isExpanded())
+                    if (view.expander.isExpanded())
                     {
-                        v.hidePopup();
+                        view.hidePopup();
                     }
                     else
                     {
-                        v.showPopup();
+                        view.showPopup();
                     }
                 }
             }
@@ -785,16 +785,16 @@ public class MessagingView : UiAnchorViewBehaviour
     {
         this.inboxView.resetItemPopups();
 
-        MailGVO tempSelectedMail = null;
+        MailGVO selectedMail = null;
         foreach (var msg in lists.inbox)
         {
             if (msg.entityId == messageId)
             {
-                tempSelectedMail = msg;
+                selectedMail = msg;
             }
         }
         
-        this.selectInboxMessage(tempSelectedMail);
+        this.selectInboxMessage(selectedMail);
     }
 
     /// <summary>

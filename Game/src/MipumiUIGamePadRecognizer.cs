@@ -57,10 +57,10 @@ public class MipumiGamePadRecognizer : MonoBehaviour
 	void OnGUI ()
 	{
 		Vector2 dragDelta;
-		Vector2 trans = setCursor(out dragDelta);
+		Vector2 cursorPosition = setCursor(out dragDelta);
 		
-		handleTapGesture(trans);
-		handleDragGesture(trans, dragDelta);
+		handleTapGesture(cursorPosition);
+		handleDragGesture(cursorPosition, dragDelta);
 		handlePinchMoveGesture();
 		
 		// Draws at the top-left-origin GUI position, not at the flipped point passed to the
@@ -142,17 +142,17 @@ public class MipumiGamePadRecognizer : MonoBehaviour
 	/// </summary>
 	private Vector2 setCursor(out Vector2 dragDelta)
 	{
-		Vector2 resultA = mCursorPosition;
-		resultA.y = Math.Abs(resultA.y - Screen.height);
+		Vector2 oldPosition = mCursorPosition;
+		oldPosition.y = Math.Abs(oldPosition.y - Screen.height);
 		
 		setPosition();
 		
-		Vector2 resultB = mCursorPosition;
-		resultB.y = Math.Abs(resultB.y - Screen.height);
+		Vector2 newPosition = mCursorPosition;
+		newPosition.y = Math.Abs(newPosition.y - Screen.height);
 		
-		dragDelta = resultB - resultA;
+		dragDelta = newPosition - oldPosition;
 		
-		return resultB;
+		return newPosition;
 	}
 	
 	private void setPosition ()

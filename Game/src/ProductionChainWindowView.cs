@@ -289,8 +289,8 @@ public class ProductionChainWindowView : UiViewBehaviour, IUiHighlight
                     };
 
         // setCosts needs a List<object>, so the single requirement is boxed into one.
-        var    dummyList = new List<CostGVO>{level}.ofType<object>().toList();
-        setCosts(dummyList);
+        var    costs = new List<CostGVO>{level}.ofType<object>().toList();
+        setCosts(costs);
 
         costHolder.itemViews.first().updatePopulationCosts();
 

@@ -27,9 +27,9 @@ public class QuestGoalItemView : MonoBehaviour, IItemView<QuestConditionVO>
         {
             background.repositionNow = true;
         }
-        foreach (var indicater in completenessIndicators)
+        foreach (var indicator in completenessIndicators)
         {
-            indicater.enabled = cond.succeeded;
+            indicator.enabled = cond.succeeded;
         }
     }
 

@@ -303,11 +303,11 @@ public class QuestRewardItemView : MonoBehaviour, IItemView<RewardEntryVO>, IIte
     {
         string iconName = null;
 
-        foreach (var iad in INFLUENCE_AREAS)
+        foreach (var influenceArea in INFLUENCE_AREAS)
         {
-            if (influenceAreaDefinitionId <= iad.highestIdRange)
+            if (influenceAreaDefinitionId <= influenceArea.highestIdRange)
             {
-                iconName = iad.iconName;
+                iconName = influenceArea.iconName;
 
                 break;
             }

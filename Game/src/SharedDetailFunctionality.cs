@@ -143,11 +143,11 @@ public static class SharedDetailFunctionality {
 
             var cache = ui.mComponentController.getChild(ComponentTypes.PASSIVE_INFLUENCE_CACHE, building.entityNr) as PassivInfluenceCacheVO;
             if (cache != null) {
-                foreach (var bstat in cache.buildingList) {
+                foreach (var buildingEntityNr in cache.buildingList) {
                     // This building is already the 1 that builds starts from, so it must not be
                     // counted twice.
-                    if (bstat == _building.mEntityNr) continue;
-                    var buildingVO = ui.mComponentController.getComponentDataForEntityNr(bstat) as BuildingVO;
+                    if (buildingEntityNr == _building.mEntityNr) continue;
+                    var buildingVO = ui.mComponentController.getComponentDataForEntityNr(buildingEntityNr) as BuildingVO;
                     if (buildingVO == null) continue;
                     if (buildingVO.buildingDefinition == null) continue;
                     if (buildingVO.areaDefinitionId != _building.mBuildingVO.areaDefinitionId) continue;

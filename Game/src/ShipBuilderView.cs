@@ -307,9 +307,9 @@ public class ShipBuilderView : UiAnchorViewBehaviour {
         // "ShipCommandTRADE"; a differing name leaves that type unselectable.
         string targetName = "ShipCommand" + targetKey;
         IEnumerable<ShipConstructionTaskGVO> matchingCategories = from gvo in types.cast<ShipConstructionTaskGVO>() where targetName == gvo.name select gvo;
-        foreach (var value in matchingCategories)
+        foreach (var category in matchingCategories)
         {
-            mShipTypeDict.Add(targetKey, value);
+            mShipTypeDict.Add(targetKey, category);
             // Only the first matching category is used; the break also avoids Add throwing on a
             // duplicate key.
             break;

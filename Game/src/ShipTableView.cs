@@ -462,13 +462,13 @@ public partial class ShipTableView : MonoBehaviour
 
     public void selectShipRoute(RouteGVO route)
     {
-        var view = this.allShipViews.firstOrDefault((ShipView view2) => { return view2.shipInfo.route != null && view2.shipInfo.route.id == route.id; });
+        var view = this.allShipViews.firstOrDefault((ShipView candidate) => { return candidate.shipInfo.route != null && candidate.shipInfo.route.id == route.id; });
         nullCheckedOnSelect(view);
     }
 
     public void selectShipRoute(ShipGVO ship)
     {
-        var view = this.allShipViews.firstOrDefault((ShipView view2) => { return (view2.shipInfo.ship.id == ship.id); });
+        var view = this.allShipViews.firstOrDefault((ShipView candidate) => { return (candidate.shipInfo.ship.id == ship.id); });
         // Idle ship views are also pressed before being selected.
         if (view is AvailableShipView)
         {

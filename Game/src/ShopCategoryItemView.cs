@@ -161,9 +161,9 @@ public class ShopCategoryItemView : MonoBehaviour, IItemView<ShopCategoryGVO> {
         }
 
         foreach (ShopCategoryItemView view in categoryItemHolder.itemViews) {
-            ShopCategoryItemView test = view.getView(categoryName);
-            if (test != null) {
-                return test;
+            ShopCategoryItemView matchingView = view.getView(categoryName);
+            if (matchingView != null) {
+                return matchingView;
             }
         }
 
