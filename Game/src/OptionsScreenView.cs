@@ -558,7 +558,7 @@ public class OptionsScreenView : UiAnchorViewBehaviour
     }
 
     //-------------------------------------------------------------------------
-    internal void setupUpgrateStatusLabels(int upgradeState)
+    internal void setupUpgradeStatusLabels(int upgradeState)
     {
         // States 0, 1 and 2 each show one label; any other value hides all three.
         onUpgradeStatusLabel.SetActive(upgradeState == 0);

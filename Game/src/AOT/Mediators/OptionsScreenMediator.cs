@@ -196,7 +196,7 @@ namespace AOT.Mediators {
             // Slider runs inverted to the saved state: state 0 maps to 1.0, state 1 to 0.5, state
             // 2 to 0.0.
             view.upgradeStatusSliderValue = 1.0f - upgradeState * 0.5f;
-            view.setupUpgrateStatusLabels(upgradeState);
+            view.setupUpgradeStatusLabels(upgradeState);
         }
 
         private void onUpgradeStatusChanged() {
@@ -209,7 +209,7 @@ namespace AOT.Mediators {
             saveSystemProxy.options.upgradeState = upgradeState;
             saveSystemProxy.save();
 
-            view.setupUpgrateStatusLabels(upgradeState);
+            view.setupUpgradeStatusLabels(upgradeState);
 
             log("onUpgradeStatusChanged", upgradeState.toString());
         }
