@@ -54,20 +54,20 @@ namespace flash {
 			return getDefinitionByType(Type.GetType(name));
 		}
 		private static Class getDefinitionByType(Type type) {
-			Class c;
-			if (!CLASSES.TryGetValue(type, out c)) {
+			Class definition;
+			if (!CLASSES.TryGetValue(type, out definition)) {
 				// The factory is stored rather than an instance, so nothing is constructed until
 				// the Class is used. Activator needs a public parameterless constructor, and any
 				// failure shows up only when the factory runs.
-				c = new Class(() => {
+				definition = new Class(() => {
 					return (Object)Activator.CreateInstance(type);
 				});
-				CLASSES[type] = c;
+				CLASSES[type] = definition;
 			}
-			return c;
+			return definition;
 		}
 		/**
-		 * Used in the service provider API to set the Object's internal Dictionary. The API creates the the dictionary
+		 * Used in the service provider API to set the Object's internal Dictionary. The API creates the dictionary
 		 * with the desired capacity. Without specifying the capacity, the dictionary would need to be copied each time
 		 * a dynamic property is added.
 		 */
@@ -332,26 +332,26 @@ namespace flash {
 			if (!isHexadecimalCandidate(s)) { // Not hexadecimal
 				return false;
 			}
-			ulong u;
+			ulong hexValue;
 			// Both float and hex parsing allow surrounding white space, so the prefix position
 			// must be found on the trimmed text. For example, "  0x10 " trims to "0x10" and yields
 			// 16.
-			string t = s.Trim();
-			if (t[0] == '-') {
+			string trimmed = s.Trim();
+			if (trimmed[0] == '-') {
 				// Only strings containing "0x" or "0X" reach this point, and the trimmed text is
 				// checked for a leading minus. The code skips three characters and assumes the
 				// text has the form "-0x…". For example, "-0x1F" becomes "1F", which parses to 31,
 				// and the result is -31.
-				if (tryParseHex(t.Substring(3), out u)) {
-					double r = u;
-					result = -r;
+				if (tryParseHex(trimmed.Substring(3), out hexValue)) {
+					double magnitude = hexValue;
+					result = -magnitude;
 					return true;
 				}
 			}
-			else if (tryParseHex(t.Substring(2), out u)) {
+			else if (tryParseHex(trimmed.Substring(2), out hexValue)) {
 				// The prefix check assumes "0x" is at the start of the trimmed text. The two
 				// characters are skipped, and the unsigned 64-bit value is widened to double.
-				result = u;
+				result = hexValue;
 				return true;
 			}
 			return false;
@@ -629,9 +629,9 @@ namespace flash {
 				return 0;
 			}
 		}
-		private static int findFirstNonRadixDigit(string s,int r){
+		private static int findFirstNonRadixDigit(string s,int radix){
 			for(int i = 0; i < s.Length; ++i) {
-				if(!isDigitForRadix(s[i],r)) {
+				if(!isDigitForRadix(s[i],radix)) {
 					return i;
 				}
 			}
@@ -665,14 +665,14 @@ namespace flash {
 		public static double parseFloat(object obj) { return parseFloat((string)obj); }
 		protected static string joinListElements(IList list, string sep) {
 			System.Text.StringBuilder sb = makeStringBuilder();
-			string indicator = string.Empty;
+			string separator = string.Empty;
 			for (int i = 0; i < list.Count; ++i) {
-				sb.Append(indicator);
+				sb.Append(separator);
 				object element = list[i];
 				// Null and undefined elements become empty text but still get their separator. For
 				// example, [1, null, 2] joined with "," gives "1,,2".
 				if (!isNullOrUndefined(element)) { sb.Append(String(element)); }
-				indicator = sep;
+				separator = sep;
 			}
 			return sb.ToString();
 		}

@@ -19,9 +19,9 @@ namespace flash {
 			if (obj == null || key == null) {
 				return false;
 			}
-			Object o = obj as Object;
-			if (o != null) {
-				return o.hasOwnProperty(key);
+			Object flashObject = obj as Object;
+			if (flashObject != null) {
+				return flashObject.hasOwnProperty(key);
 			}
 			return hasPropertyOrField(obj.GetType(), Object.String(key));
 		}

@@ -79,9 +79,9 @@ namespace flash {
 			if (regExp != null) {
 				return regExp.replace(s, with);
 			}
-			string text = Object.String(pattern);
-			int i = s.IndexOf(text, StringComparison.Ordinal);
-			return i < 0 ? s : s.Substring(0, i) + with + s.Substring(i + text.Length);
+			string search = Object.String(pattern);
+			int i = s.IndexOf(search, StringComparison.Ordinal);
+			return i < 0 ? s : s.Substring(0, i) + with + s.Substring(i + search.Length);
 		}
 		/// <summary>
 		/// With the g flag, every matched text; otherwise the first match and its groups. No match

@@ -22,29 +22,29 @@ namespace flash.events {
 			if (listener == null) {
 				throw new ArgumentError("addEventListener: the listener must not be null");
 			}
-			List<Listener> list;
-			if (!mListeners.TryGetValue(type, out list)) {
-				list = new List<Listener>();
-				mListeners[type] = list;
+			List<Listener> listeners;
+			if (!mListeners.TryGetValue(type, out listeners)) {
+				listeners = new List<Listener>();
+				mListeners[type] = listeners;
 			}
-			if (indexOf(list, listener) >= 0) {
+			if (indexOf(listeners, listener) >= 0) {
 				return;
 			}
-			int at = list.Count;
-			while (at > 0 && list[at - 1].priority < priority) {
+			int at = listeners.Count;
+			while (at > 0 && listeners[at - 1].priority < priority) {
 				--at;
 			}
-			list.Insert(at, new Listener { handler = listener, priority = priority });
+			listeners.Insert(at, new Listener { handler = listener, priority = priority });
 		}
 
 		public void removeEventListener(string type, Delegate listener, bool useCapture = false) {
-			List<Listener> list;
-			if (listener == null || !mListeners.TryGetValue(type, out list)) {
+			List<Listener> listeners;
+			if (listener == null || !mListeners.TryGetValue(type, out listeners)) {
 				return;
 			}
-			int i = indexOf(list, listener);
+			int i = indexOf(listeners, listener);
 			if (i >= 0) {
-				list.RemoveAt(i);
+				listeners.RemoveAt(i);
 			}
 		}
 
@@ -58,9 +58,9 @@ namespace flash.events {
 			@event.target = this;
 			@event.currentTarget = this;
 			@event.eventPhase = 2;
-			List<Listener> list;
-			if (mListeners.TryGetValue(@event.type, out list) && list.Count > 0) {
-				foreach (Listener listener in list.ToArray()) {
+			List<Listener> listeners;
+			if (mListeners.TryGetValue(@event.type, out listeners) && listeners.Count > 0) {
+				foreach (Listener listener in listeners.ToArray()) {
 					invoke(listener.handler, @event);
 				}
 			}
@@ -71,10 +71,10 @@ namespace flash.events {
 		/// The same method on the same object counts as the same listener, whatever delegate type
 		/// wraps it.
 		/// </summary>
-		private static int indexOf(List<Listener> list, Delegate listener) {
-			for (int i = 0; i < list.Count; ++i) {
-				Delegate d = list[i].handler;
-				if (d == listener || (d.Target == listener.Target && d.Method == listener.Method)) {
+		private static int indexOf(List<Listener> listeners, Delegate listener) {
+			for (int i = 0; i < listeners.Count; ++i) {
+				Delegate handler = listeners[i].handler;
+				if (handler == listener || (handler.Target == listener.Target && handler.Method == listener.Method)) {
 					return i;
 				}
 			}
