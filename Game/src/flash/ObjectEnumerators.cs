@@ -1,5 +1,5 @@
 // The for-each helpers of flash.Object for the game's own value types, kept apart from
-// Object.cs so the runtime builds before every game type does.
+// Object.cs, which knows no game type.
 using System.Collections.Generic;
 
 namespace flash {
@@ -135,7 +135,7 @@ namespace flash {
 		public static bool GetValueFromEnumerator(ref List<com.alvoria.anno.component.ComponentVO>.Enumerator en, ref com.alvoria.anno.VODynamicType target) {
 			bool ret = en.MoveNext();
 			if (ret) {
-				target = (com.alvoria.anno.VODynamicType)en.Current;
+				target = en.Current;
 			}
 			return ret;
 		}
