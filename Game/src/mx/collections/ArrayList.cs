@@ -93,9 +93,9 @@ namespace mx.collections
             }
             // splice returns the removed elements, and exactly one is removed here, so [0] is that
             // item.
-            var ret = this.source.splice(index, 1)[0];
+            var removedItem = this.source.splice(index, 1)[0];
             this.refreshed.fire();
-            return ret;
+            return removedItem;
         }
         public object getItemAt(int index)
         {

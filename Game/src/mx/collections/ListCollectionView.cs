@@ -103,8 +103,7 @@ namespace mx.collections
         /// </summary>
         public void removeAll()
         {
-            int length = this.length;
-            if (length > 0)
+            if (this.length > 0)
             {
                 this.list.removeAll();
             }

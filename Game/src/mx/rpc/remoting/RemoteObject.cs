@@ -92,10 +92,10 @@ namespace mx.rpc.remoting
                 token.applyResult(new ResultEvent(ResultEvent.RESULT, false, true, ack.body));
                 return;
             }
-            string text = error != null ? error.faultCode + ": " + error.faultString
+            string fault = error != null ? error.faultCode + ": " + error.faultString
                 : reply is Exception ? ((Exception)reply).Message
                 : "unexpected reply " + reply;
-            Log.xwarn("RPC", "RemoteObject.deliver(): FAULT {0}", text);
+            Log.xwarn("RPC", "RemoteObject.deliver(): FAULT {0}", fault);
             token.applyFault(new FaultEvent(FaultEvent.FAULT, false, true));
         }
     }
