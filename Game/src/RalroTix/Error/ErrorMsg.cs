@@ -48,12 +48,12 @@ namespace RalroTix.Error
         /// </summary>
         private static ErrorCategory getCategory(ErrorCode code)
         {
-            int c = (int)code;
+            int number = (int)code;
 
-            if (c < 1) { return ErrorCategory.UNKNOWN; }
-            if (c < 101) { return ErrorCategory.COMMON; }
-            if (c < 201) { return ErrorCategory.WSS; }
-            if (c < 301) { return ErrorCategory.SOCIAL; }
+            if (number < 1) { return ErrorCategory.UNKNOWN; }
+            if (number < 101) { return ErrorCategory.COMMON; }
+            if (number < 201) { return ErrorCategory.WSS; }
+            if (number < 301) { return ErrorCategory.SOCIAL; }
             return ErrorCategory.SERVER;
 
         }

@@ -371,15 +371,15 @@ namespace Assets.Code.Core {
                 case ADD_RUBIES:
                 case ADD_GOOD:
                 case ADD_COINS:
-                    var resultString = item.content;
+                    var iconName = item.content;
                     // Content of the form "x:Name" yields the part after the first colon,
                     // lowercased: "x:Wood" gives "wood". Without a colon the content is returned
                     // as is, case unchanged.
-                    var array = flash.String.split(item.content, ":");
-                    if (array.Length > 1) {
-                        resultString = array[1].ToString().ToLower();
+                    var parts = flash.String.split(item.content, ":");
+                    if (parts.Length > 1) {
+                        iconName = parts[1].ToString().ToLower();
                     }
-                    return resultString;
+                    return iconName;
                 case PRODUCTION_ITEM:
                     return getProductionItemIconName(item);
                 case INCREASE_COINS_LIMIT:
@@ -414,29 +414,29 @@ namespace Assets.Code.Core {
         /// Anything that is neither large nor medium gets size 01, empty content included.
         /// </summary>
         private static string getIslandIconName(ItemGVO item) {
-            var text = item.content.ToLower();
+            var content = item.content.ToLower();
 
-            if (text.Contains("large")) {
+            if (content.Contains("large")) {
                 return "islandsize03";
             }
 
-            return text.Contains("medium") ? "islandsize02" : "islandsize01";
+            return content.Contains("medium") ? "islandsize02" : "islandsize01";
         }
 
         /// <summary>
         /// Only the part after the colon is tested. Content without a colon always gets ship_small.
         /// </summary>
         private static string getShipIconName(ItemGVO item) {
-            var array = flash.String.split(item.content, ":");
+            var parts = flash.String.split(item.content, ":");
 
-            if (array.Length > 1) {
-                var text = array[1].ToString().ToLower();
+            if (parts.Length > 1) {
+                var shipName = parts[1].ToString().ToLower();
 
-                if (text.Contains("large")) {
+                if (shipName.Contains("large")) {
                     return "ship_large";
                 }
 
-                if (text.Contains("medium")) {
+                if (shipName.Contains("medium")) {
                     return "ship_medium";
                 }
             }
