@@ -70,10 +70,8 @@ namespace RalroTix
             // Reference types
             register(OBJECT);
             register(TYPE);
-            // Casts pick the generic type so these register under Enum and Delegate instead of
-            // their own class types.
-            register((IEqualityComparer<Enum>)ENUM);
-            register((IEqualityComparer<Delegate>)DELEGATE);
+            register(ENUM);
+            register(DELEGATE);
             register(COORDINATE);
             register(PAIR_INT_INT);
         }

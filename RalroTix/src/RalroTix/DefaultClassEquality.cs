@@ -31,7 +31,7 @@ namespace RalroTix
                 return false;
             }
             // Virtual object.Equals, so a type's override decides.
-            return x.Equals((object)y);
+            return x.Equals(y);
         }
         public int GetHashCode(T obj) {
             return obj.hash();

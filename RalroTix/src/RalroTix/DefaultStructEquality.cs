@@ -22,7 +22,7 @@ namespace RalroTix
         }
         public bool Equals(T x, T y) {
             // Goes through object.Equals, so y is boxed on every call.
-            return x.Equals((object)y);
+            return x.Equals(y);
         }
         public int GetHashCode(T obj) {
             return obj.GetHashCode();
