@@ -88,15 +88,15 @@ public class NumberProgressAnimator : MonoBehaviour {
 
 		if (reusableAnimation == null) {
 			// Values closer than Single.Epsilon count as equal, so no clip is spent on them.
-			var hasAnimationCostWithoutDeltaBetweenStartAndEnd = Math.Abs(start - end) < Single.Epsilon;
+			var startEqualsEnd = Math.Abs(start - end) < Single.Epsilon;
 
 			// dont use another animation if theres no animation diff, reduce memory usage
-			if (!hasAnimationCostWithoutDeltaBetweenStartAndEnd) {
+			if (!startEqualsEnd) {
 				reusableAnimation = this.getFirstFreeAnimation();
 			}
 
 			// no free animation or no animation at all
-			if (hasAnimationCostWithoutDeltaBetweenStartAndEnd || reusableAnimation == null) {
+			if (startEqualsEnd || reusableAnimation == null) {
 				// onUpdate is invoked here without a null check, so callers must pass one.
 				doSkipAnimation(end, onUpdate, onFinish);
 				return;

@@ -111,7 +111,7 @@ public class Platform : MonoBehaviour {
 		const string activeAnonLineStart = "Active(anon):";
 		const string activeLineStart = "Active:";
 
-		int low_result_fallback = 0;
+		int activeFallback = 0;
 	
 		try {
 			string[] memInfo = File.ReadAllLines( "/proc/meminfo" );
@@ -119,13 +119,13 @@ public class Platform : MonoBehaviour {
 				if ( memInfo[i].StartsWith( activeAnonLineStart ) ) {
 					return getMemInfo( memInfo[i], activeAnonLineStart );
 				} else if ( memInfo[i].StartsWith( activeLineStart ) ) {
-					low_result_fallback = getMemInfo( memInfo[i], activeLineStart );
+					activeFallback = getMemInfo( memInfo[i], activeLineStart );
 				}
 			}
 		} catch ( Exception ) {
 		}
 
-		return low_result_fallback;
+		return activeFallback;
 	}
 
 	/// <returns>the memory size is bytes (original unit is kB)</returns>

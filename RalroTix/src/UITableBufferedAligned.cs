@@ -35,18 +35,18 @@ public class UITableBufferedAligned : UITableBuffered
 		// last row, when in fact the last row is incomplete.
 		for ( int i = 0, imax = children.Count; i < imax; ++i )
 		{
-			UITableBufferedEntry t = children[i];
+			UITableBufferedEntry child = children[i];
 
-			Vector3 v = t.localPosition;
+			Vector3 position = child.localPosition;
 
 			// Offset the children entries based on the chosen pivot option
 			switch ( pivotPosition )
 			{
 				case PivotPosition.Center:
-					v.x -= width * 0.5f;
+					position.x -= width * 0.5f;
 					break;
 				case PivotPosition.Right:
-					v.x -= width;
+					position.x -= width;
 					// A partial last row is shifted right by the width of its missing cells, so it
 					// lines up with the right edge. The first row (i < columns) is never shifted.
 					if ( columns > 0 && ( i / columns ) + 1 == rows && i >= columns )
@@ -54,11 +54,11 @@ public class UITableBufferedAligned : UITableBuffered
 						int childrenOnLastRow = children.Count - ( rows - 1 ) * columns;
 						// Example: width 300, 3 columns, 1 child on the last row gives a shift of
 						// 300/3*2 = 200.
-						v.x += ( width / columns * ( columns - childrenOnLastRow ) );
+						position.x += ( width / columns * ( columns - childrenOnLastRow ) );
 					}
 					break;
 			}
-			t.localPosition = v;
+			child.localPosition = position;
 		}
 
 		// Move the bounds

@@ -40,9 +40,9 @@ namespace RalroTix
 
 			// Needs stride > 0, or this throws on division by zero. Example: stride 10, index 37
 			// gives x 7, y 3.
-			int ii = linearIndex % this.stride;
-			int jj = linearIndex / this.stride;
-			return this.contains (ii, jj);
+			int x = linearIndex % this.stride;
+			int y = linearIndex / this.stride;
+			return this.contains (x, y);
 		}
 
 		/// <summary>

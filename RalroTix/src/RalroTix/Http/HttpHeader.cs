@@ -31,17 +31,17 @@ namespace RalroTix.Http {
         // @return a valid header, or INVALID if there are no more headers.
         public static HttpHeader readFromStream( Stream input )
         {
-            var s = input.readTrimmedLine() ;
-            if ( E.isNullOrEmpty(s) )
+            var line = input.readTrimmedLine() ;
+            if ( E.isNullOrEmpty(line) )
                 return INVALID ;
 
-            var index = s.IndexOf(':') ;
+            var index = line.IndexOf(':') ;
             if (index == -1 )
                 return INVALID ;
 
             // Splits at the first colon only, so values may contain colons, as in "Host: a:80".
-            var name  = s.Substring( 0, index   ).trim() ;
-            var value = s.Substring( index + 1  ).trim() ;
+            var name  = line.Substring( 0, index   ).trim() ;
+            var value = line.Substring( index + 1  ).trim() ;
 
             return new HttpHeader( name, value ) ;
         }

@@ -122,10 +122,10 @@ namespace RalroTix.Http {
 		}
 
 		private void writeContentLength() {
-			string str = E.toString(mBody.count);
-			logContentLength(str);
+			string contentLength = E.toString(mBody.count);
+			logContentLength(contentLength);
 			writeBytes(CONTENT_LENGTH);
-			writeAscci(str);
+			writeAscci(contentLength);
 			writeBytes(EOL2);
 		}
 

@@ -90,9 +90,9 @@ namespace RalroTix.Resources
 
         private static Definitions tryCreate()
         {
-            TextAsset res = UnityEngine.Resources.Load(DEFINITIONS_FILE) as TextAsset;
+            TextAsset asset = UnityEngine.Resources.Load(DEFINITIONS_FILE) as TextAsset;
             // A missing asset, or one with no bytes, is treated the same as a failed load.
-            if (res == null || res.bytes == null || res.bytes.Length < 1)
+            if (asset == null || asset.bytes == null || asset.bytes.Length < 1)
             {
                 Debug.LogError("Couldn't load file definitions");
                 Debug.Break();
@@ -103,7 +103,7 @@ namespace RalroTix.Resources
 
             // Null here means decryption or XML parsing failed; the asset is then kept loaded and
             // no native overrides are applied.
-            Definitions defs = load(res.bytes);
+            Definitions defs = load(asset.bytes);
 
             if (defs == null)
             {
@@ -114,7 +114,7 @@ namespace RalroTix.Resources
             }
             else
             {
-                UnityEngine.Resources.UnloadAsset(res);
+                UnityEngine.Resources.UnloadAsset(asset);
 
                 // Native values are applied before the slash fix, so an overridden asset server
                 // URL also gets its trailing slash.
@@ -140,11 +140,11 @@ namespace RalroTix.Resources
             getNativeConfigValue("asset_server_url", assetServerUrl, out assetServerUrl);
             getNativeConfigValue("aot_version", currentVersion, out currentVersion);
             getNativeConfigValue("log_server", logServer, out logServer);
-            string lvl;
+            string logLevelName;
             // With a null default, an absent key gives null, which matches no case and leaves the
             // loaded level unchanged; unknown names are ignored the same way.
-            getNativeConfigValue("log_level", null, out lvl);
-            switch (lvl)
+            getNativeConfigValue("log_level", null, out logLevelName);
+            switch (logLevelName)
             {
                 case "FATAL": logLevel = LogLevel.FATAL; break;
                 case "ERROR": logLevel = LogLevel.ERROR; break;
@@ -202,12 +202,12 @@ namespace RalroTix.Resources
         }
 
         //Gets native configuration with a given key
-        //If key is not found, use the provided defalt
+        //If key is not found, use the provided default
         private static void getNativeConfigValue(string key, string _default, out string result)
         {
-            string s = PropertyBinding.getNativeConfigValue(key);
+            string nativeValue = PropertyBinding.getNativeConfigValue(key);
             // Any value with characters wins, even whitespace if hasChars counts it.
-            result = s.hasChars() ? s : _default;
+            result = nativeValue.hasChars() ? nativeValue : _default;
         }
 
         [XmlElement("asset_server_url")]

@@ -10,8 +10,8 @@ namespace RalroTix.Util
         /// </summary>
         public static T castRay<T>(this Camera camera, Vector2 position) where T: Component
         {
-            var go = camera.castRay(position);
-            return go != null ? go.GetComponent<T>() : null;
+            var hitObject = camera.castRay(position);
+            return hitObject != null ? hitObject.GetComponent<T>() : null;
         }
 
         public static GameObject castRay(this Camera camera, Vector2 position)
