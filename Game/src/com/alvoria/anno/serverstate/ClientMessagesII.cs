@@ -351,10 +351,7 @@ namespace com.alvoria.anno.serverstate
 				
 				if (response == null)
 				{
-					string strTitle = "Error";
-					string strText = "Server Response is null!";
-
-					Alert.show(strText, strTitle);
+					Alert.show("Server Response is null!", "Error");
 				}
 
 				if (response.data is LongPollingUpdateVO)
@@ -1053,9 +1050,9 @@ namespace com.alvoria.anno.serverstate
 
 			if (updateIsland)
 			{
-				foreach (int aEntityNr in islandEntitiesToRemove)
+				foreach (int islandEntityNr in islandEntitiesToRemove)
 				{
-					mGeneralInterface.mComponentController.removeEntityNr(false, aEntityNr, "island");
+					mGeneralInterface.mComponentController.removeEntityNr(false, islandEntityNr, "island");
 				}
 				mGeneralInterface.mComponentController.fireOnComponentTypeRemoveMessages(false);
 			}
@@ -1215,9 +1212,9 @@ namespace com.alvoria.anno.serverstate
 				{
 					// The value arrives in milliseconds and is floored to whole seconds. For
 					// example, 3600500 becomes 3600.
-					double oneHour = flash.Math.floor((result.data as LongVO).value / 1000d);
+					double secondsToWait = flash.Math.floor((result.data as LongVO).value / 1000d);
 					CustomPreloader.setPreloadingScreenInvisible();
-					ZoneProxy.showZoneCrashedPanel(oneHour);
+					ZoneProxy.showZoneCrashedPanel(secondsToWait);
 				}
 				else
 				{
@@ -1245,8 +1242,7 @@ namespace com.alvoria.anno.serverstate
 	
 			// The zone list must be built before the zone data, settings and player are read from
 			// it.
-			com.alvoria.anno.component.ComponentVO componentVO = @global.ui.mComponentController_Zone.getFirstComponentData(com.alvoria.anno.components.ComponentTypes.ZONE_DATA);
-			ZoneDataVO zoneDataVO = componentVO as ZoneDataVO;
+			ZoneDataVO zoneDataVO = @global.ui.mComponentController_Zone.getFirstComponentData(com.alvoria.anno.components.ComponentTypes.ZONE_DATA) as ZoneDataVO;
 
 			@global.ui.setGameTime(zoneDataVO.serverTicks);
 			ZoneProxy.updateClientSettings(mGeneralInterface.mComponentController_Zone.getFirstComponentUsingComponentId(ComponentTypes.CLIENT_SETTINGS) as ClientSettingsVO);
@@ -1504,7 +1500,7 @@ namespace com.alvoria.anno.serverstate
 			}
 			// Turns a filter left over from the previous island off again, and redraws only when
 			// it was actually active.
-			if(!filterActivation && flash.Object.@bool(SpriteLibContainer.mApplyFilter))//filter should not be applied or is already active - make sure it is deactivated
+			if(!filterActivation && SpriteLibContainer.mApplyFilter)//filter should not be applied or is already active - make sure it is deactivated
 			{
 				SpriteLibContainer.mApplyFilter = false;
 				@global.ui.mZoom.updatePositions();
@@ -1571,8 +1567,8 @@ namespace com.alvoria.anno.serverstate
 			// take the goods creation from Flashdata and insert them into the hash-maps of goods proxy
 			if (@global.ui.mVisibleZoneId == @global.ui.mPlayerVO.playerID)
 			{
-				flash.Vector<com.alvoria.anno.component.ComponentVO> overwiewContainerID = @global.ui.mComponentController.getComponentDataList(com.alvoria.anno.components.ComponentTypes.GOODS_CONTAINER);
-				foreach (com.alvoria.anno.component.ComponentVO goodsContainerComponent in overwiewContainerID)
+				flash.Vector<com.alvoria.anno.component.ComponentVO> goodsContainers = @global.ui.mComponentController.getComponentDataList(com.alvoria.anno.components.ComponentTypes.GOODS_CONTAINER);
+				foreach (com.alvoria.anno.component.ComponentVO goodsContainerComponent in goodsContainers)
 				{
 					// Only goods containers without a parent entity (parentEntityNr below 1) are
 					// treated as the island-wide store.
@@ -1716,15 +1712,15 @@ namespace com.alvoria.anno.serverstate
 					mGeneralInterface.mGameLogicController.updateReceived();
 
 					// handle removed components
-					foreach (int z_entity in reinitMsg.deletedZoneComponentStates)
+					foreach (int zoneEntityNr in reinitMsg.deletedZoneComponentStates)
 					{
-						mGeneralInterface.mComponentController_Zone.removeEntityNr(true, z_entity, "zone");
+						mGeneralInterface.mComponentController_Zone.removeEntityNr(true, zoneEntityNr, "zone");
 					}
 					mGeneralInterface.mComponentController_Zone.fireOnComponentTypeRemoveMessages(true);
 
-					foreach (int i_entity in reinitMsg.deletedIslandComponentStates)
+					foreach (int islandEntityNr in reinitMsg.deletedIslandComponentStates)
 					{
-						mGeneralInterface.mComponentController.removeEntityNr(false, i_entity, "island");
+						mGeneralInterface.mComponentController.removeEntityNr(false, islandEntityNr, "island");
 					}
 					mGeneralInterface.mComponentController.fireOnComponentTypeRemoveMessages(false);
 
@@ -1734,15 +1730,15 @@ namespace com.alvoria.anno.serverstate
 						flash.Vector<com.alvoria.anno.component.ComponentVO> updatedZoneComponents = new flash.Vector<com.alvoria.anno.component.ComponentVO>();
 						if ( reinitMsg.zoneComponents != null )//should not be null anymore as there will be at least the playerVO
 						{
-							foreach (com.alvoria.anno.component.ComponentVO z_CompVO in reinitMsg.zoneComponents)
+							foreach (com.alvoria.anno.component.ComponentVO zoneComponent in reinitMsg.zoneComponents)
 							{
-								com.alvoria.anno.component.ComponentVO z_Data = ownCC.getComponentDataForEntityNr(z_CompVO.entityNr);
+								com.alvoria.anno.component.ComponentVO knownZoneComponent = ownCC.getComponentDataForEntityNr(zoneComponent.entityNr);
 
 								// The version comparison keeps components that have not changed
 								// from firing events again.
-								if ( z_Data == null || z_Data.version != z_CompVO.version)
+								if ( knownZoneComponent == null || knownZoneComponent.version != zoneComponent.version)
 								{
-									updatedZoneComponents.push( z_CompVO );
+									updatedZoneComponents.push( zoneComponent );
 								}
 							}
 						}
@@ -1752,13 +1748,13 @@ namespace com.alvoria.anno.serverstate
 						flash.Vector<com.alvoria.anno.component.ComponentVO> updatedIslandComponents = new flash.Vector<com.alvoria.anno.component.ComponentVO>();
 						if ( reinitMsg.islandComponents != null )
 						{
-							foreach (com.alvoria.anno.component.ComponentVO i_CompVO in reinitMsg.islandComponents)
+							foreach (com.alvoria.anno.component.ComponentVO islandComponent in reinitMsg.islandComponents)
 							{
-								com.alvoria.anno.component.ComponentVO i_Data = ownCC.getComponentDataForEntityNr(i_CompVO.entityNr);
+								com.alvoria.anno.component.ComponentVO knownIslandComponent = ownCC.getComponentDataForEntityNr(islandComponent.entityNr);
 
-								if (i_Data == null || i_Data.version != i_CompVO.version)
+								if (knownIslandComponent == null || knownIslandComponent.version != islandComponent.version)
 								{
-									updatedIslandComponents.push( i_CompVO );
+									updatedIslandComponents.push( islandComponent );
 								}
 							}
 						}
@@ -1809,8 +1805,7 @@ namespace com.alvoria.anno.serverstate
 				InitZone.increasePercentFromLoadingScreen(351);
 				ZoneProxy.updateClickableBuildings();
 				InitZone.increasePercentFromLoadingScreen(352);
-				com.alvoria.anno.component.ComponentVO zoneDataComponent = @global.ui.mComponentController_Zone.getFirstComponentData(ComponentTypes.ZONE_DATA);
-				ZoneDataVO zoneDataVO = zoneDataComponent as ZoneDataVO;
+				ZoneDataVO zoneDataVO = @global.ui.mComponentController_Zone.getFirstComponentData(ComponentTypes.ZONE_DATA) as ZoneDataVO;
 				GuildProxy.getInstance().setPlayerGuildHouseStatus(zoneDataVO.guildHousePresent);
 				InitZone.increasePercentFromLoadingScreen(353);
 				ApplicationFacade.sendNotification("RefreshInventory", null, null);
@@ -1867,12 +1862,12 @@ namespace com.alvoria.anno.serverstate
 				// auth.
 				if (CustomPreloader.USE_BIG_BROTHER == false)
 				{
-					ClientInitializationMessage vo = new ClientInitializationMessage();
-					vo.playerId = ConnectionManager.GetInstance().dsoAuthUser;
-					vo.version = defines.VERSION_INFO;
-					vo.sessionId = ConnectionManager.GetInstance().dsoAuthToken;
+					ClientInitializationMessage initMessage = new ClientInitializationMessage();
+					initMessage.playerId = ConnectionManager.GetInstance().dsoAuthUser;
+					initMessage.version = defines.VERSION_INFO;
+					initMessage.sessionId = ConnectionManager.GetInstance().dsoAuthToken;
 
-					@global.ui.mClientMessages.sendMessageWithDifferentPlayerId(COMMAND.PRELOADING_ZONE, vo.playerId, vo);
+					@global.ui.mClientMessages.sendMessageWithDifferentPlayerId(COMMAND.PRELOADING_ZONE, initMessage.playerId, initMessage);
 				}
 			}
 			else if (_response.type == COMMAND.ANNO_ERASE_BUILDING)
@@ -1947,8 +1942,7 @@ namespace com.alvoria.anno.serverstate
 			// blocking preview. The ghost building is removed in both cases.
 			if ( _result.errorCode != ErrorCodes.NO_ERROR )
 			{
-				int gridId = _result.gridId;
-				mGeneralInterface.mIsoDataMap.removeAtGridPosition(4, gridId);
+				mGeneralInterface.mIsoDataMap.removeAtGridPosition(LevelEnumObjectType.BUILDING, _result.gridId);
 
 				GameMediator.showAdvisor( _result.command.toString(), _result.errorCode.name, 4 );
 				@global.ui.mRealtimeBlockingPreview.resetPreviewOfBlockedAreas();
@@ -1993,13 +1987,11 @@ namespace com.alvoria.anno.serverstate
 
 		public virtual flash.Object GetChatLoginData(  )
 		{
-			flash.Object chatLoginData = new flash.Object() {
+			return new flash.Object() {
 				username = mChatServerUsername_string
 				, serverSID = mChatServerSID_string
 				, serverPW = mChatServerPW_string
 			};
-			
-			return chatLoginData;
 		}
 
 		private void updateGuildMemberList(UpdateClientGuildMember updateGuildMember)
