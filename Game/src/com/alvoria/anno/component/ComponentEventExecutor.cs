@@ -100,8 +100,8 @@ namespace com.alvoria.anno.component {
 						// The grid is unblocked before its layers are cleared, while the building
 						// grid is still read from the same object.
 						this.mGeneralInterface.mIsoDataMap.setBlockingForBuildingOnIsoElement(building.getBuildingGrid(), false);
-						this.mGeneralInterface.mIsoDataMap.removeAtGridPosition(4, building.getBuildingGrid());
-						this.mGeneralInterface.mIsoDataMap.removeAtGridPosition(2, building.getBuildingGrid());
+						this.mGeneralInterface.mIsoDataMap.removeAtGridPosition(com.alvoria.anno.enums.LevelEnumObjectType.BUILDING, building.getBuildingGrid());
+						this.mGeneralInterface.mIsoDataMap.removeAtGridPosition(com.alvoria.anno.enums.LevelEnumObjectType.FREE_LANDSCAPE, building.getBuildingGrid());
 					}
 					break;
 				case 12:
@@ -148,7 +148,7 @@ namespace com.alvoria.anno.component {
 			bool haveToInformAboutNeedsOrConsumptionsChange = false;
 			com.alvoria.anno.building.BuildingVO building = null;
 			ComponentVO existingComponent = null;
-			ComponentVO c = null;
+			ComponentVO component = null;
 			com.alvoria.anno.map.ExplorationStepVO explorationStep = null;
 			com.alvoria.anno.wally.WallyReferenceVO wallyReference = null;
 			com.alvoria.anno.zone.ZoneDataVO zoneData = null;
@@ -159,7 +159,7 @@ namespace com.alvoria.anno.component {
 			com.alvoria.anno.quest.RunningQuestVO runningQuestVO = null;
 			com.alvoria.anno.item.ItemVO item = null;
 			com.alvoria.anno.ship.ShipVO ship = null;
-			com.alvoria.anno.go.Ship goship = null;
+			com.alvoria.anno.go.Ship visualShip = null;
 			com.alvoria.anno.map.SectorVO sector = null;
 			com.alvoria.anno.trade.TradeContainerVO harbourSlot = null;
 			com.alvoria.anno.ship.ShipSlotVO shipSlot = null;
@@ -173,53 +173,53 @@ namespace com.alvoria.anno.component {
 			haveToInformAboutNeedsOrConsumptionsChange = false;
 			{
 				global::System.Collections.Generic.List<ComponentVO>.Enumerator componentEnumerator = flash.Object.GetForEachEnumerator(_componentDataListVO);
-				while (flash.Object.GetValueFromEnumerator(ref componentEnumerator, ref c)) {
+				while (flash.Object.GetValueFromEnumerator(ref componentEnumerator, ref component)) {
 					// The case indices are positional in this list. ISLAND_OVERVIEW appears at
 					// position 10 and again at position 21.
-					switch (flash.Object.EvaluateSwitch<global::com.alvoria.anno.components.ComponentTypes>(c.componentId, global::com.alvoria.anno.components.ComponentTypes.INHABITANT, global::com.alvoria.anno.components.ComponentTypes.MYSTERY_BOX, global::com.alvoria.anno.components.ComponentTypes.EXPLORATION_STEP, global::com.alvoria.anno.components.ComponentTypes.WALLY_REFERENCE, global::com.alvoria.anno.components.ComponentTypes.FRIEND, global::com.alvoria.anno.components.ComponentTypes.SENT_MAIL, global::com.alvoria.anno.components.ComponentTypes.ZONE_DATA, global::com.alvoria.anno.components.ComponentTypes.RECEIVED_MAIL, global::com.alvoria.anno.components.ComponentTypes.BUILDING, global::com.alvoria.anno.components.ComponentTypes.ECONOMIC_STATISTICS, global::com.alvoria.anno.components.ComponentTypes.ISLAND_OVERVIEW, global::com.alvoria.anno.components.ComponentTypes.POPULATION, global::com.alvoria.anno.components.ComponentTypes.PLAYER, global::com.alvoria.anno.components.ComponentTypes.PRODUCTION, global::com.alvoria.anno.components.ComponentTypes.NEED, global::com.alvoria.anno.components.ComponentTypes.POPULATION_CONSUMPTION, global::com.alvoria.anno.components.ComponentTypes.QUEST, global::com.alvoria.anno.components.ComponentTypes.RUNNING_ACHIEVEMENT, global::com.alvoria.anno.components.ComponentTypes.RUNNING_ACHIEVEMENT_TRIGGER, global::com.alvoria.anno.components.ComponentTypes.TRIGGER, global::com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT, global::com.alvoria.anno.components.ComponentTypes.ISLAND_OVERVIEW, global::com.alvoria.anno.components.ComponentTypes.PENDING_ISLAND, global::com.alvoria.anno.components.ComponentTypes.ITEM, global::com.alvoria.anno.components.ComponentTypes.SHIP, global::com.alvoria.anno.components.ComponentTypes.CLIENT_SETTINGS, global::com.alvoria.anno.components.ComponentTypes.ISLAND_DATA, global::com.alvoria.anno.components.ComponentTypes.ISLAND_SLOT, global::com.alvoria.anno.components.ComponentTypes.ADVENTURE_SLOT, global::com.alvoria.anno.components.ComponentTypes.SECTOR, global::com.alvoria.anno.components.ComponentTypes.TRANSFER_ROUTE, global::com.alvoria.anno.components.ComponentTypes.PIER, global::com.alvoria.anno.components.ComponentTypes.USER_NOTIFICATION, global::com.alvoria.anno.components.ComponentTypes.ITEM_PRODUCTION, global::com.alvoria.anno.components.ComponentTypes.TRADE_CONTAINER, global::com.alvoria.anno.components.ComponentTypes.SHIP_SLOT, global::com.alvoria.anno.components.ComponentTypes.INFLUENCE_CACHE, global::com.alvoria.anno.components.ComponentTypes.PASSIVE_INFLUENCE_CACHE, global::com.alvoria.anno.components.ComponentTypes.GOODS_CONTAINER, global::com.alvoria.anno.components.ComponentTypes.STREET_LIST, global::com.alvoria.anno.components.ComponentTypes.GENERIC_CURRENCY, global::com.alvoria.anno.components.ComponentTypes.DAILY_LOGIN_REWARD, global::com.alvoria.anno.components.ComponentTypes.MONUMENT_BUILDUP_SLOT, global::com.alvoria.anno.components.ComponentTypes.MONUMENT_COLLECTION_SLOT, global::com.alvoria.anno.components.ComponentTypes.MONUMENT_CONSTRUCTOR_SLOT, global::com.alvoria.anno.components.ComponentTypes.LEAF)) {
+					switch (flash.Object.EvaluateSwitch<global::com.alvoria.anno.components.ComponentTypes>(component.componentId, global::com.alvoria.anno.components.ComponentTypes.INHABITANT, global::com.alvoria.anno.components.ComponentTypes.MYSTERY_BOX, global::com.alvoria.anno.components.ComponentTypes.EXPLORATION_STEP, global::com.alvoria.anno.components.ComponentTypes.WALLY_REFERENCE, global::com.alvoria.anno.components.ComponentTypes.FRIEND, global::com.alvoria.anno.components.ComponentTypes.SENT_MAIL, global::com.alvoria.anno.components.ComponentTypes.ZONE_DATA, global::com.alvoria.anno.components.ComponentTypes.RECEIVED_MAIL, global::com.alvoria.anno.components.ComponentTypes.BUILDING, global::com.alvoria.anno.components.ComponentTypes.ECONOMIC_STATISTICS, global::com.alvoria.anno.components.ComponentTypes.ISLAND_OVERVIEW, global::com.alvoria.anno.components.ComponentTypes.POPULATION, global::com.alvoria.anno.components.ComponentTypes.PLAYER, global::com.alvoria.anno.components.ComponentTypes.PRODUCTION, global::com.alvoria.anno.components.ComponentTypes.NEED, global::com.alvoria.anno.components.ComponentTypes.POPULATION_CONSUMPTION, global::com.alvoria.anno.components.ComponentTypes.QUEST, global::com.alvoria.anno.components.ComponentTypes.RUNNING_ACHIEVEMENT, global::com.alvoria.anno.components.ComponentTypes.RUNNING_ACHIEVEMENT_TRIGGER, global::com.alvoria.anno.components.ComponentTypes.TRIGGER, global::com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT, global::com.alvoria.anno.components.ComponentTypes.ISLAND_OVERVIEW, global::com.alvoria.anno.components.ComponentTypes.PENDING_ISLAND, global::com.alvoria.anno.components.ComponentTypes.ITEM, global::com.alvoria.anno.components.ComponentTypes.SHIP, global::com.alvoria.anno.components.ComponentTypes.CLIENT_SETTINGS, global::com.alvoria.anno.components.ComponentTypes.ISLAND_DATA, global::com.alvoria.anno.components.ComponentTypes.ISLAND_SLOT, global::com.alvoria.anno.components.ComponentTypes.ADVENTURE_SLOT, global::com.alvoria.anno.components.ComponentTypes.SECTOR, global::com.alvoria.anno.components.ComponentTypes.TRANSFER_ROUTE, global::com.alvoria.anno.components.ComponentTypes.PIER, global::com.alvoria.anno.components.ComponentTypes.USER_NOTIFICATION, global::com.alvoria.anno.components.ComponentTypes.ITEM_PRODUCTION, global::com.alvoria.anno.components.ComponentTypes.TRADE_CONTAINER, global::com.alvoria.anno.components.ComponentTypes.SHIP_SLOT, global::com.alvoria.anno.components.ComponentTypes.INFLUENCE_CACHE, global::com.alvoria.anno.components.ComponentTypes.PASSIVE_INFLUENCE_CACHE, global::com.alvoria.anno.components.ComponentTypes.GOODS_CONTAINER, global::com.alvoria.anno.components.ComponentTypes.STREET_LIST, global::com.alvoria.anno.components.ComponentTypes.GENERIC_CURRENCY, global::com.alvoria.anno.components.ComponentTypes.DAILY_LOGIN_REWARD, global::com.alvoria.anno.components.ComponentTypes.MONUMENT_BUILDUP_SLOT, global::com.alvoria.anno.components.ComponentTypes.MONUMENT_COLLECTION_SLOT, global::com.alvoria.anno.components.ComponentTypes.MONUMENT_CONSTRUCTOR_SLOT, global::com.alvoria.anno.components.ComponentTypes.LEAF)) {
 						case 0:
 							// Inhabitants attach to their parent building's data. If the parent is
 							// not loaded, the update is dropped.
-							building = this.mGeneralInterface.mComponentController.getComponentDataForEntityNr(c.parentEntityNr) as com.alvoria.anno.building.BuildingVO;
+							building = this.mGeneralInterface.mComponentController.getComponentDataForEntityNr(component.parentEntityNr) as com.alvoria.anno.building.BuildingVO;
 							if (flash.Object.AreNotEqual(building, null)) {
-								building.setInhabitants(c as com.alvoria.anno.population.InhabitantVO);
+								building.setInhabitants(component as com.alvoria.anno.population.InhabitantVO);
 							}
 							break;
 						case 1:
-							com.alvoria.anno.gui.ApplicationFacade.sendNotification("MysteryBoxOpened", c);
+							com.alvoria.anno.gui.ApplicationFacade.sendNotification("MysteryBoxOpened", component);
 							break;
 						case 2:
-							explorationStep = c as com.alvoria.anno.map.ExplorationStepVO;
+							explorationStep = component as com.alvoria.anno.map.ExplorationStepVO;
 							ui.updateExplorationSpotStatus(explorationStep);
 							break;
 						case 3:
-							wallyReference = c as com.alvoria.anno.wally.WallyReferenceVO;
+							wallyReference = component as com.alvoria.anno.wally.WallyReferenceVO;
 							com.alvoria.anno.wally.WallyController.updateReference(wallyReference);
 							break;
 						case 4:
-							com.alvoria.anno.gui.ApplicationFacade.sendNotification("friendAddOrUpdate", c);
+							com.alvoria.anno.gui.ApplicationFacade.sendNotification("friendAddOrUpdate", component);
 							break;
 						case 5:
-							com.alvoria.anno.gui.model.MailProxy.getInstance().addMailToOutbox(c as com.alvoria.anno.mail.SentMailVO);
+							com.alvoria.anno.gui.model.MailProxy.getInstance().addMailToOutbox(component as com.alvoria.anno.mail.SentMailVO);
 							break;
 						case 6:
-							zoneData = c as com.alvoria.anno.zone.ZoneDataVO;
+							zoneData = component as com.alvoria.anno.zone.ZoneDataVO;
 							com.alvoria.anno.gui.model.SectorProxy.getInstance().updateSectorExplorationTimes();
-							com.alvoria.anno.gui.model.GuildProxy.getInstance().setPlayerGuildHouseStatus((zoneData.guildHousePresent));
+							com.alvoria.anno.gui.model.GuildProxy.getInstance().setPlayerGuildHouseStatus(zoneData.guildHousePresent);
 							break;
 						case 7:
-							com.alvoria.anno.gui.model.MailProxy.getInstance().addMailToInbox(c as com.alvoria.anno.mail.ReceivedMailVO);
+							com.alvoria.anno.gui.model.MailProxy.getInstance().addMailToInbox(component as com.alvoria.anno.mail.ReceivedMailVO);
 							break;
 						case 8:
-							com.alvoria.anno.gui.model.ZoneProxy.updateBuilding(c as com.alvoria.anno.building.BuildingVO);
+							com.alvoria.anno.gui.model.ZoneProxy.updateBuilding(component as com.alvoria.anno.building.BuildingVO);
 							break;
 						case 9:
-							com.alvoria.anno.gui.ApplicationFacade.sendNotification("EconomicStatisticsChanged", c);
+							com.alvoria.anno.gui.ApplicationFacade.sendNotification("EconomicStatisticsChanged", component);
 							break;
 						// An island overview only counts as an inhabitant change when it is the
 						// visible island and the player is viewing their own zone.
 						case 10:
-							islandOverview = c as com.alvoria.anno.island.IslandOverviewVO;
+							islandOverview = component as com.alvoria.anno.island.IslandOverviewVO;
 							if (islandOverview.islandID == ui.mVisibleIslandId && ui.mVisibleZoneId == ui.mPlayerVO.playerID) {
 								haveToInformAboutInhabitantsChange = true;
 							}
@@ -229,19 +229,19 @@ namespace com.alvoria.anno.component {
 							haveToInformAboutInhabitantsChange = true;
 							break;
 						case 12:
-							playerVO = c as com.alvoria.anno.player.PlayerVO;
+							playerVO = component as com.alvoria.anno.player.PlayerVO;
 							ui.updatePlayerVO(playerVO);
 							break;
 						case 13:
-							com.alvoria.anno.gui.ApplicationFacade.sendNotification("ProductionChanged", c);
+							com.alvoria.anno.gui.ApplicationFacade.sendNotification("ProductionChanged", component);
 							// Production data reaches the visual building through its parent's
 							// data. The notification is sent even when no visual building exists.
-							existingComponent = this.mGeneralInterface.mComponentController.getComponentDataForEntityNr(c.parentEntityNr);
+							existingComponent = this.mGeneralInterface.mComponentController.getComponentDataForEntityNr(component.parentEntityNr);
 							if (flash.Object.AreNotEqual(existingComponent, null)) {
 								building = existingComponent as com.alvoria.anno.building.BuildingVO;
 								visualBuilding = com.alvoria.anno.clientlogic.BuildingController.getBuildingFromComponent(building);
 								if (flash.Object.AreNotEqual(visualBuilding, null)) {
-									visualBuilding.setProductionVO(c as com.alvoria.anno.production.ProductionVO);
+									visualBuilding.setProductionVO(component as com.alvoria.anno.production.ProductionVO);
 								}
 							}
 							break;
@@ -252,19 +252,19 @@ namespace com.alvoria.anno.component {
 						// The full zone quest list is sent after each single quest update, so
 						// listeners always get the complete current list.
 						case 16:
-							com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().updateQuest(c as com.alvoria.anno.quest.RunningQuestVO, true);
+							com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().updateQuest(component as com.alvoria.anno.quest.RunningQuestVO, true);
 							com.alvoria.anno.gui.ApplicationFacade.sendNotification("QuestListServerUpdateChanged", ui.mComponentController_Zone.getComponentDataList(com.alvoria.anno.components.ComponentTypes.QUEST));
 							break;
 						case 17:
-							com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().updateAchievementFromRunningVO(c as com.alvoria.anno.achievement.RunningAchievementVO, true);
+							com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().updateAchievementFromRunningVO(component as com.alvoria.anno.achievement.RunningAchievementVO, true);
 							break;
 						case 18:
-							com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().achievementTriggerChanged(c as com.alvoria.anno.achievement.RunningAchievementTriggerVO);
+							com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().achievementTriggerChanged(component as com.alvoria.anno.achievement.RunningAchievementTriggerVO);
 							break;
 						case 19:
 							// A running trigger's parent is looked up among zone components and
 							// passed on even when it is not found.
-							runningTriggerVO = c as com.alvoria.anno.trigger.RunningTriggerVO;
+							runningTriggerVO = component as com.alvoria.anno.trigger.RunningTriggerVO;
 							runningQuestVO = ui.mComponentController_Zone.getComponentDataForEntityNr(runningTriggerVO.parentEntityNr) as com.alvoria.anno.quest.RunningQuestVO;
 							com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().triggerChanged(runningQuestVO, runningTriggerVO);
 							break;
@@ -273,38 +273,38 @@ namespace com.alvoria.anno.component {
 						case 20:
 							com.alvoria.anno.gui.model.ZoneProxy.updateClickableBuildings();
 							com.alvoria.anno.gui.model.TechTreeProxy.getInstance().updateLeavesUnlockableState();
-							com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().updateAchievementFromAchievementVO(c as com.alvoria.anno.achievement.AchievementVO, true);
+							com.alvoria.anno.gui.model.QuestSystemProxy.getInstance().updateAchievementFromAchievementVO(component as com.alvoria.anno.achievement.AchievementVO, true);
 							break;
 						case 21:
-							com.alvoria.anno.gui.model.ZoneProxy.getInstance().updateIsland(c as com.alvoria.anno.island.IslandOverviewVO);
+							com.alvoria.anno.gui.model.ZoneProxy.getInstance().updateIsland(component as com.alvoria.anno.island.IslandOverviewVO);
 							break;
 						case 22:
-							com.alvoria.anno.gui.model.ZoneProxy.getInstance().updatePendingIsland(c as com.alvoria.anno.island.PendingIslandVO);
+							com.alvoria.anno.gui.model.ZoneProxy.getInstance().updatePendingIsland(component as com.alvoria.anno.island.PendingIslandVO);
 							break;
 						case 23:
 							// Items are only applied for the zone component set, matching the
 							// deletion handling.
 							if (_zoneComponent) {
-								item = c as com.alvoria.anno.item.ItemVO;
+								item = component as com.alvoria.anno.item.ItemVO;
 								com.alvoria.anno.gui.model.ZoneProxy.getInstance().updateItem(item, false);
 							}
 							break;
 						case 24:
 							// The visual ship is updated first, because its info layer needs the
 							// returned object.
-							ship = c as com.alvoria.anno.ship.ShipVO;
-							goship = this.mGeneralInterface.mShipController.updateVisualShip(ship);
-							this.mGeneralInterface.mShipController.updateShipInfoLayer(goship, ship.state);
-							com.alvoria.anno.gui.model.ShipProxy.getInstance().updateShipGVO(c as com.alvoria.anno.ship.ShipVO);
+							ship = component as com.alvoria.anno.ship.ShipVO;
+							visualShip = this.mGeneralInterface.mShipController.updateVisualShip(ship);
+							this.mGeneralInterface.mShipController.updateShipInfoLayer(visualShip, ship.state);
+							com.alvoria.anno.gui.model.ShipProxy.getInstance().updateShipGVO(component as com.alvoria.anno.ship.ShipVO);
 							break;
 						case 25:
 							// The settings are stored first. The options are then read back from
 							// the stored copy.
-							com.alvoria.anno.gui.model.ZoneProxy.updateClientSettings(c as com.alvoria.anno.settings.ClientSettingsVO);
+							com.alvoria.anno.gui.model.ZoneProxy.updateClientSettings(component as com.alvoria.anno.settings.ClientSettingsVO);
 							com.alvoria.anno.gui.model.OptionsProxy.getInstance().updateOptionsFromServer(ui.mClientSettings);
 							break;
 						case 26:
-							com.alvoria.anno.gui.model.ZoneProxy.getInstance().updateActualIslandGVO(c as com.alvoria.anno.island.IslandDataVO);
+							com.alvoria.anno.gui.model.ZoneProxy.getInstance().updateActualIslandGVO(component as com.alvoria.anno.island.IslandDataVO);
 							break;
 						case 27:
 							com.alvoria.anno.gui.model.ZoneProxy.getInstance().updateIslandList();
@@ -313,7 +313,7 @@ namespace com.alvoria.anno.component {
 							com.alvoria.anno.gui.model.ZoneProxy.getInstance().updateAdventureIslandList();
 							break;
 						case 29:
-							sector = c as com.alvoria.anno.map.SectorVO;
+							sector = component as com.alvoria.anno.map.SectorVO;
 							ui.updateSectorStatus(sector);
 							com.alvoria.anno.gui.ApplicationFacade.sendNotification("sectorUpdateGui", sector);
 							if (sector.status == com.alvoria.anno.map.SectorStatus.DISCOVERY_IN_PROGRESS && ui.getExploreSectorTask(sector.id) != null) {
@@ -324,26 +324,26 @@ namespace com.alvoria.anno.component {
 							com.alvoria.anno.gui.model.ZoneProxy.getInstance().updateRouteList();
 							break;
 						case 31:
-							com.alvoria.anno.pier.PierController.updatePier(c as com.alvoria.anno.ship.PierVO);
+							com.alvoria.anno.pier.PierController.updatePier(component as com.alvoria.anno.ship.PierVO);
 							com.alvoria.anno.gui.ApplicationFacade.sendNotification("PierChanged");
 							break;
 						case 32:
-							com.alvoria.anno.gui.model.ZoneProxy.getInstance().addUserNotification(c as com.alvoria.anno.usernotification.UserNotificationVO);
+							com.alvoria.anno.gui.model.ZoneProxy.getInstance().addUserNotification(component as com.alvoria.anno.usernotification.UserNotificationVO);
 							break;
 						case 33:
-							com.alvoria.anno.gui.ApplicationFacade.sendNotification("ItemProductionChanged", c as com.alvoria.anno.itemproduction.ItemProductionVO);
+							com.alvoria.anno.gui.ApplicationFacade.sendNotification("ItemProductionChanged", component as com.alvoria.anno.itemproduction.ItemProductionVO);
 							break;
 						case 34:
-							harbourSlot = c as com.alvoria.anno.trade.TradeContainerVO;
-							com.alvoria.anno.gui.model.TradeProxy.getInstance().updateHarbourSlotGVO(c as com.alvoria.anno.trade.TradeContainerVO);
-							com.alvoria.anno.gui.ApplicationFacade.sendNotification("HarbourSlotChanged", c as com.alvoria.anno.trade.TradeContainerVO);
+							harbourSlot = component as com.alvoria.anno.trade.TradeContainerVO;
+							com.alvoria.anno.gui.model.TradeProxy.getInstance().updateHarbourSlotGVO(component as com.alvoria.anno.trade.TradeContainerVO);
+							com.alvoria.anno.gui.ApplicationFacade.sendNotification("HarbourSlotChanged", component as com.alvoria.anno.trade.TradeContainerVO);
 							break;
 						// Scroll borders only ever grow, so that every ship slot stays reachable.
 						// Slot positions are map-relative and are shifted by the map origin. For
 						// example, with minX 100 and positionX 5 the right border becomes at least
 						// 105.
 						case 35:
-							shipSlot = c as com.alvoria.anno.ship.ShipSlotVO;
+							shipSlot = component as com.alvoria.anno.ship.ShipSlotVO;
 							if (flash.Object.AreNotEqual(shipSlot, null)) {
 								xOffset = ui.mIsoDataMap.mMapPos.minX;
 								yOffset = ui.mIsoDataMap.mMapPos.minY;
@@ -356,20 +356,20 @@ namespace com.alvoria.anno.component {
 							}
 							break;
 						case 36:
-							existingComponent = ui.mComponentController.getComponentDataForEntityNr(c.parentEntityNr);
+							existingComponent = ui.mComponentController.getComponentDataForEntityNr(component.parentEntityNr);
 							if (flash.Object.AreNotEqual(existingComponent, null)) {
 								visualBuilding = com.alvoria.anno.clientlogic.BuildingController.getBuildingFromComponent(existingComponent as com.alvoria.anno.building.BuildingVO);
 								if (flash.Object.AreNotEqual(visualBuilding, null)) {
-									visualBuilding.setInfluenceCache(c as com.alvoria.anno.influencearea.InfluenceCacheVO);
+									visualBuilding.setInfluenceCache(component as com.alvoria.anno.influencearea.InfluenceCacheVO);
 								}
 							}
 							break;
 						case 37:
-							existingComponent = ui.mComponentController.getComponentDataForEntityNr(c.parentEntityNr);
+							existingComponent = ui.mComponentController.getComponentDataForEntityNr(component.parentEntityNr);
 							if (flash.Object.AreNotEqual(existingComponent, null)) {
 								visualBuilding = com.alvoria.anno.clientlogic.BuildingController.getBuildingFromComponent(existingComponent as com.alvoria.anno.building.BuildingVO);
 								if (flash.Object.AreNotEqual(visualBuilding, null)) {
-									visualBuilding.setPassivInfluenceCache(c as com.alvoria.anno.influencearea.PassivInfluenceCacheVO);
+									visualBuilding.setPassivInfluenceCache(component as com.alvoria.anno.influencearea.PassivInfluenceCacheVO);
 								}
 							}
 							break;
@@ -377,30 +377,30 @@ namespace com.alvoria.anno.component {
 							// GoodsProxy may not exist yet early on. Goods updates arriving before
 							// that are skipped.
 							if (flash.Object.AreNotEqual(com.alvoria.anno.gui.model.GoodsProxy.getInstance(), null)) {
-								com.alvoria.anno.gui.model.GoodsProxy.getInstance().updateGoods(c as com.alvoria.anno.good.GoodsContainerVO);
+								com.alvoria.anno.gui.model.GoodsProxy.getInstance().updateGoods(component as com.alvoria.anno.good.GoodsContainerVO);
 							}
 							break;
 						case 39:
-							streetList = c as com.alvoria.anno.street.StreetListVO;
+							streetList = component as com.alvoria.anno.street.StreetListVO;
 							if (flash.Object.AreNotEqual(streetList, null)) {
 								this.mGeneralInterface.mStreetController.fixStreetFromStreetList(streetList);
 							}
 							break;
 						case 40:
-							genericCurrency = c as com.alvoria.anno.genericcurrency.GenericCurrencyVO;
+							genericCurrency = component as com.alvoria.anno.genericcurrency.GenericCurrencyVO;
 							com.alvoria.anno.gui.ApplicationFacade.sendNotification("GenericCurrencyChanged", genericCurrency);
 							break;
 						case 41:
-							dailyLoginReward = c as com.alvoria.anno.dailyloginreward.DailyLoginRewardVO;
+							dailyLoginReward = component as com.alvoria.anno.dailyloginreward.DailyLoginRewardVO;
 							com.alvoria.anno.gui.ApplicationFacade.sendNotification("DailyLoginRewardChanged", dailyLoginReward);
 							break;
 						case 42:
 							com.alvoria.anno.gui.ApplicationFacade.sendNotification("MonumentBuildup SlotChanged");
-							building = ui.mComponentController.getComponentDataForEntityNr(c.parentEntityNr) as com.alvoria.anno.building.BuildingVO;
+							building = ui.mComponentController.getComponentDataForEntityNr(component.parentEntityNr) as com.alvoria.anno.building.BuildingVO;
 							break;
 						case 43:
 							com.alvoria.anno.gui.ApplicationFacade.sendNotification("MonumentConstructionSlotChanged");
-							building = ui.mComponentController.getComponentDataForEntityNr(c.parentEntityNr) as com.alvoria.anno.building.BuildingVO;
+							building = ui.mComponentController.getComponentDataForEntityNr(component.parentEntityNr) as com.alvoria.anno.building.BuildingVO;
 							break;
 						case 44:
 							com.alvoria.anno.gui.ApplicationFacade.sendNotification("MonumentConstructorSlotChanged");
