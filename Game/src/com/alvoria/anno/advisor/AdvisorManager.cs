@@ -37,7 +37,7 @@ namespace com.alvoria.anno.advisor {
 		public static void markAllPositionsOnMap(AdvisorDefinition _advisorMarkerDefinition) {
 			bool lNeedActivationOfAdvisorBlocking = false;
 			AdvisorPositionDefinition lAdvisorPositionDef = null;
-			com.alvoria.anno.component.ComponentVO lProductionRoomsAchievementData = null;
+			com.alvoria.anno.component.ComponentVO lDisableBlockingAchievement = null;
 			bool lCurrentSetBuildingOrStreetAllowed = false;
 			AdvisorPositionDefinition lCurrentAdvisorPositionDefinition = null;
 			flash.Object lBlocking = null;
@@ -48,8 +48,8 @@ namespace com.alvoria.anno.advisor {
 			// check if restriction is neccessary
 			lNeedActivationOfAdvisorBlocking = false;
 			{
-				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator b = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(_advisorMarkerDefinition.mAdvisorPositionDefinition);
-				while (flash.Object.GetValueFromEnumerator(ref b, ref lAdvisorPositionDef)) {
+				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator positionEnumerator = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(_advisorMarkerDefinition.mAdvisorPositionDefinition);
+				while (flash.Object.GetValueFromEnumerator(ref positionEnumerator, ref lAdvisorPositionDef)) {
 					// check if any restriction exist
 					if (flash.Object.AreNotEqual(lAdvisorPositionDef.restrictPlacingGrid, null) || flash.Object.AreNotEqual(lAdvisorPositionDef.restrictPlacingStreet, null) || flash.Object.AreNotEqual(lAdvisorPositionDef.restrictPlacingBuilding, null)) {
 						lNeedActivationOfAdvisorBlocking = true;
@@ -59,9 +59,9 @@ namespace com.alvoria.anno.advisor {
 			}
 			// Presence of this achievement turns off all advisor blocking, ghost objects and grid
 			// arrows for the player.
-			lProductionRoomsAchievementData = @global.ui.mComponentController_Zone.getComponentDataForName(com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT, "DisableDynamicAdvisorBlocking");
-			if (flash.Object.AreNotEqual(lProductionRoomsAchievementData, null)) {
-				// if production rooms achievement.updatable = false; disable the blocking for players
+			lDisableBlockingAchievement = @global.ui.mComponentController_Zone.getComponentDataForName(com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT, "DisableDynamicAdvisorBlocking");
+			if (flash.Object.AreNotEqual(lDisableBlockingAchievement, null)) {
+				// if the achievement is present, disable the blocking for players
 				lNeedActivationOfAdvisorBlocking = false;
 			}
 			// Everything is blocked first and then only the restricted grid positions are
@@ -75,12 +75,12 @@ namespace com.alvoria.anno.advisor {
 				if (lCurrentSetBuildingOrStreetAllowed) {
 					// set all unblocked advisor blocking positions
 					{
-						System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator d = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(mCurrentMarkerDefinition.mAdvisorPositionDefinition);
-						while (flash.Object.GetValueFromEnumerator(ref d, ref lCurrentAdvisorPositionDefinition)) {
+						System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator positionEnumerator = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(mCurrentMarkerDefinition.mAdvisorPositionDefinition);
+						while (flash.Object.GetValueFromEnumerator(ref positionEnumerator, ref lCurrentAdvisorPositionDefinition)) {
 							if (flash.Object.AreNotEqual(lCurrentAdvisorPositionDefinition.restrictPlacingGrid, null)) {
 								{
-									System.Collections.Generic.List<flash.Object>.Enumerator f = flash.Object.GetForEachEnumerator<flash.Object>(lCurrentAdvisorPositionDefinition.restrictPlacingGrid);
-									while (flash.Object.GetValueFromEnumerator(ref f, ref lBlocking)) {
+									System.Collections.Generic.List<flash.Object>.Enumerator blockingEnumerator = flash.Object.GetForEachEnumerator<flash.Object>(lCurrentAdvisorPositionDefinition.restrictPlacingGrid);
+									while (flash.Object.GetValueFromEnumerator(ref blockingEnumerator, ref lBlocking)) {
 										createBlockingOnMapFromBlockingDefinition(flash.Object.@string(((flash.Object)lBlocking)["blocking"]), flash.Object.@int(((flash.Object)lBlocking)["grid"]));
 									}
 								}
@@ -94,7 +94,7 @@ namespace com.alvoria.anno.advisor {
 				restoreBlocking();
 			}
 			// always call it ,if achievement is not deactivated
-			markPositionsAtAdvisorStart(_advisorMarkerDefinition, flash.Object.AreNotEqual(lProductionRoomsAchievementData, null));
+			markPositionsAtAdvisorStart(_advisorMarkerDefinition, flash.Object.AreNotEqual(lDisableBlockingAchievement, null));
 			if (_advisorMarkerDefinition.mId != null) {
 				if (_advisorMarkerDefinition.mId.Equals("AdvisorTutResidence")) {
 					scrollToObjectsOnMap(_advisorMarkerDefinition);
@@ -108,8 +108,8 @@ namespace com.alvoria.anno.advisor {
 			} else {
 				// show elements that are "invisible until" because of restricted ghost rendering and restricted normal rendering
 				{
-					System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator h = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(_advisorMarkerDefinition.mAdvisorPositionDefinition);
-					while (flash.Object.GetValueFromEnumerator(ref h, ref lAdvisorPositionDefToGrid)) {
+					System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator positionEnumerator = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(_advisorMarkerDefinition.mAdvisorPositionDefinition);
+					while (flash.Object.GetValueFromEnumerator(ref positionEnumerator, ref lAdvisorPositionDefToGrid)) {
 						if (flash.Object.AreNotEqual(lAdvisorPositionDefToGrid.restrictGhostBuilding, null) || flash.Object.AreNotEqual(lAdvisorPositionDefToGrid.restrictGhostStreet, null) || flash.Object.AreNotEqual(lAdvisorPositionDefToGrid.restrictPlacingBuilding, null)) {
 							setVisibilityForObjectsOnMap(_advisorMarkerDefinition, false);
 							break;
@@ -135,30 +135,30 @@ namespace com.alvoria.anno.advisor {
 			// set visible mapElements if defined
 			AdvisorPositionDefinition currentPositionDef = null;
 			if (flash.Object.AreNotEqual(_advisorMarkerDefinition.mAllowedClickPositions, null)) {
-				@global.ui.mMapMarkerManager.setVisibilityElement(5, _visible);
+				@global.ui.mMapMarkerManager.setVisibilityElement(com.alvoria.anno.map.MapMarkerItem.TYPE_GHOST_GRID_LIST, _visible);
 			}
 			{
-				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator e = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(_advisorMarkerDefinition.mAdvisorPositionDefinition);
-				while (flash.Object.GetValueFromEnumerator(ref e, ref currentPositionDef)) {
+				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator positionEnumerator = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(_advisorMarkerDefinition.mAdvisorPositionDefinition);
+				while (flash.Object.GetValueFromEnumerator(ref positionEnumerator, ref currentPositionDef)) {
 					// When showing, positions whose ghost building cell is already blocked stay
 					// hidden.
-					if (_visible && flash.Object.@bool(@global.ui.mIsoDataMap.mIsoMap_list[currentPositionDef.restrictGhostBuildingGrid].isBlockedAny())) {
+					if (_visible && @global.ui.mIsoDataMap.mIsoMap_list[currentPositionDef.restrictGhostBuildingGrid].isBlockedAny()) {
 						// if the pos is already blocked do not show it ever
 						continue;
 					}
 					// if object visibility for restricted ghost position is defined, set it visible
 					if (flash.Object.AreNotEqual(currentPositionDef.restrictGhostBuilding, null)) {
-						@global.ui.mMapMarkerManager.setVisibilityElementOnGridPos(3, currentPositionDef.restrictGhostBuildingGrid, _visible);
+						@global.ui.mMapMarkerManager.setVisibilityElementOnGridPos(com.alvoria.anno.map.MapMarkerItem.TYPE_GHOST_BUILDING, currentPositionDef.restrictGhostBuildingGrid, _visible);
 					}
 					if (flash.Object.AreNotEqual(currentPositionDef.restrictGhostStreet, null)) {
-						@global.ui.mMapMarkerManager.setVisibilityForStartAndEndGridPos(4, currentPositionDef.restrictGhostStreetStartGrid, currentPositionDef.restrictGhostStreetEndGrid, _visible);
+						@global.ui.mMapMarkerManager.setVisibilityForStartAndEndGridPos(com.alvoria.anno.map.MapMarkerItem.TYPE_GHOST_STREET, currentPositionDef.restrictGhostStreetStartGrid, currentPositionDef.restrictGhostStreetEndGrid, _visible);
 					}
 					// if arrowElement is visible for position set it
 					// ### here you need not to block the position while you set the something on the restricted positions
 					// ### see hint in markAllPositionsOnMap. position adding force blocking to false if invisible
 					// ### and activate not the blocking on initial mark progess
 					if (currentPositionDef.visual != com.alvoria.anno.enums.ADVISOR_ARROW_VISUAL.ARROW_VISUAL_NOF) {
-						@global.ui.mMapMarkerManager.setVisibilityElementOnGridPos(0, currentPositionDef.positionGrid, _visible);
+						@global.ui.mMapMarkerManager.setVisibilityElementOnGridPos(com.alvoria.anno.map.MapMarkerItem.TYPE_GRID_POS, currentPositionDef.positionGrid, _visible);
 					}
 				}
 			}
@@ -172,8 +172,8 @@ namespace com.alvoria.anno.advisor {
 			System.Collections.Generic.List<int> l_advisorGridPositions = new System.Collections.Generic.List<int>();
 			AdvisorPositionDefinition currentPositionDef = null;
 			{
-				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator b = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(_advisorMarkerDefinition.mAdvisorPositionDefinition);
-				while (flash.Object.GetValueFromEnumerator(ref b, ref currentPositionDef)) {
+				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator positionEnumerator = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(_advisorMarkerDefinition.mAdvisorPositionDefinition);
+				while (flash.Object.GetValueFromEnumerator(ref positionEnumerator, ref currentPositionDef)) {
 					// Zero means unset for grid fields here, so those entries are left out of the
 					// average.
 					if (currentPositionDef.positionGrid != 0) {
@@ -211,18 +211,18 @@ namespace com.alvoria.anno.advisor {
 		// # ScrollToNextPosition
 		private static void ScrollToPosition(AdvisorDefinition _advisorMarkerDefinition, int _scrollposition) 
 		{  
-			int automode ;
+			int scrollGrid ;
 			// The first scroll target is cached per definition, so later calls for the same
 			// definition go back to the same spot even if positions changed.
 			if(advisorpositions.ContainsKey(_advisorMarkerDefinition)) {
-				automode = advisorpositions[_advisorMarkerDefinition]; 
+				scrollGrid = advisorpositions[_advisorMarkerDefinition]; 
 			}
 			else {
 				advisorpositions.Add(_advisorMarkerDefinition, _scrollposition);
-				automode = _scrollposition;
+				scrollGrid = _scrollposition;
 			}
- 			@global.ui.scrollToGrid(automode);
-			AotGlobals.gameInputReader.gameInputState.panToPosition(automode, 2f, new System.Action(panFinished), false);
+ 			@global.ui.scrollToGrid(scrollGrid);
+			AotGlobals.gameInputReader.gameInputState.panToPosition(scrollGrid, 2f, new System.Action(panFinished), false);
 		}
 		
 		private static void panFinished() {
@@ -238,8 +238,8 @@ namespace com.alvoria.anno.advisor {
 			string guiElementName = null;
 			bool restrictBlocking = false;
 			{
-				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator b = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(_advisorMarkerDefinition.mAdvisorPositionDefinition);
-				while (flash.Object.GetValueFromEnumerator(ref b, ref currentPositionDef)) {
+				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator positionEnumerator = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(_advisorMarkerDefinition.mAdvisorPositionDefinition);
+				while (flash.Object.GetValueFromEnumerator(ref positionEnumerator, ref currentPositionDef)) {
 					// set arrow at screen position
 					if (currentPositionDef.positionScreen.isSet) {
 						x = currentPositionDef.positionScreen.x;
@@ -308,8 +308,8 @@ namespace com.alvoria.anno.advisor {
 			buildingOrStreetAllowed = false;
 			buildingOrStreetRestricted = false;
 			{
-				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator b = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(mCurrentMarkerDefinition.mAdvisorPositionDefinition);
-				while (flash.Object.GetValueFromEnumerator(ref b, ref currentAdvisorPositionDefinition)) {
+				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator positionEnumerator = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(mCurrentMarkerDefinition.mAdvisorPositionDefinition);
+				while (flash.Object.GetValueFromEnumerator(ref positionEnumerator, ref currentAdvisorPositionDefinition)) {
 					if (flash.Object.AreNotEqual(currentAdvisorPositionDefinition.restrictPlacingBuilding, null)) {
 						buildingOrStreetRestricted = true;
 						setBuilding = @global.ui.mCurrentCursor.getCurrentSetBuilding();
@@ -350,27 +350,27 @@ namespace com.alvoria.anno.advisor {
 		// </summary>
 		public static bool reshowAllAdvisors() {
 			bool advisorShown = false;
-     		com.alvoria.anno.map.GeneralInterface g = @global.ui;
-			flash.Vector<com.alvoria.anno.component.ComponentVO> lRunningQuestsVec = g.mComponentController_Zone.getComponentDataList(com.alvoria.anno.components.ComponentTypes.QUEST);
+     		com.alvoria.anno.map.GeneralInterface ui = @global.ui;
+			flash.Vector<com.alvoria.anno.component.ComponentVO> lRunningQuestsVec = ui.mComponentController_Zone.getComponentDataList(com.alvoria.anno.components.ComponentTypes.QUEST);
 			advisorShown = false;
 			com.alvoria.anno.component.ComponentVO lRunningQuest = null;
 			com.alvoria.anno.quest.RunningQuestVO lRunningQuestVO = null;
 			{
-				System.Collections.Generic.List<com.alvoria.anno.component.ComponentVO>.Enumerator b = flash.Object.GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(lRunningQuestsVec);
-				while (flash.Object.GetValueFromEnumerator(ref b, ref lRunningQuest)) {
+				System.Collections.Generic.List<com.alvoria.anno.component.ComponentVO>.Enumerator questEnumerator = flash.Object.GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(lRunningQuestsVec);
+				while (flash.Object.GetValueFromEnumerator(ref questEnumerator, ref lRunningQuest)) {
 					// Every QUEST component is expected to be a RunningQuestVO; another type would
 					// give null and fail on the next line.
-					lRunningQuestVO = (object)lRunningQuest as com.alvoria.anno.quest.RunningQuestVO;
+					lRunningQuestVO = lRunningQuest as com.alvoria.anno.quest.RunningQuestVO;
 					// get new created not know or closed(important,inprogress) advisor
 					if (lRunningQuestVO.getDefinition().visible == false) {
 						continue;
 					}
-					if (flash.Object.AreEqual(lRunningQuestVO.island, null) || lRunningQuestVO.island.islandId != g.mVisibleIslandId ) {
+					if (flash.Object.AreEqual(lRunningQuestVO.island, null) || lRunningQuestVO.island.islandId != ui.mVisibleIslandId ) {
 						continue;
 					}
 					// Player id 0 on the quest island means the island is not tied to a player and
 					// the quest is kept.
-					if (flash.Object.AreNotEqual(g.mPlayerVO, null) && lRunningQuestVO.island.playerId != 0  && lRunningQuestVO.island.playerId != g.mPlayerVO.playerID) {
+					if (flash.Object.AreNotEqual(ui.mPlayerVO, null) && lRunningQuestVO.island.playerId != 0  && lRunningQuestVO.island.playerId != ui.mPlayerVO.playerID) {
 						continue;
 					}
 					if (flash.Object.AreEqual(lRunningQuestVO.mode, com.alvoria.anno.quest.State.RUNNING) && flash.Object.AreNotEqual(lRunningQuestVO.getDefinition().advisorID, null)) {
@@ -424,8 +424,8 @@ namespace com.alvoria.anno.advisor {
 		public static bool isAnyRestrictedPlaceBuildingActive() {
 			AdvisorPositionDefinition currentAdvisorPositionDefinition = null;
 			{
-				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator b = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(mCurrentMarkerDefinition.mAdvisorPositionDefinition);
-				while (flash.Object.GetValueFromEnumerator(ref b, ref currentAdvisorPositionDefinition)) {
+				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator positionEnumerator = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(mCurrentMarkerDefinition.mAdvisorPositionDefinition);
+				while (flash.Object.GetValueFromEnumerator(ref positionEnumerator, ref currentAdvisorPositionDefinition)) {
 					if (flash.Object.AreNotEqual(currentAdvisorPositionDefinition.restrictPlacingGrid, null) || flash.Object.AreNotEqual(currentAdvisorPositionDefinition.restrictPlacingStreet, null) || flash.Object.AreNotEqual(currentAdvisorPositionDefinition.restrictPlacingBuilding, null)) {
 						return true;
 					}
@@ -435,23 +435,23 @@ namespace com.alvoria.anno.advisor {
 		}
 		
 		public static bool isBlockingAllActivate() {
-			com.alvoria.anno.map.GeneralInterface g = null;
-			com.alvoria.anno.component.ComponentVO lBlocking = null;
-			com.alvoria.anno.component.ComponentVO lProductionRoomsAchievementData = null;
+			com.alvoria.anno.map.GeneralInterface ui = null;
+			com.alvoria.anno.component.ComponentVO lBlockingDeactivatedAchievement = null;
+			com.alvoria.anno.component.ComponentVO lDisableBlockingAchievement = null;
 			if (mGeneralDynamicAdvisorBlocking == false) {
 				return false;
 			}
-			g = @global.ui;
+			ui = @global.ui;
 			// Before the zone is initialised achievements cannot be checked, so blocking stays on.
-			if (g.mClientMessages.mZoneInitialized) {
-				lBlocking = g.mComponentController_Zone.getComponentDataForName(com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT, "BlockingDeactivated");
-				if (flash.Object.AreNotEqual(lBlocking, null)) {
+			if (ui.mClientMessages.mZoneInitialized) {
+				lBlockingDeactivatedAchievement = ui.mComponentController_Zone.getComponentDataForName(com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT, "BlockingDeactivated");
+				if (flash.Object.AreNotEqual(lBlockingDeactivatedAchievement, null)) {
 					// blocking deactivated if achievement gets fullfilled
 					mGeneralDynamicAdvisorBlocking = false;
 					return false;
 				}
-				lProductionRoomsAchievementData = g.mComponentController_Zone.getComponentDataForName(com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT, "DisableDynamicAdvisorBlocking");
-				if (flash.Object.AreNotEqual(lProductionRoomsAchievementData, null)) {
+				lDisableBlockingAchievement = ui.mComponentController_Zone.getComponentDataForName(com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT, "DisableDynamicAdvisorBlocking");
+				if (flash.Object.AreNotEqual(lDisableBlockingAchievement, null)) {
 					// blocking deactivated if achievement gets fullfilled
 					mGeneralDynamicAdvisorBlocking = false;
 					return false;
@@ -461,7 +461,7 @@ namespace com.alvoria.anno.advisor {
 					return false;
 				}
 				// dont block on other islands
-				if (g.mVisibleZoneId != g.mPlayerVO.playerID || g.mVisibleIslandId != 1) {
+				if (ui.mVisibleZoneId != ui.mPlayerVO.playerID || ui.mVisibleIslandId != 1) {
 					return false;
 				}
 			}
@@ -481,8 +481,8 @@ namespace com.alvoria.anno.advisor {
 			hasBuildingRestriction = false;
 			{
 				// also Street restriction for restrictedBuilding has to e used
-				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator b = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(mCurrentMarkerDefinition.mAdvisorPositionDefinition);
-				while (flash.Object.GetValueFromEnumerator(ref b, ref currentAdvisorPositionDefinition)) {
+				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator positionEnumerator = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(mCurrentMarkerDefinition.mAdvisorPositionDefinition);
+				while (flash.Object.GetValueFromEnumerator(ref positionEnumerator, ref currentAdvisorPositionDefinition)) {
 					if (flash.Object.AreNotEqual(currentAdvisorPositionDefinition.restrictPlacingBuilding, null) || flash.Object.AreNotEqual(currentAdvisorPositionDefinition.restrictPlacingStreet, null)) {
 						hasBuildingRestriction = true;
 						break;
@@ -494,18 +494,18 @@ namespace com.alvoria.anno.advisor {
 		
 		private static void createBlockingOnMapFromBlockingDefinition(string _blockingDefinitionName, int _srcGrid) {
 			com.alvoria.anno.map.BlockingDefinitionVO lSplitingBlockingDefinition = null;
-			com.alvoria.anno.map.BlockVO lDestroyPositions = null;
+			com.alvoria.anno.map.BlockVO lBlock = null;
 			int lGridIdx = 0;
 			com.alvoria.anno.go.IsoElement isoElement = null;
 			lSplitingBlockingDefinition = com.alvoria.anno.building.BuildingDefinitionVO.getBlockingDefinitionFromName(_blockingDefinitionName);
 			if (flash.Object.AreNotEqual(lSplitingBlockingDefinition, null)) {
 				com.alvoria.anno.blocking.Blocking.calculateOptimizedGridBlocking(lSplitingBlockingDefinition);
 				{
-					System.Collections.Generic.List<com.alvoria.anno.map.BlockVO>.Enumerator d = flash.Object.GetForEachEnumerator<com.alvoria.anno.map.BlockVO>(lSplitingBlockingDefinition.blocks);
-					while (flash.Object.GetValueFromEnumerator(ref d, ref lDestroyPositions)) {
+					System.Collections.Generic.List<com.alvoria.anno.map.BlockVO>.Enumerator blockEnumerator = flash.Object.GetForEachEnumerator<com.alvoria.anno.map.BlockVO>(lSplitingBlockingDefinition.blocks);
+					while (flash.Object.GetValueFromEnumerator(ref blockEnumerator, ref lBlock)) {
 						// Offset of a block depends on whether the source row (_srcGrid >> 7) is
 						// even or odd, because the iso map staggers alternate rows.
-						lGridIdx = flash.Object.@int(_srcGrid + (lDestroyPositions.getEvenUnevenGridIDX(_srcGrid >> 7)));
+						lGridIdx = _srcGrid + lBlock.getEvenUnevenGridIDX(_srcGrid >> 7);
 						isoElement = @global.ui.mIsoDataMap.mIsoMap_list[lGridIdx];
 						// Unblocks the cell by giving back its saved field type from the backup;
 						// this requires createBackupBlockingAndBlockAll to have run first, since
@@ -524,8 +524,8 @@ namespace com.alvoria.anno.advisor {
 			int lGrid = 0;
 			if (flash.Object.AreNotEqual(mUnBlockedElements, null)) {
 				{
-					System.Collections.Generic.List<int>.Enumerator b = flash.Object.GetForEachEnumerator<int>(mUnBlockedElements);
-					while (flash.Object.GetValueFromEnumerator(ref b, ref lGrid)) {
+					System.Collections.Generic.List<int>.Enumerator unblockedGridEnumerator = flash.Object.GetForEachEnumerator<int>(mUnBlockedElements);
+					while (flash.Object.GetValueFromEnumerator(ref unblockedGridEnumerator, ref lGrid)) {
 						// Copies the live field type of each unblocked cell into the backup, so a
 						// building placed there during the advisor step is kept after restore.
 						mIsoMapBackupBlockingVO.setFieldTypeByGridIndex(lGrid, @global.ui.mIsoDataMap.mIsoMap_list[lGrid].mFieldType);
@@ -537,8 +537,8 @@ namespace com.alvoria.anno.advisor {
 		}
 		
 		private static void createBackupBlockingAndBlockAll() {
-			int a = 0;
-			int b = 0;
+			int row = 0;
+			int column = 0;
 			int lGridIdx = 0;
 			com.alvoria.anno.go.IsoElement isoElement = null;
 			// Cells unblocked for the previous definition must be written back into the backup
@@ -549,17 +549,17 @@ namespace com.alvoria.anno.advisor {
 				mIsoMapBackupBlockingVO = new com.alvoria.anno.island.IsoMapVO();
 				mIsoMapBackupBlockingVO.fieldTypeBitmap = new flash.Vector<int>(4096);
 				{
-					a = 6;
+					row = 6;
 					// The backup is taken only once while mIsoMapBackupBlockingVO is null, so a
 					// second activation keeps the first, true field types instead of saving the
 					// already blocked state.
-					for (; a <= 251; a = (int) (a + 1)) {
+					for (; row <= 251; row = row + 1) {
 						// Grid index packs row and column as (row << 7) + column, so each row
 						// holds 128 cells; rows 6 to 251 and columns 4 to 126 are covered, leaving
 						// the outer margin untouched.
-						lGridIdx = (a << 7) + 4;
-						b = 4;
-						for (; b < 127; b = (int) (b + 1)) {
+						lGridIdx = (row << 7) + 4;
+						column = 4;
+						for (; column < 127; column = column + 1) {
 							isoElement = @global.ui.mIsoDataMap.mIsoMap_list[lGridIdx];
 							mIsoMapBackupBlockingVO.setFieldTypeByGridIndex(lGridIdx, isoElement.mFieldType);
 							isoElement.mFieldType = com.alvoria.anno.island.FieldType.Blocked;
@@ -572,8 +572,8 @@ namespace com.alvoria.anno.advisor {
 		
 		
 		private static void restoreBlocking() {
-			int a = 0;
-			int b = 0;
+			int row = 0;
+			int column = 0;
 			int lGridIdx = 0;
 			com.alvoria.anno.go.IsoElement isoElement = null;
 			// Sync the unblocked cells into the backup before restoring, so changes the player
@@ -581,14 +581,14 @@ namespace com.alvoria.anno.advisor {
 			copyBlockingFromPreviousBlockingDefinitionIntoBackupBlocking();
 			if (flash.Object.AreNotEqual(mIsoMapBackupBlockingVO, null)) {
 				{
-					a = 6;
-					for (; a <= 251; a = (int) (a + 1)) {
+					row = 6;
+					for (; row <= 251; row = row + 1) {
 						// Must walk exactly the same rows and columns as
 						// createBackupBlockingAndBlockAll, or cells outside the backed up range
 						// would be overwritten with values that were never saved.
-						lGridIdx = (a << 7) + 4;
-						b = 4;
-						for (; b < 127; b = (int) (b + 1)) {
+						lGridIdx = (row << 7) + 4;
+						column = 4;
+						for (; column < 127; column = column + 1) {
 							isoElement = @global.ui.mIsoDataMap.mIsoMap_list[lGridIdx];
 							isoElement.mFieldType = mIsoMapBackupBlockingVO.getFieldTypeByGridIndex(lGridIdx);
 							++lGridIdx;
@@ -612,8 +612,8 @@ namespace com.alvoria.anno.advisor {
 			if (flash.Object.AreEqual(mCurrentMarkerDefinition, null)) {
 				return;
 			}
-			// Falls back to cycling arrow positions only when no type 6 action handled the press.
-			if (executeAdvisorActionAdvisorDefinitionsForType(6) == false) {
+			// Falls back to cycling arrow positions only when no goto-button action handled the press.
+			if (executeAdvisorActionAdvisorDefinitionsForType(ActionAdvisorDefinition.TYPE_ADVISOR_GOTO_BUTTON_CLICKED) == false) {
 				if (mCurrentMarkerDefinition.mAdvisorPositionDefinition.Length > 0) {
 					@global.ui.mMapMarkerManager.gotoNextPosition();
 				}
@@ -627,7 +627,7 @@ namespace com.alvoria.anno.advisor {
 			if (flash.Object.AreEqual(mCurrentMarkerDefinition, null)) {
 				return;
 			}
-			executeAdvisorActionAdvisorDefinitionsForType(2);
+			executeAdvisorActionAdvisorDefinitionsForType(ActionAdvisorDefinition.TYPE_STREET_PLACEMENT_CANCELED);
 			@global.ui.mMapMarkerManager.setAllGhostStreetMapMakerElementsToInvisible();
 		}
 		
@@ -638,7 +638,7 @@ namespace com.alvoria.anno.advisor {
 			if (flash.Object.AreEqual(mCurrentMarkerDefinition, null)) {
 				return;
 			}
-			executeAdvisorActionAdvisorDefinitionsForType(3);
+			executeAdvisorActionAdvisorDefinitionsForType(ActionAdvisorDefinition.TYPE_STREET_START_POSITION_CANCELED);
 		}
 		
 		/**
@@ -648,7 +648,7 @@ namespace com.alvoria.anno.advisor {
 			if (flash.Object.AreEqual(mCurrentMarkerDefinition, null)) {
 				return;
 			}
-			executeAdvisorActionAdvisorDefinitionsForType(5);
+			executeAdvisorActionAdvisorDefinitionsForType(ActionAdvisorDefinition.TYPE_BUILDING_PLACEMENT_CANCELED);
 		}
 		
 		/**
@@ -681,21 +681,21 @@ namespace com.alvoria.anno.advisor {
 			if (flash.Object.AreEqual(mCurrentMarkerDefinition, null)) {
 				return;
 			}
-			executeAdvisorActionAdvisorDefinitionsForType(4);
+			executeAdvisorActionAdvisorDefinitionsForType(ActionAdvisorDefinition.TYPE_BUILDING_PLACED);
 		}
 		
 		public static void streetStartPointSet(int _grid) {
 			if (flash.Object.AreEqual(mCurrentMarkerDefinition, null)) {
 				return;
 			}
-			executeAdvisorActionAdvisorDefinitionsForType(0);
+			executeAdvisorActionAdvisorDefinitionsForType(ActionAdvisorDefinition.TYPE_STREET_START_POSITION_SET);
 		}
 		
 		public static void placedNewStreet() {
 			if (flash.Object.AreEqual(mCurrentMarkerDefinition, null)) {
 				return;
 			}
-			executeAdvisorActionAdvisorDefinitionsForType(1);
+			executeAdvisorActionAdvisorDefinitionsForType(ActionAdvisorDefinition.TYPE_STREET_END_POSITION_SET);
 		}
 		
 		// /////////////////////////////////////////////////////////////
@@ -759,8 +759,8 @@ namespace com.alvoria.anno.advisor {
 			lAtLeastOneRestrictionFound = false;
 			lSelectedBuildingMatchWithRestriction = false;
 			{
-				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator b = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(mCurrentMarkerDefinition.mAdvisorPositionDefinition);
-				while (flash.Object.GetValueFromEnumerator(ref b, ref lCurrentAdvisorPositionDefinition)) {
+				System.Collections.Generic.List<AdvisorPositionDefinition>.Enumerator positionEnumerator = flash.Object.GetForEachEnumerator<AdvisorPositionDefinition>(mCurrentMarkerDefinition.mAdvisorPositionDefinition);
+				while (flash.Object.GetValueFromEnumerator(ref positionEnumerator, ref lCurrentAdvisorPositionDefinition)) {
 					// If any definition has a ghost building cell, a building may only go on one
 					// of those exact cells.
 					if (lCurrentAdvisorPositionDefinition.restrictGhostBuildingGrid != 0) {
@@ -797,8 +797,8 @@ namespace com.alvoria.anno.advisor {
 					_blocked = 1;
 				}
 				{
-					System.Collections.Generic.List<flash.Object>.Enumerator b = flash.Object.GetForEachEnumerator<flash.Object>(_blockingList);
-					while (flash.Object.GetValueFromEnumerator(ref b, ref lBlocking)) {
+					System.Collections.Generic.List<flash.Object>.Enumerator blockingEnumerator = flash.Object.GetForEachEnumerator<flash.Object>(_blockingList);
+					while (flash.Object.GetValueFromEnumerator(ref blockingEnumerator, ref lBlocking)) {
 						if (com.alvoria.anno.blocking.Blocking.checkIfPositionIsBlockedByAnyBlocking(flash.Object.@string(((flash.Object)lBlocking)["blocking"]), flash.Object.@int(((flash.Object)lBlocking)["grid"])) == false) {
 							_blocked = 0;
 							break;
@@ -815,13 +815,13 @@ namespace com.alvoria.anno.advisor {
 		// called by cursor if click is positioned on a gridpostion
 		// </summary>
 		public static bool doesAdvisorAllowMouseClick(int _grid) {
-			com.alvoria.anno.component.ComponentVO lProductionRoomsAchievementData = null;
+			com.alvoria.anno.component.ComponentVO lDisableBlockingAchievement = null;
 			if (flash.Object.AreEqual(mCurrentMarkerDefinition, null)) {
 				return true;
 			}
-			lProductionRoomsAchievementData = @global.ui.mComponentController_Zone.getComponentDataForName(com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT, "DisableDynamicAdvisorBlocking");
-			if (flash.Object.AreNotEqual(lProductionRoomsAchievementData, null)) {
-				// if production rooms achievement.updatable = false; disable the blocking for players
+			lDisableBlockingAchievement = @global.ui.mComponentController_Zone.getComponentDataForName(com.alvoria.anno.components.ComponentTypes.ACHIEVEMENT, "DisableDynamicAdvisorBlocking");
+			if (flash.Object.AreNotEqual(lDisableBlockingAchievement, null)) {
+				// if the achievement is present, disable the blocking for players
 				return true;
 			}
 			// check if there is an valid defenition
@@ -854,8 +854,8 @@ namespace com.alvoria.anno.advisor {
 			}
 			l_return = false;
 			{
-				System.Collections.Generic.List<ActionAdvisorDefinition>.Enumerator b = flash.Object.GetForEachEnumerator<ActionAdvisorDefinition>(mCurrentMarkerDefinition.mActionAdvisorDefinition);
-				while (flash.Object.GetValueFromEnumerator(ref b, ref l_actionAdvisorDefinition)) {
+				System.Collections.Generic.List<ActionAdvisorDefinition>.Enumerator actionEnumerator = flash.Object.GetForEachEnumerator<ActionAdvisorDefinition>(mCurrentMarkerDefinition.mActionAdvisorDefinition);
+				while (flash.Object.GetValueFromEnumerator(ref actionEnumerator, ref l_actionAdvisorDefinition)) {
 					if (l_actionAdvisorDefinition.type == _type) {
 						l_allowAction = true;
 						if (flash.Object.AreNotEqual(l_actionAdvisorDefinition.conditionBlocked, null) && checkIfBlockingListIsfBlocked(l_actionAdvisorDefinition.conditionBlocked, -1) == 0) {
@@ -889,8 +889,8 @@ namespace com.alvoria.anno.advisor {
 								l_highlightingElements = com.alvoria.anno.highlightSystem.HighlightManager.getHighlightingElements();
 								if (l_highlightingElements.Length > 0) {
 									{
-										System.Collections.Generic.List<com.alvoria.anno.highlightSystem.HighlightDefinitionElement>.Enumerator d = flash.Object.GetForEachEnumerator<com.alvoria.anno.highlightSystem.HighlightDefinitionElement>(l_highlightingElements);
-										while (flash.Object.GetValueFromEnumerator(ref d, ref l_element)) {
+										System.Collections.Generic.List<com.alvoria.anno.highlightSystem.HighlightDefinitionElement>.Enumerator highlightElementEnumerator = flash.Object.GetForEachEnumerator<com.alvoria.anno.highlightSystem.HighlightDefinitionElement>(l_highlightingElements);
+										while (flash.Object.GetValueFromEnumerator(ref highlightElementEnumerator, ref l_element)) {
 											l_highlightComponent = l_element.mGuiHighlightElement.mUIComponent;
 											l_key = com.alvoria.anno.gui.model.RegisterElementProxy.retrieveGuiHighlightKey(l_highlightComponent);
 											// The key "<>" allows a click on every highlighted
