@@ -35,7 +35,7 @@ namespace com.alvoria.anno.advisor
 			string variantBlocking = null;
 			string blocking = null;
 			string definitionName = null;
-			string text = string.Empty;
+			string advisorId = string.Empty;
 			
 			flash.net.URLLoader loader = _event.target as flash.net.URLLoader;
 			
@@ -44,20 +44,20 @@ namespace com.alvoria.anno.advisor
 				try {
 					AdvisorSettings advisorSettings = AdvisorSettings.readFromXmlString(loader.text);
 					
-					// x is declared outside both loops, so its value carries from one marker to
-					// the next.
-					int x = 0;
+					// The ghost building grid is declared outside both loops, so its value carries
+					// from one marker to the next.
+					int ghostBuildingGrid = 0;
 					
 					foreach (AdvisorSettingsInternal.Advisors advisorsData in advisorSettings.Advisors)
 					{
 						foreach (AdvisorSettingsInternal.Advisor advisorData in advisorsData.Advisor)
 						{
 							AdvisorDefinition advisorDefinition		= new AdvisorDefinition();
-							// The id is kept in text so the error message can name the advisor
-							// that was being parsed when parsing failed.
-							text = advisorData.id;
+							// The id is kept outside the loops so the error message can name the
+							// advisor that was being parsed when parsing failed.
+							advisorId = advisorData.id;
 							
-							advisorDefinition.mId = text;
+							advisorDefinition.mId = advisorId;
 							
 							if (advisorData.hasOwnProperty("@groupID")) 					advisorDefinition.mGroupID 					= advisorData.groupID;
 							if (advisorData.hasOwnProperty("@canBeMinimized")) 				advisorDefinition.mCanBeMinimized 			= Parse.parseBoolean(advisorData.canBeMinimized);
@@ -88,7 +88,7 @@ namespace com.alvoria.anno.advisor
 									// For "5000,house,2" the grid is 5000, the placing building is
 									// "house" and the blocking is "house_2".
 									flash.Array splitGhostBuilding = flash.String.split(restrictGhostBuilding, ",");
-									x = flash.Object.parseInt(splitGhostBuilding[0]);
+									ghostBuildingGrid = flash.Object.parseInt(splitGhostBuilding[0]);
 									if (splitGhostBuilding.length == 2) {
 										definitionName = splitGhostBuilding[1] as string;
 										blocking = definitionName;
@@ -98,13 +98,13 @@ namespace com.alvoria.anno.advisor
 										definitionName = splitGhostBuilding[1] as string;
 										blocking = definitionName + "_" + splitGhostBuilding[2];
 									}
-									advisorPositionMarker.restrictGhostBuildingGrid		= x;
+									advisorPositionMarker.restrictGhostBuildingGrid		= ghostBuildingGrid;
 									advisorPositionMarker.restrictGhostBuilding			= blocking;
 									advisorPositionMarker.restrictPlacingBuilding		= definitionName;
 									buildingDefinitionVO								= GameSettingsVO.getBuildingDefinitionVO(definitionName);
 									variantBlocking										= Building.getBlockingNameForVariantion(blocking, buildingDefinitionVO);
 									advisorPositionMarker.restrictPlacingGrid			= new flash.Vector<flash.Object>();
-									putGridAndBlockingInAnObject(x, variantBlocking, advisorPositionMarker.restrictPlacingGrid);
+									putGridAndBlockingInAnObject(ghostBuildingGrid, variantBlocking, advisorPositionMarker.restrictPlacingGrid);
 								}
 								if (positionData.hasOwnProperty("@restrictGhostStreet"))				
 								{
@@ -127,7 +127,7 @@ namespace com.alvoria.anno.advisor
 									buildingDefinitionVO							= GameSettingsVO.getBuildingDefinitionVO(definitionName);
 									variantBlocking									= Building.getBlockingNameForVariantion(blocking, buildingDefinitionVO);
 									advisorPositionMarker.restrictPlacingGrid		= new flash.Vector<flash.Object>();
-									putGridAndBlockingInAnObject(x, variantBlocking, advisorPositionMarker.restrictPlacingGrid);
+									putGridAndBlockingInAnObject(ghostBuildingGrid, variantBlocking, advisorPositionMarker.restrictPlacingGrid);
 								}
 								if (positionData.hasOwnProperty("@restrictPlacingStreet"))   	{
 									StreetDefinitionVO streetDefinitionVO = new StreetDefinitionVO();
@@ -214,7 +214,7 @@ namespace com.alvoria.anno.advisor
 						}
 					}
 				} catch (System.Exception ex) {
-					ErrorMessages.showErrorMessage("Error parsing advisor_settings.xml: " + ex + " in Advisor: " + text);
+					ErrorMessages.showErrorMessage("Error parsing advisor_settings.xml: " + ex + " in Advisor: " + advisorId);
 				} 
 			}
 			// This runs even when parsing was skipped in the editor or stopped by an exception, so
@@ -239,7 +239,7 @@ namespace com.alvoria.anno.advisor
 		/// </summary>
 		private static void parseGridAndPositionFromStringAndPutThemInAnObject(string _str, flash.Vector<flash.Object> _list)
 		{
-			int g;
+			int grid;
 			flash.Array blockingGrids			= flash.String.split(_str, ",");
 			string blocking 					= flash.Object.@string((string)null);
 			
@@ -255,8 +255,8 @@ namespace com.alvoria.anno.advisor
 					// previous position is pushed again.
 					int currDist = int.MaxValue;
 					int currStreetPos = 0;
-					g = from;
-					_list.push(new flash.AssociativeArray { flash.Object.MakePair("grid", g), flash.Object.MakePair("blocking", "1x1") });
+					grid = from;
+					_list.push(new flash.AssociativeArray { flash.Object.MakePair("grid", grid), flash.Object.MakePair("blocking", "1x1") });
 					// Greedy walk: each step moves to whichever of the 8 neighbours is closest to
 					// the target. It stops once the target is reached and takes at most 32 steps,
 					// so a longer range ends short of the target.
@@ -264,7 +264,7 @@ namespace com.alvoria.anno.advisor
 					{
 						for (int dir = 0; dir < 8; ++dir)
 						{
-							int neighbourPos = Calculations.moveStreetGridToDir8(g, dir);
+							int neighbourPos = Calculations.moveStreetGridToDir8(grid, dir);
 							int dist = Calculations.getGridDistance(neighbourPos, to);
 							if (dist < currDist)
 							{
@@ -273,7 +273,7 @@ namespace com.alvoria.anno.advisor
 							}
 						}
 						_list.push(new flash.AssociativeArray { flash.Object.MakePair("grid", currStreetPos), flash.Object.MakePair("blocking", "1x1") });
-						g = currStreetPos;
+						grid = currStreetPos;
 						if (currStreetPos == to) {
 							break;
 						}
@@ -282,8 +282,8 @@ namespace com.alvoria.anno.advisor
 				if (s.IndexOf('x') != -1) {
 					blocking = s;
 				} else {
-					g = flash.Object.parseInt(s);
-					_list.push(new flash.AssociativeArray { flash.Object.MakePair("grid", g), flash.Object.MakePair("blocking", blocking) });
+					grid = flash.Object.parseInt(s);
+					_list.push(new flash.AssociativeArray { flash.Object.MakePair("grid", grid), flash.Object.MakePair("blocking", blocking) });
 				}
 			}
 		}
@@ -294,7 +294,7 @@ namespace com.alvoria.anno.advisor
 		/// </summary>
 		private static void parseGridAndPositionFromStringAndPutThemInAnGridObject(string _str, flash.Object _grids)
 		{
-			int g;
+			int grid;
 			flash.Array blockingGrids			= flash.String.split(_str, ",");
 			string blocking 					= flash.Object.@string((string)null);
 			
@@ -307,15 +307,15 @@ namespace com.alvoria.anno.advisor
 					int to = Misc.ParseInt(splitRange[1]);
 					int currDist = int.MaxValue;
 					int currStreetPos = 0;
-					g = from;
-					putBlockingInGridsObject(g, "1x1", _grids);
+					grid = from;
+					putBlockingInGridsObject(grid, "1x1", _grids);
 					// The walk has the same 32-step cap and carried-over distance as in the list
 					// version.
 					for (int step = 0; step < 32; ++step)
 					{
 						for (int dir = 0; dir < 8; ++dir)
 						{
-							int neighbourPos = Calculations.moveStreetGridToDir8(g, dir);
+							int neighbourPos = Calculations.moveStreetGridToDir8(grid, dir);
 							int dist = Calculations.getGridDistance(neighbourPos, to);
 							if (dist < currDist)
 							{
@@ -324,7 +324,7 @@ namespace com.alvoria.anno.advisor
 							}
 						}
 						putBlockingInGridsObject(currStreetPos, "1x1", _grids);
-						g = currStreetPos;
+						grid = currStreetPos;
 						if (currStreetPos == to) {
 							break;
 						}
@@ -333,8 +333,8 @@ namespace com.alvoria.anno.advisor
 				if (s.IndexOf('x') != -1) {
 					blocking = s;
 				} else {
-					g = flash.Object.parseInt(s);
-					putBlockingInGridsObject(g, blocking, _grids);
+					grid = flash.Object.parseInt(s);
+					putBlockingInGridsObject(grid, blocking, _grids);
 				}
 			}
 		}
@@ -356,7 +356,7 @@ namespace com.alvoria.anno.advisor
 					// Each block offset depends on _grid >> 7, the index shifted right by seven
 					// bits, through the even/uneven lookup. Offsets are added to the base grid, so
 					// the same blocking can cover different cells on different rows.
-					int pos = flash.Object.@int(_grid + block.getEvenUnevenGridIDX(_grid >> 7));
+					int pos = _grid + block.getEvenUnevenGridIDX(_grid >> 7);
 					_grids[pos] = true;
 				}
 			}
