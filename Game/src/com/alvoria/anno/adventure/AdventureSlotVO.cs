@@ -9,11 +9,9 @@ namespace com.alvoria.anno.adventure {
 	    /// </summary>
 	    public virtual Vector<FertilityType> getAvailableFertilities() {
 			Vector<FertilityType> fertilities = null;
-			FertilityType fertility = null;
 			fertilities = new Vector<FertilityType>();
-			foreach (FertilityType candidate in FertilityType.values())
+			foreach (FertilityType fertility in FertilityType.values())
 			{
-				fertility = candidate;
 				if (isFertilityAvailable(fertility))
 				{
 					fertilities.push(fertility);

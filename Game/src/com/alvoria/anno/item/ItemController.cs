@@ -101,10 +101,10 @@ namespace com.alvoria.anno.item
 
                 // System items are attached to buildings without counting as effects, so only
                 // non-system children block an exclusive item.
-                Vector<ComponentVO> childrenEntityNrs = global.ui.mComponentController.getChildren(ComponentTypes.ITEM, _componentVO.entityNr);
-                foreach (ComponentVO childBuildingEntityNr in childrenEntityNrs)
+                Vector<ComponentVO> childItems = global.ui.mComponentController.getChildren(ComponentTypes.ITEM, _componentVO.entityNr);
+                foreach (ComponentVO childItem in childItems)
                 {
-                    ItemVO item = childBuildingEntityNr as ItemVO;
+                    ItemVO item = childItem as ItemVO;
                     if (!item.systemItem)
                     {
                         return ErrorCodes.ITEM_APPLIANCE_HAS_EFFECTS;
@@ -313,10 +313,10 @@ namespace com.alvoria.anno.item
             int currentItemsOfCategory = 0;
             // Counts the ship's attached items of the same ShipItemType as the new item. Slots are
             // limited per type, not in total.
-            Vector<ComponentVO> childrenEntityNrs = global.ui.mComponentController_Zone.getChildren(ComponentTypes.ITEM, _shipVO.entityNr);
-            foreach (ComponentVO childEntityNr in childrenEntityNrs)
+            Vector<ComponentVO> childItems = global.ui.mComponentController_Zone.getChildren(ComponentTypes.ITEM, _shipVO.entityNr);
+            foreach (ComponentVO childItem in childItems)
             {
-                ItemVO itemVO = childEntityNr as ItemVO;
+                ItemVO itemVO = childItem as ItemVO;
                 ShipItemType type = ShipController.getItemType(itemVO);
                 if (Object.AreEqual(type, itemType))
                 {
@@ -374,8 +374,8 @@ namespace com.alvoria.anno.item
             returnValue = TargetType.Building;
             foreach (ActionVO itemAction in _itemVO.getItemDefinitionVO().actions)
             {
-                string action = itemAction.getActionDefinition().name;
-                switch (action)
+                string actionName = itemAction.getActionDefinition().name;
+                switch (actionName)
                 {
                     case "AddInhabitant":
                         // The citizen name is kept in a static field, so it stays set after this
@@ -414,8 +414,8 @@ namespace com.alvoria.anno.item
             returnValue = TargetType.Building;
             foreach (ActionVO itemAction in _itemVO.getItemDefinitionVO().actions)
             {
-                string action = itemAction.getActionDefinition().name;
-                switch (action)
+                string actionName = itemAction.getActionDefinition().name;
+                switch (actionName)
                 {
                     case "AddEffect":
                         return _buildingVO;
@@ -445,8 +445,8 @@ namespace com.alvoria.anno.item
             returnValue = TargetType.Building;
             foreach (ActionVO itemAction in _itemVO.getItemDefinitionVO().actions)
             {
-                string action = itemAction.getActionDefinition().name;
-                switch (action)
+                string actionName = itemAction.getActionDefinition().name;
+                switch (actionName)
                 {
                     case "AddEffect":
                         return _buildingVO;
@@ -582,8 +582,8 @@ namespace com.alvoria.anno.item
             Object returnValue = TargetType.Deposit;
             foreach (ActionVO itemAction in itemVO.getItemDefinitionVO().actions)
             {
-                string action = itemAction.getActionDefinition().name;
-                switch (action)
+                string actionName = itemAction.getActionDefinition().name;
+                switch (actionName)
                 {
                     case "FillDeposit":
                         string depositName = itemVO.getValue(itemAction, "deposit");
@@ -611,19 +611,19 @@ namespace com.alvoria.anno.item
         public static string getFirstParameter(ItemVO itemVO)
         {
             ItemDefinitionVO itemDefinitionVO = itemVO.getItemDefinitionVO();
-            ActionValuesVO execute = itemDefinitionVO.findParameterByIndex(1);
-            if (execute == null)
+            ActionValuesVO parameterDefinition = itemDefinitionVO.findParameterByIndex(1);
+            if (parameterDefinition == null)
             {
                 // This sentinel string is returned instead of null when the definition has no
                 // parameter at index 1.
                 return "NoParameterFound";
             }
-            string value = itemVO.getParameter(execute.parameter);
+            string value = itemVO.getParameter(parameterDefinition.parameter);
             if (value != null)
             {
                 return value;
             }
-            return execute.value;
+            return parameterDefinition.value;
         }
 
         /// <summary>
@@ -691,13 +691,13 @@ namespace com.alvoria.anno.item
             }
             // The definition's general values are compared in both cases, using only the first
             // item's definition.
-            foreach (ActionValuesVO error in firstDef.generalValues)
+            foreach (ActionValuesVO generalValue in firstDef.generalValues)
             {
-                if (error.ignoreForStacking != false || Object.AreEqual(error.parameter, null) || Object.AreEqual(error.parameter.Length, 0))
+                if (generalValue.ignoreForStacking != false || Object.AreEqual(generalValue.parameter, null) || Object.AreEqual(generalValue.parameter.Length, 0))
                 {
                     continue;
                 }
-                if (!checkParameter(_first, _second, error.parameter))
+                if (!checkParameter(_first, _second, generalValue.parameter))
                 {
                     return false;
                 }
@@ -721,16 +721,16 @@ namespace com.alvoria.anno.item
                 }
                 foreach (ActionValuesVO value in firstAction.values)
                 {
-                    string deposit = _first.getValue(firstAction, value.name);
-                    string secondDeposit = _second.getValue(secondAction, value.name);
-                    if (Object.AreEqual(deposit, null) || Object.AreEqual(deposit.Length, 0))
+                    string firstValue = _first.getValue(firstAction, value.name);
+                    string secondValue = _second.getValue(secondAction, value.name);
+                    if (Object.AreEqual(firstValue, null) || Object.AreEqual(firstValue.Length, 0))
                     {
-                        if (Object.AreNotEqual(secondDeposit, null) && Object.AreNotEqual(secondDeposit.Length, 0))
+                        if (Object.AreNotEqual(secondValue, null) && Object.AreNotEqual(secondValue.Length, 0))
                         {
                             return false;
                         }
                     }
-                    else if (deposit != secondDeposit)
+                    else if (firstValue != secondValue)
                     {
                         return false;
                     }
@@ -772,8 +772,8 @@ namespace com.alvoria.anno.item
             {
                 return null;
             }
-            string localreturnString = string.Empty;
-            string loottablelabel = string.Empty;
+            string contentString = string.Empty;
+            string entryContent = string.Empty;
             Vector<LoottableVO> tables = tableDef.loottables;
             foreach (LoottableVO loottable in tables)
             {
@@ -786,28 +786,28 @@ namespace com.alvoria.anno.item
                     if (description.data.getItemDefinition().name == _source)
                     {
 
-                        if (localreturnString != string.Empty)
+                        if (contentString != string.Empty)
                         {
-                            localreturnString = "|" + localreturnString;
+                            contentString = "|" + contentString;
                         }
-                        localreturnString = "returns" + localreturnString;
+                        contentString = "returns" + contentString;
                     }
                     else if (description.prio < 0)
                     {
-                        loottablelabel = creatContentString(description.data);
-                        if (Object.AreNotEqual(loottablelabel, null))
+                        entryContent = creatContentString(description.data);
+                        if (Object.AreNotEqual(entryContent, null))
                         {
-                            if (localreturnString != string.Empty)
+                            if (contentString != string.Empty)
                             {
-                                localreturnString += "|";
+                                contentString += "|";
                             }
 
-                            localreturnString += loottablelabel;
+                            contentString += entryContent;
                         }
                     }
                 }
             }
-            return localreturnString;
+            return contentString;
         }
 
         /// <summary>
@@ -838,9 +838,9 @@ namespace com.alvoria.anno.item
                         string tableName = itemData.getParameter("table");
                         if (itemData.getParameter("showContent") == "true")
                         {
-                            string returnText = creatContentStringForLoottable(tableName);
-                            returnString += returnText;
-                            if (Object.AreNotEqual(returnText, null) && returnText != string.Empty)
+                            string tableContent = creatContentStringForLoottable(tableName);
+                            returnString += tableContent;
+                            if (Object.AreNotEqual(tableContent, null) && tableContent != string.Empty)
                             {
                                 returnString += "|";
                             }
@@ -859,24 +859,24 @@ namespace com.alvoria.anno.item
                         switch (action.getActionDefinition().name)
                         {
                             case "AddGood":
-                                string paramGetter = string.Empty;
+                                string goodName = string.Empty;
                                 // The item's own "good" parameter wins. Otherwise the last "good"
                                 // value in the action's defaults is used.
                                 if (Object.AreNotEqual(itemData.getParameter("good"), null))
                                 {
-                                    paramGetter = itemData.getParameter("good");
+                                    goodName = itemData.getParameter("good");
                                 }
                                 else
                                 {
-                                    foreach (ActionValuesVO query in action.values)
+                                    foreach (ActionValuesVO actionValue in action.values)
                                     {
-                                        if (query.name == "good")
+                                        if (actionValue.name == "good")
                                         {
-                                            paramGetter = query.value;
+                                            goodName = actionValue.value;
                                         }
                                     }
                                 }
-                                returnString += paramGetter;
+                                returnString += goodName;
                                 break;
                             case "AddGenericCurrency":
                                 // Always reads the first value of the first action, whatever
@@ -1066,8 +1066,8 @@ namespace com.alvoria.anno.item
         /// </summary>
         public static int evaluateItemType(ItemGVO itemGVO)
         {
-            string firstIndex = flash.String.split(itemGVO.content, ":")[0] as string;
-            switch (firstIndex)
+            string actionName = flash.String.split(itemGVO.content, ":")[0] as string;
+            switch (actionName)
             {
                 case "AddGood":
                     return 4;

@@ -81,20 +81,18 @@ namespace com.alvoria.anno.item
 		public virtual string getParameterString()
 		{
 			string parameterString = null;
-			ItemParameterVO parameter = null;
 			
 			parameterString = string.Empty;
 			
-			foreach (ItemParameterVO enumerator_parameter in this.parameter)
+			foreach (ItemParameterVO itemParameter in this.parameter)
 			{
-				parameter = enumerator_parameter;
 				if (parameterString.Length > 0)
 				{
 					// use ':' as delimiter here. The server expects ':'
 					parameterString += ":";
 				}
 				
-				parameterString += parameter.name + "=" + parameter.value;
+				parameterString += itemParameter.name + "=" + itemParameter.value;
 			}
 			
 			return parameterString;
@@ -172,11 +170,8 @@ namespace com.alvoria.anno.item
 		/// </summary>
 		public virtual string getParameter(string _parameterName)
 		{
-			ItemParameterVO itemParameter = null;
-			
-			foreach (ItemParameterVO enumerator_itemParameter in this.parameter)
+			foreach (ItemParameterVO itemParameter in this.parameter)
 			{
-				itemParameter = enumerator_itemParameter;
 				if (itemParameter.name == _parameterName)
 				{
 					return itemParameter.value;
@@ -193,12 +188,10 @@ namespace com.alvoria.anno.item
 		/// </summary>
 		public virtual string getValue(ActionVO _action, string _valueName)
 		{
-			ActionValuesVO value = null;
 			string valueString = null;
 			
-			foreach (ActionValuesVO enumerator_value in _action.values)
+			foreach (ActionValuesVO value in _action.values)
 			{
-				value = enumerator_value;
 				if (value.name == _valueName)
 				{
 					if (value.parameter == null)
