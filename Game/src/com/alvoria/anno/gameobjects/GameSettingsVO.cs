@@ -339,7 +339,7 @@ namespace com.alvoria.anno.gameobjects
 					float normalized = 0;
 					if (productionChainPair.Value.productionTime > 0) {
 						// Float division, so 30/20 yields 1.5 rather than the truncated 1.
-						normalized = ((float)(productionChainPair.Value.productionTime / (float)lowestProductionTime)) * scale;
+						normalized = (productionChainPair.Value.productionTime / (float)lowestProductionTime) * scale;
 					}
 					processingDictionary.Add (productionChainPair.Key, normalized);
 				}
@@ -390,9 +390,9 @@ namespace com.alvoria.anno.gameobjects
 		/// </summary>
 		public static IntermediateDefinitionVO getIntermediateDefinition (String _name)
 		{
-			foreach (IntermediateDefinitionVO iterator_intermediateDefinitionVO in mIntermediateDefintions) {
-				if (_name == iterator_intermediateDefinitionVO.name) {
-					return iterator_intermediateDefinitionVO;
+			foreach (IntermediateDefinitionVO intermediateDefinition in mIntermediateDefintions) {
+				if (_name == intermediateDefinition.name) {
+					return intermediateDefinition;
 				}
 			}
 			return null;
@@ -535,9 +535,9 @@ namespace com.alvoria.anno.gameobjects
 		/// </summary>
 		public static StreetDefinitionVO getStreetDefinitionForName (String _name)
 		{
-			foreach (StreetDefinitionVO progress in GameSettingsVO.map_StreetLevel_StreetDefinition.Values) {
-				if (progress.name == _name) {
-					return progress;
+			foreach (StreetDefinitionVO streetDefinition in GameSettingsVO.map_StreetLevel_StreetDefinition.Values) {
+				if (streetDefinition.name == _name) {
+					return streetDefinition;
 				}
 			}
 
@@ -796,16 +796,16 @@ namespace com.alvoria.anno.gameobjects
 			for (; i < len; i++) {
 				// One table is keyed by priorityId and the other by id, so the two tables need not
 				// share keys.
-				var AvatarCategory = (AvatarCategoryVO)readDynamicObject (input);
-				map_AvatarCategoryId_AvatarCategoryVO[AvatarCategory.priorityId] = AvatarCategory;
-				map_AvatarCategoryId_AvatarCategoryName[AvatarCategory.id] = AvatarCategory.name;
+				var avatarCategory = (AvatarCategoryVO)readDynamicObject (input);
+				map_AvatarCategoryId_AvatarCategoryVO[avatarCategory.priorityId] = avatarCategory;
+				map_AvatarCategoryId_AvatarCategoryName[avatarCategory.id] = avatarCategory.name;
 			}
 
 			len = input.readInt ();
 			i = 0;
 			for (; i < len; i++) {
-				var Street = (StreetDefinitionVO)readDynamicObject (input);
-				map_StreetLevel_StreetDefinition[Street.id] = Street;
+				var streetDefinition = (StreetDefinitionVO)readDynamicObject (input);
+				map_StreetLevel_StreetDefinition[streetDefinition.id] = streetDefinition;
 			}
 
 			len = input.readInt ();
@@ -893,8 +893,8 @@ namespace com.alvoria.anno.gameobjects
 			len = input.readInt ();
 			i = 0;
 			for (; i < len; i++) {
-				var intermediateDefinition = (TaskDefinitionVO)readDynamicObject (input);
-				mTaskDefinitions.push (intermediateDefinition);
+				var taskDefinition = (TaskDefinitionVO)readDynamicObject (input);
+				mTaskDefinitions.push (taskDefinition);
 			}
 
 			// Maps each task type to its main category. calculateShipCategory falls back to
@@ -1132,9 +1132,9 @@ namespace com.alvoria.anno.gameobjects
 		/// </summary>
 		public static TaskCategory calculateShipCategory (TaskType taskType)
 		{
-			var generalTaskVO = mMainTaskDefinitions[taskType] as TaskCategory;
-			if (generalTaskVO != null) {
-				return generalTaskVO;
+			var mainCategory = mMainTaskDefinitions[taskType] as TaskCategory;
+			if (mainCategory != null) {
+				return mainCategory;
 			}
 			return TaskCategory.NONE;
 		}
@@ -1186,13 +1186,13 @@ namespace com.alvoria.anno.gameobjects
 		#region special item definition getter
 		public static ItemDefinitionVO getItemDefinitionByBuildingId (String buildingId)
 		{
-			foreach (object anyone in map_ItemDefinitionID_ItemDefinition.Keys) {
-				ItemDefinitionVO iteratorItemDefinition = map_ItemDefinitionID_ItemDefinition [anyone] as ItemDefinitionVO;
-				ActionVO action = iteratorItemDefinition.findAction ("BuildBuilding");
+			foreach (object itemDefinitionId in map_ItemDefinitionID_ItemDefinition.Keys) {
+				ItemDefinitionVO itemDefinition = map_ItemDefinitionID_ItemDefinition [itemDefinitionId] as ItemDefinitionVO;
+				ActionVO action = itemDefinition.findAction ("BuildBuilding");
 				if (action != null) {
-					foreach (ActionValuesVO iteratorParameter in action.values) {
-						if (iteratorParameter.value == buildingId) {
-							return iteratorItemDefinition;
+					foreach (ActionValuesVO actionValue in action.values) {
+						if (actionValue.value == buildingId) {
+							return itemDefinition;
 						}
 					}
 				}
@@ -1208,10 +1208,10 @@ namespace com.alvoria.anno.gameobjects
 		{
 			if (readNullableObject (input)) {
 				int definitionId = input.readShort ();
-				VODynamicType obj = serializationFactory.instantiate (definitionId);
+				VODynamicType dynamicObject = serializationFactory.instantiate (definitionId);
 
-				obj.readExternal (input);
-				return obj;
+				dynamicObject.readExternal (input);
+				return dynamicObject;
 			}
 			return null;
 		}
