@@ -106,7 +106,7 @@ namespace com.alvoria.anno.nlib {
 		public void setContainer(SpriteLibContainer _container)
 		{
 			// A reference comparison; subtype and frame reset to 0 only on an actual change.
-			if ((object)_container != (object)mSpriteLibContainer)
+			if (_container != mSpriteLibContainer)
 			{
 				mSpriteLibContainer = _container;
 				setSubTypeAndFrame(0, 0);
@@ -240,9 +240,9 @@ namespace com.alvoria.anno.nlib {
 		public bool wasAnimateCalled()
 		{
 			// Reading the flag also clears it, so each animation is reported once.
-			bool r = mAnimateCalled;
+			bool wasCalled = mAnimateCalled;
 			mAnimateCalled = false;
-			return r;
+			return wasCalled;
 		}
 		
 		public bool animate(double deltaTicks)

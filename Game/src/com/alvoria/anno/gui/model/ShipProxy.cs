@@ -40,7 +40,7 @@ namespace com.alvoria.anno.gui.model
 		/// Also records this instance as the static instance. The sort orders ships by name and is
 		/// case-insensitive per the SortField flag.
 		/// </summary>
-		public ShipProxy() : base(NAME, (object)new mx.collections.ArrayList(null))
+		public ShipProxy() : base(NAME, new mx.collections.ArrayList(null))
 		{
 			mx.collections.ISort sort = null;
 			mx.collections.ISortField sortField = null;
@@ -71,7 +71,7 @@ namespace com.alvoria.anno.gui.model
 				ShipGVO ship = ships.getItemAt(i) as ShipGVO;
 				for (int cargocnt = 0; cargocnt < ship.cargo.Length; cargocnt++)
 				{
-					MarketHouseItemGVO obj = ship.cargo.getItemAt(cargocnt) as MarketHouseItemGVO;
+					MarketHouseItemGVO cargoitem = ship.cargo.getItemAt(cargocnt) as MarketHouseItemGVO;
 				}
 				for (int skillcnt = 0; skillcnt < ship.skillSlots.Length; skillcnt++)
 				{
@@ -121,8 +121,8 @@ namespace com.alvoria.anno.gui.model
 		[System.Diagnostics.Conditional("LOG_SHIP_DATA_ENABLED")]
 		public static void logShipsData()
 		{
-			ShipProxy proxy = (object)ApplicationFacade.getInstance().retrieveProxy(NAME) as ShipProxy;
-			if ((object)proxy != null)
+			ShipProxy proxy = ApplicationFacade.getInstance().retrieveProxy(NAME) as ShipProxy;
+			if (proxy != null)
 			{
 				proxy.doLogShipsData();
 			}
@@ -192,7 +192,7 @@ namespace com.alvoria.anno.gui.model
 					shipGVO.taskId = -1;
 					shipGVO.anchored = true;
 					shipGVO.taskTime = 0d;
-					ApplicationFacade.sendNotification("ShipChanged", (object)shipGVO.id, null);
+					ApplicationFacade.sendNotification("ShipChanged", shipGVO.id, null);
 				}
 			}
 		}
@@ -207,7 +207,7 @@ namespace com.alvoria.anno.gui.model
 			GenericShipTaskVO taskShipVO = null;
 			TaskDefinitionVO taskDefnVO = null;
 			GoodVO goods = null;
-			MarketHouseItemGVO mh_goods = null;
+			MarketHouseItemGVO marketHouseItem = null;
 			flash.Vector<ComponentVO> slots = null;
 			ComponentVO component = null;
 			ItemVO itemVO = null;
@@ -302,11 +302,11 @@ namespace com.alvoria.anno.gui.model
 			System.Collections.Generic.List<GoodVO>.Enumerator goodsEnumerator = flash.Object.GetForEachEnumerator<GoodVO>(ship.cargo);
 			while (flash.Object.GetValueFromEnumerator(ref goodsEnumerator, ref goods))
 			{
-				mh_goods = new MarketHouseItemGVO();
-				mh_goods.id = goods.id;
-				mh_goods.resource = goods.name;
-				mh_goods.amount = goods.amount;
-				shipGVO.cargo.addItem(mh_goods);
+				marketHouseItem = new MarketHouseItemGVO();
+				marketHouseItem.id = goods.id;
+				marketHouseItem.resource = goods.name;
+				marketHouseItem.amount = goods.amount;
+				shipGVO.cargo.addItem(marketHouseItem);
 				// The loaded amount is the sum of cargo amounts, truncated to int. It was reset to
 				// 0 above, so repeated updates do not pile up.
 				shipGVO.loaded += flash.Object.@int(goods.amount);
@@ -315,7 +315,7 @@ namespace com.alvoria.anno.gui.model
 			System.Collections.Generic.List<ComponentVO>.Enumerator slotEnumerator = flash.Object.GetForEachEnumerator<ComponentVO>(slots);
 			while (flash.Object.GetValueFromEnumerator(ref slotEnumerator, ref component))
 			{
-				itemVO = (object)component as ItemVO;
+				itemVO = component as ItemVO;
 				gvoItem = new ItemGVO(false);
 				gvoItem.id = itemVO.getItemDefinitionVO().id;
 				gvoItem.name = itemVO.getItemDefinitionVO().name;
@@ -382,21 +382,21 @@ namespace com.alvoria.anno.gui.model
 			{
 				ships.refresh();
 			}
-			ApplicationFacade.sendNotification("ShipChanged", (object)ship.entityNr, null);
+			ApplicationFacade.sendNotification("ShipChanged", ship.entityNr, null);
 		}
 		
 		public virtual void updateShipList(flash.Vector<ComponentVO> vec)
 		{
 			ComponentVO component = null;
-			ShipVO tmpShipVO = null;
+			ShipVO shipVO = null;
 			System.Collections.Generic.List<ComponentVO>.Enumerator componentEnumerator = flash.Object.GetForEachEnumerator<ComponentVO>(vec);
 			while (flash.Object.GetValueFromEnumerator(ref componentEnumerator, ref component))
 			{
-				tmpShipVO = (object)component as ShipVO;
+				shipVO = component as ShipVO;
 				// Every ship arriving through this path is renamed to "Ship <counter>", replacing
 				// any name it already has. This happens before updateShipGVO reads the name.
-				tmpShipVO.visualShip.name = getFakeShipName(tmpShipVO.visualShip.shipCounter);
-				updateShipGVO(tmpShipVO);
+				shipVO.visualShip.name = getFakeShipName(shipVO.visualShip.shipCounter);
+				updateShipGVO(shipVO);
 			}
 		}
 		
@@ -431,7 +431,7 @@ namespace com.alvoria.anno.gui.model
 		
 		public virtual ErrorCodes sendExpeditionButtonPressed(ShipGVO ship)
 		{
-			com.alvoria.anno.go.Ship ship_helper = null;
+			com.alvoria.anno.go.Ship mapShip = null;
 			StartTaskMessage data = null;
 			if (ship == null)
 			{
@@ -447,8 +447,8 @@ namespace com.alvoria.anno.gui.model
 			{
 				return ErrorCodes.TASK_NOT_AVAIABLE;
 			}
-			ship_helper = findShip(ship.id);
-			if (ship_helper == null)
+			mapShip = findShip(ship.id);
+			if (mapShip == null)
 			{
 				return ErrorCodes.TASK_INVALID_ACTOR;
 			}
@@ -458,16 +458,16 @@ namespace com.alvoria.anno.gui.model
 			// An island id of -1 together with the ship's entity number identifies the ship as the
 			// actor.
 			data.actorId.islandId = -1;
-			data.actorId.entityNr = ship_helper.mShipVO.entityNr;
+			data.actorId.entityNr = mapShip.mShipVO.entityNr;
 			// The ship is flagged before the start request is sent. The reply is not awaited here.
-			ship_helper.mTaskWillBeStarted = true;
+			mapShip.mTaskWillBeStarted = true;
 			@global.ui.mClientMessages.sendMessage(COMMAND.ANNO_START_TASK, data);
 			return ErrorCodes.NO_ERROR;
 		}
 		
 		public virtual ErrorCodes sendTreasureHuntButtonPressed(ShipGVO ship)
 		{
-			com.alvoria.anno.go.Ship ship_helper = null;
+			com.alvoria.anno.go.Ship mapShip = null;
 			StartTaskMessage data = null;
 			if (ship == null)
 			{
@@ -481,8 +481,8 @@ namespace com.alvoria.anno.gui.model
 			{
 				return ErrorCodes.TASK_NOT_AVAIABLE;
 			}
-			ship_helper = findShip(ship.id);
-			if (ship_helper == null)
+			mapShip = findShip(ship.id);
+			if (mapShip == null)
 			{
 				return ErrorCodes.TASK_INVALID_ACTOR;
 			}
@@ -490,8 +490,8 @@ namespace com.alvoria.anno.gui.model
 			data.taskId = ship.treasureHuntTaskId;
 			data.actorId = new UniqueEntityId();
 			data.actorId.islandId = -1;
-			data.actorId.entityNr = ship_helper.mShipVO.entityNr;
-			ship_helper.mTaskWillBeStarted = true;
+			data.actorId.entityNr = mapShip.mShipVO.entityNr;
+			mapShip.mTaskWillBeStarted = true;
 			@global.ui.mClientMessages.sendMessage(COMMAND.ANNO_START_TASK, data);
 			return ErrorCodes.NO_ERROR;
 		}
@@ -512,7 +512,7 @@ namespace com.alvoria.anno.gui.model
 			}
 			// No task is started here. The selection is only passed on as a notification for
 			// whoever handles the claim.
-			this.sendNotification("ShipForClaimSelected", (object)ship);
+			this.sendNotification("ShipForClaimSelected", ship);
 			return ErrorCodes.NO_ERROR;
 		}
 		
@@ -539,7 +539,7 @@ namespace com.alvoria.anno.gui.model
 			System.Collections.Generic.List<ComponentVO>.Enumerator componentEnumerator = flash.Object.GetForEachEnumerator<ComponentVO>(shipComponents);
 			while (flash.Object.GetValueFromEnumerator(ref componentEnumerator, ref component))
 			{
-				ship = (object)component as ShipVO;
+				ship = component as ShipVO;
 				if (ship == null)
 				{
 					continue;
@@ -566,7 +566,7 @@ namespace com.alvoria.anno.gui.model
 			System.Collections.Generic.List<ComponentVO>.Enumerator componentEnumerator = flash.Object.GetForEachEnumerator<ComponentVO>(taskComponents);
 			while (flash.Object.GetValueFromEnumerator(ref componentEnumerator, ref component))
 			{
-				task = (object)component as TaskShipTransferGoodsVO;
+				task = component as TaskShipTransferGoodsVO;
 				if (task == null)
 				{
 					continue;
@@ -576,12 +576,12 @@ namespace com.alvoria.anno.gui.model
 					continue;
 				}
 				actorComponent = @global.ui.mComponentController_Zone.getComponentDataForEntityNr(task.actorId.entityNr);
-				ship = (object)actorComponent as ShipVO;
+				ship = actorComponent as ShipVO;
 				// The null check is on the component rather than the cast. A non-ship actor
 				// therefore pushes null into the result.
 				if (actorComponent != null)
 				{
-					retval.push((object)ship);
+					retval.push(ship);
 				}
 			}
 			return retval;
@@ -596,7 +596,7 @@ namespace com.alvoria.anno.gui.model
 			{
 				return false;
 			}
-			tradeRoute = (object)component as TradeRouteVO;
+			tradeRoute = component as TradeRouteVO;
 			if (tradeRoute == null)
 			{
 				return false;
@@ -614,7 +614,7 @@ namespace com.alvoria.anno.gui.model
 			{
 				return false;
 			}
-			tradeRoute = (object)component as TradeRouteVO;
+			tradeRoute = component as TradeRouteVO;
 			if (tradeRoute == null)
 			{
 				return false;

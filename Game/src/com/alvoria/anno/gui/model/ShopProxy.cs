@@ -132,7 +132,7 @@ namespace com.alvoria.anno.gui.model {
                         intermediate = ZoneProxy.getIntermediateLevel();
                         List<ShopItemVO>.Enumerator enumerator = Object.GetForEachEnumerator<ShopItemVO>(GameSettingsVO.mSettings.shopContent.shopItems);
                         while (Object.GetValueFromEnumerator(ref enumerator, ref shopItem)) {
-                                if (Object.AreNotEqual((object)targetType, (object)null) && Object.AreNotEqual((object)shopItem.itemDescriptions.data.getItemDefinition().targetType, (object)targetType)) {
+                                if (Object.AreNotEqual(targetType, null) && Object.AreNotEqual(shopItem.itemDescriptions.data.getItemDefinition().targetType, targetType)) {
                                         continue;
                                 }
                                 if (targetName != string.Empty && shopItem.itemDescriptions.data.getParameter("targetName") != targetName) {
@@ -186,13 +186,13 @@ namespace com.alvoria.anno.gui.model {
                         // The base of 1000 keeps fractional factors above 1 after integer
                         // truncation. For example, factors of 0.7, 0.5, 1 and 1 give 350.
                         value = 1000.0;
-                        if (Object.AreEqual((object)shopItemVO.showCase, (object)null)) {
+                        if (Object.AreEqual(shopItemVO.showCase, null)) {
                                 return 0.0;
                         }
                         // With ItemTab.NONE, items from every tab are considered.
-                        if (Object.AreNotEqual((object)_currentTab, (object)ItemTab.NONE)) {
+                        if (Object.AreNotEqual(_currentTab, ItemTab.NONE)) {
                                 description = shopItemVO.itemDescriptions;
-                                if (Object.AreNotEqual((object)description.data.getItemDefinition().tab, (object)_currentTab)) {
+                                if (Object.AreNotEqual(description.data.getItemDefinition().tab, _currentTab)) {
                                         return 0.0;
                                 }
                         }
@@ -218,13 +218,13 @@ namespace com.alvoria.anno.gui.model {
                                 // 7, it is 1 - 0.5*3/5 = 0.7. If minLevel equals bestLevel, this
                                 // branch is never reached, because a level below bestLevel has
                                 // already returned 0 above.
-                                return (1.0 - ((0.5 * (shopItemVO.showCase.bestLevel - intermediate)) / ((double) (shopItemVO.showCase.bestLevel - shopItemVO.showCase.minLevel))));
+                                return (1.0 - ((0.5 * (shopItemVO.showCase.bestLevel - intermediate)) / (shopItemVO.showCase.bestLevel - shopItemVO.showCase.minLevel)));
                         }
                         // At or above bestLevel the factor falls linearly from 1.0 to 0.5 at
                         // maxLevel. For example, with best 10, max 20 and level 15, it is 1 -
                         // 0.5*5/10 = 0.75. If maxLevel equals bestLevel and the level is exactly
                         // bestLevel, the division is 0/0 and gives NaN.
-                        return (1.0 - ((0.5 * (intermediate - shopItemVO.showCase.bestLevel)) / ((double) (shopItemVO.showCase.maxLevel - shopItemVO.showCase.bestLevel))));
+                        return (1.0 - ((0.5 * (intermediate - shopItemVO.showCase.bestLevel)) / (shopItemVO.showCase.maxLevel - shopItemVO.showCase.bestLevel)));
                 }
 
                 public static double getShowcaseFactor(ShopItemVO shopItemVO) {
@@ -240,7 +240,7 @@ namespace com.alvoria.anno.gui.model {
                         double existingAmount;
                         // When neither threshold is configured, stock has no effect on the
                         // ranking.
-                        if (Object.AreEqual((object)shopItemVO.showCase.maxAmount, (object)null) && Object.AreEqual((object)shopItemVO.showCase.expectedAmount, (object)null)) {
+                        if (Object.AreEqual(shopItemVO.showCase.maxAmount, null) && Object.AreEqual(shopItemVO.showCase.expectedAmount, null)) {
                                 return 1.0;
                         }
                         average = 0.0;
@@ -259,12 +259,12 @@ namespace com.alvoria.anno.gui.model {
                                 }
                         }
                         if (count > 0) {
-                                average = average / ((double) count);
-                                if (Object.AreNotEqual((object)shopItemVO.showCase.maxAmount, (object)null)) {
+                                average = average / count;
+                                if (Object.AreNotEqual(shopItemVO.showCase.maxAmount, null)) {
                                         maxAmount = shopItemVO.showCase.maxAmount.value;
                                 }
                                 if (Object.AreNotEqual(maxAmount, 0.0)) {
-                                        if (Object.AreEqual((object)shopItemVO.showCase.maxAmount.format, (object)ShowCaseValueFormat.RELATIVE)) {
+                                        if (Object.AreEqual(shopItemVO.showCase.maxAmount.format, ShowCaseValueFormat.RELATIVE)) {
                                                 // A RELATIVE value is a percentage of the base. For
                                                 // example, with a base of 200 and a value of 25, the
                                                 // result is 50.
@@ -277,9 +277,9 @@ namespace com.alvoria.anno.gui.model {
                                                 return 0.0;
                                         }
                                 }
-                                if (Object.AreNotEqual((object)shopItemVO.showCase.expectedAmount, (object)null)) {
+                                if (Object.AreNotEqual(shopItemVO.showCase.expectedAmount, null)) {
                                         expectedAmount = shopItemVO.showCase.expectedAmount.value;
-                                        if (Object.AreEqual((object)shopItemVO.showCase.expectedAmount.format, (object)ShowCaseValueFormat.RELATIVE)) {
+                                        if (Object.AreEqual(shopItemVO.showCase.expectedAmount.format, ShowCaseValueFormat.RELATIVE)) {
                                                 expectedAmount = ((getItemRelativeBase(shopItemVO) * expectedAmount) * 0.01);
                                         }
                                         if (average > expectedAmount) {
@@ -301,7 +301,7 @@ namespace com.alvoria.anno.gui.model {
                         GoodsContainerVO goodsContainer;
                         // Only the first description decides the relative base.
                         description = shopItemVO.itemDescriptions[0L] as ItemDescriptionVO;
-                        if (Object.AreEqual((object)description, (object)null)) {
+                        if (Object.AreEqual(description, null)) {
                                 return 0.0;
                         }
                         // EvaluateSwitch returns the index of the matching argument. Case 0 here
@@ -309,7 +309,7 @@ namespace com.alvoria.anno.gui.model {
                         switch (Object.EvaluateSwitch<ItemTab>(description.data.getItemDefinition().tab, ItemTab.RESOURCE)) {
                         case 0:
                                 goodsContainer = ZoneProxy.getIslandGoodsContainer();
-                                if (Object.AreEqual((object)goodsContainer, (object)null)) {
+                                if (Object.AreEqual(goodsContainer, null)) {
                                         // When there is no island goods container, RESOURCE items
                                         // fall back to a base of 100.
                                         return 100.0;
@@ -360,7 +360,7 @@ namespace com.alvoria.anno.gui.model {
                                 case 0:
                                         goodsContainer = ZoneProxy.getIslandGoodsContainer();
                                         goodDefinition = GameSettingsVO.getGoodDefinitionUsingName(desc.getParameter("good"));
-                                        if (Object.AreNotEqual((object)goodsContainer, (object)null)) {
+                                        if (Object.AreNotEqual(goodsContainer, null)) {
                                                 amount += goodsContainer.getAmount(goodDefinition.id) / GameSettingsVO.GOODS_MULTIPLIER;
                                         }
                                         break;
@@ -386,13 +386,13 @@ namespace com.alvoria.anno.gui.model {
                         ComponentVO component = null;
                         ItemVO itemVO;
                         count = 0.0;
-                        if (Object.AreEqual((object)dataList, (object)null)) {
+                        if (Object.AreEqual(dataList, null)) {
                                 return count;
                         }
                         List<ComponentVO>.Enumerator enumerator = Object.GetForEachEnumerator<ComponentVO>(dataList);
                         while (Object.GetValueFromEnumerator(ref enumerator, ref component)) {
-                                itemVO = (object)component as ItemVO;
-                                if (Object.AreEqual((object)itemVO, (object)null)) {
+                                itemVO = component as ItemVO;
+                                if (Object.AreEqual(itemVO, null)) {
                                         continue;
                                 }
                                 if (!ItemController.canDataBeStacked(data, itemVO.data)) {
@@ -411,7 +411,7 @@ namespace com.alvoria.anno.gui.model {
                         ShopItemVO shopItem = null;
                         List<ShopItemVO>.Enumerator enumerator = Object.GetForEachEnumerator<ShopItemVO>(GameSettingsVO.mSettings.shopContent.shopItems);
                         while (Object.GetValueFromEnumerator(ref enumerator, ref shopItem)) {
-                                if (Object.AreEqual((double) shopItem.id, showItemId)) {
+                                if (Object.AreEqual(shopItem.id, showItemId)) {
                                         return shopItem;
                                 }
                         }

@@ -67,7 +67,7 @@ namespace com.alvoria.anno.gui.view {
 		/// </summary>
 		private static IEnumerator delayedNotification(PanelGVO panel) {
 			yield return null;
-			ApplicationFacade.sendNotification(panel.notificationName, (object)panel.notificationVo, (string)null);
+			ApplicationFacade.sendNotification(panel.notificationName, panel.notificationVo, null);
 			yield break;
 		}
 

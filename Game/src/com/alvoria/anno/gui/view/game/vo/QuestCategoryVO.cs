@@ -52,11 +52,11 @@ namespace com.alvoria.anno.gui.view.game.vo
 		/// </summary>
 		public virtual void addSucceededQuestCounts(com.alvoria.anno.gui.view.game.vo.QuestEntryVO questEntry)
 		{
-			if (flash.Object.AreNotEqual((object)questEntry.playerQuest, (object)null) && questEntry.playerQuest.succeeded && questEntry.playerQuest.visible && flash.Object.AreEqual(questEntry.playerQuest.isAchievement, this.isAchievementsCategory))
+			if (flash.Object.AreNotEqual(questEntry.playerQuest, null) && questEntry.playerQuest.succeeded && questEntry.playerQuest.visible && flash.Object.AreEqual(questEntry.playerQuest.isAchievement, this.isAchievementsCategory))
 			{
 				playerSucceededQuestCount++;
 			}
-			if (flash.Object.AreNotEqual((object)questEntry.friendQuest, (object)null) && questEntry.friendQuest.succeeded && questEntry.friendQuest.visible && flash.Object.AreEqual(questEntry.friendQuest.isAchievement, this.isAchievementsCategory))
+			if (flash.Object.AreNotEqual(questEntry.friendQuest, null) && questEntry.friendQuest.succeeded && questEntry.friendQuest.visible && flash.Object.AreEqual(questEntry.friendQuest.isAchievement, this.isAchievementsCategory))
 			{
 				friendSucceededQuestCount++;
 			}
