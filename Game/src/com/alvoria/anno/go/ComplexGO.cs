@@ -153,12 +153,12 @@ namespace com.alvoria.anno.go
 			}
 			if (!this.mBufferInUse)
 			{
-				for (l = 0; l < (int)this.mStaticSpriteVector.Length; l++)
+				for (l = 0; l < this.mStaticSpriteVector.Length; l++)
 				{
 					item = this.mStaticSpriteVector[l];
 					item.renderSubTypeAndFrameCopyPixel(_x + this.mStaticXVector[l], _y + this.mStaticYVector[l], item.mSubType, _frameOffset + item.animationFrameCounter.animationFrame);
 				}
-				for (l = 0; l < (int)this.mActiveSpriteVector.Length; l++)
+				for (l = 0; l < this.mActiveSpriteVector.Length; l++)
 				{
 					item = this.mActiveSpriteVector[l];
 					trigger1Value = this.mActiveTrigger1Values[l];
@@ -202,10 +202,10 @@ namespace com.alvoria.anno.go
 				// World position plus base offset, scaled by the zoom factor and shifted by the
 				// cached scroll. Example: factor 0.5, x 100, offset 20, scroll 10 gives 0.5*120-10
 				// = 50.
-				screenX = flash.Object.@int(@global.ui.mZoom.mFactorDivDefaultZoom * (double)(_x + this.mBaseOffset.x) - @global.ui.mZoom.mCachedScrollPosX);
-				screenY = flash.Object.@int(@global.ui.mZoom.mFactorDivDefaultZoom * (double)(_y + this.mBaseOffset.y) - @global.ui.mZoom.mCachedScrollPosY);
-				this.mTempPosition.x = (double)screenX;
-				this.mTempPosition.y = (double)screenY;
+				screenX = flash.Object.@int(@global.ui.mZoom.mFactorDivDefaultZoom * (_x + this.mBaseOffset.x) - @global.ui.mZoom.mCachedScrollPosX);
+				screenY = flash.Object.@int(@global.ui.mZoom.mFactorDivDefaultZoom * (_y + this.mBaseOffset.y) - @global.ui.mZoom.mCachedScrollPosY);
+				this.mTempPosition.x = screenX;
+				this.mTempPosition.y = screenY;
 				// Copies the whole scaled bitmap from its top-left corner; the rectangle is reused
 				// to avoid allocating on every frame.
 				this.mScreenRectangle.x = 0;
@@ -217,7 +217,7 @@ namespace com.alvoria.anno.go
 				// follow triggers while static layers come from the cache.
 				if (!object.Equals(this.mActiveSpriteVector, null) && this.mActiveSpriteVector.Length > 0)
 				{
-					for (l = 0; l < (int)this.mActiveSpriteVector.Length; l++)
+					for (l = 0; l < this.mActiveSpriteVector.Length; l++)
 					{
 						item = this.mActiveSpriteVector[l];
 						trigger1Value = this.mActiveTrigger1Values[l];

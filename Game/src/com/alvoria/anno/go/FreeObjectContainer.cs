@@ -26,7 +26,7 @@ namespace com.alvoria.anno.go
 		/// </summary>
 		public virtual bool removeFromGOList(FreeLandscape _freeLandscape)
 		{
-			for (int i = 0; i < (int)this.mGoList_vector.Length; i++)
+			for (int i = 0; i < this.mGoList_vector.Length; i++)
 			{
 				if (this.mGoList_vector[i].Equals(_freeLandscape))
 				{

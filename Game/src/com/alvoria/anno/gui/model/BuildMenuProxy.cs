@@ -74,18 +74,18 @@ namespace com.alvoria.anno.gui.model
             }
             if (identifier.GetType() == typeof(SpecialLevel))
             {
-                var  which = (SpecialLevel)identifier;
-                if (this.highestSpecialLevel < which)
+                var specialLevel = (SpecialLevel)identifier;
+                if (this.highestSpecialLevel < specialLevel)
                 {
-                    this.highestSpecialLevel = which;
+                    this.highestSpecialLevel = specialLevel;
                 }
             }
             if (identifier.GetType() == typeof(PublicLevel))
             {
-                var  which2 = (PublicLevel)identifier;
-                if (this.highestPublicLevel < which2)
+                var publicLevel = (PublicLevel)identifier;
+                if (this.highestPublicLevel < publicLevel)
                 {
-                    this.highestPublicLevel = which2;
+                    this.highestPublicLevel = publicLevel;
                 }
             }
 
@@ -99,9 +99,9 @@ namespace com.alvoria.anno.gui.model
         {
             if ((int)this.highestPublicLevel > (int)this.highestSpecialLevel)
             {
-                return (((int)this.highestPublicLevel)|0);
+                return (int)this.highestPublicLevel;
             }
-            return (((int)this.highestSpecialLevel)|0);
+            return (int)this.highestSpecialLevel;
         }
 
         public enum PublicLevel

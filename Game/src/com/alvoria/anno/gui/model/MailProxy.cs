@@ -310,8 +310,8 @@ namespace com.alvoria.anno.gui.model {
 				case nameof(com.alvoria.anno.mail.MailType.ACCEPT_DECLINE_REQUEST):
 
 					{
-						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", ((string)(mail.subject + "Subject")), new flash.Array() { mail.senderName });
-						mailVO.body = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("DES", ((string)(mail.subject + "Body")), new flash.Array() { mail.senderName });
+						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", mail.subject + "Subject", new flash.Array() { mail.senderName });
+						mailVO.body = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("DES", mail.subject + "Body", new flash.Array() { mail.senderName });
 						
 						break;
 					}
@@ -338,7 +338,7 @@ namespace com.alvoria.anno.gui.model {
 				mailVO.sender = mail.senderName;
 			}
 			else {
-				mailVO.sender = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", ((string)(("NPC_" + mail.senderName))), null);
+				mailVO.sender = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", "NPC_" + mail.senderName, null);
 			}
 			
 			mailVO.recipient = this.createRecipientString(mail.receiverNames);
@@ -563,8 +563,8 @@ namespace com.alvoria.anno.gui.model {
 				case nameof(com.alvoria.anno.mail.MailType.ACCEPT_DECLINE_REQUEST):
 
 					{
-						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", ((string)(mail.subject + "Subject")), new flash.Array() { mail.senderName });
-						mailVO.body = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("DES", ((string)(mail.subject + "Body")), new flash.Array() { mail.senderName });
+						mailVO.subject = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("LAB", mail.subject + "Subject", new flash.Array() { mail.senderName });
+						mailVO.body = com.alvoria.anno.gui.view.LocaManager.getInstance().getText("DES", mail.subject + "Body", new flash.Array() { mail.senderName });
 						
 						break;
 					}

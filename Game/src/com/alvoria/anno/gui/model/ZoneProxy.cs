@@ -85,7 +85,7 @@ namespace com.alvoria.anno.gui.model
             visitToNpc = FriendsListProxy.getFriendVOByName(name);
             if (visitToNpc != null)
             {
-                switchToNPC((double)visitToNpc.friendId);
+                switchToNPC(visitToNpc.friendId);
             }
         }
         public static void showZoneCrashedPanel(double secondsToWait)
@@ -1137,12 +1137,12 @@ namespace com.alvoria.anno.gui.model
             // end.
             for (i = 0; i < maxSlots; i++)
             {
-                var obj = unsortedList.getItemAt(i);
-                var islandGVO = obj as IslandGVO;
+                var entry = unsortedList.getItemAt(i);
+                var islandGVO = entry as IslandGVO;
 
                 islandGVO.listNr = mIslandList.Length + 1;
 
-                mIslandList.addItem(obj);
+                mIslandList.addItem(entry);
             }
 
             this.sendNotification("IslandListChanged");
@@ -1655,12 +1655,12 @@ namespace com.alvoria.anno.gui.model
 
         public static AchievementVO getAchievement(string _achievementName)
         {
-            var obj = @global.ui.mComponentController_Zone.getComponentDataForName(ComponentTypes.ACHIEVEMENT, _achievementName);
+            var achievementComponent = @global.ui.mComponentController_Zone.getComponentDataForName(ComponentTypes.ACHIEVEMENT, _achievementName);
 
             // Having an achievement component with this name is what counts as having earned it. A
             // null return means it is not earned.
-            if (!ReferenceEquals(obj, null)) {
-                return obj as AchievementVO;
+            if (!ReferenceEquals(achievementComponent, null)) {
+                return achievementComponent as AchievementVO;
             }
 
             return null;
@@ -3099,7 +3099,7 @@ namespace com.alvoria.anno.gui.model
             Array parameter = null;
             IslandGVO island = null;
             Array split = null;
-            string str = null;
+            string parameterText = null;
             string translatedText = null;
             NotificationGVO notifiVO = null;
 
@@ -3126,10 +3126,10 @@ namespace com.alvoria.anno.gui.model
 
                 foreach (var part in split)
                 {
-                    str = part as string;
+                    parameterText = part as string;
 
-                    str = this.getTranslatedText(str, parameter);
-                    parameter.push(str);
+                    parameterText = this.getTranslatedText(parameterText, parameter);
+                    parameter.push(parameterText);
                 }
             }
 
@@ -3334,7 +3334,7 @@ namespace com.alvoria.anno.gui.model
 
         public static void updateUpgradeInfoLayersForBuilding(int entityId)
         {
-            BuildingVO c = null;
+            BuildingVO buildingVO = null;
 
             // Without the SEE_DETAILS right nothing is refreshed. Residences are skipped as well.
             if (!checkIslandAccessRight(IslandAccessRights.SEE_DETAILS))
@@ -3342,8 +3342,8 @@ namespace com.alvoria.anno.gui.model
                 return;
             }
 
-            c = @global.ui.mComponentController.getComponentDataForEntityNr(entityId) as BuildingVO;
-            if (ReferenceEquals(c.buildingDefinition.type, BuildingType.Residence)) return;
+            buildingVO = @global.ui.mComponentController.getComponentDataForEntityNr(entityId) as BuildingVO;
+            if (ReferenceEquals(buildingVO.buildingDefinition.type, BuildingType.Residence)) return;
 
             ApplicationFacade.sendNotification("BuildingMultiSelectionRefresh", null, null);
         }
@@ -3533,7 +3533,7 @@ namespace com.alvoria.anno.gui.model
                 count++;
             }
 
-            eff = (int)(eff / count);
+            eff = eff / count;
 
             return eff;
         }
@@ -3571,7 +3571,7 @@ namespace com.alvoria.anno.gui.model
             intermediateDefinition = getIntermediateLevelDefinition();
             if (!ReferenceEquals(intermediateDefinition, null))
             {
-                return (int)intermediateDefinition.intermediateLevelIndex;
+                return intermediateDefinition.intermediateLevelIndex;
             }
 
             // -1 means no intermediate level has been reached.
