@@ -171,16 +171,16 @@ namespace com.alvoria.anno.go
 
 		private int calculateStreetBitsDir(int _dir, int _val)
 		{
-			int tmpGrid = 0;
-			Street tmpStreet = null;
+			int neighbourGridIdx = 0;
+			Street neighbourStreet = null;
 
-			tmpGrid = Calculations.moveStreetGridToDir8(this.mGridPos, _dir);
-			tmpStreet = @global.ui.mIsoDataMap.mIsoMap_list[tmpGrid].mStreet;
-			if (flash.Object.AreEqual(tmpStreet, null))
+			neighbourGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, _dir);
+			neighbourStreet = @global.ui.mIsoDataMap.mIsoMap_list[neighbourGridIdx].mStreet;
+			if (flash.Object.AreEqual(neighbourStreet, null))
 			{
 				return 0;
 			}
-			else if (tmpStreet.mStreetDefinition >= this.mStreetDefinition)
+			else if (neighbourStreet.mStreetDefinition >= this.mStreetDefinition)
 			{
 				return _val;
 			}
@@ -207,64 +207,64 @@ namespace com.alvoria.anno.go
 		/// </summary>
 		public virtual void invalidateBorder()
 		{
-			int tmpGridIdx = 0;
-			Street tmpStreet = null;
+			int neighbourGridIdx = 0;
+			Street neighbourStreet = null;
 
-			tmpGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 0);
-			tmpStreet = @global.ui.mIsoDataMap.mIsoMap_list[tmpGridIdx].mStreet;
-			if (flash.Object.AreNotEqual(tmpStreet, null))
+			neighbourGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 0);
+			neighbourStreet = @global.ui.mIsoDataMap.mIsoMap_list[neighbourGridIdx].mStreet;
+			if (flash.Object.AreNotEqual(neighbourStreet, null))
 			{
-				tmpStreet.checkSpriteNr();
+				neighbourStreet.checkSpriteNr();
 			}
-			tmpGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 1);
-			tmpStreet = @global.ui.mIsoDataMap.mIsoMap_list[tmpGridIdx].mStreet;
-			if (flash.Object.AreNotEqual(tmpStreet, null))
+			neighbourGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 1);
+			neighbourStreet = @global.ui.mIsoDataMap.mIsoMap_list[neighbourGridIdx].mStreet;
+			if (flash.Object.AreNotEqual(neighbourStreet, null))
 			{
-				tmpStreet.checkSpriteNr();
+				neighbourStreet.checkSpriteNr();
 			}
-			tmpGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 2);
-			tmpStreet = @global.ui.mIsoDataMap.mIsoMap_list[tmpGridIdx].mStreet;
-			if (flash.Object.AreNotEqual(tmpStreet, null))
+			neighbourGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 2);
+			neighbourStreet = @global.ui.mIsoDataMap.mIsoMap_list[neighbourGridIdx].mStreet;
+			if (flash.Object.AreNotEqual(neighbourStreet, null))
 			{
-				tmpStreet.checkSpriteNr();
+				neighbourStreet.checkSpriteNr();
 			}
-			tmpGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 3);
-			tmpStreet = @global.ui.mIsoDataMap.mIsoMap_list[tmpGridIdx].mStreet;
-			if (flash.Object.AreNotEqual(tmpStreet, null))
+			neighbourGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 3);
+			neighbourStreet = @global.ui.mIsoDataMap.mIsoMap_list[neighbourGridIdx].mStreet;
+			if (flash.Object.AreNotEqual(neighbourStreet, null))
 			{
-				tmpStreet.checkSpriteNr();
+				neighbourStreet.checkSpriteNr();
 			}
 		}
 
 
 		public virtual void calculateBorderFields()
 		{
-			int tmpGridIdx = 0;
-			Street tmpStreet = null;
+			int neighbourGridIdx = 0;
+			Street neighbourStreet = null;
 
-			tmpGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 0);
-			tmpStreet = @global.ui.mIsoDataMap.mIsoMap_list[tmpGridIdx].mStreet;
-			if (flash.Object.AreNotEqual(tmpStreet, null))
+			neighbourGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 0);
+			neighbourStreet = @global.ui.mIsoDataMap.mIsoMap_list[neighbourGridIdx].mStreet;
+			if (flash.Object.AreNotEqual(neighbourStreet, null))
 			{
-				tmpStreet.calculateSpriteNr(StreetController. getVariation(tmpGridIdx, this.mGridPos));
+				neighbourStreet.calculateSpriteNr(StreetController. getVariation(neighbourGridIdx, this.mGridPos));
 			}
-			tmpGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 1);
-			tmpStreet = @global.ui.mIsoDataMap.mIsoMap_list[tmpGridIdx].mStreet;
-			if (flash.Object.AreNotEqual(tmpStreet, null))
+			neighbourGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 1);
+			neighbourStreet = @global.ui.mIsoDataMap.mIsoMap_list[neighbourGridIdx].mStreet;
+			if (flash.Object.AreNotEqual(neighbourStreet, null))
 			{
-				tmpStreet.calculateSpriteNr(StreetController. getVariation(tmpGridIdx, this.mGridPos));
+				neighbourStreet.calculateSpriteNr(StreetController. getVariation(neighbourGridIdx, this.mGridPos));
 			}
-			tmpGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 2);
-			tmpStreet = @global.ui.mIsoDataMap.mIsoMap_list[tmpGridIdx].mStreet;
-			if (flash.Object.AreNotEqual(tmpStreet, null))
+			neighbourGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 2);
+			neighbourStreet = @global.ui.mIsoDataMap.mIsoMap_list[neighbourGridIdx].mStreet;
+			if (flash.Object.AreNotEqual(neighbourStreet, null))
 			{
-				tmpStreet.calculateSpriteNr(StreetController. getVariation(tmpGridIdx, this.mGridPos));
+				neighbourStreet.calculateSpriteNr(StreetController. getVariation(neighbourGridIdx, this.mGridPos));
 			}
-			tmpGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 3);
-			tmpStreet = @global.ui.mIsoDataMap.mIsoMap_list[tmpGridIdx].mStreet;
-			if (flash.Object.AreNotEqual(tmpStreet, null))
+			neighbourGridIdx = Calculations.moveStreetGridToDir8(this.mGridPos, 3);
+			neighbourStreet = @global.ui.mIsoDataMap.mIsoMap_list[neighbourGridIdx].mStreet;
+			if (flash.Object.AreNotEqual(neighbourStreet, null))
 			{
-				tmpStreet.calculateSpriteNr(StreetController. getVariation(tmpGridIdx, this.mGridPos));
+				neighbourStreet.calculateSpriteNr(StreetController. getVariation(neighbourGridIdx, this.mGridPos));
 			}
 		}
 
@@ -351,16 +351,16 @@ namespace com.alvoria.anno.go
 
 		public static Street createFromString(string _string)
 		{
-			flash.Array tmpStrings = null;
-			StreetDefinitionVO tmpDef = null;
+			flash.Array nameParts = null;
+			StreetDefinitionVO streetDef = null;
 
 			// Only the part before the first underscore is used. The returned street sits at grid
 			// 0.
-			tmpStrings = flash.String.split(_string, "_");
-			tmpDef = GameSettingsVO.getStreetDefinitionForName(flash.Object.@string(tmpStrings[0]));
-			if (flash.Object.AreNotEqual(tmpDef, null))
+			nameParts = flash.String.split(_string, "_");
+			streetDef = GameSettingsVO.getStreetDefinitionForName(flash.Object.@string(nameParts[0]));
+			if (flash.Object.AreNotEqual(streetDef, null))
 			{
-				return Street.createFromStreetDefintion(0, tmpDef.getId());
+				return Street.createFromStreetDefintion(0, streetDef.getId());
 			}
 			return null;
 		}
@@ -369,14 +369,14 @@ namespace com.alvoria.anno.go
 		{
 			StreetDefinitionVO streetDef = null;
 			Street newStreet = null;
-			int tmpSpriteNr = 0;
+			int spriteNr = 0;
 
 			streetDef = GameSettingsVO.getStreetDefinition(_streetDef);
 			newStreet = new Street();
 			// The "_02" sprite is only the starting look. The first render replaces it once the
 			// grid position is known.
-			tmpSpriteNr = @global.streetGroup.getNrFromName(streetDef.name + "_02");
-			newStreet.initFromNr(@global.streetGroup, tmpSpriteNr);
+			spriteNr = @global.streetGroup.getNrFromName(streetDef.name + "_02");
+			newStreet.initFromNr(@global.streetGroup, spriteNr);
 			newStreet.setStreetDefinition(_streetDef);
 			newStreet.setGridPos(_gridIdx);
 			newStreet.setLevelEnumObjectType(3);
@@ -406,83 +406,83 @@ namespace com.alvoria.anno.go
 		/// </summary>
 		public static int convertStreetNameToBitField(string _name_string)
 		{
-			int tmpInt = 0;
+			int bitField = 0;
 			int idx = 0;
-			string tmpChar_string = null;
+			string character = null;
 
-			tmpInt = 0;
+			bitField = 0;
 			idx = flash.Object.@int((_name_string.Length - 1));
 			while (idx >= 0)
 			{
-				tmpChar_string = _name_string[idx].ToString();
-				if (tmpChar_string == "_")
+				character = _name_string[idx].ToString();
+				if (character == "_")
 				{
 					break;
 				}
-				if (tmpChar_string == "0")
+				if (character == "0")
 				{
-					tmpInt = tmpInt | 1;
+					bitField = bitField | 1;
 				}
-				else if (tmpChar_string == "1")
+				else if (character == "1")
 				{
-					tmpInt = tmpInt | 2;
+					bitField = bitField | 2;
 				}
-				else if (tmpChar_string == "2")
+				else if (character == "2")
 				{
-					tmpInt = tmpInt | 4;
+					bitField = bitField | 4;
 				}
-				else if (tmpChar_string == "3")
+				else if (character == "3")
 				{
-					tmpInt = tmpInt | 8;
+					bitField = bitField | 8;
 				}
 				idx--;
 			}
-			return tmpInt;
+			return bitField;
 		}
 
 		public static string createStringFromStreetBitField(int _n)
 		{
-			string tmpString = null;
+			string digits = null;
 
-			tmpString = string.Empty;
+			digits = string.Empty;
 			if ((_n & 1) == 1)
 			{
-				tmpString += "0";
+				digits += "0";
 			}
 			if ((_n & 2) == 2)
 			{
-				tmpString += "1";
+				digits += "1";
 			}
 			if ((_n & 4) == 4)
 			{
-				tmpString += "2";
+				digits += "2";
 			}
 			if ((_n & 8) == 8)
 			{
-				tmpString += "3";
+				digits += "3";
 			}
 			// A mask with none of the low four bits set is spelled "no".
-			if (flash.Object.AreEqual(tmpString.Length, 0))
+			if (flash.Object.AreEqual(digits.Length, 0))
 			{
 				return "no";
 			}
-			return tmpString;
+			return digits;
 		}
 
 		public virtual void refreshSubType()
 		{
-			int tmpSubType = 0;
+			int subType = 0;
 			int streetSpriteSubTypes = 0;
 
-            tmpSubType = this.mStreetSubType;
+            subType = this.mStreetSubType;
             streetSpriteSubTypes = this.getNofSubTypes();
 			// The subtype is clamped to the last one the current sprite has, because a new sprite
 			// can have fewer subtypes.
-			if (tmpSubType >= streetSpriteSubTypes)
+			if (subType >= streetSpriteSubTypes)
 			{
-                tmpSubType = streetSpriteSubTypes - 1;
+                subType = streetSpriteSubTypes - 1;
 			}
-			this.setSubType(tmpSubType);
+			this.setSubType(subType);
 		}
 	}
 }
