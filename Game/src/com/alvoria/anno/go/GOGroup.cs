@@ -146,7 +146,7 @@ namespace com.alvoria.anno.go
             {
                 return true;
             }
-            bool flag = false;
+            bool containerAdded = false;
             string attributeString = _xml.getAttributeString(_attributeName);
             GOSpriteLibContainer container = null;
             if ((attributeString != null) && (attributeString != string.Empty))
@@ -164,7 +164,7 @@ namespace com.alvoria.anno.go
                 {
                     _objectCallBack(_xml, container);
                 }
-                flag = true;
+                containerAdded = true;
             }
             // This push happens even when no container was built, so a null keeps the slot. The
             // numbering of later entries then matches their XML position.
@@ -173,7 +173,7 @@ namespace com.alvoria.anno.go
             {
                 _GoListDictionary[container.mGfxResourceListName_string] = container;
             }
-            return flag;
+            return containerAdded;
         }
 
         /// <summary>
@@ -285,20 +285,20 @@ namespace com.alvoria.anno.go
         {
             string gfxFolder = GfxResource.gfxFolder();
             string directoryName = gfxFolder + DirectoryName_string;
-            int mSection = 0;
+            int section = 0;
             // The section is chosen by the exact list name. Any other name, including null, leaves
             // section 0.
             if (this.mGfxListName == "Buildings")
             {
-                mSection = 2;
+                section = BUILDING_SECTION;
             }
             else if (this.mGfxListName == "Streets")
             {
-                mSection = 1;
+                section = STREET_SECTION;
             }
             else if (this.mGfxListName == "Landscapes")
             {
-                mSection = 3;
+                section = LANDSCAPE_SECTION;
             }
             this.init();
             Vector<CustomXML> list = null;
@@ -307,7 +307,7 @@ namespace com.alvoria.anno.go
                 list = this.mGfxListNode.createChildrenArray();
             }
             List<CustomXML>.Enumerator enumerator;
-            if (mSection == 1)
+            if (section == STREET_SECTION)
             {
                 // Street directions and transitions are read once and kept across calls. reset()
                 // is what clears them.
@@ -348,7 +348,7 @@ namespace com.alvoria.anno.go
                 // An empty direction list skips all street containers.
                 if ((this.mStreetDirections != null) && (this.mStreetDirections.Length > 0))
                 {
-                    Vector<Vector<string>> vector = new Vector<Vector<string>>();
+                    Vector<Vector<string>> streetNamesByLevel = new Vector<Vector<string>>();
                     CustomXML streetXml = null;
                     if (list != null)
                     {
@@ -360,11 +360,11 @@ namespace com.alvoria.anno.go
                             // gives level 0.
                             int index = streetXml.getAttributeInt("id") - 1;
                             string streetName = streetXml.getAttributeString("name");
-                            if (index >= vector.Length)
+                            if (index >= streetNamesByLevel.Length)
                             {
-                                vector[index] = new Vector<string>();
+                                streetNamesByLevel[index] = new Vector<string>();
                             }
-                            vector[index].push(streetName);
+                            streetNamesByLevel[index].push(streetName);
                             this.addStreetSpriteLibContainerToList(this.mGOListDictionary, directoryName, streetXml, index, streetName, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream);
                         }
                     }
@@ -376,11 +376,11 @@ namespace com.alvoria.anno.go
                         {
                             int index = tvo.id - 1;
                             string name = tvo.name;
-                            if (index >= vector.Length)
+                            if (index >= streetNamesByLevel.Length)
                             {
-                                vector[index] = new Vector<string>();
+                                streetNamesByLevel[index] = new Vector<string>();
                             }
-                            vector[index].push(name);
+                            streetNamesByLevel[index].push(name);
                             this.addStreetSpriteLibContainerToList(this.mGOListDictionary, directoryName, null, index, name, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream);
                         }
                     }
@@ -388,15 +388,15 @@ namespace com.alvoria.anno.go
                     // every name at level i+1. For example, "Dirt" at level 0 and "Paved" at level
                     // 1 give "Dirt_Paved", with one container per transition suffix. The highest
                     // level adds no transitions.
-                    for (int i = 0; i < vector.Length; i++)
+                    for (int i = 0; i < streetNamesByLevel.Length; i++)
                     {
-                        List<string>.Enumerator lowerNameEnumerator = GetForEachEnumerator<string>(vector[i]);
+                        List<string>.Enumerator lowerNameEnumerator = GetForEachEnumerator<string>(streetNamesByLevel[i]);
                         string lowerLevelName = null;
                         while (GetValueFromEnumerator(ref lowerNameEnumerator, ref lowerLevelName))
                         {
-                            if (vector.Length > (i + 1))
+                            if (streetNamesByLevel.Length > (i + 1))
                             {
-                                List<string>.Enumerator upperNameEnumerator = GetForEachEnumerator<string>(vector[i + 1]);
+                                List<string>.Enumerator upperNameEnumerator = GetForEachEnumerator<string>(streetNamesByLevel[i + 1]);
                                 string upperLevelName = null;
                                 while (GetValueFromEnumerator(ref upperNameEnumerator, ref upperLevelName))
                                 {
@@ -410,7 +410,7 @@ namespace com.alvoria.anno.go
                     }
                 }
             }
-            else if (mSection == 2)
+            else if (section == BUILDING_SECTION)
             {
                 if (list != null)
                 {
@@ -435,11 +435,11 @@ namespace com.alvoria.anno.go
                         double animationSpeed = buildingXml.GetAttributeFloatingPoint("animationSpeed");
                         bool oversize = buildingXml.GetAttributeBool("oversize");
                         int tag = 0;
-                        string s = buildingXml.getAttributeString("tag");
+                        string tagList = buildingXml.getAttributeString("tag");
                         // A missing tag attribute leaves the tag at 0, meaning no bits set.
-                        if (s != string.Empty)
+                        if (tagList != string.Empty)
                         {
-                            tag = TagBits.getBitsFromCommaSeparatedStringList(s);
+                            tag = TagBits.getBitsFromCommaSeparatedStringList(tagList);
                         }
                         this.createGOBuilding(directoryName, buildingAnimGOSetName, animationSpeed, oversize, tag, buildingXml, _completeFunction, _objectCallBack, _deltaCompression, _stream, buildingId, buildingName, uiPanel, fileName, workAnimFileName, buildingType, variation);
                     }
@@ -457,7 +457,7 @@ namespace com.alvoria.anno.go
                     }
                 }
             }
-            else if (mSection == 3)
+            else if (section == LANDSCAPE_SECTION)
             {
                 if (list != null)
                 {
@@ -508,7 +508,7 @@ namespace com.alvoria.anno.go
                 while (GetValueFromEnumerator(ref childXmlEnumerator, ref childXml))
                 {
                     int id = childXml.getAttributeInt("id");
-                    this.autoAddSpriteLibContainerToList(this.mGOListDictionary, "filename", directoryName, childXml, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, id, mSection);
+                    this.autoAddSpriteLibContainerToList(this.mGOListDictionary, "filename", directoryName, childXml, this.mGOList_vector, _completeFunction, _objectCallBack, _deltaCompression, _stream, id, section);
                 }
             }
             // Dispatch events are only switched on after every container of both lists exists.
@@ -533,7 +533,7 @@ namespace com.alvoria.anno.go
             }
             // This step runs only for lists registered through setGameXML and never for streets.
             // It reads the per-container XML once, then drops it.
-            if ((this.mGameListName != null) && (mSection != 1))
+            if ((this.mGameListName != null) && (section != STREET_SECTION))
             {
                 List<GOSpriteLibContainer>.Enumerator xmlContainerEnumerator = GetForEachEnumerator<GOSpriteLibContainer>(this.mGOList_vector);
                 GOSpriteLibContainer xmlContainer = null;
@@ -546,7 +546,7 @@ namespace com.alvoria.anno.go
                         {
                             // noGui 0 gives mShowInGui 1, and noGui 1 gives 0.
                             xmlContainer.mShowInGui = 1 - mXML.getAttributeInt("noGui");
-                            if (mSection == 2)
+                            if (section == BUILDING_SECTION)
                             {
                                 xmlContainer.mBuildingTyp = BuildingType.byName(mXML.getAttributeString("type")).ordinal;
                             }
@@ -569,7 +569,7 @@ namespace com.alvoria.anno.go
         public virtual bool isBuildingRotatable(string _metaName)
         {
             int variationNr = 0;
-            Vector<GOSpriteLibContainer> vector = null;
+            Vector<GOSpriteLibContainer> distinctContainers = null;
             Vector<GOSpriteLibContainer> metaNameList = null;
             GOSpriteLibContainer container = null;
             metaNameList = this.getMetaNameList(_metaName);
@@ -578,20 +578,20 @@ namespace com.alvoria.anno.go
             {
                 variationNr = flash.Object.@int(this.mLastVariationNr[_metaName]);
             }
-            string text = string.Empty;
-            vector = new Vector<GOSpriteLibContainer>();
+            string previousResourceName = string.Empty;
+            distinctContainers = new Vector<GOSpriteLibContainer>();
             List<GOSpriteLibContainer>.Enumerator enumerator = GetForEachEnumerator<GOSpriteLibContainer>(metaNameList);
             while (GetValueFromEnumerator(ref enumerator, ref container))
             {
                 // Only a change from the previous name is checked, so repeated names count once
                 // only when they are adjacent.
-                if ((container.mVariation == variationNr) && (container.mGfxResourceListName_string != text))
+                if ((container.mVariation == variationNr) && (container.mGfxResourceListName_string != previousResourceName))
                 {
-                    vector.push(container);
-                    text = container.mGfxResourceListName_string;
+                    distinctContainers.push(container);
+                    previousResourceName = container.mGfxResourceListName_string;
                 }
             }
-            return (vector.Length > 1);
+            return (distinctContainers.Length > 1);
         }
 
         /// <summary>
@@ -777,22 +777,22 @@ namespace com.alvoria.anno.go
         /// </summary>
         public virtual Vector<GOSpriteLibContainer> getMetaNameList(string _metaName)
         {
-            Vector<GOSpriteLibContainer> vector = this.mMetaGOListDictionary[_metaName] as Vector<GOSpriteLibContainer>;
-            if (vector == null)
+            Vector<GOSpriteLibContainer> metaNameList = this.mMetaGOListDictionary[_metaName] as Vector<GOSpriteLibContainer>;
+            if (metaNameList == null)
             {
-                GOSpriteLibContainer tlib = this.mGOListDictionary[_metaName] as GOSpriteLibContainer;
-                if (tlib != null)
+                GOSpriteLibContainer container = this.mGOListDictionary[_metaName] as GOSpriteLibContainer;
+                if (container != null)
                 {
-                    vector = new Vector<GOSpriteLibContainer>();
-                    vector.push(tlib);
+                    metaNameList = new Vector<GOSpriteLibContainer>();
+                    metaNameList.push(container);
                 }
             }
-            if (vector == null)
+            if (metaNameList == null)
             {
-                vector = new Vector<GOSpriteLibContainer>();
-                vector.push(this.mGOListDictionary["NotFound"] as GOSpriteLibContainer);
+                metaNameList = new Vector<GOSpriteLibContainer>();
+                metaNameList.push(this.mGOListDictionary["NotFound"] as GOSpriteLibContainer);
             }
-            return vector;
+            return metaNameList;
         }
 
         public virtual void updateBuildingVariation(string _metaName, int _variation)
@@ -807,23 +807,23 @@ namespace com.alvoria.anno.go
         public virtual string getVariationAndDirectionFromMetaName(string _metaName, bool _increaseVariationAfter, bool _increaseRotateBefore)
         {
             string gfxResourceListName_string = _metaName;
-            Vector<GOSpriteLibContainer> vector = this.createVariationList(gfxResourceListName_string);
-            int mVariation = vector[0].mVariation;
+            Vector<GOSpriteLibContainer> variationList = this.createVariationList(gfxResourceListName_string);
+            int variationNr = variationList[0].mVariation;
             if (this.mLastVariationNr[_metaName] != null)
             {
-                mVariation = flash.Object.@int(this.mLastVariationNr[_metaName]);
+                variationNr = flash.Object.@int(this.mLastVariationNr[_metaName]);
             }
-            if (vector.Length > 1)
+            if (variationList.Length > 1)
             {
-                if (mVariation > vector[vector.Length - 1].mVariation)
+                if (variationNr > variationList[variationList.Length - 1].mVariation)
                 {
-                    mVariation = vector[0].mVariation;
+                    variationNr = variationList[0].mVariation;
                 }
-                List<GOSpriteLibContainer>.Enumerator enumerator = GetForEachEnumerator<GOSpriteLibContainer>(vector);
+                List<GOSpriteLibContainer>.Enumerator enumerator = GetForEachEnumerator<GOSpriteLibContainer>(variationList);
                 GOSpriteLibContainer variationContainer = null;
                 while (GetValueFromEnumerator(ref enumerator, ref variationContainer))
                 {
-                    if (variationContainer.mVariation == mVariation)
+                    if (variationContainer.mVariation == variationNr)
                     {
                         gfxResourceListName_string = variationContainer.mGfxResourceListName_string;
                     }
@@ -832,8 +832,8 @@ namespace com.alvoria.anno.go
                 // call was already chosen above.
                 if (_increaseVariationAfter)
                 {
-                    mVariation = Misc.GetRandomMinMaxInt(vector[0].mVariation, vector[vector.Length - 1].mVariation);
-                    this.mLastVariationNr[_metaName] = mVariation;
+                    variationNr = Misc.GetRandomMinMaxInt(variationList[0].mVariation, variationList[variationList.Length - 1].mVariation);
+                    this.mLastVariationNr[_metaName] = variationNr;
                 }
             }
             Vector<GOSpriteLibContainer> list = new Vector<GOSpriteLibContainer>();
@@ -842,7 +842,7 @@ namespace com.alvoria.anno.go
             GOSpriteLibContainer container = null;
             while (GetValueFromEnumerator(ref containerEnumerator, ref container))
             {
-                if (container.mVariation == mVariation)
+                if (container.mVariation == variationNr)
                 {
                     list.push(container);
                 }
