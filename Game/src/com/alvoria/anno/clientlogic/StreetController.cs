@@ -31,19 +31,19 @@ namespace com.alvoria.anno.clientlogic {
         /// </summary>
         public static flash.Vector<com.alvoria.anno.go.Street> createCompleteStreetPreview(string _name, int _startGrid, int _endGrid, int _addOffsetX, int _addOffsetY) {
 
-            com.alvoria.anno.street.StreetDefinitionVO temp_streetDefinition = com.alvoria.anno.gameobjects.GameSettingsVO.getStreetDefinitionForName(_name);
+            com.alvoria.anno.street.StreetDefinitionVO streetDefinition = com.alvoria.anno.gameobjects.GameSettingsVO.getStreetDefinitionForName(_name);
 
             // Reuses the controller's shared non-blocking matrix, so calling this overwrites
             // whatever matrix an in-progress placement had computed from its own start point.
             @global.ui.mCostMatrixController.calculatePathCostMatrix(@global.ui.mStreetController.mPathCostMatrix, _startGrid, false);
-            flash.Vector<int> temp_wayPoints = @global.ui.mCostMatrixController.calculateStreetPathFromMatrix(_endGrid, _startGrid, @global.ui.mStreetController.mPathCostMatrix);
-            int temp_wayPointCount = temp_wayPoints.Length;
-            if (temp_wayPointCount < 1)
+            flash.Vector<int> wayPoints = @global.ui.mCostMatrixController.calculateStreetPathFromMatrix(_endGrid, _startGrid, @global.ui.mStreetController.mPathCostMatrix);
+            int wayPointCount = wayPoints.Length;
+            if (wayPointCount < 1)
             {
                 return null;
             }
-            com.alvoria.anno.nlib.PosInt temp_outIsoPos = new com.alvoria.anno.nlib.PosInt();
-            flash.Vector<com.alvoria.anno.go.Street> temp_roadAsList = new flash.Vector<com.alvoria.anno.go.Street>();
+            com.alvoria.anno.nlib.PosInt isoPos = new com.alvoria.anno.nlib.PosInt();
+            flash.Vector<com.alvoria.anno.go.Street> roadAsList = new flash.Vector<com.alvoria.anno.go.Street>();
 
 
             int streetGridPos = -1;
@@ -54,32 +54,32 @@ namespace com.alvoria.anno.clientlogic {
             int current_nextway;
             int i, j;
 
-            com.alvoria.anno.go.Street temp_street;
+            com.alvoria.anno.go.Street street;
 
             // First pass creates and positions every piece; the sprite pass below needs the full
             // list because each piece's shape depends on both neighbours.
-            for (j = 0; j < temp_wayPointCount; j++)
+            for (j = 0; j < wayPointCount; j++)
             {
-                sourceGridPos = temp_wayPoints[j];
-                temp_street = com.alvoria.anno.go.Street.createFromStreetDefintion(sourceGridPos, temp_streetDefinition.id);
-                com.alvoria.anno.Calculations.convertStreetGridToPixelPos(sourceGridPos, ref temp_outIsoPos);
-                temp_street.setSubType(temp_street.getStreetSubType());
-                temp_street.setGridPos(sourceGridPos);
-                temp_street.calculateBorderFields();
+                sourceGridPos = wayPoints[j];
+                street = com.alvoria.anno.go.Street.createFromStreetDefintion(sourceGridPos, streetDefinition.id);
+                com.alvoria.anno.Calculations.convertStreetGridToPixelPos(sourceGridPos, ref isoPos);
+                street.setSubType(street.getStreetSubType());
+                street.setGridPos(sourceGridPos);
+                street.calculateBorderFields();
                 // The offsets shift the whole preview, which lets a caller draw it somewhere other
                 // than the map origin.
-                temp_street.setPosition(temp_outIsoPos.x + _addOffsetX, temp_outIsoPos.y + _addOffsetY);
-                temp_roadAsList.push(temp_street);
+                street.setPosition(isoPos.x + _addOffsetX, isoPos.y + _addOffsetY);
+                roadAsList.push(street);
             }
 
-            flash.Vector<com.alvoria.anno.go.Street> temp_out = new flash.Vector<com.alvoria.anno.go.Street>();
+            flash.Vector<com.alvoria.anno.go.Street> result = new flash.Vector<com.alvoria.anno.go.Street>();
 
-            for (i = 0; i < temp_roadAsList.Length; i++)
+            for (i = 0; i < roadAsList.Length; i++)
             {
-                temp_street = temp_roadAsList[i];
-                sourceGridPos = temp_street.getGridPos();
-                if (i < temp_roadAsList.Length - 1)
-                    cursorGridNext = temp_roadAsList[i + 1].getGridPos();
+                street = roadAsList[i];
+                sourceGridPos = street.getGridPos();
+                if (i < roadAsList.Length - 1)
+                    cursorGridNext = roadAsList[i + 1].getGridPos();
                 else
                     cursorGridNext = -1;
                 // The connection mask is the OR of the bit toward the previous piece and the bit
@@ -90,11 +90,11 @@ namespace com.alvoria.anno.clientlogic {
                 current_waypoint = getVariation(sourceGridPos, streetGridPos);
                 current_nextway = getVariation(sourceGridPos, cursorGridNext);
                 current_waypoint |= current_nextway;
-                temp_street.calculateSpriteNr(current_waypoint);
-                temp_out.push(temp_street);
+                street.calculateSpriteNr(current_waypoint);
+                result.push(street);
                 streetGridPos = sourceGridPos;
             }
-            return temp_out;
+            return result;
         }
 
 
@@ -160,13 +160,11 @@ namespace com.alvoria.anno.clientlogic {
         public bool startPlaceRoad()
         {
             this.mIsStartPointSet = true;
-            bool result = this.mouseClickOnMap(false);
-            return result;
+            return this.mouseClickOnMap(false);
         }
         public bool endPlaceRoad()
         {
-            bool result = this.mouseClickOnMap(false);
-            return result;
+            return this.mouseClickOnMap(false);
         }
         /// <summary>
         /// Sends the server the erase list first, then removes each street locally. Neighbours are
@@ -190,23 +188,23 @@ namespace com.alvoria.anno.clientlogic {
         /// </summary>
         public virtual bool removeStreetPreviewObstacles(System.Collections.Generic.List<com.alvoria.anno.go.Street> road)
         {
-            bool temp_out_beachFound = false;
+            bool beachFound = false;
             if (road != null)
             {
                 for (global::System.Int32 i = 0; i < road.Count; i++)
                 {
-                    com.alvoria.anno.go.Street temp_tmpRoad = road[i];
-                    if (this.mGeneralInterface.mIsoDataMap.removeObstacles(temp_tmpRoad.getGridPos(), (global::System.Int32)ISOMAP.BLOCKET_BY_STREET))
+                    com.alvoria.anno.go.Street street = road[i];
+                    if (this.mGeneralInterface.mIsoDataMap.removeObstacles(street.getGridPos(), (global::System.Int32)ISOMAP.BLOCKET_BY_STREET))
                     {
-                        this.mLastStreetCreationPreview.push(temp_tmpRoad.getGridPos());
-                        if (this.mGeneralInterface.mIsoDataMap.mIsoMap_list[temp_tmpRoad.getGridPos()].mExternalResourceTyp != 0)
+                        this.mLastStreetCreationPreview.push(street.getGridPos());
+                        if (this.mGeneralInterface.mIsoDataMap.mIsoMap_list[street.getGridPos()].mExternalResourceTyp != 0)
                         {
-                            temp_out_beachFound = true;
+                            beachFound = true;
                         }
                     }
                 }
             }
-            return temp_out_beachFound;
+            return beachFound;
         }
         public bool doCheckCurrentStreetAffordability()
         {
@@ -232,9 +230,9 @@ namespace com.alvoria.anno.clientlogic {
         /// </summary>
         private void calculateStreetFromWaypoints(flash.Vector<int> _wayPoints, int _streetDefinitionId, bool _createStreetPreview)
         {
-            int temp_waypoint;
+            int wayPointCount;
             int i = 0;
-            temp_waypoint = _wayPoints.Length;
+            wayPointCount = _wayPoints.Length;
             if (_createStreetPreview)
             {
                 // Already existing elements get updated
@@ -245,37 +243,37 @@ namespace com.alvoria.anno.clientlogic {
                 {
                     this.mStreetCreationPreview = new flash.Vector<com.alvoria.anno.go.Street>();
                 }
-                else if (this.mStreetCreationPreview.Length > temp_waypoint)
+                else if (this.mStreetCreationPreview.Length > wayPointCount)
                 {
-                    this.mStreetCreationPreview.Length = temp_waypoint;
+                    this.mStreetCreationPreview.Length = wayPointCount;
                 }
             }
-            if (temp_waypoint < 1)
+            if (wayPointCount < 1)
             {
                 return;
             }
-            int old_street_idx = -1;
-            for (; i < temp_waypoint; i++)
+            int oldStreetIdx = -1;
+            for (; i < wayPointCount; i++)
             {
                 // Index -1 tells calculateStreet to create a new piece; a valid index lets it
                 // reuse the existing one.
-                old_street_idx = _createStreetPreview && i < this.mStreetCreationPreview.Length ? i : -1;
+                oldStreetIdx = _createStreetPreview && i < this.mStreetCreationPreview.Length ? i : -1;
                 // Only the last waypoint updates the cursor graphic, so the cursor shows the type
                 // of the piece at the end of the path.
-                this.calculateStreet(_streetDefinitionId, _wayPoints[i], _createStreetPreview, i + 1 == temp_waypoint, old_street_idx);
+                this.calculateStreet(_streetDefinitionId, _wayPoints[i], _createStreetPreview, i + 1 == wayPointCount, oldStreetIdx);
             }
         }
         private void calculateStreet(int _streetDefinition, int _grid, bool _createStreetPreview, bool _updateCursor, int oldStreetIdx)
         {
-            com.alvoria.anno.go.Street temp_tmpRoad = null;
-            global::com.alvoria.anno.go.Street temp_road = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[_grid].mStreet;
-            if (temp_road != null)
+            com.alvoria.anno.go.Street street = null;
+            global::com.alvoria.anno.go.Street existingStreet = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[_grid].mStreet;
+            if (existingStreet != null)
             {
                 // A cell already holding a higher definition id keeps that id, so laying a road
                 // over an existing one never lowers its definition.
-                if (temp_road.getStreetDefinition() > _streetDefinition)
+                if (existingStreet.getStreetDefinition() > _streetDefinition)
                 {
-                    _streetDefinition = temp_road.getStreetDefinition();
+                    _streetDefinition = existingStreet.getStreetDefinition();
                 }
             }
             // A reused piece must have the same definition. If it differs, a new Street is created
@@ -283,45 +281,45 @@ namespace com.alvoria.anno.clientlogic {
             if (_createStreetPreview && oldStreetIdx >= 0 && this.mStreetCreationPreview[oldStreetIdx].getStreetDefinition() == _streetDefinition)
             {
                 // Just update grid pos
-                temp_tmpRoad = this.mStreetCreationPreview[oldStreetIdx];
-                temp_tmpRoad.setGridPos(_grid);
+                street = this.mStreetCreationPreview[oldStreetIdx];
+                street.setGridPos(_grid);
             }
             else
             {
                 // Create new Street Element
-                temp_tmpRoad = global::com.alvoria.anno.go.Street.createFromStreetDefintion(_grid, _streetDefinition);
+                street = global::com.alvoria.anno.go.Street.createFromStreetDefintion(_grid, _streetDefinition);
             }
             if (_updateCursor)
             {
-                global::com.alvoria.anno.street.StreetDefinitionVO temp_streetDefinitionVO = global::com.alvoria.anno.gameobjects.GameSettingsVO.getStreetDefinition(_streetDefinition);
-            this.mGeneralInterface.mCurrentCursor.setCursorGfx(3, temp_streetDefinitionVO.name + "_0");
+                global::com.alvoria.anno.street.StreetDefinitionVO streetDefinitionVO = global::com.alvoria.anno.gameobjects.GameSettingsVO.getStreetDefinition(_streetDefinition);
+            this.mGeneralInterface.mCurrentCursor.setCursorGfx(3, streetDefinitionVO.name + "_0");
             }
 
             if (_createStreetPreview)
             {
                 global::com.alvoria.anno.Calculations.convertStreetGridToPixelPos(_grid, ref this.mTempPos);
-                temp_tmpRoad.setSubType(temp_tmpRoad.getStreetSubType());
-                temp_tmpRoad.setGridPos(_grid);
-                temp_tmpRoad.calculateBorderFields();
+                street.setSubType(street.getStreetSubType());
+                street.setGridPos(_grid);
+                street.calculateBorderFields();
                 // Preview pieces are offset by the map's minimum pixel position so they line up
                 // with the rendered map.
-                temp_tmpRoad.setPosition(this.mTempPos.x + @global.ui.mIsoDataMap.mMapPos.minX, this.mTempPos.y + @global.ui.mIsoDataMap.mMapPos.minY);
+                street.setPosition(this.mTempPos.x + @global.ui.mIsoDataMap.mMapPos.minX, this.mTempPos.y + @global.ui.mIsoDataMap.mMapPos.minY);
                 if (oldStreetIdx < 0)
                 {
-                    this.mStreetCreationPreview.push(temp_tmpRoad);
+                    this.mStreetCreationPreview.push(street);
                 }
                 else
                 {
-                    this.mStreetCreationPreview[oldStreetIdx] = temp_tmpRoad;
+                    this.mStreetCreationPreview[oldStreetIdx] = street;
                 }
             }
             else
             {
-                // Real placement clears the obstacle flag with 1, stores the street on the cell,
+                // Real placement clears the street obstacle flag, stores the street on the cell,
                 // then recomputes borders; preview mode never changes the map.
-                this.mGeneralInterface.mIsoDataMap.removeObstacles(_grid, 1);
-                setStreetGridPos(temp_tmpRoad, _grid);
-                temp_tmpRoad.calculateBorderFields();
+                this.mGeneralInterface.mIsoDataMap.removeObstacles(_grid, (int)ISOMAP.BLOCKET_BY_STREET);
+                setStreetGridPos(street, _grid);
+                street.calculateBorderFields();
                 this.mGeneralInterface.setBackgroundHasChanged(true);
             }
         }
@@ -362,19 +360,19 @@ namespace com.alvoria.anno.clientlogic {
             }
         }
         /// <summary>
-        /// -32767 is the invalid-grid value (see convertPixelPosToStreetGridPos below). For it,
-        /// nothing is stored and false is returned. _b is cast to Street, so it must be a Street
-        /// for any valid grid.
+        /// For Calculations.INVALID_GRID (see convertPixelPosToStreetGridPos below), nothing is
+        /// stored and false is returned. _b is cast to Street, so it must be a Street for any valid
+        /// grid.
         /// </summary>
         public virtual bool setStreetGridPos(com.alvoria.anno.go.GO _b, int _grid)
         {
-            global::com.alvoria.anno.go.Street temp_street = null;
+            global::com.alvoria.anno.go.Street street = null;
 
-            if (_grid != -32767)
+            if (_grid != Calculations.INVALID_GRID)
             {
-                temp_street = _b as com.alvoria.anno.go.Street;
-                temp_street.setGridPos(_grid);
-                this.mGeneralInterface.mIsoDataMap.mIsoMap_list[_grid].setStreet(mGeneralInterface.mIsoDataMap, temp_street);
+                street = _b as com.alvoria.anno.go.Street;
+                street.setGridPos(_grid);
+                this.mGeneralInterface.mIsoDataMap.mIsoMap_list[_grid].setStreet(mGeneralInterface.mIsoDataMap, street);
                 return true;
             }
 
@@ -397,59 +395,59 @@ namespace com.alvoria.anno.clientlogic {
         /// </summary>
         public virtual bool mouseClickOnMap(bool ctrlKey)
         {
-            string temp_errorMessage = null;
-            int temp_cursorValid = 0;
-            com.alvoria.anno.street.StreetDefinitionVO temp_streetDefinition = null;
+            string errorMessage = null;
+            int cursorValid = 0;
+            com.alvoria.anno.street.StreetDefinitionVO streetDefinition = null;
 
             //handle Setting a Street
             if (mGeneralInterface.mCurrentCursor.getEditMode() == EditMode.ANNO_SET_STREET_BEGIN)
             {
-                temp_errorMessage = null;
+                errorMessage = null;
                 //player dosn't have money to buy the road
-                temp_cursorValid = mGeneralInterface.mCurrentCursor.getCursorValid();
+                cursorValid = mGeneralInterface.mCurrentCursor.getCursorValid();
                 // Affordability is checked first, so an unaffordable and blocked cell reports only
                 // the cost message.
                 if (!mGeneralInterface.mStreetController.isStreetAffordable())
                 {
-                    temp_errorMessage = "BUILDING_NOT_AFFORDABLE";
+                    errorMessage = "BUILDING_NOT_AFFORDABLE";
                 }
-                else if (temp_cursorValid != CURSOR_VALID.OK)
+                else if (cursorValid != CURSOR_VALID.OK)
                 {
                     // Codes inside the blocking range report fog or a generic block; any other
                     // non-OK code is reported as not placeable.
-                    if (temp_cursorValid >= CURSOR_VALID.BLOCKING_START && temp_cursorValid <= CURSOR_VALID.BLOCKING_END)
+                    if (cursorValid >= CURSOR_VALID.BLOCKING_START && cursorValid <= CURSOR_VALID.BLOCKING_END)
                     {
-                        if (temp_cursorValid == CURSOR_VALID.BLOCKING_COVERED_WITH_FOG)
+                        if (cursorValid == CURSOR_VALID.BLOCKING_COVERED_WITH_FOG)
                         {
-                            temp_errorMessage = "BUILDING_PLACE_IS_COVERED_WITH_FOG";
+                            errorMessage = "BUILDING_PLACE_IS_COVERED_WITH_FOG";
                         }
                         else
                         {
-                            temp_errorMessage = "BUILDING_BLOCKED";
+                            errorMessage = "BUILDING_BLOCKED";
                         }
                     }
                     else
                     {
-                        temp_errorMessage = "BUILDING_NOT_PLACABLE";
+                        errorMessage = "BUILDING_NOT_PLACABLE";
                     }
                 }
-                if (temp_errorMessage != null)
+                if (errorMessage != null)
                 {
-                    temp_errorMessage = LocaManager.getInstance().getText("LAB", temp_errorMessage, null);
-                    mGeneralInterface.mFloatingElementManager.addTextToGridPos(mGeneralInterface.mCurrentCursor.getGridPosition(), temp_errorMessage, FloatingElementItem.mRed, 1);
+                    errorMessage = LocaManager.getInstance().getText("LAB", errorMessage, null);
+                    mGeneralInterface.mFloatingElementManager.addTextToGridPos(mGeneralInterface.mCurrentCursor.getGridPosition(), errorMessage, FloatingElementItem.mRed, 1);
                     // Undoes the flag change that startPlaceRoad made, so a refused start click
                     // leaves the controller in its previous phase.
                     this.mIsStartPointSet = !this.mIsStartPointSet;
                     return false;
                 }
-                temp_streetDefinition = GameSettingsVO.getStreetDefinitionForName(mGeneralInterface.mCurrentCursor.getCursorObjectNameForStreet());
+                streetDefinition = GameSettingsVO.getStreetDefinitionForName(mGeneralInterface.mCurrentCursor.getCursorObjectNameForStreet());
                 //everything is correct, so place the street
-                if (temp_streetDefinition != null)
+                if (streetDefinition != null)
                 {
                     this.commandSetStreet(mGeneralInterface.mCurrentCursor.getGridPosition(),
                             mGeneralInterface.mCurrentCursor.getCursorXPixelPos(),
                             mGeneralInterface.mCurrentCursor.getCursorYPixelPos(),
-                            temp_streetDefinition.getId(),
+                            streetDefinition.getId(),
                             true);
                 }
                 return true;
@@ -462,15 +460,15 @@ namespace com.alvoria.anno.clientlogic {
         /// </summary>
         public virtual void mouseDownOnMap()
         {
-            com.alvoria.anno.go.Building temp_building = null;
+            com.alvoria.anno.go.Building building = null;
 
             if (mGeneralInterface.mCurrentCursor.getEditMode() == EditMode.ANNO_SET_ERASEMODE &&
                 mGeneralInterface.mIsoDataMap.IsPositionInsideMapPixelPos(mGeneralInterface.mCurrentCursor.getCursorXPixelPos(), mGeneralInterface.mCurrentCursor.getCursorYPixelPos()))
             {
-                temp_building = mGeneralInterface.mIsoDataMap.searchForBuildingAtPosition(
+                building = mGeneralInterface.mIsoDataMap.searchForBuildingAtPosition(
                                             mGeneralInterface.mCurrentCursor.getCursorXPixelPosNotSnapped(),
                                             mGeneralInterface.mCurrentCursor.getCursorYPixelPosNotSnapped());
-                if (temp_building == null && (mGeneralInterface.mIsoDataMap.getIsoElementFromGridPosition(mGeneralInterface.mCurrentCursor.getGridPosition())).mStreet != null)
+                if (building == null && (mGeneralInterface.mIsoDataMap.getIsoElementFromGridPosition(mGeneralInterface.mCurrentCursor.getGridPosition())).mStreet != null)
                 {
                     this.oldCursorGridIdx = -1;
                     this.mEraseRectStart = mGeneralInterface.mCurrentCursor.getGridPosition();
@@ -536,66 +534,66 @@ namespace com.alvoria.anno.clientlogic {
         /// </summary>
         public virtual void commandEraseStreet(bool sendServerCommand = false)
         {
-            int temp_gridIdx = 0;
-            com.alvoria.anno.go.IsoElement temp_tmpIsoElement = null;
-            com.alvoria.anno.street.StreetEraseListVO temp_port = null;
-            com.alvoria.anno.player.PlayerVO temp_player = null;
-            com.alvoria.anno.cost.CostContainerVO temp_refundCost = null;
-            int temp_idx = 0;
-            com.alvoria.anno.street.StreetDefinitionVO temp_streetDefinition = null;
-            flash.Vector<com.alvoria.anno.cost.CostEntryVO> temp_costs = null;
+            int gridIdx = 0;
+            com.alvoria.anno.go.IsoElement isoElement = null;
+            com.alvoria.anno.street.StreetEraseListVO eraseList = null;
+            com.alvoria.anno.player.PlayerVO playerVO = null;
+            com.alvoria.anno.cost.CostContainerVO refundCost = null;
+            int idx = 0;
+            com.alvoria.anno.street.StreetDefinitionVO streetDefinition = null;
+            flash.Vector<com.alvoria.anno.cost.CostEntryVO> costs = null;
 
 
-            flash.Vector<com.alvoria.anno.cost.CostEntryVO> temp_costsArray;
+            flash.Vector<com.alvoria.anno.cost.CostEntryVO> refundEntries;
 
 
 
             if (sendServerCommand)
             {
-                temp_port = new StreetEraseListVO();
+                eraseList = new StreetEraseListVO();
                 // The server list is built before local removal, because the loop below clears the
                 // streets that this filter relies on.
-                for (temp_idx = 0; temp_idx < this.mDeleteRect.Length; temp_idx++)
+                for (idx = 0; idx < this.mDeleteRect.Length; idx++)
                 {
-                    temp_gridIdx = this.mDeleteRect[temp_idx];
-                    temp_tmpIsoElement = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[temp_gridIdx];
-                    if (temp_tmpIsoElement.mStreet != null)
+                    gridIdx = this.mDeleteRect[idx];
+                    isoElement = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[gridIdx];
+                    if (isoElement.mStreet != null)
                     {
-                        temp_port.gridIds.push(temp_gridIdx);
+                        eraseList.gridIds.push(gridIdx);
                     }
                 }
-                this.mGeneralInterface.mClientMessages.sendMessage(COMMAND.ANNO_ERASE_STREET, temp_port);
+                this.mGeneralInterface.mClientMessages.sendMessage(COMMAND.ANNO_ERASE_STREET, eraseList);
             }
 
-            temp_player = @global.ui.mPlayerVO;
-            temp_refundCost = new CostContainerVO();
-            for (temp_idx = 0; temp_idx < this.mDeleteRect.Length; temp_idx++)
+            playerVO = @global.ui.mPlayerVO;
+            refundCost = new CostContainerVO();
+            for (idx = 0; idx < this.mDeleteRect.Length; idx++)
             {
-                temp_gridIdx = this.mDeleteRect[temp_idx];
-                temp_tmpIsoElement = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[temp_gridIdx];
-                if (temp_tmpIsoElement.mStreet != null)
+                gridIdx = this.mDeleteRect[idx];
+                isoElement = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[gridIdx];
+                if (isoElement.mStreet != null)
                 {
-                    temp_streetDefinition = temp_tmpIsoElement.mStreet.getStreetDefinitionVO();
-                    if (temp_streetDefinition != null && temp_streetDefinition.getCosts() != null)
+                    streetDefinition = isoElement.mStreet.getStreetDefinitionVO();
+                    if (streetDefinition != null && streetDefinition.getCosts() != null)
                     {
-                        temp_costs = temp_streetDefinition.getCosts().getList();
-                        temp_refundCost.addAll(temp_streetDefinition.getCosts(), 1.0);
+                        costs = streetDefinition.getCosts().getList();
+                        refundCost.addAll(streetDefinition.getCosts(), 1.0);
                     }
-                    this.removeFourStreetConnectionsAllSectorsGridPos(temp_gridIdx);
-                    this.mGeneralInterface.mStreetController.removeStreetGridPos(temp_gridIdx);
+                    this.removeFourStreetConnectionsAllSectorsGridPos(gridIdx);
+                    this.mGeneralInterface.mStreetController.removeStreetGridPos(gridIdx);
 
                 }
             }
-            temp_costsArray = CostUtil.createRefundListforFloatingIcons(temp_refundCost.getList(), temp_player);
-            com.alvoria.anno.nlib.PosInt temp_posFromScreen = new com.alvoria.anno.nlib.PosInt(mx.core.FlexGlobals.topLevelApplication.stage.mouseX, mx.core.FlexGlobals.topLevelApplication.stage.mouseY);
-            mGeneralInterface.mCurrentCursor.convertScreenPosToMapPos(ref temp_posFromScreen);
+            refundEntries = CostUtil.createRefundListforFloatingIcons(refundCost.getList(), playerVO);
+            com.alvoria.anno.nlib.PosInt mousePos = new com.alvoria.anno.nlib.PosInt(mx.core.FlexGlobals.topLevelApplication.stage.mouseX, mx.core.FlexGlobals.topLevelApplication.stage.mouseY);
+            mGeneralInterface.mCurrentCursor.convertScreenPosToMapPos(ref mousePos);
 
-            int temp_gridPos = Calculations.convertPixelPosToStreetGridPos(temp_posFromScreen.x, temp_posFromScreen.y);
+            int gridPos = Calculations.convertPixelPosToStreetGridPos(mousePos.x, mousePos.y);
             // If the mouse is off the street grid, the refund is shown at the cursor's cell
             // instead.
-            if (temp_gridPos == -32767)
-                temp_gridPos = mGeneralInterface.mCurrentCursor.getGridPosition();
-            mGeneralInterface.mFloatingElementManager.addCostEntryVOListToGridPos(temp_gridPos, temp_costsArray, FloatingElementItem.mGreen);
+            if (gridPos == Calculations.INVALID_GRID)
+                gridPos = mGeneralInterface.mCurrentCursor.getGridPosition();
+            mGeneralInterface.mFloatingElementManager.addCostEntryVOListToGridPos(gridPos, refundEntries, FloatingElementItem.mGreen);
             this.mGeneralInterface.setBackgroundHasChanged(true);
         }
         /// <summary>
@@ -604,9 +602,9 @@ namespace com.alvoria.anno.clientlogic {
         /// </summary>
         public virtual void commandSetStreet(int cursorGridIdx, int cursorPixelPosX, int cursorPixelPosY, int streetDefintionId, global::System.Boolean sendServerCommand = false)
         {
-            FieldType temp_fieldType = null;
-            flash.Vector<int> temp_tmpWayPoints = null;
-            int temp_noBlockedWayPoint = 0;
+            FieldType fieldType = null;
+            flash.Vector<int> wayPoints = null;
+            int wayPoint = 0;
             //First point clicked
             if (this.mIsStartPointSet)
             {
@@ -620,22 +618,22 @@ namespace com.alvoria.anno.clientlogic {
                 // The matrices are rebuilt from the stored start, because the static preview
                 // builder may have overwritten the shared non-blocking matrix in the meantime.
                 this.initCostMatrixForStreetStartPoint();
-                temp_fieldType = mGeneralInterface.mIsoDataMap.mIsoMap_list[cursorGridIdx].getFieldType();
+                fieldType = mGeneralInterface.mIsoDataMap.mIsoMap_list[cursorGridIdx].getFieldType();
                 // Ending on a blocked cell uses the blocking-aware matrix, and the path is cut at
                 // its first blocked cell. If that is the first waypoint, the path is empty and no
                 // street is built.
-                if (temp_fieldType == FieldType.Blocked)
+                if (fieldType == FieldType.Blocked)
                 {
-                    temp_tmpWayPoints = this.mGeneralInterface.mCostMatrixController.calculateStreetPathFromMatrix(cursorGridIdx, this.mStartingPositionGridIdx, mPathCostMatrixWithBlocking);
+                    wayPoints = this.mGeneralInterface.mCostMatrixController.calculateStreetPathFromMatrix(cursorGridIdx, this.mStartingPositionGridIdx, mPathCostMatrixWithBlocking);
                     this.mWaypoints.Length = 0;
-                    for (var idx = 0; idx < temp_tmpWayPoints.Length; idx++)
+                    for (var idx = 0; idx < wayPoints.Length; idx++)
                     {
-                        temp_noBlockedWayPoint = temp_tmpWayPoints[idx];
-                        if (this.mGeneralInterface.mIsoDataMap.mIsoMap_list[temp_noBlockedWayPoint].mFieldType == FieldType.Blocked)
+                        wayPoint = wayPoints[idx];
+                        if (this.mGeneralInterface.mIsoDataMap.mIsoMap_list[wayPoint].mFieldType == FieldType.Blocked)
                         {
                             break;
                         }
-                        this.mWaypoints.push(temp_noBlockedWayPoint);
+                        this.mWaypoints.push(wayPoint);
                     }
                 }
                 else
@@ -712,57 +710,57 @@ namespace com.alvoria.anno.clientlogic {
         public virtual void handleSetStreetAfterServerAnswered()
         {
             var _goodsProxy = GoodsProxy.getInstance();
-            var temp_costs = _goodsProxy.getBuildCostContainerVO();
-            var temp_costGridPos = _goodsProxy.getBuildCostGridPosition();
-            if (null != temp_costs && temp_costs.list.Length > 0)
+            var costs = _goodsProxy.getBuildCostContainerVO();
+            var costGridPos = _goodsProxy.getBuildCostGridPosition();
+            if (null != costs && costs.list.Length > 0)
             {
-                mGeneralInterface.mFloatingElementManager.addCostEntryVOListToGridPos(temp_costGridPos, temp_costs.list, FloatingElementItem.mRed);
+                mGeneralInterface.mFloatingElementManager.addCostEntryVOListToGridPos(costGridPos, costs.list, FloatingElementItem.mRed);
             }
         }
         public virtual void renderSetStreetPreview(bool _overlay)
         {
-            int temp_tmpGridIdx = 0;
-            global::com.alvoria.anno.street.StreetDefinitionVO temp_streetDefinitionVO = null;
-            global::com.alvoria.anno.island.FieldType temp_tmpFieldType = null;
-            int temp_lastGridIdx = 0;
-            int temp_nextGridIdx = 0;
+            int gridIdx = 0;
+            global::com.alvoria.anno.street.StreetDefinitionVO streetDefinitionVO = null;
+            global::com.alvoria.anno.island.FieldType fieldType = null;
+            int lastGridIdx = 0;
+            int nextGridIdx = 0;
             int current_waypoint = 0;
             int current_nextway = 0;
             int i;
-            bool temp_set = false;
-            double temp_frame = 0;
-            com.alvoria.anno.go.Street temp_street;
+            bool tintSet = false;
+            double flashValue = 0;
+            com.alvoria.anno.go.Street street;
 
             // The preview is only drawn after the start point is set, meaning the start flag is
             // false while in street-set mode.
             if (mGeneralInterface.mCurrentCursor.getEditMode() == EditMode.ANNO_SET_STREET_BEGIN && !this.mIsStartPointSet)
             {
-                temp_tmpGridIdx = mGeneralInterface.mCurrentCursor.getGridPosition();
-                temp_streetDefinitionVO = GameSettingsVO.getStreetDefinitionForName(mGeneralInterface.mCurrentCursor.getCursorObjectNameForStreet());
+                gridIdx = mGeneralInterface.mCurrentCursor.getGridPosition();
+                streetDefinitionVO = GameSettingsVO.getStreetDefinitionForName(mGeneralInterface.mCurrentCursor.getCursorObjectNameForStreet());
                 // The path and costs are recomputed only when the cursor cell or the
-                // alternative-way setting changes. An invalid cursor cell (-32767) keeps the
+                // alternative-way setting changes. An invalid cursor cell (INVALID_GRID) keeps the
                 // previous path.
-                if (this.oldCursorGridIdx != temp_tmpGridIdx || this.oldAlternativeWay != mGeneralInterface.mCostMatrixController.mAlternativeWay)
+                if (this.oldCursorGridIdx != gridIdx || this.oldAlternativeWay != mGeneralInterface.mCostMatrixController.mAlternativeWay)
                 {
                     // Else the street is not updated due to the save of old calculations
-                    if(temp_tmpGridIdx != -32767)
+                    if(gridIdx != Calculations.INVALID_GRID)
                     {
-                        this.oldCursorGridIdx = temp_tmpGridIdx;
+                        this.oldCursorGridIdx = gridIdx;
                         this.oldAlternativeWay = mGeneralInterface.mCostMatrixController.mAlternativeWay;
-                        temp_tmpFieldType = mGeneralInterface.mIsoDataMap.mIsoMap_list[temp_tmpGridIdx].getFieldType();
-                        if(temp_tmpFieldType == FieldType.Blocked)
+                        fieldType = mGeneralInterface.mIsoDataMap.mIsoMap_list[gridIdx].getFieldType();
+                        if(fieldType == FieldType.Blocked)
                         {
-                            this.mWaypoints = mGeneralInterface.mCostMatrixController.calculateStreetPathFromMatrix(temp_tmpGridIdx, this.mStartingPositionGridIdx, mPathCostMatrixWithBlocking);
+                            this.mWaypoints = mGeneralInterface.mCostMatrixController.calculateStreetPathFromMatrix(gridIdx, this.mStartingPositionGridIdx, mPathCostMatrixWithBlocking);
                         }
                     else
                     {
-                        this.mWaypoints = mGeneralInterface.mCostMatrixController.calculateStreetPathFromMatrix(temp_tmpGridIdx, this.mStartingPositionGridIdx, mPathCostMatrix);
+                        this.mWaypoints = mGeneralInterface.mCostMatrixController.calculateStreetPathFromMatrix(gridIdx, this.mStartingPositionGridIdx, mPathCostMatrix);
                     }
 
                         if (GoodsProxy.getInstance() != null)
                     {
                         this.mStreetPathVO.path.Length = 0;
-                        this.mStreetPathVO.streetDefinitionId = temp_streetDefinitionVO.getId();
+                        this.mStreetPathVO.streetDefinitionId = streetDefinitionVO.getId();
                         this.mStreetPathVO.setPath(this.mWaypoints);
                         // Build costs and their floating preview are only updated in the game UI
                         // type.
@@ -776,81 +774,81 @@ namespace com.alvoria.anno.clientlogic {
                     }
                 }
 
-                this.calculateStreetFromWaypoints(this.mWaypoints, temp_streetDefinitionVO.id, true);
+                this.calculateStreetFromWaypoints(this.mWaypoints, streetDefinitionVO.id, true);
 
 
 
-                temp_lastGridIdx = -1;
-                temp_nextGridIdx = -1;
+                lastGridIdx = -1;
+                nextGridIdx = -1;
                 current_nextway = -1;
                 current_waypoint = 0;
-                temp_set = false;
+                tintSet = false;
 
                 // Tint choice: a valid cursor flashes grey when the road is unaffordable and
                 // brightens otherwise; an invalid cursor gets a red tint that also flashes when
-                // unaffordable. temp_set is always true after this block.
+                // unaffordable. tintSet is always true after this block.
                 if (mGeneralInterface.mCurrentCursor.getCursorValid() == CURSOR_VALID.OK)
                 {
                     if (!mGeneralInterface.mStreetController.isStreetAffordable())
                     {
-                        temp_frame = Misc.GetFlashingValueUsingTimer(500) * 0.001;
-                        mDisabledColorTransform.redMultiplier = temp_frame + 0.5;
-                        mDisabledColorTransform.greenMultiplier = temp_frame + 0.5;
-                        mDisabledColorTransform.blueMultiplier = temp_frame + 0.5;
-                        temp_set = true;
+                        flashValue = Misc.GetFlashingValueUsingTimer(500) * 0.001;
+                        mDisabledColorTransform.redMultiplier = flashValue + 0.5;
+                        mDisabledColorTransform.greenMultiplier = flashValue + 0.5;
+                        mDisabledColorTransform.blueMultiplier = flashValue + 0.5;
+                        tintSet = true;
                     }
                     else
                     {
                         // This replaces the shared static instance, so later frames change the
                         // brighter tint rather than the initial red one.
                         mDisabledColorTransform = new flash.geom.ColorTransform(1.4, 1.4, 1.4, 1.0, 0, 0, 0, 0);
-                        temp_set = true;
+                        tintSet = true;
                     }
                 }
                 else if (!mGeneralInterface.mStreetController.isStreetAffordable())
                 {
-                    temp_frame = Misc.GetFlashingValueUsingTimer(500) * 0.001;
-                    mDisabledColorTransform.redMultiplier = temp_frame + 0.5;
+                    flashValue = Misc.GetFlashingValueUsingTimer(500) * 0.001;
+                    mDisabledColorTransform.redMultiplier = flashValue + 0.5;
                     mDisabledColorTransform.greenMultiplier = 0.5;
                     mDisabledColorTransform.blueMultiplier = 0.5;
-                    temp_set = true;
+                    tintSet = true;
                 }
                 else
                 {
                     mDisabledColorTransform.redMultiplier = 1.0;
                     mDisabledColorTransform.greenMultiplier = 0.5;
                     mDisabledColorTransform.blueMultiplier = 0.5;
-                    temp_set = true;
+                    tintSet = true;
                 }
 
                 for (i = 0; i < this.mStreetCreationPreview.Length; i++)
                 {
-                    temp_street = this.mStreetCreationPreview[i];
-                    temp_tmpGridIdx = temp_street.getGridPos();
+                    street = this.mStreetCreationPreview[i];
+                    gridIdx = street.getGridPos();
                     if (i < this.mStreetCreationPreview.Length - 1)
-                        temp_nextGridIdx = this.mStreetCreationPreview[i + 1].getGridPos();
+                        nextGridIdx = this.mStreetCreationPreview[i + 1].getGridPos();
                     else
-                        temp_nextGridIdx = -1;
-                    current_waypoint = getVariation(temp_tmpGridIdx, temp_lastGridIdx);
-                    current_nextway = getVariation(temp_tmpGridIdx, temp_nextGridIdx);
+                        nextGridIdx = -1;
+                    current_waypoint = getVariation(gridIdx, lastGridIdx);
+                    current_nextway = getVariation(gridIdx, nextGridIdx);
                     current_waypoint |= current_nextway;
-                    temp_street.calculateSpriteNr(current_waypoint);
-                    temp_tmpFieldType = mGeneralInterface.mIsoDataMap.mIsoMap_list[temp_tmpGridIdx].mFieldType;
-                    // In overlay mode every piece is tinted, because temp_set is always true.
+                    street.calculateSpriteNr(current_waypoint);
+                    fieldType = mGeneralInterface.mIsoDataMap.mIsoMap_list[gridIdx].mFieldType;
+                    // In overlay mode every piece is tinted, because tintSet is always true.
                     // Without overlay, blocked cells are skipped and the other pieces are drawn
                     // plainly.
                     if (_overlay)
                     {
-                        if (temp_tmpFieldType == FieldType.Blocked || temp_set)
+                        if (fieldType == FieldType.Blocked || tintSet)
                         {
-                            temp_street.renderDraw(temp_street.mX, temp_street.mY, mDisabledColorTransform);
+                            street.renderDraw(street.mX, street.mY, mDisabledColorTransform);
                         }
                     }
-                    else if (temp_tmpFieldType != FieldType.Blocked)
+                    else if (fieldType != FieldType.Blocked)
                     {
-                        temp_street.render();
+                        street.render();
                     }
-                    temp_lastGridIdx = temp_tmpGridIdx;
+                    lastGridIdx = gridIdx;
                 }
             }
         }
@@ -889,21 +887,19 @@ namespace com.alvoria.anno.clientlogic {
         /// </summary>
         private bool checkCurrentStreetAffordability()
         {
-            cost.CostContainerVO temp_buildCostAsCCVO;
-            mx.collections.ArrayCollection temp_buildcostAsArrayCollection;
-            player.PlayerVO temp_player;
-            good.GoodsContainerVO temp_goodsContainer;
-            bool temp_affordabilityCanBeChanged;
-            temp_buildCostAsCCVO = GoodsProxy.getInstance().getBuildCostContainerVO();
-            if (temp_buildCostAsCCVO == null)
+            cost.CostContainerVO buildCosts;
+            mx.collections.ArrayCollection buildCostCollection;
+            player.PlayerVO playerVO;
+            good.GoodsContainerVO goodsContainer;
+            buildCosts = GoodsProxy.getInstance().getBuildCostContainerVO();
+            if (buildCosts == null)
             {
                 return true;
             }
-            temp_buildcostAsArrayCollection = CostUtil.toArrayCollection(temp_buildCostAsCCVO.list);
-            temp_player = @global.ui.mPlayerVO;
-            temp_goodsContainer = ZoneProxy.getIslandGoodsContainer();
-            temp_affordabilityCanBeChanged = CostUtil.updateAffordabillity(temp_buildcostAsArrayCollection, temp_goodsContainer, temp_player);
-            return temp_affordabilityCanBeChanged;
+            buildCostCollection = CostUtil.toArrayCollection(buildCosts.list);
+            playerVO = @global.ui.mPlayerVO;
+            goodsContainer = ZoneProxy.getIslandGoodsContainer();
+            return CostUtil.updateAffordabillity(buildCostCollection, goodsContainer, playerVO);
         }
         public virtual void copyPreviewToGridList(flash.Vector<int> _gridList)
         {
@@ -922,18 +918,18 @@ namespace com.alvoria.anno.clientlogic {
         /// </summary>
         public virtual void printStreetPreview()
         {
-            string temp_out = null;
+            string gridIdsText = null;
             int i = 0;
-            com.alvoria.anno.go.Street temp_tmpRoad = null;
+            com.alvoria.anno.go.Street street = null;
             if (null == this.mStreetCreationPreview)
             {
                 return;
             }
-            temp_out = global::System.String.Empty;
+            gridIdsText = global::System.String.Empty;
             for (i = 0; i < this.mStreetCreationPreview.Length; i++)
             {
-                temp_tmpRoad = this.mStreetCreationPreview[i];
-                temp_out += "" + temp_tmpRoad.getGridPos() + ",";
+                street = this.mStreetCreationPreview[i];
+                gridIdsText += "" + street.getGridPos() + ",";
             }
         }
         /// <summary>
@@ -942,16 +938,16 @@ namespace com.alvoria.anno.clientlogic {
         /// </summary>
         public virtual bool removeStreetGridPos(global::System.Int32 _grid)
         {
-            global::com.alvoria.anno.go.IsoElement temp_isoElement = null;
+            global::com.alvoria.anno.go.IsoElement isoElement = null;
 
-            temp_isoElement = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[_grid];
+            isoElement = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[_grid];
 
-            if (temp_isoElement.mStreet != null)
+            if (isoElement.mStreet != null)
             {
-                temp_isoElement.setStreet(mGeneralInterface.mIsoDataMap, null);
-                if (null != temp_isoElement.mFreeObjectContainer)
+                isoElement.setStreet(mGeneralInterface.mIsoDataMap, null);
+                if (null != isoElement.mFreeObjectContainer)
                 {
-                    temp_isoElement.freeObjectContainerSetHidden(mGeneralInterface.mIsoDataMap, 0);
+                    isoElement.freeObjectContainerSetHidden(mGeneralInterface.mIsoDataMap, 0);
                 }
                 return true;
             }
@@ -972,13 +968,13 @@ namespace com.alvoria.anno.clientlogic {
         public virtual void resetStreetPreview()
         {
             int i = 0;
-            com.alvoria.anno.go.Street temp_tmpRoad = null;
+            com.alvoria.anno.go.Street street = null;
             if (null != this.mStreetCreationPreview)
             {
                 for (i = 0; i < this.mStreetCreationPreview.Length; i++)
                 {
-                    temp_tmpRoad = this.mStreetCreationPreview[i];
-                    temp_tmpRoad.invalidateBorder();
+                    street = this.mStreetCreationPreview[i];
+                    street.invalidateBorder();
                 }
             }
         }
@@ -1002,13 +998,13 @@ namespace com.alvoria.anno.clientlogic {
         }
         private void removeStreetConnectionsAllSectorsGridPos(global::System.Int32 _grid)
         {
-            com.alvoria.anno.go.Street temp_tmpRoad = null;
-            temp_tmpRoad = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[_grid].mStreet;
-            if (null == temp_tmpRoad)
+            com.alvoria.anno.go.Street street = null;
+            street = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[_grid].mStreet;
+            if (null == street)
             {
                 return;
             }
-            temp_tmpRoad.checkSpriteNr();
+            street.checkSpriteNr();
         }
 
         public virtual global::System.Int32 getStartingPosition()
@@ -1019,26 +1015,26 @@ namespace com.alvoria.anno.clientlogic {
         /// <summary>
         /// Charges only the path cells whose stored definition differs from the chosen one, so
         /// re-laying the same road type costs nothing. For example, a 10-cell path with 4 cells
-        /// already of that definition gives temp_number 6, and each cost entry is added with factor
+        /// already of that definition gives a count of 6, and each cost entry is added with factor
         /// 6. totalCosts is zeroed first, and the same container is returned.
         /// </summary>
         public static com.alvoria.anno.cost.CostContainerVO calculateStreetCosts(com.alvoria.anno.cost.CostContainerVO totalCosts, com.alvoria.anno.street.StreetListVO _streetList, com.alvoria.anno.street.StreetDefinitionVO _streetDefinition, com.alvoria.anno.street.StreetPathVO _streetPathSimpleVO)
         {
-            int temp_number = 0;
-            int temp_streetDefinitionIdFromGridPos = 0;
+            int changedCellCount = 0;
+            int cellDefinitionId = 0;
             totalCosts.setAmountsToZero();
-            temp_number = 0;
-            temp_streetDefinitionIdFromGridPos = 0;
-            foreach (var temp_currentId_ in _streetPathSimpleVO.path)
+            changedCellCount = 0;
+            cellDefinitionId = 0;
+            foreach (var gridId in _streetPathSimpleVO.path)
             {
-                temp_streetDefinitionIdFromGridPos = _streetList.getStreet(temp_currentId_);
-                if (temp_streetDefinitionIdFromGridPos != _streetDefinition.getId())
+                cellDefinitionId = _streetList.getStreet(gridId);
+                if (cellDefinitionId != _streetDefinition.getId())
                 {
-                    temp_number++;
+                    changedCellCount++;
                 }
             }
-            foreach (var temp_entry_ in _streetDefinition.getCosts().getList())
-                totalCosts.add(temp_entry_, temp_number);
+            foreach (var costEntry in _streetDefinition.getCosts().getList())
+                totalCosts.add(costEntry, changedCellCount);
             return totalCosts;
         }
         /// <summary>
@@ -1049,17 +1045,17 @@ namespace com.alvoria.anno.clientlogic {
         public virtual void createStreetFromStreetList(com.alvoria.anno.street.StreetListVO _streetList)
         {
             int i = 0;
-            int temp_definitionId = 0;
-            com.alvoria.anno.go.Street temp_tmpRoad = null;
+            int definitionId = 0;
+            com.alvoria.anno.go.Street street = null;
 
             for (i = 0; i < 32767; i++)
             {
-                temp_definitionId = _streetList.getStreet(i);
-                if (temp_definitionId > 0)
+                definitionId = _streetList.getStreet(i);
+                if (definitionId > 0)
                 {
-                    temp_tmpRoad = com.alvoria.anno.go.Street.createFromStreetDefintion(i, temp_definitionId);
-                    this.mGeneralInterface.mIsoDataMap.setGoAtGridPosition(temp_tmpRoad, (int)GROUND_TYPE.STREETGROUND, i);
-                    this.mGeneralInterface.mIsoDataMap.removeObstacles(i, 1);
+                    street = com.alvoria.anno.go.Street.createFromStreetDefintion(i, definitionId);
+                    this.mGeneralInterface.mIsoDataMap.setGoAtGridPosition(street, (int)GROUND_TYPE.STREETGROUND, i);
+                    this.mGeneralInterface.mIsoDataMap.removeObstacles(i, (int)ISOMAP.BLOCKET_BY_STREET);
                 }
             }
         }
@@ -1071,49 +1067,49 @@ namespace com.alvoria.anno.clientlogic {
         /// </summary>
         public virtual void fixStreetFromStreetList(com.alvoria.anno.street.StreetListVO _streetList)
         {
-            com.alvoria.anno.go.Street temp_tmpRoad = null;
-            int temp_definitionId = 0;
-            global::System.Boolean temp_refreshBackground = false;
+            com.alvoria.anno.go.Street street = null;
+            int definitionId = 0;
+            global::System.Boolean refreshBackground = false;
             int i = 0;
-            com.alvoria.anno.go.IsoElement temp_isoElement = null;
+            com.alvoria.anno.go.IsoElement isoElement = null;
             int j = 0;
 
-            temp_refreshBackground = false;
+            refreshBackground = false;
             for (i = 0; i < this.mGeneralInterface.mIsoDataMap.mIsoMap_list.Length; i++)
             {
-                temp_isoElement = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[i];
-                temp_isoElement = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[i];
-                if (temp_isoElement.mStreet == null)
+                isoElement = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[i];
+                isoElement = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[i];
+                if (isoElement.mStreet == null)
                 {
                     continue;
                 }
-                temp_definitionId = _streetList.getStreet(i);
-                if (temp_definitionId == 0 || temp_definitionId != temp_isoElement.mStreet.getStreetDefinition())
+                definitionId = _streetList.getStreet(i);
+                if (definitionId == 0 || definitionId != isoElement.mStreet.getStreetDefinition())
                 {
                     this.removeFourStreetConnectionsAllSectorsGridPos(i);
                     this.mGeneralInterface.mStreetController.removeStreetGridPos(i);
-                    temp_refreshBackground = true;
+                    refreshBackground = true;
                 }
             }
             for (j = 0; j < 32767; j++)
             {
-                temp_definitionId = _streetList.getStreet(j);
-                if (temp_definitionId > 0)
+                definitionId = _streetList.getStreet(j);
+                if (definitionId > 0)
                 {
-                    temp_tmpRoad = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[j].mStreet;
-                    if (temp_tmpRoad == null)
+                    street = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[j].mStreet;
+                    if (street == null)
                     {
-                        temp_tmpRoad = com.alvoria.anno.go.Street.createFromStreetDefintion(j, temp_definitionId);
-                        if (this.mGeneralInterface.mStreetController.setStreetGridPos(temp_tmpRoad, j))
+                        street = com.alvoria.anno.go.Street.createFromStreetDefintion(j, definitionId);
+                        if (this.mGeneralInterface.mStreetController.setStreetGridPos(street, j))
                         {
-                            this.mGeneralInterface.mIsoDataMap.removeObstacles(j, 1);
-                            temp_tmpRoad.calculateBorderFields();
-                            temp_refreshBackground = true;
+                            this.mGeneralInterface.mIsoDataMap.removeObstacles(j, (int)ISOMAP.BLOCKET_BY_STREET);
+                            street.calculateBorderFields();
+                            refreshBackground = true;
                         }
                     }
                 }
             }
-            if (temp_refreshBackground)
+            if (refreshBackground)
             {
                 this.mGeneralInterface.setBackgroundHasChanged(true);
             }

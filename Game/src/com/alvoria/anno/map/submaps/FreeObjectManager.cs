@@ -147,9 +147,9 @@ namespace com.alvoria.anno.map.submaps {
                 {
                     // compute the street grid position of _x and _y.
                     _street = Calculations.convertPixelPosToStreetGridPos(_x, _y);
-                    // -32767 means the pixel position lies outside the street grid, so no tile
+                    // INVALID_GRID means the pixel position lies outside the street grid, so no tile
                     // gets the object. It is still kept in the list.
-                    if (_street != -32767)
+                    if (_street != Calculations.INVALID_GRID)
                     {
                         _isoEl = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[_street];
                         if (flash.Object.AreEqual (_isoEl.mFreeObjectContainer, null))
@@ -189,7 +189,7 @@ namespace com.alvoria.anno.map.submaps {
             {
                 // compute the street grid position of _x and _y.
                 _street = Calculations.convertPixelPosToStreetGridPos(_x, _y);
-                if (_street != -32767) 
+                if (_street != Calculations.INVALID_GRID) 
                 {
                     _isoEl = this.mGeneralInterface.mIsoDataMap.mIsoMap_list[_street];
                     if (flash.Object.AreEqual (_isoEl.mFreeObjectContainer, null))
