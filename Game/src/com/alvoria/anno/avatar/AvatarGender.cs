@@ -71,12 +71,12 @@ namespace com.alvoria.anno.avatar {
 		}
 		
 		private static global::flash.Vector<AvatarGender> makeEnumValues() {
-			global::flash.Vector<AvatarGender> v = new global::flash.Vector<AvatarGender>(3);
+			global::flash.Vector<AvatarGender> enumValues = new global::flash.Vector<AvatarGender>(3);
 			
-			v[0] = BOTH;
-			v[1] = FEMALE;
-			v[2] = MALE;
-			return v;
+			enumValues[0] = BOTH;
+			enumValues[1] = FEMALE;
+			enumValues[2] = MALE;
+			return enumValues;
 		}
 
 		public static global::flash.Vector<AvatarGender> values() {

@@ -124,23 +124,23 @@ namespace com.alvoria.anno.building {
 		private static Vector<BuildingType> makeEnumValues() {
 			// The size must equal the number of values, and each index must equal that value's
 			// ordinal.
-			Vector<BuildingType> v = new Vector<BuildingType>(15);
-			v[0] = None;
-			v[1] = Workyard;
-			v[2] = DistributionHouse;
-			v[3] = Field;
-			v[4] = Residence;
-			v[5] = Public;
-			v[6] = ItemProducer;
-			v[7] = Bank;
-			v[8] = StorageIncreaser;
-			v[9] = GuildHouse;
-			v[10] = ExplorationSpot;
-			v[11] = Monument;
-			v[12] = ResidenceRuin;
-			v[13] = Decoration;
-			v[14] = AttractionDecoration;
-			return v;
+			Vector<BuildingType> enumValues = new Vector<BuildingType>(15);
+			enumValues[0] = None;
+			enumValues[1] = Workyard;
+			enumValues[2] = DistributionHouse;
+			enumValues[3] = Field;
+			enumValues[4] = Residence;
+			enumValues[5] = Public;
+			enumValues[6] = ItemProducer;
+			enumValues[7] = Bank;
+			enumValues[8] = StorageIncreaser;
+			enumValues[9] = GuildHouse;
+			enumValues[10] = ExplorationSpot;
+			enumValues[11] = Monument;
+			enumValues[12] = ResidenceRuin;
+			enumValues[13] = Decoration;
+			enumValues[14] = AttractionDecoration;
+			return enumValues;
 		}
 		
 		/// <summary>

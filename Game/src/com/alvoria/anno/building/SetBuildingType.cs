@@ -52,11 +52,11 @@ namespace com.alvoria.anno.building
 
 		private static flash.Vector<SetBuildingType> makeEnumValues()
 		{
-			flash.Vector<SetBuildingType> temp = new flash.Vector<SetBuildingType>(3);
-			temp[0] = BUILDING;
-			temp[1] = BUILDING_FROM_ITEM;
-			temp[2] = PRODUCTION_FIELD;
-			return temp;
+			flash.Vector<SetBuildingType> enumValues = new flash.Vector<SetBuildingType>(3);
+			enumValues[0] = BUILDING;
+			enumValues[1] = BUILDING_FROM_ITEM;
+			enumValues[2] = PRODUCTION_FIELD;
+			return enumValues;
 		}
 
 		public static flash.Vector<SetBuildingType> values()

@@ -151,15 +151,15 @@ namespace com.alvoria.anno.cheat {
 		/// resize the vector to match.
 		/// </summary>
 		private static flash.Vector<CheatTypes> makeEnumValues() {
-			flash.Vector<CheatTypes> v = new flash.Vector<CheatTypes>(7);
-			v[0] = GOODS;
-			v[1] = RUBIES;
-			v[2] = QUEST;
-			v[3] = SHIP;
-			v[4] = GAME;
-			v[5] = DATABASE;
-			v[6] = LOGINREWARD;
-			return v;
+			flash.Vector<CheatTypes> enumValues = new flash.Vector<CheatTypes>(7);
+			enumValues[0] = GOODS;
+			enumValues[1] = RUBIES;
+			enumValues[2] = QUEST;
+			enumValues[3] = SHIP;
+			enumValues[4] = GAME;
+			enumValues[5] = DATABASE;
+			enumValues[6] = LOGINREWARD;
+			return enumValues;
 		}
 		
 		/// <summary>

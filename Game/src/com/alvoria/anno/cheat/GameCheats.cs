@@ -111,20 +111,20 @@ namespace com.alvoria.anno.cheat {
 		
 		private static Vector<GameCheats> makeEnumValues() {
 			// The size must equal the flag count, and each index must equal that flag's ordinal.
-			Vector<GameCheats> v = new Vector<GameCheats>(12);
-			v[0] = CHEAT_ACCOUNT;
-			v[1] = DISABLE_INTERMEDIATE_LEVEL;
-			v[2] = DISABLE_FERTILITIES;
-			v[3] = DISABLE_BUILDING_COSTS;
-			v[4] = DISABLE_GAME_LOGIC;
-			v[5] = DISABLE_ADVISOR;
-			v[6] = DISABLE_EXPANDING_INTERFACE;
-			v[7] = DISABLE_DYNAMIC_ADVISOR;
-			v[8] = INSPECT_ACCOUNT;
-			v[9] = DISABLE_ASCENSION_LOGIC;
-			v[10] = SUPRESS_QUEST_WINDOWS;
-			v[11] = IGNORE_LOCA_MANAGER;
-			return v;
+			Vector<GameCheats> enumValues = new Vector<GameCheats>(12);
+			enumValues[0] = CHEAT_ACCOUNT;
+			enumValues[1] = DISABLE_INTERMEDIATE_LEVEL;
+			enumValues[2] = DISABLE_FERTILITIES;
+			enumValues[3] = DISABLE_BUILDING_COSTS;
+			enumValues[4] = DISABLE_GAME_LOGIC;
+			enumValues[5] = DISABLE_ADVISOR;
+			enumValues[6] = DISABLE_EXPANDING_INTERFACE;
+			enumValues[7] = DISABLE_DYNAMIC_ADVISOR;
+			enumValues[8] = INSPECT_ACCOUNT;
+			enumValues[9] = DISABLE_ASCENSION_LOGIC;
+			enumValues[10] = SUPRESS_QUEST_WINDOWS;
+			enumValues[11] = IGNORE_LOCA_MANAGER;
+			return enumValues;
 		}
 		
 		/// <summary>

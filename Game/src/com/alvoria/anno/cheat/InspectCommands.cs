@@ -160,24 +160,24 @@ namespace com.alvoria.anno.cheat {
 		/// The capacity of 16 and the slot index for each value must match the ordinals.
 		/// </summary>
 		private static flash.Vector<InspectCommands> makeEnumValues() {
-			flash.Vector<InspectCommands> v = new flash.Vector<InspectCommands>(16);
-			v[0] = NOTHING_TO_DO;
-			v[1] = SEND_TEXT_MSG;
-			v[2] = PERSIST_AND_RELOAD_ZONE;
-			v[3] = INTERSERVER_LIST_VOS;
-			v[4] = LIST_TRADES_WITH_FILTERSTRING;
-			v[5] = GET_LOGISTIC_INFO;
-			v[6] = WEAK_CRASH_ZONE;
-			v[7] = HARD_CRASH_ZONE;
-			v[8] = PLAYER_INFO;
-			v[9] = GET_LAYOUT;
-			v[10] = SERVER_INFO;
-			v[11] = EVENT_INFO;
-			v[12] = ISLAND_INFO;
-			v[13] = VISIT_PLAYER;
-			v[14] = ROLL_LOOTTABLE;
-			v[15] = DEBUG_QUEST;
-			return v;
+			flash.Vector<InspectCommands> enumValues = new flash.Vector<InspectCommands>(16);
+			enumValues[0] = NOTHING_TO_DO;
+			enumValues[1] = SEND_TEXT_MSG;
+			enumValues[2] = PERSIST_AND_RELOAD_ZONE;
+			enumValues[3] = INTERSERVER_LIST_VOS;
+			enumValues[4] = LIST_TRADES_WITH_FILTERSTRING;
+			enumValues[5] = GET_LOGISTIC_INFO;
+			enumValues[6] = WEAK_CRASH_ZONE;
+			enumValues[7] = HARD_CRASH_ZONE;
+			enumValues[8] = PLAYER_INFO;
+			enumValues[9] = GET_LAYOUT;
+			enumValues[10] = SERVER_INFO;
+			enumValues[11] = EVENT_INFO;
+			enumValues[12] = ISLAND_INFO;
+			enumValues[13] = VISIT_PLAYER;
+			enumValues[14] = ROLL_LOOTTABLE;
+			enumValues[15] = DEBUG_QUEST;
+			return enumValues;
 		}
 		
 		/// <summary>

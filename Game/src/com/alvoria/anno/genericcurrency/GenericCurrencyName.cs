@@ -108,12 +108,12 @@ namespace com.alvoria.anno.genericcurrency
 
 		private static Vector<GenericCurrencyName> makeEnumValues()
 		{			 
-			Vector<GenericCurrencyName> enums = new Vector<GenericCurrencyName>(4);
-			enums[0] = PLANKS;
-			enums[1] = KNOWLEDGEPOINTS;
-			enums[2] = BLACKBEANS;
-			enums[3] = EASTERXP;
-			return enums;
+			Vector<GenericCurrencyName> enumValues = new Vector<GenericCurrencyName>(4);
+			enumValues[0] = PLANKS;
+			enumValues[1] = KNOWLEDGEPOINTS;
+			enumValues[2] = BLACKBEANS;
+			enumValues[3] = EASTERXP;
+			return enumValues;
 		}
 
 		public static Vector<GenericCurrencyName> values()

@@ -115,16 +115,16 @@ namespace com.alvoria.anno.island
 
 		private static Vector<FieldType> makeEnumValues()
 		{
-			Vector<FieldType> vector = new Vector<FieldType>(8);
-			vector[0] = FieldType.Undefined;
-			vector[1] = FieldType.Blocked;
-			vector[2] = FieldType.Water;
-			vector[3] = FieldType.Sand;
-			vector[4] = FieldType.Pier;
-			vector[5] = FieldType.Deposit;
-			vector[6] = FieldType.River;
-			vector[7] = FieldType.DepositAim;
-			return vector;
+			Vector<FieldType> enumValues = new Vector<FieldType>(8);
+			enumValues[0] = FieldType.Undefined;
+			enumValues[1] = FieldType.Blocked;
+			enumValues[2] = FieldType.Water;
+			enumValues[3] = FieldType.Sand;
+			enumValues[4] = FieldType.Pier;
+			enumValues[5] = FieldType.Deposit;
+			enumValues[6] = FieldType.River;
+			enumValues[7] = FieldType.DepositAim;
+			return enumValues;
 		}
 
 		/// <summary>

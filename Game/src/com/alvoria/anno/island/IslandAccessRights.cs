@@ -174,17 +174,17 @@ namespace com.alvoria.anno.island
 		{
 			// Capacity 9 matches the nine constants; a new value needs both a slot here and a
 			// branch in each lookup.
-			Vector<IslandAccessRights> vector = new Vector<IslandAccessRights>(9);
-			vector[0] = IslandAccessRights.NOTHING;
-			vector[1] = IslandAccessRights.OWNER;
-			vector[2] = IslandAccessRights.VISIT;
-			vector[3] = IslandAccessRights.USE_ITEMS;
-			vector[4] = IslandAccessRights.SEE_DETAILS;
-			vector[5] = IslandAccessRights.BUILD;
-			vector[6] = IslandAccessRights.DESTROY;
-			vector[7] = IslandAccessRights.STORAGE;
-			vector[8] = IslandAccessRights.TOTAL;
-			return vector;
+			Vector<IslandAccessRights> enumValues = new Vector<IslandAccessRights>(9);
+			enumValues[0] = IslandAccessRights.NOTHING;
+			enumValues[1] = IslandAccessRights.OWNER;
+			enumValues[2] = IslandAccessRights.VISIT;
+			enumValues[3] = IslandAccessRights.USE_ITEMS;
+			enumValues[4] = IslandAccessRights.SEE_DETAILS;
+			enumValues[5] = IslandAccessRights.BUILD;
+			enumValues[6] = IslandAccessRights.DESTROY;
+			enumValues[7] = IslandAccessRights.STORAGE;
+			enumValues[8] = IslandAccessRights.TOTAL;
+			return enumValues;
 		}
 
 		/// <summary>

@@ -110,13 +110,13 @@ namespace com.alvoria.anno.island
 		private static global::flash.Vector<IslandDirection> makeEnumValues()
 		{
 			// Size 5 must match the number of values, and each index equals that value's ordinal.
-			var v = new global::flash.Vector<IslandDirection>(5);
-			v[0] = NONE;
-			v[1] = NORTH_EAST;
-			v[2] = SOUTH_WEST;
-			v[3] = NORTH_WEST;
-			v[4] = SOUTH_EAST;
-			return v;
+			var enumValues = new global::flash.Vector<IslandDirection>(5);
+			enumValues[0] = NONE;
+			enumValues[1] = NORTH_EAST;
+			enumValues[2] = SOUTH_WEST;
+			enumValues[3] = NORTH_WEST;
+			enumValues[4] = SOUTH_EAST;
+			return enumValues;
 		}
 
 		/// <summary>

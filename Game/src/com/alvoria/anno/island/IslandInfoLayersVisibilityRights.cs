@@ -123,14 +123,14 @@ namespace com.alvoria.anno.island
 		private static Vector<IslandInfoLayersVisibilityRights> makeEnumValues()
 		{
 			// Six slots for six constants, indexed by ordinal.
-			Vector<IslandInfoLayersVisibilityRights> vector = new Vector<IslandInfoLayersVisibilityRights>(6);
-			vector[0] = IslandInfoLayersVisibilityRights.NOTHING;
-			vector[1] = IslandInfoLayersVisibilityRights.REGULAR;
-			vector[2] = IslandInfoLayersVisibilityRights.UPGRADE;
-			vector[3] = IslandInfoLayersVisibilityRights.EXPLORATION;
-			vector[4] = IslandInfoLayersVisibilityRights.BUFF;
-			vector[5] = IslandInfoLayersVisibilityRights.TOTAL;
-			return vector;
+			Vector<IslandInfoLayersVisibilityRights> enumValues = new Vector<IslandInfoLayersVisibilityRights>(6);
+			enumValues[0] = IslandInfoLayersVisibilityRights.NOTHING;
+			enumValues[1] = IslandInfoLayersVisibilityRights.REGULAR;
+			enumValues[2] = IslandInfoLayersVisibilityRights.UPGRADE;
+			enumValues[3] = IslandInfoLayersVisibilityRights.EXPLORATION;
+			enumValues[4] = IslandInfoLayersVisibilityRights.BUFF;
+			enumValues[5] = IslandInfoLayersVisibilityRights.TOTAL;
+			return enumValues;
 		}
 
 		/// <summary>

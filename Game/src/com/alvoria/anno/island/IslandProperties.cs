@@ -75,11 +75,11 @@ public class IslandProperties : flash.Object, IExternalizable, Duplicable, VODyn
    }
 
    private static Vector<IslandProperties> makeEnumValues() {
-      var vector = new Vector<IslandProperties>(3);
-      vector[0] = DISABLE_TRANSFER;
-      vector[1] = DISABLE_TRADE;
-      vector[2] = NPC_ISLAND;
-      return vector;
+      var enumValues = new Vector<IslandProperties>(3);
+      enumValues[0] = DISABLE_TRANSFER;
+      enumValues[1] = DISABLE_TRADE;
+      enumValues[2] = NPC_ISLAND;
+      return enumValues;
    }
 
    public static Vector<IslandProperties> values() {

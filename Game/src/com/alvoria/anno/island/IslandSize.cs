@@ -94,12 +94,12 @@ public class IslandSize : flash.Object, IExternalizable, Duplicable, VODynamicTy
    }
 
    private static Vector<IslandSize> makeEnumValues() {
-      var vector = new Vector<IslandSize>(4);
-      vector[0] = Small;
-      vector[1] = Medium;
-      vector[2] = Large;
-      vector[3] = Huge;
-      return vector;
+      var enumValues = new Vector<IslandSize>(4);
+      enumValues[0] = Small;
+      enumValues[1] = Medium;
+      enumValues[2] = Large;
+      enumValues[3] = Huge;
+      return enumValues;
    }
 
    public static Vector<IslandSize> values() {

@@ -59,11 +59,11 @@ public class IslandType : flash.Object, IExternalizable, Duplicable, VODynamicTy
    }
 
    private static Vector<IslandType> makeEnumValues() {
-      var vector = new Vector<IslandType>(3);
-      vector[0] = normal;
-      vector[1] = adventure;
-      vector[2] = npc;
-      return vector;
+      var enumValues = new Vector<IslandType>(3);
+      enumValues[0] = normal;
+      enumValues[1] = adventure;
+      enumValues[2] = npc;
+      return enumValues;
    }
 
    public static Vector<IslandType> values() {

@@ -53,10 +53,10 @@ public class ApplianceFlags : flash.Object, IExternalizable, Duplicable, VODynam
    }
 
    private static Vector<ApplianceFlags> makeEnumValues() {
-      var vector = new Vector<ApplianceFlags>(2);
-      vector[0] = Normal;
-      vector[1] = Force;
-      return vector;
+      var enumValues = new Vector<ApplianceFlags>(2);
+      enumValues[0] = Normal;
+      enumValues[1] = Force;
+      return enumValues;
    }
 
    public static Vector<ApplianceFlags> values() {

@@ -73,11 +73,11 @@ public class ApplianceMode : flash.Object, IExternalizable, Duplicable, VODynami
    }
 
    private static Vector<ApplianceMode> makeEnumValues() {
-      var vector = new Vector<ApplianceMode>(3);
-      vector[0] = Self;
-      vector[1] = Friend;
-      vector[2] = FriendWithoutBonus;
-      return vector;
+      var enumValues = new Vector<ApplianceMode>(3);
+      enumValues[0] = Self;
+      enumValues[1] = Friend;
+      enumValues[2] = FriendWithoutBonus;
+      return enumValues;
    }
 
    public static Vector<ApplianceMode> values() {

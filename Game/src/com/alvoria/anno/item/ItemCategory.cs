@@ -68,10 +68,10 @@ namespace com.alvoria.anno.item
 		private static global::flash.Vector<ItemCategory> makeEnumValues()
 		{
 			// Size must match the category count, and each index equals that category's ordinal.
-			var v = new global::flash.Vector<ItemCategory>(2);
-			v[0] = UNCATEGORIZED;
-			v[1] = ITEM_PRODUCTION_BUFF;
-			return v;
+			var enumValues = new global::flash.Vector<ItemCategory>(2);
+			enumValues[0] = UNCATEGORIZED;
+			enumValues[1] = ITEM_PRODUCTION_BUFF;
+			return enumValues;
 		}
 
 		/// <summary>

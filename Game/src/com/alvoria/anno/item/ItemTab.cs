@@ -73,15 +73,15 @@ throw new System.ArgumentException("No ItemTab value found for name " + name);
 /// needs a slot here and a larger size.
 /// </summary>
 private static flash.Vector<ItemTab> makeEnumValues() {
-     flash.Vector<ItemTab> vec = new flash.Vector<ItemTab>(6);
-    vec[0] = NONE;
-    vec[1] = RESOURCE;
-    vec[2] = BUFF;
-    vec[3] = SHIP;
-    vec[4] = BUILDING;
-    vec[5] = ISLAND;
+     flash.Vector<ItemTab> enumValues = new flash.Vector<ItemTab>(6);
+    enumValues[0] = NONE;
+    enumValues[1] = RESOURCE;
+    enumValues[2] = BUFF;
+    enumValues[3] = SHIP;
+    enumValues[4] = BUILDING;
+    enumValues[5] = ISLAND;
 
-    return vec;
+    return enumValues;
 }
 
 /// <summary>

@@ -131,22 +131,22 @@ throw new System.ArgumentException("No TargetType value found for persistId " + 
 /// Vector index must equal each value's ordinal; adding a type needs a new slot and a larger size.
 /// </summary>
 private static flash.Vector<TargetType> makeEnumValues() {
-     flash.Vector<TargetType> vec = new flash.Vector<TargetType>(13);
-    vec[0] = Invalid;
-    vec[1] = NotUsable;
-    vec[2] = Special;
-    vec[3] = Building;
-    vec[4] = BuildingType;
-    vec[5] = Ship;
-    vec[6] = PlaceBuilding;
-    vec[7] = Deposit;
-    vec[8] = Zone;
-    vec[9] = Player;
-    vec[10] = IslandData;
-    vec[11] = MonumentModifierSlot;
-    vec[12] = MonumentConstructorSlot;
+     flash.Vector<TargetType> enumValues = new flash.Vector<TargetType>(13);
+    enumValues[0] = Invalid;
+    enumValues[1] = NotUsable;
+    enumValues[2] = Special;
+    enumValues[3] = Building;
+    enumValues[4] = BuildingType;
+    enumValues[5] = Ship;
+    enumValues[6] = PlaceBuilding;
+    enumValues[7] = Deposit;
+    enumValues[8] = Zone;
+    enumValues[9] = Player;
+    enumValues[10] = IslandData;
+    enumValues[11] = MonumentModifierSlot;
+    enumValues[12] = MonumentConstructorSlot;
 
-    return vec;
+    return enumValues;
 }
 
 /// <summary>

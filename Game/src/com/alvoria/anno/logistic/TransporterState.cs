@@ -97,12 +97,12 @@ namespace com.alvoria.anno.logistic {
         }
         
         private static flash.Vector<TransporterState> makeEnumValues() {
-            flash.Vector<TransporterState> _tmp = new flash.Vector<TransporterState>(4);
-            _tmp[0] = IDLE;
-            _tmp[1] = MOVING_FROM_SOURCE_TO_DEST;
-            _tmp[2] = MOVING_FROM_DEST_TO_SOURCE;
-            _tmp[3] = MOVING_FROM_DEST_TO_SOURCE_WITH_GOOD;
-            return _tmp;
+            flash.Vector<TransporterState> enumValues = new flash.Vector<TransporterState>(4);
+            enumValues[0] = IDLE;
+            enumValues[1] = MOVING_FROM_SOURCE_TO_DEST;
+            enumValues[2] = MOVING_FROM_DEST_TO_SOURCE;
+            enumValues[3] = MOVING_FROM_DEST_TO_SOURCE_WITH_GOOD;
+            return enumValues;
         }
         
         /// <summary>

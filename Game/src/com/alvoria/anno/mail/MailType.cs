@@ -195,35 +195,35 @@ throw new System.ArgumentException("No MailType value found for persistId " + pe
 /// than 26.
 /// </summary>
 private static flash.Vector<MailType> makeEnumValues() {
-     flash.Vector<MailType> vec = new flash.Vector<MailType>(26);
-    vec[0] = UNDEFINED;
-    vec[1] = MESSAGE;
-    vec[2] = FRIEND_REQUEST;
-    vec[3] = FRIEND_ACCEPT;
-    vec[4] = FRIEND_DECLINE;
-    vec[5] = COMPENSATION;
-    vec[6] = SYSTEM;
-    vec[7] = FRIEND_REMOVE;
-    vec[8] = NPC;
-    vec[9] = GUILD_REQUEST;
-    vec[10] = GUILD_ACCEPT;
-    vec[11] = GUILD_DECLINE;
-    vec[12] = GUILD_KICK;
-    vec[13] = GUILD_TAG;
-    vec[14] = GUILD_NAME;
-    vec[15] = CANCEL_DISBAND_GUILD;
-    vec[16] = GUILD_DESCRIPTION;
-    vec[17] = GUILD_DISBAND;
-    vec[18] = GUILD_LEAVE;
-    vec[19] = GUILD_REVOKE;
-    vec[20] = GUILD_CHANGE_LEADER;
-    vec[21] = MONUMENT_HELP_REQUEST;
-    vec[22] = MONUMENT_HELP_REQUEST_ACCEPT;
-    vec[23] = MONUMENT_HELP_REQUEST_DECLINE;
-    vec[24] = MONUMENT_CANCEL_HELP_REQUEST;
-    vec[25] = ACCEPT_DECLINE_REQUEST;
+     flash.Vector<MailType> enumValues = new flash.Vector<MailType>(26);
+    enumValues[0] = UNDEFINED;
+    enumValues[1] = MESSAGE;
+    enumValues[2] = FRIEND_REQUEST;
+    enumValues[3] = FRIEND_ACCEPT;
+    enumValues[4] = FRIEND_DECLINE;
+    enumValues[5] = COMPENSATION;
+    enumValues[6] = SYSTEM;
+    enumValues[7] = FRIEND_REMOVE;
+    enumValues[8] = NPC;
+    enumValues[9] = GUILD_REQUEST;
+    enumValues[10] = GUILD_ACCEPT;
+    enumValues[11] = GUILD_DECLINE;
+    enumValues[12] = GUILD_KICK;
+    enumValues[13] = GUILD_TAG;
+    enumValues[14] = GUILD_NAME;
+    enumValues[15] = CANCEL_DISBAND_GUILD;
+    enumValues[16] = GUILD_DESCRIPTION;
+    enumValues[17] = GUILD_DISBAND;
+    enumValues[18] = GUILD_LEAVE;
+    enumValues[19] = GUILD_REVOKE;
+    enumValues[20] = GUILD_CHANGE_LEADER;
+    enumValues[21] = MONUMENT_HELP_REQUEST;
+    enumValues[22] = MONUMENT_HELP_REQUEST_ACCEPT;
+    enumValues[23] = MONUMENT_HELP_REQUEST_DECLINE;
+    enumValues[24] = MONUMENT_CANCEL_HELP_REQUEST;
+    enumValues[25] = ACCEPT_DECLINE_REQUEST;
 
-    return vec;
+    return enumValues;
 }
 
 /// <summary>

@@ -44,10 +44,10 @@ namespace com.alvoria.anno.notification
 
         private static flash.Vector<FlyoutStartPoint> makeEnumValues()
         {
-            var vec = new flash.Vector<FlyoutStartPoint>(2);
-            vec[0] = GRID;
-            vec[1] = MOUSE;
-            return vec;
+            var enumValues = new flash.Vector<FlyoutStartPoint>(2);
+            enumValues[0] = GRID;
+            enumValues[1] = MOUSE;
+            return enumValues;
         }
 
         public static flash.Vector<FlyoutStartPoint> values()

@@ -59,10 +59,10 @@ namespace com.alvoria.anno.notification
 
 		private static Vector<OnscreenNotificationStyle> makeEnumValues()
 		{
-			@Vector<OnscreenNotificationStyle> temp = new Vector<OnscreenNotificationStyle>(2);
-			temp[0] = OnMap;
-			temp[1] = Popup;
-			return temp;
+			@Vector<OnscreenNotificationStyle> enumValues = new Vector<OnscreenNotificationStyle>(2);
+			enumValues[0] = OnMap;
+			enumValues[1] = Popup;
+			return enumValues;
 		}
 
 		public static Vector<OnscreenNotificationStyle> values()

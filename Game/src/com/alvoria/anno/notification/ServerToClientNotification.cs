@@ -471,38 +471,38 @@ namespace com.alvoria.anno.notification
 		/// </summary>
 		private static flash.Vector<ServerToClientNotification> makeEnumValues()
 		{
-			flash.Vector<ServerToClientNotification> v = new flash.Vector<ServerToClientNotification>(30);
-			v[0] = SEND_TRANSPORTER;
-			v[1] = ALERT_MSG;
-			v[2] = ONSCREEN_MSG;
-			v[3] = AVATAR_CHANGE;
-			v[4] = DOMCONSOLE_OUTPUT;
-			v[5] = NEW_TRADE_LIST;
-			v[6] = NEW_OWN_TRADE_LIST;
-			v[7] = MAIL_LOADED_MAILBOX;
-			v[8] = DELTA_GOODS_UPDATE;
-			v[9] = UPDATE_GOODS_CONTAINER_FOR_ISLAND;
-			v[10] = ITEM_APPLIED_ON_NPC_BUILDING;
-			v[11] = DYNAMICADVISOR_TRIGGER_SOLVED;
-			v[12] = UPDATE_BLOCKING_GRID;
-			v[13] = ZONE_LAYOUT;
-			v[14] = BUILD_BUILDING_RESULT;
-			v[15] = PLAYER_GUILD;
-			v[16] = PLAYER_GUILD_MEMBER;
-			v[17] = ISLAND_INVALID;
-			v[18] = NOT_ENOUGH_SHIP_POINT;
-			v[19] = CHANGE_ISLAND;
-			v[20] = VISITED_ZONE_IDLE;
-			v[21] = HAUNTED_HOUSE_ANIMATION;
-			v[22] = GOODS_FLYOUT;
-			v[23] = GOODS_FLY_UP;
-			v[24] = STORAGE_FULL;
-			v[25] = SHOW_ON_SCREEN_CHAPTER_TEXT;
-			v[26] = SHIP_CREATED;
-			v[27] = QUEST_FLYOUT;
-			v[28] = ICON_STREAM_ORDER;
-			v[29] = PLAYER_VISIT_ERROR;
-			return v;
+			flash.Vector<ServerToClientNotification> enumValues = new flash.Vector<ServerToClientNotification>(30);
+			enumValues[0] = SEND_TRANSPORTER;
+			enumValues[1] = ALERT_MSG;
+			enumValues[2] = ONSCREEN_MSG;
+			enumValues[3] = AVATAR_CHANGE;
+			enumValues[4] = DOMCONSOLE_OUTPUT;
+			enumValues[5] = NEW_TRADE_LIST;
+			enumValues[6] = NEW_OWN_TRADE_LIST;
+			enumValues[7] = MAIL_LOADED_MAILBOX;
+			enumValues[8] = DELTA_GOODS_UPDATE;
+			enumValues[9] = UPDATE_GOODS_CONTAINER_FOR_ISLAND;
+			enumValues[10] = ITEM_APPLIED_ON_NPC_BUILDING;
+			enumValues[11] = DYNAMICADVISOR_TRIGGER_SOLVED;
+			enumValues[12] = UPDATE_BLOCKING_GRID;
+			enumValues[13] = ZONE_LAYOUT;
+			enumValues[14] = BUILD_BUILDING_RESULT;
+			enumValues[15] = PLAYER_GUILD;
+			enumValues[16] = PLAYER_GUILD_MEMBER;
+			enumValues[17] = ISLAND_INVALID;
+			enumValues[18] = NOT_ENOUGH_SHIP_POINT;
+			enumValues[19] = CHANGE_ISLAND;
+			enumValues[20] = VISITED_ZONE_IDLE;
+			enumValues[21] = HAUNTED_HOUSE_ANIMATION;
+			enumValues[22] = GOODS_FLYOUT;
+			enumValues[23] = GOODS_FLY_UP;
+			enumValues[24] = STORAGE_FULL;
+			enumValues[25] = SHOW_ON_SCREEN_CHAPTER_TEXT;
+			enumValues[26] = SHIP_CREATED;
+			enumValues[27] = QUEST_FLYOUT;
+			enumValues[28] = ICON_STREAM_ORDER;
+			enumValues[29] = PLAYER_VISIT_ERROR;
+			return enumValues;
 		}
 		
 		/// <summary>

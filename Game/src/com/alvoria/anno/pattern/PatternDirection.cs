@@ -82,12 +82,12 @@ namespace com.alvoria.anno.pattern
 
 		private static Vector<PatternDirection> makeEnumValues()
 		{
-			@Vector<PatternDirection> temp = new Vector<PatternDirection>(4);
-			temp[0] = NW;
-			temp[1] = NE;
-			temp[2] = SE;
-			temp[3] = SW;
-			return temp;
+			@Vector<PatternDirection> enumValues = new Vector<PatternDirection>(4);
+			enumValues[0] = NW;
+			enumValues[1] = NE;
+			enumValues[2] = SE;
+			enumValues[3] = SW;
+			return enumValues;
 		}
 
 		public static Vector<PatternDirection> values()

@@ -88,12 +88,12 @@ namespace com.alvoria.anno.player {
         }
 
         private static flash.Vector<OnlineState> makeEnumValues() {
-		    flash.Vector<OnlineState> vector = new flash.Vector<OnlineState>(4);
-		    vector[0] = INVALID_USER;
-	        vector[1] = OFFLINE;
-	        vector[2] = ONLINE;
-	        vector[3] = NEVER_LOGGT_IN;
-            return vector;
+		    flash.Vector<OnlineState> enumValues = new flash.Vector<OnlineState>(4);
+		    enumValues[0] = INVALID_USER;
+	        enumValues[1] = OFFLINE;
+	        enumValues[2] = ONLINE;
+	        enumValues[3] = NEVER_LOGGT_IN;
+            return enumValues;
 	    }
         
         /// <summary>

@@ -74,11 +74,11 @@ namespace com.alvoria.anno.player {
         }
 
         private static flash.Vector<PlayerType> makeEnumValues() {
-		    flash.Vector<PlayerType> vector = new flash.Vector<PlayerType>(3);
-		    vector[0] = NONE;
-	        vector[1] = HUMAN;
-	        vector[2] = AI_TRADER;
-            return vector;
+		    flash.Vector<PlayerType> enumValues = new flash.Vector<PlayerType>(3);
+		    enumValues[0] = NONE;
+	        enumValues[1] = HUMAN;
+	        enumValues[2] = AI_TRADER;
+            return enumValues;
 	    }
         
         /// <summary>

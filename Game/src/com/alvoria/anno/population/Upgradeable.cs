@@ -66,13 +66,13 @@ namespace com.alvoria.anno.population
 		
 		private static Vector<Upgradeable> makeEnumValues()
 		{
-			Vector<Upgradeable> v = new Vector<Upgradeable>(5);
-			v[0] = UNDEFINED;
-			v[1] = CAN_BE_UPGRADED;
-			v[2] = MISSING_NEEDS;
-			v[3] = NEEDS_NOT_FULLFILLED;
-			v[4] = MISSING_RIGHTS;
-			return v;
+			Vector<Upgradeable> enumValues = new Vector<Upgradeable>(5);
+			enumValues[0] = UNDEFINED;
+			enumValues[1] = CAN_BE_UPGRADED;
+			enumValues[2] = MISSING_NEEDS;
+			enumValues[3] = NEEDS_NOT_FULLFILLED;
+			enumValues[4] = MISSING_RIGHTS;
+			return enumValues;
 		}
 		
 		public static Vector<Upgradeable> values()

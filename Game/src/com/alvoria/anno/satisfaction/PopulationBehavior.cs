@@ -104,13 +104,13 @@ namespace com.alvoria.anno.satisfaction
 
 		private static flash.Vector<PopulationBehavior> makeEnumValues()
 		{
-		    flash.Vector<PopulationBehavior>	_tmp	=	new flash.Vector<PopulationBehavior>(5);
-		    _tmp[0] = MoveOutWithDowngrade;	
-		    _tmp[1] = MoveOut;	
-		    _tmp[2] = DoNothing;	
-		    _tmp[3] = MoveIn;	
-		    _tmp[4] = MoveInWithUpgrade;	
-			return _tmp;
+		    flash.Vector<PopulationBehavior>	enumValues	=	new flash.Vector<PopulationBehavior>(5);
+		    enumValues[0] = MoveOutWithDowngrade;	
+		    enumValues[1] = MoveOut;	
+		    enumValues[2] = DoNothing;	
+		    enumValues[3] = MoveIn;	
+		    enumValues[4] = MoveInWithUpgrade;	
+			return enumValues;
 		}
   
 		public static flash.Vector<PopulationBehavior> values()

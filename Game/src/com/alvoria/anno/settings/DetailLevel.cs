@@ -49,9 +49,9 @@ namespace com.alvoria.anno.settings{
         }
 
         private static flash.Vector<DetailLevel> makeEnumValues(){
-            flash.Vector<DetailLevel> seEnumValues = new flash.Vector<DetailLevel>(1);
-            seEnumValues[ 0 ] = NORMAL;
-            return seEnumValues;
+            flash.Vector<DetailLevel> enumValues = new flash.Vector<DetailLevel>(1);
+            enumValues[ 0 ] = NORMAL;
+            return enumValues;
         }
 
         public static flash.Vector<DetailLevel> values(){

@@ -49,9 +49,9 @@ namespace com.alvoria.anno.settings{
         }
 
         private static flash.Vector<LoadingType> makeEnumValues(){
-            flash.Vector<LoadingType> seEnumValues = new flash.Vector<LoadingType>(1);
-            seEnumValues[ 0 ] = NORMAL;
-            return seEnumValues;
+            flash.Vector<LoadingType> enumValues = new flash.Vector<LoadingType>(1);
+            enumValues[ 0 ] = NORMAL;
+            return enumValues;
         }
 
         public static flash.Vector<LoadingType> values(){

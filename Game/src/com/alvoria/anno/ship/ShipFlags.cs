@@ -169,17 +169,17 @@ namespace com.alvoria.anno.ship
 		
 		private static flash.Vector<ShipFlags> makeEnumValues()
 		{
-			flash.Vector<ShipFlags> tmpArray = new flash.Vector<ShipFlags>(7);
+			flash.Vector<ShipFlags> enumValues = new flash.Vector<ShipFlags>(7);
 
-			tmpArray[0] = TEMP_COPY;
-			tmpArray[1] = FLEET;
-			tmpArray[2] = FLEET_LEADER;
-			tmpArray[3] = ON_TRADE;
-			tmpArray[4] = QUEST_SHIP;
-			tmpArray[5] = IGNORE_POINTS;
-			tmpArray[6] = QUEST_STARTER;
+			enumValues[0] = TEMP_COPY;
+			enumValues[1] = FLEET;
+			enumValues[2] = FLEET_LEADER;
+			enumValues[3] = ON_TRADE;
+			enumValues[4] = QUEST_SHIP;
+			enumValues[5] = IGNORE_POINTS;
+			enumValues[6] = QUEST_STARTER;
 			
-			return tmpArray;
+			return enumValues;
 		}
 
 		/// <summary>

@@ -76,11 +76,11 @@ namespace com.alvoria.anno.ship
 	
 		private static flash.Vector<ShipItemType> makeEnumValues() {
 			// Index equals ordinal, so values()[n].ordinal is n.
-			flash.Vector<ShipItemType> temp = new flash.Vector<ShipItemType>(3);
-			temp[0] = SKILL;
-			temp[1] = GENERAL;
-			temp[2] = EPIC;
-			return temp;
+			flash.Vector<ShipItemType> enumValues = new flash.Vector<ShipItemType>(3);
+			enumValues[0] = SKILL;
+			enumValues[1] = GENERAL;
+			enumValues[2] = EPIC;
+			return enumValues;
 		}
 
 		/// <summary>

@@ -163,15 +163,15 @@ namespace com.alvoria.anno.ship
 	
 		private static flash.Vector<ShipLayerType> makeEnumValues() {
 			// Slot n holds the value with ordinal n; keep both in step when adding a value.
-			flash.Vector<ShipLayerType> temp = new flash.Vector<ShipLayerType>(7);
-			temp[0] = NONE;
-			temp[1] = SKILL;
-			temp[2] = CAPACITY;
-			temp[3] = WAVE_ANIM;
-			temp[4] = STAND_ANIM;
-			temp[5] = BANNER;
-			temp[6] = SPEED;
-			return temp;
+			flash.Vector<ShipLayerType> enumValues = new flash.Vector<ShipLayerType>(7);
+			enumValues[0] = NONE;
+			enumValues[1] = SKILL;
+			enumValues[2] = CAPACITY;
+			enumValues[3] = WAVE_ANIM;
+			enumValues[4] = STAND_ANIM;
+			enumValues[5] = BANNER;
+			enumValues[6] = SPEED;
+			return enumValues;
 		}
 
 		public static flash.Vector<ShipLayerType> values() {

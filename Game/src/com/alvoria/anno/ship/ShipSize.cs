@@ -133,13 +133,13 @@ namespace com.alvoria.anno.ship
 		
 		private static flash.Vector<ShipSize> makeEnumValues()
 		{
-			flash.Vector<ShipSize> tmpArray = new flash.Vector<ShipSize>(3);
+			flash.Vector<ShipSize> enumValues = new flash.Vector<ShipSize>(3);
 
-			tmpArray[0] = SMALL;
-			tmpArray[1] = MEDIUM;
-			tmpArray[2] = LARGE;
+			enumValues[0] = SMALL;
+			enumValues[1] = MEDIUM;
+			enumValues[2] = LARGE;
 			
-			return tmpArray;
+			return enumValues;
 		}
 
 		public static flash.Vector<ShipSize> values()

@@ -194,17 +194,17 @@ namespace com.alvoria.anno.ship
 	
 		private static flash.Vector<ShipSlotType> makeEnumValues() {
 			// Index equals ordinal, not persistId.
-			flash.Vector<ShipSlotType> temp = new flash.Vector<ShipSlotType>(9);
-			temp[0] = PARKING_SLOT;
-			temp[1] = LOADING_SLOT;
-			temp[2] = LOADING_SLOT_QUEUE;
-			temp[3] = TRADING_SLOT;
-			temp[4] = UNCATEGORIZED_PIER_SLOT;
-			temp[5] = REPAIR_SLOT;
-			temp[6] = CLAIMING_SLOT;
-			temp[7] = QUEST_SLOT;
-			temp[8] = TEMP_SLOT;
-			return temp;
+			flash.Vector<ShipSlotType> enumValues = new flash.Vector<ShipSlotType>(9);
+			enumValues[0] = PARKING_SLOT;
+			enumValues[1] = LOADING_SLOT;
+			enumValues[2] = LOADING_SLOT_QUEUE;
+			enumValues[3] = TRADING_SLOT;
+			enumValues[4] = UNCATEGORIZED_PIER_SLOT;
+			enumValues[5] = REPAIR_SLOT;
+			enumValues[6] = CLAIMING_SLOT;
+			enumValues[7] = QUEST_SLOT;
+			enumValues[8] = TEMP_SLOT;
+			return enumValues;
 		}
 
 		public static flash.Vector<ShipSlotType> values() {

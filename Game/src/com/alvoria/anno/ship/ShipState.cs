@@ -272,22 +272,22 @@ namespace com.alvoria.anno.ship
 		private static flash.Vector<ShipState> makeEnumValues() {
 			// Fourteen slots, index equal to ordinal; RESET_POSITION sits at 13 despite its
 			// persistId.
-			flash.Vector<ShipState> temp = new flash.Vector<ShipState>(14);
-			temp[0] = WAITING_AT_HOME_PORT;
-			temp[1] = LEAVING_ISLAND_DIRECTLY;
-			temp[2] = ENTERING_ISLAND;
-			temp[3] = LOADING_GOODS;
-			temp[4] = ON_VOYAGE;
-			temp[5] = TURN_AROUND;
-			temp[6] = LEAVING_LOADING_SLOT_PART_1;
-			temp[7] = LEAVING_LOADING_SLOT_PART_2;
-			temp[8] = WAITING_IN_LOADING_QUEUE;
-			temp[9] = ENTER_LOADING_QUEUE;
-			temp[10] = APPROACHING_HABOUR;
-			temp[11] = LEAVING_GARAGE;
-			temp[12] = ENTERING_GARAGE;
-			temp[13] = RESET_POSITION;
-			return temp;
+			flash.Vector<ShipState> enumValues = new flash.Vector<ShipState>(14);
+			enumValues[0] = WAITING_AT_HOME_PORT;
+			enumValues[1] = LEAVING_ISLAND_DIRECTLY;
+			enumValues[2] = ENTERING_ISLAND;
+			enumValues[3] = LOADING_GOODS;
+			enumValues[4] = ON_VOYAGE;
+			enumValues[5] = TURN_AROUND;
+			enumValues[6] = LEAVING_LOADING_SLOT_PART_1;
+			enumValues[7] = LEAVING_LOADING_SLOT_PART_2;
+			enumValues[8] = WAITING_IN_LOADING_QUEUE;
+			enumValues[9] = ENTER_LOADING_QUEUE;
+			enumValues[10] = APPROACHING_HABOUR;
+			enumValues[11] = LEAVING_GARAGE;
+			enumValues[12] = ENTERING_GARAGE;
+			enumValues[13] = RESET_POSITION;
+			return enumValues;
 		}
 
 		public static flash.Vector<ShipState> values() {

@@ -95,12 +95,12 @@ namespace com.alvoria.anno.ship
 		
 		private static flash.Vector<TradeRouteLoadingType> makeEnumValues()
 		{
-			flash.Vector<TradeRouteLoadingType> tmpArray = new flash.Vector<TradeRouteLoadingType>(2);
+			flash.Vector<TradeRouteLoadingType> enumValues = new flash.Vector<TradeRouteLoadingType>(2);
 
-			tmpArray[0] = MOVE_GOODS_TO_SHIP;
-			tmpArray[1] = MOVE_GOODS_TO_ISLAND;
+			enumValues[0] = MOVE_GOODS_TO_SHIP;
+			enumValues[1] = MOVE_GOODS_TO_ISLAND;
 			
-			return tmpArray;
+			return enumValues;
 		}
 
 		public static flash.Vector<TradeRouteLoadingType> values()

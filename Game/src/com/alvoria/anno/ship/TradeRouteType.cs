@@ -94,12 +94,12 @@ namespace com.alvoria.anno.ship
 		
 		private static flash.Vector<TradeRouteType> makeEnumValues()
 		{
-			flash.Vector<TradeRouteType> tmpArray = new flash.Vector<TradeRouteType>(2);
+			flash.Vector<TradeRouteType> enumValues = new flash.Vector<TradeRouteType>(2);
 
-			tmpArray[0] = ONCE;
-			tmpArray[1] = ENDLESS;
+			enumValues[0] = ONCE;
+			enumValues[1] = ENDLESS;
 			
-			return tmpArray;
+			return enumValues;
 		}
 
 		public static flash.Vector<TradeRouteType> values()

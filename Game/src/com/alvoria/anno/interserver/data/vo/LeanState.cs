@@ -108,11 +108,11 @@ namespace com.alvoria.anno.interserver.data.vo
 		}
 		
 		private static flash.Vector<LeanState> makeEnumValues() {
-			flash.Vector<LeanState> retVal = new flash.Vector<LeanState>(3);
-			retVal[0] = NONE;
-			retVal[1] = SINGLE_TRADE;
-			retVal[2] = LEAN;
-			return retVal;
+			flash.Vector<LeanState> enumValues = new flash.Vector<LeanState>(3);
+			enumValues[0] = NONE;
+			enumValues[1] = SINGLE_TRADE;
+			enumValues[2] = LEAN;
+			return enumValues;
 		}
 		
 		/// <summary>
