@@ -17,9 +17,9 @@ namespace com.alvoria.anno.building {
 		/// serialised, so resolving it leaves the dirty flag as it was.
 		/// </summary>
 		public override void updateBuildingDefinition() {
-			int flag = dirtyFlag;
+			int previousDirtyFlag = dirtyFlag;
 			setBuildingDefinition(GameSettingsVO.getBuildingDefinitionVOUsingId(buildingDefinitionID));
-			dirtyFlag = flag;
+			dirtyFlag = previousDirtyFlag;
 		}
 
 		public InhabitantVO getInhabitants() {

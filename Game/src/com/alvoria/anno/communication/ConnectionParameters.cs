@@ -62,7 +62,7 @@ namespace com.alvoria.anno.communication
         public static ConnectionParameters createFromDefinitions()
         {
             var def = Definitions.instance;
-            var param = new ConnectionParameters
+            return new ConnectionParameters
             {
                 playerid = selectUser(def),
                 sessionid = def.annoAuthToken,
@@ -73,7 +73,6 @@ namespace com.alvoria.anno.communication
                 avatarImageUrl = def.avatarImageUrl,
                 result = MobileAuthResult.createResultOk(),
             };
-            return param;
         }
 
         public static string selectUser(Definitions def)
@@ -94,8 +93,7 @@ namespace com.alvoria.anno.communication
                         }
                         var parts = ip.Split('.');
                         var last = parts.last();
-                        var ipending = "1" + E.toInt(last).ToString("D3");
-                        return ipending;
+                        return "1" + E.toInt(last).ToString("D3");
                     }
                     catch (Exception)
                     {
@@ -134,47 +132,47 @@ namespace com.alvoria.anno.communication
 
         private void doSetFlexGlobals()
         {
-            var g = topParams;
-            g.playerid = playerid;
-            g.sessionid = sessionid;
-            g.lang = lang;
-            g.country = country;
-            g.s = s;
+            var globals = topParams;
+            globals.playerid = playerid;
+            globals.sessionid = sessionid;
+            globals.lang = lang;
+            globals.country = country;
+            globals.s = s;
             // Makes sure the big brother url ends in '/', which code using it may assume.
-            g.bb = bb.EndsWith("/") ? bb : bb + '/'; // add ending slash if missing
-            g.ubb = ubb;
-            g.e = e;
-            g.chatS = chatS;
-            g.chatB = chatB;
-            g.gamestatemode = gamestatemode;
-            g.avatarImageUrl = avatarImageUrl;
-            g.retryWithUnhashed = retryWithUnhashed;
-            g.gisToken = gis_token;
-            g.worldid=worldid;
+            globals.bb = bb.EndsWith("/") ? bb : bb + '/'; // add ending slash if missing
+            globals.ubb = ubb;
+            globals.e = e;
+            globals.chatS = chatS;
+            globals.chatB = chatB;
+            globals.gamestatemode = gamestatemode;
+            globals.avatarImageUrl = avatarImageUrl;
+            globals.retryWithUnhashed = retryWithUnhashed;
+            globals.gisToken = gis_token;
+            globals.worldid=worldid;
         }
 
         private void doSetCustomPreloader()
         {
-            var g = topParams;
-            CustomPreloader.BIG_BROTHER_URL = g.bb;
+            var globals = topParams;
+            CustomPreloader.BIG_BROTHER_URL = globals.bb;
             // Only the exact text "true" switches these flags on; any other value, including
             // "TRUE", means false.
-            CustomPreloader.RETRY_WITH_HASHED = g.retryWithUnhashed == "true";
+            CustomPreloader.RETRY_WITH_HASHED = globals.retryWithUnhashed == "true";
             // The static url field may list several urls separated by '|'.
-            CustomPreloader.STATIC_FILES_URL_LIST = flash.String.split(g.s, "|");
+            CustomPreloader.STATIC_FILES_URL_LIST = flash.String.split(globals.s, "|");
             CustomPreloader.USER_LANGUAGE = null;
-            CustomPreloader.USE_BIG_BROTHER = g.ubb == "true";
-            CustomPreloader.USE_EXTERNAL_SERVER = g.e == "true";
+            CustomPreloader.USE_BIG_BROTHER = globals.ubb == "true";
+            CustomPreloader.USE_EXTERNAL_SERVER = globals.e == "true";
         }
 
         private void logFlexGlobals()
         {
-            var g = topParams;
+            var globals = topParams;
             var b = new StringBuilder(1000);
             b.AppendLine("ConnectionParameters.setFlexGlobals():");
-            buildFlexGlobalsString(b, g);
+            buildFlexGlobalsString(b, globals);
             // retryWithUnhashed is logged here only; getFlexGlobalsString leaves it out.
-            append(b, "retryWithUnhashed", g.retryWithUnhashed);
+            append(b, "retryWithUnhashed", globals.retryWithUnhashed);
             Log.xwarn(Logname.SERVER, b.ToString());
         }
 

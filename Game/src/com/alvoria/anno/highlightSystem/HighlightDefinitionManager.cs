@@ -40,12 +40,8 @@ namespace com.alvoria.anno.highlightSystem
 		/// </summary>
 		private static void replaceVariableinHighlightDefinitionChain(HighlightDefinitionChain _highlightDefinitionChain, string _variable, string _replaceWith)
 		{
-			HighlightDefinitionElement _el = null;
-			HighlightDefinitionCondition _cond = null;
-			
-			foreach (HighlightDefinitionElement _element in _highlightDefinitionChain.mHighlightDefinitionElements)
+			foreach (HighlightDefinitionElement _el in _highlightDefinitionChain.mHighlightDefinitionElements)
 			{
-				_el = _element;
 				if (_el.mTarget == _variable)
 				{
 					_el.mTarget = _replaceWith;
@@ -56,10 +52,8 @@ namespace com.alvoria.anno.highlightSystem
 					_el.mTextBox = _replaceWith;
 				}
 				
-				foreach (HighlightDefinitionCondition _condition in _el.mHighlightDefinitionConditions)
+				foreach (HighlightDefinitionCondition _cond in _el.mHighlightDefinitionConditions)
 				{
-					_cond = _condition;
-					
 					if (_cond.mTarget == _variable)
 					{
 						_cond.mTarget = _replaceWith;
@@ -83,11 +77,8 @@ namespace com.alvoria.anno.highlightSystem
 		/// </summary>
 		private static HighlightDefinitionChain findTemplate(string _useTemplateId)
 		{
-			HighlightDefinitionChain _highlightDefinitionTemplateChain = null;
-			
-			foreach (HighlightDefinitionChain _templateChain in mHighlightDefinitionDefineTemplateChain)
+			foreach (HighlightDefinitionChain _highlightDefinitionTemplateChain in mHighlightDefinitionDefineTemplateChain)
 			{
-				_highlightDefinitionTemplateChain = _templateChain;
 				if (_highlightDefinitionTemplateChain.mId == _useTemplateId)
 				{
 					return _highlightDefinitionTemplateChain;
@@ -99,14 +90,10 @@ namespace com.alvoria.anno.highlightSystem
 		
 		private static HighlightDefinitionChain findAndCopyTemplate(string _useTemplateId)
 		{
-			HighlightDefinitionChain _highlightDefinitionTemplateChain = null;
-			
-			HighlightDefinitionChain _newHighlightDefinitionChain = null;
-			_highlightDefinitionTemplateChain = findTemplate(_useTemplateId);
+			HighlightDefinitionChain _highlightDefinitionTemplateChain = findTemplate(_useTemplateId);
 			// A missing template id gives null, and cloneHighlightDefinitionChain then throws on
 			// it.
-			_newHighlightDefinitionChain = cloneHighlightDefinitionChain(_highlightDefinitionTemplateChain);
-			return _newHighlightDefinitionChain;
+			return cloneHighlightDefinitionChain(_highlightDefinitionTemplateChain);
 		}
 		
 		/// <summary>
@@ -118,17 +105,14 @@ namespace com.alvoria.anno.highlightSystem
 		{
 			HighlightDefinitionChain _highlightDefinitionChain = null;
 			HighlightDefinitionElement _highlightDefinitionElement = null;
-			HighlightDefinitionElement _highlightDefinitionElementToClone = null;
 			HighlightDefinitionCondition _highlightDefinitionCondition = null;
-			HighlightDefinitionCondition _highlightDefinitionConditionToClone = null;
 			
 			_highlightDefinitionChain = new HighlightDefinitionChain();
 			_highlightDefinitionChain.mId = _highlightDefinitionTemplateChain.mId;
 			_highlightDefinitionChain.mShowAlsoOnModalDialog = _highlightDefinitionTemplateChain.mShowAlsoOnModalDialog;
 
-			foreach (HighlightDefinitionElement _elementToClone in _highlightDefinitionTemplateChain.mHighlightDefinitionElements)
+			foreach (HighlightDefinitionElement _highlightDefinitionElementToClone in _highlightDefinitionTemplateChain.mHighlightDefinitionElements)
 			{
-				_highlightDefinitionElementToClone = _elementToClone;
 				_highlightDefinitionElement = new HighlightDefinitionElement();
 				_highlightDefinitionElement.mTarget = _highlightDefinitionElementToClone.mTarget;
 				_highlightDefinitionElement.mTextBox = _highlightDefinitionElementToClone.mTextBox;
@@ -138,9 +122,8 @@ namespace com.alvoria.anno.highlightSystem
 				_highlightDefinitionElement.mTextBoxOffsetY = _highlightDefinitionElementToClone.mTextBoxOffsetY;
 				_highlightDefinitionElement.mGuiHighlightElement = _highlightDefinitionElementToClone.mGuiHighlightElement;
 				
-				foreach (HighlightDefinitionCondition _conditionToClone in _highlightDefinitionElementToClone.mHighlightDefinitionConditions)
+				foreach (HighlightDefinitionCondition _highlightDefinitionConditionToClone in _highlightDefinitionElementToClone.mHighlightDefinitionConditions)
 				{
-					_highlightDefinitionConditionToClone = _conditionToClone;
 					_highlightDefinitionCondition = new HighlightDefinitionCondition();
 					_highlightDefinitionCondition.mSelected = _highlightDefinitionConditionToClone.mSelected;
 					_highlightDefinitionCondition.mTarget = _highlightDefinitionConditionToClone.mTarget;

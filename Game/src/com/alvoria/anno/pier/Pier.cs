@@ -56,19 +56,19 @@ namespace com.alvoria.anno.pier
 				
 				FreeLandscape land;
 				int variant;
-				if((curGrid == 0))
+				if(curGrid == 0)
 				{
 					// Start-piece variant 1..5 comes from entityNr. Example: entityNr 7 gives 1 +
 					// 7 % 5 = 3, which selects "h_pier_start_extension_03".
 					variant = 1 + (mPierVO.entityNr % 5);
-					land = @global.ui.mIsoDataMap.mFreeGridLandscape.setLandscapeAtFreePosition("h_pier_start_extension_0" + variant, ((int)((pixel.x + offsetX))), ((int)((pixel.y + offsetY))), 1);
+					land = @global.ui.mIsoDataMap.mFreeGridLandscape.setLandscapeAtFreePosition("h_pier_start_extension_0" + variant, pixel.x + offsetX, pixel.y + offsetY, 1);
 				}
 				else
 				{
 					// Extension variant 1..6 shifts with position. Example: entityNr 7 at curGrid
 					// 1 gives 1 + 8 % 6 = 3.
 					variant = 1 + ((curGrid + mPierVO.entityNr) % 6);
-					land = @global.ui.mIsoDataMap.mFreeGridLandscape.setLandscapeAtFreePosition("h_pier_extension_0" + variant, ((int)((pixel.x + offsetX))), ((int)((pixel.y + offsetY))), 1);
+					land = @global.ui.mIsoDataMap.mFreeGridLandscape.setLandscapeAtFreePosition("h_pier_extension_0" + variant, pixel.x + offsetX, pixel.y + offsetY, 1);
 				}
 				
 				
@@ -84,14 +84,14 @@ namespace com.alvoria.anno.pier
 			
 			// The end piece goes two steps past the last segment. If that spot is off the map, it
 			// is pulled back two steps toward the street.
-			if((mPierVO.level > 0))
+			if(mPierVO.level > 0)
 			{
 				grid = Calculations.moveStreetGridToDir8(grid, streetToFreeGridDir);
 				grid = Calculations.moveStreetGridToDir8(grid, streetToFreeGridDir);
 				Calculations.convertStreetGridToPixelPos(grid, ref pixel);
 				String landName = "h_pier_endpiece_b";
-				int x = ((int)((pixel.x + offsetX)));
-				int y = ((int)((pixel.y + offsetY)));
+				int x = pixel.x + offsetX;
+				int y = pixel.y + offsetY;
 				int pixelToGridDir = 1;
 				
 				if (Calculations.isGridInsideMap(grid))
@@ -102,7 +102,7 @@ namespace com.alvoria.anno.pier
 				else
 				{
 					grid = Calculations.moveStreetGridToDir8(grid, freeToStreetGridDir);
-					grid = Calculations.moveStreetGridToDir8(grid, freeToStreetGridDir);;
+					grid = Calculations.moveStreetGridToDir8(grid, freeToStreetGridDir);
 					if (Calculations.isGridInsideMap(grid))
 					{
 						// create end piece on grid, that can be removed together with the pier

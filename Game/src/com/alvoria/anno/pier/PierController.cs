@@ -20,15 +20,15 @@ namespace com.alvoria.anno.pier
 	    /// </summary>
 	    public static void onInitIsland()
 	    {
-		    Vector<com.alvoria.anno.component.ComponentVO> componentVectorVO = null;
+		    Vector<com.alvoria.anno.component.ComponentVO> pierComponents = null;
 		    com.alvoria.anno.component.ComponentVO componentVO = null;
 		    com.alvoria.anno.pier.Pier pier = null;
 		    // A fresh vector is needed so piers from the previous island do not survive the
 		    // rebuild.
 		    mPierVector = new Vector<com.alvoria.anno.pier.Pier>() { };
 
-		    componentVectorVO = @global.ui.mComponentController.getComponentDataList(com.alvoria.anno.components.ComponentTypes.PIER);
-		    List<com.alvoria.anno.component.ComponentVO>.Enumerator pierEnumerator = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(componentVectorVO);
+		    pierComponents = @global.ui.mComponentController.getComponentDataList(com.alvoria.anno.components.ComponentTypes.PIER);
+		    List<com.alvoria.anno.component.ComponentVO>.Enumerator pierEnumerator = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(pierComponents);
 		    while (GetValueFromEnumerator(ref pierEnumerator, ref componentVO))
 		    {
 			    pier = new com.alvoria.anno.pier.Pier() { };
@@ -92,12 +92,12 @@ namespace com.alvoria.anno.pier
 	    /// </summary>
 	    public static com.alvoria.anno.ship.ShipSlotVO getShipSlotForPier(int _entityId, int _index)
 	    {
-		    Vector<com.alvoria.anno.component.ComponentVO> componentVectorVO = null;
+		    Vector<com.alvoria.anno.component.ComponentVO> slotComponents = null;
 		    com.alvoria.anno.component.ComponentVO componentVO = null;
 		    com.alvoria.anno.ship.ShipSlotVO shipSlotVO = null;
 
-		    componentVectorVO = @global.ui.mComponentController.getChildren(com.alvoria.anno.components.ComponentTypes.SHIP_SLOT, _entityId);
-		    List<com.alvoria.anno.component.ComponentVO>.Enumerator slotEnumerator = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(componentVectorVO);
+		    slotComponents = @global.ui.mComponentController.getChildren(com.alvoria.anno.components.ComponentTypes.SHIP_SLOT, _entityId);
+		    List<com.alvoria.anno.component.ComponentVO>.Enumerator slotEnumerator = GetForEachEnumerator<com.alvoria.anno.component.ComponentVO>(slotComponents);
 		    while (GetValueFromEnumerator(ref slotEnumerator, ref componentVO))
 		    {
 			    shipSlotVO = componentVO as com.alvoria.anno.ship.ShipSlotVO;

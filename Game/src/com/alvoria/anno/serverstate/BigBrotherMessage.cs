@@ -40,7 +40,7 @@ public class BigBrotherMessage : flash.Object
 		private URLRequest mURLRequest = new URLRequest(null);
 		private URLLoader mURLLoader;
 		
-		private int errorRetry = 0;
+		private int mErrorRetryCount = 0;
 		
 		private com.alvoria.anno.communication.COMMAND mType;
 		private int mZoneId;
@@ -212,9 +212,9 @@ public class BigBrotherMessage : flash.Object
 		{
 			// IO and security errors share one counter: up to five reloads in total, then a single
 			// fault is reported.
-			if(this.errorRetry < ERROR_RETRIES)
+			if(this.mErrorRetryCount < ERROR_RETRIES)
 			{
-				this.errorRetry += 1;
+				this.mErrorRetryCount += 1;
 				
 				this.mURLRequest.url = CustomPreloader.BIG_BROTHER_URL + "Z" + new Date().time;
 				this.mURLLoader.load(this.mURLRequest);
@@ -225,9 +225,9 @@ public class BigBrotherMessage : flash.Object
 		
 		private void SecurityErrorHandler(SecurityErrorEvent @event)
 		{
-			if(this.errorRetry < ERROR_RETRIES)
+			if(this.mErrorRetryCount < ERROR_RETRIES)
 			{
-				this.errorRetry += 1;
+				this.mErrorRetryCount += 1;
 				
 				this.mURLRequest.url = CustomPreloader.BIG_BROTHER_URL + "Z" + new Date().time;
 				this.mURLLoader.load(this.mURLRequest);

@@ -32,15 +32,15 @@ namespace com.alvoria.anno.serverstate
         /// </summary>
         public static Vector<string> getCachedZoneData()
         {
-            Vector<string> list = null;
-            string entry = null;
-            list = new Vector<string>() { };
+            Vector<string> keys = null;
+            string key = null;
+            keys = new Vector<string>() { };
             KeysEnumerator<string> keyEnumerator = GetForInEnumerator(mIslandCache);
-            while (GetValueFromEnumerator(ref keyEnumerator, ref entry))
+            while (GetValueFromEnumerator(ref keyEnumerator, ref key))
             {
-                list.push(entry);
+                keys.push(key);
             }
-            return list;
+            return keys;
         }
     }
 }

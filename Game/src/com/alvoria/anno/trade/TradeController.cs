@@ -74,20 +74,20 @@ namespace com.alvoria.anno.trade
 				for (int i = 0; i < length; i++)
 				{
 					TradeInfoVO tradeInfoVO = _tradeList[i];
-					string text = _header;
-					text = text + global::flash.@int.toString(i) + ") ";
-					text = text + tradeInfoVO.type.toString() + " ";
-					text = text + (double)tradeInfoVO.amount / (double)GameSettingsVO.GOODS_MULTIPLIER + "x";
-					text += GameSettingsVO.getGoodDefinitionUsingId(tradeInfoVO.tradeId).name;
-					text = text + " for " + global::flash.Math.floor((tradeInfoVO.costs * tradeInfoVO.amount / (double)GameSettingsVO.GOODS_MULTIPLIER)) + " Coins";
-					text = string.Concat(new object[]
+					string line = _header;
+					line = line + global::flash.@int.toString(i) + ") ";
+					line = line + tradeInfoVO.type.toString() + " ";
+					line = line + tradeInfoVO.amount / (double)GameSettingsVO.GOODS_MULTIPLIER + "x";
+					line += GameSettingsVO.getGoodDefinitionUsingId(tradeInfoVO.tradeId).name;
+					line = line + " for " + global::flash.Math.floor((tradeInfoVO.costs * tradeInfoVO.amount / (double)GameSettingsVO.GOODS_MULTIPLIER)) + " Coins";
+					line = string.Concat(new object[]
 					{
-						text,
+						line,
 						" (each:",
 						tradeInfoVO.costs * (double)GameSettingsVO.GOODS_MULTIPLIER / (double)GameSettingsVO.GOODS_MULTIPLIER,
 						")"
 					});
-					text = text + " (id:" + tradeInfoVO.interServerId + ")";
+					line = line + " (id:" + tradeInfoVO.interServerId + ")";
 				}
 			}
 		}
@@ -107,14 +107,14 @@ namespace com.alvoria.anno.trade
 				}
 				createTradeMessageVO.shipEntityId = _shipEntityNr;
 			}
-			ComponentVO componentDataForEntityNr = global.ui.mComponentController.getComponentDataForEntityNr(_warehouseEntityId);
-			if (componentDataForEntityNr == null)
+			ComponentVO warehouseComponent = global.ui.mComponentController.getComponentDataForEntityNr(_warehouseEntityId);
+			if (warehouseComponent == null)
 			{
 				return ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
 			}
 			// A component that exists but is not a TradeContainerVO gives null here and is
 			// rejected.
-			TradeContainerVO tradeContainerVO = componentDataForEntityNr as TradeContainerVO;
+			TradeContainerVO tradeContainerVO = warehouseComponent as TradeContainerVO;
 			// The warehouse must have no trade role yet; a container already used by a trade is
 			// rejected.
 			if (tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE)
@@ -168,8 +168,7 @@ namespace com.alvoria.anno.trade
 		/// </summary>
 		public static void deleteOwnTradeByTradeContainerId(int _slotId)
 		{
-			ComponentVO componentDataForEntityNr = global.ui.mComponentController.getComponentDataForEntityNr(_slotId);
-			TradeContainerVO tradeContainerVO = componentDataForEntityNr as TradeContainerVO;
+			TradeContainerVO tradeContainerVO = global.ui.mComponentController.getComponentDataForEntityNr(_slotId) as TradeContainerVO;
 			if (!(tradeContainerVO == null || tradeContainerVO.tradeId == null))
 			{
 				TradeController.deleteOwnTrade(tradeContainerVO.tradeId);
@@ -221,15 +220,15 @@ namespace com.alvoria.anno.trade
 		/// </summary>
 		public static ErrorCodes acceptNPCTrade(int _aiTraderEntityId, int _tradeAmount, int _shipEntityId, int _warehouseEntityId)
 		{
-			ComponentVO componentDataForEntityNr = global.ui.mComponentController_Zone.getComponentDataForEntityNr(_aiTraderEntityId);
+			ComponentVO aiTradeComponent = global.ui.mComponentController_Zone.getComponentDataForEntityNr(_aiTraderEntityId);
 			ErrorCodes result;
-			if (componentDataForEntityNr == null)
+			if (aiTradeComponent == null)
 			{
 				result = ErrorCodes.TRADE_NOT_FOUND;
 			}
 			else
 			{
-				AITradeVO aITradeVO = componentDataForEntityNr as AITradeVO;
+				AITradeVO aITradeVO = aiTradeComponent as AITradeVO;
 				if (aITradeVO == null)
 				{
 					result = ErrorCodes.TRADE_NOT_FOUND;
@@ -244,14 +243,14 @@ namespace com.alvoria.anno.trade
 					}
 					else
 					{
-						ComponentVO componentDataForEntityNr2 = global.ui.mComponentController.getComponentDataForEntityNr(_warehouseEntityId);
-						if (componentDataForEntityNr2 == null)
+						ComponentVO warehouseComponent = global.ui.mComponentController.getComponentDataForEntityNr(_warehouseEntityId);
+						if (warehouseComponent == null)
 						{
 							result = ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
 						}
 						else
 						{
-							TradeContainerVO tradeContainerVO = componentDataForEntityNr2 as TradeContainerVO;
+							TradeContainerVO tradeContainerVO = warehouseComponent as TradeContainerVO;
 							if (tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE)
 							{
 								result = ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
@@ -289,11 +288,11 @@ namespace com.alvoria.anno.trade
 		{
 			TradeInfoVO result = null;
 			TradeInfoVO tradeInfoVO = null;
-			foreach (TradeInfoVO current in TradeController.mTradeList.trades)
+			foreach (TradeInfoVO trade in TradeController.mTradeList.trades)
 			{
-				if (global::flash.Object.AreEqual(current.interServerId, _interServerId))
+				if (global::flash.Object.AreEqual(trade.interServerId, _interServerId))
 				{
-					tradeInfoVO = current;
+					tradeInfoVO = trade;
 					break;
 				}
 			}
@@ -331,14 +330,14 @@ namespace com.alvoria.anno.trade
 					}
 					else
 					{
-						ComponentVO componentDataForEntityNr = global.ui.mComponentController.getComponentDataForEntityNr(_warehouseEntityId);
-						if (componentDataForEntityNr == null)
+						ComponentVO warehouseComponent = global.ui.mComponentController.getComponentDataForEntityNr(_warehouseEntityId);
+						if (warehouseComponent == null)
 						{
 							result = ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
 						}
 						else
 						{
-							TradeContainerVO tradeContainerVO = componentDataForEntityNr as TradeContainerVO;
+							TradeContainerVO tradeContainerVO = warehouseComponent as TradeContainerVO;
 							if (tradeContainerVO == null || tradeContainerVO.role != TradeRole.NONE)
 							{
 								result = ErrorCodes.TRADE_CONTAINER_INVALID_OR_MISSING;
@@ -398,9 +397,9 @@ namespace com.alvoria.anno.trade
 		public static TradeExecutionDataVO getTradeExecutionData(int _containerEntityId)
 		{
 			global::flash.Vector<ComponentVO> componentDataList = global.ui.mComponentController_Zone.getComponentDataList(ComponentTypes.TRADE_EXECUTION_DATA);
-			foreach (ComponentVO current in componentDataList)
+			foreach (ComponentVO component in componentDataList)
 			{
-				TradeExecutionDataVO tradeExecutionDataVO = current as TradeExecutionDataVO;
+				TradeExecutionDataVO tradeExecutionDataVO = component as TradeExecutionDataVO;
 				if (tradeExecutionDataVO != null)
 				{
 					if (tradeExecutionDataVO.tradeContainerEntityId == _containerEntityId)
