@@ -522,16 +522,16 @@ namespace com.alvoria.anno {
         }
 
         private static void addBuildingByOutputResource(BuildingGVO  buildingInfo) {
-            Vector<BuildingGVO> vector = null;
+            Vector<BuildingGVO> buildings = null;
             // Buildings are grouped by output resource. The list for a resource is created on
             // first use, and the order of addition is kept.
-            vector = @global.buildingsByResource[buildingInfo.output] as Vector<BuildingGVO>;
-            if (vector == null) {
-                vector = new Vector<BuildingGVO>();
-                @global.buildingsByResource[buildingInfo.output] = vector;
+            buildings = @global.buildingsByResource[buildingInfo.output] as Vector<BuildingGVO>;
+            if (buildings == null) {
+                buildings = new Vector<BuildingGVO>();
+                @global.buildingsByResource[buildingInfo.output] = buildings;
             }
 
-            vector.push(buildingInfo);
+            buildings.push(buildingInfo);
         }
 
         private static void addBuildingByLevel(BuildingGVO buildingInfo) {

@@ -151,8 +151,8 @@ namespace com.alvoria.anno.go
                 }
                 this.mInfoLayerGO.renderInfoLayers(this.mX, this.mY, true);
                 string depositName = this.mDepositType.name;
-                string text = LocaManager.getInstance().getText("RES", depositName, null);
-                @global.ui.renderTextCenter(Backbuffer.mBackBuffer, text, this.mX, this.mY - 20);
+                string depositLabel = LocaManager.getInstance().getText("RES", depositName, null);
+                @global.ui.renderTextCenter(Backbuffer.mBackBuffer, depositLabel, this.mX, this.mY - 20);
             }
         }
     }

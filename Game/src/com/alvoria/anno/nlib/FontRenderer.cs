@@ -25,11 +25,11 @@ namespace com.alvoria.anno.nlib
         {
         }
 
-        public void writeCenterColor(BitmapData backBuffer, string s, int i, int i1, ColorTransform colorTransForm)
+        public void writeCenterColor(BitmapData backBuffer, string renderText, int pixelX, int pixelY, ColorTransform colorTransForm)
         {
         }
 
-        public void writeColor(BitmapData backBuffer, string p1, int p2, int p3, ColorTransform colorTransForm)
+        public void writeColor(BitmapData backBuffer, string renderText, int pixelX, int pixelY, ColorTransform colorTransForm)
         {
         }
     }

@@ -219,15 +219,15 @@ namespace com.alvoria.anno.quest
 
 		private static flash.Vector<TriggerWeekdayEnum> makeEnumValues()
 		{
-		    flash.Vector<TriggerWeekdayEnum>	_tmp	=	new flash.Vector<TriggerWeekdayEnum>(7);
-		    _tmp[0] = Sunday;	
-		    _tmp[1] = MONDAY;	
-		    _tmp[2] = TUESDAY;	
-		    _tmp[3] = WEDNESDAY;	
-		    _tmp[4] = THURSDAY;	
-		    _tmp[5] = FRIDAY;	
-		    _tmp[6] = SATURDAY;	
-			return _tmp;
+		    flash.Vector<TriggerWeekdayEnum>	values	=	new flash.Vector<TriggerWeekdayEnum>(7);
+		    values[0] = Sunday;	
+		    values[1] = MONDAY;	
+		    values[2] = TUESDAY;	
+		    values[3] = WEDNESDAY;	
+		    values[4] = THURSDAY;	
+		    values[5] = FRIDAY;	
+		    values[6] = SATURDAY;	
+			return values;
 		}
   
 		/// <summary>

@@ -131,7 +131,7 @@ namespace com.alvoria.anno.gui.model
 			dynamicAdvisorGVO.groupID = advisorDefinition.mGroupID;
 			dynamicAdvisorGVO.advisorPositionDefinition = advisorDefinition.mAdvisorPositionDefinition;
 			dynamicAdvisorGVO.advisorDefinition = advisorDefinition;
-			dynamicAdvisorGVO.tempPosition = advisorDefinition.mAdvisorWindowPosition;
+			dynamicAdvisorGVO.windowPosition = advisorDefinition.mAdvisorWindowPosition;
 			// Falls back to a default quest giver when the definition names none.
 			if (advisorDefinition.mQuestGiver == null)
 			{
@@ -262,22 +262,22 @@ namespace com.alvoria.anno.gui.model
 
 		public virtual void removeAdvisorGroup(string _groupID)
 		{
-			Int32 num = 0;
+			Int32 index = 0;
 			DynamicAdvisorGVO dynamicAdvisorGVO = null;
-			num = 0;
+			index = 0;
 			// Length is read on every pass because removal shrinks the list while looping.
-			while (num < this.advisors.Length)
+			while (index < this.advisors.Length)
 			{
-				dynamicAdvisorGVO = this.advisors.source[num] as DynamicAdvisorGVO;
+				dynamicAdvisorGVO = this.advisors.source[index] as DynamicAdvisorGVO;
 				if (dynamicAdvisorGVO.groupID == _groupID)
 				{
 					this.advisors.removeItem(dynamicAdvisorGVO);
 					// Removal shifts later items down by one, so the index steps back to check the
 					// item that moved into this slot. For example, with groups A,B,B, removing B
 					// at index 1 puts the second B at index 1.
-					num--;
+					index--;
 				}
-				num++;
+				index++;
 			}
 			if (this.advisors.Length == 0)
 			{

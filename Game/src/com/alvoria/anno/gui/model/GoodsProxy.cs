@@ -198,8 +198,7 @@ namespace com.alvoria.anno.gui.model
         public virtual GoodsContainerVO getBuildingGoodsContainer(BuildingVO building)
         {
             var  componentVO = global.ui.mComponentController.getChild(ComponentTypes.GOODS_CONTAINER, building.entityNr);
-            var  goodsContainerVO = componentVO as GoodsContainerVO;
-            return goodsContainerVO;
+            return componentVO as GoodsContainerVO;
         }
 
         /// <summary>

@@ -704,8 +704,7 @@ namespace com.alvoria.anno.gui.model
                     break;
             }
 
-            RewardEntryVO result = new RewardEntryVO(itemTypeName, itemName, amount, itemTypeId, showIcon, false);
-            return result;
+            return new RewardEntryVO(itemTypeName, itemName, amount, itemTypeId, showIcon, false);
         }
 
         /// <summary>

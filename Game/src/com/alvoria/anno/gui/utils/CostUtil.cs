@@ -114,37 +114,37 @@ namespace com.alvoria.anno.gui.utils
 		/// </summary>
 		public static string getTextStringFromCostGVO(CostGVO _cost)
 		{
-			string str = null;
+			string costText = null;
 			double cost = 0;
-			str = "";
+			costText = "";
 			cost = _cost.amount;
 			if (_cost.type == CostType.HARDCURRENCY.ordinal)
 			{
-				str = (str + LocaManager.getInstance().formatNumber(cost, 3));
+				costText = (costText + LocaManager.getInstance().formatNumber(cost, 3));
 			}
 			else if (_cost.type == CostType.COINS.ordinal)
 			{
-				str = (str + LocaManager.getInstance().formatNumber(cost, 1));
+				costText = (costText + LocaManager.getInstance().formatNumber(cost, 1));
 			}
 			else if (_cost.type == CostType.XP.ordinal)
 			{
-				str = (str + LocaManager.getInstance().formatNumber(cost, 0));
+				costText = (costText + LocaManager.getInstance().formatNumber(cost, 0));
 			}
 			else if (_cost.type == CostType.RIGHTS.ordinal)
 			{
-				str = (str + LocaManager.getInstance().formatNumber(cost, 0));
+				costText = (costText + LocaManager.getInstance().formatNumber(cost, 0));
 			}
 			else if (_cost.type == CostType.GENERICCURRENCY.ordinal)
 			{
-				str = (str + LocaManager.getInstance().formatNumber(cost, 2));
+				costText = (costText + LocaManager.getInstance().formatNumber(cost, 2));
 			}
-			return str;
+			return costText;
 		}
 		
 		// Takes costgvos and sets the affordable attribute according to goodsContainer, player
 		public static bool updateVectorAffordabillity(Vector<CostGVO> list, GoodsContainerVO goodsContainer, PlayerVO player)
 		{
-			bool res = false;
+			bool allAffordable = false;
 			
 			// A null list or container reports "not affordable" without touching any entry.
 			if (list == null || goodsContainer == null)
@@ -152,7 +152,7 @@ namespace com.alvoria.anno.gui.utils
 				return false;
 			}
 			
-			res = true;
+			allAffordable = true;
 			// Every entry is visited even after one fails, so each keeps its own affordable flag;
 			// the result is true only if all pass.
 			foreach (CostGVO cost in list)
@@ -180,17 +180,17 @@ namespace com.alvoria.anno.gui.utils
 				// Types not handled above keep whatever affordable value they had before.
 				if (cost.affordable == false)
 				{
-					res = false;
+					allAffordable = false;
 				}
 			}
 			
-			return res;
+			return allAffordable;
 		}
 		
 		// Takes arraycollection of CostGVO and sets the affordable attribute according to goodsContainer, player
 		public static bool updateAffordabillity(IList list, GoodsContainerVO goodsContainer, PlayerVO player)
 		{
-			bool res = false;
+			bool allAffordable = false;
 			PopulationVO popVO = null;
 			
 			if (list == null || goodsContainer == null)
@@ -198,7 +198,7 @@ namespace com.alvoria.anno.gui.utils
 				return false;
 			}
 			
-			res = true;
+			allAffordable = true;
 			foreach (CostGVO cost in list.toArray())
 			{
 				if (cost.type == CostType.HARDCURRENCY.ordinal)
@@ -221,11 +221,11 @@ namespace com.alvoria.anno.gui.utils
 				}
 				if (cost.affordable == false)
 				{
-					res = false;
+					allAffordable = false;
 				}
 			}
 			
-			return res;
+			return allAffordable;
 		}
 		
 		/// <summary>

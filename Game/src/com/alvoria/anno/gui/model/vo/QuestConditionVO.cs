@@ -63,11 +63,10 @@ namespace com.alvoria.anno.gui.model.vo
 			String key = null;
 			String sectionKey = null;
 			String value = null;
-            double v = 0d;
-			double at = 0d;
-			double mt = 0d;
+            double actualAmount = 0d;
+			double targetAmount = 0d;
+			double maxAmount = 0d;
 			ArrayList args = null;
-			TriggerParameterVO tpar = null;
 			
 			conditionString = "";
 			
@@ -98,18 +97,18 @@ namespace com.alvoria.anno.gui.model.vo
 			}
 			
 			// count amount
-			v = actualValue;
-			at = triggerDefinition.amount;
-			mt = triggerDefinition.amount;
+			actualAmount = actualValue;
+			targetAmount = triggerDefinition.amount;
+			maxAmount = triggerDefinition.amount;
 			
 			// Progress is capped at the target, so for example 12 of 10 is shown as 10.
-			if(v > at) { v = at; }
+			if(actualAmount > targetAmount) { actualAmount = targetAmount; }
 			
 			if(triggerDefinition.type == TriggerType.TIMER) {
                 // For timers the shown maximum is the seconds left until the quest timer ends,
                 // floored at 0.
-                mt = quest.timerValue - @global.ui.getOwnZoneTime();
-                if(mt < 0) { mt = 0; }
+                maxAmount = quest.timerValue - @global.ui.getOwnZoneTime();
+                if(maxAmount < 0) { maxAmount = 0; }
 			}
 			
 			
@@ -119,18 +118,18 @@ namespace com.alvoria.anno.gui.model.vo
 			
 			args.addItem(value);
 			args.addItem(triggerDefinition.condition.name);
-			args.addItem(getConditionAmountForType(triggerDefinition.type, mt));
+			args.addItem(getConditionAmountForType(triggerDefinition.type, maxAmount));
 			args.addItem(triggerDefinition.additional);
-			args.addItem(getConditionAmountForType(triggerDefinition.type, v));
-			args.addItem(getConditionAmountForType(triggerDefinition.type, at));
+			args.addItem(getConditionAmountForType(triggerDefinition.type, actualAmount));
+			args.addItem(getConditionAmountForType(triggerDefinition.type, targetAmount));
 			
-			foreach(TriggerParameterVO this_tpar in triggerDefinition.parameters) { tpar = this_tpar;
+			foreach(TriggerParameterVO parameter in triggerDefinition.parameters) {
 				// An "item" parameter, matched case-insensitively, is shown by its display name
 				// instead of its raw value.
-				if(tpar.name.ToLower().Equals("item") && tpar.value.Length > 0) {
-					args.addItem(ItemDataVO.createNewItemDataVOFromName(tpar.value).getDisplayName());
+				if(parameter.name.ToLower().Equals("item") && parameter.value.Length > 0) {
+					args.addItem(ItemDataVO.createNewItemDataVOFromName(parameter.value).getDisplayName());
 				} else {
-					args.addItem(tpar.value);
+					args.addItem(parameter.value);
 				}
 			}
 			

@@ -35,8 +35,7 @@ namespace com.alvoria.anno.gui.view.editor.components
 			while (flash.Object.AreEqual(flash.String.indexOf(_data_string, "+"), 0))
 			{
 				_data_string = flash.String.substr(_data_string, 1d);
-				var tmp = subLayerLevel;
-				subLayerLevel = tmp + 1;
+				subLayerLevel++;
 			}
 			label = _data_string;
 			return;
@@ -55,8 +54,7 @@ namespace com.alvoria.anno.gui.view.editor.components
 			{
 				
 				_result = _result + "+";
-				var tmp = i;
-				i = tmp + 1;
+				i++;
 			}
 			_result = _result + label;
 			return _result;

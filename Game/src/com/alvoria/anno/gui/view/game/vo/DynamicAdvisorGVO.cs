@@ -49,7 +49,7 @@ namespace com.alvoria.anno.gui.view.game.vo {
   /// </summary>
   public int verticalAlign = VERTICAL_ALIGN_MIDDLE;
 
-  public int tempPosition;
+  public int windowPosition;
 
   public string questGiver;
 
