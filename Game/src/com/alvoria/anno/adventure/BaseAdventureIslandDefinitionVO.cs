@@ -351,7 +351,7 @@ namespace com.alvoria.anno.adventure
                     this._onEventEnd = _onEventEnd;
                 }
             }
-            else if (setDirtyFlag || !this._onEventEnd.Equals((object)_onEventEnd))
+            else if (setDirtyFlag || !this._onEventEnd.Equals(_onEventEnd))
             {
                 this._onEventEnd = _onEventEnd;
             }
@@ -683,7 +683,7 @@ namespace com.alvoria.anno.adventure
                     return false;
                 }
             }
-            else if (!_onEventEnd.Equals((object)other._onEventEnd))
+            else if (!_onEventEnd.Equals(other._onEventEnd))
             {
                 return false;
             }

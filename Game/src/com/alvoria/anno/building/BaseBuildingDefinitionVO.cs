@@ -818,7 +818,7 @@ namespace com.alvoria.anno.building
             }
             output.writeUTF(this._filename);
             output.writeInt(this._id);
-            output.writeDouble((double)this._internalWarehouseCapacity);
+            output.writeDouble(this._internalWarehouseCapacity);
             if(writeNullableObject(_limitItemName, output))
             {
                 output.writeUTF(this._limitItemName);
@@ -863,7 +863,7 @@ namespace com.alvoria.anno.building
             {
                 output.writeUTF(this._variation);
             }
-            output.writeDouble((double)this._warehouseCapacity);
+            output.writeDouble(this._warehouseCapacity);
             if(writeNullableObject(_workanimFilename, output))
             {
                 output.writeUTF(this._workanimFilename);

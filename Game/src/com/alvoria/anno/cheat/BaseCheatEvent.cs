@@ -285,7 +285,7 @@ namespace com.alvoria.anno.cheat
 			duplicate._commandID = this._commandID;
 			if (this._param != null)
 			{
-				duplicate._param = ((Duplicable)this._param).duplicate();
+				duplicate._param = this._param.duplicate();
 			}
 			duplicate._value = this._value;
 			duplicate._valueString = this._valueString;

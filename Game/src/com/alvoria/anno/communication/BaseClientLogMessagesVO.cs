@@ -75,7 +75,7 @@ namespace com.alvoria.anno.communication {
 			
 			// The null branches cannot be reached after the throw above. For an empty vector, only
 			// a count of 0 is written.
-			output.writeInt(_messages == null ? 0 : (int) this._messages.length);
+			output.writeInt(this._messages == null ? 0 : _messages.length);
 			if (_messages != null) {
 				
 				foreach (String elem in _messages) {

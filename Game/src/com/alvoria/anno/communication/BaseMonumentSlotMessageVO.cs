@@ -220,7 +220,7 @@ namespace com.alvoria.anno.communication
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if (((object)this) == obj)
+			if (this == obj)
 			{
 				return true;
 			}

@@ -106,7 +106,7 @@ namespace com.alvoria.anno.communication
 		
 		public override bool Equals(object obj)
 		{
-			if (((object)this) == obj)
+			if (this == obj)
 			{
 				return true;
 			}

@@ -85,7 +85,7 @@ namespace com.alvoria.anno.communication {
 			}
 			// The reason travels as its ordinal, so reordering RetryReason values changes the
 			// meaning of messages already in flight.
-			output.writeInt((int) _errorCode.ordinal);
+			output.writeInt(_errorCode.ordinal);
 			short request_key = serializationFactory.getClassIdentifier(_request);
 			output.writeShort(request_key);
 			if (serializationFactory.isComponent(request_key)) {

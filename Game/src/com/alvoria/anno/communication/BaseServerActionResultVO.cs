@@ -117,7 +117,7 @@ namespace com.alvoria.anno.communication {
 				if (serializationFactory.isComponent(serializationClazz)) {
 					((ComponentVO) _data).writeComponentHeader(output);
 				}
-				((IExternalizable) _data).writeExternal(output);
+                _data.writeExternal(output);
 			}
 			if (writeNullableObject(_errorCode, output)) {
 				// The error code goes out as its ordinal, so reordering the ErrorCodes entries
@@ -143,12 +143,12 @@ namespace com.alvoria.anno.communication {
 				if (serializationFactory.isComponent(serializationClazz)) {
 					_data = serializationFactory.readComponent(input, serializationClazz);
 				} else {
-					_data = (VODynamicType) serializationFactory.instantiate(serializationClazz);
+					_data = serializationFactory.instantiate(serializationClazz);
 				}
-				((IExternalizable) _data).readExternal(input);
+                _data.readExternal(input);
 			}
 			if (readNullableObject(input)) {
-				_errorCode = (ErrorCodes) ErrorCodes.byOrdinal(input.readInt());
+				_errorCode = ErrorCodes.byOrdinal(input.readInt());
 			}
 			if (readNullableObject(input)) {
 				var serializationClazz = input.readShort();
@@ -249,7 +249,7 @@ namespace com.alvoria.anno.communication {
 		protected void duplicateValues(ServerActionResultVO duplicate) {
 			duplicate._clientTime = _clientTime;
 			if (_data != null) {
-				duplicate._data = ((Duplicable) _data).duplicate();
+				duplicate._data = _data.duplicate();
 			}
 			duplicate._errorCode = _errorCode;
 			if (_updateMessage != null) {

@@ -99,7 +99,7 @@ namespace com.alvoria.anno.communication {
 				if (serializationFactory.isComponent(serializationClazz)) {
 					((ComponentVO) _data).writeComponentHeader(output);
 				}
-				((IExternalizable) _data).writeExternal(output);
+                _data.writeExternal(output);
 			}
 			output.writeInt(_endGrid);
 			output.writeInt(_grid);
@@ -113,9 +113,9 @@ namespace com.alvoria.anno.communication {
 				if (serializationFactory.isComponent(serializationClazz)) {
 					_data = serializationFactory.readComponent(input, serializationClazz);
 				} else {
-					_data = (VODynamicType) serializationFactory.instantiate(serializationClazz);
+					_data = serializationFactory.instantiate(serializationClazz);
 				}
-				((IExternalizable) _data).readExternal(input);
+                _data.readExternal(input);
 			}
 			_endGrid = input.readInt();
 			_grid = input.readInt();
@@ -195,7 +195,7 @@ namespace com.alvoria.anno.communication {
 		}
 		protected void duplicateValues(ServerActionVO duplicate) {
 			if (_data != null) {
-				duplicate._data = ((Duplicable) _data).duplicate();
+				duplicate._data = _data.duplicate();
 			}
 			duplicate._endGrid = _endGrid;
 			duplicate._grid = _grid;

@@ -180,7 +180,7 @@ namespace com.alvoria.anno.communication {
 				if (serializationFactory.isComponent(serializationClazz)) {
 					((ComponentVO) _data).writeComponentHeader(output);
 				}
-				((IExternalizable) _data).writeExternal(output);
+                _data.writeExternal(output);
 			}
 			output.writeUTF(_dsoAuthToken);
 			output.writeInt(_dsoAuthUser);
@@ -199,13 +199,13 @@ namespace com.alvoria.anno.communication {
 				if (serializationFactory.isComponent(serializationClazz)) {
 					_data = serializationFactory.readComponent(input, serializationClazz);
 				} else {
-					_data = (VODynamicType) serializationFactory.instantiate(serializationClazz);
+					_data = serializationFactory.instantiate(serializationClazz);
 				}
-				((IExternalizable) _data).readExternal(input);
+                _data.readExternal(input);
 			}
 			_dsoAuthToken = input.readUTF();
 			_dsoAuthUser = input.readInt();
-			_type = (COMMAND) COMMAND.byOrdinal(input.readInt());
+			_type = COMMAND.byOrdinal(input.readInt());
 		}
 		public virtual string toString() {
 			return "ServerCallVO [ccVersion=" + _ccVersion + ", currentIslandId=" + _currentIslandId + ", currentZoneId=" + _currentZoneId + ", data=" + _data + ", dsoAuthToken=" + _dsoAuthToken + ", dsoAuthUser=" + _dsoAuthUser + ", type=" + _type + "]";
@@ -307,7 +307,7 @@ namespace com.alvoria.anno.communication {
 			duplicate._currentIslandId = _currentIslandId;
 			duplicate._currentZoneId = _currentZoneId;
 			if (_data != null) {
-				duplicate._data = ((Duplicable) _data).duplicate();
+				duplicate._data = _data.duplicate();
 			}
 			duplicate._dsoAuthToken = _dsoAuthToken;
 			duplicate._dsoAuthUser = _dsoAuthUser;

@@ -81,7 +81,7 @@ namespace com.alvoria.anno.communication {
 				if (serializationFactory.isComponent(serializationClazz)) {
 					((ComponentVO) _data).writeComponentHeader(output);
 				}
-				((IExternalizable) _data).writeExternal(output);
+                _data.writeExternal(output);
 			}
 			output.writeInt(_messageType.ordinal);
 		}
@@ -91,13 +91,13 @@ namespace com.alvoria.anno.communication {
 				if (serializationFactory.isComponent(serializationClazz)) {
 					_data = serializationFactory.readComponent(input, serializationClazz);
 				} else {
-					_data = (VODynamicType) serializationFactory.instantiate(serializationClazz);
+					_data = serializationFactory.instantiate(serializationClazz);
 				}
-				((IExternalizable) _data).readExternal(input);
+                _data.readExternal(input);
 			}
 			// Decoded by ordinal, so reordering ServerToClientNotification entries breaks decoding
 			// of existing messages.
-			_messageType = (ServerToClientNotification) ServerToClientNotification.byOrdinal(input.readInt());
+			_messageType = ServerToClientNotification.byOrdinal(input.readInt());
 		}
 		public virtual string toString() {
 			return "ServerMessageVO [data=" + _data + ", messageType=" + _messageType + "]";
@@ -166,7 +166,7 @@ namespace com.alvoria.anno.communication {
 		}
 		protected void duplicateValues(ServerMessageVO duplicate) {
 			if (_data != null) {
-				duplicate._data = ((Duplicable) _data).duplicate();
+				duplicate._data = _data.duplicate();
 			}
 			duplicate._messageType = _messageType;
 		}

@@ -34,7 +34,7 @@ namespace com.alvoria.anno.communication
 			// Only _data is deep-copied through Duplicable; the strings, int and COMMAND are
 			// shared by reference or copied by value.
 			if (_data != null) {
-				duplicate._data = ((Duplicable)_data).duplicate ();
+				duplicate._data = _data.duplicate ();
 			}
 			duplicate._dsoAuthToken = _dsoAuthToken;
 			duplicate._dsoAuthUser = _dsoAuthUser;
@@ -87,7 +87,7 @@ namespace com.alvoria.anno.communication
 			bool shouldSet = false;
 			// A null argument, or a duplicated object that is not the instance already held,
 			// forces the assignment even when Equals would call the two equal.
-			shouldSet = _data == null || (_data.isDuplicated () && (object)_data != (object)this._data);
+			shouldSet = _data == null || (_data.isDuplicated () && _data != this._data);
 			// While the field is null, a null argument leaves it unchanged, so this branch never
 			// assigns null.
 			if (this._data == null) {

@@ -128,7 +128,7 @@ namespace com.alvoria.anno.communication
 					this._item = _item;
 				}
 			} else {
-				if (shouldSet || !this._item.Equals ((object)_item)) {
+				if (shouldSet || !this._item.Equals (_item)) {
 					this._item = _item;
 				}
 			}
@@ -260,7 +260,7 @@ namespace com.alvoria.anno.communication
 					return false;
 				}
 			} else {
-				if (!_item.Equals ((object)other._item)) {
+				if (!_item.Equals (other._item)) {
 					return false;
 				}
 			}

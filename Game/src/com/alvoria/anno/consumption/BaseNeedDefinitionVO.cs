@@ -34,7 +34,7 @@ namespace com.alvoria.anno.consumption
 			if (_populationConsumptionDefinitionVOs != null) {
 				int len = _populationConsumptionDefinitionVOs.length ;
 				var src = _populationConsumptionDefinitionVOs ;
-				var dst = new Vector<PopulationConsumptionDefinitionVO> ((int)len);
+				var dst = new Vector<PopulationConsumptionDefinitionVO> (len);
 				for (int i = 0; i < len; i++) {
 					var element = src[i];
 					// A null element is kept as null at the same index, so list length and

@@ -122,7 +122,7 @@ namespace com.alvoria.anno.consumption
 					setDirtyFlagFor_MODIFIED ();
 				}
 			} else {
-				if (shouldSet || !this._needDefinitionVO.Equals ((object)_needDefinitionVO)) {
+				if (shouldSet || !this._needDefinitionVO.Equals (_needDefinitionVO)) {
 					this._needDefinitionVO = _needDefinitionVO;
 					setDirtyFlagFor_MODIFIED ();
 				}
@@ -214,7 +214,7 @@ namespace com.alvoria.anno.consumption
 					return false;
 				}
 			} else {
-				if (!_needDefinitionVO.Equals ((object)other._needDefinitionVO)) {
+				if (!_needDefinitionVO.Equals (other._needDefinitionVO)) {
 					return false;
 				}
 			}

@@ -75,7 +75,7 @@ namespace com.alvoria.anno.cost
 					{
 						// The type id is written as a short, so class identifiers must fit in 16
 						// bits.
-						short tmp_list_typeId = (short) serializationFactory.getClassIdentifier(tmp_list);
+						short tmp_list_typeId = serializationFactory.getClassIdentifier(tmp_list);
 						output.writeShort(tmp_list_typeId);
 						if (serializationFactory.isComponent(tmp_list_typeId))
 						{

@@ -87,7 +87,7 @@ namespace com.alvoria.anno.cost
 				throw new System.ArgumentException("standardCosts cannot be null");
 			
 			output.writeInt(_buyout); // Primitive
-			short _standardCosts_typeId = (short) serializationFactory.getClassIdentifier(_standardCosts);
+			short _standardCosts_typeId = serializationFactory.getClassIdentifier(_standardCosts);
 			output.writeShort(_standardCosts_typeId);
 			if (serializationFactory.isComponent(_standardCosts_typeId))
 			{

@@ -222,8 +222,8 @@ namespace com.alvoria.anno.cost
 				_displayName = (input.readUTF()); // Primitive
 			_id = (input.readInt()); // Primitive
 			if (readNullableObject(input))
-				_itemQuality = (com.alvoria.anno.item.ItemQuality) com.alvoria.anno.item.ItemQuality.byOrdinal(input.readInt()); // Primitive
-			_type = (CostType) CostType.byOrdinal(input.readInt()); // Primitive
+				_itemQuality = com.alvoria.anno.item.ItemQuality.byOrdinal(input.readInt()); // Primitive
+			_type = CostType.byOrdinal(input.readInt()); // Primitive
 		}
 
 		public virtual string toString()

@@ -40,7 +40,7 @@ namespace com.alvoria.anno.good {
         if(_container != null) {
           this._container = _container;
         }
-      } else if(_optimized || !this._container.Equals((object)_container)) {
+      } else if(_optimized || !this._container.Equals(_container)) {
         this._container = _container;
       }
 

@@ -121,7 +121,7 @@ namespace com.alvoria.anno.good {
           } else {
             _element = (GoodEntry) serializationFactory.instantiate(_goodsEntriesClassIdentifier);
           }
-          ((IExternalizable)_element).readExternal(input);
+                    _element.readExternal(input);
         }
         _goodsEntriesList.Add(_element);
       }

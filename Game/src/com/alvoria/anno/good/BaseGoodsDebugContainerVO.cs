@@ -121,7 +121,7 @@ namespace com.alvoria.anno.good
 					} else {
 						_goodsEntries_entry = (GoodDebugEntry) serializationFactory.instantiate(_goodsEntries_class_id);
 					}
-					((IExternalizable) _goodsEntries_entry).readExternal(input);
+                    _goodsEntries_entry.readExternal(input);
 				}
 				// Null entries are kept in place, so the list length always equals the count read.
 				_goodsEntries_list.Add(_goodsEntries_entry);

@@ -75,7 +75,7 @@ namespace com.alvoria.anno.good
 			for (int _data_i = 0; _data_i < _data_length; ++_data_i) {
 				// Each byte is read back as signed: 0xFF becomes -1 and 0x80 becomes -128, so
 				// values above 127 do not survive a round trip.
-				_data_list.Add((int) (sbyte) (input.readByte() & 0xFF));
+				_data_list.Add((sbyte)(input.readByte() & 0xFF));
 			}
 			_data = new flash.Vector<int>(_data_list.Count);
 			for (int _data_i = 0; _data_i < _data_list.Count; ++_data_i) {

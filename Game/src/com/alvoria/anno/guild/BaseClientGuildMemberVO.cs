@@ -147,7 +147,7 @@ namespace com.alvoria.anno.guild {
 			short _guildRankVO_type_ = input.readShort();
 			if (com.alvoria.anno.component.ComponentVO.serializationFactory.isComponent(_guildRankVO_type_)) 
 			{
-				_guildRankVO = (ClientGuildRankVO) com.alvoria.anno.component.ComponentVO.serializationFactory.readComponent(input,(Int16)_guildRankVO_type_);
+				_guildRankVO = (ClientGuildRankVO) com.alvoria.anno.component.ComponentVO.serializationFactory.readComponent(input, _guildRankVO_type_);
 			} 
 			else 
 			{

@@ -201,7 +201,7 @@ namespace com.alvoria.anno.integration {
                 for (int i = 0; i < len; i++) {
                     VODynamicType item = _members[i];
                     if (item != null) {
-                        item = ((Duplicable) item).duplicate();
+                        item = item.duplicate();
                     }
                     membersArray[i] = item;
                 }

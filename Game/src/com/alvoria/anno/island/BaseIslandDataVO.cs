@@ -173,7 +173,7 @@ namespace com.alvoria.anno.island {
 					this._islandSize = _islandSize;
 					setDirtyFlagFor_MODIFIED();
 				}
-			} else if(dirty == true || !this._islandSize.Equals((object) _islandSize)) {
+			} else if(dirty == true || !this._islandSize.Equals(_islandSize)) {
 				this._islandSize = _islandSize;
 				setDirtyFlagFor_MODIFIED();
 			}
@@ -194,7 +194,7 @@ namespace com.alvoria.anno.island {
 					this._islandType = _islandType;
 					setDirtyFlagFor_MODIFIED();
 				}
-			} else if(dirty == true || !this._islandType.Equals((object) _islandType)) {
+			} else if(dirty == true || !this._islandType.Equals(_islandType)) {
 				this._islandType = _islandType;
 				setDirtyFlagFor_MODIFIED();
 			}
@@ -447,14 +447,14 @@ namespace com.alvoria.anno.island {
 				if(other._islandSize != null) {
 					return false;
 				}
-			} else if(!_islandSize.Equals((object) other._islandSize)) {
+			} else if(!_islandSize.Equals(other._islandSize)) {
 				return false;
 			}
 			if(_islandType == null) {
 				if(other._islandType != null) {
 					return false;
 				}
-			} else if(!_islandType.Equals((object) other._islandType)) {
+			} else if(!_islandType.Equals(other._islandType)) {
 				return false;
 			}
 			if(_maxAvailableFertilities != other._maxAvailableFertilities) {

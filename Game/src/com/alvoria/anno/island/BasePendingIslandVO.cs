@@ -391,7 +391,7 @@ namespace com.alvoria.anno.island
 						// to match on read.
 						short num = ComponentVO.serializationFactory.getClassIdentifier(current);
 						output.writeShort(num);
-						if (ComponentVO.serializationFactory.isComponent((int)num))
+						if (ComponentVO.serializationFactory.isComponent(num))
 						{
 							((ComponentVO)(object)current).writeComponentHeader(output);
 						}

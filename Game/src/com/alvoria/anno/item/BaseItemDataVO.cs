@@ -329,7 +329,7 @@ namespace com.alvoria.anno.item {
 					if (_tmpparameter !=null) {
 						_tmpparameter = (ItemParameterVO)_tmpparameter.duplicate();
 					}	
-					_tmpduplicate_parameter[__i] = (ItemParameterVO)_tmpparameter; 
+					_tmpduplicate_parameter[__i] = _tmpparameter; 
 				}
 				duplicate._parameter = _tmpduplicate_parameter;
 			}

@@ -96,7 +96,7 @@ public abstract class BaseItemDefinitionVO : IExternalizable, Duplicable, VODyna
 		    if (_destination != null) {
 		        this._destination = _destination;
 			}
-		} else if (changed || !this._destination.Equals((object)_destination)) {
+		} else if (changed || !this._destination.Equals(_destination)) {
 		    this._destination = _destination;
 		}
         return this as ItemDefinitionVO;
@@ -236,7 +236,7 @@ public abstract class BaseItemDefinitionVO : IExternalizable, Duplicable, VODyna
 		    if (_quality != null) {
 		        this._quality = _quality;
 			}
-		} else if (changed || !this._quality.Equals((object)_quality)) {
+		} else if (changed || !this._quality.Equals(_quality)) {
 		    this._quality = _quality;
 		}
         return this as ItemDefinitionVO;
@@ -521,7 +521,7 @@ public abstract class BaseItemDefinitionVO : IExternalizable, Duplicable, VODyna
     }
     
     public override bool Equals(object obj) {
-        if ((object)this == obj) {
+        if (this == obj) {
             return true;
         }
         if (obj == null) {
@@ -554,7 +554,7 @@ public abstract class BaseItemDefinitionVO : IExternalizable, Duplicable, VODyna
             if (that._destination != null) {
                 return false;
             }
-        } else if (!_destination.Equals((object)that._destination)) {
+        } else if (!_destination.Equals(that._destination)) {
             return false;
         }
         if (_exclusive != that._exclusive) {
@@ -597,7 +597,7 @@ public abstract class BaseItemDefinitionVO : IExternalizable, Duplicable, VODyna
             if (that._quality != null) {
                 return false;
             }
-        } else if (!_quality.Equals((object)that._quality)) {
+        } else if (!_quality.Equals(that._quality)) {
             return false;
         }
         if (_tab == null) {

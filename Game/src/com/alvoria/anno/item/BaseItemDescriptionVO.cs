@@ -55,13 +55,13 @@ public abstract class BaseItemDescriptionVO : ComponentVO, IExternalizable, Dupl
 		// A duplicated value that is a different object counts as a change even when it equals the
 		// current data. This means re-assigning an edited copy always raises the flag, while
 		// passing the same instance back in never does.
-		changed = _data.isDuplicated() && !((object)_data == (object)this._data);
+		changed = _data.isDuplicated() && !(_data == this._data);
 		if (this._data == null) {
 		    if (_data != null) {
 		        this._data = _data;
 				setDirtyFlagFor_MODIFIED();
 			}
-		} else if (changed || !this._data.Equals((object)_data)) {
+		} else if (changed || !this._data.Equals(_data)) {
 		    this._data = _data;
 			setDirtyFlagFor_MODIFIED();
 		}
@@ -203,7 +203,7 @@ public abstract class BaseItemDescriptionVO : ComponentVO, IExternalizable, Dupl
     }
     
     public override bool Equals(object obj) {
-        if ((object)this == obj) {
+        if (this == obj) {
             return true;
         }
         if (obj == null) {
@@ -229,7 +229,7 @@ public abstract class BaseItemDescriptionVO : ComponentVO, IExternalizable, Dupl
             if (that._data != null) {
                 return false;
             }
-        } else if (!_data.Equals((object)that._data)) {
+        } else if (!_data.Equals(that._data)) {
             return false;
         }
         if (_execute != that._execute) {

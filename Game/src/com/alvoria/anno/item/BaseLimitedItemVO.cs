@@ -146,7 +146,7 @@ namespace com.alvoria.anno.item
 
 		/* @inheritDoc */
 		public override bool Equals(object obj) {
-			if ((object)this == obj)
+			if (this == obj)
 				return true;
 			if (obj == null)
 				return false;

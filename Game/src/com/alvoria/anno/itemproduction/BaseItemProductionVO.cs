@@ -72,7 +72,7 @@ namespace com.alvoria.anno.itemproduction
 			// A duplicated order that is a different instance counts as a change even when Equals
 			// says it matches, so assigning a fresh copy always replaces the stored reference and
 			// sets the dirty flag.
-			isChanged = _itemProductionOrderVO.isDuplicated() && (object)_itemProductionOrderVO != (object)this._itemProductionOrderVO;
+			isChanged = _itemProductionOrderVO.isDuplicated() && _itemProductionOrderVO != this._itemProductionOrderVO;
 			// The first assignment is taken as-is, because there is no stored order to compare
 			// against.
 			if (this._itemProductionOrderVO == null) {
@@ -214,7 +214,7 @@ namespace com.alvoria.anno.itemproduction
         }
 		
 		public override bool Equals(object obj) {
-			if ((object)this == obj)
+			if (this == obj)
 				return true;
 			if (obj == null)
 				return false;

@@ -173,7 +173,7 @@ namespace com.alvoria.anno.itemproduction
 		/// are equal in order.
 		/// </summary>
 		public override bool Equals(object obj) {
-			if ((object)this == obj)
+			if (this == obj)
 				return true;
 			if (obj == null)
 				return false;

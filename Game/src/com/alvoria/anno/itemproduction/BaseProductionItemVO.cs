@@ -96,7 +96,7 @@ namespace com.alvoria.anno.itemproduction
 			
 			// A duplicated cost container that is a different instance always replaces the stored
 			// one, even when Equals would match.
-			isChanged = _costs.isDuplicated() && (object)_costs != (object)this._costs;
+			isChanged = _costs.isDuplicated() && _costs != this._costs;
 			if (this._costs == null) {
 	            if (_costs != null) {
 					this._costs = _costs;
@@ -200,7 +200,7 @@ namespace com.alvoria.anno.itemproduction
 			
 			// Same rule as for costs: a duplicated description that is a different instance always
 			// replaces the stored one.
-			isChanged = _itemDescription.isDuplicated() && (object)_itemDescription != (object)this._itemDescription;
+			isChanged = _itemDescription.isDuplicated() && _itemDescription != this._itemDescription;
 			if (this._itemDescription == null) {
 	            if (_itemDescription != null) {
 					this._itemDescription = _itemDescription;
@@ -451,7 +451,7 @@ namespace com.alvoria.anno.itemproduction
 		/// objects are compared with their own Equals.
 		/// </summary>
 		public override bool Equals(object obj) {
-			if ((object)this == obj)
+			if (this == obj)
 				return true;
 			if (obj == null)
 				return false;

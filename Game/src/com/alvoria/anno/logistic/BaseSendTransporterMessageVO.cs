@@ -51,14 +51,14 @@ namespace com.alvoria.anno.logistic {
             // A duplicated transporter that is a different instance is always stored, even when it
             // is value-equal to the current one. A non-duplicated, equal instance leaves the old
             // reference in place.
-            dirtyFlagSet = (_transporter.isDuplicated() && ((object)(_transporter) != ((object)(this._transporter))));
+            dirtyFlagSet = (_transporter.isDuplicated() && (_transporter != this._transporter));
             if ((this._transporter == null)) {
                 if ((_transporter != null)) {
                     this._transporter = _transporter;
                 }
             }
             else {
-                if ((dirtyFlagSet || !this._transporter.Equals(((object)(_transporter))))) {
+                if ((dirtyFlagSet || !this._transporter.Equals(_transporter))) {
                     this._transporter = _transporter;
                 }
             }
@@ -103,7 +103,7 @@ namespace com.alvoria.anno.logistic {
             // Component types get an extra header before their fields. readExternal mirrors this
             // by going through readComponent for the same ids.
             if (serializationFactory.isComponent(_transporterClassId)) {
-                ((ComponentVO)(this._transporter)).writeComponentHeader(output);
+                this._transporter.writeComponentHeader(output);
             }
             this._transporter.writeExternal(output);
             output.writeInt(this._zoneId);

@@ -23,7 +23,7 @@ public abstract class BaseMysteryBoxVO : com.alvoria.anno.component.ComponentVO,
 		bool _retVar = false;
 		// A duplicated loottable that is a different object counts as a change even when its
 		// content is equal, so the new instance is stored and marked modified.
-		_retVar = _lootable.isDuplicated() && !((object)_lootable == (object)this._lootable);
+		_retVar = _lootable.isDuplicated() && !(_lootable == this._lootable);
 		if( this._lootable == null ) {
 			if( _lootable != null ) {
 				this._lootable = _lootable;

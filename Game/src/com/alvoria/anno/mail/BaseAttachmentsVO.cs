@@ -150,7 +150,7 @@ namespace com.alvoria.anno.mail
             {
                 return true;
             }
-            if ((object) obj == null)
+            if (obj == null)
             {
                 return false;
             }
@@ -453,7 +453,7 @@ namespace com.alvoria.anno.mail
             {
                 return true;
             }
-            if ((object) obj == null)
+            if (obj == null)
             {
                 return false;
             }
@@ -772,7 +772,7 @@ namespace com.alvoria.anno.mail
             {
                 return true;
             }
-            if ((object) obj == null)
+            if (obj == null)
             {
                 return false;
             }

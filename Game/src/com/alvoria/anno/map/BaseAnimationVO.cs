@@ -315,7 +315,7 @@ namespace com.alvoria.anno.map {
 							value_animations = (AnimationSetVO)serializationFactory.instantiate(value_animations_type);
 						}
 						
-						((IExternalizable)value_animations).readExternal(input);
+                    value_animations.readExternal(input);
 				}
 				// Null entries are kept as null so positions match the written list.
 				animations_read.Add(value_animations);

@@ -336,7 +336,7 @@ namespace com.alvoria.anno.map {
 			// A polymorphic value is written as a short type id, then a component header if the id
 			// denotes a component, then its own fields. The id is cast to short, so it must fit in
 			// 16 bits.
-			short _explorationCostType = (short) SerializationFactory.INSTANCE.getClassIdentifier(_explorationCost);
+			short _explorationCostType = SerializationFactory.INSTANCE.getClassIdentifier(_explorationCost);
 			output.writeShort(_explorationCostType);
 			
 			if(SerializationFactory.INSTANCE.isComponent(_explorationCostType)) {
@@ -352,7 +352,7 @@ namespace com.alvoria.anno.map {
 			if(_prerequisites != null) {
 				foreach(com.alvoria.anno.trigger.TriggerDefinitionVO element in _prerequisites) {
 				    if(writeNullableObject(element, output)) { 
-						short elementTypeIdentifier = (short) SerializationFactory.INSTANCE.getClassIdentifier(element);
+						short elementTypeIdentifier = SerializationFactory.INSTANCE.getClassIdentifier(element);
 						output.writeShort(elementTypeIdentifier);
 						
 						if(SerializationFactory.INSTANCE.isComponent(elementTypeIdentifier)) {

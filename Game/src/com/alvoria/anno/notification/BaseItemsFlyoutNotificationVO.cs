@@ -185,7 +185,7 @@ public abstract class BaseItemsFlyoutNotificationVO : FluorineFx.AMF3.IExternali
         }
         // A null list is written as count 0, so after a round trip it comes back as an empty list,
         // not null.
-        output.writeInt((null == _descriptions) ? 0 : (int) _descriptions.length);
+        output.writeInt((null == _descriptions) ? 0 : _descriptions.length);
         if (_descriptions != null)
             foreach (com.alvoria.anno.item.ItemDescriptionVO element in _descriptions)
         {
@@ -204,7 +204,7 @@ public abstract class BaseItemsFlyoutNotificationVO : FluorineFx.AMF3.IExternali
         }
         output.writeInt(_islandId);
         output.writeInt(_isoGridId);
-        output.writeInt((null == _items) ? 0 : (int) _items.length);
+        output.writeInt((null == _items) ? 0 : _items.length);
         if (_items != null)
             foreach (com.alvoria.anno.item.ItemVO element in _items)
         {

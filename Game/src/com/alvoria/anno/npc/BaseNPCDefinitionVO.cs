@@ -432,7 +432,7 @@ namespace com.alvoria.anno.npc
 
 		public override bool Equals(object obj)
 		{
-			if ((object)this == obj)
+			if (this == obj)
 			{
 				return true;
 			}

@@ -40,7 +40,7 @@ namespace com.alvoria.anno.pathfinding
 
 		public override bool Equals(object obj)
 		{
-			if ((object)this == obj)
+			if (this == obj)
 			{
 				return true;
 			}

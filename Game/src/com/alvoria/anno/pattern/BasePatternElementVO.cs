@@ -104,7 +104,7 @@ namespace com.alvoria.anno.pattern
 
 		public override bool Equals(object obj)
 		{
-			if ((object)this == obj)
+			if (this == obj)
 			{
 				return true;
 			}

@@ -740,7 +740,7 @@ namespace com.alvoria.anno.player {
         /// Two records of different subclasses are never equal, even when all their fields match.
         /// </summary>
         public  override bool Equals(System.Object obj) {
-            if ((System.Object) this == obj)
+            if (this == obj)
                 return true;
             if (obj == null)
                 return false;

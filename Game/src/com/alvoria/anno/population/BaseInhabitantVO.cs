@@ -140,9 +140,9 @@ namespace com.alvoria.anno.population
 			}
 
 			base.writeExternal(output);
-			output.writeInt(((int)_civLevel));
-			output.writeInt(((int)_inhabitants));
-			output.writeInt(((int)_upgradeable.ordinal));
+			output.writeInt(_civLevel);
+			output.writeInt(_inhabitants);
+			output.writeInt(_upgradeable.ordinal);
 		}
 		
 		public override void readExternal(IDataInput input)

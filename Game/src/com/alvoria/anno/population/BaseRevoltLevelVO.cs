@@ -145,7 +145,7 @@ namespace com.alvoria.anno.population
 			// duplicateSubclassValues expects.
 			duplicateValues(duplicate);
 			duplicateSubclassValues(duplicate);
-			return (VODynamicType)duplicate;
+			return duplicate;
 		}
 		
 		protected void duplicateValues(RevoltLevelVO duplicate)

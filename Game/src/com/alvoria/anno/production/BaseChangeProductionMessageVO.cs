@@ -69,7 +69,7 @@ namespace com.alvoria.anno.production
 			
 			// A duplicated order that is a different instance replaces the stored one even when
 			// Equals reports it equal, so the caller's copy is the one held afterwards.
-			hasChanged = _order.isDuplicated() && ((object)_order != (object)this._order);
+			hasChanged = _order.isDuplicated() && (_order != this._order);
 			if (this._order == null)
 			{
 				if (_order != null)
@@ -203,7 +203,7 @@ namespace com.alvoria.anno.production
 			initializeDuplicate(duplicate);
 			duplicateValues(duplicate);
 			duplicateSubclassValues(duplicate);
-			return (VODynamicType)duplicate;
+			return duplicate;
 		}
 		
 		protected void duplicateValues(ChangeProductionMessageVO duplicate)

@@ -309,7 +309,7 @@ namespace com.alvoria.anno.production
 			
 			// A duplicated good that is a different instance replaces the stored one even if it is
 			// equal, so the caller's copy is the one held afterwards.
-			hasChanged = _outputGood.isDuplicated() && ((object)_outputGood != (object)this._outputGood);
+			hasChanged = _outputGood.isDuplicated() && (_outputGood != this._outputGood);
 			if (this._outputGood == null)
 			{
 				if (_outputGood != null)
@@ -678,7 +678,7 @@ namespace com.alvoria.anno.production
 			initializeDuplicate(duplicate);
 			duplicateValues(duplicate);
 			duplicateSubclassValues(duplicate);
-			return (VODynamicType)duplicate;
+			return duplicate;
 		}
 		
 		protected void duplicateValues(ProductionDefinitionVO duplicate)

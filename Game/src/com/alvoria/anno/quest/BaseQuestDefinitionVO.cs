@@ -756,7 +756,7 @@ namespace com.alvoria.anno.quest
 				{
 					_islandGroup = (QuestIslandGroupDefinitionVO)serializationFactory.instantiate(_islandGroupClassIdentifier);
 				}
-				((IExternalizable)_islandGroup).readExternal(input);
+                _islandGroup.readExternal(input);
 			}
 			if(readNullableObject(input)) 
 			{
@@ -769,7 +769,7 @@ namespace com.alvoria.anno.quest
 				{
 					_location = (QuestLocationDefinitionVO)serializationFactory.instantiate(_locationClassIdentifier);
 				}
-				((IExternalizable)_location).readExternal(input);
+                _location.readExternal(input);
 			}
 			_locationAction = LocationAction.byOrdinal(input.readInt());
 			_locationAutoAccept = input.readBoolean();

@@ -220,7 +220,7 @@ namespace com.alvoria.anno.quest
                 {
                     _island = (QuestIslandVO)serializationFactory.instantiate(classIdentifier);
                 }
-                ((IExternalizable)_island).readExternal(input);
+                _island.readExternal(input);
             }
             // byOrdinal throws on an unknown value, so a stream with an unknown mode or solution
             // ordinal aborts the read partway, leaving earlier fields already overwritten.

@@ -412,7 +412,7 @@ namespace com.alvoria.anno.settings
 					} else {
 						slotCostInfo = (CostContainerWithBuyoutVO) serializationFactory.instantiate(classId);
 					}
-					((IExternalizable) slotCostInfo).readExternal(input);
+                    slotCostInfo.readExternal(input);
 				} else {
 					slotCostInfo = null;
 				}

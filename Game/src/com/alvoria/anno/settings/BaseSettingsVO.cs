@@ -385,7 +385,7 @@ namespace com.alvoria.anno.settings{
                 {
                     _wallyBaseDefinition = (WallyBaseDefinitionVO)serializationFactory.instantiate( __persistId );
                 }
-                ((IExternalizable)_wallyBaseDefinition).readExternal( input );
+                _wallyBaseDefinition.readExternal( input );
             }
             _warehouseCapacity = input.readDouble();
         }

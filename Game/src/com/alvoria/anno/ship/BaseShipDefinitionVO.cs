@@ -499,7 +499,7 @@ namespace com.alvoria.anno.ship {
             this._capacity = input.readDouble();
             // The byte is masked to 0..255 and then cast to sbyte, so values 128..255 come back
             // negative; a written 200 reads as -56.
-            _capacityIndex = (sbyte) ((int) input.readByte() & 255);
+            _capacityIndex = (sbyte) (input.readByte() & 255);
             _epicSlots = input.readInt();
             _generalSlots = input.readInt();
             _goodCategoryId = input.readInt();
@@ -517,12 +517,12 @@ namespace com.alvoria.anno.ship {
             _layerInfos.readExternal(input);
             _name = input.readUTF();
             _points = input.readShort();
-            _sailFilter = (sbyte) ((int) input.readByte() & 255);
-            _sailIndex = (sbyte) ((int) input.readByte() & 255);
+            _sailFilter = (sbyte) (input.readByte() & 255);
+            _sailIndex = (sbyte) (input.readByte() & 255);
             _size = ShipSize.byOrdinal(input.readInt());
             _skillSlots = input.readInt();
             _speed = input.readInt();
-            _taskIndex = (sbyte) ((int) input.readByte() & 255);
+            _taskIndex = (sbyte) (input.readByte() & 255);
             _taskType = TaskType.byOrdinal(input.readInt());
             this._upkeep = input.readDouble();
         }
@@ -678,9 +678,9 @@ namespace com.alvoria.anno.ship {
         public virtual VODynamicType duplicate() {
             ShipDefinitionVO duplicate = (ShipDefinitionVO) InstantiationUtil.Instantiate(typeof (ShipDefinitionVO));
             duplicate.duplicated = true;
-            initializeDuplicate((ShipDefinitionVO) duplicate);
-            duplicateValues((ShipDefinitionVO) duplicate);
-            duplicateSubclassValues((ShipDefinitionVO) duplicate);
+            initializeDuplicate(duplicate);
+            duplicateValues(duplicate);
+            duplicateSubclassValues(duplicate);
             return duplicate;
         }
 

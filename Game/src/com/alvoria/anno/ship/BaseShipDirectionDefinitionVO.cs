@@ -203,9 +203,9 @@ namespace com.alvoria.anno.ship {
         public virtual VODynamicType duplicate() {
             ShipDirectionDefinitionVO duplicate = (ShipDirectionDefinitionVO) InstantiationUtil.Instantiate(typeof (ShipDirectionDefinitionVO));
             duplicate.duplicated = true;
-            initializeDuplicate((ShipDirectionDefinitionVO) duplicate);
-            duplicateValues((ShipDirectionDefinitionVO) duplicate);
-            duplicateSubclassValues((ShipDirectionDefinitionVO) duplicate);
+            initializeDuplicate(duplicate);
+            duplicateValues(duplicate);
+            duplicateSubclassValues(duplicate);
             return duplicate;
         }
 

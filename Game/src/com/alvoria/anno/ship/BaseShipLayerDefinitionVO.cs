@@ -157,9 +157,9 @@ namespace com.alvoria.anno.ship {
         public virtual VODynamicType duplicate() {
             ShipLayerDefinitionVO duplicate = (ShipLayerDefinitionVO) InstantiationUtil.Instantiate(typeof (ShipLayerDefinitionVO));
             duplicate.duplicated = true;
-            initializeDuplicate((ShipLayerDefinitionVO) duplicate);
-            duplicateValues((ShipLayerDefinitionVO) duplicate);
-            duplicateSubclassValues((ShipLayerDefinitionVO) duplicate);
+            initializeDuplicate(duplicate);
+            duplicateValues(duplicate);
+            duplicateSubclassValues(duplicate);
             return duplicate;
         }
 

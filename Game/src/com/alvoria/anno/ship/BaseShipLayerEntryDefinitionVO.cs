@@ -203,8 +203,8 @@ namespace com.alvoria.anno.ship{
 				_deltaX = input.readInt();
 				_deltaY = input.readInt();
 				_file = input.readUTF();
-				_taskCategory = (TaskCategory) TaskCategory.byOrdinal(input.readInt());
-				_type = (ShipLayerType) ShipLayerType.byOrdinal(input.readInt());
+				_taskCategory = TaskCategory.byOrdinal(input.readInt());
+				_type = ShipLayerType.byOrdinal(input.readInt());
         }
 
 

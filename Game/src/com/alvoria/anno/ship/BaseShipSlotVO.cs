@@ -191,8 +191,8 @@ namespace com.alvoria.anno.ship{
         public override void readExternal(IDataInput input)
         {
 				base.readExternal(input);
-				_shipSlot = (ShipSlotType) ShipSlotType.byOrdinal(input.readInt());
-				_evade = (com.alvoria.anno.island.IslandDirection) com.alvoria.anno.island.IslandDirection.byOrdinal(input.readInt());
+				_shipSlot = ShipSlotType.byOrdinal(input.readInt());
+				_evade = com.alvoria.anno.island.IslandDirection.byOrdinal(input.readInt());
 				_pierIndex = input.readInt();
 				_positionX = input.readInt();
 				_positionY = input.readInt();

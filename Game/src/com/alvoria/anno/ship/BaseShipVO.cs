@@ -378,7 +378,7 @@ namespace com.alvoria.anno.ship{
 					_recurringItem = input.readUTF();
 				}
 				_slotId = input.readInt();
-				_state = (ShipState) ShipState.byOrdinal(input.readInt());
+				_state = ShipState.byOrdinal(input.readInt());
 				short _visualShipTypeId = input.readShort();
 				if(serializationFactory.isComponent(_visualShipTypeId))
 				{

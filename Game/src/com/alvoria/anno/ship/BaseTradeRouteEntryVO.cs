@@ -123,9 +123,9 @@ namespace com.alvoria.anno.ship{
         {
 				base.readExternal(input);
 				double tmp = input.readDouble();
-				_amount = (double) tmp;
+				_amount = tmp;
 				_goodId = input.readInt();
-				_tradeType = (TradeRouteLoadingType) TradeRouteLoadingType.byOrdinal(input.readInt());
+				_tradeType = TradeRouteLoadingType.byOrdinal(input.readInt());
         }
 
 

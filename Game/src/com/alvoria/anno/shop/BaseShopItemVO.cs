@@ -452,7 +452,7 @@ namespace com.alvoria.anno.shop
 	
 			for(int i = 0; i < length_categoryRefs; i++)
 			{
-				CategoryRefVO value = (CategoryRefVO) _categoryRefs[i];
+				CategoryRefVO value = _categoryRefs[i];
 
 				if(writeNullableObject(value, output))
 				{
@@ -480,9 +480,9 @@ namespace com.alvoria.anno.shop
 
 			_costs.writeExternal(output);
 
-			output.writeUTF((String) _displayIcon);
+			output.writeUTF(_displayIcon);
 	
-			output.writeUTF((String) _displayName);
+			output.writeUTF(_displayName);
 	
 			output.writeInt(_id);
 
@@ -490,7 +490,7 @@ namespace com.alvoria.anno.shop
 			// marker, and the value follows only when it is present.
 			if(writeNullableObject(_intermediateLevel, output))
 			{
-				output.writeUTF((String) _intermediateLevel);
+				output.writeUTF(_intermediateLevel);
 			}
 
 			short itemDescriptionsClassId = serializationFactory.getClassIdentifier(_itemDescriptions);
@@ -505,7 +505,7 @@ namespace com.alvoria.anno.shop
 			// so reordering the ordinals breaks existing data.
 			output.writeInt(_itemQuality.ordinal);
 	
-			output.writeUTF((String) _name);
+			output.writeUTF(_name);
 	
 			output.writeInt(_playerLevel);
 			output.writeBoolean(_purchaseable);
@@ -836,7 +836,7 @@ namespace com.alvoria.anno.shop
 				flash.Vector<CategoryRefVO> __categoryRefs = new flash.Vector<CategoryRefVO>(length);
 				for(int i = 0; i < length; i++)
 				{
-					CategoryRefVO value = (CategoryRefVO) _categoryRefs[i];
+					CategoryRefVO value = _categoryRefs[i];
 					if(value != null)
 					{
 						value = (CategoryRefVO) value.duplicate();

@@ -174,7 +174,7 @@ namespace com.alvoria.anno.shop
 	
 			for(int i = 0; i < length_shopItemList; i++)
 			{
-				int value = (int) _shopItemList[i];
+				int value = _shopItemList[i];
 				output.writeInt(value);
 			}
 			output.writeInt(_showcaseModifier);
@@ -333,7 +333,7 @@ namespace com.alvoria.anno.shop
 				flash.Vector<int> __shopItemList = new flash.Vector<int>(length);
 				for(int i = 0; i < length; i++)
 				{
-					int value = (int) _shopItemList[i];
+					int value = _shopItemList[i];
 					__shopItemList[i] = value;
 				}
 				duplicate._shopItemList = __shopItemList;

@@ -167,7 +167,7 @@ namespace com.alvoria.anno.shop
 		{
 			// Equality requires the exact same runtime type, so two subclasses with equal fields
 			// still compare unequal.
-			if ((object)this == obj)
+			if (this == obj)
 			{
 				return true;
 			}

@@ -68,7 +68,7 @@ if(_grids == null) throw new ArgumentException("grids cannot be null");
 			for(int _grids_index = 0; _grids_index < _grids_length; _grids_index++) {
 				// The byte is read back as signed, so a written 200 comes back as -56. Values from
 				// 0 to 127 are unchanged.
-				_grids_read.Add((int) (sbyte) (input.readByte() & 0xff));
+				_grids_read.Add((sbyte)(input.readByte() & 0xff));
 			}
 			_grids = new Vector<int>(_grids_read.Count);
 			for(int _grids_index = 0; _grids_index < _grids_read.Count; _grids_index++) {

@@ -423,7 +423,7 @@ namespace com.alvoria.anno.task
 
         protected void duplicateValues(GenericTaskVO duplicate)
         {
-            base.duplicateValues((ComponentVO) duplicate);
+            base.duplicateValues(duplicate);
             if (this._actorId != null)
                 duplicate._actorId = (UniqueEntityId)(object) this._actorId.duplicate();
             duplicate._definitionId = this._definitionId;

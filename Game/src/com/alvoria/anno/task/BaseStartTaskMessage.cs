@@ -242,7 +242,7 @@ namespace com.alvoria.anno.task
             if (this._actorId != null)
                 duplicate._actorId = (UniqueEntityId)(object) this._actorId.duplicate();
             if (this._props != null)
-                duplicate._props = ((Duplicable) this._props).duplicate();
+                duplicate._props = this._props.duplicate();
             duplicate._taskId = this._taskId;
         }
 

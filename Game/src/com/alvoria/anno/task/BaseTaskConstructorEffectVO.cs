@@ -125,9 +125,9 @@ namespace com.alvoria.anno.task
         {
             // The base init, value and subclass copy steps run here, because the base duplicate()
             // is not called. Skipping them would leave the inherited fields at their defaults.
-            base.initializeDuplicate((GenericTaskVO)duplicate);
-            base.duplicateValues((GenericTaskVO) duplicate);
-            base.duplicateSubclassValues((GenericTaskVO) duplicate);
+            base.initializeDuplicate(duplicate);
+            base.duplicateValues(duplicate);
+            base.duplicateSubclassValues(duplicate);
             duplicate._effectState = this._effectState;
         }
 

@@ -264,7 +264,7 @@ namespace com.alvoria.anno.task
             // need is true when clearing to null, or when the new value is itself a duplicate and
             // a different instance. Such a value replaces the current one even if Equals reports
             // it equal.
-            need = _execData == null || ( _execData.isDuplicated() && ( object )_execData != ( object )this._execData );
+            need = _execData == null || ( _execData.isDuplicated() && _execData != this._execData);
             // While the field is null, only a non-null value is stored. Setting null over null
             // changes nothing and sets no flag.
             if ( this._execData == null )

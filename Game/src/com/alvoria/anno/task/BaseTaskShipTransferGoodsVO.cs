@@ -219,7 +219,7 @@ namespace com.alvoria.anno.task
             bool need = false;
             // need is true when clearing to null, or when the new route is a different duplicate
             // instance. Such a route is stored even if Equals reports it equal to the current one.
-            need = _trade == null || ( _trade.isDuplicated() && ( object )_trade != ( object )this._trade );
+            need = _trade == null || ( _trade.isDuplicated() && _trade != this._trade);
             // While no route is held, only a non-null value is stored and flagged. Null over null
             // is a no-op.
             if ( this._trade == null )

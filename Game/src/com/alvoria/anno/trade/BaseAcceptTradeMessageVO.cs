@@ -56,7 +56,7 @@ namespace com.alvoria.anno.trade {
 			// The id is written as a short class identifier followed by its own fields, so the
 			// reader can pick the concrete type. Component types also carry a component header
 			// between the two.
-			short __interserverId = (short)BaseGeneralTradeMessageVO.serializationFactory.getClassIdentifier(_interserverId);
+			short __interserverId = BaseGeneralTradeMessageVO.serializationFactory.getClassIdentifier(_interserverId);
 			output.writeShort(__interserverId);
 			if (BaseGeneralTradeMessageVO.serializationFactory.isComponent(__interserverId)) {
 				((global::com.alvoria.anno.component.ComponentVO)(object) _interserverId).writeComponentHeader(output);

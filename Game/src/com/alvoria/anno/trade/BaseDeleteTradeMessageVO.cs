@@ -122,8 +122,8 @@ namespace com.alvoria.anno.trade
 			}
 			// The class identifier is written first so the reader can pick the concrete type
 			// before reading the body.
-			short classId = (short)serializationFactory.getClassIdentifier(_interserverId);
-			output.writeShort((short)classId);
+			short classId = serializationFactory.getClassIdentifier(_interserverId);
+			output.writeShort(classId);
 			// Component types carry an extra header between the class id and the body;
 			// readComponent on the other side expects it.
 			if (serializationFactory.isComponent(classId))

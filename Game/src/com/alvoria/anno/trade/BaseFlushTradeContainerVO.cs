@@ -130,8 +130,8 @@ namespace com.alvoria.anno.trade
 
 			// Field order on the wire is containerEntityId then islandId, each a 32-bit int;
 			// readExternal must read in the same order.
-			output.writeInt((int)_containerEntityId);
-			output.writeInt((int)_islandId);
+			output.writeInt(_containerEntityId);
+			output.writeInt(_islandId);
 		}
 
 		/// <summary>

@@ -201,9 +201,9 @@ namespace com.alvoria.anno.trade
 			// Wire order is amount as a 64-bit double, then islandId, shipEntityId and
 			// warehouseEntityId as 32-bit ints; readExternal must match it exactly.
 			output.writeDouble(_amount);
-			output.writeInt((int)_islandId);
-			output.writeInt((int)_shipEntityId);
-			output.writeInt((int)_warehouseEntityId);
+			output.writeInt(_islandId);
+			output.writeInt(_shipEntityId);
+			output.writeInt(_warehouseEntityId);
 		}
 
 		/// <summary>

@@ -553,18 +553,18 @@ namespace com.alvoria.anno.trade
 			// present; readNullableObject must see the same marker.
 			if (writeNullableObject(_avatar, output))
 			{
-				output.writeUTF((string)_avatar);
+				output.writeUTF(_avatar);
 			}
-			output.writeInt((int)_guildId);
+			output.writeInt(_guildId);
 			if (writeNullableObject(_guildName, output))
 			{
-				output.writeUTF((string)_guildName);
+				output.writeUTF(_guildName);
 			}
 			if (writeNullableObject(_guildTag, output))
 			{
-				output.writeUTF((string)_guildTag);
+				output.writeUTF(_guildTag);
 			}
-			output.writeInt((int)_level);
+			output.writeInt(_level);
 			// The list is written as an int count followed by that many ints, e.g. [3, 7] gives 2,
 			// 3, 7.
 			output.writeInt(_monumentConstructionIslands == null ? 0 : _monumentConstructionIslands.length);
@@ -572,19 +572,19 @@ namespace com.alvoria.anno.trade
 			{
 				foreach (var it in _monumentConstructionIslands)
 				{
-					output.writeInt((int)it);
+					output.writeInt(it);
 				}
 			}
-			output.writeUTF((string)_name);
+			output.writeUTF(_name);
 			// The online state is sent as its ordinal, so changing the order of OnlineState values
 			// changes the wire meaning.
 			output.writeInt(_online.ordinal);
-			output.writeInt((int)_playerId);
+			output.writeInt(_playerId);
 			if (writeNullableObject(_title, output))
 			{
-				output.writeUTF((string)_title);
+				output.writeUTF(_title);
 			}
-			output.writeInt((int)_xp);
+			output.writeInt(_xp);
 		}
 
 		/// <summary>

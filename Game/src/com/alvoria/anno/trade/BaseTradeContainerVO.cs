@@ -176,7 +176,7 @@ namespace com.alvoria.anno.trade {
 			// The trade id is written after a null marker, then a short type identifier, a
 			// component header for component types, then its own fields.
 			if ( writeNullableObject( _tradeId, output ) ) {
-				var _tradeIdTypeIdentifier = (short) serializationFactory.getClassIdentifier(_tradeId); 
+				var _tradeIdTypeIdentifier = serializationFactory.getClassIdentifier(_tradeId); 
 				output.writeShort(_tradeIdTypeIdentifier);
 				if(serializationFactory.isComponent(_tradeIdTypeIdentifier)) {
 					((ComponentVO)(object) _tradeId).writeComponentHeader(output);
@@ -200,7 +200,7 @@ namespace com.alvoria.anno.trade {
 			_timeOut = _timeOutTemp;
 			// readExternal assigns fields directly, so reading never raises the modified flag.
 			if ( readNullableObject( input ) ) {
-				var _tradeIdTypeIdentifier = (short) input.readShort();
+				var _tradeIdTypeIdentifier = input.readShort();
 				if(serializationFactory.isComponent(_tradeIdTypeIdentifier)) {
 					_tradeId = (InterServerDataID) serializationFactory.readComponent(input, _tradeIdTypeIdentifier);
 				}

@@ -184,14 +184,14 @@ namespace com.alvoria.anno.trade {
 			output.writeDouble( _amount );
 			// Each player is prefixed with a short type identifier and, for component types, a
 			// component header, so the reader can build the right class before reading its fields.
-			var _coinsPlayerTypeIdentifier = (short) serializationFactory.getClassIdentifier(_coinsPlayer); 
+			var _coinsPlayerTypeIdentifier = serializationFactory.getClassIdentifier(_coinsPlayer); 
 			output.writeShort(_coinsPlayerTypeIdentifier);
 			if(serializationFactory.isComponent(_coinsPlayerTypeIdentifier)) {
 				((ComponentVO)(object) _coinsPlayer).writeComponentHeader(output);
 			}
 			_coinsPlayer.writeExternal( output );
 			output.writeDouble( _costs );
-			var _goodsPlayerTypeIdentifier = (short) serializationFactory.getClassIdentifier(_goodsPlayer); 
+			var _goodsPlayerTypeIdentifier = serializationFactory.getClassIdentifier(_goodsPlayer); 
 			output.writeShort(_goodsPlayerTypeIdentifier);
 			if(serializationFactory.isComponent(_goodsPlayerTypeIdentifier)) {
 				((ComponentVO)(object) _goodsPlayer).writeComponentHeader(output);
@@ -210,7 +210,7 @@ namespace com.alvoria.anno.trade {
 			base.readExternal( input );
 			var _amountTemp = input.readDouble();
 			_amount = _amountTemp;
-			var _coinsPlayerTypeIdentifier = (short) input.readShort();
+			var _coinsPlayerTypeIdentifier = input.readShort();
 			if(serializationFactory.isComponent(_coinsPlayerTypeIdentifier)) {
 				_coinsPlayer = (TradePlayerVO) serializationFactory.readComponent(input, _coinsPlayerTypeIdentifier);
 			}
@@ -219,7 +219,7 @@ namespace com.alvoria.anno.trade {
 			}
 			((IExternalizable)_coinsPlayer).readExternal( input );
 			_costs = input.readDouble();
-			var _goodsPlayerTypeIdentifier = (short) input.readShort();
+			var _goodsPlayerTypeIdentifier = input.readShort();
 			if(serializationFactory.isComponent(_goodsPlayerTypeIdentifier)) {
 				_goodsPlayer = (TradePlayerVO) serializationFactory.readComponent(input, _goodsPlayerTypeIdentifier);
 			}

@@ -211,13 +211,13 @@ namespace com.alvoria.anno.trade {
 			output.writeDouble( _costs );
 			// Server id and owner each carry a short type identifier and, for component types, a
 			// component header before their fields.
-			var _interServerIdTypeIdentifier = (short) serializationFactory.getClassIdentifier(_interServerId); 
+			var _interServerIdTypeIdentifier = serializationFactory.getClassIdentifier(_interServerId); 
 			output.writeShort(_interServerIdTypeIdentifier);
 			if(serializationFactory.isComponent(_interServerIdTypeIdentifier)) {
 				((ComponentVO)(object) _interServerId).writeComponentHeader(output);
 			}
 			_interServerId.writeExternal( output );
-			var _ownerTypeIdentifier = (short) serializationFactory.getClassIdentifier(_owner); 
+			var _ownerTypeIdentifier = serializationFactory.getClassIdentifier(_owner); 
 			output.writeShort(_ownerTypeIdentifier);
 			if(serializationFactory.isComponent(_ownerTypeIdentifier)) {
 				((ComponentVO)(object) _owner).writeComponentHeader(output);
@@ -238,7 +238,7 @@ namespace com.alvoria.anno.trade {
 			var _amountTemp = input.readDouble();
 			_amount = _amountTemp;
 			_costs = input.readDouble();
-			var _interServerIdTypeIdentifier = (short) input.readShort();
+			var _interServerIdTypeIdentifier = input.readShort();
 			if(serializationFactory.isComponent(_interServerIdTypeIdentifier)) {
 				_interServerId = (InterServerDataID) serializationFactory.readComponent(input, _interServerIdTypeIdentifier);
 			}
@@ -246,7 +246,7 @@ namespace com.alvoria.anno.trade {
 				_interServerId = (InterServerDataID) serializationFactory.instantiate(_interServerIdTypeIdentifier);
 			}
 			((IExternalizable)_interServerId).readExternal( input );
-			var _ownerTypeIdentifier = (short) input.readShort();
+			var _ownerTypeIdentifier = input.readShort();
 			if(serializationFactory.isComponent(_ownerTypeIdentifier)) {
 				_owner = (PlayerInfoVO) serializationFactory.readComponent(input, _ownerTypeIdentifier);
 			}

@@ -90,8 +90,8 @@ namespace com.alvoria.anno.trade
 					// The class id comes before the element's data, so the reader can instantiate
 					// the right type first.
 					ClassType _trades_className = serializationFactory.getClassIdentifier(_trades_element);
-					output.writeShort((short)_trades_className);
-					if (serializationFactory.isComponent((short)_trades_className))
+					output.writeShort(_trades_className);
+					if (serializationFactory.isComponent(_trades_className))
 						((ComponentVO)(object)_trades_element).writeComponentHeader(output);
 					_trades_element.writeExternal(output);
 				}
@@ -115,11 +115,11 @@ namespace com.alvoria.anno.trade
 				if (readNullableObject(input))
 				{
 					short _tradesClassName = input.readShort();
-					if (serializationFactory.isComponent((short)_tradesClassName)) 
-						_trades_element = (TradeInfoVO) serializationFactory.readComponent(input, (short)_tradesClassName);
+					if (serializationFactory.isComponent(_tradesClassName)) 
+						_trades_element = (TradeInfoVO) serializationFactory.readComponent(input, _tradesClassName);
 					else 
 						_trades_element = (TradeInfoVO) serializationFactory.instantiate(_tradesClassName);
-					((IExternalizable)_trades_element).readExternal(input);
+                    _trades_element.readExternal(input);
 				}
 				_tradesRead.Add(_trades_element);
 			}

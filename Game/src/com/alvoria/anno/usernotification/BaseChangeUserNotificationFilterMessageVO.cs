@@ -79,7 +79,7 @@ namespace com.alvoria.anno.usernotification
 		
 		public override bool Equals(object obj)
 		{
-			if ((object)this == obj) {
+			if (this == obj) {
 				return true;
 			}
 			

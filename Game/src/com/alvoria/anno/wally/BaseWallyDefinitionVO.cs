@@ -114,7 +114,7 @@ namespace com.alvoria.anno.wally {
 				if (_position!=null)
 					this._position=_position;
 			} else {
-				if (changed || !this._position.Equals((Object)_position))
+				if (changed || !this._position.Equals(_position))
 					this._position=_position;
 			}
 			return (WallyDefinitionVO)this;
@@ -244,7 +244,7 @@ namespace com.alvoria.anno.wally {
 				if (instance._position!=null) 
 					return false;
 			} else {
-				if (!_position.Equals((Object)instance._position)) 
+				if (!_position.Equals(instance._position)) 
 					return false;
 			}
 			if (_type==null) {

@@ -190,7 +190,7 @@ namespace com.alvoria.anno.wally
             {
                 _definition = (WallyDefinitionVO)serializationFactory.instantiate(_definitionClassId);
             }
-            ((IExternalizable)_definition).readExternal(input);
+            _definition.readExternal(input);
             
             _gridIndex = input.readInt();
             

@@ -284,7 +284,7 @@ namespace com.alvoria.anno.zone
 				} else {
 					_island = (CommandGetIslandMessage)serializationFactory.instantiate(_type);
 				}
-				((IExternalizable)_island).readExternal(input);
+                _island.readExternal(input);
 			}
 			_playerID = input.readInt();
 		}

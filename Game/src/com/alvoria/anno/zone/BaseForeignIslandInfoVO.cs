@@ -145,12 +145,12 @@ namespace com.alvoria.anno.zone
 			// Both bitmaps go out as 16-bit shorts, so only their low 16 bits survive a round
 			// trip; for example, 0x1_0003 comes back as 3.
 			output.writeShort(((short)(_fertilityBitmap)));			
-			output.writeInt(((int)(_islandId)));			
+			output.writeInt(_islandId);			
 			output.writeShort(((short)(_modifiedFertilityBitmap)));			
 			output.writeUTF(_name);
 			// Size travels as its ordinal and is restored through IslandSize.byOrdinal, so
 			// reordering IslandSize values changes how saved data is read.
-			output.writeInt(((int)(_size.ordinal)));			
+			output.writeInt(_size.ordinal);			
 		}
 
 		public virtual void readExternal(IDataInput input)
@@ -166,7 +166,7 @@ namespace com.alvoria.anno.zone
 			this._modifiedFertilityBitmap = _modifiedFertilityBitmap;
 			string _name = input.readUTF();			
 			this._name = _name;
-			IslandSize _size = (IslandSize) IslandSize.byOrdinal(input.readInt());			
+			IslandSize _size = IslandSize.byOrdinal(input.readInt());			
 			this._size = _size;		
 		}
 
@@ -280,7 +280,7 @@ namespace com.alvoria.anno.zone
 			duplicateValues(duplicate);
 			duplicateSubclassValues(duplicate);
 			
-			return (VODynamicType) duplicate;
+			return duplicate;
 		}
 		
 		protected void duplicateValues(ForeignIslandInfoVO duplicate)
@@ -291,7 +291,7 @@ namespace com.alvoria.anno.zone
 			duplicate._modifiedFertilityBitmap = this._modifiedFertilityBitmap;
 			duplicate._name = this._name;
 			// The size reference is shared with the source rather than copied.
-			duplicate._size = (IslandSize) this._size;
+			duplicate._size = this._size;
 		}
 		
 		protected void initializeDuplicate (ForeignIslandInfoVO duplicate)

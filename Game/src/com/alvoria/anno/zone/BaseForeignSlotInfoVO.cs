@@ -104,7 +104,7 @@ namespace com.alvoria.anno.zone
 				}
 				_island.writeExternal(output);
 			}
-			output.writeInt(((int)(_position)));			
+			output.writeInt(_position);			
 			output.writeBoolean(_unlocked);			
 		}
 
@@ -220,7 +220,7 @@ namespace com.alvoria.anno.zone
 			duplicateValues(duplicate);
 			duplicateSubclassValues(duplicate);
 			
-			return (VODynamicType) duplicate;
+			return duplicate;
 		}
 		
 		protected void duplicateValues(ForeignSlotInfoVO duplicate)

@@ -246,7 +246,7 @@ namespace com.alvoria.anno.zone
 			duplicateValues(duplicate);
 			duplicateSubclassValues(duplicate);
 			
-			return (VODynamicType) duplicate;
+			return duplicate;
 		}
 		
 		protected void duplicateValues(ForeignZoneInfoVO duplicate)

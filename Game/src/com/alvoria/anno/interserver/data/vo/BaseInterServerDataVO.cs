@@ -125,14 +125,14 @@ namespace com.alvoria.anno.interserver.data.vo
 			// A duplicated id that is a different object from the current one counts as a change
 			// even when it compares equal, so swapping in a fresh copy still marks the record
 			// modified.
-			__dirty = _interServerId.isDuplicated() && (object)_interServerId != (object)this._interServerId;
+			__dirty = _interServerId.isDuplicated() && _interServerId != this._interServerId;
 			if (this._interServerId == null) {
 				if (_interServerId != null) {
 					this._interServerId = _interServerId;
 					setDirtyFlagFor_MODIFIED();
 				}
 			}
-			else if (__dirty || (!this._interServerId.Equals((object)_interServerId))) {
+			else if (__dirty || (!this._interServerId.Equals(_interServerId))) {
 				this._interServerId = _interServerId;
 				setDirtyFlagFor_MODIFIED();
 			}
@@ -280,7 +280,7 @@ namespace com.alvoria.anno.interserver.data.vo
 		{
 			// The superclass is compared first, then the exact runtime type, so two subclasses
 			// with equal fields are still not equal.
-			if ((object)this == obj) {
+			if (this == obj) {
 				return true;
 			}
 			if (obj == null) {
@@ -312,7 +312,7 @@ namespace com.alvoria.anno.interserver.data.vo
 					return false;
 				}
 			}
-			else if (!_interServerId.Equals((object)other._interServerId)) {
+			else if (!_interServerId.Equals(other._interServerId)) {
 				return false;
 			}
 			if (_lockedForPlayerId != other._lockedForPlayerId) {

@@ -45,7 +45,7 @@ namespace com.alvoria.anno.interserver.data.vo
 					setDirtyFlagFor_MODIFIED();
 				}
 			}
-			else if (__dirty || (!this._leanState.Equals((object)_leanState))) {
+			else if (__dirty || (!this._leanState.Equals(_leanState))) {
 				this._leanState = _leanState;
 				setDirtyFlagFor_MODIFIED();
 			}
@@ -111,14 +111,14 @@ namespace com.alvoria.anno.interserver.data.vo
 			bool __dirty = false;
 			// As with the data id, a duplicated trade id that is a different object always marks
 			// the record modified, even when it compares equal.
-			__dirty = _tradeId.isDuplicated() && (object)_tradeId != (object)this._tradeId;
+			__dirty = _tradeId.isDuplicated() && _tradeId != this._tradeId;
 			if (this._tradeId == null) {
 				if (_tradeId != null) {
 					this._tradeId = _tradeId;
 					setDirtyFlagFor_MODIFIED();
 				}
 			}
-			else if (__dirty || (!this._tradeId.Equals((object)_tradeId))) {
+			else if (__dirty || (!this._tradeId.Equals(_tradeId))) {
 				this._tradeId = _tradeId;
 				setDirtyFlagFor_MODIFIED();
 			}
@@ -219,7 +219,7 @@ namespace com.alvoria.anno.interserver.data.vo
 		
 		public override bool Equals(object obj) 
 		{
-			if ((object)this == obj) {
+			if (this == obj) {
 				return true;
 			}
 			if (obj == null) {
@@ -239,7 +239,7 @@ namespace com.alvoria.anno.interserver.data.vo
 					return false;
 				}
 			}
-			else if (!_leanState.Equals((object)other._leanState)) {
+			else if (!_leanState.Equals(other._leanState)) {
 				return false;
 			}
 			if (_shipEntityId != other._shipEntityId) {
@@ -253,7 +253,7 @@ namespace com.alvoria.anno.interserver.data.vo
 					return false;
 				}
 			}
-			else if (!_tradeId.Equals((object)other._tradeId)) {
+			else if (!_tradeId.Equals(other._tradeId)) {
 				return false;
 			}
 			if (_used != other._used) {

@@ -105,7 +105,7 @@ namespace com.alvoria.anno.interserver.data.vo
 					setDirtyFlagFor_MODIFIED();
 				}
 			}
-			else if (__dirty || (!this._playerType.Equals((object)_playerType))) {
+			else if (__dirty || (!this._playerType.Equals(_playerType))) {
 				this._playerType = _playerType;
 				setDirtyFlagFor_MODIFIED();
 			}
@@ -224,7 +224,7 @@ namespace com.alvoria.anno.interserver.data.vo
 		
 		public override bool Equals(object obj) 
 		{
-			if ((object)this == obj) {
+			if (this == obj) {
 				return true;
 			}
 			if (obj == null) {
@@ -253,7 +253,7 @@ namespace com.alvoria.anno.interserver.data.vo
 					return false;
 				}
 			}
-			else if (!_playerType.Equals((object)other._playerType)) {
+			else if (!_playerType.Equals(other._playerType)) {
 				return false;
 			}
 			if (_tradeId != other._tradeId) {
