@@ -81,7 +81,7 @@ namespace flash {
 		/// </summary>
 		public Array splice(int startIndex, uint deleteCount = uint.MaxValue, params object[] items) {
 			int start = clampStart(startIndex);
-			int count = (int)System.Math.Min((long)deleteCount, mList.Count - start);
+			int count = (int)System.Math.Min(deleteCount, mList.Count - start);
 			Array removed = new Array(mList.GetRange(start, count), false);
 			mList.RemoveRange(start, count);
 			mList.InsertRange(start, items);
@@ -89,7 +89,7 @@ namespace flash {
 		}
 		public void spliceWithNoReturn(int startIndex, uint deleteCount = uint.MaxValue, params object[] items) {
 			int start = clampStart(startIndex);
-			int count = (int)System.Math.Min((long)deleteCount, mList.Count - start);
+			int count = (int)System.Math.Min(deleteCount, mList.Count - start);
 			mList.RemoveRange(start, count);
 			mList.InsertRange(start, items);
 		}

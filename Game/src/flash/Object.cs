@@ -218,18 +218,18 @@ namespace flash {
 		/// </summary>
 		public static uint @uint(int i) { return (uint)i; }
 		public static uint @uint(uint u) { return u; }
-		public static uint @uint(bool b) { return (b ? (uint)1 : (uint)0); }
+		public static uint @uint(bool b) { return (b ? 1 : (uint)0); }
 		public static uint @uint(double n) { return UINT_CONVERTER.Number(n); }
 		public static uint @uint(object obj) { return cast(UINT_CONVERTER, obj); }
 
-		public static double @double(int i) { return (double)i; }
-		public static double @double(uint u) { return (double)u; }
+		public static double @double(int i) { return i; }
+		public static double @double(uint u) { return u; }
 		public static double @double(bool b) { return b ? 1.0 : 0.0; }
 		public static double @double(double n) { return n; }
 		public static double @double(object obj) { return cast(NUMBER_CONVERTER, obj); }
 
-		public static double Number(int i) { return (double)i; }
-		public static double Number(uint u) { return (double)u; }
+		public static double Number(int i) { return i; }
+		public static double Number(uint u) { return u; }
 		public static double Number(bool b) { return b ? 1.0 : 0.0; }
 		public static double Number(double n) { return n; }
 		public static double Number(object obj) { return cast(NUMBER_CONVERTER, obj); }
@@ -2019,8 +2019,8 @@ namespace flash {
 			/// </summary>
 			public double Undefined() { return double.NaN; }
 			public double Null() { return 0.0; }
-			public double Int(int i) { return (double)i; }
-			public double Uint(uint u) { return (double)u; }
+			public double Int(int i) { return i; }
+			public double Uint(uint u) { return u; }
 			public double Number(double n) { return n; }
 			public double Boolean(bool b) { return b ? 1.0 : 0.0; }
 			public double String(string s) {

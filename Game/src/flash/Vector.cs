@@ -164,7 +164,7 @@ namespace flash {
 		/// </summary>
 		public Vector<T> splice(int startIndex, uint deleteCount = uint.MaxValue, params object[] items) {
 			int start = clampStart(startIndex);
-			int count = (int)System.Math.Min((long)deleteCount, mList.Count - start);
+			int count = (int)System.Math.Min(deleteCount, mList.Count - start);
 			if (mFixed && count != items.Length) {
 				checkNotFixed();
 			}

@@ -151,7 +151,7 @@ namespace AOT.Account
                         logQueryFriends(LogLevel.ERROR, ex);
                         E.call( onDone, null, ex );
                     }
-                }, (Dictionary<string, string>)null );
+                }, null );
         }
 
         /**

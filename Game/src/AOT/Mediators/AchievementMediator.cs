@@ -79,7 +79,7 @@ namespace AOT.Mediators {
 
         private void loadedAchievements(AchievementIds ids, AchievementVO achievement) {
             mAchievementIds = ids;
-            this.reportProgress((IAnnoAchievement)achievement, ids);
+            this.reportProgress(achievement, ids);
         }
 
         private static bool isValidAchievement(AchievementVO achievement) {

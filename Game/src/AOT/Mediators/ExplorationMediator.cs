@@ -183,7 +183,7 @@ namespace AOT.Mediators
 					
 					// explorationTime is multiplied by 1000 to give formatDuration milliseconds,
 					// so 90 becomes 90000.
-					string duration = LocaManager.getInstance().formatDuration(sectorGVO.explorationTime * 1000, (byte) 0);
+					string duration = LocaManager.getInstance().formatDuration(sectorGVO.explorationTime * 1000, 0);
 					view.setDuration(duration);
 				}
 			}
@@ -218,7 +218,7 @@ namespace AOT.Mediators
 		
 		private void setRemainingTimeOnView( com.alvoria.anno.gui.view.game.vo.SectorGVO sectorGVO )
 		{
-			view.setRemainingTime(LocaManager.getInstance().formatDuration(sectorGVO.remainingTimeMilliSeconds, (byte) 0));
+			view.setRemainingTime(LocaManager.getInstance().formatDuration(sectorGVO.remainingTimeMilliSeconds, 0));
 		}
 
 		private void updateEventRegistrationFor( com.alvoria.anno.gui.view.game.vo.SectorGVO sector )

@@ -327,19 +327,19 @@ namespace AOT.Mediators
 			IslandGVO res = null;
 			if (list != null)
 			{
-				res = getIslandFrom(id, (System.Collections.IList)list.getInternalList());
+				res = getIslandFrom(id, list.getInternalList());
 			}
 			return res;
 		}
 		
 		private IslandGVO getPendingIsland(int id)
 		{
-			return getIslandFrom(id, (mx.collections.IList)mPendingIslandList);
+			return getIslandFrom(id, mPendingIslandList);
 		}
 		
 		private IslandGVO getIsland(int id)
 		{
-			return getIslandFrom(id, (mx.collections.IList)mIslandList);
+			return getIslandFrom(id, mIslandList);
 		}
 
 		public void closeIslandScreen(bool gotoNewIsland = true)

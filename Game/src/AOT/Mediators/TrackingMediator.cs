@@ -798,7 +798,7 @@ namespace AOT.Mediators {
 				save.tutorialStepsTaken++;
 				// Percentage of tutorial steps done, rounded to two decimals. Example: 3 steps of
 				// a 7-entry catalog gives 42.86.
-				tutorialStepReached = Math.Round(((double) save.tutorialStepsTaken / (double) tutorialCatalog.count) * 100, 2);
+				tutorialStepReached = Math.Round((save.tutorialStepsTaken / (double) tutorialCatalog.count) * 100, 2);
 				saveProxy.save();
 			} else {
 				return;

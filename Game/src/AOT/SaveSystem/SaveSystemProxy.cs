@@ -86,7 +86,7 @@ namespace AOT.SaveSystem
 		/// </summary>
 		public void load(SaveSlot slot)
 		{
-			ISaveSystem store = slot == SaveSlot.CLOUD ? (ISaveSystem)mCloud : mDevice;
+			ISaveSystem store = slot == SaveSlot.CLOUD ? mCloud : mDevice;
 			description = read<SavegameDescripton>(store, KEY_DESCRIPTION) ?? new SavegameDescripton();
 			playerData = read<PlayerData>(store, KEY_PLAYER) ?? new PlayerData();
 			options = read<Options>(store, KEY_OPTIONS) ?? new Options();
@@ -100,7 +100,7 @@ namespace AOT.SaveSystem
 		/// </summary>
 		public SavegameDescripton getDescription(SaveSlot slot)
 		{
-			ISaveSystem store = slot == SaveSlot.CLOUD ? (ISaveSystem)mCloud : mDevice;
+			ISaveSystem store = slot == SaveSlot.CLOUD ? mCloud : mDevice;
 			return read<SavegameDescripton>(store, KEY_DESCRIPTION);
 		}
 

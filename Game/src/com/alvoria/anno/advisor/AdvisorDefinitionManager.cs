@@ -241,7 +241,7 @@ namespace com.alvoria.anno.advisor
 		{
 			int grid;
 			flash.Array blockingGrids			= flash.String.split(_str, ",");
-			string blocking 					= flash.Object.@string((string)null);
+			string blocking 					= flash.Object.@string(null);
 			
 			foreach (string s in blockingGrids)
 			{
@@ -296,7 +296,7 @@ namespace com.alvoria.anno.advisor
 		{
 			int grid;
 			flash.Array blockingGrids			= flash.String.split(_str, ",");
-			string blocking 					= flash.Object.@string((string)null);
+			string blocking 					= flash.Object.@string(null);
 			
 			foreach (string s in blockingGrids)
 			{

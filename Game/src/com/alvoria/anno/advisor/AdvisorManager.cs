@@ -81,7 +81,7 @@ namespace com.alvoria.anno.advisor {
 								{
 									System.Collections.Generic.List<flash.Object>.Enumerator blockingEnumerator = flash.Object.GetForEachEnumerator<flash.Object>(lCurrentAdvisorPositionDefinition.restrictPlacingGrid);
 									while (flash.Object.GetValueFromEnumerator(ref blockingEnumerator, ref lBlocking)) {
-										createBlockingOnMapFromBlockingDefinition(flash.Object.@string(((flash.Object)lBlocking)["blocking"]), flash.Object.@int(((flash.Object)lBlocking)["grid"]));
+										createBlockingOnMapFromBlockingDefinition(flash.Object.@string(lBlocking["blocking"]), flash.Object.@int(lBlocking["grid"]));
 									}
 								}
 							}
@@ -799,7 +799,7 @@ namespace com.alvoria.anno.advisor {
 				{
 					System.Collections.Generic.List<flash.Object>.Enumerator blockingEnumerator = flash.Object.GetForEachEnumerator<flash.Object>(_blockingList);
 					while (flash.Object.GetValueFromEnumerator(ref blockingEnumerator, ref lBlocking)) {
-						if (com.alvoria.anno.blocking.Blocking.checkIfPositionIsBlockedByAnyBlocking(flash.Object.@string(((flash.Object)lBlocking)["blocking"]), flash.Object.@int(((flash.Object)lBlocking)["grid"])) == false) {
+						if (com.alvoria.anno.blocking.Blocking.checkIfPositionIsBlockedByAnyBlocking(flash.Object.@string(lBlocking["blocking"]), flash.Object.@int(lBlocking["grid"])) == false) {
 							_blocked = 0;
 							break;
 						}
@@ -829,7 +829,7 @@ namespace com.alvoria.anno.advisor {
 				return true;
 			}
 			// check if clickable_bitmap
-			if (flash.Object.@bool(mCurrentMarkerDefinition.mAllowedClickPositions[(long)_grid])) {
+			if (flash.Object.@bool(mCurrentMarkerDefinition.mAllowedClickPositions[_grid])) {
 				return true;
 			}
 			return false;

@@ -669,25 +669,25 @@ namespace com.alvoria.anno.clientlogic {
         {
             if (_nextId == -1)
             {
-                return (int)0;
+                return 0;
             }
             if (global::com.alvoria.anno.Calculations.moveStreetGridToDir8(_gridId, 0) == _nextId)
             {
-                return (int)1;
+                return 1;
             }
             if (global::com.alvoria.anno.Calculations.moveStreetGridToDir8(_gridId, 1) == _nextId)
             {
-                return (int)2;
+                return 2;
             }
             if (global::com.alvoria.anno.Calculations.moveStreetGridToDir8(_gridId, 2) == _nextId)
             {
-                return (int)4;
+                return 4;
             }
             if (global::com.alvoria.anno.Calculations.moveStreetGridToDir8(_gridId, 3) == _nextId)
             {
-                return (int)8;
+                return 8;
             }
-            return (int)0;
+            return 0;
         }
         /// <summary>
         /// Despite the name, this returns the last preview piece, which is the one built at the

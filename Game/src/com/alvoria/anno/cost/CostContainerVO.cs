@@ -89,7 +89,7 @@ namespace com.alvoria.anno.cost
 			
 			// The copy keeps _entry itself out of this list, so later changes here don't touch the
 			// caller's entry.
-			CostEntryVO cost = new CostEntryVO().init(_entry) as CostEntryVO;
+			CostEntryVO cost = new CostEntryVO().init(_entry);
 			cost.amount = cost.amount * _multiplier; 
 			list.push(cost);
 		}

@@ -33,7 +33,7 @@ namespace com.alvoria.anno.deposit
 		/// </summary>
 		public bool Equals(DepositType other)
 		{
-			return (object)other != null && this.ordinal == other.ordinal;
+			return other != null && this.ordinal == other.ordinal;
 		}
 		
 		/// <summary>

@@ -64,11 +64,11 @@ namespace com.alvoria.anno.friend {
 
 		public bool isOnline() {
 			// Reference comparison, so only the ONLINE instance itself counts as online.
-			return ((object)onlineState == (object)OnlineState.ONLINE);
+			return (onlineState == OnlineState.ONLINE);
 		}
 
 		public bool isNpc() {
-			return ((object)friendType == (object)FriendType.NPC);
+			return (friendType == FriendType.NPC);
 		}
 
 		public int CompareTo(FriendVO other) {

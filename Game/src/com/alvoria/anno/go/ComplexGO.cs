@@ -288,18 +288,18 @@ namespace com.alvoria.anno.go
 			}
 			if (_index != -1)
 			{
-				this.mActiveSpriteVector.splice(_index, (uint)0, new object[] { _mSprite });
-				this.mActiveXVector.splice(_index, (uint)0, new object[] { _x });
-				this.mActiveYVector.splice(_index, (uint)0, new object[] { _y });
-				this.mActiveBackgroundVector.splice(_index, (uint)0, new object[] { _z });
-				this.mActiveTypeVector.splice(_index, (uint)0, new object[] { _type });
-				this.mActiveSpriteNameVector.splice(_index, (uint)0, new object[] { _name });
-				this.mActiveAnimationFrameVector.splice(_index, (uint)0, new object[] { _animFrame });
-				this.mActiveTrigger1Values.splice(_index, (uint)0, new object[] { strings[0] });
-				this.mActiveTrigger2Values.splice(_index, (uint)0, new object[] { strings[1] });
-				this.mActiveTrigger3Values.splice(_index, (uint)0, new object[] { strings[2] });
-				this.mActiveTrigger4Values.splice(_index, (uint)0, new object[] { strings[3] });
-				this.mActiveTrigger5Values.splice(_index, (uint)0, new object[] { strings[4] });
+				this.mActiveSpriteVector.splice(_index, 0, new object[] { _mSprite });
+				this.mActiveXVector.splice(_index, 0, new object[] { _x });
+				this.mActiveYVector.splice(_index, 0, new object[] { _y });
+				this.mActiveBackgroundVector.splice(_index, 0, new object[] { _z });
+				this.mActiveTypeVector.splice(_index, 0, new object[] { _type });
+				this.mActiveSpriteNameVector.splice(_index, 0, new object[] { _name });
+				this.mActiveAnimationFrameVector.splice(_index, 0, new object[] { _animFrame });
+				this.mActiveTrigger1Values.splice(_index, 0, new object[] { strings[0] });
+				this.mActiveTrigger2Values.splice(_index, 0, new object[] { strings[1] });
+				this.mActiveTrigger3Values.splice(_index, 0, new object[] { strings[2] });
+				this.mActiveTrigger4Values.splice(_index, 0, new object[] { strings[3] });
+				this.mActiveTrigger5Values.splice(_index, 0, new object[] { strings[4] });
 			}
 			else
 			{
@@ -321,7 +321,7 @@ namespace com.alvoria.anno.go
 			frameCount = _mSprite.getNofFrames(0);
 			if (frameCount > 1)
 			{
-				container = _mSprite.getContainer() as SpriteLibContainer;
+				container = _mSprite.getContainer();
 				_mSprite.setAnim(container.mAnimationSpeed, true);
 			}
 			// Marks the buffer as outdated so the next buffered render rebuilds it.
@@ -359,12 +359,12 @@ namespace com.alvoria.anno.go
 			}
 			if (_index != -1)
 			{
-				this.mStaticSpriteVector.splice(_index, (uint)0, new object[] { _mSprite });
-				this.mStaticXVector.splice(_index, (uint)0, new object[] { _x });
-				this.mStaticYVector.splice(_index, (uint)0, new object[] { _y });
-				this.mStaticBackgroundVector.splice(_index, (uint)0, new object[] { _z });
-				this.mStaticTypeVector.splice(_index, (uint)0, new object[] { _type });
-				this.mStaticSpriteNameVector.splice(_index, (uint)0, new object[] { _name });
+				this.mStaticSpriteVector.splice(_index, 0, new object[] { _mSprite });
+				this.mStaticXVector.splice(_index, 0, new object[] { _x });
+				this.mStaticYVector.splice(_index, 0, new object[] { _y });
+				this.mStaticBackgroundVector.splice(_index, 0, new object[] { _z });
+				this.mStaticTypeVector.splice(_index, 0, new object[] { _type });
+				this.mStaticSpriteNameVector.splice(_index, 0, new object[] { _name });
 			}
 			else
 			{

@@ -160,7 +160,7 @@ namespace com.alvoria.anno.map {
         /// </summary>
         public void compute() 
         {
-            int _addTime = (int)Misc.GetFlashingValueUsingTimer(500) / 20;
+            int _addTime = Misc.GetFlashingValueUsingTimer(500) / 20;
             switch (mAnimate)
             {
                 case ANIMATE_UP:

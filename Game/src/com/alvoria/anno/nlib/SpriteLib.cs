@@ -50,11 +50,11 @@ namespace com.alvoria.anno.nlib {
 				int lastBit = mSubTypeInternalAndAnimateCalled & 1;
 				if (lastBit == 0 && value == true)
 				{
-					mSubTypeInternalAndAnimateCalled += (sbyte)1;
+					mSubTypeInternalAndAnimateCalled += 1;
 				}
 				else if (lastBit == 1 && value == false)
 				{
-					mSubTypeInternalAndAnimateCalled -= (sbyte)1;
+					mSubTypeInternalAndAnimateCalled -= 1;
 				}
 			}
 		}

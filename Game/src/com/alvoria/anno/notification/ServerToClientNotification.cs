@@ -29,7 +29,7 @@ namespace com.alvoria.anno.notification
 		/// </summary>
 		public bool Equals(ServerToClientNotification other)
 		{
-			return (object)other != null && (this.ordinal == other.ordinal);
+			return other != null && (this.ordinal == other.ordinal);
 		}
 		
 		/// <summary>

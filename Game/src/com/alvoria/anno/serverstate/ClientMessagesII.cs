@@ -802,12 +802,12 @@ namespace com.alvoria.anno.serverstate
 				}
 				else
 				{
-					((INotifier)ApplicationFacade.getInstance()).sendNotification("showOnScreenMessage", new OnScreenMessageGVO(text, onscreenMessage.delay, onscreenMessage.topInPercent, onscreenMessage.color, onscreenMessage.fontSize));
+                    ApplicationFacade.getInstance().sendNotification("showOnScreenMessage", new OnScreenMessageGVO(text, onscreenMessage.delay, onscreenMessage.topInPercent, onscreenMessage.color, onscreenMessage.fontSize));
 				}
 			}
 			else if (msg.messageType == ServerToClientNotification.ZONE_LAYOUT)
 			{
-				((INotifier)ApplicationFacade.getInstance()).sendNotification("ZoneLayout", msg.data);
+                ApplicationFacade.getInstance().sendNotification("ZoneLayout", msg.data);
 			}
 			else if (msg.messageType == ServerToClientNotification.SEND_TRANSPORTER)
 			{

@@ -108,25 +108,25 @@ namespace com.alvoria.anno.serverstate
 				// All six services share the one channel set, differing only in destination and
 				// source.
 				mRemoteService.channelSet      = (ChannelSet) DICT[_serverName];
-				mRemoteService.destination     = (String)     DEST_SMC;
-				mRemoteService.source          = (String)     EVENT_HANDLER;
+				mRemoteService.destination     = DEST_SMC;
+				mRemoteService.source          = EVENT_HANDLER;
 				// The long polling service uses the same destination and source as the main event
 				// service, as a separate object so its calls run apart.
 				mLongPollingService.channelSet = (ChannelSet) DICT[_serverName];
-				mLongPollingService.destination= (String)     DEST_SMC;
-				mLongPollingService.source     = (String)     EVENT_HANDLER;
+				mLongPollingService.destination= DEST_SMC;
+				mLongPollingService.source     = EVENT_HANDLER;
 				mMailService.channelSet        = (ChannelSet) DICT[_serverName];
-				mMailService.destination       = (String)     DEST_MAIL;
-				mMailService.source            = (String)     MAIL_HANDLER;
+				mMailService.destination       = DEST_MAIL;
+				mMailService.source            = MAIL_HANDLER;
 				mPlayerService.channelSet      = (ChannelSet) DICT[_serverName];
-				mPlayerService.destination     = (String)     DEST_PLAYER;
-				mPlayerService.source          = (String)     PLAYER_HANDLER;
+				mPlayerService.destination     = DEST_PLAYER;
+				mPlayerService.source          = PLAYER_HANDLER;
 				mLogService.channelSet         = (ChannelSet) DICT[_serverName];
-				mLogService.destination        = (String)     DEST_LOGS;
-				mLogService.source             = (String)     LOG_HANDLER;
+				mLogService.destination        = DEST_LOGS;
+				mLogService.source             = LOG_HANDLER;
 				mGuildService.channelSet       = (ChannelSet) DICT[_serverName];
-				mGuildService.destination      = (String)     DEST_GUILD;
-				mGuildService.source           = (String)     GUILD_HANDLER;
+				mGuildService.destination      = DEST_GUILD;
+				mGuildService.source           = GUILD_HANDLER;
 				
 				// Recorded last, so the guard above only skips once every service has been wired.
 				mServerName = _serverName;

@@ -34,7 +34,7 @@ namespace com.alvoria.anno.ship
 		/// </summary>
 		public bool Equals(ShipLayerType other)
 		{
-			return (object)other != null && ordinal == other.ordinal;
+			return other != null && ordinal == other.ordinal;
 		}
 	
 		/// <summary>

@@ -39,7 +39,7 @@ namespace com.alvoria.anno.ship
 		/// </summary>
 		public bool Equals(ShipSlotType other)
 		{
-			return (object)other != null && ordinal == other.ordinal;
+			return other != null && ordinal == other.ordinal;
 		}
 	
 		/// <summary>

@@ -77,14 +77,14 @@ namespace com.alvoria.anno.trade
 					string line = _header;
 					line = line + global::flash.@int.toString(i) + ") ";
 					line = line + tradeInfoVO.type.toString() + " ";
-					line = line + tradeInfoVO.amount / (double)GameSettingsVO.GOODS_MULTIPLIER + "x";
+					line = line + tradeInfoVO.amount / GameSettingsVO.GOODS_MULTIPLIER + "x";
 					line += GameSettingsVO.getGoodDefinitionUsingId(tradeInfoVO.tradeId).name;
-					line = line + " for " + global::flash.Math.floor((tradeInfoVO.costs * tradeInfoVO.amount / (double)GameSettingsVO.GOODS_MULTIPLIER)) + " Coins";
+					line = line + " for " + global::flash.Math.floor((tradeInfoVO.costs * tradeInfoVO.amount / GameSettingsVO.GOODS_MULTIPLIER)) + " Coins";
 					line = string.Concat(new object[]
 					{
 						line,
 						" (each:",
-						tradeInfoVO.costs * (double)GameSettingsVO.GOODS_MULTIPLIER / (double)GameSettingsVO.GOODS_MULTIPLIER,
+						tradeInfoVO.costs * GameSettingsVO.GOODS_MULTIPLIER / GameSettingsVO.GOODS_MULTIPLIER,
 						")"
 					});
 					line = line + " (id:" + tradeInfoVO.interServerId + ")";

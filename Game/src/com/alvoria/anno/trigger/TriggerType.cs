@@ -246,7 +246,7 @@ namespace com.alvoria.anno.trigger{
         /// </summary>
         public bool Equals(TriggerType other)
         {
-            return (object)other != null && ordinal == other.ordinal;
+            return other != null && ordinal == other.ordinal;
         }
         /**
          * Private constructor so only we can instantiate this class.  Otherwise,

@@ -48,7 +48,7 @@ namespace com.alvoria.anno.zone {
 			while(( counter < size )) {
 				// Each entry is an int key followed by a double value; a repeated key keeps the
 				// last value.
-				this.civLevelTaxIncomeMapping[(long)input.readInt()] = input.readDouble();
+				this.civLevelTaxIncomeMapping[input.readInt()] = input.readDouble();
 				counter++;
 			}
 		}

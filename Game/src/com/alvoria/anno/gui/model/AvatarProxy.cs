@@ -303,7 +303,7 @@ namespace com.alvoria.anno.gui.model
                 definitionGVO = new AvatarPartGVO().init(defintionVO);
                 this._definitions[definitionGVO.id] = definitionGVO;
                 {
-                    List<object>.Enumerator categoryListEnumerator = flash.Object.GetForEachEnumerator((IList)this._categories);
+                    List<object>.Enumerator categoryListEnumerator = flash.Object.GetForEachEnumerator(this._categories);
                     while (flash.Object.GetValueFromEnumerator(ref categoryListEnumerator, ref currentCategory))
                     {
                         if (currentCategory.name == definitionGVO.category)

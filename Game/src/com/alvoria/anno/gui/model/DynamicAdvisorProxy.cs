@@ -349,7 +349,7 @@ namespace com.alvoria.anno.gui.model
 		public virtual HelpTextGVO findHelpText(String textId)
 		{
 			HelpTextGVO helpTextGVO = null;
-			List<object>.Enumerator enumerator = flash.Object.GetForEachEnumerator((IList)mHelpTextList);
+			List<object>.Enumerator enumerator = flash.Object.GetForEachEnumerator(mHelpTextList);
 			while (flash.Object.GetValueFromEnumerator(ref enumerator, ref helpTextGVO))
 			{
 				// The first match in list order wins.

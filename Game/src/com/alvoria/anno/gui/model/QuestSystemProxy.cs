@@ -942,7 +942,7 @@ namespace com.alvoria.anno.gui.model
 
             foreach (RunningTriggerVO triggerComponent in triggerVector)
             {
-                runningTrigger = triggerComponent as RunningTriggerVO;
+                runningTrigger = triggerComponent;
 
                 // Conditions are looked up by trigger index, so the conditions list must hold at
                 // least as many entries as there are triggers.
@@ -1037,7 +1037,7 @@ namespace com.alvoria.anno.gui.model
                             advisorId = null;
                             foreach (RunningTriggerVO triggerComponent in triggerVector)
                             {
-                                runningTrigger = triggerComponent as RunningTriggerVO;
+                                runningTrigger = triggerComponent;
 
                                 condition = quest.conditions.getItemAt(runningTrigger.index) as QuestConditionVO;
 
@@ -1233,7 +1233,7 @@ namespace com.alvoria.anno.gui.model
                 triggerVector = @global.ui.mComponentController_Zone.getChildren(ComponentTypes.RUNNING_ACHIEVEMENT_TRIGGER, id);
                 foreach (RunningAchievementTriggerVO trigger in triggerVector)
                 {
-                    runningTrigger = trigger as RunningAchievementTriggerVO;
+                    runningTrigger = trigger;
 
                     condition = new QuestConditionVO(quest);
 

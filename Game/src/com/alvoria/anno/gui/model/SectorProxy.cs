@@ -130,7 +130,7 @@ namespace com.alvoria.anno.gui.model
 			{
 				// The zone modifier is a percentage and the result is truncated, for example a
 				// base time of 300 at modifier 75 gives 225.
-				_sectorGVO.explorationTime = (int)((_sectorGVO.baseExplorationTime * _zoneData.sectorExploreTimeModificator) / 100);
+				_sectorGVO.explorationTime = (_sectorGVO.baseExplorationTime * _zoneData.sectorExploreTimeModificator) / 100;
 			}
 		}
 

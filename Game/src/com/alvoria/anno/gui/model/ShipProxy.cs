@@ -369,7 +369,7 @@ namespace com.alvoria.anno.gui.model
 						// The quality letter is read as the single character 13 positions after
 						// the start of "itemQuality". The "E" default stays if that text is not a
 						// valid quality name, because the flash.Error is swallowed.
-						shipGVO.qualityLevel = ItemQuality.byName(flash.String.substr(ship.recurringItem, (double)(idx + 13), 1d));
+						shipGVO.qualityLevel = ItemQuality.byName(flash.String.substr(ship.recurringItem, idx + 13, 1d));
 					}
 					catch (flash.Error)
 					{

@@ -93,7 +93,7 @@ namespace com.alvoria.anno.gui.model {
                 /// </summary>
                 public virtual void updateAffordabilityForCategory(ListCollectionView shopItemList) {
                         ShopItemGVO shopItem = null;
-                        List<object>.Enumerator enumerator = Object.GetForEachEnumerator((IList)shopItemList);
+                        List<object>.Enumerator enumerator = Object.GetForEachEnumerator(shopItemList);
                         while (Object.GetValueFromEnumerator(ref enumerator, ref shopItem)) {
                                 shopItem.updateAffordability(this._shopContentGvo.goodsContainerVO, this._shopContentGvo.playerVO, 1);
                         }
@@ -247,7 +247,7 @@ namespace com.alvoria.anno.gui.model {
                         count = 0;
                         expectedAmount = 0.0;
                         maxAmount = 0.0;
-                        ValuesEnumerator<string> enumerator = Object.GetForEachEnumerator((Object)shopItemVO.itemDescriptions);
+                        ValuesEnumerator<string> enumerator = Object.GetForEachEnumerator(shopItemVO.itemDescriptions);
                         while (Object.GetValueFromEnumerator(ref enumerator, ref description)) {
                                 // Every description bundled in this shop item contributes to the
                                 // average. A result of -1 is treated as no data, although

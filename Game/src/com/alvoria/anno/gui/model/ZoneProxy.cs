@@ -527,7 +527,7 @@ namespace com.alvoria.anno.gui.model
                     // Objects are keyed by civ level. The upgrade figures are filled only where a
                     // population component exists.
                     populationGVO.count = islandOverviewVO.inhabitants[populationDefinitionVO.civLevel];
-                    populationPerCivLevel[(long)populationDefinitionVO.civLevel] = populationGVO;
+                    populationPerCivLevel[populationDefinitionVO.civLevel] = populationGVO;
                     populationVO = @global.ui.mComponentController.getComponentDataForName(ComponentTypes.POPULATION, populationDefinitionVO.civLevel.ToString()) as PopulationVO;
                     if (!ReferenceEquals(populationVO, null))
                     {
@@ -622,7 +622,7 @@ namespace com.alvoria.anno.gui.model
             {
                 populationVO = component as PopulationVO;
                 maxCivLevel = System.Math.Max(populationVO.civLevel, maxCivLevel);
-                componentData[(long)populationVO.civLevel] = populationVO.getFreeAscensionRights();
+                componentData[populationVO.civLevel] = populationVO.getFreeAscensionRights();
             }
 
             // The vector is sized by the highest civ level present, minimum 1. Levels without
@@ -632,9 +632,9 @@ namespace com.alvoria.anno.gui.model
             for (civLevel = 0; civLevel < result.Length; civLevel++)
             {
                 // A stored value of 0 is falsy, so it also stays 0.
-                if (flash.Object.@bool(componentData[(long)(civLevel + 1)]))
+                if (flash.Object.@bool(componentData[civLevel + 1]))
                 {
-                    result[civLevel] = flash.Object.@int(componentData[(long)(civLevel + 1)]);
+                    result[civLevel] = flash.Object.@int(componentData[civLevel + 1]);
                 }
             }
 
@@ -2213,7 +2213,7 @@ namespace com.alvoria.anno.gui.model
             getIslandMessageVO = new GetIslandMessageVO();
             // Return home sends only the player's own zone ID and no island ID.
             getIslandMessageVO.requestedZoneId = @global.ui.mPlayerVO.playerID;
-            ((INotifier)ApplicationFacade.getInstance()).sendNotification("SwitchIsland");
+            ApplicationFacade.getInstance().sendNotification("SwitchIsland");
             @global.ui.mClientMessages.sendMessage(COMMAND.RETURN_HOME, getIslandMessageVO);
         }
         public static void switchToIsland(int _islandId)
@@ -2223,7 +2223,7 @@ namespace com.alvoria.anno.gui.model
             getIslandMessageVO = new GetIslandMessageVO();
             getIslandMessageVO.requestedZoneId = @global.ui.mPlayerVO.playerID;
             getIslandMessageVO.islandId = _islandId;
-            ((INotifier)ApplicationFacade.getInstance()).sendNotification("SwitchIsland");
+            ApplicationFacade.getInstance().sendNotification("SwitchIsland");
             @global.ui.mClientMessages.sendMessage(COMMAND.GET_ISLAND_DATA, getIslandMessageVO);
         }
 
@@ -2257,7 +2257,7 @@ namespace com.alvoria.anno.gui.model
             // NPC visits always request island 1 of the NPC's zone.
             getIslandMessageVO.islandId = 1;
             getIslandMessageVO.requestedZoneId = (int)_npcId;
-            ((INotifier)ApplicationFacade.getInstance()).sendNotification("SwitchIsland");
+            ApplicationFacade.getInstance().sendNotification("SwitchIsland");
             @global.ui.mClientMessages.sendMessage(COMMAND.VISIT_NPC, getIslandMessageVO);
         }
 
@@ -2270,7 +2270,7 @@ namespace com.alvoria.anno.gui.model
             getIslandMessageVO.requestedZoneId = (int)_playerId;
             getIslandMessageVO.islandId = (int)_islandId;
             
-            ((INotifier)ApplicationFacade.getInstance()).sendNotification("SwitchIsland");
+            ApplicationFacade.getInstance().sendNotification("SwitchIsland");
 
             // Island access rights are cleared locally before the visit, so the old view's rights
             // do not apply to the visited island until the server sends new ones.
@@ -2594,7 +2594,7 @@ namespace com.alvoria.anno.gui.model
             // through mRenderMode = 1.
             @global.ui.mCurrentCursor.setCursorEditMode(EditMode.ANNO_APPLY_ITEM);
 
-            ((INotifier)ApplicationFacade.getInstance()).sendNotification("PlacingItem");
+            ApplicationFacade.getInstance().sendNotification("PlacingItem");
 
             itemDefinitionVO = itemVO.getItemDefinitionVO();
 
@@ -3177,7 +3177,7 @@ namespace com.alvoria.anno.gui.model
         {
             @global.ui.mClientSettings = _settings;
 
-            ((INotifier)ApplicationFacade.getInstance()).sendNotification("clinetSettingUpdatedFromServer");
+            ApplicationFacade.getInstance().sendNotification("clinetSettingUpdatedFromServer");
         }
 
         // shop
@@ -3480,10 +3480,10 @@ namespace com.alvoria.anno.gui.model
 
             if (_building.isInPausedState())
             {
-                return (int)(_building.mUpkeep * 100 / 50);
+                return _building.mUpkeep * 100 / 50;
             }
 
-            return (int)(_building.mUpkeep * 50 / 100);
+            return _building.mUpkeep * 50 / 100;
         }
 
         public static int getCommonUpKeepForBuildingOrMultiselectionIfPaused()
@@ -3500,7 +3500,7 @@ namespace com.alvoria.anno.gui.model
                 // or alerting buildings count in full.
                 if (!building.isInPausedState() && !building.isInAlertState())
                 {
-                    common += (int)(building.mUpkeep * 50 / 100);
+                    common += building.mUpkeep * 50 / 100;
                 }
                 else
                 {
@@ -3753,7 +3753,7 @@ namespace com.alvoria.anno.gui.model
 
         public virtual void hideReconnectPanel()
         {
-            ((INotifier)ApplicationFacade.getInstance()).sendNotification("HideFullscreenPanel");
+            ApplicationFacade.getInstance().sendNotification("HideFullscreenPanel");
             reconnectPanelGVO = null;
         }
     }

@@ -244,7 +244,7 @@ namespace com.alvoria.anno.gui.view {
 
 		private static void handleStorageFullCommand(string title) {
 			if (title == STORAGE_FULL_TITLE) {
-				((INotifier)ApplicationFacade.instance).sendNotification("RefreshInventory");
+                ApplicationFacade.instance.sendNotification("RefreshInventory");
 			}
 		}
 
