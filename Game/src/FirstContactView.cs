@@ -240,7 +240,7 @@ public class FirstContactView : UiViewBehaviour
 		}
 		
 		if (character.callbackInitTarget != null && character.callbackInitFunction != string.Empty) {
-			gameObject.SendMessage(character.callbackInitFunction, gameObject, SendMessageOptions.DontRequireReceiver);
+			character.callbackInitTarget.SendMessage(character.callbackInitFunction, gameObject, SendMessageOptions.DontRequireReceiver);
 		}
 
 		// A displayDelay of zero starts the entrance in the same frame. Any other value defers it.
@@ -360,7 +360,7 @@ public class FirstContactView : UiViewBehaviour
 			var character = currentCharacter;
 			if(character.callbackFinishTarget != null && character.callbackFinishFunction != string.Empty)
 			{
-				gameObject.SendMessage(character.callbackFinishFunction, gameObject, SendMessageOptions.DontRequireReceiver);
+				character.callbackFinishTarget.SendMessage(character.callbackFinishFunction, gameObject, SendMessageOptions.DontRequireReceiver);
 			}
 			initializeSequence();
 		}

@@ -13,8 +13,19 @@ using Object = UnityEngine.Object;
 namespace Game.Tests
 {
 	/// <summary>
+	/// A first-contact character's callback target: it keeps the messages it receives.
+	/// </summary>
+	public class FirstContactCallbackProbe : MonoBehaviour
+	{
+		public readonly System.Collections.Generic.List<string> received = new System.Collections.Generic.List<string>();
+
+		public void onCharacterInit(GameObject sender) { received.Add("init"); }
+		public void onCharacterFinish(GameObject sender) { received.Add("finish"); }
+	}
+
+	/// <summary>
 	/// Screens of the started game that rest on what the start and the placeholder rule hold:
-	/// the island map and the ship builder's costs.
+	/// the island map, the ship builder's costs and first contact's callbacks.
 	/// </summary>
 	public class StartSceneTests
 	{
@@ -64,6 +75,35 @@ namespace Game.Tests
 				Assert.True(UiView.ShipConstructionPanel.isShown());
 				Assert.Single(StartedGame.homeComponents(world).OfType<ItemProductionVO>(), p => p.parentEntityNr == 3002);
 				Assert.Equal(500, @global.ui.mPlayerVO.coins);
+			}
+		}
+
+		/// <summary>
+		/// First contact sends a character's init and finish callbacks to the target the character
+		/// names, when it appears and when the player has tapped it away.
+		/// </summary>
+		[Fact]
+		public void FirstContactCallsTheCharactersCallbackTarget()
+		{
+			using (new StartedGame())
+			{
+				FirstContactView firstContact = Object.FindObjectOfType<FirstContactView>();
+				FirstContactCallbackProbe probe = new GameObject("callbackTarget").AddComponent<FirstContactCallbackProbe>();
+				FirstContactCharacter first = firstContact.characters[0];
+				first.callbackInitTarget = probe.gameObject;
+				first.callbackInitFunction = "onCharacterInit";
+				first.callbackFinishTarget = probe.gameObject;
+				first.callbackFinishFunction = "onCharacterFinish";
+
+				UiView.FIRST_CONTACT.requestShow();
+				StartedGame.runUntil(() => probe.received.Count > 0);
+				Assert.Equal(new[] { "init" }, probe.received);
+				StartedGame.runUntil(() =>
+				{
+					firstContact.onQuestMoodClick();
+					return probe.received.Count > 1;
+				});
+				Assert.Equal(new[] { "init", "finish" }, probe.received);
 			}
 		}
 	}
