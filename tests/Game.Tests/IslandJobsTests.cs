@@ -173,7 +173,7 @@ namespace Game.Tests
 
 		/// <summary>
 		/// The island list follows the island overview the server sends when a building is torn
-		/// down.
+		/// down; the island keeps one population entry per civ level.
 		/// </summary>
 		[Fact]
 		public void TheIslandListFollowsTheServersIslandOverview()
@@ -185,6 +185,7 @@ namespace Game.Tests
 				int buildings = home.buildings;
 				BuildingController.getBuildingFromEntityId(7001).demolish();
 				StartedGame.runUntil(() => home.buildings == buildings - 1);
+				Assert.Equal(4, home.populationList.length);
 			}
 		}
 	}

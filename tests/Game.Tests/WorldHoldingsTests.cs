@@ -113,6 +113,18 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The shop's anchor, whose item has no limit (world.xml: limit -1), still has items left.
+		/// </summary>
+		[Fact]
+		public void AShopItemWithoutALimitHasItemsLeft()
+		{
+			using (new StartedGame())
+			{
+				Assert.True(ZoneProxy.isShopItemLimitLeft(GameSettingsVO.mSettings.shopContent.shopItems[0]));
+			}
+		}
+
+		/// <summary>
 		/// Job 11: a tap on a cell of the undiscovered sector (world.xml: the island's south end)
 		/// brings up its exploration screen, from which the exploration of that sector starts.
 		/// </summary>

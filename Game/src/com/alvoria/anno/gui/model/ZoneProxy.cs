@@ -945,9 +945,9 @@ namespace com.alvoria.anno.gui.model
             }
 
             islandGVO.population = sum;
-            // populationList is only appended to, not cleared. Calling updateIslandGVO twice on
-            // the same object adds four more entries each time. Levels 1–4 are assumed to exist in
-            // inhabitants.
+            // populationList is cleared first, so it holds the four current entries after each
+            // update. Levels 1–4 are assumed to exist in inhabitants.
+            islandGVO.populationList.removeAll();
             islandGVO.populationList.addItem(islandOverviewVO.inhabitants[1]);
             islandGVO.populationList.addItem(islandOverviewVO.inhabitants[2]);
             islandGVO.populationList.addItem(islandOverviewVO.inhabitants[3]);
@@ -3184,7 +3184,8 @@ namespace com.alvoria.anno.gui.model
 
         public static bool isShopItemLimitLeft(ShopItemVO shopitem)
         {
-            return getAvailableItems(shopitem.itemDescriptions.data.itemDefinitionId, shopitem.itemDescriptions.getAmount()) > 0;
+            // -1 means unlimited, so only 0 means no limit left.
+            return getAvailableItems(shopitem.itemDescriptions.data.itemDefinitionId, shopitem.itemDescriptions.getAmount()) != 0;
         }
 
         public static int getAvailableItemsByShopItemGVO(ShopItemGVO _item)
