@@ -223,15 +223,14 @@ namespace AOT.Mediators
 
 		private void updateEventRegistrationFor( com.alvoria.anno.gui.view.game.vo.SectorGVO sector )
 		{
-			// A different sector drops the handlers on the old one first. Registering again on the
-			// same sector adds handlers a second time, so each event then calls them once more per
-			// refresh.
+			// A different sector drops the handlers on the old one first and subscribes to the new
+			// one. The same sector keeps its handlers, so each event calls them once.
 			if ( !System.Object.ReferenceEquals( sector, mCurrentSector )  )
 			{
 				resetCurrentSector();
+				
+				registerEventsOn(sector);
 			}
-			
-			registerEventsOn(sector);
 			
 			mCurrentSector = sector;
 		}
