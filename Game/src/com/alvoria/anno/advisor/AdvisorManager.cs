@@ -246,12 +246,15 @@ namespace com.alvoria.anno.advisor {
 						y = currentPositionDef.positionScreen.y;
 						// EvaluateSwitch maps align to case index 0..3 by its list position; RIGHT
 						// and RIGHT_BOTTOM mirror x from the right screen edge, BOTTOM and
-						// RIGHT_BOTTOM mirror y from the bottom edge. RIGHT_BOTTOM appears twice,
-						// so for it only the first match applies and only x is mirrored.
+						// RIGHT_BOTTOM mirror y from the bottom edge. RIGHT_BOTTOM matches at
+						// index 1 and mirrors both.
 						switch (flash.Object.EvaluateSwitch<int>(currentPositionDef.align, com.alvoria.anno.enums.ADVISOR_ALIGN.RIGHT, com.alvoria.anno.enums.ADVISOR_ALIGN.RIGHT_BOTTOM, com.alvoria.anno.enums.ADVISOR_ALIGN.BOTTOM, com.alvoria.anno.enums.ADVISOR_ALIGN.RIGHT_BOTTOM)) {
 							case 0:
+								x = @global.screenWidth - x;
+								break;
 							case 1:
 								x = @global.screenWidth - x;
+								y = @global.screenHeight - y;
 								break;
 							case 2:
 							case 3:
