@@ -20,7 +20,7 @@ using RalroTix.Resources;
 /// first gets the settings' player id, each further one the next. Its one game world is the
 /// settings' game server; the game token it hands out is the settings' auth token. No maintenance,
 /// no deprecated revision and no kill switch unless a test sets shutdown, revisionDeprecated or
-/// killSwitches.
+/// killSwitches. A form in a request's body gives its fields as a query does.
 /// </summary>
 public class MobileAuthServer : IDisposable
 {
@@ -127,6 +127,8 @@ public class MobileAuthServer : IDisposable
 				if (url.AbsolutePath.StartsWith(mPath))
 				{
 					var query = HttpUtility.ParseQueryString(url.Query);
+					if (Regex.IsMatch(head, @"\ncontent-type:\s*application/x-www-form-urlencoded", RegexOptions.IgnoreCase))
+						query.Add(HttpUtility.ParseQueryString(Encoding.UTF8.GetString(body)));
 					lock (mLock)
 						reply = answer(page, query.Get, Encoding.UTF8.GetString(body).TrimStart((char)0xFEFF), url.AbsolutePath);
 				}

@@ -52,7 +52,7 @@ namespace Game.Tests
 		[Fact]
 		public void APlayerLogsInAfterAWrongPasswordThenChangesHisPasswordAndBlocksAPlayer()
 		{
-			using (new StartedGame(false))
+			using (var game = new StartedGame(false))
 			{
 				// Made earlier on other devices: a guest, and a registered player (the next id).
 				account(null, null).createGuestUser("Foe");
@@ -93,6 +93,8 @@ namespace Game.Tests
 				BlockDialogView block = shown<BlockDialogView>(v => v.addButton.activeSelf);
 				block.onSubmitPressed();
 				StartedGame.runUntil(() => block.blockedPlayers.items.Count == 1);
+				// The sign-in calls' logged URLs carry no password: it went in their bodies.
+				Assert.DoesNotContain(game.log, line => line.Contains("password=") || line.Contains("_pw="));
 			}
 		}
 

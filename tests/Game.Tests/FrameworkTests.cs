@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using AOT.Account;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using RalroTix.Http;
@@ -246,6 +247,29 @@ namespace Game.Tests
 				Assert.Contains("cookie:JSESSIONID=old\r\n", server.request);
 				Assert.Contains("content-length:6\r\n", server.request);
 				Assert.EndsWith("\r\n\r\nping=1", server.request);
+			}
+		}
+
+		[Fact]
+		public void ThePhpAccountLogsInWithAPostThatCarriesThePasswordInItsBody()
+		{
+			UnityEngine.Resources.folder = ShippedResources.folder();
+			string staticUrl = Definitions.instance.annoStaticUrl;
+			using (var server = new OneShotServer("HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\n\r\n"))
+			{
+				Definitions.instance.annoStaticUrl = new Uri(server.url).GetLeftPart(UriPartial.Authority);
+				try
+				{
+					new MipumiPhpAccount(new AccountRequest { eMail = "a@b.test", uPlayPassword = "secret" }).login(null);
+				}
+				finally
+				{
+					Definitions.instance.annoStaticUrl = staticUrl;
+				}
+				server.Dispose();
+
+				Assert.StartsWith("POST /debug/login.php HTTP/1.1\r\n", server.request);
+				Assert.EndsWith("\r\n\r\nemail=a%40b.test&password=secret", server.request);
 			}
 		}
 

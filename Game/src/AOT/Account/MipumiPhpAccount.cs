@@ -13,8 +13,8 @@ namespace AOT.Account
     public class MipumiPhpAccount : IAccount
     {
         /// <summary>
-        /// Every request here is a GET that puts the email and password into the query string of
-        /// the URL.
+        /// Every request here is a POST that sends its parameters, the email and password among
+        /// them, as form fields in its body.
         /// </summary>
         private readonly AccountRequest mAccountRequest;
         private readonly NameValueCollection mAccountParameters;
@@ -94,7 +94,7 @@ namespace AOT.Account
         public ConnectionParameters login(string token)
         {
             // The token argument is ignored, and only the stored email and password are sent.
-            var response = sendPhpRequest("login.php?", mAccountParameters);
+            var response = sendPhpRequest("login.php", mAccountParameters);
             // Any transport failure or non-OK status is reported as the server being unreachable.
             if(response == null || !response.isOk())
             {
@@ -117,7 +117,7 @@ namespace AOT.Account
         {
             error = ErrorCode.NO_ERROR;
 
-            var response = sendPhpRequest("create_account.php?", mAccountParameters);
+            var response = sendPhpRequest("create_account.php", mAccountParameters);
             // Unlike login, only a missing response counts as a failure here, and the body is
             // still parsed.
             if(response == null)
@@ -168,7 +168,7 @@ namespace AOT.Account
         private static Verification verify(string property, string value)
         {
             // The server is asked how many accounts already have this property value.
-            var response = sendPhpRequest("count_accounts.php?", makeCountParameters(property, value));
+            var response = sendPhpRequest("count_accounts.php", makeCountParameters(property, value));
             if(response == null)
                 return Verification.ERROR;
 
@@ -224,9 +224,10 @@ namespace AOT.Account
         //---------------------------------------------------------------------
         private static HttpRequest makePhpRequest(string php, NameValueCollection parameters)
         {
-            // The script name ends in "?" so that the encoded parameters follow straight after it.
-            string url = phpAccountUrl + php + parameters.urlEncode();
-            return HttpVerbs.makeRequest(HttpVerb.GET, url);
+            // The parameters go as a form in the body, which keeps the password out of the URL.
+            HttpRequest request = HttpVerbs.makeRequest(HttpVerb.POST, phpAccountUrl + php, parameters.urlEncode());
+            request.addUrlEncodedHeader();
+            return request;
         }
 
         //---------------------------------------------------------------------

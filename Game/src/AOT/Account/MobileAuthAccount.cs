@@ -46,13 +46,15 @@ namespace AOT.Account
         private const string REGISTER_GUEST = "registerGuestPlayer/?";
         private const string RESET_PASSWORD = "resetPassword/?";
         /// <summary>
-        /// The password change and feedback calls go out as PUT, while every other call is a GET.
+        /// The feedback call goes out as PUT and the calls that carry a password (login, guest
+        /// registration, password change) as POST, while every other call is a GET.
         /// </summary>
         private const string CHANGE_PASSWORD = "change_pw/?";
         private const string GIVE_FEEDBACK = "giveFeedback/?";
 
         private const HttpVerb GET = HttpVerb.GET;
         private const HttpVerb PUT = HttpVerb.PUT;
+        private const HttpVerb POST = HttpVerb.POST;
 
         private const ErrorCode MAS_NOT_REACHABLE = ErrorCode.MAS_NOT_REACHABLE;
 
@@ -104,7 +106,7 @@ namespace AOT.Account
             ConnectionParameters connectionParameters;
             try
             {
-                HttpResponse response = sendHttpRequest(GET, LOGIN, makeLoginParameters());
+                HttpResponse response = sendHttpRequest(POST, LOGIN, makeLoginParameters());
                 // Throwing here sends transport failures down the same path as parse errors, so
                 // both end as unreachable.
                 if(failed(response))
@@ -211,7 +213,7 @@ namespace AOT.Account
         //---------------------------------------------------------------------
         public MobileAuthCreate registerGuest(string token)
         {
-            var response = sendHttpRequest(GET, REGISTER_GUEST, makeRegisterGuestParameters(token));
+            var response = sendHttpRequest(POST, REGISTER_GUEST, makeRegisterGuestParameters(token));
             if(failed(response))
                 return new MobileAuthCreate(ErrorCode.MAS_NOT_REACHABLE);
 
@@ -287,7 +289,7 @@ namespace AOT.Account
         //---------------------------------------------------------------------
         public MobileAuthSimpleValidation changePassword(string oldPass, string newPass, string token)
         {
-            var response = sendHttpRequest(PUT, CHANGE_PASSWORD, makeChangePasswordParameters(oldPass, newPass, token));
+            var response = sendHttpRequest(POST, CHANGE_PASSWORD, makeChangePasswordParameters(oldPass, newPass, token));
             if(failed(response))
                 return new MobileAuthSimpleValidation(ErrorCode.MAS_NOT_REACHABLE);
 
@@ -559,6 +561,15 @@ namespace AOT.Account
         //---------------------------------------------------------------------
         private static HttpRequest makeHttpRequest(HttpVerb verb, string queryUri, NameValueCollection parameters)
         {
+            // A POST sends its parameters as a form in its body, which keeps the passwords out of
+            // the URL.
+            if(verb == POST)
+            {
+                var request = HttpVerbs.makeRequest(verb, makeRequestUrl(queryUri, new NameValueCollection()), parameters.urlEncode());
+                request.addUrlEncodedHeader();
+                return request;
+            }
+
             string uri = makeRequestUrl(queryUri, parameters);
             return HttpVerbs.makeRequest(verb, uri);
         }
