@@ -2,6 +2,7 @@ using UnityEngine;
 using RalroTix.Network;
 using System;
 using RalroTix.Remote;
+using System.Net;
 using System.Net.Sockets;
 
 public class RemoteUdpConsole : MonoBehaviour, RalroTix.IBufferSender, RemoteCommandEncoder.IService
@@ -39,6 +40,8 @@ public class RemoteUdpConsole : MonoBehaviour, RalroTix.IBufferSender, RemoteCom
 	void executeRemoteCommand()
 	{
 		var commandLine = mEncoder.receive();
+		if (!isFromLogHost())
+			return;
 		var result = mInterpreter.execute(commandLine).ToString();
 		mEncoder.sendLine(result);
 		logExecuteRemoteCommand(commandLine, result);
@@ -46,6 +49,24 @@ public class RemoteUdpConsole : MonoBehaviour, RalroTix.IBufferSender, RemoteCom
 
 	void logExecuteRemoteCommand(string commandLine, string result)
 	{
+	}
+
+	// Only the host the UdpLogWriter beside the console sends its log to ("host" or "host:port")
+	// may command it; without one, no host may.
+	bool isFromLogHost()
+	{
+		var logger = GetComponent<UdpLogWriter>();
+		var sender = mUdpSocket.remoteEndPoint as IPEndPoint;
+		if (logger == null || string.IsNullOrEmpty(logger.sendToIpAddress) || sender == null)
+			return false;
+		try
+		{
+			return Array.IndexOf(Dns.GetHostAddresses(logger.sendToIpAddress.Split(':')[0]), sender.Address) >= 0;
+		}
+		catch (Exception)
+		{
+			return false;
+		}
 	}
 
 	// IService
