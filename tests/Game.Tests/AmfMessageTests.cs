@@ -1,4 +1,5 @@
 using System.IO;
+using System.Net.Sockets;
 using com.alvoria.anno.communication;
 using com.alvoria.anno.integration;
 using flex.messaging.messages;
@@ -44,6 +45,16 @@ namespace Game.Tests
 			Assert.Same(COMMAND.ABANDON_ISLAND, readCall.type);
 			Assert.Equal(42, ((IntegerVO)readCall.data).value);
 			Assert.Equal(101, readCall.dsoAuthUser);
+		}
+
+		[Fact]
+		public void APostThatReachesNoServerThrowsTheSendsError()
+		{
+			var context = new CommunicationContext("http://127.0.0.1/bb", "101", "token");
+			context.amfServerUrl = "http://127.0.0.1:9/amf";
+			var caller = new RemoteCaller(context);
+
+			Assert.Throws<SocketException>(() => caller.execute(new MessageBuilder(context).makePingMessage()));
 		}
 	}
 }

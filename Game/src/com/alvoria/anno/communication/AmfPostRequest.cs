@@ -45,7 +45,9 @@ namespace com.alvoria.anno.communication
         public Stream getResponseStream()
         {
             var request = buildRequest();
-            request.send();
+            // Sends with no time limit, as send does, and throws the send's error or the failed
+            // status, so no cookie or body is read from a failed request.
+            request.scream(-1);
             // The server's cookie is stored before the body is read so the next request carries
             // the current session.
             saveSessionId(request);
