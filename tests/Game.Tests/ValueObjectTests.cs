@@ -1,5 +1,6 @@
 using System.IO;
 using com.alvoria.anno;
+using com.alvoria.anno.communication;
 using com.alvoria.anno.component;
 using com.alvoria.anno.components;
 using com.alvoria.anno.good;
@@ -58,6 +59,21 @@ namespace Game.Tests
 			Assert.Equal(stream.Length, stream.Position);
 			read.setBasicIncome(121);
 			Assert.NotEqual(zone, read);
+		}
+
+		[Fact]
+		public void AComponentStateCarriesAVersionAbove127()
+		{
+			ZoneDataVO zone = makeZoneData();
+			zone.version = 200;
+			ComponentState state = new ComponentState().setComponentType(zone.componentId).setEntityId(zone.entityNr).setVersion(zone.version);
+			MemoryStream stream = written(state.writeExternal);
+
+			ComponentState read = new ComponentState();
+			read.readExternal(new AMF3Reader(stream));
+
+			Assert.Equal(zone.version, read.version);
+			Assert.Equal(state, read);
 		}
 
 		[Fact]

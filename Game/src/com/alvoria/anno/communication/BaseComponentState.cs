@@ -110,7 +110,8 @@ namespace com.alvoria.anno.communication {
 			// in-flight number means on the other side.
 			output.writeInt(_componentType.ordinal);
 			output.writeInt(_entityId);
-			// The version is sent as a single byte, not as a full int.
+			// The version is sent as a single byte, not as a full int: 0 to 255, as ComponentVO
+			// keeps it.
 			output.writeByte((byte) _version);
 		}
 		
@@ -121,7 +122,7 @@ namespace com.alvoria.anno.communication {
 			// methods in the same position.
 			_componentType = ComponentTypes.byOrdinal(input.readInt());
 			_entityId = input.readInt();
-			_version = (sbyte) (input.readByte() & 255);
+			_version = input.readByte() & 255;
 		}
 		public virtual string toString() {
 			
