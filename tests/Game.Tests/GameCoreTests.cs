@@ -4,6 +4,7 @@ using com.alvoria.anno.communication;
 using com.alvoria.anno.component;
 using com.alvoria.anno.components;
 using com.alvoria.anno.enums;
+using com.alvoria.anno.gameobjects;
 using com.alvoria.anno.go;
 using com.alvoria.anno.island;
 using com.alvoria.anno.item;
@@ -188,6 +189,30 @@ namespace Game.Tests
 
 			Assert.Null(ui.mIsoDataMap.mIsoMap_list[grid].mStreet);
 			Assert.False(ui.mStreetController.removeStreetGridPos(grid));
+		}
+
+		/// <summary>
+		/// On the started game's island: a street of a higher definition between two of the
+		/// island's dirt streets shows their overlays, and keeps them when a neighbour recomputes
+		/// it with its bits unchanged.
+		/// </summary>
+		[Fact]
+		public void AStreetKeepsItsOverlaysWhenANeighbourRecomputesItUnchanged()
+		{
+			using (new StartedGame())
+			{
+				GameSettingsVO.map_StreetLevel_StreetDefinition[2] = new StreetDefinitionVO().setId(2).setName("dirt");
+				int grid = 15037;
+				Street street = @global.ui.mIsoDataMap.mIsoMap_list[grid].mStreet;
+				street.setStreetDefinition(2);
+				street.calculateSpriteNr(0);
+				int overlays = street.getOverlay();
+
+				@global.ui.mIsoDataMap.mIsoMap_list[Calculations.moveStreetGridToDir8(grid, 0)].mStreet.calculateBorderFields();
+
+				Assert.Equal(5, overlays);
+				Assert.Equal(overlays, street.getOverlay());
+			}
 		}
 
 		[Fact]

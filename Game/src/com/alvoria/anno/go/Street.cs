@@ -278,9 +278,7 @@ namespace com.alvoria.anno.go
 			{
 				return;
 			}
-			// Overlays are cleared even when the bits are unchanged and the block below is
-			// skipped, so getOverlay can report 0 for an unchanged street.
-			this.mOverlays = 0;
+			// Overlays are taken from the bits below; unchanged bits keep the overlays they gave.
 			streetBits = this.calculateStreetBits(_startVal);
 			if (streetBits != this.mStreetBits)
 			{
