@@ -137,6 +137,11 @@ public class QuestListItemView : MonoBehaviour, IItemView<QuestGVO>
             setPetitionIconActive(quest);
         }
 
+        // Must be evaluated before this.quest is replaced and the new flags are recorded, because
+        // hasQuestChanged compares the incoming quest with the one held so far.
+        bool questChanged = hasQuestChanged(quest);
+
+        conditions.Clear();
         if ((quest.conditions != null) &&
             (quest.conditions.length > 0))
         {
@@ -145,10 +150,6 @@ public class QuestListItemView : MonoBehaviour, IItemView<QuestGVO>
                 conditions.Add((quest.conditions.getItemAt(index) as QuestConditionVO).succeeded);
             }
         }
-
-        // Must be evaluated before this.quest is replaced, because hasQuestChanged compares the
-        // incoming quest with the one held so far.
-        bool questChanged = hasQuestChanged(quest);
 
         this.quest = quest;
 

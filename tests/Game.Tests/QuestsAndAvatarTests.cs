@@ -176,6 +176,48 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Job 13: the quest of the quest book with a second trigger: once the player has read it,
+		/// the server meets the second condition and the quest list marks the quest as changed; the
+		/// player taps it, and the server's next update of the quest, with nothing new, leaves the
+		/// mark off.
+		/// </summary>
+		[Fact]
+		public void AQuestListEntryMarksAChangedConditionUntilTheQuestIsTapped()
+		{
+			using (var game = new StartedGame(beforeStart: g =>
+			{
+				World world = g.server<GameServer>().world;
+				QuestDefinitionVO definition = ((QuestDefinitionContainerVO)world.zone.Find(c => c.entityNr == 4003)).definition;
+				definition.triggerDefs.push(definition.triggerDefs[0]);
+				world.zone.Add(VoXml.read(XElement.Parse("<RunningTriggerVO entityNr=\"" + world.newEntityNr() + "\" componentId=\"TRIGGER\" parentEntityNr=\"4002\" index=\"1\"/>")) as ComponentVO);
+			}))
+			{
+				var list = Object.FindObjectOfType<QuestListView>();
+				UiView.QuestPanelList.requestShow();
+				StartedGame.runUntil(() => UiView.QuestPanelList.isShown());
+				QuestGVO quest = QuestSystemProxy.getInstance().findQuest(4002);
+				QuestListItemView item = list.quests.itemViews.Find(v => v.quest == quest);
+				item.gameObject.SendMessage("OnClick");
+				StartedGame.runUntil(() => quest.read);
+
+				// The second trigger is met; the server sends it with its quest.
+				Action serverUpdate = () => game.server<GameServer>().world.change(request =>
+				{
+					var trigger = (com.alvoria.anno.trigger.RunningTriggerVO)request.world.zone.Find(c => c is com.alvoria.anno.trigger.RunningTriggerVO t && t.parentEntityNr == 4002 && t.index == 1);
+					trigger.solved = true;
+					request.setZoneComponent(trigger);
+					request.setZoneComponent(request.world.zone.Find(c => c.entityNr == 4002));
+				});
+				serverUpdate();
+				StartedGame.runUntil(() => item.questChangedIndicator.isExpanded());
+				item.gameObject.SendMessage("OnClick");
+				serverUpdate();
+				for (int i = 0; i < 60; i++) PlayerLoop.step();
+				Assert.False(item.questChangedIndicator.isExpanded());
+			}
+		}
+
+		/// <summary>
 		/// Job 22: the server raises the player to level 2 and solves the level's hidden quest; the
 		/// level-up screen and the level gauge show the level, and collecting the reward ends the
 		/// quest on the server.
