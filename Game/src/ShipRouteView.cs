@@ -375,8 +375,8 @@ public class ShipRouteView : ShipView {
                     etaUpdater.etaLabel.text = SharedShipListItemFunctionality.getTotalTravelTimeOrEmptyString(shipInfo.route, false);
                 }
             }
+            updateRouteProgress();
         }
-        updateRouteProgress();
     }
 
     public void updateETA() {

@@ -167,6 +167,22 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A ship row of the route list, set up as its list sets it up, lets its timer tick while it
+		/// has no ship yet, without an exception.
+		/// </summary>
+		[Fact]
+		public void AShipRouteRowWithoutItsShipLetsItsTimerTick()
+		{
+			using (var game = new StartedGame())
+			{
+				ShipRouteView row = Placeholder.create("ShipRouteView").AddComponent<ShipRouteView>();
+				row.setup();
+				for (int i = 0; i < 90; i++) PlayerLoop.step();
+				Assert.DoesNotContain(game.log, line => line.Contains("Exception"));
+			}
+		}
+
+		/// <summary>
 		/// The shipyard builds a trade ship; a sector is explored from its screen.
 		/// </summary>
 		[Fact]
