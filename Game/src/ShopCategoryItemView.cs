@@ -68,6 +68,8 @@ public class ShopCategoryItemView : MonoBehaviour, IItemView<ShopCategoryGVO> {
             subCategorySelectionRoot.SetActive(false);
         }
 
+        // Rows of an earlier binding go first, so a reused row holds only these subcategories.
+        categoryItemHolder.deactivateAllItems();
         List<object> subCategories = description.subCategories.getInternalList();
         if (subCategories.Count > 0) {
             foreach (ShopCategoryGVO sub in subCategories) {

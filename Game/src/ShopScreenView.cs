@@ -165,6 +165,8 @@ public class ShopScreenView : UiAnchorViewBehaviour
         // The IAP category is synthetic and always first, so show() can rely on fixed indices 0
         // and 1.
         com.alvoria.anno.gui.model.vo.ShopCategoryGVO iapCategory = new com.alvoria.anno.gui.model.vo.ShopCategoryGVO { name = "IAP", type = com.alvoria.anno.shop.ShopCategoryType.IAPCATEGORY };
+        // Rows of earlier shop content go first, so a reloaded shop lists its categories once.
+        categoryItemHolder.deactivateAllItems();
         categoryItemHolder.addItem(iapCategory);
         foreach (com.alvoria.anno.gui.model.vo.ShopCategoryGVO category in categories)
         {

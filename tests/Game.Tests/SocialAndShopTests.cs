@@ -9,9 +9,11 @@ using com.alvoria.anno.components;
 using com.alvoria.anno.friend;
 using com.alvoria.anno.gui;
 using com.alvoria.anno.gui.model;
+using com.alvoria.anno.gui.model.vo;
 using com.alvoria.anno.item;
 using com.alvoria.anno.mail;
 using com.alvoria.anno.player;
+using com.alvoria.anno.shop;
 using RalroTix.Gui;
 using Xunit;
 
@@ -106,6 +108,32 @@ namespace Game.Tests
 				StartedGame.runUntil(() => UiView.hardCurrencyShop.isShown());
 				Assert.Equal(0, shop.inAppItemHolder.getNumActiveItems());
 				Assert.Empty(ShopProxy.getInstance().getIAPShopItems());
+			}
+		}
+
+		/// <summary>
+		/// The shop's category list shown twice with a category holding the Items subcategory: the
+		/// reused row holds that subcategory once; shop content loaded again, as a full resync
+		/// loads it, lists the shop's categories once.
+		/// </summary>
+		[Fact]
+		public void AShopCategoryRowShownAgainHoldsItsSubcategoryOnce()
+		{
+			using (new StartedGame())
+			{
+				ShopScreenView shop = find<ShopScreenView>();
+				StartedGame.runUntil(() => shop.categoryItemHolder.getNumActiveItems() == 2);
+				var goods = new ShopCategoryGVO { name = "Goods", type = ShopCategoryType.CATEGORY };
+				goods.subCategories.addItem(new ShopCategoryGVO { name = "Items", type = ShopCategoryType.SUBCATEGORY });
+
+				shop.categoryItemHolder.setItems(new List<object> { goods });
+				shop.categoryItemHolder.setItems(new List<object> { goods });
+				ShopCategoryItemView row = shop.categoryItemHolder.itemViews[0];
+				Assert.Same(goods, row.description);
+				Assert.Equal(1, row.categoryItemHolder.getNumActiveItems());
+
+				com.alvoria.anno.gameobjects.GameSettingsVO.initShopContent();
+				Assert.Equal(2, shop.categoryItemHolder.getNumActiveItems());
 			}
 		}
 
