@@ -3,11 +3,10 @@ using System;
 namespace RalroTix
 {
     //================================================================
-    // A list of handlers that behaves like a delegate: += and - return a
-    // new Event and leave the old one as it was, so a field that is null
-    // gets its first handler with +=, and a copy of an Event is not
-    // changed by unsubscribing from another copy. Firing an Event with
-    // no handlers does nothing; an Event
+    // A list of handlers: += and -= change the Event itself, so every
+    // field that holds it sees the change, and a field that is null gets
+    // a new Event with its first handler. Firing an Event with no
+    // handlers does nothing; an Event
     // fires through EventExtensions.fire, which does nothing for null.
     //================================================================
     public class Event
@@ -21,7 +20,7 @@ namespace RalroTix
         public static readonly Op ADD = (ref Event e, Action handler) => { e += handler; };
         public static readonly Op REMOVE = (ref Event e, Action handler) => { e -= handler; };
 
-        private readonly Action mHandlers;
+        private Action mHandlers;
 
         public Event() {
         }
@@ -38,11 +37,18 @@ namespace RalroTix
         }
 
         public static Event operator +(Event e, Action handler) {
-            return new Event(e == null ? handler : (Action)Delegate.Combine(e.mHandlers, handler));
+            if (e == null) {
+                return new Event(handler);
+            }
+            e.mHandlers = (Action)Delegate.Combine(e.mHandlers, handler);
+            return e;
         }
 
         public static Event operator -(Event e, Action handler) {
-            return e == null ? null : new Event((Action)Delegate.Remove(e.mHandlers, handler));
+            if (e != null) {
+                e.mHandlers = (Action)Delegate.Remove(e.mHandlers, handler);
+            }
+            return e;
         }
     }
 
@@ -51,7 +57,7 @@ namespace RalroTix
     //================================================================
     public class Event<T>
     {
-        private readonly Action<T> mHandlers;
+        private Action<T> mHandlers;
 
         public Event() {
         }
@@ -68,11 +74,18 @@ namespace RalroTix
         }
 
         public static Event<T> operator +(Event<T> e, Action<T> handler) {
-            return new Event<T>(e == null ? handler : (Action<T>)Delegate.Combine(e.mHandlers, handler));
+            if (e == null) {
+                return new Event<T>(handler);
+            }
+            e.mHandlers = (Action<T>)Delegate.Combine(e.mHandlers, handler);
+            return e;
         }
 
         public static Event<T> operator -(Event<T> e, Action<T> handler) {
-            return e == null ? null : new Event<T>((Action<T>)Delegate.Remove(e.mHandlers, handler));
+            if (e != null) {
+                e.mHandlers = (Action<T>)Delegate.Remove(e.mHandlers, handler);
+            }
+            return e;
         }
     }
 
@@ -81,7 +94,7 @@ namespace RalroTix
     //================================================================
     public class Event<T1, T2>
     {
-        private readonly Action<T1, T2> mHandlers;
+        private Action<T1, T2> mHandlers;
 
         public Event() {
         }
@@ -98,11 +111,18 @@ namespace RalroTix
         }
 
         public static Event<T1, T2> operator +(Event<T1, T2> e, Action<T1, T2> handler) {
-            return new Event<T1, T2>(e == null ? handler : (Action<T1, T2>)Delegate.Combine(e.mHandlers, handler));
+            if (e == null) {
+                return new Event<T1, T2>(handler);
+            }
+            e.mHandlers = (Action<T1, T2>)Delegate.Combine(e.mHandlers, handler);
+            return e;
         }
 
         public static Event<T1, T2> operator -(Event<T1, T2> e, Action<T1, T2> handler) {
-            return e == null ? null : new Event<T1, T2>((Action<T1, T2>)Delegate.Remove(e.mHandlers, handler));
+            if (e != null) {
+                e.mHandlers = (Action<T1, T2>)Delegate.Remove(e.mHandlers, handler);
+            }
+            return e;
         }
     }
 

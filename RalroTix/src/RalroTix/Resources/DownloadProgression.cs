@@ -25,8 +25,7 @@ namespace RalroTix.Resources
         public DownloadProgression(ref Event<string, float> progressEvent, Func<int> getTotalCount)
         {
             // The event is passed by ref so the handler is added to the caller's field itself;
-            // mProgressEvent keeps only a copy, so after Dispose the handler stays on the
-            // caller's field and ignores the reports.
+            // mProgressEvent holds the same Event, so Dispose removes the handler from it.
             progressEvent += onProgress;
 
             mProgressEvent = progressEvent;
