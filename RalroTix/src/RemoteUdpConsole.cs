@@ -51,22 +51,14 @@ public class RemoteUdpConsole : MonoBehaviour, RalroTix.IBufferSender, RemoteCom
 	{
 	}
 
-	// Only the host the UdpLogWriter beside the console sends its log to ("host" or "host:port")
-	// may command it; without one, no host may.
+	// Only the host the UdpLogWriter beside the console sends its log to may command it; without
+	// one, no host may.
 	bool isFromLogHost()
 	{
 		var logger = GetComponent<UdpLogWriter>();
+		var logHost = logger != null ? logger.sendTo as IPEndPoint : null;
 		var sender = mUdpSocket.remoteEndPoint as IPEndPoint;
-		if (logger == null || string.IsNullOrEmpty(logger.sendToIpAddress) || sender == null)
-			return false;
-		try
-		{
-			return Array.IndexOf(Dns.GetHostAddresses(logger.sendToIpAddress.Split(':')[0]), sender.Address) >= 0;
-		}
-		catch (Exception)
-		{
-			return false;
-		}
+		return logHost != null && sender != null && logHost.Address.Equals(sender.Address);
 	}
 
 	// IService

@@ -21,6 +21,14 @@ public class UdpLogWriter : MonoBehaviour, ILogWriter
     private UdpSocket mSocket;
     private Logger mLogger;
 
+    /// <summary>
+    /// The address restart resolved sendToIpAddress to; null while there is none.
+    /// </summary>
+    public System.Net.EndPoint sendTo
+    {
+        get { return mSocket != null ? mSocket.remoteEndPoint : null; }
+    }
+
     public void OnEnable()
     {
         mLogger = GetComponent<Logger>() ?? gameObject.AddComponent<Logger>();
