@@ -127,10 +127,11 @@ public class MobileAuthServer : IDisposable
 				if (url.AbsolutePath.StartsWith(mPath))
 				{
 					var query = HttpUtility.ParseQueryString(url.Query);
+					string text = Encoding.UTF8.GetString(body);
 					if (Regex.IsMatch(head, @"\ncontent-type:\s*application/x-www-form-urlencoded", RegexOptions.IgnoreCase))
-						query.Add(HttpUtility.ParseQueryString(Encoding.UTF8.GetString(body)));
+						query.Add(HttpUtility.ParseQueryString(text));
 					lock (mLock)
-						reply = answer(page, query.Get, Encoding.UTF8.GetString(body).TrimStart((char)0xFEFF), url.AbsolutePath);
+						reply = answer(page, query.Get, text.TrimStart((char)0xFEFF), url.AbsolutePath);
 				}
 				var bytes = reply == null ? new byte[0] : Encoding.UTF8.GetBytes(reply.ToString(SaveOptions.DisableFormatting));
 				string status = reply == null && page != "shutdown" ? "404 Not Found" : "200 OK";
